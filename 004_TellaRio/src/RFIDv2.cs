@@ -1,0 +1,9 @@
+namespace TellaRio
+{
+    /// <summary>
+    /// Empty public class.
+    /// </summary>
+    public class RFIDv2
+    {
+    }
+}

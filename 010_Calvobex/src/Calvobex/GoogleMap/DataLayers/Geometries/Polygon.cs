@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace Calvobex.GoogleMap.DataLayers.Geometries
+{
+
+    /// <summary>
+    /// Defines a list of linear rings (including a linear ring representing the outer boundary and inner linear rings representing holes within the polygon).
+    /// </summary>
+    public class Polygon : Geometry
+    {
+        /// <summary>
+        /// Linear rings defining the polygon.
+        /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private List<LinearRing> linearRings;
+        public List<LinearRing> LinearRings
+        {
+            get => this.linearRings;
+            private set => this.linearRings = value;
+        }
+
+        /// <summary>
+        /// Defines a polygon.
+        /// </summary>
+        /// <param name="linearRings">Linear rings defining the polygon.</param>
+        public Polygon(List<LinearRing> linearRings)
+            : base(GeometryTypeOption.Polygon) => this.LinearRings = linearRings;
+
+        /// <summary>
+        /// Clears every linear ring and then the list of linear rings.
+        /// </summary>
+        public override void Clear()
+        {
+            foreach (var l in LinearRings) l.Clear();
+
+            LinearRings.Clear();
+        }
+
+        /// <summary>
+        /// Combines the base hash code with the hash code of the linear ring list.
+        /// </summary>
+        /// <returns>Hash code of the polygon.</returns>
+        public override int GetHashCode()
+        {
+            int res = 0;
+            unchecked
+            {
+                res = base.GetHashCode()
+                    ^ this.LinearRings.GetHashCode();
+            }
+            return res;
+        }
+    }
+
+}

@@ -1,0 +1,333 @@
+using Calvobex.GoogleMap.Features.Collections.ClusterCollections;
+using System.Diagnostics;
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.Clusters;
+using Calvobex.GoogleMap.DisplaySettings.Markers;
+using Calvobex.GoogleMap.Features.Collections;
+using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
+
+namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
+{
+    public sealed class ClusterableFoamPinLayer : ClusertableMarkerLayer
+    {
+        private bool fra;
+        private bool frb;
+        private bool frc;
+        private bool frd;
+        private bool fre;
+        private bool frf;
+        private bool frg;
+        private int frh;
+        private bool fri;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private ClusterableFoamPinCollection frj;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private ClusterableFoamPinClusterCollection frk;
+
+        public ClusterableFoamPinClusterCollection Clusters
+        {
+            get
+            {
+                return this.frk;
+            }
+            private set
+            {
+                this.frk = value;
+            }
+        }
+
+        public bool ClusterClickable
+        {
+            get
+            {
+                return this.fra;
+            }
+            set
+            {
+                this.fra = value;
+                this.Clusters.RefreshDisplay(value);
+            }
+        }
+
+        public bool ClusterInspectable
+        {
+            get
+            {
+                return this.frb;
+            }
+            set
+            {
+                this.frb = value;
+                this.Clusters.SetInspectable(value);
+            }
+        }
+
+        public bool ShowDescription
+        {
+            get
+            {
+                return this.frc;
+            }
+            set
+            {
+                this.frc = value;
+                // Applies to the pins present now, one index at a time. The stored flag is what
+                // the getter reports.
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    this.Collection.SetShowDescription(i, value);
+                }
+            }
+        }
+
+        public bool Inspectable
+        {
+            get
+            {
+                return this.frd;
+            }
+            set
+            {
+                this.frd = value;
+                // Same pattern as ShowDescription: the flag is stored, then pushed to each
+                // existing pin by index.
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    this.Collection.SetInspectable(i, value);
+                }
+            }
+        }
+
+        public bool Clickable
+        {
+            get
+            {
+                return this.fre;
+            }
+            set
+            {
+                this.fre = value;
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    this.Collection.SetClickable(i, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// This property has a setter only. The stored flag can't be read back through it.
+        /// </summary>
+        public bool DoubleClickable
+        {
+            set
+            {
+                this.frf = value;
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    this.Collection.SetDoubleClickable(i, value);
+                }
+            }
+        }
+
+        public override bool Visible
+        {
+            set
+            {
+                // With no pins this returns before storing the value, so the field keeps its
+                // previous value.
+                if (this.Collection.Count == 0)
+                {
+                    return;
+                }
+                this.frg = value;
+                this.Collection.SetHighlighted(value);
+            }
+        }
+
+        public int ZIndex
+        {
+            set
+            {
+                if (this.frh < 0)
+                {
+                    return;
+                }
+                // The value is stored before the empty check, so with no pins it is still recorded
+                // even though nothing is rendered.
+                this.frh = value;
+                if (this.Collection.Count == 0)
+                {
+                    return;
+                }
+                this.Collection.SetRenderOrder(this.frh);
+            }
+        }
+
+        public bool Draggable
+        {
+            get
+            {
+                return this.fri;
+            }
+            set
+            {
+                this.fri = value;
+                // Dragging is off by default (see the constructor), so this is the only place it
+                // gets turned on for existing pins.
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    this.Collection.SetDraggable(i, value);
+                }
+            }
+        }
+
+        public FoamPinDisplaySettings DisplaySettings
+        {
+            set
+            {
+                // Null is ignored, so the previous settings stay in force and there is no way to
+                // clear them through this setter.
+                if (value == null)
+                {
+                    return;
+                }
+                // The layer-wide settings are stored first, then every pin is re-applied with null
+                // for this mode rather than with the new object. The settings object itself lives
+                // on the layer only.
+                this.UpdateDisplaySettings(DisplayModeOption.Default, value);
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    this.Collection.SetDisplaySettings(i, DisplayModeOption.Default, null);
+                }
+            }
+        }
+
+        public FoamPinDisplaySettings HighlightDisplaySettings
+        {
+            get
+            {
+                return this.GetDisplaySettings(DisplayModeOption.Highlight) as FoamPinDisplaySettings;
+            }
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+                this.UpdateDisplaySettings(DisplayModeOption.Highlight, value);
+                for (int i = 0; i < this.Collection.Count; i++)
+                {
+                    // Mirrors DisplaySettings. Every pin gets null for Highlight after the
+                    // layer-wide value is replaced.
+                    this.Collection.SetDisplaySettings(i, DisplayModeOption.Highlight, null);
+                }
+            }
+        }
+
+        public ClusterDisplaySettings ClusterDisplaySettings
+        {
+            get
+            {
+                return this.GetClusterDisplaySettings(DisplayModeOption.Default);
+            }
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+                this.UpdateClusterDisplaySettings(DisplayModeOption.Default, value);
+                // Cluster styles are pushed after the layer settings are updated and before any
+                // cluster is re-rendered.
+                FoamPinClusterExtensions.PushFoamPinClusterStyles(this.Clusters);
+                // Only clusters currently shown in Default mode are re-rendered. Highlighted
+                // clusters keep their look until they are switched back to Default.
+                for (int i = 0; i < this.Clusters.Count; i++)
+                {
+                    DisplayModeOption displayMode = this.Clusters.GetDisplayMode(i);
+                    if (displayMode == DisplayModeOption.Default)
+                    {
+                        this.Clusters.SetDisplayModeAsync(i, displayMode);
+                    }
+                }
+            }
+        }
+
+        public ClusterDisplaySettings ClusterHighlightDisplaySettings
+        {
+            get
+            {
+                return this.GetClusterDisplaySettings(DisplayModeOption.Highlight);
+            }
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+                this.UpdateClusterDisplaySettings(DisplayModeOption.Highlight, value);
+                // Only clusters currently in Highlight mode are re-rendered here. Default-mode
+                // clusters are left untouched.
+                for (int i = 0; i < this.Clusters.Count; i++)
+                {
+                    DisplayModeOption displayMode = this.Clusters.GetDisplayMode(i);
+                    if (displayMode == DisplayModeOption.Highlight)
+                    {
+                        this.Clusters.SetDisplayModeAsync(i, displayMode);
+                    }
+                }
+            }
+        }
+
+        public ClusterableFoamPinCollection Collection
+        {
+            get
+            {
+                return this.frj;
+            }
+            private set
+            {
+                this.frj = value;
+            }
+        }
+
+        /// <summary>
+        /// Defaults: every interaction, description and visibility flag starts true except
+        /// dragging, and the z-index starts at 0. Both collections are created before any display
+        /// settings are assigned.
+        /// </summary>
+        internal ClusterableFoamPinLayer(MapRenderer applicationMain, string name, object tag = null)
+            : base(applicationMain, FeatureLayerTypeOption.ClusterableFoamPin, name, tag)
+        {
+            this.frh = 0;
+            this.fri = false;
+            this.frb = true;
+            this.frc = true;
+            this.frd = true;
+            this.fre = true;
+            this.fra = true;
+            this.frf = true;
+            this.frg = true;
+            this.Collection = new ClusterableFoamPinCollection(this);
+            this.Clusters = new ClusterableFoamPinClusterCollection(this);
+            this.SetDisplaySettings(DisplayModeOption.Default, new FoamPinDisplaySettings());
+            // The highlight look differs from the default pin only in its light blue fill.
+            this.SetDisplaySettings(DisplayModeOption.Highlight, new FoamPinDisplaySettings
+            {
+                FillColor = CalvobexColor.LightBlue
+            });
+            this.SetClusterDisplaySettings(DisplayModeOption.Default, new ClusterDisplaySettings());
+            // The default cluster look uses ClusterDisplaySettings as constructed. The highlight
+            // look instead sets every size class to the same color.
+            ClusterDisplaySettings clusterDisplaySettings = new ClusterDisplaySettings();
+            // All five size classes, Zero through Largest, get one shared highlight color, so
+            // highlighted clusters don't vary by size.
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Zero, ColorPalette.ClusterHighlightColor);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Small, ColorPalette.ClusterHighlightColor);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.ClusterHighlightColor);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Large, ColorPalette.ClusterHighlightColor);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Largest, ColorPalette.ClusterHighlightColor);
+            this.SetClusterDisplaySettings(DisplayModeOption.Highlight, clusterDisplaySettings);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
+{
+    using Calvobex.GoogleMap.DisplaySettings;
+    using Calvobex.GoogleMap.DisplaySettings.Clusters;
+    using Calvobex.GoogleMap.Features.Clusters;
+    using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+
+    public sealed class ClusterableBallPinClusterCollection
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal ClusterableBallPinLayer Layer { get; private set; }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal List<Cluster> Clusters { get; private set; }
+
+        internal ClusterableBallPinClusterCollection(ClusterableBallPinLayer layer)
+        {
+            Clusters = new List<Cluster>();
+            Layer = layer;
+        }
+
+        /// <summary>
+        /// Out-of-range indexes throw from the underlying list, as in the other index-taking
+        /// members.
+        /// </summary>
+        public Cluster this[int i] => Clusters[i];
+
+        public DisplayModeOption GetDisplayMode(int clusterIndex)
+        {
+            return Clusters[clusterIndex].DisplayMode;
+        }
+
+        /// <summary>
+        /// Returns to the caller at the first await, so the caller cannot wait for completion, and
+        /// the new mode is stored only after the map has been notified.
+        /// </summary>
+        public async void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode)
+        {
+            bool visible = Clusters[clusterIndex].Visible;
+
+            // For a hidden cluster nothing is rendered or sent, and its DisplayMode keeps its old
+            // value.
+            if (visible)
+            {
+                ClusterSizeOption clusterSize = await BallPinClusterExtensions.GetClusterSizeOptionsAsync(this, clusterIndex);
+
+                ClusterDisplaySettings clusterSettings = Layer.GetClusterDisplaySettings(displayMode);
+                var clusterStyle = new ClusterStyleInfo
+                {
+                    igr = clusterSize,
+                    igs = clusterSettings.GetClusterColor(clusterSize)
+                };
+
+                var svgColor = MarkerImageCache.RenderCircleMarker(clusterStyle);
+                double svgSize = ColorPalette.ioc(clusterSize);
+
+                // The same value is passed for width and height, truncated from double to int, so
+                // the icon is always square.
+                BallPinClusterExtensions.NotifyFullUpdate(this, clusterIndex, svgColor, (int)svgSize, (int)svgSize);
+
+                // Stored last, so GetDisplayMode keeps reporting the previous mode until the
+                // update has been sent.
+                Clusters[clusterIndex].DisplayMode = displayMode;
+            }
+        }
+
+        internal void RefreshCluster(int clusterIndex, bool value)
+        {
+            BallPinClusterExtensions.NotifyIndexAndFlag(this, clusterIndex, value);
+        }
+
+        internal void SetVisibility(bool visible)
+        {
+            BallPinClusterExtensions.NotifyEnabled(this, visible);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.Clusters;
+using Calvobex.GoogleMap.Features.Clusters;
+using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
+
+namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
+    public sealed class ClusterableBubblePinClusterCollection {
+        internal ClusterableBubblePinLayer PinLayer { get; private set; }
+
+        internal List<Cluster> Clusters { get; private set; }
+
+        internal ClusterableBubblePinClusterCollection(ClusterableBubblePinLayer layer) {
+            PinLayer = layer;
+            Clusters = new List<Cluster>();
+        }
+
+        public DisplayModeOption GetDisplayMode(int clusterIndex) {
+            // Throws when called off the host's owning thread. An index outside Clusters throws
+            // from the list.
+            PinLayer.Host.VerifyAccess();
+            DisplayModeOption result = Clusters[clusterIndex].DisplayMode;
+            return result;
+        }
+
+        /// <summary>
+        /// Returns to the caller at the first await, so any exception after that point cannot be
+        /// caught by the caller. A hidden cluster is left unchanged and its display mode is not
+        /// recorded.
+        /// </summary>
+        public async void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode) {
+            PinLayer.Host.VerifyAccess();
+            if (!Clusters[clusterIndex].Visible) {
+                return;
+            }
+            ClusterSizeOption sizeOption = await BubblePinClusterExtensions.GetClusterSizeAsync(this, clusterIndex);
+            ClusterDisplaySettings settings = PinLayer.GetClusterDisplaySettings(displayMode);
+            ClusterStyleInfo style = new ClusterStyleInfo {
+                SizeOption = sizeOption,
+                Color = settings.GetClusterColor(sizeOption)
+            };
+            string image = MarkerImageCache.RenderCircleMarker(style);
+            double diameter = ColorPalette.GetDiameter(sizeOption);
+            // The mode is stored only after the image has been rendered, so a failure while
+            // rendering leaves the old mode in place.
+            Clusters[clusterIndex].DisplayMode = displayMode;
+            // Width and height both come from the one diameter, truncated to whole pixels, so the
+            // marker is always square.
+            BubblePinClusterExtensions.NotifyFullUpdate(this, clusterIndex, image, (int)diameter, (int)diameter);
+        }
+
+        internal void RefreshCluster(int clusterIndex, bool flag) {
+            PinLayer.Host.VerifyAccess();
+            BubblePinClusterExtensions.NotifyIndexAndFlag(this, clusterIndex, flag);
+        }
+
+        internal void RefreshAllClusters(bool enabled) {
+            PinLayer.Host.VerifyAccess();
+            BubblePinClusterExtensions.NotifyEnabled(this, enabled);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.Clusters;
+using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
+using Calvobex.GoogleMap.Features.Clusters;
+
+namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
+{
+    /// <summary>
+    /// 클러스터 컬렉션
+    /// </summary>
+    public sealed class ClusterableCharPinClusterCollection
+    {
+        internal ClusterableCharPinLayer PinLayer { get; private set; }
+        internal List<Cluster> Clusters { get; private set; }
+
+        public Cluster this[int i] => this.Clusters[i];
+        public int Count => this.Clusters.Count;
+        public DisplayModeOption GetDisplayMode(int clusterIndex) => this.Clusters[clusterIndex].DisplayMode;
+
+        #region [Constructor]
+
+        internal ClusterableCharPinClusterCollection(ClusterableCharPinLayer layer)
+        {
+            this.PinLayer = layer;
+            // Starts empty, so Count is zero until clusters are added.
+            this.Clusters = new List<Cluster>();
+        }
+
+        #endregion
+
+        #region [API Method] 
+
+        /// <summary>
+        /// Being async void, callers cannot await this or catch its exceptions; an index out of
+        /// range throws here.
+        /// </summary>
+        public async void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode)
+        {
+            if (!this.Clusters[clusterIndex].Visible)
+            {
+                return;
+            }
+
+            // Hidden clusters return before any work, so their display mode stays unchanged and no
+            // icon is drawn; a later mode change must wait until the cluster is visible.
+            var result = await PinClusterExtensions.dnz(this, clusterIndex);
+            var size = result;
+            var newDisplaySettings = this.PinLayer.GetClusterDisplaySettings(displayMode);
+            var styleInfo = new ClusterStyleInfo();
+            styleInfo.igr = size;
+            styleInfo.igs = newDisplaySettings.GetClusterColor(size);
+            var iconPath = MarkerImageCache.RenderCircleMarker(styleInfo);
+            var scale = ColorPalette.ioc(size);
+            // The new mode is stored only after the icon has been built, just before it is
+            // applied, so a failure while rendering leaves the old mode recorded.
+            this.Clusters[clusterIndex].DisplayMode = displayMode;
+            // The same scale is passed for width and height, so the icon stays square.
+            PinClusterExtensions.SetPinClusterStyle(this, clusterIndex, iconPath, (int)scale, (int)scale);
+        }
+
+        internal void SetClusterVisibilityAt(int clusterIndex, bool visible)
+        {
+            PinClusterExtensions.SetPinClusterOptions(this, clusterIndex, visible);
+        }
+
+        internal void SetAllClustersVisibility(bool visible)
+        {
+            PinClusterExtensions.SetPinClusterVisible(this, visible);
+        }
+
+        internal void ApplyClusterSelection(bool enabled)
+        {
+            PinClusterExtensions.SetPinClusterEnabled(this, enabled);
+        }
+
+        #endregion
+    }
+}

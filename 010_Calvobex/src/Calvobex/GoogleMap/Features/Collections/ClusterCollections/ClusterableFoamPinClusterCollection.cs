@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.Clusters;
+using Calvobex.GoogleMap.Features.Clusters;
+using Calvobex.GoogleMap.FeatureLayers;
+using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
+
+
+namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
+  public sealed class ClusterableFoamPinClusterCollection {
+
+    internal  ClusterableFoamPinLayer Layer{get;private  set;}
+    internal  List<Cluster>  Clusters{get;private set;}
+
+    /// <summary>
+    /// Indexes are positions in Clusters; an out-of-range index throws.
+    /// </summary>
+    public Cluster this[int i]{get=>Clusters[i];}
+
+
+    
+
+    internal ClusterableFoamPinClusterCollection(ClusterableFoamPinLayer parentLayer){
+      Layer = parentLayer;
+      Clusters=new List<Cluster>();
+    }
+
+
+
+
+
+
+    ///<summary>Sets display mode of designated cluster.</summary>
+    async public void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode){ 
+      ((FeatureLayer)Layer).Host.EnsureInitialized();
+      // Only a visible cluster is restyled; for a hidden one the call returns without changing
+      // anything, so its stored display mode stays as it was.
+      if(Clusters[clusterIndex].Visible){
+        ClusterSizeOption size=await FoamPinClusterExtensions.GetFoamPinClusterSizeAsync(this,clusterIndex);
+        var clusterdisplaySettings=Layer.GetClusterDisplaySettings(displayMode);
+        var style=new ClusterStyleInfo{Size=size,Color=clusterdisplaySettings.GetClusterColor(size)};
+        var pinHtmlPath=MarkerImageCache.RenderCircleMarker(style);
+        double scale=ColorPalette.GetScale(size);
+        // The mode is stored only after the size lookup and icon render succeed, so a failure
+        // there leaves the old mode recorded.
+        Clusters[clusterIndex].DisplayMode=displayMode;
+        // The scale is truncated to int and passed as both width and height, so the icon stays
+        // square.
+        FoamPinClusterExtensions.SendFoamPinClusterUpdate(this,clusterIndex,pinHtmlPath,(int)scale,(int)scale);
+      }
+    }
+
+    internal  void RefreshDisplay(bool hideCluster){
+      ((FeatureLayer)Layer).Host.EnsureInitialized();
+      FoamPinClusterExtensions.SendFoamPinVisibility(this,hideCluster);
+    }
+
+  }
+
+}

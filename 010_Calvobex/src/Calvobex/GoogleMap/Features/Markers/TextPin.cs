@@ -1,0 +1,18 @@
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.Markers;
+
+namespace Calvobex.GoogleMap.Features.Markers
+{
+    public class TextPin : TextMarker
+    {
+        public TextPin(double lat, double lng, string description, string text)
+            : base(FeatureTypeOption.TextMarker, lat, lng, description, text)
+        {}
+
+        public TextPinDisplaySettings GetDisplaySettings(DisplayModeOption displayMode)
+        {
+            TextPinDisplaySettings result = base.GetDisplaySettings(displayMode) as TextPinDisplaySettings;
+            return result;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Calvobex.GoogleMap.Kml.Data;
+using System;
+
+namespace Calvobex.GoogleMap.Kml.Events
+{
+    public class KmlDefaultViewportChangedEventArgs : EventArgs
+    {
+        public string LayerId { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Linq;
+using Calvobex.GoogleMap.DataLayers;
+using Calvobex.GoogleMap.Event;
+using Microsoft.Web.WebView2.WinForms;
+using Microsoft.Web.WebView2.Core;
+using Calvobex.GoogleMap.Search;
+using Newtonsoft.Json;
+using Calvobex.GoogleMap.DataLayers.Geometry;
+using Calvobex.GoogleMap.Util;
+using Calvobex.GoogleMap.CourierInformationModel;
+using System.Web.UI.WebControls;
+using TextBox = System.Windows.Controls.TextBox;
+
+namespace Calvobex.GoogleMap
+{
+    /// <summary>
+    /// address to receive asynchronous messages from webpages 
+    /// </summary>
+    public partial class WebpageCallback
+    {
+        #region callback event must define
+        //# DataLayerFeatureMouseDown
+        private void RaiseDataLayerFeatureMouseDownEvent(dynamic dObj)
+        {
+           
+            map.DataLayerService.DataLayer.OnFeatureMouseDown(dObj.mapItemID,(string)dObj.featureType,dObj.extObj,
+                (double)dObj.longitude,(double)dObj.latitude,(double)dObj.lat,(double)dObj.lng);
+
+        }
+        #endregion
+    }
+}

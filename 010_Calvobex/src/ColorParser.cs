@@ -1,0 +1,9 @@
+using Geodata.GoogleMap.DisplaySettings;
+
+internal class ColorParser
+{
+    internal static CalvobexColor ParseColorOrDefault(string color)
+    {
+        return color == null ? default(CalvobexColor) : ColorFormatter.ParseColor(color);
+    }
+}

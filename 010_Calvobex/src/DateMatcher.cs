@@ -1,0 +1,14 @@
+using System;
+
+internal class DateMatcher
+{
+    internal static bool IsSameDate(DateTime date)
+    {
+        if (date.Year == 0 && date.Month == 0 && date.Day == 0)
+        {
+            return true;
+        }
+
+        return false;
+    }
+}

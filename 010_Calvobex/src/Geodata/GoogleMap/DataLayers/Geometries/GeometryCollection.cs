@@ -1,0 +1,44 @@
+namespace Geodata.GoogleMap.DataLayers.Geometries
+{
+    using System.Collections.Generic;
+
+    public partial class GeometryCollection : Geometry
+    {
+        #region 成员
+
+        private const string JSON_KEY_GEOMETRIES = "geometries";
+
+        #endregion
+
+        #region 构造方法
+
+        public GeometryCollection(List<Geometry> geometries) : base(GeometryTypeOption.GeometryCollection)
+        {
+            // Null becomes an empty list, so Clear never meets a null list.
+            this.Geometries = geometries ?? new List<Geometry>();
+        }
+
+        #endregion
+
+        #region 属性
+
+        public List<Geometry> Geometries { get; private set; }
+
+        #endregion
+
+        #region 方法
+
+        public override void Clear()
+        {
+            // Children are cleared first, so geometries also referenced elsewhere end up empty
+            // too.
+            foreach (Geometry geometry in this.Geometries)
+            {
+                geometry.Clear();
+            }
+            this.Geometries.Clear();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,1 @@
+internal delegate void NamedIntHandler(string name, int value);

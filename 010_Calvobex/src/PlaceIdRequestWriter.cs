@@ -1,0 +1,37 @@
+using System.Text;
+using Calvobex.GoogleMap.Core;
+using Calvobex.GoogleMap.Geocoding.Requests;
+
+internal class PlaceIdRequestWriter
+{
+    #region Public Static Methods
+
+    /// <summary>
+    /// Produces a string that can be utilized within the Google Maps api query
+    /// </summary>
+    /// <param name="ver">Version of Json Version</param>
+    /// <param name="request">Geocoder Request</param>
+    /// <returns>Returns fully qualified string or Blank if request is null.</returns>
+    public static string BuildPlaceIdQuery(int ver, GeocoderPlaceIdRequest request)
+    {
+        // check for valid request
+        if (request == null) return Common.BlankString;
+
+        // Variables
+        var sb = new StringBuilder();
+
+        // Add PlaceId
+        sb.Append(ValueParser.EmptyToPlaceholder(request.PlaceId));
+
+        // Adds separator
+        sb.Append(ValueParser.GetSeparator(ver));
+
+        // Add GeocoderRequest
+        sb.Append(RequestParameterWriter.BuildRequestParameters(ver + 1, request));
+
+        // Return result
+        return sb.ToString();
+    }
+
+    #endregion Public Static Methods
+}

@@ -1,0 +1,48 @@
+using System.Diagnostics;
+using Calvobex.GoogleMap.Cultures;
+
+namespace Calvobex.GoogleMap
+{
+    internal static class CultureConventions
+    {
+        /// <summary>
+        /// Only BrasilianPortuguese is mapped; any other value fails the debug assertion and
+        /// returns null in release builds.
+        /// </summary>
+        internal static string GetCultureName(ECultureType cultureType)
+        {
+            switch(cultureType)
+            {
+                case ECultureType.BrasilianPortuguese:
+                    return "pt-br";
+            }
+            Debug.Assert(false, "You have to implement code for culture " + cultureType);
+            return null;
+        }
+
+        private static int GetLcid(ECultureType cultureType)
+        {
+            switch (cultureType)
+            {
+                case ECultureType.BrasilianPortuguese:
+                    return 1046;
+            }
+            Debug.Assert(false, "You have to implement code for culture " + cultureType);
+            return 0;
+        }
+
+        /// <summary>
+        /// Returns a code different from GetCultureName for the same culture.
+        /// </summary>
+        internal static string GetLanguageCode(ECultureType cultureType)
+        {
+            switch (cultureType)
+            {
+                case ECultureType.BrasilianPortuguese:
+                    return "en-gb";
+            }
+            Debug.Assert(false, "You have to implement code for culture " + cultureType);
+            return null;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Calvobex.GoogleMap.Elevations {
+    /// <summary>
+    /// Outcome reported for an elevation request.
+    /// </summary>
+    public enum EElevationStatus {
+        Ok,
+        InvalidRequest,
+        OverQueryLimit,
+        RequestDenied,
+        UnknownError
+    }
+}

@@ -1,0 +1,3 @@
+namespace Calvobex.GoogleMap.Elevations {
+    using Calvobex.GoogleMap.Data;
+}

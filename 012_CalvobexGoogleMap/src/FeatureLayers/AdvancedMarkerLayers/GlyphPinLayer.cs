@@ -1,0 +1,251 @@
+using System;
+using System.Threading.Tasks;
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers;
+using Calvobex.GoogleMap.Enums;
+using Calvobex.GoogleMap.Enums.Advanced;
+using Calvobex.GoogleMap.Enums.AdvancedMarkers;
+using Calvobex.GoogleMap.Exceptions;
+using Calvobex.GoogleMap.Features.AdvancedMarkers;
+using Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections;
+using Calvobex.GoogleMap.CalvobexData;
+
+namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
+{
+    /// <summary>
+    /// Keeps the layer-wide defaults for its glyph pins and pushes every change to each pin in
+    /// Collection.
+    /// </summary>
+    public sealed class GlyphPinLayer : FeatureLayer
+    {
+        #region "Fields"
+
+        bool _showDescription;
+        readonly bool _isInspactable;
+
+        bool _clickable;
+        readonly bool _isDoublewClickable;
+
+        bool _isVisible;
+        int _zIndex;
+
+        bool _draggable;
+
+        #endregion
+
+        #region "Properties"
+
+        public GlyphPinCollection Collection { get; private set; }
+
+        #endregion
+
+        #region "Constructors"
+
+        /// <summary>
+        /// Pins start with the default normal style; the highlight style differs only in its light
+        /// green fill.
+        /// </summary>
+        internal GlyphPinLayer(EMap map, MapScriptHost scriptHost, string name, object tag = null) : base(map, scriptHost, EFeatureLayerType.GlyphPinLayer,
+             name,
+             new GlyphPinDisplaySettings(),
+             new GlyphPinDisplaySettings()
+             {
+                 FillColor = CalvobexColor.LightGreen
+             },
+             tag)
+        {
+            _showDescription = true;
+
+            // The collection is given this layer as its owner before the flag defaults below are
+            // set.
+            Collection = new GlyphPinCollection(this);
+
+            _clickable = true;
+
+            _isDoublewClickable = false;
+
+            _isVisible = true;
+
+            _isInspactable = false;
+
+            _draggable = false;
+
+            _zIndex = 0;
+        }
+
+        #endregion
+
+        #region "Public methods"
+
+        public bool GetShowDescription()
+        {
+            return _showDescription;
+        }
+
+        public async Task SetShowDescriptionAsync(bool showDescription)
+        {
+            RequireNotDisposed();
+
+            // The stored value changes before any pin is updated. If a pin update throws partway
+            // through, the getter already reports the new value while later pins keep the old one.
+            _showDescription = showDescription;
+
+            // Pins are updated one at a time, in index order, each awaited before the next. Count
+            // is read again on every pass, so the loop covers the collection as it stands at each
+            // step.
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetShowDescriptionAsync(i, showDescription);
+            }
+        }
+
+        public bool GetInspectable()
+        {
+            return _isInspactable;
+        }
+
+        public async Task SetInspectableAsync(bool inspectable)
+        {
+            RequireNotDisposed();
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetInspectableAsync(i, inspectable);
+            }
+        }
+
+        public bool GetClickable()
+        {
+            return _clickable;
+        }
+
+        public async Task SetClickableAsync(bool clickable)
+        {
+            RequireNotDisposed();
+
+            _clickable = clickable;
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetClickableAsync(i, clickable);
+            }
+        }
+
+        public bool GetDoubleClickable()
+        {
+            return _isDoublewClickable;
+        }
+
+        public async Task SetDoubleClickableAsync(bool doubleClickable)
+        {
+            RequireNotDisposed();
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetDoubleClickableAsync(i, doubleClickable);
+            }
+        }
+
+        public bool GetVisible()
+        {
+            return _isVisible;
+        }
+
+        public async Task SetVisibleAsync(bool visible)
+        {
+            RequireNotDisposed();
+
+            _isVisible = visible;
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetVisibleAsync(i, visible);
+            }
+        }
+
+        public int GetZIndex()
+        {
+            return _zIndex;
+        }
+
+        public async Task SetZIndexAsync(int zIndex)
+        {
+            RequireNotDisposed();
+
+            // Negative values are ignored without error: the stored value and every pin keep their
+            // previous z-index.
+            if (zIndex < 0)
+            {
+                return;
+            }
+
+            _zIndex = zIndex;
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetZIndexAsync(i, zIndex);
+            }
+        }
+
+        public bool GetDraggable()
+        {
+            return _draggable;
+        }
+
+        public async Task SetDraggableAsync(bool draggable)
+        {
+            RequireNotDisposed();
+
+            _draggable = draggable;
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetDraggableAsync(i, draggable);
+            }
+        }
+
+        public GlyphPinDisplaySettings GetDisplaySettings()
+        {
+            return _displaySettings as GlyphPinDisplaySettings;
+        }
+
+        /// <summary>
+        /// Replaces the layer's normal style and then has each pin apply it. Each pin is passed
+        /// null rather than the settings object, so the layer value must be stored before the loop
+        /// runs.
+        /// </summary>
+        public async Task SetDisplaySettingsAsync(GlyphPinDisplaySettings displaySettings)
+        {
+            RequireNotDisposed();
+
+            SetFeatureLayerDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
+            }
+        }
+
+        public GlyphPinDisplaySettings GetHighlightDisplaySettings()
+        {
+            return _hilightDisplaySettings as GlyphPinDisplaySettings;
+        }
+
+        /// <summary>
+        /// Same as SetDisplaySettingsAsync, but for the highlight style.
+        /// </summary>
+        public async Task SetHighlightDisplaySettingsAsync(GlyphPinDisplaySettings displaySettings)
+        {
+            RequireNotDisposed();
+
+            SetFeatureLayerDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
+
+            for (int i = 0; i < Collection.Count; i++)
+            {
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+namespace Calvobex.GoogleMap.Features.AdvancedMarkers {
+    using Calvobex.GoogleMap.Features.AdvancedMarkers;
+    using Calvobex.GoogleMap.Features.AdvancedMarkers.Contents;
+
+    /// <summary>
+    /// Options for how an advanced marker behaves when it collides with other markers.
+    /// </summary>
+    public enum ECollisionBehavior {
+        OptionalAndHidesLowerPriority,
+        Required,
+        RequiredAndHidesOptional
+    }
+}

@@ -1,0 +1,7 @@
+namespace Calvobex.GoogleMap.Features.Layers {
+    using Calvobex.GoogleMap.Kml;
+    using Calvobex.GoogleMap.Geocodings;
+
+    using Calvobex.GoogleMap.Events;
+    using Calvobex.GoogleMap.FeatureLayers;
+}

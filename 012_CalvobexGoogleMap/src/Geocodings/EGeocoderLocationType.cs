@@ -1,0 +1,11 @@
+namespace Calvobex.GoogleMap.Geocodings {
+    /// <summary>
+    /// Precision of a geocoded location.
+    /// </summary>
+    public enum EGeocoderLocationType {
+        RoofTop,
+        RangeInterpolated,
+        GeometricCenter,
+        Approximate
+    }
+}

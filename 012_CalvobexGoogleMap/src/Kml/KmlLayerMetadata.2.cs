@@ -1,0 +1,3 @@
+namespace Calvobex.GoogleMap.Kml {
+    using Calvobex.GoogleMap.Data;
+}

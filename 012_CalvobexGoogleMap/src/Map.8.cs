@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Calvobex.GoogleMap.Directions;
+using Calvobex.GoogleMap.Exceptions;
+using Calvobex.GoogleMap.GeoData;
+using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.WinForms;
+using System.Runtime.Remoting;
+
+namespace Calvobex.GoogleMap
+{
+    /// <summary>
+    /// Represents a Google Map control
+    /// </summary>
+    public partial class Map : UserControl
+    {
+        async void InitializeAsync()
+        {
+            if (!srfyx.sdygj)
+            {
+                await srfyx.ae();
+            }
+            // The WebView2 language and browser arguments must be set on the environment options
+            // before the environment is created; they cannot be changed on an existing
+            // environment.
+            var options = new CoreWebView2EnvironmentOptions()
+            {
+                Language = rusji.fmpak(srfyu.uekhg)
+            };
+            if (srfzc != null)
+            {
+                if (srfzc.grupf())
+                {
+                    // The proxy argument is built only when the proxy check passes, joining host
+                    // and port into one switch.
+                    options.AdditionalBrowserArguments = string.Concat(new string[]
+                    {
+                        rusmq.qsmdf(6562),
+                        srfzc.ProxyServerHostName,
+                        rusmq.qsmdf(6547),
+                        srfzc.ProxyServerPort.ToString(),
+                        rusmq.qsmdf(6543)
+                    });
+                }
+            }
+            try
+            {
+                // A null browser executable folder selects the installed WebView2 runtime; the
+                // second argument is the user data folder.
+                var env = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null,
+                    rusig.nfcxh, options);
+                await srfzr.EnsureCoreWebView2Async(env);
+                // The sign-in handler is attached only once the core browser exists, so prompts
+                // are answered by this control.
+                if (srfzr.CoreWebView2 != null)
+                {
+                    srfzr.CoreWebView2.BasicAuthenticationRequested += yscjh;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        static async void ApplyConfiguration(ruski configuration)
+        {
+            srfyx.sdygi = configuration.rwwrn;
+            srfyx.sdygj = configuration.rwwro;
+            srfyx.sdygk = configuration.rwwrp;
+            if (configuration.rwwrn != null)
+            {
+                srfyx.sdygi = configuration.rwwrn;
+            }
+            if (!srfyx.sdygj)
+            {
+                await srfyx.ae();
+            }
+        }
+
+        async Task<bool> QueryFirstFlagAsync()
+        {
+            // Called before every query to the loaded page.
+            yscep();
+            return await srfzf.t(rusmq.qsmdf(6668), Array.Empty<object>());
+        }
+
+        async Task<bool> QuerySecondFlagAsync()
+        {
+            yscep();
+            return await srfzf.t(rusmq.qsmdf(6762), Array.Empty<object>());
+        }
+
+        async Task<bool> QueryThirdFlagAsync()
+        {
+            yscep();
+            return await srfzf.t(rusmq.qsmdf(6725), Array.Empty<object>());
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using Calvobex.GoogleMap.Base.Drawing;
+using Calvobex.GoogleMap.Data;
+using Calvobex.GoogleMap.Data.Shapes;
+using Calvobex.GoogleMap.Directions;
+using Calvobex.GoogleMap.Enums;
+using Calvobex.GoogleMap.EventArg;
+using Calvobex.GoogleMap.Exceptions;
+using Calvobex.GoogleMap.CalvobexData;
+using System;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace Calvobex.GoogleMap
+{
+    /// <summary>
+    /// Map UserControl
+    /// </summary>
+    public partial class Map : UserControl
+    {
+        /// <summary>
+        /// <para xml:lang="en">Set zoom level, values outside the allowed range are ignored</para>
+        /// </summary>
+        /// <param name="zoom"></param>
+        /// <returns></returns>
+        private async Task SetZoomLevelAsync(int zoom)
+        {
+            // Checked before the range test, so an out-of-range zoom still fails here when the
+            // control is in a bad state.
+            this.CheckState();
+
+            // Both bounds are inclusive: MapLimits.MinZoom and MapLimits.MaxZoom themselves are
+            // sent, anything beyond is dropped without an error or a script call.
+            if (zoom < MapLimits.MinZoom || zoom > MapLimits.MaxZoom)
+            {
+                return;
+            }
+
+            await this.scriptRunner.ExecuteAsync("", new object[] { zoom });
+        }
+
+        private async Task SetZoomControlVisibleAsync(bool visible)
+        {
+            this.CheckState();
+
+            // The flag is the only script argument; the other three option setters follow the same
+            // shape.
+            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+        }
+
+        private async Task SetMapTypeControlVisibleAsync(bool visible)
+        {
+            this.CheckState();
+
+            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+        }
+
+        private async Task SetStreetViewControlVisibleAsync(bool visible)
+        {
+            this.CheckState();
+
+            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+        }
+
+        private async Task SetFullscreenControlVisibleAsync(bool visible)
+        {
+            this.CheckState();
+
+            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+        }
+
+        /// <summary>
+        /// <para xml:lang="en">Reset map, it must be initialized again</para>
+        /// </summary>
+        /// <returns></returns>
+        private async Task ResetMapAsync()
+        {
+            this.CheckState();
+
+            // Clearing runs before the flag is lowered and the map reloads, so the clear still
+            // sees the map as initialised.
+            await this.ClearMapAsync();
+
+            // After this the map must be initialised again before it is used.
+            this.IsMapInitialized = false;
+
+            this.ReloadMap();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Calvobex.GoogleMap.Places {
+    /// <summary>
+    /// Ordering applied to place search results.
+    /// </summary>
+    public enum ERankBy {
+        Prominence,
+        Distance
+    }
+}

@@ -1,0 +1,3 @@
+namespace Calvobex.GoogleMap.Places {
+    using Calvobex.GoogleMap.Data;
+}

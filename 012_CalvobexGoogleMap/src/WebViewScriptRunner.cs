@@ -1,0 +1,23 @@
+using Microsoft.Web.WebView2.WinForms;
+
+using System;
+using System.Threading.Tasks;
+
+class WebViewScriptRunner : rusio
+{
+    internal WebViewScriptRunner(WebView2 wv2)
+    {
+        webView = wv2;
+    }
+
+    /// <summary>
+    /// The returned text is the script result as the control reports it, not unwrapped here.
+    /// </summary>
+    protected override async Task<string> niiwu(string script)
+    {
+        var result = await webView.ExecuteScriptAsync(script);
+        return result;
+    }
+
+    private readonly WebView2 webView;
+}

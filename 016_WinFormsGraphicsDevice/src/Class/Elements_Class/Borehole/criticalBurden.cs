@@ -1,0 +1,15 @@
+using WinFormsGraphicsDevice.Class.Generic.Graphics2D;
+using Microsoft.Xna.Framework;
+using WinFormsGraphicsDevice;
+using WinFormsGraphicsDevice.Class.Generic;
+using WinFormsGraphicsDevice.Class.Fragmentation;
+using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
+
+namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class criticalBurden
+    {}
+}

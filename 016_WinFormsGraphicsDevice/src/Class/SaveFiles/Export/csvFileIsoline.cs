@@ -1,0 +1,18 @@
+using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
+using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
+using Microsoft.Xna.Framework;
+using WinFormsGraphicsDevice.Class.ErrorsAndWarnings.Display;
+using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
+
+namespace WinFormsGraphicsDevice.Class.SaveFiles.Export
+{
+    /// <summary>
+    /// One isoline vertex per CSV row.
+    /// </summary>
+    public class csvFileIsoline
+    {
+        public string X { get; set; }
+        public string Y { get; set; }
+        public string Z { get; set; }
+    }
+}

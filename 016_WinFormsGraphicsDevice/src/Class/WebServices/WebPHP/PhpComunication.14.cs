@@ -1,0 +1,498 @@
+using DevComponents.DotNetBar;
+using Microsoft.Xna.Framework;
+using Newtonsoft.Json;
+using RFID_dll;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using WinFormsGraphicsDevice.Class.Elements_Class;
+using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
+using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
+using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
+using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
+using WinFormsGraphicsDevice.Class.General_Class;
+using WinFormsGraphicsDevice.Class.SaveFiles;
+using WinFormsGraphicsDevice.Class.TerrainClass;
+
+namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
+{
+    public partial class PhpComunication
+    {
+
+        #region LOAD 1.2.34
+        private void load_1_2_34(PHPMainClass MainPHP)
+        {
+
+            try
+            {
+                Main.canIBeDrawed = false;
+
+                Main.getTerrain().BoreholesList = new List<Borehole>();
+                Main.getTerrain().ListConnections = new List<Connection>();
+                Main.AllChargeRules = new List<ChargeRule>();
+                Main.getTerrain().CrestAndToe.SphereCrest = new List<Sphere>();
+                Main.getTerrain().CrestAndToe.Crest = new List<Microsoft.Xna.Framework.Vector3>();
+                Main.getTerrain().CrestAndToe.SphereToe = new List<Sphere>();
+                Main.getTerrain().CrestAndToe.Toe = new List<Microsoft.Xna.Framework.Vector3>();
+
+                List<replacedName> replacedDetonatorsNames = new List<replacedName>();
+                List<replacedName> replacedExplosivesNames = new List<replacedName>();
+
+                //DETONATORS
+                {
+                    for (int i = 0; i < MainPHP.detonators.Count; i++)
+                    {
+                        Main.getProgressBarItem().Value = (int)(20.0 * i / MainPHP.detonators.Count);
+                        var temp = MainPHP.detonators[i];
+
+                        if (!Main.AllDetonators.Any(x => x.Name == temp.Name))
+                        {
+                            bool continuar = true;
+                            int Num = 2;
+                            string salvar = temp.Name;
+
+                            while (continuar)
+                            {
+                                if (Main.AllDetonators.Any(x => x.Name == temp.Name))
+                                {
+                                    temp.Name = salvar + "(" + Num + ")";
+                                    Num++;
+                                }
+                                else
+                                {
+                                    continuar = false;
+                                }
+                            }
+
+                            replacedDetonatorsNames.Add(new replacedName()
+                            {
+                                originalName = salvar,
+                                replaced = temp.Name
+                            });
+
+                            Main.AllDetonators.Add(new Detonator()
+                            {
+                                Color = Class.General_Class.generalFunctions.stringToColorXNA(temp.Color),
+                                Length = temp.Length,
+                                Name = temp.Name,
+                                Price = temp.Price,
+                                Scatter = temp.Scatter,
+                                TimeInhole = temp.TimeInhole,
+                                TimeSurface = temp.TimerSurface,
+                                TypeDetonator = temp.Type == "DualDelay" ? Detonator.typeOfDetonator.InhihitDelay :
+                                temp.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceDelay :
+                                temp.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InholeDelay : Detonator.typeOfDetonator.Electronic
+                            });
+                        }
+                    }
+                }
+
+                //EXPLOSIVES
+                {
+                    for (int i = 0; i < MainPHP.explosives.Count; i++)
+                    {
+                        Main.getProgressBarItem().Value = (int)(20 + 20.0 * i / MainPHP.explosives.Count);
+                        var temp = MainPHP.explosives[i];
+                        if (!Main.AllExplosives.Any(x => x.ExplosiveName == temp.Name))
+                        {
+                            bool continuar = true;
+                            int Num = 2;
+                            string salvar = temp.Name;
+
+                            while (continuar)
+                            {
+                                if (Main.AllExplosives.Any(x => x.ExplosiveName == temp.Name))
+                                {
+                                    temp.Name = salvar + "(" + Num + ")";
+                                    Num++;
+                                }
+                                else
+                                {
+                                    continuar = false;
+                                }
+                            }
+
+                            replacedExplosivesNames.Add(new replacedName()
+                            {
+                                originalName = salvar,
+                                replaced = temp.Name
+                            });
+
+                            Main.AllExplosives.Add(new Explosives()
+                            {
+                                Density = temp.Density,
+                                ExplosiveName = temp.Name,
+                                Length = temp.Length,
+                                Price = temp.Price,
+                                Rws = temp.Rws,
+                                TypeExplosive = temp.Type == "bulk" ? Explosives.typeOfExplosive.Bulk :
+                                temp.Type == "cartridge" ? Explosives.typeOfExplosive.Pillow : Explosives.typeOfExplosive.Booster,
+                                Weight = temp.Weight,
+                                Width = temp.Width,
+                                Crushing = temp.Crushing,
+                            });
+                        }
+                    }
+                }
+
+                //CHARGE RULES
+                {
+                    {
+                        for (int i = 0; i < MainPHP.chargeRules.Count; i++)
+                        {
+                            Main.getProgressBarItem().Value = (int)(40 + 20.0 * i / MainPHP.chargeRules.Count);
+                            if (replacedExplosivesNames.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
+                            {
+                                var temp = MainPHP.chargeRules[i];
+                                temp.ExplosiveName = replacedExplosivesNames.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
+                            }
+                        }
+
+                        Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule
+                        {
+                            coefficient1 = x.coefficient1,
+                            coefficient2 = x.coefficient2,
+                            coefficient3 = x.coefficient3,
+                            coefficient4 = x.coefficient4,
+                            coefficient5 = x.coefficient5,
+                            coefficient6 = x.coefficient6,
+                            coefficient7 = x.coefficient7,
+                            Code = x.Code,
+                            ExplosiveName = x.ExplosiveName,
+                            useAverageDiameterOfDecks = x.useAverageDiameterOfDecks,
+                            useDeckDepth = x.useDeckDepth,
+                            useEquation = x.useEquation
+                        }).ToList();
+                    }
+
+                    for (int i = 0; i < MainPHP.boreholes.Count; i++)
+                    {
+                        Main.getProgressBarItem().Value = (int)(60 + 20.0 * i / MainPHP.boreholes.Count);
+
+                        var Furo = new
+                        Borehole(new DefaultBoreholeConfig()
+                        {
+                            Angle = (float)MainPHP.boreholes[i].An,
+                            Azimuth = (float)MainPHP.boreholes[i].Az,
+                            Diameter = (float)MainPHP.boreholes[i].Di,
+                            Stemming = (float)MainPHP.boreholes[i].St,
+                            Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        });
+
+                        Furo.Label = MainPHP.boreholes[i].La;
+                        Furo.Comment = MainPHP.boreholes[i].Co;
+                        Furo.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                        Furo.CylindricalChargeList = MainPHP.decks.Where(x => x.Type.Trim() == "Charge" && x.Borehole.Trim() == MainPHP.boreholes[i].Id.Trim()).Select(x => new CylindricalCharge
+                        {
+                            CylinderDiameter = (float)x.Diameter,
+                            CylinderHeight = (float)x.Height,
+                            ChargeOrder = (int)x.Order,
+                            ExplosiveName = x.ExplosiveType,
+                            FromSubdrilling = (float)x.FromSubdrilling,
+                            CylinderSpacer = (float)x.Spacer,
+                            isBulk = x.Bulk < 0.5 ? false : true,
+                            isExtra = x.Extra < 0.5 ? false : true,
+                            IsTreeDensityPredefined = x.DensityThree < 0.5 ? false : true,
+                            TreeExplosiveDensity = (float)x.Density
+
+                        }).ToList();
+
+                        Furo.CylindricalVoidList = MainPHP.decks.Where(x => x.Type.Trim() == "Void" && x.Borehole.Trim() == MainPHP.boreholes[i].Id.Trim()).Select(x => new CylindricalVoid
+                        {
+                            CylinderDiameter = (float)x.Height,
+                            CylinderHeight = (float)x.Height,
+                            DefaultExplosiveDensity = (float)x.Density,
+                            VoidOrder = (int)x.Order
+                        }).ToList();
+
+                        Furo.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
+                        Furo.Number = MainPHP.boreholes[i].Nu;
+                        Furo.LineNumber = MainPHP.boreholes[i].RN;
+                        Furo.ChargeRuleCode = MainPHP.boreholes[i].CR;
+
+                        Furo.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
+                        MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
+                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Reinforcement;
+
+                        List<PHPVector3> PHP_boretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                        Furo.BoretrackMeasure = PHP_boretrack.Count == 0 ? new List<Vector3>() : PHP_boretrack.Select(p => new Vector3((float)p.X, (float)p.Y, (float)p.Z)).ToList();
+
+                        Furo.BoretrackNumber = MainPHP.boreholes[i].BN;
+                        Furo.BoretrackAzimuth = MainPHP.boreholes[i].BA;
+                        Furo.WaterColumn = (float)MainPHP.boreholes[i].WC;
+
+                        Furo.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
+                        Furo.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                        Furo.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
+                        Furo.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
+                        Furo.Crushing = MainPHP.boreholes[i].CF;
+
+                        Furo.calculateBoretrackShape();
+
+                        var DecksPHP = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
+                        Furo.Deck = new List<Class.Elements_Class.Borehole.deck>();
+                        if (DecksPHP.Count > 0)
+                        {
+                            for (int j = 0; j < DecksPHP.Count; j++)
+                            {
+                                Furo.Deck.Add(new Class.Elements_Class.Borehole.deck()
+                                {
+                                    Connector = Main.AllDetonators.Any(x => x.Name == DecksPHP[j].con) ? Main.AllDetonators.First(x => x.Name == DecksPHP[j].con).getCopy() : null,
+                                    Detonator = Main.AllDetonators.Any(x => x.Name == DecksPHP[j].det) ? Main.AllDetonators.First(x => x.Name == DecksPHP[j].det).getCopy() : null,
+                                    detonatingTime = DecksPHP[j].dt,
+                                    Mode = DecksPHP[j].mo,
+                                    Ordem = DecksPHP[j].or
+                                });
+                                Furo.Deck.Last().Detonator.TimeInhole = DecksPHP[j].dt;
+                            }
+                        }
+
+                        var DecksAuxPHP = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                        Furo.DecksAux = new List<Class.Elements_Class.Borehole.deckAux>();
+                        if (DecksAuxPHP.Count > 0)
+                        {
+                            Furo.DecksAux = DecksAuxPHP.Select(p => new Class.Elements_Class.Borehole.deckAux()
+                            {
+                                Connector = p.con,
+                                Detonator = p.det,
+                                detonatingTime = p.dt,
+                                Mode = p.mo,
+                                Ordem = p.or
+                            }).ToList();
+                        }
+
+                        var ExtraPHP = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                        if (ExtraPHP.Count > 0)
+                        {
+                            Furo.ExtraDetonators = ExtraPHP.Select(x => new ExtraDetonator
+                            {
+                                detonatingTime = x.DetonatingTime,
+                                Detonator = x.Detonator,
+                                myExtraDetonatorReference = (ExtraDetonatorReference)x.ExtraDetonatorReference
+                            }).ToList();
+                        }
+
+                        //DETONATORES
+                        if (MainPHP.boreholes[i].DN != "")
+                        {
+                            //Procuro o replaced deste detonador
+                            if (replacedDetonatorsNames.Any(x => x.originalName == MainPHP.boreholes[i].DN))
+                            {
+                                MainPHP.boreholes[i].DN = replacedDetonatorsNames.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
+                            }
+
+                            if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
+                            {
+                                var Temp = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+
+                                if (Temp.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                                {
+                                    Furo.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                                }
+                                else
+                                {
+                                    Furo.InholeDetonator = new Detonator()
+                                    {
+                                        Name = Temp.Name,
+                                        TypeDetonator = Detonator.typeOfDetonator.Electronic,
+                                        TimeSurface = 0.0,
+                                        TimeInhole = MainPHP.boreholes[i].DT,
+                                        Price = Temp.Price
+                                    };
+
+                                    Furo.DetonatingTime = MainPHP.boreholes[i].DT;
+                                }
+                            }
+                        }
+
+                        Main.getTerrain().BoreholesList.Add(Furo);
+                        Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                        ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
+
+                    }
+                }
+
+                //CONNECTIONS
+                {
+                    for (int i = 0; i < MainPHP.connections.Count; i++)
+                    {
+                        Main.getProgressBarItem().Value = (int)(80 + 10.0 * i / MainPHP.connections.Count);
+                        Connection temp = new Connection(Main)
+                        {
+                            Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole1),
+                            Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole2),
+                            Main = Main,
+                            Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].myDetonator.Name)
+                        };
+
+                        if (replacedDetonatorsNames.Any(x => x.originalName == MainPHP.connections[i].DN))
+                        {
+                            MainPHP.connections[i].DN = replacedDetonatorsNames.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
+                        }
+
+                        Main.getTerrain().ListConnections.Add(temp);
+                        Main.getTerrain().ListConnections.Last().update();
+
+                    }
+                }
+
+                //CREST AND TOE
+                var Crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < Crest.Count; i++)
+                {
+                    var Temp = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(Temp, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(Temp);
+
+
+                }
+
+                var Toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                for (int i = 0; i < Toe.Count; i++)
+                {
+                    var Temp = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(Temp, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(Temp);
+                }
+
+                //Backup to use when cut or expand the bench
+                Main.backupsForCutAndExpand = new backupsForCutAndExpand();
+                Main.backupsForCutAndExpand.geometricalLines = new List<Line>();
+                Main.backupsForCutAndExpand.geometricalPoints = new List<DrawPoint>();
+                Main.backupsForCutAndExpand.geometricalZones = new List<GeometricalZone>();
+                Main.backupsForCutAndExpand.benchAzimuth = MainPHP.blastGeneralInformation.BenchAzimuth;
+                Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
+                Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
+                Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
+
+                //OFFSET LINES
+                {
+                    boreholesOffSetToSave temp = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+
+                    if (temp != null && temp.Borehole1 != null && temp.Borehole1.Count > 0)
+                    {
+                        Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
+                        Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
+                        for (int i = 0; i < temp.Borehole1.Count; i++)
+                        {
+                            Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
+                            {
+                                boreholeLineNumber = temp.BoreholeLineNumber[i],
+                                v1 = new Vector3(temp.Borehole1[i].X, temp.Borehole1[i].Y, temp.Borehole1[i].Z),
+                                v2 = new Vector3(temp.Borehole2[i].X, temp.Borehole2[i].Y, temp.Borehole2[i].Z),
+                                vStart = new Vector3(temp.BoreholeStart[i].X, temp.BoreholeStart[i].Y, temp.BoreholeStart[i].Z),
+                                boreholeNumber = temp.BoreholeNumber[i]
+                            });
+
+                        }
+
+                        for (int i = 0; i < temp.OffSet1.Count; i++)
+                        {
+                            Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
+                            {
+                                new Vector3(temp.OffSet1[i].X, temp.OffSet1[i].Y, temp.OffSet1[i].Z),
+                                new Vector3(temp.OffSet2[i].X, temp.OffSet2[i].Y, temp.OffSet2[i].Z)
+
+                            });
+                        }
+                    }
+                }
+
+                //Geometrical points draw
+                var PointsList = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                for (int i = 0; i < PointsList.Count; i++)
+                {
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Microsoft.Xna.Framework.Vector3(PointsList[i].Position.X,
+                                PointsList[i].Position.Y, PointsList[i].Position.Z), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0)));
+
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = PointsList[i].CircleRadio;
+                    if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
+                    {
+                        Main.backupsForCutAndExpand.geometricalPoints.Last().VertexBufferCircuference = null;
+                        Main.backupsForCutAndExpand.geometricalPoints.Last().VertexBufferCircle = null;
+                    }
+
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
+                }
+
+                //Geometrical lines draw
+                var LinesList = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+
+                for (int i = 0; i < LinesList.Count; i++)
+                {
+                    Vector3 v1 = new Vector3(LinesList[i].Position1.X, LinesList[i].Position1.Y, LinesList[i].Position1.Z);
+                    Vector3 v2 = new Vector3(LinesList[i].Position2.X, LinesList[i].Position2.Y, LinesList[i].Position2.Z);
+                    bool useArrow = LinesList[i].UseArrow;
+
+                    DrawPoint p1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v1);
+                    DrawPoint p2 = Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v2);
+
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArrow));
+                }
+
+                //Geometrical Zones draw
+                var Temp_Zones_List = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int i = 0; i < Temp_Zones_List.Count; i++)
+                {
+                    List<DrawPoint> TempPoints = new List<DrawPoint>();
+                    for (int j = 0; j < Temp_Zones_List[i].points.Count; j++)
+                    {
+                        for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
+                        {
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)Temp_Zones_List[i].points[j].X,
+                                    (float)Temp_Zones_List[i].points[j].Y, (float)Temp_Zones_List[i].points[j].Z)) < 0.01f)
+                            {
+                                TempPoints.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                            }
+                        }
+
+                    }
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(TempPoints.Select(x => x.sphere.Position).ToList(),
+                        Main, TempPoints, Temp_Zones_List[i].label, new Microsoft.Xna.Framework.Color((int)Temp_Zones_List[i].color.X, (int)Temp_Zones_List[i].color.Y, (int)Temp_Zones_List[i].color.Z)));
+                }
+
+                RockProperties temp_RockProperties = new RockProperties(Main)
+                {
+                    Compressive = MainPHP.rockProperties.Compressive,
+                    Density = MainPHP.rockProperties.density,
+                    RockFactor = MainPHP.rockProperties.RockFator,
+                    RockName = MainPHP.rockProperties.RockName,
+                    Young = MainPHP.rockProperties.Young
+                };
+
+                BlastInformation temp_BlastInformation = new BlastInformation()
+                {
+                    Comments = MainPHP.blastInformation.Comments,
+                    Country = MainPHP.blastInformation.Country,
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.Date),
+                    DbResponsible = MainPHP.blastInformation.DbResponsible,
+                    Location = MainPHP.blastInformation.Location,
+                    Shotfirer = MainPHP.blastInformation.Shotfirer,
+                    SiteName = MainPHP.blastInformation.SiteName
+                };
+
+                List<Fragmentation> temp_ListFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+
+                Main.RockProperties = temp_RockProperties;
+                Main.BlastInformation = temp_BlastInformation;
+                Main.ListFragmentation = temp_ListFragmentation;
+                Main.eliminateListFragmentation = false;
+                Main.getTerrain().CenterOfBlast = new List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
+
+                if (!(Main.getTerrain().CenterOfBlast[0] > 0.1 && Main.getTerrain().CenterOfBlast[1] > 0.1))
+                {
+                    Main.getTerrain().CenterOfBlast.Clear();
+                    Main.MyVibrationOptions.calculateCenter = false;
+                }
+
+                LineBorehole.updateAll(Main);
+            }
+            catch
+            {
+
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,589 @@
+using System;
+using System.Linq;
+
+
+namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
+{
+    public partial class PhpComunication
+    {
+        #region new
+
+        /// <summary>
+        /// Rebuilds the planner state from one fetched design: boreholes, connections, charge rules
+        /// and crest/toe lists are replaced, while detonators and explosives are merged into the
+        /// existing catalogues. Any exception anywhere is swallowed by the empty catch, so a
+        /// failure part-way leaves whatever was already rebuilt in place and returns silently.
+        /// </summary>
+        private void load_1_3_41(PHPMainClass MainPHP)
+        {
+            try
+            {
+                // Drawing is switched off while the lists are swapped out. This method never sets
+                // it back on, so the caller has to re-enable it after the load returns.
+                Main.canIBeDrawed = false;
+                Main.getTerrain().BoreholesList = new System.Collections.Generic.List<Elements_Class.Borehole.Borehole>();
+                Main.getTerrain().ListConnections = new System.Collections.Generic.List<Elements_Class.DetonatorAndConnections.Connection>();
+                Main.AllChargeRules = new System.Collections.Generic.List<Elements_Class.Borehole.ChargeRule>();
+                Main.getTerrain().CrestAndToe.SphereCrest = new System.Collections.Generic.List<Elements_Class.Sphere>();
+                Main.getTerrain().CrestAndToe.Crest = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>();
+                Main.getTerrain().CrestAndToe.SphereToe = new System.Collections.Generic.List<Elements_Class.Sphere>();
+                Main.getTerrain().CrestAndToe.Toe = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>();
+
+                System.Collections.Generic.List<replacedName> replacedDetonatorName = new System.Collections.Generic.List<replacedName>();
+                System.Collections.Generic.List<replacedName> replacedExplosivesName = new System.Collections.Generic.List<replacedName>();
+
+                System.Collections.Generic.List<string> designSplitted = MainPHP.design.Split('-').ToList();
+
+                if (designSplitted.Count >= 2)
+                {
+                    Main.TheoreticalBurden = System.Convert.ToDouble(designSplitted[0]);
+                    Main.TheoreticalSpacing = System.Convert.ToDouble(designSplitted[1]);
+                }
+
+
+                // The progress bar runs 0-20 for detonators, 20-40 for explosives, 30-50 for
+                // charge rules, 40-60 and 60-80 for the two borehole passes, and 80-90 for
+                // connections. The explosive and charge-rule ranges overlap, so the bar can step
+                // backwards.
+                for (int i = 0; i < MainPHP.detonators.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = (int)((20) * (double)i / ((double)MainPHP.detonators.Count));
+                    PHPDetonator replace = MainPHP.detonators[i];
+                    // Incoming detonators are added only when their name is not already in the
+                    // catalogue. When it is already there, nothing is added and the existing entry
+                    // is used under that name.
+                    if (!Main.AllDetonators.Any(x => x.Name == replace.Name))
+                    {
+                        bool failed = true;
+                        int val = 2;
+                        string original = replace.Name;
+                        // This loop only runs for names already known to be absent, so the first
+                        // check ends it and the name is kept as it is. Each entry in
+                        // replacedDetonatorName therefore maps a name to itself. Renaming to
+                        // "X(2)", "X(3)" and so on would only happen if the guard above were
+                        // removed.
+                        while (failed)
+                        {
+                            if (Main.AllDetonators.Any(x => x.Name == replace.Name))
+                            {
+                                replace.Name = original + "(" + val + ")";
+                                val++;
+                            }
+                            else
+                            {
+                                failed = false;
+                            }
+                        }
+
+                       
+
+                        replacedDetonatorName.Add(new replacedName()
+                        {
+                            originalName = original,
+                            replaced = replace.Name
+                        });
+
+                        Main.AllDetonators.Add(new Elements_Class.DetonatorAndConnections.Detonator()
+                        {
+                            Color = General_Class.generalFunctions.stringToColorXNA(replace.Color),
+                            Length = replace.Length,
+                            Name = replace.Name,
+                            Price = replace.Price,
+                            Scatter = replace.Scatter,
+                            TimeInhole = replace.TimeInhole,
+                            TimeSurface = replace.TimerSurface,
+                            TypeDetonator = replace.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : (replace.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : (replace.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : (replace.Type == "Electronic" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.NonElectricalRelay))),
+                            Gramature = replace.gramature
+                        });
+                    }
+                }
+
+                // New explosives are collected here and added in one step after the loop, so the
+                // duplicate check inside the loop compares only against the catalogue as it stood
+                // before this import.
+                System.Collections.Generic.List<Elements_Class.Explosives> alexplo = new System.Collections.Generic.List<Elements_Class.Explosives>();
+                for (int i = 0; i < MainPHP.explosives.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 20 + (int)((20) * (double)i / ((double)MainPHP.explosives.Count));
+                    PHPExplosive replace = MainPHP.explosives[i];
+                    if (!Main.AllExplosives.Any(x => x.Name == replace.Name))
+                    {
+                        bool failed = true;
+                        int val = 2;
+                        string original = replace.Name;
+                        while (failed)
+                        {
+                            if (Main.AllExplosives.Any(x => x.Name == replace.Name))
+                            {
+                                replace.Name = original + "(" + val + ")";
+                                val++;
+                            }
+                            else
+                            {
+                                failed = false;
+                            }
+                        }
+                         
+
+                        replacedExplosivesName.Add(new replacedName()
+                        {
+                            originalName = original,
+                            replaced = replace.Name
+                        });
+
+
+                        alexplo.Add(new Elements_Class.Explosives()
+                        {
+                            Density = replace.Density,
+                            ExplosiveName = replace.Name,
+                            Length = replace.Length,
+                            Price = replace.Price,
+                            Rws = replace.Rws,
+                            TypeExplosive = replace.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (replace.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.plug),
+                            Weight = replace.Weight,
+                            Width = replace.Width,
+                            Crushing = replace.Crushing,
+                            EffectiveEnergy = replace.EfEnergy,
+                            VoD = replace.VoD
+                        });
+                    }
+                }
+                // The default explosive is never imported from the design, so the catalogue keeps
+                // its own entry.
+                alexplo = alexplo.Where(x => x.Name != "Explosive(Default)").ToList();
+                Main.AllExplosives.AddRange(alexplo);
+                
+
+                // Charge rules and boreholes still hold their original explosive names. They must
+                // be remapped before the charge rules are built and before the boreholes look up
+                // ICE.
+                for (int i = 0; i < MainPHP.chargeRules.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 30 + (int)((20) * (double)i / ((double)MainPHP.chargeRules.Count));
+                    if (replacedExplosivesName.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
+                    {
+                        var asxc = MainPHP.chargeRules[i];
+                        var rplacement = replacedExplosivesName.First(x => x.originalName == asxc.ExplosiveName);
+                        asxc.ExplosiveName = rplacement.replaced;
+                    }
+                }
+
+
+                for (int i = 0; i < MainPHP.boreholes.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 40 + (int)((20) * (double)i / ((double)MainPHP.boreholes.Count));
+                    if (replacedExplosivesName.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
+                    {
+                        var asxc = MainPHP.boreholes[i];
+                        var rplacement = replacedExplosivesName.First(x => x.originalName == asxc.ICE);
+                        asxc.ICE = rplacement.replaced;
+                    }
+                }
+
+                // Built after the remapping above, which edits MainPHP.chargeRules in place.
+                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new Elements_Class.Borehole.ChargeRule()
+                {
+                    Code = x.Code,
+                    ExplosiveName = x.ExplosiveName,
+                    MaxCharge = x.MaxCharge,
+                    MaxWaterCharge = x.MaxWaterCharge,
+                    XFactor = x.XFactor
+                }).ToList();
+
+
+                for (int i = 0; i < MainPHP.boreholes.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 60 + (int)((20) * (double)i / ((double)MainPHP.boreholes.Count));
+
+                    Elements_Class.Borehole.Borehole adasd = new Elements_Class.Borehole.Borehole(
+
+                      new Elements_Class.Borehole.DefaultBoreholeConfig()
+                      {
+                          Angle = (float)MainPHP.boreholes[i].An,
+                          Azimuth = (float)MainPHP.boreholes[i].Az,
+                          Diameter = (float)MainPHP.boreholes[i].Di,
+                          Stemming = (float)MainPHP.boreholes[i].St,
+                          Subdrilling = (float)MainPHP.boreholes[i].Sd
+                      });
+
+                    adasd.InputedCharge = MainPHP.boreholes[i].IC;
+                   
+                    // If the named explosive is not found, the first non-default explosive is
+                    // used. First throws when the catalogue holds only default entries, and that
+                    // aborts the whole load through the catch.
+                    adasd.InputedChargeExplosive = Main.AllExplosives.Any(x => x.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => !x.Name.Contains("Explosive(Default)")).First();
+
+                    adasd.Label = MainPHP.boreholes[i].La;
+                    adasd.Comment = MainPHP.boreholes[i].Co;
+                    adasd.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+
+                    // Every deck in MainPHP.decks is given to every borehole. The list is not
+                    // filtered by borehole. Solid and inert decks become charges, and "apagar"
+                    // decks become voids. Deck types not listed are dropped.
+                    adasd.CylindricalChargeList = MainPHP.decks.Where(x => x.ChargeType == "solid" || x.ChargeType == "inert").Select(x => new Elements_Class.Borehole.CylindricalCharge()
+                    {
+                        Code = x.Code,
+                        Cylinder = new Elements_Class.DrawingElements.Cylinder(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd), (float)x.Diam, 0, 0, Main.getXNA().GraphicsDevice, x.ChargeType == "solid" ? new Microsoft.Xna.Framework.Color(60, 0, 200) : new Microsoft.Xna.Framework.Color(235, 50, 90)),
+                        Inert = x.ChargeType == "inert",
+                        Length = Microsoft.Xna.Framework.Vector3.Distance(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd))
+                    }).ToList();
+
+                    adasd.CylindricalVoidList = MainPHP.decks.Where(x => x.ChargeType == "apagar").Select(x => new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.CylindricalVoid()
+                    {
+                        Code = x.Code,
+                        voidValue = new Elements_Class.DrawingElements.Cylinder(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd), (float)x.Diam, 0, 0, Main.getXNA().GraphicsDevice, new Microsoft.Xna.Framework.Color(0, 150, 100)),
+                        Length = Microsoft.Xna.Framework.Vector3.Distance(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd))
+                    }).ToList();
+                    adasd.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
+                    adasd.Number = MainPHP.boreholes[i].Nu;
+                    adasd.LineNumber = MainPHP.boreholes[i].RN;
+                    adasd.ChargeRuleCode = MainPHP.boreholes[i].CR;
+                    // Ty is compared case-insensitively, and any value not listed becomes
+                    // trim_Drilling. A null Ty throws.
+                    adasd.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.contour : Elements_Class.Borehole.Borehole.typeOfBorehole.trim_Drilling)));
+
+                    System.Collections.Generic.List<PHPVector3> ToeAsdAdtadata = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    // BD holds a JSON list of points. A JSON "null" makes the deserialized list
+                    // null, and the Count check then throws.
+                    adasd.BoretrackMeasure = ToeAsdAdtadata.Count == 0 ? new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>() : ToeAsdAdtadata.Select(x => new Microsoft.Xna.Framework.Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
+                    adasd.BoretrackNumber = MainPHP.boreholes[i].BN;
+                    adasd.BoretrackAzimuth = MainPHP.boreholes[i].BA;
+                    adasd.GlobalId = MainPHP.boreholes[i].GId;
+
+                    adasd.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    adasd.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
+                    adasd.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    adasd.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
+                    adasd.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
+                    adasd.Crushing = MainPHP.boreholes[i].CF;
+
+                    adasd.DetonatingTime = MainPHP.boreholes[i].DT;
+                  
+                    // Di is stored in metres and the drilling diameter is kept in millimetres. For
+                    // example, 0.115 gives 115, and with an empty DiN the name becomes "115".
+                    adasd.Drilling = new TerrainClass.Drilling()
+                    {
+                        Diameter = (int)Math.Round(MainPHP.boreholes[i].Di * 1000, 0),
+                        Name = MainPHP.boreholes[i].DiN == "" ? (string.Format("{0:0}", Math.Round(MainPHP.boreholes[i].Di * 1000, 0))) : MainPHP.boreholes[i].DiN,
+                        Price = MainPHP.boreholes[i].DiP
+                    };
+
+                    // Runs after the boretrack measures, number and azimuth are set, since those
+                    // are its inputs.
+                    adasd.calculateBoretrackShape();
+                    
+
+                    System.Collections.Generic.List<PHPHoleDeck> HoleDeckData = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
+                    adasd.Deck = new System.Collections.Generic.List<Elements_Class.Borehole.deck>();
+                    if (HoleDeckData.Count > 0)
+                    {
+                        for (int j = 0; j < HoleDeckData.Count; j++)
+                        {
+                            adasd.Deck.Add(new Elements_Class.Borehole.deck()
+                            {
+                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].co) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].co).getCopy()) : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].de) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].de).getCopy()) : null,
+                                detonatingTime = HoleDeckData[j].dt,
+                                Mode = HoleDeckData[j].mo,
+                                Ordem = HoleDeckData[j].or
+                            });
+                            // The deck detonator is a copy, so overwriting its in-hole time does
+                            // not change the catalogue entry. When the name is not found,
+                            // Detonator is null and this line throws.
+                            adasd.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                        }
+                    }
+                    
+                    System.Collections.Generic.List<PHPHoleDeckAux> aux = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    adasd.DecksAux = new System.Collections.Generic.List<Elements_Class.Borehole.deckAux>();
+                    if (aux.Count > 0)
+                    {
+                        adasd.DecksAux = aux.Select(x => new Elements_Class.Borehole.deckAux()
+                        {
+                            Type = x.Type,
+                            Burden = x.Burden,
+                            Distance = x.Distance,
+                            Id = x.Id,
+                            location = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>()
+                            { new Microsoft.Xna.Framework.Vector3(x.location1.X,x.location1.Y,x.location1.Z),new Microsoft.Xna.Framework.Vector3(x.location2.X, x.location2.Y, x.location2.Z) }
+                        }).ToList();
+                    }
+
+
+                    System.Collections.Generic.List<PHPExtraDetonator> aux1 = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    // When the list is empty, ExtraDetonators keeps whatever the Borehole
+                    // constructor gave it.
+                    if (aux1.Count > 0)
+                    {
+                        adasd.ExtraDetonators = aux1.Select(x => new Elements_Class.Borehole.ExtraDetonator()
+                        {
+                            timeOfDetonation = x.timeOfDetonation,
+                            DetonatorName = x.name,
+                            Position = new Microsoft.Xna.Framework.Vector3(x.Posicao.X, x.Posicao.Y, x.Posicao.Z)
+                        }).ToList();
+                    }
+
+
+
+                    // DN is remapped before the lookup so that a renamed catalogue entry is
+                    // matched.
+                    if (MainPHP.boreholes[i].DN != "")
+                    {
+                        if (replacedDetonatorName.Any(x => x.originalName == MainPHP.boreholes[i].DN))
+                        {
+                            var asxc = MainPHP.boreholes[i];
+                            var rplacement = replacedDetonatorName.First(x => x.originalName == asxc.DN);
+                            asxc.DN = rplacement.replaced;
+                        }
+
+                        if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
+                        {
+                            var dt = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            // Non-electronic detonators are shared with the catalogue. Electronic
+                            // ones get their own instance, because each hole carries its own
+                            // programmed in-hole time, taken from DT.
+                            if (dt.TypeDetonator != Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
+                            {
+                                adasd.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            }
+                            else
+                            {
+                                adasd.InholeDetonator = new Elements_Class.DetonatorAndConnections.Detonator
+                                {
+                                    Name = dt.Name,
+                                    TypeDetonator = Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic,
+                                    TimeSurface = 0,
+                                    TimeInhole = MainPHP.boreholes[i].DT,
+                                    Price = dt.Price
+                                };
+                                adasd.DetonatingTime = MainPHP.boreholes[i].DT;
+                            }
+                        }
+                    }
+
+                    // Nominal time is the total detonating time minus the in-hole delay. For
+                    // example, DT 125 with an in-hole delay of 25 gives 100. With no in-hole
+                    // detonator, the two times are equal.
+                    adasd.NominalDetonatingTime = adasd.InholeDetonator != null ? adasd.DetonatingTime - adasd.InholeDetonator.TimeInhole : adasd.DetonatingTime;
+
+                    Main.getTerrain().BoreholesList.Add(adasd);
+
+                    // The length is applied after the borehole is in the list, and the charge
+                    // cylinder is calculated only after that, because it depends on the final
+                    // length.
+                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Elements_Class.Borehole.ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
+
+                }
+
+                for (int i = 0; i < MainPHP.connections.Count; i++)
+                { 
+
+                    Main.getProgressBarItem().Value = 80 + (int)((10) * (double)i / ((double)MainPHP.connections.Count));
+                    // Connections refer to boreholes by Number. A missing number, or an unknown
+                    // detonator name, makes First throw, and the whole load ends in the catch.
+                    Elements_Class.DetonatorAndConnections.Connection con = new Elements_Class.DetonatorAndConnections.Connection(Main)
+                    {
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
+                        Main = Main,
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
+                    };
+
+
+                    // This rewrites DN only after the detonator has already been looked up, so the
+                    // lookup above uses the original name.
+                    if (replacedDetonatorName.Any(x => x.originalName == MainPHP.connections[i].DN))
+                    {
+                        var asxc = MainPHP.connections[i];
+                        var rplacement = replacedDetonatorName.First(x => x.originalName == asxc.DN);
+                        asxc.DN = rplacement.replaced;
+                    }
+
+                    Main.getTerrain().ListConnections.Add(con);
+                    Main.getTerrain().ListConnections.Last().update();
+                }
+
+                System.Collections.Generic.List<PHPVector3> CrestAsd = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < CrestAsd.Count; i++)
+                {
+                    Microsoft.Xna.Framework.Vector3 vector = new Microsoft.Xna.Framework.Vector3((float)CrestAsd[i].X, (float)CrestAsd[i].Y, (float)CrestAsd[i].Z);
+                    // Each crest and toe point is kept both as a raw vector and as a 0.1 sphere
+                    // for drawing. The two lists stay index-aligned.
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Elements_Class.Sphere(vector, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(vector);
+                }
+
+                System.Collections.Generic.List<PHPVector3> ToeAsd = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+
+                for (int i = 0; i < ToeAsd.Count; i++)
+                {
+                    Microsoft.Xna.Framework.Vector3 vector = new Microsoft.Xna.Framework.Vector3((float)ToeAsd[i].X, (float)ToeAsd[i].Y, (float)ToeAsd[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Elements_Class.Sphere(vector, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(vector);
+                }
+
+                // Cut-and-expand backups are rebuilt from scratch, so drawings from an earlier
+                // design do not carry over.
+                Main.backupsForCutAndExpand = new General_Class.backupsForCutAndExpand();
+
+                Main.backupsForCutAndExpand.geometricalLines = new System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.Line>();
+                Main.backupsForCutAndExpand.geometricalPoints = new System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+                Main.backupsForCutAndExpand.geometricalZones = new System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.GeometricalZone>();
+
+                Main.backupsForCutAndExpand.benchAzimuth = MainPHP.blastGeneralInformation.BenchAzimuth;
+                Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
+                Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
+                Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
+
+                SaveFiles.boreholesOffSetToSave ToeAsd1 = Newtonsoft.Json.JsonConvert.DeserializeObject<SaveFiles.boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                // The offset backup is replaced only when the design holds offsets. Otherwise the
+                // previous backup stays. The parallel lists are indexed with the count of
+                // Borehole1, so they have to be at least that long. offSets is not re-created
+                // here, so it must already exist on a new LineBoreholesOffSet.
+                if (ToeAsd1 != null && ToeAsd1.Borehole1 != null && ToeAsd1.Borehole1.Count > 0)
+                {
+                    Main.LineBoreholesOffSetBackup = new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
+                    Main.LineBoreholesOffSetBackup.vectorsAndNumber = new System.Collections.Generic.List<Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber>();
+                    for (int i = 0; i < ToeAsd1.Borehole1.Count; i++)
+                    {
+                        Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber()
+                        {
+                            boreholeLineNumber = ToeAsd1.BoreholeLineNumber[i],
+                            v1 = new Microsoft.Xna.Framework.Vector3(ToeAsd1.Borehole1[i].X, ToeAsd1.Borehole1[i].Y, ToeAsd1.Borehole1[i].Z),
+                            v2 = new Microsoft.Xna.Framework.Vector3(ToeAsd1.Borehole2[i].X, ToeAsd1.Borehole2[i].Y, ToeAsd1.Borehole2[i].Z),
+                            vStart = new Microsoft.Xna.Framework.Vector3(ToeAsd1.BoreholeStart[i].X, ToeAsd1.BoreholeStart[i].Y, ToeAsd1.BoreholeStart[i].Z),
+
+                            boreholeNumber = ToeAsd1.BoreholeNumber[i],
+                        });
+                    }
+
+                    for (int i = 0; i < ToeAsd1.OffSet1.Count; i++)
+                    {
+                        Main.LineBoreholesOffSetBackup.offSets.Add(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>()
+                        {
+                        new Microsoft.Xna.Framework.Vector3(ToeAsd1.OffSet1[i].X, ToeAsd1.OffSet1[i].Y, ToeAsd1.OffSet1[i].Z),
+                        new Microsoft.Xna.Framework.Vector3(ToeAsd1.OffSet2[i].X, ToeAsd1.OffSet2[i].Y, ToeAsd1.OffSet2[i].Z)
+                        });
+                    }
+                }
+
+                System.Collections.Generic.List<SaveFiles.GeometricDrawsPoints> gp = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+
+                for (int i = 0; i < gp.Count; i++)
+                {
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new Elements_Class.GeometricElements.DrawElements.DrawPoint(new Microsoft.Xna.Framework.Vector3(gp[i].Position.X, gp[i].Position.Y, gp[i].Position.Z), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0)));
+
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = gp[i].CircleRadio;
+                    // Points with a radius below 0.1 have their circle buffers cleared before
+                    // updateCircle, so no circle is drawn for them.
+                    if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
+                    {
+                        Main.backupsForCutAndExpand.geometricalPoints.Last().VertexBufferCircuference = null;
+                        Main.backupsForCutAndExpand.geometricalPoints.Last().VertexBufferCircle = null;
+                    }
+
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
+                }
+
+                System.Collections.Generic.List<SaveFiles.GeometricDrawLines> gl = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+
+                for (int i = 0; i < gl.Count; i++)
+                {
+                    Microsoft.Xna.Framework.Vector3 v1 = new Microsoft.Xna.Framework.Vector3(gl[i].Position1.X, gl[i].Position1.Y, gl[i].Position1.Z);
+                    Microsoft.Xna.Framework.Vector3 v2 = new Microsoft.Xna.Framework.Vector3(gl[i].Position2.X, gl[i].Position2.Y, gl[i].Position2.Z);
+                    bool usArrow = gl[i].UseArrow;
+
+                    // Line ends are matched to points already loaded, within 0.01. Points
+                    // therefore have to be loaded before lines. A line whose end has no matching
+                    // point makes First throw.
+                    Elements_Class.GeometricElements.DrawElements.DrawPoint first = Main.backupsForCutAndExpand.geometricalPoints.First(x => Microsoft.Xna.Framework.Vector3.Distance(x.sphere.Position, v1) < 0.01f);
+                    Elements_Class.GeometricElements.DrawElements.DrawPoint second = Main.backupsForCutAndExpand.geometricalPoints.First(x => Microsoft.Xna.Framework.Vector3.Distance(x.sphere.Position, v2) < 0.01f);
+
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new Elements_Class.GeometricElements.DrawElements.Line(first, second, Main, usArrow));
+                }
+
+
+                System.Collections.Generic.List<GeometricalZoneStructure> gz = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+
+                for (int i = 0; i < gz.Count; i++)
+                {
+                    System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint> pointsz = new System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+
+                    for (int j = 0; j < gz[i].points.Count; j++)
+                    {
+
+                        for (int z = 0; z < Main.backupsForCutAndExpand.geometricalPoints.Count; z++)
+                        {
+
+                            // Every loaded point within 0.01 of a zone vertex is added. Two
+                            // coincident points add the vertex twice, and an unmatched vertex is
+                            // skipped.
+                            if (Microsoft.Xna.Framework.Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[z].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)gz[i].points[j].X, (float)gz[i].points[j].Y, (float)gz[i].points[j].Z)) < 0.01f)
+                            {
+                                pointsz.Add(Main.backupsForCutAndExpand.geometricalPoints[z]);
+                            }
+                        }
+                    }
+
+
+                    // The electronic path is assigned again for every zone, and it is not loaded
+                    // at all when the design has no zones.
+                    if (Main.backupsForCutAndExpand != null)
+                    {
+                        Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.editPathToSave>>(MainPHP.electronicPath);
+                    }
+
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(pointsz.Select(x => x.sphere.Position).ToList(), Main, pointsz, gz[i].label, new Microsoft.Xna.Framework.Color((int)gz[i].color.X, (int)gz[i].color.Y, (int)gz[i].color.Z)));
+                }
+                TerrainClass.RockProperties rockProperties = new TerrainClass.RockProperties(Main)
+                {
+                    Compressive = MainPHP.rockProperties.Compressive,
+                    Density = MainPHP.rockProperties.density,
+                    RockFactor = MainPHP.rockProperties.RockFator,
+                    RockName = MainPHP.rockProperties.RockName,
+                    Young = MainPHP.rockProperties.Young
+                };
+
+                General_Class.BlastInformation adasdsdadasdsfsdf = new General_Class.BlastInformation();
+                adasdsdadasdsfsdf.Comments = MainPHP.blastInformation.Comments;
+                adasdsdadasdsfsdf.Country = MainPHP.blastInformation.Country;
+                // The date is assembled as month/day/year plus hour and parsed with the current
+                // culture. A culture that reads day first swaps the day and month, or fails to
+                // parse.
+                adasdsdadasdsfsdf.Date = System.Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour);
+
+                adasdsdadasdsfsdf.DbResponsible = MainPHP.blastInformation.DbResponsible;
+                adasdsdadasdsfsdf.Location = MainPHP.blastInformation.Location;
+                adasdsdadasdsfsdf.Shotfirer = MainPHP.blastInformation.Shotfirer;
+                adasdsdadasdsfsdf.SiteName = MainPHP.blastInformation.SiteName;
+
+                System.Collections.Generic.List<TerrainClass.Fragmentation> ListFragmentationData = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<TerrainClass.Fragmentation>>(MainPHP.fragmentationAnalise.json);
+                Main.RockProperties = rockProperties;
+                Main.BlastInformation = adasdsdadasdsfsdf;
+                Main.ListFragmentation = ListFragmentationData;
+                Main.eliminateListFragmentation = false;
+
+                Main.getTerrain().CenterOfBlast = new System.Collections.Generic.List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
+
+                System.Collections.Generic.List<SaveFiles.rulerToSave> d = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                Main.getTerrain().RulerList = SaveFiles.rulerToSave.toBeLoaded(d, Main.getTerrain().BoreholesList);
+                Main.getTerrain().ExtraCosts = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<General_Class.ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
+
+                // A centre with either coordinate at or below 0.1, or NaN, is treated as unset.
+                // The list is cleared and the vibration centre is no longer calculated
+                // automatically.
+                if (!(Main.getTerrain().CenterOfBlast[0] > 0.1) || !(Main.getTerrain().CenterOfBlast[1] > 0.1))
+                {
+                    Main.getTerrain().CenterOfBlast.Clear();
+                    Main.MyVibrationOptions.calculateCenter = false;
+                }
+                // Borehole lines are refreshed only once every borehole and ruler is in place.
+                Elements_Class.LinesOfBoreholes.LineBorehole.updateAll(Main);
+                Main.CanTryFindTimes = false;
+            }
+            catch { }
+        }
+        #endregion
+    }
+}

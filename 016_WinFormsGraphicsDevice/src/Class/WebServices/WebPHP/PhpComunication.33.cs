@@ -1,0 +1,496 @@
+using Microsoft.Xna.Framework;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using WinFormsGraphicsDevice.Class.Elements_Class;
+using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
+using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
+using WinFormsGraphicsDevice.Class.General_Class;
+using WinFormsGraphicsDevice.Class.SaveFiles;
+using WinFormsGraphicsDevice.Class.TerrainClass;
+using WinFormsGraphicsDevice.Controles;
+
+namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
+{
+    public partial class PhpComunication
+    {
+        private void load_1_4_27(PHPMainClass MainPHP)
+        {
+            try
+            {
+                // Drawing is switched off while the project's lists are being swapped, and the
+                // earlier boreholes, connections, charge rules and crest/toe data are dropped. If
+                // any step below throws, the catch below ends the load quietly. Whatever was
+                // already replaced stays that way.
+                Main.canIBeDrawed = false;
+                Main.getTerrain().BoreholesList = new List<Borehole>();
+                Main.getTerrain().ListConnections = new List<Connection>();
+                Main.AllChargeRules = new List<ChargeRule>();
+                Main.getTerrain().CrestAndToe.SphereCrest = new List<Sphere>();
+                Main.getTerrain().CrestAndToe.Crest = new List<Vector3>();
+                Main.getTerrain().CrestAndToe.SphereToe = new List<Sphere>();
+                Main.getTerrain().CrestAndToe.Toe = new List<Vector3>();
+                List<replacedName> allreplacedDetonators = new List<replacedName>();
+                List<replacedName> allreplacedExplosives = new List<replacedName>();
+
+                var divider = MainPHP.design.Split('-').ToList();
+                if (divider.Count >= 3)
+                {
+                    Main.TheoreticalBurden = Convert.ToDouble(divider[0]);
+                    Main.TheoreticalSpacing = Convert.ToDouble(divider[1]);
+                    Main.TheoreticalBenchHigh = Convert.ToDouble(divider[2]);
+                }
+
+                for (int i = 0; i < MainPHP.detonators.Count; i++)
+                {
+                    // The progress bar is split into bands: detonators 0–20, explosives 20–40,
+                    // charge rules 30–50, renaming 40–60, boreholes 60–80, connections 80–90. An
+                    // empty list skips its loop, so its count is never used as a divisor.
+                    Main.getProgressBarItem().Value = (int)(20 * (double)i / MainPHP.detonators.Count);
+
+                    var forDet = MainPHP.detonators[i];            
+                    // A detonator is imported only when no detonator in the project already has
+                    // its name. Later lookups by name pick up whichever entry the project holds.
+                    if (Main.AllDetonators.Any(x => x.Name == forDet.Name) == false)
+                    {
+                        var notrealreplacedame = true;
+                        var now = 2;
+                        var first= forDet.Name;
+                        // Suffixes start at 2. A clash on "X" tries "X(2)", then "X(3)", and so
+                        // on, until the name is free in the project list.
+                        while (notrealreplacedame)
+                        {
+                            if (Main.AllDetonators.Any(x => x.Name == forDet.Name) == true)
+                            {
+                                forDet.Name = first + '(' + now.ToString() + ')';
+                                now++;
+                            }
+                            else { notrealreplacedame = false; }
+                        }
+                        // This records the original name and the name actually used. Charge rules,
+                        // boreholes and connections name detonators by their original text, so
+                        // they are redirected through this list.
+                        allreplacedDetonators.Add(new replacedName() { originalName= first , replaced = forDet.Name  });
+                        Main.AllDetonators.Add(new Detonator()
+                        {
+                            Color = generalFunctions.stringToColorXNA(forDet.Color),
+                            Length = forDet.Length,
+                            Name = forDet.Name,
+                            Price = forDet.Price,
+                            Scatter = forDet.Scatter,
+                            TimeInhole = forDet.TimeInhole,
+                            TimeSurface = forDet.TimerSurface,
+                            TypeDetonator = forDet.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : forDet.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : forDet.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : forDet.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.NotDefined,
+                            Gramature = forDet.gramature
+                        });
+                    }
+                }
+                List<Explosives> listExplosives = new List<Explosives>();
+
+                for (int i = 0; i < MainPHP.explosives.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 20 + (int)(20 * (double)i / MainPHP.explosives.Count);
+                    var explosive = MainPHP.explosives[i];
+                    // The clash check looks only at explosives already in the project. New ones
+                    // are gathered in listExplosives and added in one go, so two equal names
+                    // within this batch are not checked against each other.
+                    if (Main.AllExplosives.Any(x => x.Name == explosive.Name) == false)
+                    {
+                        var notrealreplacedame = true;
+                        var now = 2;
+                        var first = explosive.Name;
+                        while (notrealreplacedame)
+                        {
+                            if (Main.AllExplosives.Any(x => x.Name == explosive.Name) == true)
+                            {
+                                explosive.Name = first + '(' + now.ToString() + ')';
+                                now++;
+                            }
+                            else { notrealreplacedame = false; }
+                        }
+                        allreplacedExplosives.Add(new replacedName() { originalName = first, replaced = explosive.Name });
+                        listExplosives.Add(new Explosives()
+                        {
+                            Density = explosive.Density,
+                            ExplosiveName = explosive.Name,
+                            Length = explosive.Length,
+                            Price = explosive.Price,
+                            Rws = explosive.Rws,
+                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : explosive.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.NotDefined,
+                            Weight = explosive.Weight,
+                            Width = explosive.Width,
+                            Crushing = explosive.Crushing,
+                            EffectiveEnergy = explosive.EfEnergy,
+                            VoD = explosive.VoD
+                        });
+                    }
+                }
+                // Explosives are added only now, after the loop, so the name check above never
+                // sees entries from this same batch.
+                Main.AllExplosives.AddRange(listExplosives);
+                // Charge rules must carry the final explosive names before they are turned into
+                // ChargeRule objects further down.
+                for (int i = 0; i < MainPHP.chargeRules.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 30 + (int)(20 * (double)i / MainPHP.chargeRules.Count);
+                    if (allreplacedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName) == true)
+                    {
+                        var box = MainPHP.chargeRules[i];
+                        var find = allreplacedExplosives.First(x => x.originalName == box.ExplosiveName);
+                        box.ExplosiveName = find.replaced;
+                    }
+                }
+                // Borehole charge explosive names are redirected here, before the borehole loop
+                // looks them up by name in AllExplosives.
+                for (int i = 0; i < MainPHP.boreholes.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / MainPHP.boreholes.Count);
+                    if (allreplacedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE) == true)
+                    {
+                        var brb = MainPHP.boreholes[i];
+                        var find = allreplacedExplosives.First(x => x.originalName == brb.ICE);
+                        brb.ICE = find.replaced;
+                    }
+                }
+                // This is built after the renaming above, so every rule refers to an explosive
+                // name that exists in the project.
+                Main.AllChargeRules = MainPHP.chargeRules.Select(row => new ChargeRule(row.Commentary, row.ExplosiveName, row.Stemming, row.CylindricalRadiusParameter, row.FrontRowStemming, row.FrontRowCylindricalRadiusParameter, row.FrontRowCylindricalRadiusParameterUsed, row.CalculateCylindricalRadiusFrontRow, row.BurdenCylindricalRadiusParameter, row.BoreholesCylindricalRadiusParameter, row.TopDrillingBenchLevel, row.LastBoreholeRowHasSecondaryDensity, row.SecondaryChargeDensity, row.UseSecondaryChargeDensity, row.CalculateCylindricalCharge, row.CalculateReferenceDiameter, row.front_row_configutations, row.mainExplivesFrontRow, row.base_configutations, row.mainExplives)).ToList();
+             
+                for (int i = 0; i < MainPHP.boreholes.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / MainPHP.boreholes.Count);
+                    var bor = new Borehole(new DefaultBoreholeConfig()
+                    {
+                        Angle = (float)MainPHP.boreholes[i].An,
+                        Azimuth = (float)MainPHP.boreholes[i].Az,
+                        Diameter = (float)MainPHP.boreholes[i].Di,
+                        Stemming = (float)MainPHP.boreholes[i].St,
+                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                    });
+                    bor.InputedCharge = MainPHP.boreholes[i].IC;
+                    bor.InputedChargeExplosive = Main.AllExplosives.Any(x => x.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => false).First();
+                    bor.Label = MainPHP.boreholes[i].La;
+                    bor.Comment = MainPHP.boreholes[i].Co;
+                    bor.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    // Every borehole gets deck lists built from all decks of the design.
+                    // ChargeType 1 becomes a charge column and 0 becomes a void.
+                    bor.CylindricalChargeList = MainPHP.decks.Where(decks => decks.ChargeType == 1).Select(decks => new CylindricalCharge() { LenghtColumn = decks.Height, Diameter = decks.CylindricalDiameter, eg = decks.eg }).ToList();
+                    bor.CylindricalVoidList = MainPHP.decks.Where(decks => decks.ChargeType == 0).Select(decks => new CylindricalVoid() { LenghtColumn = decks.Height }).ToList();                    bor.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
+                    bor.Number = MainPHP.boreholes[i].Nu;
+                    bor.LineNumber = MainPHP.boreholes[i].RN;
+                    bor.ChargeRuleCode = MainPHP.boreholes[i].CR;
+                    // The type match ignores case. Any other text becomes NotDefined.
+                    bor.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.NotDefined;
+                    var boretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    // An empty boretrack array gives an empty list of measures.
+                    bor.BoretrackMeasure = boretrack.Count == 0 ? new List<Vector3>() : boretrack.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
+                    bor.BoretrackNumber = MainPHP.boreholes[i].BN;
+                    bor.BoretrackAzimuth = MainPHP.boreholes[i].BA;
+                    bor.GlobalId = MainPHP.boreholes[i].GId;
+                    bor.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    bor.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
+                    bor.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    bor.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
+                    bor.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
+                    bor.Crushing = MainPHP.boreholes[i].CF;
+                    bor.DetonatingTime = MainPHP.boreholes[i].DT;
+                    bor.CalculateBurden = MainPHP.boreholes[i].CB == 1 ? true : false;
+                    // Di is in metres and the drilling diameter is in millimetres. For example,
+                    // 0.089 gives 89. With no drilling name, the rounded value "89" is used as the
+                    // name.
+                    bor.Drilling = new Drilling() { Diameter = (int)Math.Round(MainPHP.boreholes[i].Di * 1000, 0), Name = MainPHP.boreholes[i].DiN == "" ? string.Format("{0:0}", Math.Round(MainPHP.boreholes[i].Di * 1000, 0)) : MainPHP.boreholes[i].DiN, Price = MainPHP.boreholes[i].DiP };
+                    // This runs after the boretrack measures, number and azimuth are set, because
+                    // it builds the shape from them.
+                    bor.calculateBoretrackShape();
+                    var _deckDataArray = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
+                    bor.Deck = new List<deck>();
+                    if (_deckDataArray.Count > 0)
+                    {
+
+                        for (int j = 0; j < _deckDataArray.Count; j++)
+                        {
+                            bor.Deck.Add(new deck()
+                            {
+                                Connector = Main.AllDetonators.Any(x => x.Name == _deckDataArray[j].conector) ? Main.AllDetonators.First(x => x.Name == _deckDataArray[j].conector).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == _deckDataArray[j].dtenator) ? Main.AllDetonators.First(x => x.Name == _deckDataArray[j].dtenator).getCopy() : null,
+                                detonatingTime = _deckDataArray[j].dt,
+                                Mode = _deckDataArray[j].mo,
+                                Ordem = _deckDataArray[j].or
+                            });
+                            // The deck's own detonating time overrides the in-hole time that was
+                            // copied from the library detonator.
+                            bor.Deck.Last().Detonator.TimeInhole = _deckDataArray[j].dt;
+                        }                        
+                    }
+                    
+                    var _decksAuxDataArray = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    bor.DecksAux = new List<deckAux>();
+                    if (_decksAuxDataArray.Count > 0)
+                    {
+                        bor.DecksAux = _decksAuxDataArray.Select(x => new deckAux()
+                        {
+                            LargureCharge = x.lc,
+                            LargureStemming = x.ls
+                        }).ToList();
+                    }
+                    var _extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    if (_extraDetonators.Count > 0)
+                    {
+                        bor.ExtraDetonators = _extraDetonators.Select(x => new ExtraDetonator()
+                        {
+                            Depth = x.depth,
+                            Det1 = x.det1,
+                            Det2 = x.det2,
+                            Det3 = x.det3,
+                            Det4 = x.det4,
+                            Det5 = x.det5,
+                            Det6 = x.det6,
+                            Det7 = x.det7,
+                            Det8 = x.det8,
+                            Det9 = x.det9,
+                            Det10 = x.det10
+                        }).ToList();
+                    }
+                    // An empty DN means the borehole has no in-hole detonator. In that case
+                    // InholeDetonator keeps its default value.
+                    if (MainPHP.boreholes[i].DN != "")
+                    {
+                        if (allreplacedDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN) == true)
+                        {
+                            var brb = MainPHP.boreholes[i];
+                            var find = allreplacedDetonators.First(x => x.originalName == brb.DN);
+                            brb.DN = find.replaced;
+                        }
+                        if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN) == true)
+                        {
+                            var det = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            // Non-electronic detonators are shared with the project list. An
+                            // electronic one gets its own instance, with a surface time of 0 and
+                            // an in-hole time equal to the borehole's detonating time.
+                            if (det.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            {
+                                bor.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            }
+                            else
+                            {
+                                bor.InholeDetonator = new Detonator() { Name = det.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT, Price = det.Price };
+                                bor.DetonatingTime = MainPHP.boreholes[i].DT;
+                            }
+                        }
+                    }
+                    // Nominal time is detonating time minus the in-hole delay. For example, 142 −
+                    // 42 = 100. For an electronic detonator, TimeInhole equals DT, so the result
+                    // is 0.
+                    bor.NominalDetonatingTime = bor.InholeDetonator != null ? bor.DetonatingTime - bor.InholeDetonator.TimeInhole : bor.DetonatingTime;
+                    Main.getTerrain().BoreholesList.Add(bor);
+                    // The length is set only after the borehole is in the terrain list. The charge
+                    // cylinder is computed after that, because it depends on the length and on the
+                    // charge rule code.
+                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
+
+                }
+                for (int i = 0; i < MainPHP.connections.Count; i++)
+                {
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / MainPHP.connections.Count);
+                    // Both boreholes are found by GlobalId, so all boreholes must be loaded before
+                    // connections. First throws when no borehole or detonator matches.
+                    Connection connection = new Connection(Main)
+                    {
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.GlobalId == MainPHP.connections[i].Bor1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.GlobalId == MainPHP.connections[i].Bor2),
+                        Main = Main,
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
+                    };
+                    if (allreplacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN) == true)
+                    {
+                        var nvc = MainPHP.connections[i];
+                        var find = allreplacedDetonators.First(x => x.originalName == nvc.DN);
+                        nvc.DN = find.replaced;
+                    }
+                    Main.getTerrain().ListConnections.Add(connection);
+                    // update runs after the connection is added, with both end boreholes already
+                    // placed.
+                    Main.getTerrain().ListConnections.Last().update();
+                }
+                // Crest and toe are JSON arrays of points. Each point is kept both as a vector and
+                // as a 0.1-radius sphere in the line's colour.
+                List<PHPVector3> _CrestDataArray = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < _CrestDataArray.Count; i++)
+                {
+                    Vector3 _left = new Vector3((float)_CrestDataArray[i].X,
+                             (float)_CrestDataArray[i].Y,
+                             (float)_CrestDataArray[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(_left, 0.1f,
+                                          Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(_left);
+                }
+                List<PHPVector3> _ToeDataArray = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                for (int i = 0; i < _ToeDataArray.Count; i++)
+                {
+                    Vector3 _left = new Vector3((float)_ToeDataArray[i].X,
+                             (float)_ToeDataArray[i].Y,
+                             (float)_ToeDataArray[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(_left, 0.1f,
+                                           Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(_left);
+                }
+                // The cut-and-expand backup is rebuilt from scratch, with empty point, line and
+                // zone lists. Those lists are filled further down.
+                Main.backupsForCutAndExpand = new backupsForCutAndExpand();
+                Main.backupsForCutAndExpand.geometricalLines = new List<Elements_Class.GeometricElements.DrawElements.Line>();
+                Main.backupsForCutAndExpand.geometricalPoints = new List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+                Main.backupsForCutAndExpand.geometricalZones = new List<Elements_Class.GeometricElements.DrawElements.GeometricalZone>();
+                Main.backupsForCutAndExpand.benchAzimuth = MainPHP.blastGeneralInformation.BenchAzimuth;
+                Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
+                Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
+                Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
+                Main.backupsForCutAndExpand.ExtraChargeData = JsonConvert.DeserializeObject<List<ExtraChargeData>>(MainPHP.extraCharge);
+                // The layer data comes from this class's own fields, not from the received design.
+                Main.backupsForCutAndExpand.layerConfiguration = LayerConfiguration;
+                Main.backupsForCutAndExpand.layerIndex = layerIndex;
+                Main.backupsForCutAndExpand.layerPoints = layerPoints;
+                Main.MapInformationAndStructures = JsonConvert.DeserializeObject<MapInformationAndStructures>(MainPHP.mapAndStructures);
+                var _offSetBoreholes = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                // The offset backup is built only when Borehole1 has entries. The parallel lists
+                // BoreholeLineNumber, Borehole2, BoreholeStart and BoreholeNumber are read at the
+                // same index, so they must be at least as long as Borehole1.
+                if (_offSetBoreholes != null && _offSetBoreholes.Borehole1 != null && _offSetBoreholes.Borehole1.Count > 0)
+                {
+
+                    Main.LineBoreholesOffSetBackup = new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
+                    Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber>();
+                    for (int i = 0; i < _offSetBoreholes.Borehole1.Count; i++)
+                    {
+                        Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber()
+                        {
+                            boreholeLineNumber = _offSetBoreholes.BoreholeLineNumber[i],
+                            v1 = new Vector3(_offSetBoreholes.Borehole1[i].X, _offSetBoreholes.Borehole1[i].Y, _offSetBoreholes.Borehole1[i].Z),
+                            v2 = new Vector3(_offSetBoreholes.Borehole2[i].X, _offSetBoreholes.Borehole2[i].Y, _offSetBoreholes.Borehole2[i].Z),
+                            vStart = new Vector3(_offSetBoreholes.BoreholeStart[i].X, _offSetBoreholes.BoreholeStart[i].Y, _offSetBoreholes.BoreholeStart[i].Z),
+                            boreholeNumber = _offSetBoreholes.BoreholeNumber[i],
+                        });
+                    }
+                    // OffSet1 and OffSet2 are paired by index, with each pair becoming one
+                    // two-point entry.
+                    for (int i = 0; i < _offSetBoreholes.OffSet1.Count; i++)
+                    {
+                        Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>() {
+                        new Vector3(_offSetBoreholes.OffSet1[i].X, _offSetBoreholes.OffSet1[i].Y, _offSetBoreholes.OffSet1[i].Z),
+                        new Vector3(_offSetBoreholes.OffSet2[i].X, _offSetBoreholes.OffSet2[i].Y, _offSetBoreholes.OffSet2[i].Z) });
+                    }
+                }
+
+                var _geometricalDrawsPointsToSave = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                for (int i = 0; i < _geometricalDrawsPointsToSave.Count; i++)
+                {
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.DrawPoint(new Vector3(_geometricalDrawsPointsToSave[i].Position.X, _geometricalDrawsPointsToSave[i].Position.Y, _geometricalDrawsPointsToSave[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = _geometricalDrawsPointsToSave[i].CircleRadio;
+                    // A circle radius under 0.1 counts as no circle. Its vertex buffers are
+                    // cleared before updateCircle runs.
+                    if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
+                    {
+                        Main.backupsForCutAndExpand.geometricalPoints.Last().VertexBufferCircuference = null;
+                        Main.backupsForCutAndExpand.geometricalPoints.Last().VertexBufferCircle = null;
+                    }
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
+                }
+                var _geometricalDrawLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int i = 0; i < _geometricalDrawLines.Count; i++)
+                {
+                    var v1 = new Vector3(_geometricalDrawLines[i].Position1.X, _geometricalDrawLines[i].Position1.Y, _geometricalDrawLines[i].Position1.Z);
+                    var v2 = new Vector3(_geometricalDrawLines[i].Position2.X, _geometricalDrawLines[i].Position2.Y, _geometricalDrawLines[i].Position2.Z);
+                    var use = _geometricalDrawLines[i].UseArrow;
+                    // Line ends are matched to drawn points lying within 0.01 of them, so points
+                    // must be loaded first. First throws if no point is that close.
+                    var one = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v1) < 0.01f);
+                    var two = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v2) < 0.01f);
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(one, two, Main, use));
+                }
+                var _geometricalZoneInfo = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int w = 0; w < _geometricalZoneInfo.Count; w++)
+                {
+                    var points = new List<WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+                    // Zone points are matched to drawn points by the same 0.01 distance. A zone
+                    // point close to two drawn points adds both of them, and one close to none is
+                    // left out.
+                    for (int j = 0; j < _geometricalZoneInfo[w].points.Count; j++)
+                    {
+                        for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
+                        {
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)_geometricalZoneInfo[w].points[j].X, (float)_geometricalZoneInfo[w].points[j].Y, (float)_geometricalZoneInfo[w].points[j].Z)) < 0.01f)
+                            {
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                            }
+                        }
+                    }
+                    if (Main.backupsForCutAndExpand != null) Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
+                    // The colour is stored as a vector whose components are cast to int for the
+                    // Color channels (0–255).
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, _geometricalZoneInfo[w].label, new Color((int)_geometricalZoneInfo[w].color.X, (int)_geometricalZoneInfo[w].color.Y, (int)_geometricalZoneInfo[w].color.Z))
+                    {
+                        IsBlastVolume = _geometricalZoneInfo[w].isBlastVolume,
+                        IsBlastVolumeExcluded = _geometricalZoneInfo[w].isBlastVolumeExcluded,
+                        BlastVolume = _geometricalZoneInfo[w].blastVolume,
+                        BlastVolumeExcluded = _geometricalZoneInfo[w].blastVolumeExcluded,
+                        IsBlastVolumeToe = _geometricalZoneInfo[w].isBlastVolumeToe,
+                        BlastVolumeToe = _geometricalZoneInfo[w].blastVolumeToe
+                    });
+                }
+                var _rockProperties = new RockProperties(Main)
+                {
+                    Compressive = MainPHP.rockProperties.Compressive,
+                    Density = MainPHP.rockProperties.density,
+                    RockFactor = MainPHP.rockProperties.RockFator,
+                    RockName = MainPHP.rockProperties.RockName,
+                    Young = MainPHP.rockProperties.Young
+                };
+                var _blastInformation = new BlastInformation()
+                {
+                    Comments = MainPHP.blastInformation.Comments,
+                    Country = MainPHP.blastInformation.Country,
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
+                    DbResponsible = MainPHP.blastInformation.DbResponsible,
+                    Location = MainPHP.blastInformation.Location,
+                    Shotfirer = MainPHP.blastInformation.Shotfirer,
+                    SiteName = MainPHP.blastInformation.SiteName
+                };
+                var _listFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+
+                // Rock properties, blast information and fragmentation are assigned together, only
+                // after all three have been built.
+                Main.RockProperties = _rockProperties;
+                Main.BlastInformation = _blastInformation;
+                Main.ListFragmentation = _listFragmentation;
+                // This keeps the fragmentation list just loaded from being discarded.
+                Main.eliminateListFragmentation = false;
+                Main.getTerrain().CenterOfBlast = new List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
+                var _RulerDataArray = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+
+                // Rulers are resolved against the borehole list, so they are loaded after all
+                // boreholes.
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(_RulerDataArray, Main.getTerrain().BoreholesList);
+                Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
+                // The centre is kept only when both coordinates are above 0.1. The negated form
+                // also drops NaN. Otherwise the centre is cleared and vibration no longer computes
+                // it.
+                if (!(Main.getTerrain().CenterOfBlast[0] > 0.1) || !(Main.getTerrain().CenterOfBlast[1] > 0.1))
+                {
+                    Main.getTerrain().CenterOfBlast.Clear();
+                    Main.MyVibrationOptions.calculateCenter = false;
+                }
+                // Borehole lines are refreshed once, after every borehole and connection is in
+                // place.
+                Elements_Class.LinesOfBoreholes.LineBorehole.updateAll(Main);
+                Main.CanTryFindTimes = false;
+            }
+            catch (Exception)
+            {
+
+            }
+
+        }
+    }
+}

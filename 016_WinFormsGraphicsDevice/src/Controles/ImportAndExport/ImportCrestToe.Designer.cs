@@ -1,0 +1,211 @@
+namespace WinFormsGraphicsDevice.Controles.ImportAndExport
+{
+    partial class ImportCrestToe
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.m_imageListTreeView = new System.Windows.Forms.ImageList(this.components);
+            this.dataGridView = new System.Windows.Forms.DataGridView();
+            this.progressBar = new System.Windows.Forms.ProgressBar();
+            this.checkBoxUseSeparator = new System.Windows.Forms.CheckBox();
+            this.textBoxSeparator = new System.Windows.Forms.TextBox();
+            this.checkBoxHeadersName = new System.Windows.Forms.CheckBox();
+            this.timerForBackGrounDataGrid = new System.Windows.Forms.Timer(this.components);
+            this.buttonImport = new DevComponents.DotNetBar.ButtonX();
+            this.buttonSelectFile = new DevComponents.DotNetBar.ButtonX();
+            this.superTooltip1 = new DevComponents.DotNetBar.SuperTooltip();
+            this.button1 = new System.Windows.Forms.Button();
+            this.checkBoxPreserveOrder = new System.Windows.Forms.CheckBox();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // m_imageListTreeView
+            // 
+            this.m_imageListTreeView.ColorDepth = System.Windows.Forms.ColorDepth.Depth8Bit;
+            this.m_imageListTreeView.ImageSize = new System.Drawing.Size(16, 16);
+            this.m_imageListTreeView.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // dataGridView
+            // 
+            this.dataGridView.AllowUserToAddRows = false;
+            this.dataGridView.AllowUserToDeleteRows = false;
+            this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dataGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dataGridView.BackgroundColor = System.Drawing.Color.White;
+            this.dataGridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView.Location = new System.Drawing.Point(0, 0);
+            this.dataGridView.Margin = new System.Windows.Forms.Padding(6);
+            this.dataGridView.Name = "dataGridView";
+            this.dataGridView.RowHeadersVisible = false;
+            this.dataGridView.Size = new System.Drawing.Size(1054, 710);
+            this.dataGridView.TabIndex = 5;
+            // 
+            // progressBar
+            // 
+            this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.progressBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+            this.progressBar.Location = new System.Drawing.Point(145, 294);
+            this.progressBar.Margin = new System.Windows.Forms.Padding(6);
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new System.Drawing.Size(765, 44);
+            this.progressBar.TabIndex = 6;
+            this.progressBar.Visible = false;
+            // 
+            // checkBoxUseSeparator
+            // 
+            this.checkBoxUseSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.checkBoxUseSeparator.AutoSize = true;
+            this.checkBoxUseSeparator.Location = new System.Drawing.Point(22, 744);
+            this.checkBoxUseSeparator.Margin = new System.Windows.Forms.Padding(6);
+            this.checkBoxUseSeparator.Name = "checkBoxUseSeparator";
+            this.checkBoxUseSeparator.Size = new System.Drawing.Size(160, 29);
+            this.checkBoxUseSeparator.TabIndex = 2;
+            this.checkBoxUseSeparator.Text = "Use separator";
+            this.checkBoxUseSeparator.UseVisualStyleBackColor = true;
+            this.checkBoxUseSeparator.CheckedChanged += new System.EventHandler(this.checkBoxUseSeparator_CheckedChanged);
+            // 
+            // textBoxSeparator
+            // 
+            this.textBoxSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.textBoxSeparator.Enabled = false;
+            this.textBoxSeparator.Location = new System.Drawing.Point(198, 738);
+            this.textBoxSeparator.Margin = new System.Windows.Forms.Padding(6);
+            this.textBoxSeparator.MaxLength = 1;
+            this.textBoxSeparator.Name = "textBoxSeparator";
+            this.textBoxSeparator.Size = new System.Drawing.Size(37, 29);
+            this.textBoxSeparator.TabIndex = 3;
+            this.textBoxSeparator.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.textBoxSeparator.TextChanged += new System.EventHandler(this.textBoxSeparator_TextChanged);
+            // 
+            // checkBoxHeadersName
+            // 
+            this.checkBoxHeadersName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.checkBoxHeadersName.AutoSize = true;
+            this.checkBoxHeadersName.Location = new System.Drawing.Point(273, 744);
+            this.checkBoxHeadersName.Margin = new System.Windows.Forms.Padding(6);
+            this.checkBoxHeadersName.Name = "checkBoxHeadersName";
+            this.checkBoxHeadersName.Size = new System.Drawing.Size(169, 29);
+            this.checkBoxHeadersName.TabIndex = 4;
+            this.checkBoxHeadersName.Text = "Headers Name";
+            this.checkBoxHeadersName.UseVisualStyleBackColor = true;
+            // 
+            // buttonImport
+            // 
+            this.buttonImport.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.buttonImport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonImport.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.buttonImport.Location = new System.Drawing.Point(952, 722);
+            this.buttonImport.Margin = new System.Windows.Forms.Padding(6);
+            this.buttonImport.Name = "buttonImport";
+            this.buttonImport.Size = new System.Drawing.Size(79, 68);
+            this.buttonImport.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.superTooltip1.SetSuperTooltip(this.buttonImport, new DevComponents.DotNetBar.SuperTooltipInfo("Import the coordinates", "", "Click here in order to import the coordinates and create a map.", global::WinFormsGraphicsDevice.Properties.Resources.Import, global::WinFormsGraphicsDevice.Properties.Resources.logo_horozintal_fullcolo, DevComponents.DotNetBar.eTooltipColor.System));
+            this.buttonImport.Symbol = "\uf01a";
+            this.buttonImport.SymbolColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+            this.buttonImport.SymbolSize = 24F;
+            this.buttonImport.TabIndex = 1;
+            this.buttonImport.Click += new System.EventHandler(this.buttonImport_Click);
+            // 
+            // buttonSelectFile
+            // 
+            this.buttonSelectFile.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.buttonSelectFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonSelectFile.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.buttonSelectFile.Location = new System.Drawing.Point(862, 722);
+            this.buttonSelectFile.Margin = new System.Windows.Forms.Padding(6);
+            this.buttonSelectFile.Name = "buttonSelectFile";
+            this.buttonSelectFile.Size = new System.Drawing.Size(79, 68);
+            this.buttonSelectFile.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.superTooltip1.SetSuperTooltip(this.buttonSelectFile, new DevComponents.DotNetBar.SuperTooltipInfo("Open File", "", "Select a file in order to import the XYZ coordinates", global::WinFormsGraphicsDevice.Properties.Resources.openFile, null, DevComponents.DotNetBar.eTooltipColor.System));
+            this.buttonSelectFile.Symbol = "\uf07c";
+            this.buttonSelectFile.SymbolColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+            this.buttonSelectFile.SymbolSize = 25F;
+            this.buttonSelectFile.TabIndex = 0;
+            this.buttonSelectFile.Click += new System.EventHandler(this.buttonSelectFile_Click);
+            // 
+            // superTooltip1
+            // 
+            this.superTooltip1.DefaultTooltipSettings = new DevComponents.DotNetBar.SuperTooltipInfo("", "", "", null, null, DevComponents.DotNetBar.eTooltipColor.System);
+            this.superTooltip1.LicenseKey = "YOUR-DOTNETBAR-LICENSE-KEY";
+            // 
+            // button1
+            // 
+            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.button1.Location = new System.Drawing.Point(873, 734);
+            this.button1.Margin = new System.Windows.Forms.Padding(6);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(51, 42);
+            this.button1.TabIndex = 8;
+            this.button1.Text = "close";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // checkBoxPreserveOrder
+            // 
+            this.checkBoxPreserveOrder.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.checkBoxPreserveOrder.AutoSize = true;
+            this.checkBoxPreserveOrder.Location = new System.Drawing.Point(454, 744);
+            this.checkBoxPreserveOrder.Margin = new System.Windows.Forms.Padding(6);
+            this.checkBoxPreserveOrder.Name = "checkBoxPreserveOrder";
+            this.checkBoxPreserveOrder.Size = new System.Drawing.Size(166, 29);
+            this.checkBoxPreserveOrder.TabIndex = 9;
+            this.checkBoxPreserveOrder.Text = "Preserve order";
+            this.checkBoxPreserveOrder.UseVisualStyleBackColor = true;
+            // 
+            // ImportCrestToe
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(11F, 24F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.CancelButton = this.button1;
+            this.ClientSize = new System.Drawing.Size(1052, 812);
+            this.Controls.Add(this.checkBoxPreserveOrder);
+            this.Controls.Add(this.buttonImport);
+            this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.checkBoxHeadersName);
+            this.Controls.Add(this.textBoxSeparator);
+            this.Controls.Add(this.checkBoxUseSeparator);
+            this.Controls.Add(this.dataGridView);
+            this.Controls.Add(this.buttonSelectFile);
+            this.Controls.Add(this.button1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+            this.Margin = new System.Windows.Forms.Padding(6);
+            this.Name = "ImportCrestToe";
+            this.Text = "Import Data";
+            this.Load += new System.EventHandler(this.ImportCrestToe_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        private System.Windows.Forms.ImageList m_imageListTreeView;
+        private System.Windows.Forms.DataGridView dataGridView;
+        private System.Windows.Forms.ProgressBar progressBar;
+        private System.Windows.Forms.CheckBox checkBoxUseSeparator;
+        private System.Windows.Forms.TextBox textBoxSeparator;
+        private System.Windows.Forms.CheckBox checkBoxHeadersName;
+        private System.Windows.Forms.Timer timerForBackGrounDataGrid;
+        private DevComponents.DotNetBar.ButtonX buttonImport;
+        private DevComponents.DotNetBar.ButtonX buttonSelectFile;
+        private DevComponents.DotNetBar.SuperTooltip superTooltip1;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.CheckBox checkBoxPreserveOrder;
+    }
+}
