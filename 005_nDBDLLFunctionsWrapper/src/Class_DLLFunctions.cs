@@ -65,6 +65,14 @@ namespace nDB_DLLFunctionsWrapper
             return Module1.bF_DBRFIDDLLFUNCTIONS_ReadTag(WORD_StartAddress,WORD_Length);
         }
 
+        public unsafe byte wbF_DBRFIDDLLFUNCTIONS_WriteTag(System.UInt16 WORD_StartAddress, System.UInt16 WORD_Length, byte[] pb_Data)
+        {
+            fixed (byte* pb_Data2 = pb_Data)
+            {
+                return Module1.bF_DBRFIDDLLFUNCTIONS_WriteTag(WORD_StartAddress, WORD_Length, pb_Data2);
+            }
+        }
+
         public void wvF_DBRFIDDLLFUNCTIONS_OnWriteTag(byte BYTE_ReturnedIncrementalNumber, System.UInt16 WORD_Length,System.UInt64 LONG_Status,byte BYTE_TryNumber)
         {
         Module1.vF_DBRFIDDLLFUNCTIONS_OnWriteTag(BYTE_ReturnedIncrementalNumber, WORD_Length,(int)LONG_Status,BYTE_TryNumber);
@@ -98,6 +106,14 @@ namespace nDB_DLLFunctionsWrapper
             System.IntPtr P2 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(pc_Data);
             pc_Data2= (sbyte*) P2.ToPointer();
             Module1.vF_DBRFIDDLLFUNCTIONS_GetFirstString(pc_Data2, Word_Length);
+        }
+
+        public unsafe void wvF_DBRFIDDLLFUNCTIONS_GetData(byte[] pb_Data, System.UInt16 Word_Length)
+        {
+            fixed (byte* pb_Data2 = pb_Data)
+            {
+                Module1.vF_DBRFIDDLLFUNCTIONS_GetData(pb_Data2, Word_Length);
+            }
         }
 
         public ulong wULF_DBRFIDDLLFUNCTIONS_GetEllapsedTime()

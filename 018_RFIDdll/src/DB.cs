@@ -9,6 +9,12 @@ namespace RFID_dll
     {
         private nDB_DLLFunctionsWrapper.Class_DLLFunctions DB_RFID = new nDB_DLLFunctionsWrapper.Class_DLLFunctions();
 
+        public DB()
+        {
+            DB_RFID.wvF_DBRFIDDLLFUNCTIONS_Init();
+            DB_RFID.wbF_DBRFIDDLLFUNCTIONS_ListReader();
+        }
+
         /// <summary>
         /// Returns a byte[] containing the new delays appended to the previous data on the tag.
         /// </summary>
@@ -207,7 +213,7 @@ namespace RFID_dll
         /// Sets the det. zone in the tag.
         /// </summary>
         /// <returns>byte[] containing the new det. zone appended to the previous data on the tag.</returns>
-        private static byte[] setDetZone(byte[] card, string zoneLetter, int zoneNumber, UtmCoordinate[] coordinates)
+        private static byte[] setDetZone(byte[] card, string zoneLetter, int zoneNumber, utm[] coordinates)
         {
             
             card[7168] = (byte)34; //Set file number 34 for det zone
@@ -220,7 +226,7 @@ namespace RFID_dll
             int index = 0;
 
             // Handles Utm Coordinates
-            foreach (UtmCoordinate coordinate in coordinates)
+            foreach (utm coordinate in coordinates)
             {
                 int address = 7174;
                 card[address + index]     = (byte)(coordinate.easting >> 24);
@@ -408,7 +414,7 @@ namespace RFID_dll
         /// </summary>
         /// <param name="update">boolean indicating new plan or not.</param>
         /// <returns>Boolean indicating success or failure of the write operation.</returns>
-        public bool WriteBlastPlanToTag(bool update, string path, string blastname, int[] delays, int[] addedDelays, string zoneLetter, int zoneNumber, UtmCoordinate[] coordinates)
+        public bool WriteBlastPlanToTag(bool update, string path, string blastname, int[] delays, int[] addedDelays, string zoneLetter, int zoneNumber, utm[] coordinates)
         {
 
             //READ EXISTING TAG

@@ -1,11 +1,11 @@
 namespace RFID_dll
 {
-    public class UtmCoordinate
+    public class utm
     {
         public int easting;
         public int northing;
 
-        public UtmCoordinate(int easting, int northing)
+        public utm(int easting, int northing)
         {
             this.easting = easting;
             this.northing = northing;
