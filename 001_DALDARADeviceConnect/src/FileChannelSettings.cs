@@ -34,8 +34,8 @@ namespace DALDARA.DeviceConnect
 		public static FileChannelSettings Default 
 			=> new FileChannelSettings
 			{
-				OutputDirectory = Environment.ExpandEnvironmentVariables(@"%temp%\DALDARA.DeviceConnect"),
-				InputFile = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables(@"%temp%\DALDARA.DeviceConnect"), "InputFile.txt"),
+				OutputDirectory = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DALDARA.DeviceConnect"),
+				InputFile = System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DALDARA.DeviceConnect"), "InputFile.txt"),
 				LineProcessingTime = TimeSpan.FromMilliseconds(50)
 			};
 	}

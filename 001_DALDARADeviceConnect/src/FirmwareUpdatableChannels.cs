@@ -258,14 +258,13 @@ namespace DALDARA.DeviceConnect
 
                         case DLE:
 
-                            // The byte after DLE is read but not stored, so escaped values never
-                            // reach data.
+                            // The byte after DLE is stored as data whatever its value.
                             timeout = port.Read(buf, 0, 1);
 
                             if (timeout == 0)
                                 DeviceConnectException.LogAndThrow("Read timeout", _log);
 
-                            break;
+                            goto default;
 
                         default:
 
