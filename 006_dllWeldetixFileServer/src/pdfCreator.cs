@@ -15,6 +15,12 @@ namespace dllWeldetixFileServer
     /// </summary>
     public class pdfCreator
     {
+        static pdfCreator()
+        {
+            // The fonts below are made with every instance, so PDFsharp needs its resolver first.
+            FontResolver.Register();
+        }
+
         private double actualLine = 0;
         private double marEsq = 0;
         private double marDir = 0;
@@ -24,17 +30,17 @@ namespace dllWeldetixFileServer
         private XPen pen1 = new XPen(XColors.Black, 0.25);
         private int actualPage = 1;
         private int pageToShow = 1;
-        private XFont fontCalibri12Regular = new XFont("Calibri", 12, XFontStyle.Regular);
-        private XFont fontCalibri12Bold = new XFont("Calibri", 12, XFontStyle.Bold);
-        private XFont fontCalibri11Regular = new XFont("Calibri", 11, XFontStyle.Regular);
-        private XFont fontCalibri8Regular = new XFont("Calibri", 8, XFontStyle.Regular);
-        private XFont fontCalibri10Bold = new XFont("Calibri", 10, XFontStyle.Bold);
-        private XFont fontCalibri10Regular = new XFont("Calibri", 10, XFontStyle.Regular);
-        private XFont fontArial8Bold = new XFont("Arial", 8, XFontStyle.Bold);
-        private XFont fontArial8Regular = new XFont("Arial", 8, XFontStyle.Regular);
-        private XFont fontArial7Regular = new XFont("Arial", 7, XFontStyle.Regular);
-        private XFont fontArial7Bold = new XFont("Arial", 7, XFontStyle.Bold);
-        private XFont fontArial6Regular = new XFont("Arial", 6, XFontStyle.Regular);
+        private XFont fontCalibri12Regular = new XFont("Calibri", 12, XFontStyleEx.Regular);
+        private XFont fontCalibri12Bold = new XFont("Calibri", 12, XFontStyleEx.Bold);
+        private XFont fontCalibri11Regular = new XFont("Calibri", 11, XFontStyleEx.Regular);
+        private XFont fontCalibri8Regular = new XFont("Calibri", 8, XFontStyleEx.Regular);
+        private XFont fontCalibri10Bold = new XFont("Calibri", 10, XFontStyleEx.Bold);
+        private XFont fontCalibri10Regular = new XFont("Calibri", 10, XFontStyleEx.Regular);
+        private XFont fontArial8Bold = new XFont("Arial", 8, XFontStyleEx.Bold);
+        private XFont fontArial8Regular = new XFont("Arial", 8, XFontStyleEx.Regular);
+        private XFont fontArial7Regular = new XFont("Arial", 7, XFontStyleEx.Regular);
+        private XFont fontArial7Bold = new XFont("Arial", 7, XFontStyleEx.Bold);
+        private XFont fontArial6Regular = new XFont("Arial", 6, XFontStyleEx.Regular);
         private PdfSharp.PageSize myPdfSize = PdfSharp.PageSize.A4;
 
         private XImage image;
@@ -302,7 +308,7 @@ namespace dllWeldetixFileServer
                     new Point((int)PN2.X, (int)PN2.Y),
                     new Point((int)PN3.X, (int)PN3.Y),
                 };
-                gfx.DrawPolygon(XBrushes.Black, ptos.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, ptos.Select(p => new XPoint(p.X, p.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 // The "N" is centred horizontally on the arrow tip, and its baseline sits 1 unit
@@ -667,7 +673,7 @@ namespace dllWeldetixFileServer
                     new Point((int)PN2.X, (int)PN2.Y),
                     new Point((int)PN3.X, (int)PN3.Y),
                 };
-                gfx.DrawPolygon(XBrushes.Black, ptos.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, ptos.Select(p => new XPoint(p.X, p.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 Vector3 pN = PN1 + new Vector3((float)(-size.Width / 2), -1, 0);
@@ -865,7 +871,7 @@ namespace dllWeldetixFileServer
                 {
                     if (CompanyLogoAddress != "")
                     {
-                        if (File.Exists(CompanyLogoAddress))
+                        if (System.IO.File.Exists(CompanyLogoAddress))
                         {
                             image = XImage.FromFile(CompanyLogoAddress);
                             // The company logo is scaled to the same height as the horizontal logo
@@ -2047,7 +2053,7 @@ namespace dllWeldetixFileServer
 
                     // The column frame starts 1% of page height below the title row and is 23%
                     // tall.
-                    gfx.DrawRectangle(XPens.Black, new RectangleF((float)(widthMedio + 5), (float)(actualLine + fontCalibri10Bold.GetHeight() + (double)page.Height * 0.01), (float)((double)page.Width * 0.06), (float)((double)page.Height * 0.23)));
+                    gfx.DrawRectangle(XPens.Black, new XRect((float)(widthMedio + 5), (float)(actualLine + fontCalibri10Bold.GetHeight() + (double)page.Height * 0.01), (float)((double)page.Width * 0.06), (float)((double)page.Height * 0.23)));
 
 
                     // A later label that overlaps an earlier one moves up 5 units at a time. It
