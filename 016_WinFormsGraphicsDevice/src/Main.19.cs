@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.DeviceClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.General_Class;
@@ -16,13 +15,10 @@ using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.WebServices;
 using WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
-using WinFormsGraphicsDevice.Controles.VisualControles;
 using WinFormsGraphicsDevice.Controles.WebControls;
-using WinFormsGraphicsDevice.Util;
 
 using DevComponents.DotNetBar.Controls;
 using System.Reflection.Emit;
-using WinFormsGraphicsDevice.Class.General_Class.LoadData;
 using WinFormsGraphicsDevice.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class.Blast;
 
@@ -32,7 +28,6 @@ using DevComponents.DotNetBar.Gallery;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
-using WinFormsGraphicsDevice.Controles.VisualControles;
 using Newtonsoft.Json;
 
 

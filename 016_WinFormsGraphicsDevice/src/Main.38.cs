@@ -51,8 +51,6 @@ using Calvobex.GoogleMap.Data.AdvanceBlastSafety;
 using Calvobex.GoogleMap.Data.AreaDataItems;
 using GMap.NET.WindowsForms.Markers;
 using Calvobex.GoogleMap.WinForms.Overlays;
-using WinFormsGraphicsDevice.geoR3;
-using WinFormsGraphicsDevice.Algorithms;
 using ChargingHole.Core;
 using ChargingHole.Core.API;
 using logger.zennevia;
@@ -72,7 +70,6 @@ using Calvobex.GoogleMap.Data.PreSplitDataItems;
 using Calvobex.GoogleMap.Data.QuotationModels;
 
 using SplitButton = DevComponents.DotNetBar.SplitButton;
-using WinFormsGraphicsDevice.pojo;
 using DevComponents.Pipeline;
 using ChargingHole.Core.Operations;
 using System.Device.Location;

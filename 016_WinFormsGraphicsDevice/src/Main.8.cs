@@ -13,7 +13,6 @@ using System.Reflection;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.ReadFiles;
 using WinFormsGraphicsDevice.Class.Topograph;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Values;

@@ -6,9 +6,7 @@ using Microsoft.Xna.Framework.Graphics;
 using DevComponents.DotNetBar;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.UserControls;
 using System.Linq;
-using WinFormsGraphicsDevice.Services.Surfaces;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Controles.Vibration;
@@ -18,13 +16,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Reports;
 using WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic;
 using WinFormsGraphicsDevice.Vibration_Application.Application.Logic.ViewModels.Vibration;
-using WinFormsGraphicsDevice.Vibration_Application.Application.Logic.ViewModels.Vibration.PointInterpretation;
-using WinFormsGraphicsDevice.Vibration_Application.Application.Logic.ViewModels.Vibration.StatisticalAnalysis;
-using WinFormsGraphicsDevice.Vibration_Application.Application.Services.Vibration.PointInterpretation;
-using WinFormsGraphicsDevice.Vibration_Application.Services.Vibration.StatisticalAnalysis;
-using WinFormsGraphicsDevice.Controles.Vibration.StatisticalAnalysis;
-using WinFormsGraphicsDevice.Vibration_Application.Application.Logic.ViewModels.Vibration.BlastDesignerAnalysis;
-using WinFormsGraphicsDevice.Controles.Vibration.BlastDesignerAnalysis;
 
 namespace WinFormsGraphicsDevice
 {

@@ -15,15 +15,11 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Data.SqlClient;
-using WinFormsGraphicsDevice.Class.Toves_Class;
 using netDxf.Blocks;
 using GMap.NET;
 using ChargingHole.Core;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using WinFormsGraphicsDevice.Controles.Pre_Detonation.PreDetTabs.A__Others;
-using WinFormsGraphicsDevice.Controles.Unit_Adjusment.Cartridge.Diameter_DetNone;
-using WinFormsGraphicsDevice.Controles.Unit_Adjusment.Flexible_Products;
 using WinFormsGraphicsDevice.Controles.Add_Products;
 
 namespace WinFormsGraphicsDevice

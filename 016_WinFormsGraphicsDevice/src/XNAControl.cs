@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using WinFormsGraphicsDevice.Class.Error_Class;
 using WinFormsGraphicsDevice.Class.Mouse_Class;
-using WinFormsGraphicsDevice.Class.WaterByBorehole;
 using WinFormsGraphicsDevice._3D_System;
 
 using Color = Microsoft.Xna.Framework.Color;
@@ -17,7 +16,6 @@ using Keys = Microsoft.Xna.Framework.Input.Keys;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
 using dllWeldetixFileServer.Class.Debugger;
-using WinFormsGraphicsDevice.Class.Selection_Class;
 
 namespace WinFormsGraphicsDevice
 {

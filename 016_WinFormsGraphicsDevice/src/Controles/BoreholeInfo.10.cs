@@ -6,14 +6,9 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Blocks_Class;
-using WinFormsGraphicsDevice.Class.Terrain_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.General_Class.Collect_Class;
-using WinFormsGraphicsDevice.Class.Camera_Class;
 
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.Class.Elements_Class.ExplosiveBench;
 
 
 namespace WinFormsGraphicsDevice.Controles

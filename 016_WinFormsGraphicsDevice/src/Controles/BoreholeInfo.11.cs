@@ -6,17 +6,13 @@ using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.BasicElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles.Database;
-using WinFormsGraphicsDevice.Controles.DataGridViewComboBoxWithSave;
-using WinFormsGraphicsDevice.DataGridViewComboBoxWithSave;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.General_Class.Local_operations;
 using Microsoft.SqlServer.Server;
 
 namespace WinFormsGraphicsDevice.Controles

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.PatternElements;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Pad;
 using WinFormsGraphicsDevice.Class.TerrainClass;

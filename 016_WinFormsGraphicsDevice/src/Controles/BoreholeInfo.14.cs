@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.DataBaseAdministration;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.General_Class;
@@ -15,19 +14,10 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using static WinFormsGraphicsDevice.Class.General_Class.metricImperailMeasurements;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Electronic;
-using WinFormsGraphicsDevice.Class.ConnectionWithInterface;
 using WinFormsGraphicsDevice.Forms;
 using DevComponents.DotNetBar.Rendering;
-using WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Deck_Building;
-using WinFormsGraphicsDevice.Class.Elements_Class.Cluster;
-using WinFormsGraphicsDevice.Class.Elements_Class.Cluster.ClusterTypes;
 using WinFormsGraphicsDevice.Class.General_Class.UTM;
-using WinFormsGraphicsDevice.Class.Elements_Class.TerrainElements;
-using WinFormsGraphicsDevice.Class.LoggerAdm;
 using WinFormsGraphicsDevice;
-using WinFormsGraphicsDevice.Class.CoordinatesClass.MapDrawingConnection;
-using WinFormsGraphicsDevice.Class.Imperial_Metric_Convertion;
-using WinFormsGraphicsDevice.Class.Database.UpdateTableById;
 
 namespace WinFormsGraphicsDevice.Controles
 {

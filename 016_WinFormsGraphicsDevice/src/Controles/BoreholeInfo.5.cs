@@ -7,24 +7,17 @@ using System.Drawing;
 using WinFormsGraphicsDevice.Class.Database;
 using DevComponents.DotNetBar.Controls;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Timing_windows_class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Tools;
-using WinFormsGraphicsDevice.Class.Tools.OSurface;
 using System.Data;
 using WinFormsGraphicsDevice.Controles.Graph;
 using static WinFormsGraphicsDevice.Class.Database.DatabaseExtraction;
-using WinFormsGraphicsDevice.Class.Homogeneous;
-using WinFormsGraphicsDevice.Class.Tools.NonelMass;
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.Controles.BlastReport;
-using WinFormsGraphicsDevice.Class.Homogeneous.ChargeManager;
 using static WinFormsGraphicsDevice.Class.Delays.guideForm;
 using WinFormsGraphicsDevice.Class.Delays;
 using System.Runtime.Remoting.Messaging;
 using System.CodeDom;
 using Microsoft.Xna.Framework.Input;
-using WinFormsGraphicsDevice.Class.VideoClass;
 
 namespace WinFormsGraphicsDevice.Controles
 {

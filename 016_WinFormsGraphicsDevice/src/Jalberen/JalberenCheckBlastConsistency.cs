@@ -12,25 +12,17 @@ using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.KAP;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using System.Reflection;
-using WinFormsGraphicsDevice.Class.User_Manegement;
 using WinFormsGraphicsDevice.Class.ElementsFolders.Properties.Others;
 using FibraNet.Class.V2.TemporaryDatabase;
-using WinFormsGraphicsDevice.Class.InhibitionZones;
 using WinFormsGraphicsDevice.Class.Messages;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.Pagination;
-using WinFormsGraphicsDevice.Class.Action_History;
-using WinFormsGraphicsDevice.Class.Action_History._31_8;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Filters;
 using DevComponents.DotNetBar.Controls;
-using WinFormsGraphicsDevice.Class.Preferences;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.Class.dllsConnection;
 
 namespace WinFormsGraphicsDevice.Jalberen
 {

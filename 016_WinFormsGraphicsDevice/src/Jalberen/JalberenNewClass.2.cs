@@ -12,10 +12,8 @@ using System.ComponentModel;
 using System.Dynamic;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.ChargingHole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Explosive;
-using WinFormsGraphicsDevice.Class.Settings_Class;
 using WinFormsGraphicsDevice.Detonators;
 using WinFormsGraphicsDevice.Jalberen;
 

@@ -5,7 +5,6 @@ using System.Dynamic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Drill;
-using WinFormsGraphicsDevice.Jalberen.ServerAPI_JalberenConnection;
 
 namespace WinFormsGraphicsDevice.Jalberen
 {

@@ -2,12 +2,10 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;
 using System.Linq;
-using WinFormsGraphicsDevice.Class._3D_System;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Controles.Garvobex;
-using WinFormsGraphicsDevice.FormsProyects.Legacy._3D;
 
 namespace WinFormsGraphicsDevice._3D_System
 {

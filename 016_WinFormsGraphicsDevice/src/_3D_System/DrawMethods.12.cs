@@ -24,8 +24,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles.Garvobex;
-using WinFormsGraphicsDevice.Controles.Lebanon;
-using WinFormsGraphicsDevice.Dialogue;
 using Microsoft.Xna.Framework.Input;
 using Color = Microsoft.Xna.Framework.Color;
 

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using WinFormsGraphicsDevice.Class.Elements_Class.analyzer;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Energetic;
 using WinFormsGraphicsDevice.Class.Elements_Class.Hole;
 namespace WinFormsGraphicsDevice._3D_System
 {

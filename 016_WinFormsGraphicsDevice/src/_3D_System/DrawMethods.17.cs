@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice._3D_Data;
 
 namespace WinFormsGraphicsDevice._3D_System
 {

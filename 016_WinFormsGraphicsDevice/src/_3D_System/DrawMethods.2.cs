@@ -9,12 +9,8 @@ using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.Dictionaries;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Render_Class;
-using WinFormsGraphicsDevice.Class.Render_Class.PolygonSection;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.holeMapControl;
 
 namespace WinFormsGraphicsDevice._3D_System
 {

@@ -8,7 +8,6 @@ using Color = Microsoft.Xna.Framework.Color;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
-using WinFormsGraphicsDevice.CalvobexResult;
 
 namespace WinFormsGraphicsDevice._3D_System
 {

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Triangulation_Class;
-using WinFormsGraphicsDevice.math_Class;
 
 namespace WinFormsGraphicsDevice._3D_System
 {

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Functionalities;
-using WinFormsGraphicsDevice.Class.Georeferencing;
 using WinFormsGraphicsDevice.Properties;
 
 namespace WinFormsGraphicsDevice.Class.Database

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Superclass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Controles;
 using XNAControl;

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Simulation;
 using WinFormsGraphicsDevice.Class.Terrain;
 using WinFormsGraphicsDevice.Controles;
 

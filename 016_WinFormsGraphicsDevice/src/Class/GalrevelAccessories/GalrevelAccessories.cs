@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.My_Messages;
 using WinFormsGraphicsDevice.Forms.LateralForms.GalrevelAccessories;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.General_Class;

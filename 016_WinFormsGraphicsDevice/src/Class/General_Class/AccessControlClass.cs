@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.GoogleMap;
 using static WinFormsGraphicsDevice.Class.Database.DatabaseExtraction;
 using static WinFormsGraphicsDevice.Class.General_Class.generalFunctions;
 

@@ -11,10 +11,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.ChargeHoleColors;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Error_Class;
-using WinFormsGraphicsDevice.Class.JalberenCommunication;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
@@ -22,9 +20,6 @@ using WinFormsGraphicsDevice.Controles.Boretrack;
 using WinFormsGraphicsDevice.Controles.Jalberen;
 using WinFormsGraphicsDevice.Controles.Pattern;
 using WinFormsGraphicsDevice.Controles.PatternAndLineControl;
-using WinFormsGraphicsDevice.Controles.User_Control_Aux;
-using WinFormsGraphicsDevice.In_command;
-using WinFormsGraphicsDevice.InfluxDB.Communication;
 using WinFormsGraphicsDevice.MWD_api.Model;
 
 namespace WinFormsGraphicsDevice.Class.General_Class

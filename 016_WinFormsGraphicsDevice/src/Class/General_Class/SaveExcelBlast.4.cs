@@ -9,9 +9,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Forms_Classes.FrontendForms;
 using WinFormsGraphicsDevice.Drawable3D.Surface;
-using WinFormsGraphicsDevice.Class.Elements_Class.SurfaceObjects;
 using DotSpatial.Projections;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole;
 

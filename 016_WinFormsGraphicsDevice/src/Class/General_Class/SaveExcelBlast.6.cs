@@ -9,8 +9,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.Shapes;
 using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 using WinFormsGraphicsDevice.Class.Elements_Class.Timer;
-using WinFormsGraphicsDevice.Class.Elements_Class.Timers;
-using WinFormsGraphicsDevice.Class.Simulation_Class;
 
 namespace WinFormsGraphicsDevice.Class.General_Class
 {

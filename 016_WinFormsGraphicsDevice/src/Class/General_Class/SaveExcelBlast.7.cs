@@ -7,8 +7,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using ClosedXML.Excel;
 using System.Data.SqlClient;
-using WinFormsGraphicsDevice.Class.Utils_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.Tubes;
 
 namespace WinFormsGraphicsDevice.Class.General_Class
 {

@@ -4,10 +4,8 @@ using netDxf;
 using NGenerics.DataStructures.Mathematical;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.Recomended_Charge;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Drawer;
 using WinFormsGraphicsDevice.Forms;
 using static netDxf.Blocks.AttributeDefinition;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.General_Class;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.GoogleMap;
 
 namespace WinFormsGraphicsDevice.Class.General_Class
 {

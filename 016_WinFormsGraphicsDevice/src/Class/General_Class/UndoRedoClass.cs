@@ -8,7 +8,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Logging;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Class.Elements_Class.ExplosionClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 
 namespace WinFormsGraphicsDevice.Class.General_Class

@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.ControlHoleByHoleOnTerrainTool.ControlHoleByHole;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Patterns_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using XnaGeometry;
 using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;

@@ -2,9 +2,6 @@ using Microsoft.Xna.Framework;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.SandNeedles;
-using WinFormsGraphicsDevice.Class.Elements_Class.Streets;
-using WinFormsGraphicsDevice.Class.Elements_Class.VoronoyDrawClasses;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 

@@ -12,7 +12,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Translations;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

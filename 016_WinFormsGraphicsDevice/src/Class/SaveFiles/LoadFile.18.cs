@@ -11,11 +11,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
     using Microsoft.Xna.Framework.Graphics;
     using System.Linq;
     using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-    using WinFormsGraphicsDevice.Class.Avoidances;
     using WinFormsGraphicsDevice.Class.Terrain;
     using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
     using WinFormsGraphicsDevice.Class.Elements_Class;
-    using WinFormsGraphicsDevice.Class.Elements_Class.MeasureTape;
 
     public partial class LoadFile
     {

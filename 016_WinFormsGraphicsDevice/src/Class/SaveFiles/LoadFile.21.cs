@@ -14,7 +14,6 @@ using System.Linq;
 using System.Collections.Generic;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 using static WinFormsGraphicsDevice.Class.SaveFiles.boreholesFile;
-using WinFormsGraphicsDevice.Class.MeasureMining;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -8,13 +8,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.RockBench;
-using WinFormsGraphicsDevice.Class.ExcelRadial;
-using WinFormsGraphicsDevice.Class.MachinesClass;
-using WinFormsGraphicsDevice.Class.MapClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.UsersClass;
-using WinFormsGraphicsDevice.Linq;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

@@ -3,28 +3,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.AuxiliarClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.DeprecatedCode;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.Graphics;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Interfaces.Drawable;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Forms;
-using WinFormsGraphicsDevice.Functions_AndClass;
-using WinFormsGraphicsDevice.Functions_AndClass.AddElementsProjectFunctions;
-using WinFormsGraphicsDevice.Functions_AndClass.AddElementsProjectFunctions.BlurFunctions;
-using WinFormsGraphicsDevice.Functions_AndClass.AddElementsProjectFunctions.LoadDxfElements;
-using WinFormsGraphicsDevice.Functions_AndClass.AddElementsProjectFunctions.LoadMatrixTerrain;
 using WinFormsGraphicsDevice.Functions_AndClass.Events;
-using WinFormsGraphicsDevice.Functions_AndClass.FileFunctions;
-using WinFormsGraphicsDevice.Functions_AndClass.FileFunctions.SaveFiles;
-using WinFormsGraphicsDevice.Functions_AndClass.MapFunctions;
 using WinFormsGraphicsDevice.Functions_AndClass.MapFunctions.LineBoreholesOffSet;
-using WinFormsGraphicsDevice.Functions_AndClass.RemoveElementsProjectFunctions;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WinFormsGraphicsDevice.Class.LoadingTypeExplosiveFiles;
 using Loading = WinFormsGraphicsDevice.Class.LoadingTypeExplosiveFiles.Loading;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -11,14 +10,9 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.GrossRockPopup;
-using WinFormsGraphicsDevice.BlastInformationFolder;
-using WinFormsGraphicsDevice.Character.Functionalities;
 using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
 using MessageBox = System.Windows.Forms.MessageBox;
-using WinFormsGraphicsDevice.Character;
-using WinFormsGraphicsDevice.DXFEngine;
 using Microsoft.Xna.Framework;
 
 

@@ -14,13 +14,9 @@ using System.Xml.Serialization;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.DrillScheduleClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Initiating;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.ImportClass;
-using WinFormsGraphicsDevice.Class.ProductionClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

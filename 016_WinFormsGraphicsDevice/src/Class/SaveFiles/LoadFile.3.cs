@@ -9,16 +9,12 @@ using Microsoft.Win32;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using WinFormsGraphicsDevice.Class.Blast;
-using WinFormsGraphicsDevice.Class.drawingFunctions;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Properties;
-using WinFormsGraphicsDevice.Class.errorLog;
 using WinFormsGraphicsDevice.Class.Filters;
 using WinFormsGraphicsDevice.Class.Forms;
-using WinFormsGraphicsDevice.Class.Forms.Swap_Direction;
-using WinFormsGraphicsDevice.Class.Forms.CylindricalAmount;
 #pragma warning disable CA1416 // Validate platform compatibility
 #pragma warning disable IDE0028 // Simplify collection initialization
 #pragma warning disable IDE1006 // Naming Styles

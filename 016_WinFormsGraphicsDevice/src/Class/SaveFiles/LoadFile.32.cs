@@ -2,18 +2,12 @@ using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WinFormsGraphicsDevice.Class.ConfigurationData;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.Fireworks;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.MapDraw;
-using WinFormsGraphicsDevice.Class.Elements_Class.MapStructure;
-using WinFormsGraphicsDevice.Class.ExportImportFile;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Query;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

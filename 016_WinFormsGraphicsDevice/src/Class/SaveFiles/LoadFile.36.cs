@@ -4,14 +4,10 @@ using System.Linq;
 
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.DropdownInputs;
-using WinFormsGraphicsDevice.SimulateBlast;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Dll.Fragmentation;
-using WinFormsGraphicsDevice.TruckRoadProject;
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.DropdownInputs.Menu.MainWindow;
 using static WinFormsGraphicsDevice.SimulateBlast.BackupBlast;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

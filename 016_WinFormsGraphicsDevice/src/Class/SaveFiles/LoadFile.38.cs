@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 using Vector4 = Microsoft.Xna.Framework.Vector4;
 using static WinFormsGraphicsDevice.Class.SaveFiles.LoadFile;
-using WinFormsGraphicsDevice.Class.DiggingMap;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 

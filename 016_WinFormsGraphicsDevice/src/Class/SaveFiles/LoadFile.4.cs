@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Runtime;
 using BlackPearl.Hanwha;
 using System.Linq;
 using RFIDModeules;

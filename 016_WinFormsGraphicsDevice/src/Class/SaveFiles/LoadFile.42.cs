@@ -5,7 +5,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.Class.External_Tools.FileServer;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

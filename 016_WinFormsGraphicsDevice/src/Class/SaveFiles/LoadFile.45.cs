@@ -11,13 +11,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.PatternBlaster.GuidList;
-using WinFormsGraphicsDevice.Class.PatternBlaster.HelperLib;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.BoreholesFormsOptions;
-using WinFormsGraphicsDevice.Controles.OtherFunctions;
-using WinFormsGraphicsDevice.Controles.VentCont;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

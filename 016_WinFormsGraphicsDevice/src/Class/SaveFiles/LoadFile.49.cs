@@ -7,7 +7,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.PrincipalMap;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using Microsoft.Xna.Framework;
 using Color = Microsoft.Xna.Framework.Color;
@@ -16,17 +15,11 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Controles;
 using System.Net.Http;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Impacts;
-using WinFormsGraphicsDevice.Controles.Form_blastOptions;
-using WinFormsGraphicsDevice.Class.Database.ProjectAndCampaign;
 using System.Web.Configuration;
 using System.Web;
 using WinFormsGraphicsDevice.Class.Map;
-using WinFormsGraphicsDevice.Class.ResultWindow;
-using WinFormsGraphicsDevice.Class.PrincipalMap.Draw_Methods.Utm;
 using WinFormsGraphicsDevice.Class.Server;
 using ScottPlot.Plottables;
-using WinFormsGraphicsDevice.Forms.Project_Campaign;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

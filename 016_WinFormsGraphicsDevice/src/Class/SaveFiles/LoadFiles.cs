@@ -1,11 +1,6 @@
 using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.Access_to_BigData_for_Hole_Trackers;
-using WinFormsGraphicsDevice.API.Blitzfire_Interop;
-using WinFormsGraphicsDevice.API.SpectrumRemote;
-using WinFormsGraphicsDevice.Class.DataReading;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.DragFromMWD;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
@@ -13,11 +8,9 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.HolesFormulas;
 using WinFormsGraphicsDevice.MWD_api;
 using WinFormsGraphicsDevice.MWD_api.Model;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.FormulasMath;
 using HoleTrack.Services.HoleLog;
 using Newtonsoft.Json;
 using System;

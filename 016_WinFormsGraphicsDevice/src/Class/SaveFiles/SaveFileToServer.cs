@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.Drawer;
 using WinFormsGraphicsDevice.Class.DXF;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
@@ -15,14 +14,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.Elements;
 using WinFormsGraphicsDevice.Class.ErrorsAndWarnings.Display;
 using WinFormsGraphicsDevice.Class.Excel;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.GeosetUtils;
-using WinFormsGraphicsDevice.Class.LoadFilesImport;
-using WinFormsGraphicsDevice.Class.ProjectUtils;
-using WinFormsGraphicsDevice.Class.PutTogetherAndSendBlast;
-using WinFormsGraphicsDevice.Class.SaveFilesExport;
-using WinFormsGraphicsDevice.Class.SecondaryFragmentation;
-using WinFormsGraphicsDevice.Class.SpikesUtils;
-using WinFormsGraphicsDevice.Class.Timing.AutoTimingCalculators;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

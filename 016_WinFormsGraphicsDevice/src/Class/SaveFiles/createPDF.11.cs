@@ -6,21 +6,14 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 using WinFormsGraphicsDevice.Class.Elements_Class.surface;
 using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
-using WinFormsGraphicsDevice.Class.Jetson_Class;
 
-using WinFormsGraphicsDevice.Class.ProgramUsers_Class;
 
-using WinFormsGraphicsDevice.Class.gui_Class;
-using WinFormsGraphicsDevice.Class.TerrainEditor_Class;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Resources_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Polygon;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.fileFunction;
 using WinFormsGraphicsDevice.Class.Elements_Class.blasthole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Gui;
 using static WinFormsGraphicsDevice.Class.Elements_Class.surface.SurfaceElement;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Class.Execute_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

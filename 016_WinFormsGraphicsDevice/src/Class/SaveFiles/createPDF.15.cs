@@ -9,15 +9,9 @@ using Calvobex.GoogleMap;
 using System.Data;
 using System.Windows;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.EqualRetardsGenerator;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Api_Customers.Common;
-using WinFormsGraphicsDevice.Class.Dxf;
-using WinFormsGraphicsDevice.Class.Road;
 using System.Drawing;
-using WinFormsGraphicsDevice.Class.Measures_Class;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Client;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -8,14 +8,10 @@ using System.Drawing.Printing;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Database;
-using WinFormsGraphicsDevice.Class.Elements_Class.DataBaseProperties;
-using WinFormsGraphicsDevice.Class.Elements_Class.Drawings_Created;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.TerrainElements;
 using WinFormsGraphicsDevice.Class.Enums;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.WinForms.Forms.AddingAdvancedParameter;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

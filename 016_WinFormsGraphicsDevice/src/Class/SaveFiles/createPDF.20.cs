@@ -22,7 +22,6 @@ using WinFormsGraphicsDevice.Class.General_Class.Data;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.FormulationProject;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

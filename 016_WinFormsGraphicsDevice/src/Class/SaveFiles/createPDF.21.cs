@@ -9,7 +9,6 @@ using WinFormsGraphicsDevice.Controles;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.Charging.ElementsFraming;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using WinFormsGraphicsDevice.Class.Elements_Class.Charging.ElementsFraming.Export3.Export;
@@ -18,21 +17,15 @@ using WinFormsGraphicsDevice.Class.Interface_Connections.Export;
 using PdfSharp.Pdf.IO;
 using WinFormsGraphicsDevice.Class.Elements_Class.Mapping;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.FormsModule.BoreholeMaterial;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.FlowLine;
 using iRedes;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using WinFormsGraphicsDevice.Class.Elements_Class.Charging;
-using WinFormsGraphicsDevice.FormsModule.elementsForChargingWorkspace;
 using WinFormsGraphicsDevice.ExecuteCharging.Forms;
 using PdfSharp;
-using WinFormsGraphicsDevice.Class.General_Class.PdfPageLocation;
-using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.OctreeClass;
 using DevComponents.Editors.BoundGridControls;
 using ClosedXML.Excel;
-using WinFormsGraphicsDevice.Class.Elements_Class.Charging.ElementsFraming.ElementsWorkspace;
 
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

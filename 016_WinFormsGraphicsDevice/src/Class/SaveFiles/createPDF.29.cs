@@ -11,15 +11,12 @@ using System.Drawing;
 using System.Linq;
 using DevComponents.DotNetBar.Charts;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.General_Configuration;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Forms.CustomNumberBoxModule;
 using PdfSharp.Drawing.Layout;
 using System.Xml.XPath;
 using RFID_dll.Model;
 using ClosedXML.Excel.Drawings;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Forms.FORM_MeasuringTools;
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
     public partial class createPDF

@@ -16,7 +16,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 using GMap.NET.WindowsForms;
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.subForms;
 using WinFormsGraphicsDevice.Class.Electronic;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

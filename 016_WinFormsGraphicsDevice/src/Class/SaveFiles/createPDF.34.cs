@@ -15,12 +15,10 @@ using System.Dynamic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.DataConversion_Class.DataConversion;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Enums;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.GraphicsAnimation;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Reports;
 

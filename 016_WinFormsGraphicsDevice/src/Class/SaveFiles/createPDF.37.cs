@@ -11,17 +11,12 @@ using System.IO;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.AccessoriesClasses;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.SurfaceChargesPattern.SurfaceChargesPattern_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Resources;
-using WinFormsGraphicsDevice.Class.SaveFiles.SerializeMendPrime;
-using WinFormsGraphicsDevice.Class.SurfaceChargesPattern;
-using WinFormsGraphicsDevice.Class.SurfaceChargesPattern.SurfaceChargesPattern_Class;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

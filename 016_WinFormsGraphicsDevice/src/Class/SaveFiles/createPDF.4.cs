@@ -9,8 +9,6 @@ using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using static WinFormsGraphicsDevice.Class.FormsAndStatus.GlobalClass;
-using WinFormsGraphicsDevice.Class.FormsAndStatus;
-using WinFormsGraphicsDevice.ClassGlobal;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;

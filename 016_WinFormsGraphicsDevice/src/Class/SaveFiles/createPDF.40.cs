@@ -15,7 +15,6 @@ using PdfSharp.Pdf.IO;
 using WinFormsGraphicsDevice.Class;
 using Path = System.IO.Path;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Locations;
 using WinFormsGraphicsDevice.Class.Tools;
 
 #endregion

@@ -10,16 +10,13 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Deck;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.GeoClasses;
 using WinFormsGraphicsDevice.Properties;
 using XColor = PdfSharp.Drawing.XColor;
 using XPen = PdfSharp.Drawing.XPen;
-using WinFormsGraphicsDevice.BenchMachine;
 using WinFormsGraphicsDevice.Class.Elements_Class.Holes;
 using static System.Net.Mime.MediaTypeNames;
 using static WinFormsGraphicsDevice.terrain3D;
 using System.Windows;
-using WinFormsGraphicsDevice.Class.GuiClasses;
 using Microsoft.Xna.Framework;
 using static WinFormsGraphicsDevice.Class.GuiClasses.boreholeSearch;
 

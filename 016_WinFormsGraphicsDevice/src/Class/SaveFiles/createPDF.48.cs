@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Management;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.Stake;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Utilities;
 using WinFormsGraphicsDevice.Class.Logging;

@@ -13,7 +13,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Detonator;
 
 using System.Drawing.Imaging;
-using WinFormsGraphicsDevice.Class.VectorClasses;
 using System.Collections.Concurrent;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

@@ -15,11 +15,8 @@ using Microsoft.Solver.Foundation.Solvers;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.RFID_Connections_Class;
 using System.Windows.Media;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Databases_Class;
-using WinFormsGraphicsDevice.Class.Import_Export_Class;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -27,17 +27,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 	using System.Windows.Forms.DataVisualization.Charting;
 	using Vertex = Final_Results.Vertex;
 	using WinFormsGraphicsDevice.Class;
-	using WinFormsGraphicsDevice.Class.Graphical_Classes;
 	using WinFormsGraphicsDevice.Class.Elements_Class;
 	using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-	using WinFormsGraphicsDevice.Class.Elements_Class.DefaultAmbientes;
 	using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 	using WinFormsGraphicsDevice.Class.General_Class;
 	using WinFormsGraphicsDevice.Class.Database;
-	using WinFormsGraphicsDevice.Class.Detonator.COMPECH;
 	using WinFormsGraphicsDevice.Class.Axis;
 	using WinFormsGraphicsDevice.Dialogs.Draws;
-	using WinFormsGraphicsDevice.Dialogs.Draws.DrawSketch;
 
 	public partial class createPDF
 	{

@@ -10,7 +10,6 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
-using WinFormsGraphicsDevice.Class.XNA_Class;
 
 namespace WinFormsGraphicsDevice.Class.TerrainClass
 {

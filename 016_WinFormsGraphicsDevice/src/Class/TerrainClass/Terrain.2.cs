@@ -13,7 +13,6 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.General_Class.Configuration;
 using WinFormsGraphicsDevice.Class.Topograph;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.User_Control_Aux;
 using Color = Microsoft.Xna.Framework.Color;
 
 namespace WinFormsGraphicsDevice.Class.TerrainClass

@@ -8,7 +8,6 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.General_Class.Configuration;
 using WinFormsGraphicsDevice.Class.Topograph;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.User_Control_Aux;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;

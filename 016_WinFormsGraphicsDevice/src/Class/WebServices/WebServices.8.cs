@@ -10,7 +10,6 @@ using ChargingHole.Class.CALVOBEX;
 
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.UDP;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
 
 namespace WinFormsGraphicsDevice.Class.WebServices

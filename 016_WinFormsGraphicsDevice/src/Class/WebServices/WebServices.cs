@@ -24,10 +24,6 @@ using WinFormsGraphicsDevice.Controles.ImportAndExport;
 using WinFormsGraphicsDevice.Controles.FragmentationAndVibration;
 using WinFormsGraphicsDevice.Jalberen;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Presenters;
-using WinFormsGraphicsDevice.Class.Elements_Class.DrawingElements;
-using WinFormsGraphicsDevice.Controles.SearchProjects;
-using WinFormsGraphicsDevice.Class.WebServices.WebMongoDBApi;
 
 namespace WinFormsGraphicsDevice.Class.WebServices
 {

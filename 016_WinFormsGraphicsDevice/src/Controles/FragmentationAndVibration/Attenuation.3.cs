@@ -16,8 +16,6 @@ using Newtonsoft.Json.Linq;
 using Color = System.Drawing.Color;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Controles.DetonatorDraw;
-using WinFormsGraphicsDevice.Class.Mining;
 
 namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 {

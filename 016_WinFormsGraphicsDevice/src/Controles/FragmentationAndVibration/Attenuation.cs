@@ -12,9 +12,7 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using Export;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Controles.Import.FragmentationAndVibration;
 using WinFormsGraphicsDevice.Controles.Import.Vibration;
-using WinFormsGraphicsDevice.FormsMT;
 using static WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes;
 
 namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration

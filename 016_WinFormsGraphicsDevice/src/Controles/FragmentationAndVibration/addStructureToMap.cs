@@ -7,7 +7,6 @@ using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.CSV;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.OpiListMaker;
 using WinFormsGraphicsDevice.Class.PDF;
 using WinFormsGraphicsDevice.Class.Topograph;
 

@@ -5,13 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Charts;
 using DotSpatial.Projections.Transforms;
-using WinFormsGraphicsDevice.Class.Datamining.GarvobexMWD;
 using WinFormsGraphicsDevice.Class.Datamining.Hanwha;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Map_Classes;
 using WinFormsGraphicsDevice.Controles.ToolBox;
 using WinFormsGraphicsDevice.Enums;
-using WinFormsGraphicsDevice.Manager;
 using WinFormsGraphicsDevice.MWD_api.Model;
 
 namespace WinFormsGraphicsDevice.Controles.Garvobex

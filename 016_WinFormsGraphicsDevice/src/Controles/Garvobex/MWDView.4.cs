@@ -17,7 +17,6 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using System.Windows;
 using WinFormsGraphicsDevice.MWD_api.Model;
 using DevComponents.DotNetBar.Controls;
-using WinFormsGraphicsDevice.Windows._3D.OpenTK;
 using WinFormsGraphicsDevice.Controles.Import;
 using DevComponents.DotNetBar.Charts;
 using ClosedXML.Excel;

@@ -27,7 +27,6 @@ using DevComponents.DotNetBar.Charts.Style;
 using WinFormsGraphicsDevice.Class.Elements_Class.ChargingModule.Core.Charging;
 using DavidBickford.EditorXAML.Editors;
 using DevComponents.DotNetBar.Charts.Functions;
-using WinFormsGraphicsDevice.Class.Elements_Class.Utils;
 using WinFormsGraphicsDevice.MWD_api.Model;
 using weldetix_test.Communication_Connections.Credentials;
 using dllWeldetixCloudCommunications;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using WinFormsGraphicsDevice.Class.Configuration_Class.Data_Sender;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Error_Class;

@@ -12,7 +12,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Error_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.CoordinateTransformation;
 using WinFormsGraphicsDevice.Controles.Import;
 using WinFormsGraphicsDevice.MWD_api.Model;
 using WinFormsGraphicsDevice.Properties;

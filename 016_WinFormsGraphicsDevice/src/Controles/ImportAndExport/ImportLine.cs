@@ -13,7 +13,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Coordinate;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.NodeTreeViews_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
 using WinFormsGraphicsDevice.Controles.Import;

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Mouse_Class;
-using WinFormsGraphicsDevice.Class.Mouse_Class.MouseEventsXNA_Classes.Actions;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.Termometer_Class.Keller;
 using WinFormsGraphicsDevice.Controles.ToolBox;
 
 namespace WinFormsGraphicsDevice.Controles.ToolBox

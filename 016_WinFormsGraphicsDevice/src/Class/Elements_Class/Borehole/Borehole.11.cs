@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using netDxf.Entities;
-using WinFormsGraphicsDevice.Class.Global_Class;
-using WinFormsGraphicsDevice.Class.IniClass;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 

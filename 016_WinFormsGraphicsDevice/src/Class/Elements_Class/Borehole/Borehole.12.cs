@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.DynamicPressure;
-using WinFormsGraphicsDevice.Class.DynamicPressure.CCI;
-using WinFormsGraphicsDevice.Class.ElasticCoefficient;
 using WinFormsGraphicsDevice.Class.General;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;

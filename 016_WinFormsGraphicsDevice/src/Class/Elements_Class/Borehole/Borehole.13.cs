@@ -6,18 +6,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ConstrainedExecution;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.ChargingElements_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.SeedClass;
-using WinFormsGraphicsDevice.Class.Elements_Class.TextClass;
-using WinFormsGraphicsDevice.Class.Elements_Class.TriSurface;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.IO;
 using WinFormsGraphicsDevice.Class.General_Class.IO.Server;
 using WinFormsGraphicsDevice.Class.General_Class.Menu.Information;
-using WinFormsGraphicsDevice.Class.HelperClasses;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.ProjectControls;
 using Line = WinFormsGraphicsDevice.Class.Elements_Class.Lines.Line;
 using Point = WinFormsGraphicsDevice.Class.Elements_Class.Points.Point;
 

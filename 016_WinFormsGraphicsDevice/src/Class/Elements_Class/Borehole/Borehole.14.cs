@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.Loads;
-using WinFormsGraphicsDevice.Class.GeometricParameters;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.CylindricalCharge;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.ConnectionBrick;
@@ -13,7 +12,6 @@ using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 using System.Security.Cryptography;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Localizationrock;
-using WinFormsGraphicsDevice.Class.Elements_Class.FileManagement;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.BoreHoleTube;
 using System.Runtime.InteropServices;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;

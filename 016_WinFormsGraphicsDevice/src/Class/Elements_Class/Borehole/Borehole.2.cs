@@ -10,24 +10,10 @@ using Microsoft.Xna.Framework.Graphics;
 using System;
 using System.Collections.Generic;
 
-using WinFormsGraphicsDevice.Class.BookmarksClass;
-using WinFormsGraphicsDevice.Class.Charge_Class;
-using WinFormsGraphicsDevice.Class.ChargeRule_Class;
-using WinFormsGraphicsDevice.Class.Garvobex_Class;
-using WinFormsGraphicsDevice.Class.Garvobex_Class.Iredes_Measure_Class;
-using WinFormsGraphicsDevice.Class.Garvobex_Class.Surpac_Class;
 using WinFormsGraphicsDevice.Class.GlobleGarvobex_API.Garvobex;
-using WinFormsGraphicsDevice.Class.Ito_Class.MineSight_Class;
-using WinFormsGraphicsDevice.Class.Ito_Class.SummaryReport_Class;
-using WinFormsGraphicsDevice.Class.Ito_Class.UserReport_Class;
-using WinFormsGraphicsDevice.Class.MWD_api;
 using WinFormsGraphicsDevice.Class.MWD_api.Model;
-using WinFormsGraphicsDevice.Class.MWD_api.Model.iRedesClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.Vulcan_Class;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.ControlPropertyHole;
-using WinFormsGraphicsDevice.Controles.TableMallaText;
 using WinFormsGraphicsDevice.GeoMine.Forms;
 
 using System.Windows.Forms;

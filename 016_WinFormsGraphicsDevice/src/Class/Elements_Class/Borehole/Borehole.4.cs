@@ -8,14 +8,12 @@ using System.Xml.Serialization;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using System.Data.SqlServerCe;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Devices;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Utilities;
 using WinFormsGraphicsDevice.Class;
 using BEMN_XNA_CONTROL.Graphics;
 using System.Windows;
 using static System.Math;
-using WinFormsGraphicsDevice.GraphicDesignClasses;
 using WinFormsGraphicsDevice.Class.Utilities.Borehole;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole

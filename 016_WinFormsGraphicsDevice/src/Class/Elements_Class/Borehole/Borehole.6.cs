@@ -11,7 +11,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClasss;
 using Color = Microsoft.Xna.Framework.Color;
 using Point = System.Drawing.Point;
 using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;

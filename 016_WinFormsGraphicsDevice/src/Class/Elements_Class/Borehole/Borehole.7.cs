@@ -20,7 +20,6 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles.Garvobex;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Mcpp;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Settings.Sections;
-using WinFormsGraphicsDevice.Class.SqlServerClass;
 using static WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Functions;
 using static WinFormsGraphicsDevice.Class.Triangulation.Main_Triangulation;
 using static WinFormsGraphicsDevice.FormAccelerationCalibration;

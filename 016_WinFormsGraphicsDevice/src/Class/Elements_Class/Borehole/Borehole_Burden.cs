@@ -4,8 +4,6 @@ using GMap.NET.WindowsForms.Markers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WinFormsGraphicsDevice.Class.AuxiliarData;
-using WinFormsGraphicsDevice.Class.Geometry_Elements.Planes;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using static WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;

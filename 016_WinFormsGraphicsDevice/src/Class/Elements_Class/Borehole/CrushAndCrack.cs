@@ -23,15 +23,8 @@ using System.Net.Http;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.Device;
-using WinFormsGraphicsDevice.Class.Elements_Class.FireSimulation;
-using WinFormsGraphicsDevice.Class.ExtendedTreeViewOfFilesAndFolders;
-using WinFormsGraphicsDevice.Class.Graphic.InitialConfiguration;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Network;
-using WinFormsGraphicsDevice.Class.Support.DelayAction;
-using WinFormsGraphicsDevice.Class.Support.MonitoringSimulation;
-using WinFormsGraphicsDevice.Class.Variously;
-using WinFormsGraphicsDevice.Class.XNA_Control;
 using WinFormsGraphicsDevice.Forms;
 using XNAControl;
 

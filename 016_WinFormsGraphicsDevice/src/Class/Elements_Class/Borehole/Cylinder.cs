@@ -6,9 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.FireSimulation;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Variously;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using System;
 using System.Linq;
-using WinFormsGraphicsDevice.GeometricElements;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

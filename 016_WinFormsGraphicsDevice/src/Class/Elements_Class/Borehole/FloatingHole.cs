@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.XNAControl;
-using WinFormsGraphicsDevice.GeometricElements;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

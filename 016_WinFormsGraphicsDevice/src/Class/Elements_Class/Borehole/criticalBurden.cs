@@ -1,7 +1,5 @@
-using WinFormsGraphicsDevice.Class.Generic.Graphics2D;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice;
-using WinFormsGraphicsDevice.Class.Generic;
 using WinFormsGraphicsDevice.Class.Fragmentation;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 

@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.StaticVariables;
 using XNAControl;
 namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricalElements;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.deck;
 

@@ -9,7 +9,6 @@ using System.Drawing;
 using FormsTransformer;
 using WinFormsGraphicsDevice.Class.General_Class;
 using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
-using WinFormsGraphicsDevice.Controles.User_Control_Aux;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.MatheFEM;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.HTTPRequestsAndJson

@@ -11,14 +11,10 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.FixElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.GraphicEngine;
-using WinFormsGraphicsDevice.Class.PhysicalGraphicExtended;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 

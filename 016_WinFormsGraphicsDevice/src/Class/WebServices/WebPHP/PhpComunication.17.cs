@@ -13,7 +13,6 @@ using WinFormsGraphicsDevice.FormsClass.Login;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.InputForm;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
 using WinFormsGraphicsDevice.FormsClass.General;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.GeometricalDivision.TransformShapes;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using static WinFormsGraphicsDevice.Class.WebServices.WebPHP.PHPMessageClass;
 using Calvobex.GoogleMap.WinForms;

@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System.Linq;
 using System;
-using WinFormsGraphicsDevice.Class.General_Class.Machines;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

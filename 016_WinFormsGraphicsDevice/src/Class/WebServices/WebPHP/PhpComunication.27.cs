@@ -9,7 +9,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Class.DataComunication;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

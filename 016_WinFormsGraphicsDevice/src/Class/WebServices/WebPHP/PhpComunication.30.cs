@@ -14,7 +14,6 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.FormPopUp.EasyDrill;
 using Microsoft.Xna.Framework;
 using System.Drawing;
 using System.Linq;

@@ -18,10 +18,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Class.SaveLoadConfigurations;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.ProgramForm;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

@@ -10,15 +10,11 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Export_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.Utils_Class;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Properties;
-using WinFormsGraphicsDevice.WindowsForms.Men01;
-using WinFormsGraphicsDevice.WindowsForms.MenuF;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

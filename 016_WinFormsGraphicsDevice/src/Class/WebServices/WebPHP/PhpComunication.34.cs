@@ -12,7 +12,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
-using WinFormsGraphicsDevice.Class.TalroFen;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Class.General_Class;
@@ -20,7 +19,6 @@ using Microsoft.Xna.Framework;
 using GeometricalZoneStructure = WinFormsGraphicsDevice.Class.WebServices.WebPHP.GeometricalZoneStructure;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Class.General_Class.FileFunctions;
 using static WinFormsGraphicsDevice.Class.TerrainClass.Drilling;
 using Microsoft.Xna.Framework.Graphics;
 using System.Xml.Linq;
@@ -30,16 +28,13 @@ using ChargingHole.Core.Models.Path;
 using ChargingHole.Core.Models.Shape;
 using ChargingHole.Wrapper.Models.Block;
 using ChargingHole.Wrapper.Blast;
-using WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay;
 using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.micro;
 using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.macro;
-using WinFormsGraphicsDevice.Class.BigHolesAPI;
 using WinFormsGraphicsDevice.Class.General_Class.generalFunctions;
 using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.MultiConnector;
 using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.MultiConnector.macroAndMicroDelayMultiConnector;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.multiConnector;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.multiConnector.delayCC;
-using WinFormsGraphicsDevice.FormsFolder.ContourProductionAndBufferFolder;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Net.Http;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Class.DxfFiles;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;

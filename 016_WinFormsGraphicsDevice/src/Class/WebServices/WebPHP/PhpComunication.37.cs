@@ -13,7 +13,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.GraphicsDevice.GraphicsForms;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 
@@ -24,7 +23,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Class.IOFiles;
 using WinFormsGraphicsDevice.Controles;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP

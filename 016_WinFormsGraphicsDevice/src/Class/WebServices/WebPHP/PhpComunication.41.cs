@@ -11,16 +11,10 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Menu.Main.LongHole;
-using WinFormsGraphicsDevice.Class.Menu.Main.Toolbar.RadioWeldetix;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.ThreeDElements;
-using WinFormsGraphicsDevice.Class.WebServices.Suport;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.MenusToolBar;
-using WinFormsGraphicsDevice.Notebook;
 using WinFormsGraphicsDevice.Properties;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP

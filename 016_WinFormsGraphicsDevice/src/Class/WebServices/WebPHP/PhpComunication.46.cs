@@ -8,8 +8,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.GraphicsElements;
-using WinFormsGraphicsDevice.Controller;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

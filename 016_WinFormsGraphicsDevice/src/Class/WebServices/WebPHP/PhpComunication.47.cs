@@ -4,13 +4,10 @@ using Network_WeldeTix_2._0.GUI.PatternEditing;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WinFormsGraphicsDevice.AuxiliaryClasses;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.ConnectionObjects;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Widgets;
 using WinFormsGraphicsDevice.Class.General_Class;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP

@@ -8,11 +8,7 @@ using WinFormsGraphicsDevice.Class.Blast;
 using WinFormsGraphicsDevice.Class.Blast.Data.Collection;
 using WinFormsGraphicsDevice.Class.Blast.Rules.Other;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Forms.ContextMenu;
-using WinFormsGraphicsDevice.Forms.Tools.InitHole;
 using WinFormsGraphicsDevice.Forms.Tools.Lighting;
-using WinFormsGraphicsDevice.Forms.Tools.OpitLogin;
-using WinFormsGraphicsDevice.Forms.Tools.Repair;
 using static OpitLogin;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP

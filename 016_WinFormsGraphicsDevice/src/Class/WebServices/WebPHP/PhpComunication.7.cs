@@ -14,19 +14,11 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.DrillingEquipment;
-using WinFormsGraphicsDevice.Class.Elements_Class.EletronicSystems;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.MonitoringStationPoints;
-using WinFormsGraphicsDevice.Class.ExternalInformation;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Class.SaveFiles.SaveInformation;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.WebServices.WebPHP.Impact;
-using WinFormsGraphicsDevice.Other_Forms;
-using WinFormsGraphicsDevice.WinformsGraphicsDevice;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

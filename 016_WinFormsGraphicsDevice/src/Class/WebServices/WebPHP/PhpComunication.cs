@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.HoleObjects;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using System;
-using WinFormsGraphicsDevice.Class.Data.MapInformation;
-using WinFormsGraphicsDevice.Class.Terrain_Class;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.User_Control_Aux;
 using WinFormsGraphicsDevice.Properties;
 using Color = Microsoft.Xna.Framework.Color;
 using Point = System.Drawing.Point;
