@@ -44,25 +44,13 @@ namespace Microsoft.Xna.Framework
         {
         }
 
-        public Color(Vector4 vector)
-            : this(vector.X, vector.Y, vector.Z, vector.W)
-        {
-        }
-
         public uint PackedValue => (uint)(R | G << 8 | B << 16 | A << 24);
 
         public Vector3 ToVector3() => new Vector3(R / 255f, G / 255f, B / 255f);
 
-        public Vector4 ToVector4() => new Vector4(R / 255f, G / 255f, B / 255f, A / 255f);
-
         public static Color FromNonPremultiplied(int r, int g, int b, int a)
         {
             return new Color((int)((long)r * a / 255L), (int)((long)g * a / 255L), (int)((long)b * a / 255L), a);
-        }
-
-        public static Color FromNonPremultiplied(Vector4 vector)
-        {
-            return new Color(vector.X * vector.W, vector.Y * vector.W, vector.Z * vector.W, vector.W);
         }
 
         /// <summary>As XNA: the amount is clamped to 0..1 and taken in 1/65536 steps, each channel in integers.</summary>

@@ -20,11 +20,6 @@ namespace Microsoft.Xna.Framework
             Height = height;
         }
 
-        public int Left => X;
-        public int Right => X + Width;
-        public int Top => Y;
-        public int Bottom => Y + Height;
-
         public bool Intersects(Rectangle value)
         {
             return value.X < X + Width && X < value.X + value.Width && value.Y < Y + Height && Y < value.Y + value.Height;

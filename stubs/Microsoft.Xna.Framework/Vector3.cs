@@ -41,11 +41,6 @@ namespace Microsoft.Xna.Framework
             return (float)Math.Sqrt(X * X + Y * Y + Z * Z);
         }
 
-        public float LengthSquared()
-        {
-            return X * X + Y * Y + Z * Z;
-        }
-
         public void Normalize()
         {
             float num = 1f / (float)Math.Sqrt(X * X + Y * Y + Z * Z);

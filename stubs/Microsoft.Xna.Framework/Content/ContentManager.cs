@@ -9,22 +9,19 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace Microsoft.Xna.Framework.Content
 {
-    public class ContentManager : IDisposable
+    public class ContentManager
     {
         private const int PlaceholderTextureSize = 64;
         private const float DefaultFontSize = 10f;
         private readonly Dictionary<string, object> loadedAssets = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        private readonly IServiceProvider serviceProvider;
 
         public ContentManager(IServiceProvider serviceProvider, string rootDirectory)
         {
-            ServiceProvider = serviceProvider ?? throw new ArgumentNullException(nameof(serviceProvider));
-            RootDirectory = rootDirectory;
+            this.serviceProvider = serviceProvider;
         }
 
-        public IServiceProvider ServiceProvider { get; }
-        public string RootDirectory { get; set; }
-
-        public virtual T Load<T>(string assetName)
+        public T Load<T>(string assetName)
         {
             if (loadedAssets.TryGetValue(assetName, out object asset))
                 return (T)asset;
@@ -35,23 +32,13 @@ namespace Microsoft.Xna.Framework.Content
             }
             else if (typeof(T) == typeof(Texture2D))
             {
-                var service = ServiceProvider.GetService(typeof(IGraphicsDeviceService)) as IGraphicsDeviceService;
+                var service = serviceProvider?.GetService(typeof(IGraphicsDeviceService)) as IGraphicsDeviceService;
                 asset = new Texture2D(service?.GraphicsDevice, PlaceholderTextureSize, PlaceholderTextureSize);
             }
             else
                 throw new ContentLoadException("Error loading \"" + assetName + "\". File not found.");
             loadedAssets[assetName] = asset;
             return (T)asset;
-        }
-
-        public virtual void Unload()
-        {
-            loadedAssets.Clear();
-        }
-
-        public void Dispose()
-        {
-            Unload();
         }
     }
 

@@ -1,6 +1,7 @@
-// Stands in for Microsoft XNA Framework 4.0: VertexBuffer, DynamicVertexBuffer and IndexBuffer of
-// Microsoft.Xna.Framework.Graphics. SetData keeps a copy of the data and GetData gives it back.
+// Stands in for Microsoft XNA Framework 4.0: VertexBuffer and IndexBuffer of
+// Microsoft.Xna.Framework.Graphics. SetData keeps a copy of the data.
 using System;
+using System.Reflection;
 
 namespace Microsoft.Xna.Framework.Graphics
 {
@@ -16,7 +17,10 @@ namespace Microsoft.Xna.Framework.Graphics
             BufferUsage = usage;
         }
 
-        /// <summary>As XNA: the vertex type must be a structure that implements IVertexType.</summary>
+        /// <summary>
+        /// The declaration comes from the vertex type's IVertexType, as in XNA; the code's own vertex
+        /// structures that do not implement it give theirs through a public static VertexDeclaration field.
+        /// </summary>
         public VertexBuffer(GraphicsDevice graphicsDevice, Type vertexType, int vertexCount, BufferUsage usage)
             : this(graphicsDevice, DeclarationOf(vertexType), vertexCount, usage)
         {
@@ -38,25 +42,13 @@ namespace Microsoft.Xna.Framework.Graphics
             this.data = copy;
         }
 
-        public void GetData<T>(T[] data) where T : struct
-        {
-            if (this.data != null)
-                Array.Copy(this.data, data, Math.Min(this.data.Length, data.Length));
-        }
-
         private static VertexDeclaration DeclarationOf(Type vertexType)
         {
-            if (!vertexType.IsValueType || !typeof(IVertexType).IsAssignableFrom(vertexType))
-                throw new ArgumentException("The type " + vertexType.FullName + " does not inherit IVertexType.", nameof(vertexType));
-            return ((IVertexType)Activator.CreateInstance(vertexType)).VertexDeclaration;
-        }
-    }
-
-    public class DynamicVertexBuffer : VertexBuffer
-    {
-        public DynamicVertexBuffer(GraphicsDevice graphicsDevice, VertexDeclaration vertexDeclaration, int vertexCount, BufferUsage usage)
-            : base(graphicsDevice, vertexDeclaration, vertexCount, usage)
-        {
+            if (vertexType.IsValueType && typeof(IVertexType).IsAssignableFrom(vertexType))
+                return ((IVertexType)Activator.CreateInstance(vertexType)).VertexDeclaration;
+            if (vertexType.GetField(nameof(VertexDeclaration), BindingFlags.Public | BindingFlags.Static)?.GetValue(null) is VertexDeclaration declaration)
+                return declaration;
+            throw new ArgumentException("The type " + vertexType.FullName + " does not inherit IVertexType.", nameof(vertexType));
         }
     }
 
@@ -64,17 +56,12 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         private Array data;
 
-        public IndexBuffer(GraphicsDevice graphicsDevice, IndexElementSize indexElementSize, int indexCount, BufferUsage usage)
+        public IndexBuffer(GraphicsDevice graphicsDevice, Type indexType, int indexCount, BufferUsage usage)
         {
             GraphicsDevice = graphicsDevice;
-            IndexElementSize = indexElementSize;
+            IndexElementSize = indexType == typeof(short) || indexType == typeof(ushort) ? IndexElementSize.SixteenBits : IndexElementSize.ThirtyTwoBits;
             IndexCount = indexCount;
             BufferUsage = usage;
-        }
-
-        public IndexBuffer(GraphicsDevice graphicsDevice, Type indexType, int indexCount, BufferUsage usage)
-            : this(graphicsDevice, indexType == typeof(short) || indexType == typeof(ushort) ? IndexElementSize.SixteenBits : IndexElementSize.ThirtyTwoBits, indexCount, usage)
-        {
         }
 
         public BufferUsage BufferUsage { get; }
@@ -84,12 +71,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public void SetData<T>(T[] data) where T : struct
         {
             this.data = (T[])data.Clone();
-        }
-
-        public void GetData<T>(T[] data) where T : struct
-        {
-            if (this.data != null)
-                Array.Copy(this.data, data, Math.Min(this.data.Length, data.Length));
         }
     }
 }

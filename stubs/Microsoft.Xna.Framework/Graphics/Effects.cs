@@ -11,10 +11,10 @@ namespace Microsoft.Xna.Framework.Graphics
         public BasicEffect(GraphicsDevice device)
         {
             GraphicsDevice = device;
-            CurrentTechnique = new EffectTechnique(new EffectPass(this));
+            CurrentTechnique = new EffectTechnique(new EffectPass());
         }
 
-        public EffectTechnique CurrentTechnique { get; set; }
+        public EffectTechnique CurrentTechnique { get; }
 
         public Matrix World { get; set; } = Matrix.Identity;
         public Matrix View { get; set; } = Matrix.Identity;
@@ -78,10 +78,6 @@ namespace Microsoft.Xna.Framework.Graphics
             this.passes = new List<EffectPass>(passes);
         }
 
-        public int Count => passes.Count;
-
-        public EffectPass this[int index] => passes[index];
-
         public List<EffectPass>.Enumerator GetEnumerator() => passes.GetEnumerator();
 
         IEnumerator<EffectPass> IEnumerable<EffectPass>.GetEnumerator() => passes.GetEnumerator();
@@ -91,12 +87,9 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public sealed class EffectPass
     {
-        internal EffectPass(BasicEffect effect)
+        internal EffectPass()
         {
-            Effect = effect;
         }
-
-        internal BasicEffect Effect { get; }
 
         public void Apply()
         {

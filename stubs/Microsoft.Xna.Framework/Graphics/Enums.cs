@@ -70,15 +70,6 @@ namespace Microsoft.Xna.Framework.Graphics
         FlipVertically = 2,
     }
 
-    public enum SpriteSortMode
-    {
-        Deferred,
-        Immediate,
-        Texture,
-        BackToFront,
-        FrontToBack,
-    }
-
     public enum SurfaceFormat
     {
         Color,

@@ -8,48 +8,27 @@ namespace Microsoft.Xna.Framework.Graphics
 {
     public class GraphicsDevice : IDisposable
     {
-        private Viewport viewport;
+        private VertexBuffer vertexBuffer;
 
         public GraphicsDevice(GraphicsAdapter adapter, GraphicsProfile graphicsProfile, PresentationParameters presentationParameters)
         {
-            Adapter = adapter;
-            GraphicsProfile = graphicsProfile;
             Reset(presentationParameters);
         }
 
-        public GraphicsAdapter Adapter { get; }
-        public GraphicsProfile GraphicsProfile { get; }
         public PresentationParameters PresentationParameters { get; private set; }
         public GraphicsDeviceStatus GraphicsDeviceStatus => IsDisposed ? GraphicsDeviceStatus.Lost : GraphicsDeviceStatus.Normal;
         public bool IsDisposed { get; private set; }
-
-        public Viewport Viewport
-        {
-            get => viewport;
-            set => viewport = value;
-        }
+        public Viewport Viewport { get; set; }
 
         public BlendState BlendState { get; set; } = BlendState.Opaque;
         public DepthStencilState DepthStencilState { get; set; } = DepthStencilState.Default;
         public RasterizerState RasterizerState { get; set; } = RasterizerState.CullCounterClockwise;
         public IndexBuffer Indices { get; set; }
-        public VertexBuffer VertexBuffer { get; private set; }
-
-        public event EventHandler<EventArgs> DeviceResetting;
-        public event EventHandler<EventArgs> DeviceReset;
-        public event EventHandler<EventArgs> Disposing;
-
-        public void Reset()
-        {
-            Reset(PresentationParameters);
-        }
 
         public void Reset(PresentationParameters presentationParameters)
         {
-            DeviceResetting?.Invoke(this, EventArgs.Empty);
             PresentationParameters = presentationParameters.Clone();
-            viewport = new Viewport(0, 0, PresentationParameters.BackBufferWidth, PresentationParameters.BackBufferHeight);
-            DeviceReset?.Invoke(this, EventArgs.Empty);
+            Viewport = new Viewport(0, 0, PresentationParameters.BackBufferWidth, PresentationParameters.BackBufferHeight);
         }
 
         public void Clear(Color color)
@@ -68,7 +47,7 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public void SetVertexBuffer(VertexBuffer vertexBuffer)
         {
-            VertexBuffer = vertexBuffer;
+            this.vertexBuffer = vertexBuffer;
         }
 
         public void DrawPrimitives(PrimitiveType primitiveType, int startVertex, int primitiveCount)
@@ -79,15 +58,8 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        public void DrawUserPrimitives<T>(PrimitiveType primitiveType, T[] vertexData, int vertexOffset, int primitiveCount) where T : struct, IVertexType
-        {
-        }
-
         public void Dispose()
         {
-            if (IsDisposed)
-                return;
-            Disposing?.Invoke(this, EventArgs.Empty);
             IsDisposed = true;
         }
     }

@@ -1,4 +1,5 @@
-// Stands in for Microsoft XNA Framework 4.0: Microsoft.Xna.Framework.Graphics.GraphicsResource.
+// Stands in for Microsoft XNA Framework 4.0: Microsoft.Xna.Framework.Graphics.GraphicsResource
+// (nothing is held on a GPU, so disposing frees nothing).
 using System;
 
 namespace Microsoft.Xna.Framework.Graphics
@@ -7,16 +8,8 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         public GraphicsDevice GraphicsDevice { get; internal set; }
 
-        public bool IsDisposed { get; private set; }
-
-        public event EventHandler<EventArgs> Disposing;
-
         public void Dispose()
         {
-            if (IsDisposed)
-                return;
-            Disposing?.Invoke(this, EventArgs.Empty);
-            IsDisposed = true;
         }
     }
 }

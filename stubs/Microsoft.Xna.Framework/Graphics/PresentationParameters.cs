@@ -13,7 +13,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public IntPtr DeviceWindowHandle { get; set; }
         public PresentInterval PresentationInterval { get; set; }
         public bool IsFullScreen { get; set; }
-        public int MultiSampleCount { get; set; }
 
         public PresentationParameters Clone()
         {

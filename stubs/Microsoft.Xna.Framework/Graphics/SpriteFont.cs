@@ -14,17 +14,15 @@ namespace Microsoft.Xna.Framework.Graphics
         private static readonly Bitmap measureSurface = new Bitmap(1, 1);
         private static readonly System.Drawing.Graphics measureGraphics = System.Drawing.Graphics.FromImage(measureSurface);
         private readonly Font font;
+        private readonly int lineSpacing;
 
         internal SpriteFont(float size)
         {
             font = new Font("Arial", size * 96f / 72f, GraphicsUnit.Pixel);
-            LineSpacing = (int)Math.Ceiling(font.GetHeight(96f));
+            lineSpacing = (int)Math.Ceiling(font.GetHeight(96f));
         }
 
         public ReadOnlyCollection<char> Characters { get; } = new ReadOnlyCollection<char>(Enumerable.Range(32, 95).Select(c => (char)c).ToList());
-
-        public int LineSpacing { get; set; }
-        public float Spacing { get; set; }
 
         public Vector2 MeasureString(string text)
         {
@@ -37,10 +35,10 @@ namespace Microsoft.Xna.Framework.Graphics
                 foreach (string line in lines)
                 {
                     float lineWidth = line.Length == 0 ? 0f : measureGraphics.MeasureString(line, font, PointF.Empty, StringFormat.GenericTypographic).Width;
-                    width = Math.Max(width, lineWidth + Spacing * Math.Max(line.Length - 1, 0));
+                    width = Math.Max(width, lineWidth);
                 }
             }
-            return new Vector2(width, lines.Length * LineSpacing);
+            return new Vector2(width, lines.Length * lineSpacing);
         }
     }
 }

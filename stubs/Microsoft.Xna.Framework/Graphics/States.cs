@@ -1,11 +1,10 @@
-// Stands in for Microsoft XNA Framework 4.0: RasterizerState, BlendState, DepthStencilState and
-// SamplerState of Microsoft.Xna.Framework.Graphics (kept on the device, not applied to any drawing).
+// Stands in for Microsoft XNA Framework 4.0: RasterizerState, BlendState and DepthStencilState of
+// Microsoft.Xna.Framework.Graphics (kept on the device, not applied to any drawing).
 namespace Microsoft.Xna.Framework.Graphics
 {
     public class RasterizerState : GraphicsResource
     {
         public static readonly RasterizerState CullNone = new RasterizerState { CullMode = CullMode.None };
-        public static readonly RasterizerState CullClockwise = new RasterizerState { CullMode = CullMode.CullClockwiseFace };
         public static readonly RasterizerState CullCounterClockwise = new RasterizerState();
 
         public CullMode CullMode { get; set; } = CullMode.CullCounterClockwiseFace;

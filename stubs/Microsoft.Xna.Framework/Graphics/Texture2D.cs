@@ -17,30 +17,18 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public Texture2D(GraphicsDevice graphicsDevice, int width, int height, bool mipMap, SurfaceFormat format)
         {
-            if (width <= 0)
-                throw new ArgumentOutOfRangeException(nameof(width));
-            if (height <= 0)
-                throw new ArgumentOutOfRangeException(nameof(height));
             GraphicsDevice = graphicsDevice;
             Width = width;
             Height = height;
-            Format = format;
             data = new Color[width * height];
         }
 
         public int Width { get; }
         public int Height { get; }
-        public SurfaceFormat Format { get; }
-        public Rectangle Bounds => new Rectangle(0, 0, Width, Height);
 
         public void SetData<T>(T[] data) where T : struct
         {
             this.data = (T[])data.Clone();
-        }
-
-        public void GetData<T>(T[] data) where T : struct
-        {
-            Array.Copy(this.data, data, Math.Min(this.data.Length, data.Length));
         }
 
         public static Texture2D FromStream(GraphicsDevice graphicsDevice, Stream stream)
