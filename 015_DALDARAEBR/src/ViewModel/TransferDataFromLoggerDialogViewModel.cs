@@ -254,7 +254,7 @@ namespace DALDARA.EBR.ViewModel
 
         public ICommand CancelCommand
         {
-            get { return new GenericCommand(execute => Cancel()); }
+            get { return new GenericCommand(execute => CloseDialog()); }
         }
 
         public ICommand RetryCommand

@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using DALDARA.EBR.Model.EF2;
-using Paradigm.Core.Model.Reports;
 
 namespace DALDARA.EBR.Localization.Static
 {

@@ -11,18 +11,18 @@ namespace DALDARA.EBR.Localization.Static {
 		/// Strings.Blast.Screens.Layout.Diagram.Toolbox.Timing.ApplyTo. Renaming or moving any
 		/// level changes every caller's path.
 		/// </summary>
-		public static class Blast {
-			public static class Screens {
-				public static class Layout {
-					public static class Diagram {
-						public static class Toolbox {
+		public static partial class Blast {
+			public static partial class Screens {
+				public static partial class Layout {
+					public static partial class Diagram {
+						public static partial class Toolbox {
 							/// <summary>
 							/// Text for the timing tools of the diagram toolbox. Each entry is a
 							/// property that resolves its text on every read, so a change of
 							/// language is seen on the next read without cached copies. Every
 							/// getter builds a new fallback array on each call.
 							/// </summary>
-							public static class Timing {
+							public static partial class Timing {
 								/// <summary>
 								/// The key passed to ResolveTranslation is the bare property name,
 								/// not the class path. The English item is the fallback value given
@@ -1002,22 +1002,10 @@ namespace DALDARA.EBR.Localization.Static {
 									}
 								}
 								/// <summary>
-								/// Text for the timing editor. DelayBetweenHoles is declared before
-								/// Title, but order inside the class has no effect on lookup.
+								/// Text for the timing editor. DelayBetweenHoles is declared in the
+								/// chunk in Strings.7.cs; order has no effect on lookup.
 								/// </summary>
-								public static class TimingEditor {
-									/// <summary>
-									/// Unlike the other entries here, this base property is
-									/// declared above its ...WithColon form, which is at the end of
-									/// the class.
-									/// </summary>
-									public static string DelayBetweenHoles {
-										get {
-											return ResolveTranslation("DelayBetweenHoles", new TranslationItem[] { 
-												new TranslationItem { AppType = AppType.EBR, Culture = Language.English, Value = @"Delay Between Holes" }
-											});
-										}
-									}
+								public static partial class TimingEditor {
 									public static string TitleWithColon {
 										get {
 											return Title + ":";
@@ -1048,7 +1036,7 @@ namespace DALDARA.EBR.Localization.Static {
 										}
 									}
 									/// <summary>
-									/// Gives "Delay Between Holes:". No unit is included, unlike
+									/// Gives "Delay Between Holes (ms):", like
 									/// Timing.Delay.
 									/// </summary>
 									public static string DelayBetweenHolesWithColon {

@@ -1,4 +1,3 @@
-using DALDARA.EBR.TypeExtensionMethods;
 using System;
 using System.IO;
 using System.Resources;

@@ -1,4 +1,3 @@
-using DALDARA.Paradigm.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System;
@@ -150,7 +149,7 @@ namespace DALDARA.EBR.Localization.Static
                     /// sentences.
                     /// </summary>
                     public static string BackgroundSyncEnabledMessage => ResolveTranslation(nameof (BackgroundSyncEnabledMessage), 
-                        new TranslationItem {AppType = AppType.EBR, Culture = Language.English, Value = "Background Sync has been enabled." + Environment.NewLine + "The Background Sync process will start the next time EBR is restarted."});
+                        new TranslationItem {AppType = AppType.EBR, Culture = Language.English, Value = "Background Sync has been enabled." + System.Environment.NewLine + "The Background Sync process will start the next time EBR is restarted."});
 
                     public static string BackgroundSyncFrequencyRangeWithColon => BackgroundSyncFrequencyRange + ":";
                     /// <summary>

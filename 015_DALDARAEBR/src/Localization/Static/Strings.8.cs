@@ -1,4 +1,3 @@
-using DALDARA.DeviceConnect.Models;
 using System;
 using System.Linq;
 using System.ComponentModel;

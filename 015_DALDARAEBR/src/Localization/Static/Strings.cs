@@ -74,7 +74,7 @@ namespace DALDARA.EBR.Localization.Static
 		/// is only used in the exception message, so two groups may reuse the same key
 		/// (General.Status and StatusBar.Status both pass "Status") without clashing.
 		/// </summary>
-		private static string ResolveTranslation(string key, TranslationItem[] groups)
+		private static string ResolveTranslation(string key, params TranslationItem[] groups)
 		{
 			// Entries with a null, empty or whitespace value do not count for the current
 			// language. A blank translation therefore behaves as if it were absent rather than

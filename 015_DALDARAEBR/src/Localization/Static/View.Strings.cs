@@ -1,5 +1,4 @@
 using System;
-using DALDARA.Paradigm.Application;
 
 namespace DALDARA.EBR.Localization.Static {
     public static partial class Strings {

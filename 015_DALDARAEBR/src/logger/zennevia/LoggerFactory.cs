@@ -12,7 +12,7 @@ namespace logger.zennevia
     /// Sets up the global log4net root once in its constructor. Every instance adds its own
     /// appenders to that root.
     /// </summary>
-    public class LoggerFactory : ILoggerFactory, IDisposable
+    public class LoggerFactory : DALDARA.DeviceConnect.Logging.ILoggerFactory, IDisposable
     {
         #region Constructors
 

@@ -7,11 +7,9 @@ using System.Windows.Documents;
 using DALDARA.EBR.EntityModel;
 using DALDARA.EBR.Presentation.Reports.BlastReport;
 using DALDARA.EBR.Presentation.Reports.EStarValidationReport;
-using Paradigm.DetonatorLogger;
 using logger.zennevia;
 using System.Windows.Media;
 using DALDARA.EBR.ViewModel;
-using DALDARA.EBR.Presentation.Extensions;
 
 namespace DALDARA.EBR.Presentation.Printing.Paginators
 {

@@ -9,7 +9,7 @@ namespace DALDARA.EBR.Presentation.Reports.EStarValidationReport
     {
         public EStarReportDeletedHeaderUC()
         {
-            // Builds the control from its XAML, which declares no child elements.
+            // Builds the control from its XAML, the deleted section's title.
             InitializeComponent();
         }
     }
