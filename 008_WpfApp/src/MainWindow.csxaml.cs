@@ -112,7 +112,7 @@ public partial class MainWindow : RibbonWindow
                 {
                     path.Connections.ForEach(con =>
                     {
-                        IDsDragConnections.AddRange(new() { con.BoreholeFrom.Item1 , con.BoreholeTo.Item1});
+                        IDsDragConnections.AddRange(new List<string>() { con.BoreholeFrom.Item1 , con.BoreholeTo.Item1});
                     });
                 });
                 // Distinct prevents a hole shared by several connections from being counted twice.
@@ -135,14 +135,17 @@ public partial class MainWindow : RibbonWindow
     private void Connection_Click(object sender, RoutedEventArgs e)
     {
         CloseAllWindows();
+        _mainViewModel.OnAddPath();
     }
     private void BoreholeMovel_Click(object sender, RoutedEventArgs e)
     {
         CloseAllWindows();
+        _mainViewModel.OnMoveBorehole();
     }
     private void BoreholeDelete_Click(object sender, RoutedEventArgs e)
     {
         CloseAllWindows();
+        _mainViewModel.OnDeleteBorehole();
     }
     private void BoreholeAdd_Click(object sender, RoutedEventArgs e)
     {

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using Ab3d.Cameras;
 using WpfApp.Model.Blast;
 using WpfApp.Model.Blast.Borehole;
-using WpfApp.Model.Blast.Check;
 using WpfApp.Model.Blast.Path;
 using WpfApp.Model.Blast.Path.Drag;
-using WpfApp.Model.Blast.Selection;
 using WpfApp.Model.Blast.Status;
 
 namespace WpfApp.Model.Export

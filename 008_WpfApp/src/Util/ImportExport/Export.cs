@@ -48,10 +48,7 @@ namespace WpfApp.Util.ImportExport
             try
             {
                 var jsonData = JsonConvert.SerializeObject(listBoreHole, Formatting.Indented);
-                // The "orig" prefix is joined to the whole savePath, so a path that has a
-                // directory part gets the prefix in front of the directory name and not the file
-                // name.
-                File.WriteAllText("orig"+savePath, jsonData);
+                File.WriteAllText(IOPath.Combine(IOPath.GetDirectoryName(savePath), "orig" + IOPath.GetFileName(savePath)), jsonData);
             }
             catch (Exception ex)
             {
@@ -88,7 +85,7 @@ namespace WpfApp.Util.ImportExport
                     Label = hole.LabelHole?.TextLabelHole,
                     Number = hole.Number,
                     Diameter = hole.Diameter,
-                    DetonatingTiming = (double)hole.DetonatingTiming.GetValueOrDefault(),
+                    DetonatingTiming = hole.DetonatingTiming,
                     Position = new Position()
                     {
                         X = hole.StartPosition.X,

@@ -38,11 +38,11 @@ namespace WpfApp.Util.UndoRedo
             mementosRedo.Add(memento);
         }
 
-        public void Backup(Blast originator, List<(object Value, Action<object> FieldUndo, Action<object> FieldRedo)> list, bool tagged)
+        public void Backup(Blast originator, List<(object Value, Action<object> FieldUndo, Action<object> FieldRedo)> BackupActions, bool tagged)
         {
             if (originator == null) return;
 
-            mementosUndo.Add(originator.Save(list, tagged));
+            mementosUndo.Add(originator.Save(BackupActions, tagged));
             // Only one entry is added per call, so removing index 0 once keeps the undo count at
             // the limit; a limit of 0 empties the list after every backup.
             if (mementosUndo.Count() > maximumNumbersUndo)

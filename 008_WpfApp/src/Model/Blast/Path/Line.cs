@@ -5,7 +5,6 @@ using Ab3d.Cameras;
 using Ab3d.Common.EventManager3D;
 using Ab3d.DirectX.Controls;
 using Ab3d.DirectX.Models;
-using Ab3d.PositionEditors;
 using Ab3d.Utilities;
 using Ab3d.Visuals;
 using WpfApp.Model._3D_environment;

@@ -14,7 +14,6 @@ using WpfApp.Model.Blast.Configuration;
 using WpfApp.Model.Blast.Isolines;
 using WpfApp.Model.Blast.Path;
 using WpfApp.Model.Blast.Path.Drag;
-using WpfApp.Model.Blast.Status.BlastingStatus;
 using WpfApp.Util;
 using WpfApp.Util.Mathes;
 using WpfApp.View.DragConnection;

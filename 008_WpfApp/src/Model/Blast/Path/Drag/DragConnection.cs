@@ -3,7 +3,6 @@ using System;
 using System.Windows.Media.Media3D;
 using System.Windows.Shapes;
 using WpfApp.Util;
-using NGenerics.Extensions;
 using Newtonsoft.Json;
 using SharpDX;
 using WpfApp.Model._3D_environment;
