@@ -13,7 +13,7 @@ namespace Calvobex.GoogleMap
         {
             switch(cultureType)
             {
-                case ECultureType.BrasilianPortuguese:
+                case ECultureType.Portuguese_Brazil:
                     return "pt-br";
             }
             Debug.Assert(false, "You have to implement code for culture " + cultureType);
@@ -24,7 +24,7 @@ namespace Calvobex.GoogleMap
         {
             switch (cultureType)
             {
-                case ECultureType.BrasilianPortuguese:
+                case ECultureType.Portuguese_Brazil:
                     return 1046;
             }
             Debug.Assert(false, "You have to implement code for culture " + cultureType);
@@ -38,7 +38,7 @@ namespace Calvobex.GoogleMap
         {
             switch (cultureType)
             {
-                case ECultureType.BrasilianPortuguese:
+                case ECultureType.Portuguese_Brazil:
                     return "en-gb";
             }
             Debug.Assert(false, "You have to implement code for culture " + cultureType);

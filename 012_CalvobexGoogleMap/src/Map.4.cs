@@ -40,48 +40,41 @@ namespace Calvobex.GoogleMap
         public Map()
         {
             InitializeComponent();
-            srfze = new MapScriptHost();
             // Shared script resources are set up once per process. The counter under the lock
             // counts live instances, so only the first Map registers and loads them, and
             // concurrent constructors cannot both see zero.
-            lock (srfza)
+            lock (s_syncRoot)
             {
-                if (srfzb == 0)
+                if (s_instanceCount == 0)
                 {
                     MapScriptHost.RegisterSharedResources();
                     MapScriptHost.LoadSharedResources();
                 }
                 // Raised for every instance, including the first, so that the count matches the
                 // number of Map objects created.
-                srfzb++;
+                s_instanceCount++;
             }
-            srfzd = new InitializeJavaScriptFinishedNotifier(OnInitializeJavaScriptFinished);
             // One script evaluator wraps the WebView2 control and is shared by the feature layers,
             // KML layers and all services below, so their calls all go to the same browser.
-            srfzf = new WebView2SafeEvaluateJavaScriptAsync(srfzr);
-            srfzg = new MapWebView2DisposedNotifier(this);
-            // Each collection and service gets its own delegate to GetMapContext. They read the
-            // map context when they need it, so they can be built before the browser is ready.
-            FeatureLayerCollection = new FeatureLayerCollection(new MapContextProvider(GetMapContext), srfzf);
-            Geocoder = new Geocoder(new MapContextProvider(GetMapContext), srfzf);
-            DirectionsService = new DirectionsService(new MapContextProvider(GetMapContext), srfzf);
-            ElevationService = new ElevationService(new MapContextProvider(GetMapContext), srfzf);
-            PlacesService = new PlacesService(new MapContextProvider(GetMapContext), srfzf);
-            KmlLayerCollection = new KmlLayerCollection(new MapContextProvider(GetMapContext), srfzf);
-            DataService = new DataService(new MapContextProvider(GetMapContext), srfzf);
-            GeometryService = new GeometryService(new MapContextProvider(GetMapContext), srfzf);
+            m_scriptInvoker = new FeatureLayers.DataClient(m_webView);
+            // Each collection and service gets the map's readiness check. They run it when they
+            // are used, so they can be built before the browser is ready.
+            FeatureLayerCollection = new FeatureLayerCollection(CheckReadinessAsync, m_scriptInvoker);
+            Geocoder = new Geocoder(EnsureMapReady, m_scriptInvoker.FeatureLayerAsync);
+            DirectionsService = new DirectionsService(EnsureMapReady, m_scriptInvoker);
+            ElevationService = new ElevationService(EnsureMapReady, m_scriptInvoker);
+            PlacesService = new PlacesService(EnsureMapReady, new WebApiRequestHandler(() => s_apiKey.Value));
+            PlacesService.GetPlaceDetailsCompleted += (sender, e) => GetPlaceDetailsCompleted?.Invoke(this, e);
+            KmlLayerCollection = new KmlLayerCollection(EnsureMapReady, m_scriptInvoker);
+            DataService = new DataService(EnsureMapReady, m_scriptInvoker);
+            GeometryService = new GeometryService(EnsureMapReady, m_scriptInvoker);
             // The map stays unusable until the initialization callbacks set this to true. Callers
             // should check it before using the layers or services.
             IsMapInitialized = false;
             Load += OnMapLoad;
             // WebView2 finishes its core initialization asynchronously. This handler, together
-            // with the Load and InitializationFinished handlers, advances the startup sequence.
-            srfzr.CoreWebView2InitializationCompleted += OnCoreWebView2InitializationCompleted;
-            // GlobalMapEvent is static, so each raise reaches every Map subscribed to it. The
-            // static delegate also holds a reference to this instance until the handler is
-            // removed.
-            GlobalMapEvent += OnGlobalMapEvent;
-            srfyy.InitializationFinished += OnInitializationFinished;
+            // with the Load handler, advances the startup sequence.
+            m_webView.CoreWebView2InitializationCompleted += OnCoreWebView2InitializationCompleted;
         }
 
         #endregion CONSTRUCTORS
@@ -162,8 +155,8 @@ namespace Calvobex.GoogleMap
             // This passes straight through to the browser's page zoom. It is independent of the
             // map's own zoom level, so large values enlarge rendered pixels rather than showing
             // more detail.
-            get { return srfzr.ZoomFactor; }
-            set { srfzr.ZoomFactor = value; }
+            get { return m_webView.ZoomFactor; }
+            set { m_webView.ZoomFactor = value; }
         }
 
         #endregion PROPERTIES

@@ -1,4 +1,3 @@
-using Calvobex.GoogleMap.Extensions.CalvobexData;
 using Calvobex.GoogleMap.CalvobexData;
 using Calvobex.GoogleMap.GeoData;
 using System;
@@ -41,7 +40,7 @@ namespace Calvobex.GoogleMap
             EnsureMapReady();
 
             // Latitude is passed before longitude, matching the script's argument order.
-            return await _scriptInvoker.InvokeLatLngAsync("getLocationsAsync", new object[] { latitude, longitude });
+            return await m_scriptInvoker.GetLatLngAsync("getLocationsAsync", new object[] { latitude, longitude });
         }
 
         /// <summary>
@@ -56,7 +55,7 @@ namespace Calvobex.GoogleMap
 
             // The raw script result is parsed first and only then converted to a point model.
             return ScriptInvoker.ParseResult(
-                    await _scriptInvoker.InvokeAsync("getCalvobexPointAsync", new object[] { latitude, longitude }))
+                    await m_scriptInvoker.FeatureLayerAsync("getCalvobexPointAsync", new object[] { latitude, longitude }))
                 .ToCalvobexPoint();
         }
 
@@ -70,7 +69,7 @@ namespace Calvobex.GoogleMap
 
             // The script receives the bounds as four separate numbers in the order south, west,
             // north, east, and that order must match the script's parameter list.
-            await _scriptInvoker.InvokeAsync("ShowRectangleAsync",
+            await m_scriptInvoker.FeatureLayerAsync("ShowRectangleAsync",
                 new object[] { bounds.South, bounds.West, bounds.North, bounds.East });
         }
 
@@ -83,14 +82,14 @@ namespace Calvobex.GoogleMap
         {
             EnsureMapReady();
 
-            return await _scriptInvoker.InvokeBoolAsync("showTrafficLayerAsync", Array.Empty<object>());
+            return await m_scriptInvoker.GetBoolAsync("showTrafficLayerAsync", Array.Empty<object>());
         }
 
         public async Task<bool> HideTrafficLayerAsync()
         {
             EnsureMapReady();
 
-            return await _scriptInvoker.InvokeBoolAsync("hideTrafficLayerAsync", Array.Empty<object>());
+            return await m_scriptInvoker.GetBoolAsync("hideTrafficLayerAsync", Array.Empty<object>());
         }
 
         #endregion

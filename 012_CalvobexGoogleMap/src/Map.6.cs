@@ -10,20 +10,20 @@ namespace Calvobex.GoogleMap
         {
             // Every query checks initialization before touching the script bridge, so a call made
             // before the control is ready fails here rather than inside the script invoker.
-            EnsureInitialized();
-            return await _scriptInvoker.ExecuteBooleanAsync("isApiLoaded");
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoolAsync("isApiLoaded");
         }
 
         public async Task<bool> IsMapReadyAsync()
         {
-            EnsureInitialized();
-            return await _scriptInvoker.ExecuteBooleanAsync("isMapReady");
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoolAsync("isMapReady");
         }
 
         public async Task<bool> IsMapVisibleAsync()
         {
-            EnsureInitialized();
-            return await _scriptInvoker.ExecuteBooleanAsync("isMapVisible");
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoolAsync("isMapVisible");
         }
 
         /// <summary>
@@ -31,14 +31,14 @@ namespace Calvobex.GoogleMap
         /// </summary>
         public async Task<LatLngBounds> GetBoundsAsync()
         {
-            EnsureInitialized();
-            return await _scriptInvoker.ExecuteLatLngBoundsAsync("getBounds");
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoundsAsync("getBounds");
         }
 
         public async Task<LatLng> GetCenterAsync()
         {
-            EnsureInitialized();
-            return await _scriptInvoker.ExecuteLatLngAsync("getCenter");
+            EnsureMapReady();
+            return await m_scriptInvoker.GetLatLngAsync("getCenter");
         }
 
         /// <summary>
@@ -47,8 +47,8 @@ namespace Calvobex.GoogleMap
         /// </summary>
         public async Task<double?> GetZoomAsync()
         {
-            EnsureInitialized();
-            return await _scriptInvoker.ExecuteNullableDoubleAsync("getZoom");
+            EnsureMapReady();
+            return await m_scriptInvoker.GetNullableDoubleAsync("getZoom");
         }
     }
 }

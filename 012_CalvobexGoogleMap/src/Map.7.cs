@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Calvobex.GoogleMap.Utils;
 using Microsoft.Web.WebView2.Core;
 
 namespace Calvobex.GoogleMap
@@ -17,7 +16,7 @@ namespace Calvobex.GoogleMap
 		/// </summary>
 		public async Task<Bitmap> CapturePreview()
 		{
-			CheckInitialized();
+			EnsureMapReady();
 
 			try
 			{
@@ -25,7 +24,7 @@ namespace Calvobex.GoogleMap
 				{
 					// The whole view is written to the stream as PNG, and the method waits until
 					// that finishes before reading it.
-					await WebView2.CoreWebView2.CapturePreviewAsync(CoreWebView2CapturePreviewImageFormat.Png, memory);
+					await m_webView.CoreWebView2.CapturePreviewAsync(CoreWebView2CapturePreviewImageFormat.Png, memory);
 					// The bitmap is built while the stream is still open, since GDI+ can keep
 					// reading from its source stream after construction; the caller owns the
 					// returned bitmap and must dispose it.
@@ -53,10 +52,10 @@ namespace Calvobex.GoogleMap
 		/// </returns>
 		public async Task<double?> GetZoom()
 		{
-			CheckInitialized();
+			EnsureMapReady();
 			// The result is nullable, so a missing value from the page comes back as null rather
 			// than zero.
-			return await HtmlPage.InvokeFunction<double?>(Constants.METHOD_GET_ZOOM);
+			return await m_scriptInvoker.GetNullableDoubleAsync(Constants.METHOD_GET_ZOOM);
 		}
 
 		#endregion Получение значения свойства Zoom
@@ -68,8 +67,8 @@ namespace Calvobex.GoogleMap
 		/// </summary>
 		public async Task<bool> GetWithinAndOutside()
 		{
-			CheckInitialized();
-			return await HtmlPage.InvokeFunction<bool>(Constants.METHOD_GET_WITHIN_AND_OUTSIDE);
+			EnsureMapReady();
+			return await m_scriptInvoker.GetBoolAsync(Constants.METHOD_GET_WITHIN_AND_OUTSIDE);
 		}
 
 		#endregion Получение значения параметра "WithinAndOutside"
@@ -81,8 +80,8 @@ namespace Calvobex.GoogleMap
 		/// </summary>
 		public async Task<EMapTypeId> GetMapTypeId()
 		{
-			CheckInitialized();
-			var encodedId = await HtmlPage.InvokeFunction<string>(Constants.METHOD_GET_MAP_TYPE_ID);
+			EnsureMapReady();
+			var encodedId = await m_scriptInvoker.FeatureLayerAsync(Constants.METHOD_GET_MAP_TYPE_ID);
 			// The page returns the map type as a JSON string, so the surrounding quotes are
 			// removed before conversion to EMapTypeId.
 			var mapTypeId = encodedId.Replace("\"", string.Empty).ToMapTypeId();
@@ -98,8 +97,8 @@ namespace Calvobex.GoogleMap
 		/// </summary>
 		public async Task<int> GetSelectedVertexIndex()
 		{
-			CheckInitialized();
-			var result = await HtmlPage.InvokeFunction<int>(Constants.METHOD_GET_SELECTED_VERTEX_INDEX);
+			EnsureMapReady();
+			var result = await m_scriptInvoker.GetIntAsync(Constants.METHOD_GET_SELECTED_VERTEX_INDEX);
 			return result;
 		}
 
@@ -112,8 +111,8 @@ namespace Calvobex.GoogleMap
 		/// </summary>
 		public async Task<bool> GetAutoPan()
 		{
-			CheckInitialized();
-			return await HtmlPage.InvokeFunction<bool>(Constants.METHOD_GET_AUTO_PAN);
+			EnsureMapReady();
+			return await m_scriptInvoker.GetBoolAsync(Constants.METHOD_GET_AUTO_PAN);
 		}
 
 		#endregion Получение признака автоматического панорамирования

@@ -18,29 +18,25 @@ namespace Calvobex.GoogleMap
     {
         async void InitializeAsync()
         {
-            if (!srfyx.sdygj)
-            {
-                await srfyx.ae();
-            }
             // The WebView2 language and browser arguments must be set on the environment options
             // before the environment is created; they cannot be changed on an existing
             // environment.
             var options = new CoreWebView2EnvironmentOptions()
             {
-                Language = rusji.fmpak(srfyu.uekhg)
+                Language = CultureConventions.GetLanguageCode(s_culture.Value)
             };
-            if (srfzc != null)
+            if (s_proxySettings != null)
             {
-                if (srfzc.grupf())
+                if (s_proxySettings.IsDefined())
                 {
                     // The proxy argument is built only when the proxy check passes, joining host
                     // and port into one switch.
                     options.AdditionalBrowserArguments = string.Concat(new string[]
                     {
                         rusmq.qsmdf(6562),
-                        srfzc.ProxyServerHostName,
+                        s_proxySettings.Host,
                         rusmq.qsmdf(6547),
-                        srfzc.ProxyServerPort.ToString(),
+                        s_proxySettings.Port.ToString(),
                         rusmq.qsmdf(6543)
                     });
                 }
@@ -50,13 +46,13 @@ namespace Calvobex.GoogleMap
                 // A null browser executable folder selects the installed WebView2 runtime; the
                 // second argument is the user data folder.
                 var env = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null,
-                    rusig.nfcxh, options);
-                await srfzr.EnsureCoreWebView2Async(env);
+                    UserDataFolder, options);
+                await m_webView.EnsureCoreWebView2Async(env);
                 // The sign-in handler is attached only once the core browser exists, so prompts
                 // are answered by this control.
-                if (srfzr.CoreWebView2 != null)
+                if (m_webView.CoreWebView2 != null)
                 {
-                    srfzr.CoreWebView2.BasicAuthenticationRequested += yscjh;
+                    m_webView.CoreWebView2.BasicAuthenticationRequested += OnBasicAuthenticationRequested;
                 }
             }
             catch
@@ -82,20 +78,20 @@ namespace Calvobex.GoogleMap
         async Task<bool> QueryFirstFlagAsync()
         {
             // Called before every query to the loaded page.
-            yscep();
-            return await srfzf.t(rusmq.qsmdf(6668), Array.Empty<object>());
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoolAsync(rusmq.qsmdf(6668), Array.Empty<object>());
         }
 
         async Task<bool> QuerySecondFlagAsync()
         {
-            yscep();
-            return await srfzf.t(rusmq.qsmdf(6762), Array.Empty<object>());
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoolAsync(rusmq.qsmdf(6762), Array.Empty<object>());
         }
 
         async Task<bool> QueryThirdFlagAsync()
         {
-            yscep();
-            return await srfzf.t(rusmq.qsmdf(6725), Array.Empty<object>());
+            EnsureMapReady();
+            return await m_scriptInvoker.GetBoolAsync(rusmq.qsmdf(6725), Array.Empty<object>());
         }
     }
 }

@@ -1,9 +1,5 @@
-using Calvobex.GoogleMap.Base.Drawing;
 using Calvobex.GoogleMap.Data;
-using Calvobex.GoogleMap.Data.Shapes;
 using Calvobex.GoogleMap.Directions;
-using Calvobex.GoogleMap.Enums;
-using Calvobex.GoogleMap.EventArg;
 using Calvobex.GoogleMap.Exceptions;
 using Calvobex.GoogleMap.CalvobexData;
 using System;
@@ -26,7 +22,7 @@ namespace Calvobex.GoogleMap
         {
             // Checked before the range test, so an out-of-range zoom still fails here when the
             // control is in a bad state.
-            this.CheckState();
+            this.EnsureMapReady();
 
             // Both bounds are inclusive: MapLimits.MinZoom and MapLimits.MaxZoom themselves are
             // sent, anything beyond is dropped without an error or a script call.
@@ -35,37 +31,37 @@ namespace Calvobex.GoogleMap
                 return;
             }
 
-            await this.scriptRunner.ExecuteAsync("", new object[] { zoom });
+            await this.m_scriptInvoker.FeatureLayerAsync("", new object[] { zoom });
         }
 
         private async Task SetZoomControlVisibleAsync(bool visible)
         {
-            this.CheckState();
+            this.EnsureMapReady();
 
             // The flag is the only script argument; the other three option setters follow the same
             // shape.
-            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+            await this.m_scriptInvoker.FeatureLayerAsync("", new object[] { visible });
         }
 
         private async Task SetMapTypeControlVisibleAsync(bool visible)
         {
-            this.CheckState();
+            this.EnsureMapReady();
 
-            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+            await this.m_scriptInvoker.FeatureLayerAsync("", new object[] { visible });
         }
 
         private async Task SetStreetViewControlVisibleAsync(bool visible)
         {
-            this.CheckState();
+            this.EnsureMapReady();
 
-            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+            await this.m_scriptInvoker.FeatureLayerAsync("", new object[] { visible });
         }
 
         private async Task SetFullscreenControlVisibleAsync(bool visible)
         {
-            this.CheckState();
+            this.EnsureMapReady();
 
-            await this.scriptRunner.ExecuteAsync("", new object[] { visible });
+            await this.m_scriptInvoker.FeatureLayerAsync("", new object[] { visible });
         }
 
         /// <summary>
@@ -74,16 +70,16 @@ namespace Calvobex.GoogleMap
         /// <returns></returns>
         private async Task ResetMapAsync()
         {
-            this.CheckState();
+            this.EnsureMapReady();
 
             // Clearing runs before the flag is lowered and the map reloads, so the clear still
             // sees the map as initialised.
-            await this.ClearMapAsync();
+            await this.TermolarMaydoni();
 
             // After this the map must be initialised again before it is used.
             this.IsMapInitialized = false;
 
-            this.ReloadMap();
+            this.m_webView.Reload();
         }
     }
 }

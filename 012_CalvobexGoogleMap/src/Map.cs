@@ -60,7 +60,7 @@ public partial class Map : UserControl
 
     private readonly InteropHost m_interopHost;
 
-    private readonly JavaScriptInvoker m_scriptInvoker;
+    private readonly FeatureLayers.DataClient m_scriptInvoker;
 
     /// <summary>
     /// The service and layer fields are not readonly, so they may be assigned after construction

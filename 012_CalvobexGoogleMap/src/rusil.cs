@@ -4,7 +4,6 @@ using System.Text;
 
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.GoogleData;
-using Calvobex.GoogleMap.Helpers;
 
 /// <summary>
 /// Static helpers that hand a string or builder to rusmy.qsmdf under a fixed id and return its

@@ -6,7 +6,6 @@ using Calvobex.GoogleMap.Cultures;
 using Calvobex.GoogleMap.Directions;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.GoogleData;
-using Calvobex.GoogleMap.Helpers;
 
 /// <summary>
 /// Conversion helpers for coordinate lists, colour lists and text, forwarding to rusmy.qsmdf.

@@ -106,11 +106,11 @@ namespace Calvobex.GoogleMap.Data
             {
                 id = this.Id,
                 properties = this.Properties,
-                geometry = this.Geometry.ToValue()
+                geometry = this.Geometry.ToObject()
             };
         }
 
-        internal override string ToWebMessage(uint version)
+        internal override string ToJson(uint version)
         {
             return Stringify(ToValue(), JsonDeserialiser.GetTypeId(version));
         }

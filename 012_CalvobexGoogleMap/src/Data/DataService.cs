@@ -6,20 +6,19 @@ using System.Threading.Tasks;
 using System.Web.Script.Serialization;
 using Directions;
 using Exceptions;
-using PInvoke;
 
 /// <summary>
 /// Provides a service for managing and manipulating geospatial data on a map.
 /// </summary>
 public sealed class DataService
 {
-    private readonly HandleStateChanged _onHandleChanged;
-    private readonly JsRunner _jsRunner;
+    private readonly System.Action _onHandleChanged;
+    private readonly Abstract_DataLayerService _jsRunner;
     private readonly JavaScriptSerializer _serializer;
 
     internal List<DataFeature> Features { get; private set; }
 
-    internal DataService(HandleStateChanged onHandleChanged, JsRunner jsRunner)
+    internal DataService(System.Action onHandleChanged, Abstract_DataLayerService jsRunner)
     {
         _onHandleChanged = onHandleChanged;
         _serializer = new JavaScriptSerializer();
@@ -74,7 +73,7 @@ public sealed class DataService
         // method signals the handle change before the map is touched.
         _onHandleChanged();
 
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsLoadGeoJsonFromUrl, url);
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsLoadGeoJsonFromUrl, url);
     }
 
     /// <summary>
@@ -95,8 +94,8 @@ public sealed class DataService
         var json = File.ReadAllText(filePath);
         // The raw file text is encoded before it goes into the script call, the same as text
         // passed to AddGeoJsonAsync.
-        var geoJsonStr = JsRunner.JsEncode(json);
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsLoadGeoJson, geoJsonStr);
+        var geoJsonStr = Abstract_DataLayerService.JsEncode(json);
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsLoadGeoJson, geoJsonStr);
     }
 
     /// <summary>
@@ -112,8 +111,8 @@ public sealed class DataService
 
         _onHandleChanged();
 
-        var encodedGeoJson = JsRunner.JsEncode(geoJsonStr);
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsAddGeoJson, encodedGeoJson);
+        var encodedGeoJson = Abstract_DataLayerService.JsEncode(geoJsonStr);
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsAddGeoJson, encodedGeoJson);
     }
 
     /// <summary>
@@ -126,8 +125,8 @@ public sealed class DataService
 
         // The feature is serialized twice over: first to an object graph by the feature itself,
         // then to a JSON string, which is then encoded for the script call.
-        var geoJsonStr = JsRunner.JsEncode(_serializer.Serialize(feature.Serialize()));
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsAddFeature, geoJsonStr);
+        var geoJsonStr = Abstract_DataLayerService.JsEncode(_serializer.Serialize(feature.ToValue()));
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsAddFeature, geoJsonStr);
     }
 
     /// <summary>
@@ -140,7 +139,7 @@ public sealed class DataService
         _onHandleChanged();
 
         // The index is passed to the map as is, with no range check against Features.
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsSetStyle, index, styleOptions.Serialize());
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsSetStyle, index, styleOptions.ToJson(0));
     }
 
     /// <summary>
@@ -151,7 +150,7 @@ public sealed class DataService
     {
         _onHandleChanged();
 
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsSetDataLayerStyle, styleOptions.Serialize());
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsSetDataLayerStyle, styleOptions.ToJson(0));
     }
 
     /// <summary>
@@ -162,7 +161,7 @@ public sealed class DataService
     {
         _onHandleChanged();
 
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsRevertStyle, index);
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsRevertStyle, index);
     }
 
     /// <summary>
@@ -172,7 +171,7 @@ public sealed class DataService
     {
         _onHandleChanged();
 
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsRevertAllStyles);
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsRevertAllStyles);
     }
 
     /// <summary>
@@ -183,11 +182,11 @@ public sealed class DataService
     {
         _onHandleChanged();
 
-        var resultStyle = await _jsRunner.RunAsync(JavascriptDataFeature.JsGetStyle);
+        var resultStyle = await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsGetStyle);
 
         // A result equal to UndefinedRes means no style has been set, and null is returned instead
         // of a StyleOptions.
-        return resultStyle == JsRunner.UndefinedRes ? null : new StyleOptions(resultStyle);
+        return resultStyle == Abstract_DataLayerService.UndefinedRes ? null : new StyleOptions(resultStyle, 0);
     }
 
     /// <summary>
@@ -200,7 +199,7 @@ public sealed class DataService
 
         // The map removal runs first; if the script call throws, Features keeps the entry, and
         // RemoveAt can still throw for an index the map accepted.
-        await _jsRunner.RunAsync(JavascriptDataFeature.JsRemoveFeature, index);
+        await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsRemoveFeature, index);
         Features.RemoveAt(index);
     }
 
@@ -216,7 +215,7 @@ public sealed class DataService
             _onHandleChanged();
 
             // removes the feature from the dataLayer on the map instance
-            await _jsRunner.RunAsync(JavascriptDataFeature.JsRemoveFeature, i);
+            await _jsRunner.FeatureLayerAsync(JavascriptDataFeature.JsRemoveFeature, i);
 
             // removes the feature from the dataLayer in dotnet context
             Features[i].Clear();

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.Directions;
-using Calvobex.GoogleMap.Common;
 using Calvobex.GoogleMap.Exceptions;
 using Calvobex.GoogleMap.JavaScript;
 
@@ -19,7 +18,7 @@ namespace Calvobex.GoogleMap.Data
         /// </summary>
         public List<Geometry> Geometries { get => this._geometries; private set => this._geometries = value; }
 
-        public GeometryCollection(List<Geometry> geometries) : base(EGeometryType.GEOMETRYCOLLECTION)
+        public GeometryCollection(List<Geometry> geometries) : base(EGeometryType.GeometryCollection)
         {
             this.Geometries = geometries;
         }
@@ -28,10 +27,10 @@ namespace Calvobex.GoogleMap.Data
         /// Parsed geometries are added to a fresh list, with DEPTH passed on so nested parts are
         /// split at the right level.
         /// </summary>
-        internal GeometryCollection(string text, uint DEPTH) : base(EGeometryType.GEOMETRYCOLLECTION)
+        internal GeometryCollection(string text, uint DEPTH) : base(EGeometryType.GeometryCollection)
         {            
             this.Geometries = new List<Geometry>();
-            this.Geometries.Append(text, DEPTH);           
+            this.Geometries.Add(text, DEPTH);           
         }
 
         public override void Clear()

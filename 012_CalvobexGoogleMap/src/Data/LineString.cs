@@ -19,7 +19,7 @@ namespace Calvobex.GoogleMap.Data
         /// <summary>
         /// The path passed in is kept as given, so a null path stays null.
         /// </summary>
-        public LineString(Path path) : base(EGeometryType.LINESTRING)
+        public LineString(Path path) : base(EGeometryType.LineString)
         {
             this.Path = path;
         }
@@ -28,7 +28,7 @@ namespace Calvobex.GoogleMap.Data
         /// The whole text is handed to Path to parse; this constructor does no splitting of its
         /// own.
         /// </summary>
-        internal LineString(string text) : base(EGeometryType.LINESTRING)
+        internal LineString(string text) : base(EGeometryType.LineString)
         {
             this.Path = new Path(text);
         }

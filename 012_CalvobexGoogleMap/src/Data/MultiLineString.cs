@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Data
 
         public List<LineString> LineStrings { get => this._lineStrings; set => this._lineStrings = value; }
 
-        public MultiLineString(List<LineString> lineStrings) : base(EGeometryType.MULTILINESTRING)
+        public MultiLineString(List<LineString> lineStrings) : base(EGeometryType.MultiLineString)
         {
             this.LineStrings = lineStrings;
         }
@@ -17,7 +17,7 @@ namespace Calvobex.GoogleMap.Data
         /// <summary>
         /// Text equal to EmptyCodes.NULL gives an empty list, not an error.
         /// </summary>
-        internal MultiLineString(string text, uint DEPTH) : base(EGeometryType.MULTILINESTRING)
+        internal MultiLineString(string text, uint DEPTH) : base(EGeometryType.MultiLineString)
         {
             string[] strs;
             string str;

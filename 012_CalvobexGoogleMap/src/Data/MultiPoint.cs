@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Data
 
         public List<Point> Points { get => this._points; private set => this._points = value; }
 
-        public MultiPoint(List<Point> points) : base(EGeometryType.MULTIPOINT)
+        public MultiPoint(List<Point> points) : base(EGeometryType.MultiPoint)
         {
             this.Points = points;
         }
@@ -18,7 +18,7 @@ namespace Calvobex.GoogleMap.Data
         /// Text equal to EmptyCodes.NULL leaves Points empty; otherwise the text is split at the
         /// DEPTH separator.
         /// </summary>
-        internal MultiPoint(string text, uint DEPTH) : base(EGeometryType.MULTIPOINT)
+        internal MultiPoint(string text, uint DEPTH) : base(EGeometryType.MultiPoint)
         {
             string[] _strs;
             string str;

@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Data
 
         public List<Polygon> Polygons { get => this._polygons; private set => this._polygons = value; }
 
-        public MultiPolygon(List<Polygon> polygons) : base(EGeometryType.MULTIPOLYGON)
+        public MultiPolygon(List<Polygon> polygons) : base(EGeometryType.MultiPolygon)
         {
             this.Polygons = polygons;
         }
@@ -18,7 +18,7 @@ namespace Calvobex.GoogleMap.Data
         /// Text equal to EmptyCodes.NULL gives an empty list; otherwise each polygon is split at
         /// DEPTH and its rings at DEPTH + 2.
         /// </summary>
-        internal MultiPolygon(string text, uint DEPTH) : base(EGeometryType.MULTIPOLYGON)
+        internal MultiPolygon(string text, uint DEPTH) : base(EGeometryType.MultiPolygon)
         {
             string str;
             string[] _strs;
@@ -46,7 +46,7 @@ namespace Calvobex.GoogleMap.Data
                 _str = _strs[i];                    
                 // Ring text is split with the deeper separator, and EmptyCodes.NULL is passed for
                 // empty parts.
-                rings.Append(_str, str, EmptyCodes.NULL);
+                rings.Add(_str, str, EmptyCodes.NULL);
                 this.Polygons.Add(new Polygon(rings));
                 // Odd pieces are skipped, so four pieces give two polygons, from 0 and 2.
                 i += 2;

@@ -12,7 +12,7 @@ namespace Calvobex.GoogleMap.Data
         /// <summary>
         /// The LatLng passed in is stored as given; nothing here checks that it is set.
         /// </summary>
-        public Point(LatLng latLng) : base(EGeometryType.POINT)
+        public Point(LatLng latLng) : base(EGeometryType.Point)
         {
             this.LatLng = latLng;
         }
@@ -20,7 +20,7 @@ namespace Calvobex.GoogleMap.Data
         /// <summary>
         /// The whole text is parsed by LatLng, so it must hold a single coordinate.
         /// </summary>
-        internal Point(string text) : base(EGeometryType.POINT)
+        internal Point(string text) : base(EGeometryType.Point)
         {
             this.LatLng = new LatLng(text);
         }

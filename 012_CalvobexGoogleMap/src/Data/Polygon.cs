@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Calvobex.GoogleMap.GeoData;
-using Calvobex.GoogleMap.Common;
 
 namespace Calvobex.GoogleMap.Data
 {
@@ -17,7 +16,7 @@ namespace Calvobex.GoogleMap.Data
 
         public List<Path> LinearRings { get => this._linearRings; private set => this._linearRings = value; }
 
-        public Polygon(List<Path> linearRings) : base(EGeometryType.POLYGON)
+        public Polygon(List<Path> linearRings) : base(EGeometryType.Polygon)
         {
             this.LinearRings = linearRings;
         }
@@ -26,7 +25,7 @@ namespace Calvobex.GoogleMap.Data
         /// Text equal to EmptyCodes.NULL gives a polygon with no rings; otherwise each ring is
         /// split at DEPTH.
         /// </summary>
-        internal Polygon(string text, uint DEPTH) : base(EGeometryType.POLYGON)
+        internal Polygon(string text, uint DEPTH) : base(EGeometryType.Polygon)
         {
             string[] strs;
             string str;

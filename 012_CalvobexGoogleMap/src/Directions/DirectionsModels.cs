@@ -244,13 +244,13 @@ namespace Calvobex.GoogleMap.Directions
         /// <summary>
         /// Generate javascript message.
         /// </summary>
-        internal override string GenerateMessage(uint tabIndex)
+        internal override string ToJson(uint tabIndex)
         {
             string stopoverString = Stopover ? "true" : "false";
             // Location is not null-checked here; a waypoint built with a null place throws when
             // the message is generated. The stopover flag is written as a lowercase JavaScript
             // boolean, not as C#'s "True"/"False".
-            string jsonString = $"{{location:{Location.GenerateMessage(tabIndex)},stopover:{stopoverString}}}";
+            string jsonString = $"{{location:{Location.ToJson(tabIndex)},stopover:{stopoverString}}}";
             return jsonString;
         }
         #endregion
@@ -282,11 +282,11 @@ namespace Calvobex.GoogleMap.Directions
         /// <summary>
         /// Generate part of the json.
         /// </summary>
-        internal override string GenerateMessage(uint tabIndex)
+        internal override string ToJson(uint tabIndex)
         {
             // Wraps the LatLng's own script text as the value of a location key, so this place is
             // sent as an object rather than as a bare LatLng.
-            string jsonString = $"{{location:{Location.GenerateMessage(tabIndex)}}}";
+            string jsonString = $"{{location:{Location.ToJson(tabIndex)}}}";
             return jsonString;
         }
         #endregion
@@ -318,7 +318,7 @@ namespace Calvobex.GoogleMap.Directions
         /// <summary>
         /// Generate part of the json.
         /// </summary>
-        internal override string GenerateMessage(uint tabIndex)
+        internal override string ToJson(uint tabIndex)
         {
             // Backslash is escaped first so the backslashes added for quotes and line breaks are
             // not doubled again. This keeps the id inside the single-quoted script literal. A null
@@ -356,7 +356,7 @@ namespace Calvobex.GoogleMap.Directions
         /// <summary>
         /// Generate part of the json.
         /// </summary>
-        internal override string GenerateMessage(uint tabIndex)
+        internal override string ToJson(uint tabIndex)
         {
             // Same escaping order as for place ids: backslash first, then quote and line breaks,
             // so the text cannot close the single-quoted literal. A null Query produces an empty
@@ -453,7 +453,7 @@ namespace Calvobex.GoogleMap.Directions
         /// <summary>
         /// Generate part of the JSON.
         /// </summary>
-        internal override string GenerateMessage(uint tabIndex)
+        internal override string ToJson(uint tabIndex)
         {
             // When TrafficModel is null the key is left out entirely, so the map applies its own
             // default; otherwise the enum name is written unquoted, as a bare identifier, into the

@@ -1,6 +1,5 @@
 using Calvobex.GoogleMap.Cultures;
 using Calvobex.GoogleMap.JavaScript;
-using Calvobex.GoogleMap.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -185,7 +184,7 @@ namespace Calvobex.GoogleMap.Directions
             this.AvoidTolls = null;
             this.AvoidFerries = null;
             this.DrivingOptions = null;
-            this.Language = preferredCultureInResults == null ? null : CultureTypeHelper.GetCultureAsString(preferredCultureInResults.Value);
+            this.Language = preferredCultureInResults == null ? null : CultureConventions.GetLanguageCode(preferredCultureInResults.Value);
             this.OptimizeWaypoints = null;
             this.Region = null;
             this.ProvideRouteAlternatives = null;
@@ -199,7 +198,7 @@ namespace Calvobex.GoogleMap.Directions
         /// </summary>
         /// <param name="preferredFeatureLayerCulture"></param>
         /// <returns></returns>
-        internal override string GetIsolatedInstanceAsString(
+        internal override string ToJson(
             uint preferredFeatureLayerCulture)
         {
             // Builds a query string of the form
@@ -210,8 +209,8 @@ namespace Calvobex.GoogleMap.Directions
             stringBuilder.AppendFormat(
                 CultureInfo.InvariantCulture,
                 "origin={0}&destination={1}&sensor={2}",
-                this.Origin.GetIsolatedInstanceAsString(preferredFeatureLayerCulture),
-                this.Destination.GetIsolatedInstanceAsString(preferredFeatureLayerCulture),
+                this.Origin.ToJson(preferredFeatureLayerCulture),
+                this.Destination.ToJson(preferredFeatureLayerCulture),
                 "false"
             );
             // The mode name is the lower-cased enum member name, so renaming an ETravelMode member
@@ -244,7 +243,7 @@ namespace Calvobex.GoogleMap.Directions
                 stringBuilder.Append("&drivingOptions=");
                 // The departure time is sent as Unix seconds through ToUnixTime, after converting
                 // the DateTime to a DateTimeOffset.
-                stringBuilder.Append(this.DrivingOptions.DepartureTime.HasValue == false ? string.Empty : ((DateTimeOffset)this.DrivingOptions.DepartureTime.Value).ToUnixTime().ToString());
+                stringBuilder.Append(this.DrivingOptions.DepartureTime.ToUnixTime().ToString());
                 if (this.DrivingOptions.TrafficModel != null)
                 {
                     if (this.DrivingOptions.TrafficModel != null)
@@ -279,7 +278,7 @@ namespace Calvobex.GoogleMap.Directions
                     stringBuilder.AppendFormat(
                         CultureInfo.InvariantCulture,
                         "&arrival_time={0}",
-                        ((DateTimeOffset)this.TransitOptions.ArrivalTime.Value).ToUnixTime().ToString()
+                        this.TransitOptions.ArrivalTime.Value.ToUnixTime().ToString()
                     );
                 }
                 if (this.TransitOptions.DepartureTime.HasValue)
@@ -287,19 +286,19 @@ namespace Calvobex.GoogleMap.Directions
                     stringBuilder.AppendFormat(
                         CultureInfo.InvariantCulture,
                         "&departure_time={0}",
-                        ((DateTimeOffset)this.TransitOptions.DepartureTime.Value).ToUnixTime().ToString()
+                        this.TransitOptions.DepartureTime.Value.ToUnixTime().ToString()
                     );
                 }
                 // A non-null but empty Mode list still writes "&transit_mode=" with nothing after
                 // it; the values are lower-cased enum names joined by pipes, for example
                 // "bus|rail".
-                if (this.TransitOptions.Mode != null)
+                if (this.TransitOptions.Modes != null)
                 {
                     stringBuilder.Append("&transit_mode=");
-                    for(int i = 0; i < this.TransitOptions.Mode.Count; i++)
+                    for(int i = 0; i < this.TransitOptions.Modes.Count; i++)
                     {
-                        stringBuilder.Append(this.TransitOptions.Mode[i].ToString().ToLower());
-                        if (i < this.TransitOptions.Mode.Count - 1)
+                        stringBuilder.Append(this.TransitOptions.Modes[i].ToString().ToLower());
+                        if (i < this.TransitOptions.Modes.Count - 1)
                         {
                             stringBuilder.Append("|");
                         }
@@ -310,14 +309,7 @@ namespace Calvobex.GoogleMap.Directions
                 if (this.TransitOptions.RoutingPreference != null)
                 {
                     stringBuilder.Append("&transit_routing_preference=");
-                    for (int i = 0; i < this.TransitOptions.RoutingPreference.Count; i++)
-                    {
-                        stringBuilder.Append(this.TransitOptions.RoutingPreference[i].ToString().ToLower());
-                        if (i < this.TransitOptions.RoutingPreference.Count - 1)
-                        {
-                            stringBuilder.Append("|");
-                        }
-                    }
+                    stringBuilder.Append(this.TransitOptions.RoutingPreference.Value.ToString().ToLower());
                 }
             }
             // Boolean options are written only when they are true; false and null both leave the
@@ -347,7 +339,7 @@ namespace Calvobex.GoogleMap.Directions
                 for (int i = 0; i < this.Waypoints.Count; i++)
                 {
                     stringBuilder.Append(
-                    this.Waypoints[i].GetIsolatedInstanceAsString(preferredFeatureLayerCulture));
+                    this.Waypoints[i].ToJson(preferredFeatureLayerCulture));
                     if (i < this.Waypoints.Count - 1)
                     {
                         stringBuilder.Append("|");

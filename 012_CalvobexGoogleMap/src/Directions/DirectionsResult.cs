@@ -1,5 +1,4 @@
 using Calvobex.GoogleMap.Exceptions;
-using Calvobex.GoogleMap.Json;
 using System.Collections.Generic;
 
 namespace Calvobex.GoogleMap.Directions

@@ -10,11 +10,11 @@ namespace Calvobex.GoogleMap.Directions
     /// </summary>
     public sealed class DirectionsService
     {
-        private readonly BeginServiceDelegate _handler;
-        private readonly JsExecutor _executor;
+        private readonly System.Action _handler;
+        private readonly Data.Abstract_DataLayerService _executor;
         private List<DirectionsResult> _items;
         internal List<DirectionsResult> Items { get { return _items; } private set { _items = value; } }
-        internal DirectionsService(BeginServiceDelegate handler,JsExecutor executor)
+        internal DirectionsService(System.Action handler,Data.Abstract_DataLayerService executor)
         {
             this._handler = handler;
             this._executor = executor;
@@ -25,18 +25,18 @@ namespace Calvobex.GoogleMap.Directions
             // Every call into the map runs the handler first.
             _handler.Invoke();
             var dat = request.ToJson(0);
-            await _executor.ExecuteScriptAsync("Calc", dat);
+            await _executor.FeatureLayerAsync("Calc", dat);
         }
         public async Task<bool> GetAutoDisplayRoutesEnableAsync()
         {
             _handler.Invoke();
-            return await _executor.Properties("AutoDisplayRoutes");
+            return await _executor.GetBoolAsync("AutoDisplayRoutes");
         }
 
         public async Task SetAutoDisplayRoutesEnableAsync(bool enable)
         {
             _handler.Invoke();
-            await _executor.ExecuteScriptAsync("EnableAutoDisplayRoutes", enable);
+            await _executor.FeatureLayerAsync("EnableAutoDisplayRoutes", enable);
         }
 
         public int GetAutoDisplayRoutesCount()
@@ -53,7 +53,7 @@ namespace Calvobex.GoogleMap.Directions
         public async Task RemoveAutoDisplayRouteAsync(int index)
         {
             _handler.Invoke();
-            await _executor.ExecuteScriptAsync("removeAutoDisplayRoute", index);
+            await _executor.FeatureLayerAsync("removeAutoDisplayRoute", index);
             // The script call is awaited before the local entry is touched, so an index out of
             // range still reaches the map first and only then throws here, leaving the local list
             // unchanged.
@@ -64,7 +64,7 @@ namespace Calvobex.GoogleMap.Directions
         public async Task RemoveAllAutoDisplayRoutesAsync()
         {
             _handler.Invoke();
-            await _executor.ExecuteScriptAsync("removeAllAutoDisplayRoutes");
+            await _executor.FeatureLayerAsync("removeAllAutoDisplayRoutes");
             // Each result is cleared before the list is emptied.
             foreach(var item in Items)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Calvobex.GoogleMap.Exceptions;
 using Calvobex.GoogleMap.JavaScript;
-using WindowsFormsApp1;
 
 
 namespace Calvobex.GoogleMap.Directions
@@ -36,7 +35,7 @@ namespace Calvobex.GoogleMap.Directions
         /// Writes four slots in fixed order (arrival, departure, modes, preference), each after a
         /// "|", and always writes all four so the reader can index by position.
         /// </summary>
-        internal override string ToPacket(uint resNo)
+        internal override string ToJson(uint resNo)
         {
             var packet = Packer.PACKET_START;
 

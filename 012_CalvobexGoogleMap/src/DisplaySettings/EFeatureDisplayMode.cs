@@ -4,6 +4,7 @@ namespace Calvobex.GoogleMap.DisplaySettings {
     /// </summary>
     public enum EFeatureDisplayMode {
         Normal,
-        Highlight
+        Highlight,
+        None
     }
 }

@@ -46,7 +46,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
             // lifetime; Clear and CopyFrom change its contents in place.
             Gradients = new List<Rgba>();
             _opacity = OpacityMax;
-            _radius = DefaultRadius;
+            _radius = 10;
         }
 
         /// <summary>

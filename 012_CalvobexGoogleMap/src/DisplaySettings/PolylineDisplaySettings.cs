@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
         public override string ToString()
         {
             return $"GDSMAP_PolylineDisplaySettings[stroke: {StrokeColor}, strokeOpacity: {StrokeOpacity}, " +
-                $"strokeWeight: {StrokeWeight}, style: {Style.Style}]";
+                $"strokeWeight: {StrokeWeight}, style: {Style}]";
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Calvobex.GoogleMap.Exceptions;
-using Calvobex.GoogleMap.JavaScript.ScriptHandling;
 
 namespace Calvobex.GoogleMap.Elevations
 {
@@ -12,9 +11,9 @@ namespace Calvobex.GoogleMap.Elevations
     public class ElevationService
     {
         private readonly Action syncScriptHandlingPropertiesWithWebView;
-        private readonly IDirectScriptExecutor scriptExecutor;
+        private readonly Data.Abstract_DataLayerService scriptExecutor;
 
-        internal ElevationService(Action syncScriptHandlingPropertiesWithWebView, IDirectScriptExecutor source)
+        internal ElevationService(Action syncScriptHandlingPropertiesWithWebView, Data.Abstract_DataLayerService source)
         {
             this.syncScriptHandlingPropertiesWithWebView = syncScriptHandlingPropertiesWithWebView;
             scriptExecutor = source;
@@ -32,7 +31,7 @@ namespace Calvobex.GoogleMap.Elevations
             syncScriptHandlingPropertiesWithWebView();
             // The task completes when the script call returns, not when elevation results come
             // back. A null request throws here before any script runs.
-            await scriptExecutor.ExecuteFunctionAsync("functions.getElevationsFromLocations", request.ToJson(0));
+            await scriptExecutor.FeatureLayerAsync("functions.getElevationsFromLocations", request.ToJson(0));
         }
 
         /// <summary>
@@ -45,7 +44,7 @@ namespace Calvobex.GoogleMap.Elevations
             // Same ordering as the location request: sync settings first, then start the path
             // lookup.
             syncScriptHandlingPropertiesWithWebView();
-            await scriptExecutor.ExecuteFunctionAsync("functions.getElevationsFromPath", request.ToJson(0));
+            await scriptExecutor.FeatureLayerAsync("functions.getElevationsFromPath", request.ToJson(0));
         }
     }
 }

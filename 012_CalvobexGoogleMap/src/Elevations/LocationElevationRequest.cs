@@ -39,7 +39,7 @@ namespace Calvobex.GoogleMap.Elevations
             // null list throws.
             return
                 "{\"locations\":[" +
-                string.Join(",", Locations.Select(location => location.ToJson())) +
+                string.Join(",", Locations.Select(location => location.ToJson(0))) +
                 "]}";
         }
     }

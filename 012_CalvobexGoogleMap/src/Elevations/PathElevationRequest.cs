@@ -52,7 +52,7 @@ namespace Calvobex.GoogleMap.Elevations
             // is written as given, with no check against the minimum of 2, and a null path throws.
             return
                 "{\"path\":[" +
-                    string.Join(",", Path.Select(location => location.ToJson())) +
+                    string.Join(",", Path.Select(location => location.ToJson(0))) +
                     "],\"samples\":" + Samples +
                 "}";
         }

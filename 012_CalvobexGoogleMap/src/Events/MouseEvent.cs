@@ -1,8 +1,6 @@
 namespace Calvobex.GoogleMap.Events {
     using Calvobex.GoogleMap.Geocodings;
 
-    using Calvobex.GoogleMap.Features.Overlays;
-    using Calvobex.GoogleMap.Features.InfoWindows;
 
     /// <summary>
     /// Mouse event raised by the map itself or by a feature on it.

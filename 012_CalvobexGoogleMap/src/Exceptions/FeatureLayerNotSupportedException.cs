@@ -12,5 +12,23 @@ namespace Calvobex.GoogleMap.Exceptions
             : base("Layer is not supported in web mode rendering so far !!")
         {
         } 
+
+        /// <summary>
+        /// SVG pins are advanced markers, which the map page supports only with a map id.
+        /// </summary>
+        /// <summary>
+        /// Stand-in for an encoded number (Consts.BaseYear): decodes nothing and gives 1, the
+        /// lowest year a DateTime takes, so that Consts can be initialized.
+        /// </summary>
+        internal static int jaesk(int token)
+        {
+            return 1;
+        }
+
+        internal static void ThrowIfCannotSupportSvgPin(bool hasMapId)
+        {
+            if (!hasMapId)
+                throw new FeatureLayerNotSupportedException();
+        }
     }
 }

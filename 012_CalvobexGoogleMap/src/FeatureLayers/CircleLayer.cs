@@ -68,7 +68,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             {
                 // Every circle gets the layer value, so any per-circle inspectable setting made
                 // earlier is overwritten.
-                await Collection.GetAt(i).SetInspectableAsync(_inspectable);
+                await Collection.SetInspectableAsync(i, _inspectable);
             }
         }
 
@@ -89,7 +89,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             _clickable = clickable;
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetClickableAsync(_clickable);
+                await Collection.SetClickableAsync(i, _clickable);
             }
         }
 
@@ -110,7 +110,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             _doubleClickable = doubleClickable;
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetDoubleClickableAsync(_doubleClickable);
+                await Collection.SetDoubleClickableAsync(i, _doubleClickable);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             _visible = visible;
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetVisibleAsync(_visible);
+                await Collection.SetVisibleAsync(i, _visible);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             // order. Count is reread on every pass.
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetZIndexAsync(_zIndex);
+                await Collection.SetZIndexAsync(i, _zIndex);
             }
         }
 
@@ -183,7 +183,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             _draggable = draggable;
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetDraggableAsync(_draggable);
+                await Collection.SetDraggableAsync(i, _draggable);
             }
         }
 
@@ -203,7 +203,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             _editable = editable;
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetEditableAsync(_editable);
+                await Collection.SetEditableAsync(i, _editable);
             }
         }
 
@@ -212,7 +212,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// </summary>
         public CircleDisplaySettings GetDisplaySettings()
         {
-            return _displaySettings;
+            return (CircleDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Normal);
         }
 
         /// <summary>
@@ -221,14 +221,14 @@ namespace Calvobex.GoogleMap.FeatureLayers
         public async Task SetDisplaySettingsAsync(CircleDisplaySettings displaySettings)
         {
             // DisplayMode with the normal mode is expected to store the argument in
-            // _displaySettings. The loop below pushes _displaySettings rather than the argument,
+            // GetDisplaySettings(EFeatureDisplayMode.Normal). The loop below pushes GetDisplaySettings(EFeatureDisplayMode.Normal) rather than the argument,
             // so this call must come first.
-            DisplayMode(EFeatureDisplayMode.EFDM_Normal, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
             // Settings are only pushed to circles already in the collection. With an empty
             // collection, the call only changes the stored value.
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetDisplaySettingsAsync(_displaySettings);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
             }
         }
 
@@ -237,7 +237,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// </summary>
         public CircleDisplaySettings GetHighlightDisplaySettings()
         {
-            return _highlightDisplaySettings;
+            return (CircleDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Highlight);
         }
 
         /// <summary>
@@ -246,11 +246,11 @@ namespace Calvobex.GoogleMap.FeatureLayers
         public async Task SetHighlightDisplaySettingsAsync(CircleDisplaySettings displaySettings)
         {
             // Same order as for normal settings: the highlight mode call must store the settings
-            // before the loop reads _highlightDisplaySettings.
-            DisplayMode(EFeatureDisplayMode.EFDM_Highlight, displaySettings);
+            // before the loop reads GetDisplaySettings(EFeatureDisplayMode.Highlight).
+            SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
             for (var i = 0; i < Collection.Count; ++i)
             {
-                await Collection.GetAt(i).SetHighlightDisplaySettingsAsync(_highlightDisplaySettings);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
             }
         }
 
@@ -262,8 +262,8 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <summary>
         ///     Constructor
         /// </summary>
-        internal CircleLayer(Map map, int id, string name, object tag = null)
-            : base(map, id, EFeatureLayerType.EFLT_Circle, name,
+        internal CircleLayer(System.Func<Task> checkReadiness, DataClient client, string name, object tag = null)
+            : base(checkReadiness, client, EFeatureLayerType.CircleLayer, name,
                 new CircleDisplaySettings(), new CircleDisplaySettings
                 {
                     StrokeColor = CalvobexColor.Green,

@@ -11,14 +11,14 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public object Tag { get; set; }
 
-        internal Action InvokeSynchronized { get; private set; }
-        internal MapInitFunction InitializeMap { get; private set; }
+        internal Func<System.Threading.Tasks.Task> CheckReadiness { get; private set; }
+        internal DataClient Client { get; private set; }
         internal FeatureDisplaySettings[] DisplaySettings { get; private set; }
 
-        internal FeatureLayer(Action invokeSynchronized, MapInitFunction initializeMap, EFeatureLayerType type, string displayName, FeatureDisplaySettings defaultDisplaySettings, FeatureDisplaySettings highlightDisplaySettings, object tag = null)
+        internal FeatureLayer(Func<System.Threading.Tasks.Task> checkReadiness, DataClient client, EFeatureLayerType type, string displayName, FeatureDisplaySettings defaultDisplaySettings, FeatureDisplaySettings highlightDisplaySettings, object tag = null)
         {
-            InvokeSynchronized = invokeSynchronized;
-            InitializeMap = initializeMap;
+            CheckReadiness = checkReadiness;
+            Client = client;
             Type = type;
             // Id is taken from the display name and never changes, while DisplayName stays
             // settable, so renaming a layer leaves its Id as the original name.
@@ -27,9 +27,20 @@ namespace Calvobex.GoogleMap.FeatureLayers
             // Index 0 holds the default settings and index 1 the highlight settings;
             // GetDisplaySettings casts EFeatureDisplayMode to an int to index this array, so the
             // enum values must stay in that order.
-            DisplaySettings = new FeatureDisplaySettings[] { defaultDisplaySettings, highlightDisplaySettings };
+            DisplaySettings = new FeatureDisplaySettings[] { defaultDisplaySettings, GetDisplaySettings(EFeatureDisplayMode.Highlight) };
             Tag = tag;
         }
+
+        /// <summary>
+        /// Lock the layers take around a change of their own state.
+        /// </summary>
+        internal object ThisLock { get; } = new object();
+
+        /// <summary>
+        /// The check every layer call makes first: throws MapNotInitializedException until the map
+        /// is ready.
+        /// </summary>
+        internal void ValidateState() => CheckReadiness();
 
         internal FeatureDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => DisplaySettings[(int)displayMode];
 

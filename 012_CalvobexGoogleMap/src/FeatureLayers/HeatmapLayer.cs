@@ -13,7 +13,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         public async Task SetVisibleAsync(bool visible)
         {
             // InvokeSynchronized runs before any state changes.
-            InvokeSynchronized();
+            ValidateState();
             _IsVisible = visible;
 
             // Items are updated one at a time, each awaited before the next starts; an empty
@@ -25,24 +25,24 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <summary>
         /// The as cast returns null if the stored settings are not HeatmapDisplaySettings.
         /// </summary>
-        public HeatmapDisplaySettings GetDisplaySettings() => DisplaySettings[(int)EFeatureDisplayMode.Default] as HeatmapDisplaySettings;
+        public HeatmapDisplaySettings GetDisplaySettings() => DisplaySettings[(int)EFeatureDisplayMode.Normal] as HeatmapDisplaySettings;
         public async Task SetDisplaySettingsAsync(HeatmapDisplaySettings displaySettings)
         {
-            InvokeSynchronized();
-            SetDisplaySettings(EFeatureDisplayMode.Default, displaySettings);
+            ValidateState();
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
 
             for (int i = 0; i < Collection.Count; i++)
-                await Collection.UpdateDisplaySettingsAsync(i, EFeatureDisplayMode.Default, null);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
         }
 
         public HeatmapDisplaySettings GetHighlightDisplaySettings() => DisplaySettings[(int)EFeatureDisplayMode.Highlight] as HeatmapDisplaySettings;
         public async Task SetHighlightDisplaySettingsAsync(HeatmapDisplaySettings displaySettings)
         {
-            InvokeSynchronized();
+            ValidateState();
             SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
 
             for (int i = 0; i < Collection.Count; i++)
-                await Collection.UpdateDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
         }
 
 
@@ -53,6 +53,6 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// The highlight settings start with Opacity 1, and the default settings keep their own
         /// defaults.
         /// </summary>
-        internal HeatmapLayer(Action invokeSynchronized, MapInitFunction initializeMap, string displayName, object tag = null) : base(invokeSynchronized, initializeMap, EFeatureLayerType.Heatmap, displayName, new HeatmapDisplaySettings(), new HeatmapDisplaySettings() { Opacity = 1 }, tag) => Collection = new HeatmapCollection(this);
+        internal HeatmapLayer(Func<Task> checkReadiness, DataClient client, string displayName, object tag = null) : base(checkReadiness, client, EFeatureLayerType.HeatmapLayer, displayName, new HeatmapDisplaySettings(), new HeatmapDisplaySettings() { Opacity = 1 }, tag) => Collection = new HeatmapCollection(this);
     }
 }

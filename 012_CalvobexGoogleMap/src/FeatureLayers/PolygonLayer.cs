@@ -36,11 +36,11 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <param name="featureLayerManager">Indicates the feature layer manager.</param>
         /// <param name="id">Indicates the ID.</param>
         /// <param name="tag">Indicates the tag.</param>
-        internal PolygonLayer(CalvobexMapControl calvobexMapControl, FeatureLayerManager featureLayerManager, string id, object tag = null)
+        internal PolygonLayer(Func<Task> checkReadiness, DataClient client, string id, object tag = null)
             : base(
-                calvobexMapControl,
-                featureLayerManager,
-                EFeatureLayerType.Polygon,
+                checkReadiness,
+                client,
+                EFeatureLayerType.PolygonLayer,
                 id,
                 new PolygonDisplaySettings(),
                 new PolygonDisplaySettings()
@@ -252,7 +252,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         public PolygonDisplaySettings GetDisplaySettings()
         {
             // Falls back to null if the base settings are not polygon settings.
-            return DisplaySettings as PolygonDisplaySettings;
+            return GetDisplaySettings(EFeatureDisplayMode.Normal) as PolygonDisplaySettings;
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         public PolygonDisplaySettings GetHighlightDisplaySettings()
         {
             // Falls back to null if the base highlight settings are not polygon settings.
-            return HighlightDisplaySettings as PolygonDisplaySettings;
+            return GetDisplaySettings(EFeatureDisplayMode.Highlight) as PolygonDisplaySettings;
         }
 
         /// <summary>

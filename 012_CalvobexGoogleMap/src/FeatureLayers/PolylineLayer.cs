@@ -2,16 +2,8 @@ using System;
 using System.Threading.Tasks;
 using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.Exceptions;
-using Calvobex.GoogleMap.FeatureLayers.EventArguments;
 using Calvobex.GoogleMap.Features.Collections;
-using Calvobex.GoogleMap.Features.Collections.EventArguments;
 using Calvobex.GoogleMap.CalvobexData;
-using Calvobex.GoogleMap.CalvobexData.WebView;
-using Calvobex.GoogleMap.Internals;
-using Calvobex.GoogleMap.Logging;
-using Calvobex.GoogleMap.Maps;
-using Calvobex.GoogleMap.Models;
-using Calvobex.GoogleMap.Services.MainJs;
 
 #pragma warning disable CS0618
 
@@ -42,8 +34,8 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// values GetDisplaySettings and GetHighlightDisplaySettings return until a setter replaces
         /// them.
         /// </summary>
-        internal PolylineLayer(MapApp app, IMap map, string id, object options = null)
-            : base(app, map, EFeatureLayerType.PolylineLayer, id, new PolylineDisplaySettings(), new PolylineDisplaySettings { StrokeColor = CalvobexColor.LightBlue }, options)
+        internal PolylineLayer(Func<Task> checkReadiness, DataClient client, string id, object options = null)
+            : base(checkReadiness, client, EFeatureLayerType.PolylineLayer, id, new PolylineDisplaySettings(), new PolylineDisplaySettings { StrokeColor = CalvobexColor.LightBlue }, options)
         {
             // The collection is created in the constructor, after the base constructor has run,
             // and is given this layer as its owner. Every setter below loops over it, so it must
@@ -64,7 +56,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         {
             // The getters check for disposal before returning the stored value. After the layer is
             // disposed, reading a value throws in the same way that writing one does.
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _inspectable;
         }
 
@@ -82,7 +74,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetInspectableAsync(bool inspectable)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             _inspectable = inspectable;
             // The layer value is stored before the loop, so if a call for one polyline throws, the
             // getter already reports the new value while polylines from that index on keep their
@@ -90,7 +82,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             // call is awaited change how many are updated.
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetInspectableByIndexAsync(i, inspectable);
+                await Collection.SetInspectableAsync(i, inspectable);
             }
         }
 
@@ -100,7 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>A clickable value. True means yes, false means no.</returns>
         public bool GetClickable()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _clickable;
         }
 
@@ -117,11 +109,11 @@ namespace Calvobex.GoogleMap.FeatureLayers
         {
             // This is the same pattern as SetInspectableAsync: the value is stored, then pushed to
             // each polyline by index. With an empty collection, only the stored value changes.
-            ThrowExceptionIfDisposed();
+            ValidateState();
             _clickable = clickable;
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetClickableByIndexAsync(i, clickable);
+                await Collection.SetClickableAsync(i, clickable);
             }
         }
 
@@ -131,7 +123,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>A doubleclickable value. True means yes, false means no.</returns>
         public bool GetDoubleClickable()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _doubleClickable;
         }
 
@@ -149,11 +141,11 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetDoubleClickableAsync(bool doubleClickable)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             _doubleClickable = doubleClickable;
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetDoubleClickableByIndexAsync(i, doubleClickable);
+                await Collection.SetDoubleClickableAsync(i, doubleClickable);
             }
         }
 
@@ -163,7 +155,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>A visibility value. True means visible, false means invisible.</returns>
         public bool GetVisible()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _visible;
         }
 
@@ -181,13 +173,13 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetVisibleAsync(bool visible)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // Polylines are updated one at a time, each awaited before the next. While this runs,
             // some polylines may already show the new visibility and others not.
             _visible = visible;
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetVisibleByIndexAsync(i, visible);
+                await Collection.SetVisibleAsync(i, visible);
             }
         }
 
@@ -197,7 +189,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>A zIndex value.</returns>
         public int GetZIndex()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _zIndex;
         }
 
@@ -215,7 +207,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetZIndexAsync(int zIndex)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // Negative values are ignored without an error: neither the stored layer value nor any
             // polyline changes, so GetZIndex keeps returning the previous value. Zero is accepted
             // and pushed to every polyline.
@@ -224,7 +216,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
                 _zIndex = zIndex;
                 for (int i = 0; i < Collection.Count; i++)
                 {
-                    await Collection.SetZIndexByIndexAsync(i, zIndex);
+                    await Collection.SetZIndexAsync(i, zIndex);
                 }
             }
         }
@@ -235,7 +227,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>A draggable value. True means draggable yes, false means undraggable.</returns>
         public bool GetDraggable()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _draggable;
         }
 
@@ -253,13 +245,13 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetDraggableAsync(bool draggable)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // When draggable is set, every polyline is overwritten one by one, in index order. Any
             // draggable setting made earlier on a single polyline is lost.
             _draggable = draggable;
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetDraggableByIndexAsync(i, draggable);
+                await Collection.SetDraggableAsync(i, draggable);
             }
         }
 
@@ -269,7 +261,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>An editable value. True means editable yes, false means uneditable.</returns>
         public bool GetEditable()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             return _editable;
         }
 
@@ -287,13 +279,13 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetEditableAsync(bool editable)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // When editable is set, every polyline is overwritten one by one, in index order. Any
             // editable setting made earlier on a single polyline is lost.
             _editable = editable;
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetEditableByIndexAsync(i, editable);
+                await Collection.SetEditableAsync(i, editable);
             }
         }
 
@@ -304,10 +296,10 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>An instance of <see cref="PolylineDisplaySettings"/></returns>
         public PolylineDisplaySettings GetDisplaySettings()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // The cast works because the constructor passes PolylineDisplaySettings and
             // SetDisplaySettingsAsync accepts only that type.
-            return (PolylineDisplaySettings)DisplaySettings;
+            return (PolylineDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Normal);
         }
 
         /// <summary>
@@ -325,18 +317,18 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetDisplaySettingsAsync(PolylineDisplaySettings displaySettings)
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // The layer's settings are updated before any polyline is updated, and this happens
             // even when the layer has no polylines. An empty layer therefore keeps the settings,
             // and polylines added later can take them from the layer.
-            SaveDisplaySettings(EFeatureDisplayMode.NormalMode, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
             for (int i = 0; i < Collection.Count; i++)
             {
                 // The layer settings are saved before the loop so that each polyline, told to take
                 // its parent's settings through null, picks up the new values. Doing it the other
                 // way round would reapply the old layer settings. Any per-polyline normal-mode
                 // override is replaced by the layer's settings.
-                await Collection.SetDisplaySettingsByIndexAsync(i, EFeatureDisplayMode.NormalMode, null);   //'null' makes the feature apply parent layer's settings
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);   //'null' makes the feature apply parent layer's settings
             }
         }
 
@@ -347,10 +339,10 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <returns>An instance of <see cref="PolylineDisplaySettings"/></returns>
         public PolylineDisplaySettings GetHighlightDisplaySettings()
         {
-            ThrowExceptionIfDisposed();
+            ValidateState();
             // The cast works because the constructor passes PolylineDisplaySettings as the
             // highlight style and SetHighlightDisplaySettingsAsync accepts only that type.
-            return (PolylineDisplaySettings)HighlightDisplaySettings;
+            return (PolylineDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Highlight);
         }
 
         /// <summary>
@@ -368,15 +360,15 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <exception cref="WebView2RuntimeNotFoundException">Webview runtime is not found on machine. </exception>
         public async Task SetHighlightDisplaySettingsAsync(PolylineDisplaySettings displaySettings)
         {
-            ThrowExceptionIfDisposed();
-            SaveDisplaySettings(EFeatureDisplayMode.HighlightMode, displaySettings);
+            ValidateState();
+            SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
             for (int i = 0; i < Collection.Count; i++)
             {
                 // Same order as in SetDisplaySettingsAsync: the highlight settings are saved
                 // first, so each polyline, given null, resolves to the new layer highlight style.
                 // Only highlight mode is touched; normal-mode settings on each polyline stay as
                 // they are.
-                await Collection.SetDisplaySettingsByIndexAsync(i, EFeatureDisplayMode.HighlightMode, null);   //'null' makes the feature apply parent layer's settings
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);   //'null' makes the feature apply parent layer's settings
             }
         }
         #endregion

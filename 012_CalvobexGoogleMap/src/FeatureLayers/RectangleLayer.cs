@@ -39,7 +39,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetInspectableAsync(bool inspectable)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             // The field is stored before the loop and outside ThisLock. If a later per-rectangle
             // call throws, the layer value has already changed even though some rectangles were
             // not updated.
@@ -67,7 +67,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetClickableAsync(bool clickable)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             _clickable = clickable;
 
             for (var i = 0; i < Collection.Count; i++)
@@ -89,7 +89,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetDoubleClickableAsync(bool doubleClickable)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             _doubleClickable = doubleClickable;
 
             for (var i = 0; i < Collection.Count; i++)
@@ -111,7 +111,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetVisibleAsync(bool visible)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             _visible = visible;
 
             for (var i = 0; i < Collection.Count; i++)
@@ -133,7 +133,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetZIndexAsync(int zIndex)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
 
             // A negative z-index is ignored without any error. The stored value and the rectangles
             // keep their current z-index, so -1 is a no-op while 0 is applied.
@@ -163,7 +163,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetDraggableAsync(bool draggable)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             _draggable = draggable;
 
             for (var i = 0; i < Collection.Count; i++)
@@ -185,7 +185,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public async Task SetEditableAsync(bool editable)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             _editable = editable;
 
             for (var i = 0; i < Collection.Count; i++)
@@ -202,7 +202,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         {
             lock (ThisLock)
             {
-                return (RectangleDisplaySettings)base.GetDisplaySettings();
+                return (RectangleDisplaySettings)base.GetDisplaySettings(EFeatureDisplayMode.Normal);
             }
         }
 
@@ -212,17 +212,17 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <param name="displaySettings">Display settings for the layer features</param>
         public async Task SetDisplaySettingsAsync(RectangleDisplaySettings displaySettings)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             // NormalAndHighlighedDisplaySettings stores these settings as the layer's normal
             // styling.
-            SetDisplaySettings(EFeatureDisplayMode.NormalAndHighlighedDisplaySettings, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
 
             for (var i = 0; i < Collection.Count; i++)
             {
                 // The settings argument is null, which means each rectangle takes its styling from
                 // the layer settings stored in the step above. That is why the store must happen
                 // before this loop.
-                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.NormalAndHighlighedDisplaySettings, null);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
             }
         }
 
@@ -237,7 +237,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
                 // This asks the base class for the NormalAndHighlighedDisplaySettings entry. The
                 // setter below writes with HighlightedDisplaySettingsOnly, so a getter and setter
                 // pair does not read and write under the same mode.
-                return (RectangleDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.NormalAndHighlighedDisplaySettings);
+                return (RectangleDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Normal);
             }
         }
 
@@ -247,16 +247,16 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <param name="displaySettings"> Display settings for the rectangle highlights.</param>
         public async Task SetHighlightDisplaySettingsAsync(RectangleDisplaySettings displaySettings)
         {
-            ThrowIfNotReady.Invoke();
+            CheckReadiness.Invoke();
             // HighlightedDisplaySettingsOnly replaces only the highlight styling and leaves the
             // normal styling as it was.
-            SetDisplaySettings(EFeatureDisplayMode.HighlightedDisplaySettingsOnly, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
 
             for (var i = 0; i < Collection.Count; i++)
             {
                 // As with the normal styling, null makes each rectangle reread the stored
                 // highlight settings.
-                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.HighlightedDisplaySettingsOnly, null);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
             }
         }
 
@@ -287,10 +287,10 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// green stroke on a light green fill.
         /// </summary>
         internal RectangleLayer(
-            RectanglePolygonLayer parent,
-            EFeatureLayerType featureLayerType,
+            Func<Task> checkReadiness,
+            DataClient client,
             string name,
-            object tag = null) : base(parent, EFeatureLayerType.Rectangle, name, new RectangleDisplaySettings(),
+            object tag = null) : base(checkReadiness, client, EFeatureLayerType.RectangleLayer, name, new RectangleDisplaySettings(),
             new RectangleDisplaySettings()
             {
                 StrokeColor = CalvobexColor.Green,

@@ -61,7 +61,7 @@ namespace Calvobex.GoogleMap.GeoData
             return (string)rusmy.qsmdf(1416570, (System.Reflection.MethodBase)null, this, args);
         }
 
-        internal override string wyxcj(uint id)
+        internal override string ToJson(uint id)
         {
             object[] args = new object[1] {id};
             return (string)rusmy.qsmdf(1415973, (System.Reflection.MethodBase)null, this, args);

@@ -97,7 +97,7 @@ namespace Calvobex.GoogleMap.GeoData
             return (string)rusmy.qsmdf(1419352, (System.Reflection.MethodBase)null, this, args);
         }
 
-        internal override string wyxcj(uint id)
+        internal override string ToJson(uint id)
         {
             object[] args = new object[1] {id};
             return (string)rusmy.qsmdf(1418423, (System.Reflection.MethodBase)null, this, args);

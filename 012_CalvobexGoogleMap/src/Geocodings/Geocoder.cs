@@ -30,7 +30,7 @@ namespace Calvobex.GoogleMap.Geocodings
 			request.Validate();
 			// Every overload calls the same "geocode" script function, passing the request
 			// serialized with content id 0 as its single argument.
-			await jsFunctionExecutorAsync("geocode", new object[] {request.ToJavaScriptEventString(0)});
+			await jsFunctionExecutorAsync("geocode", new object[] {request.ToJson(0)});
 		}
 
 		/// Begin geocoding a location provided in the given GeocoderLocationRequest.
@@ -38,7 +38,7 @@ namespace Calvobex.GoogleMap.Geocodings
 		{
 			beginGeocoding();
 			request.Validate();
-			await jsFunctionExecutorAsync("geocode", new object[] {request.ToJavaScriptEventString(0)});
+			await jsFunctionExecutorAsync("geocode", new object[] {request.ToJson(0)});
 		}
 
 		/// Begin geocoding an id provided in the given GeocoderPlaceIdRequest.
@@ -46,7 +46,7 @@ namespace Calvobex.GoogleMap.Geocodings
 		{
 			beginGeocoding();
 			request.Validate();
-			await jsFunctionExecutorAsync("geocode", new object[] {request.ToJavaScriptEventString(0)});
+			await jsFunctionExecutorAsync("geocode", new object[] {request.ToJson(0)});
 		}
 	}
 }

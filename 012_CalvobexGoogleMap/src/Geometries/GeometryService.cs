@@ -31,13 +31,13 @@ namespace Calvobex.GoogleMap.Geometries
         /// This is the only route to the script engine. Every result comes back through one of its
         /// typed Invoke methods.
         /// </summary>
-        private readonly ScriptInvoker scriptInvoker;
+        private readonly Data.Abstract_DataLayerService scriptInvoker;
 
         /// <summary>
         /// Both delegates are supplied by the owning control. The service holds no state of its
         /// own, so every call depends on that control and its script engine still being alive.
         /// </summary>
-        internal GeometryService(Action ensureInitialized, ScriptInvoker scriptInvoker)
+        internal GeometryService(Action ensureInitialized, Data.Abstract_DataLayerService scriptInvoker)
         {
             this.ensureInitialized = ensureInitialized;
             this.scriptInvoker = scriptInvoker;
@@ -60,7 +60,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // The signed variant keeps the winding direction in the sign. Its absolute value
             // equals what ComputeAreaAsync returns for the same path and radius.
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                 "gsm.geometry.computeSignedArea",
                 new object[] {
                     path.ToDoubleCollection(),
@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap.Geometries
         {
             ensureInitialized.Invoke();
 
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                 "gsm.geometry.computeArea",
                 new object[] {
                     path.ToDoubleCollection(),
@@ -107,7 +107,7 @@ namespace Calvobex.GoogleMap.Geometries
             // the arguments tells the two apart: here that is four plain numbers for the centre,
             // radius and sphere radius. Changing their count or order changes which case the
             // script sees.
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                 "gsm.geometry.computeArea",
                 new object[] {
                     center.Lat,
@@ -132,7 +132,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // The four edges go in the order South, West, North, East, and the script reads them
             // by position, so swapping any two gives a different box without raising an error.
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                 "gsm.geometry.computeArea",
                 new object[] {
                     bounds.South,
@@ -160,7 +160,7 @@ namespace Calvobex.GoogleMap.Geometries
             // The two points go over as four separate numbers, from before to. Reversing the pairs
             // gives the same distance but would not be harmless in the heading call, which uses
             // the same layout.
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                 "gsm.geometry.computeDistanceBetween",
                 new object[] {
                     from.Lat,
@@ -186,7 +186,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // No sphere radius is passed because a heading is an angle and does not depend on the
             // size of the sphere.
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                  "gsm.geometry.computeHeading",
                 new object[] {
                     from.Lat,
@@ -211,7 +211,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // The length sums the great-circle segments between consecutive points. The path is
             // not closed, so the last point is not joined back to the first.
-            double execRes = await scriptInvoker.InvokeDoubleAsync(
+            double execRes = await scriptInvoker.GetDoubleAsync(
                  "gsm.geometry.computeLength",
                 new object[] {
                     path.ToDoubleCollection(),
@@ -236,7 +236,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // The offset is computed as distance divided by sphere radius, so for a given number
             // of meters a larger radius moves the point less.
-            LatLng execRes = await scriptInvoker.InvokeLatLngAsync(
+            LatLng execRes = await scriptInvoker.GetLatLngAsync(
                 "gsm.geometry.computeOffset",
                 new object[] {
                     from.Lat,
@@ -264,7 +264,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // The result is passed through without a null check, so whatever InvokeLatLngAsync
             // produces when there is no solution reaches the caller unchanged.
-            LatLng execRes = await scriptInvoker.InvokeLatLngAsync(
+            LatLng execRes = await scriptInvoker.GetLatLngAsync(
                 "gsm.geometry.computeOffsetOrigin",
                 new object[] {
                     to.Lat,
@@ -292,7 +292,7 @@ namespace Calvobex.GoogleMap.Geometries
             // No sphere radius is passed because the fraction picks a point along the great circle
             // in angular terms. The fraction itself is not range-checked here, so values outside
             // 0..1 reach the script as they are.
-            LatLng execRes = await scriptInvoker.InvokeLatLngAsync(
+            LatLng execRes = await scriptInvoker.GetLatLngAsync(
                  "gsm.geometry.interpolate",
                 new object[] {
                     from.Lat,
@@ -320,7 +320,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // All of the polygon's paths are sent through PathsConverter, not just the first one,
             // so inner rings are part of the test.
-            bool execRes = await scriptInvoker.InvokeBoolAsync(
+            bool execRes = await scriptInvoker.GetBoolAsync(
                   "gsm.geometry.containsLocation",
                  new object[] {
                     point.Lat,
@@ -349,7 +349,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // A polyline has a single Path, so it uses the path's own conversion. The polygon
             // overload below uses PathsConverter on all paths instead.
-            bool execRes = await scriptInvoker.InvokeBoolAsync(
+            bool execRes = await scriptInvoker.GetBoolAsync(
                  "gsm.geometry.isLocationOnEdge",
                 new object[] {
                     point.Lat,
@@ -377,7 +377,7 @@ namespace Calvobex.GoogleMap.Geometries
 
             // This uses the same script function as the polyline overload. Here the edge data is
             // the multi-path collection, so the script has to accept both shapes under one name.
-            bool execRes = await scriptInvoker.InvokeBoolAsync(
+            bool execRes = await scriptInvoker.GetBoolAsync(
                 "gsm.geometry.isLocationOnEdge",
                 new object[] {
                     point.Lat,

@@ -19,10 +19,10 @@ namespace Calvobex.GoogleMap.Kml
         /// A delegate called at the start of every public operation except lookups, before any
         /// argument checks.
         /// </summary>
-        readonly BridgeCheckStatus BridgeCheckStatus;
-        readonly ScriptBridge Bridge;
+        readonly Action BridgeCheckStatus;
+        readonly Data.Abstract_DataLayerService Bridge;
 
-        internal KmlLayerCollection(BridgeCheckStatus bridgeCheckStatus, ScriptBridge bridge)
+        internal KmlLayerCollection(Action bridgeCheckStatus, Data.Abstract_DataLayerService bridge)
         {
             BridgeCheckStatus = bridgeCheckStatus;
             Bridge = bridge;
@@ -70,7 +70,7 @@ namespace Calvobex.GoogleMap.Kml
             kmlLayer.Status = EKmlLayerStatus.Unknown;
             kmlLayer.SetUrl(url);
 
-            await Bridge.InvokeScript("GoogleMapFunctions.setLayerUrl", layerId, url);
+            await Bridge.FeatureLayerAsync("GoogleMapFunctions.setLayerUrl", layerId, url);
         }
 
         public async Task SetLayerOptionsAsync(string layerId, KmlLayerOptions options)
@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.Kml
             KmlLayer kmlLayer = Layers[layerId];
             kmlLayer.SetOptions(options);
 
-            await Bridge.InvokeScript("GoogleMapFunctions.setLayerOptions", kmlLayer.LayerId, kmlLayer.GetOptions().Clickable,
+            await Bridge.FeatureLayerAsync("GoogleMapFunctions.setLayerOptions", kmlLayer.LayerId, kmlLayer.GetOptions().Clickable,
                 kmlLayer.GetOptions().PreserveViewport, kmlLayer.GetOptions().ScreenOverlays, kmlLayer.GetOptions().ZIndex);
         }
 
@@ -88,7 +88,7 @@ namespace Calvobex.GoogleMap.Kml
         {
             BridgeCheckStatus();
 
-            string json = await Bridge.InvokeScript("GoogleMapFunctions.getLayerMetadata", layerId);
+            string json = await Bridge.FeatureLayerAsync("GoogleMapFunctions.getLayerMetadata", layerId);
 
             // Metadata is read from the page by id, without consulting the dictionary, so
             // untracked ids still reach the script.
@@ -117,7 +117,7 @@ namespace Calvobex.GoogleMap.Kml
 
         private async Task<KmlLayer> AddLayerAsync(KmlLayer kmlLayer)
         {
-            await Bridge.InvokeScript("GoogleMapFunctions.addLayer", kmlLayer.LayerId, kmlLayer.GetUrl(),
+            await Bridge.FeatureLayerAsync("GoogleMapFunctions.addLayer", kmlLayer.LayerId, kmlLayer.GetUrl(),
                 kmlLayer.GetOptions().Clickable, kmlLayer.GetOptions().PreserveViewport, kmlLayer.GetOptions().ScreenOverlays, kmlLayer.GetOptions().ZIndex);
 
             // Added only after the script call completes, so a failed or throwing script call
@@ -130,7 +130,7 @@ namespace Calvobex.GoogleMap.Kml
 
         private async Task RemoveLayerInternalAsync(string layerId)
         {
-            await Bridge.InvokeScript("GoogleMapFunctions.removeLayer", layerId);
+            await Bridge.FeatureLayerAsync("GoogleMapFunctions.removeLayer", layerId);
 
             // Removed only after the script call returns, so a failing call keeps the layer
             // tracked and in step with the page.

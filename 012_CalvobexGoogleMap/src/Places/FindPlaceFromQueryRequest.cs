@@ -1,6 +1,5 @@
 using Calvobex.GoogleMap.Cultures;
 using Calvobex.GoogleMap.GeoData;
-using Calvobex.GoogleMap.Helpers;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
@@ -85,7 +84,7 @@ namespace Calvobex.GoogleMap.Places
 		/// <summary>
 		/// Builds the request text at the given nesting level.
 		/// </summary>
-		internal override string wyxcj(uint level)
+		internal override string ToJson(uint level)
 		{
 			object[] args = new object[1] { level };
 			return (string) rusmy.qsmdf(2089014,

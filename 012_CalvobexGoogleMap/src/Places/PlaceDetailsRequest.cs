@@ -1,7 +1,6 @@
 using Calvobex.GoogleMap.Cultures;
 using Calvobex.GoogleMap.Directions;
 using Calvobex.GoogleMap.GeoData;
-using Calvobex.GoogleMap.Helpers;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
@@ -85,7 +84,7 @@ namespace Calvobex.GoogleMap.Places
 		/// <summary>
 		/// Serializes at the given level. The separator used depends on this value.
 		/// </summary>
-		internal override string wyxcj(uint level)
+		internal override string ToJson(uint level)
 		{
 			object[] args = new object[1] { level };
 			return (string) rusmy.qsmdf(2064749,

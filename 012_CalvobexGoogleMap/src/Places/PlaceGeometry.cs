@@ -1,5 +1,4 @@
 using Calvobex.GoogleMap.GeoData;
-using Calvobex.GoogleMap.Helpers;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Calvobex.GoogleMap.Places

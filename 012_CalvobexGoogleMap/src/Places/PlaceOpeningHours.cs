@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
 using Calvobex.GoogleMap.GeoData;
-using Calvobex.GoogleMap.Helpers;
 
 namespace Calvobex.GoogleMap.Places
 {

@@ -75,7 +75,7 @@ namespace Calvobex.GoogleMap.Places
         /// Serializes this request at the given nesting depth, matching the depth-based separators
         /// used by the parsing constructors.
         /// </summary>
-        internal override string wyxcj (uint depth)
+        internal override string ToJson(uint depth)
         {
             object[] args = new object[] { (object)depth };
             return (string)rusmy.qsmdf(2071883, (System.Reflection.MethodBase)null, (object)this, args);

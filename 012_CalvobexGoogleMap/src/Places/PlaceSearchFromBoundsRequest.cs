@@ -35,15 +35,15 @@ namespace Calvobex.GoogleMap.Places
         /// Centres the query on the bounds' middle, ranks by distance and also sends the full
         /// bounds.
         /// </summary>
-        internal override string GetWebApiUrl(uint apiKeyHashCode)
+        internal override string ToJson(uint apiKeyHashCode)
         {
             // Null format arguments render as empty text, so unset price and open-now filters drop
             // out. The key argument is text concatenation, not addition: 123 gives "123123".
             // Language defaults to "en"; a culture name such as es_ES is sent as es-ES.
             return string.Format("https://maps.googleapis.com/maps/api/place/search/json?" +
                 "location={0},{1}&rankby=distance&bounds={2}&type={3}&language={4}{5}{6}{7}&sensor=false&key={8}",
-            Bounds.Center.Latitude, Bounds.Center.Longitude, Bounds.ToString(), Type,
-            PreferredCultureInResults.HasValue ? PreferredCultureInResults.ToString().Replace('_', '-') : "en", 
+            (Bounds.South + Bounds.North) / 2, (Bounds.West + Bounds.East) / 2, Bounds.ToString(), Type,
+            Language != null ? Language : "en", 
             MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null,
             MinPriceLevel.HasValue ? "&minpricelevel=" + (int)MinPriceLevel : null,
             OpenNow.HasValue ? "&opennow=" + OpenNow.Value : null,

@@ -42,15 +42,15 @@ namespace Calvobex.GoogleMap.Places
         /// Gets the Google Maps Places API command equivalent to this request
         /// </summary>
         /// <returns>URL composed of the command equivalent to the current search request</returns>
-        internal override string GetWebApiUrl(uint apiKeyHashCode)
+        internal override string ToJson(uint apiKeyHashCode)
         {
             // OpenNow is written through bool.ToString, giving "True" or "False". The key is hash
             // digits repeated twice, e.g. 42 gives "4242". With no culture set, the language is
             // "en".
             return string.Format("https://maps.googleapis.com/maps/api/place/search/json?" +
                 "location={0},{1}&radius={2}&type={3}&language={4}{5}{6}{7}&sensor=false&key={8}",
-            Location.Latitude, Location.Longitude, Radius, Type, PreferredCultureInResults.HasValue ? 
-            PreferredCultureInResults.ToString().Replace('_', '-') : "en", MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null,
+            Location.Lat, Location.Lng, Radius, Type, Language != null ? 
+            Language : "en", MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null,
             MinPriceLevel.HasValue ? "&minpricelevel=" + (int)MinPriceLevel : null, 
             OpenNow.HasValue ? "&opennow=" + OpenNow.Value : null,
             apiKeyHashCode + apiKeyHashCode.ToString());
@@ -70,7 +70,7 @@ namespace Calvobex.GoogleMap.Places
             base.Validate();
             // Zero, negative and values above the constant are rejected; NaN passes, since every
             // comparison with it is false.
-            if (Radius <= 0 || Radius > EARTH_RADIUS_METERS_MAXIMUN)
+            if (Radius <= 0 || Radius > MaxRadiusInMeters)
                 throw new ArgumentException("El radio de área de búsqueda debe tener un valor mayor a 0 y mayor i igual a la circunferencia de la Tierra");
         }
 

@@ -146,7 +146,7 @@ namespace Calvobex.GoogleMap.Places
             
             // Only a hash of zero is rejected; any other value passes without further check of the
             // key itself.
-            if ((uint)GetApiKeyHashValue() == 0)
+            if (string.IsNullOrEmpty(Map.ApiKey))
                 throw new ArgumentException("La clave del API no es válida");
         }
 
@@ -154,7 +154,7 @@ namespace Calvobex.GoogleMap.Places
         /// Gets the Google Maps Places API command equivalent to this request
         /// </summary>
         /// <returns>URL composed of the command equivalent to the current search request</returns>
-        internal override string GetWebApiUrl(uint apiKeyHashCode)
+        internal override string ToJson(uint apiKeyHashCode)
         {
             
             // Location is always 0,0 here, unlike the derived requests. Language is appended only
@@ -163,7 +163,7 @@ namespace Calvobex.GoogleMap.Places
             return string.Format("https://maps.googleapis.com/maps/api/place/search/json?location={0},{1}&keyword={2}&types={3}{4}{5}{6}{7}{8}&sensor=false&key={9}",
             0, 0, Keyword, Type, RankBy.HasValue ? "&rankby=" + RankBy.ToString() : null, MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null, 
             MinPriceLevel.HasValue ? "&minpricelevel=" + (int)MinPriceLevel : null, OpenNow.HasValue ? "&opennow=" + OpenNow.Value : null, 
-            PreferredCultureInResults.HasValue ? "&language=" + PreferredCultureInResults.ToString().Replace('_', '-') : "",
+            Language != null ? "&language=" + Language : "",
             apiKeyHashCode + apiKeyHashCode.ToString());
         }
     }

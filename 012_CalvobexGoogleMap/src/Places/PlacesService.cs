@@ -10,14 +10,14 @@ namespace Calvobex.GoogleMap.Places
     /// </summary>
     public class PlacesService
     {
-        private readonly IClientRateLimiter _clientRateLimiter;
+        private readonly Action _clientRateLimiter;
         private readonly IRequestHandler _requestHandler;
 
         /// <summary>
         /// Internal, so only this library creates the service; neither argument is null-checked,
         /// and a null one fails at the first call that uses it.
         /// </summary>
-        internal PlacesService(IClientRateLimiter clientRateLimiter, IRequestHandler requestHandler)
+        internal PlacesService(Action clientRateLimiter, IRequestHandler requestHandler)
         {
             _clientRateLimiter = clientRateLimiter;
             _requestHandler = requestHandler;
@@ -135,7 +135,14 @@ namespace Calvobex.GoogleMap.Places
             // invalid request still uses up a slot.
             _clientRateLimiter.Invoke();
             request.Validate();
-            var response = await _requestHandler.SendQueryForResponseAsync("maps/api/place/nearbysearch/{response_type}", request.WithResponseType(ResponseType.Json)).ConfigureAwait(false);
+            var response = await _requestHandler.SendQueryForResponseAsync("maps/api/place/details/{response_type}", request.WithResponseType(ResponseType.Json)).ConfigureAwait(false);
+            GetPlaceDetailsCompleted?.Invoke(this, PlaceDetailsAnswer.Read(response));
         }
+
+        /// <summary>
+        /// Raised with the answer of BeginGetPlaceDetailsAsync; the map raises it on as its own
+        /// GetPlaceDetailsCompleted.
+        /// </summary>
+        internal event EventHandler<Events.GetPlaceDetailsCompletedEventArgs> GetPlaceDetailsCompleted;
     }
 }

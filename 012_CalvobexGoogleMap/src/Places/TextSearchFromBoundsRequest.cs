@@ -1,5 +1,4 @@
 using System;
-using Calvobex.GoogleMap.Utilities;
 
 namespace Calvobex.GoogleMap.Places;
 
@@ -25,13 +24,13 @@ public class TextSearchFromBoundsRequest : TextSearchRequest
         Bounds = bounds;
     }
 
-    internal override string GetUrl(uint version)
+    internal override string ToJson(uint version)
     {
-        string url = base.GetUrl(version);
+        string url = base.ToJson(version);
 
         // Invariant formatting keeps a dot as the decimal separator whatever the current culture,
         // so coordinates never come out as "48,5".
-        url += FormattableString.Invariant($"&restriction_type=bounds&lat1={Bounds.MinLat}&long1={Bounds.MinLon}&lat2={Bounds.MaxLat}&long2={Bounds.MaxLon}");
+        url += FormattableString.Invariant($"&restriction_type=bounds&lat1={Bounds.South}&long1={Bounds.West}&lat2={Bounds.North}&long2={Bounds.East}");
 
         return url;
     }

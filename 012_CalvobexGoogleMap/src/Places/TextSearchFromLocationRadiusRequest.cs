@@ -1,5 +1,4 @@
 using System;
-using Calvobex.GoogleMap.Utilities;
 
 namespace Calvobex.GoogleMap.Places;
 
@@ -45,9 +44,9 @@ public class TextSearchFromLocationRadiusRequest : TextSearchRequest
         ArgumentValidator.AssertIsPositive(Radius, nameof(Radius));
     }
 
-    internal override string GetUrl(uint version)
+    internal override string ToJson(uint version)
     {
-        string url = base.GetUrl(version);
+        string url = base.ToJson(version);
 
         // Invariant formatting matters here because the comma already separates latitude from
         // longitude; a culture decimal comma would break the pair.

@@ -1,5 +1,4 @@
 using System;
-using Calvobex.GoogleMap.Utilities;
 
 namespace Calvobex.GoogleMap.Places;
 
@@ -32,14 +31,13 @@ public abstract class TextSearchRequest : PlaceRequest
 
     public override void Validate()
     {
-        base.Validate();
 
         ArgumentValidator.AssertNotNull(Query, nameof(Query));
     }
 
-    internal override string GetUrl(uint version)
+    internal override string ToJson(uint version)
     {
-        string url = base.GetUrl(version);
+        string url = base.ToJson(version);
 
         // Query is appended as given, without escaping.
         url += $"&query={Query}";

@@ -61,14 +61,6 @@ namespace Calvobex.GoogleMap.Proxies
             this.password = new ThreadSafeValue<string>(proxySettings.Password);
         }
 
-        internal ProxySettings(Calvobex.Shared.Proxies.ProxySettings proxySettings)
-        {
-            this.host = new ThreadSafeValue<string>(proxySettings.Host);
-            this.port = new ThreadSafeValue<int>(proxySettings.Port);
-            this.userName = new ThreadSafeValue<string>(proxySettings.UserName);
-            this.password = new ThreadSafeValue<string>(proxySettings.Password);
-        }
-
         #endregion // Constructors
 
         #region Properties

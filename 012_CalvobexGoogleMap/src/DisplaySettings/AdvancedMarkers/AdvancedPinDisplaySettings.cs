@@ -16,7 +16,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers
         /// <summary>
         /// The default constructor for this class.
         /// </summary>
-        public AdvancedPinDisplaySettings() : base(EFeatureType.AdvancedPinMarker,
+        public AdvancedPinDisplaySettings() : base(EFeatureType.AdvancedPin,
             CalvobexColor.OrangeRed)
         {
             // Red border with an orange-red background passed to the base, and the glyph hidden by

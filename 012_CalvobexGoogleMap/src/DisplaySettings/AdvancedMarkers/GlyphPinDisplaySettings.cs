@@ -16,7 +16,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers
         /// <summary>
         /// The default constructor for this class.
         /// </summary>
-        public GlyphPinDisplaySettings() : base(EFeatureType.GlyphPinMarker,
+        public GlyphPinDisplaySettings() : base(EFeatureType.GlyphPin,
             CalvobexColor.Orange)
         {
             BorderColor = CalvobexColor.Brown;

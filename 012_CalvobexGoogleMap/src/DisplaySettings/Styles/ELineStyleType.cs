@@ -4,6 +4,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Styles {
     /// </summary>
     public enum ELineStyleType {
         Solid,
-        Dash
+        Dash,
+        None
     }
 }

@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
             // The field is written before the loop, so GetShowDescription reports the new value
             // even while pins are still being updated or if an update throws part way.
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetShowDescriptionAsync(featureIndex: featureIndex, showDescription: showDescription);                
+                await this.Collection.SetShowDescriptionAsync(featureIndex, showDescription: showDescription);                
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
             // Like the other setters, this sends one call per pin and awaits each before starting
             // the next, so on a layer of 500 pins the caller waits for 500 calls in sequence.
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetInspectableAsync(featureIndex: featureIndex, inspectable: inspectable);
+                await this.Collection.SetInspectableAsync(featureIndex, inspectable: inspectable);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             this._clickable = clickable;
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetClickableAsync(featureIndex: featureIndex, clickable: clickable);
+                await this.Collection.SetClickableAsync(featureIndex, clickable: clickable);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             this._doubleClickable = doubleClickable;
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetDoubleClickableAsync(featureIndex: featureIndex, doubleClickable: doubleClickable);
+                await this.Collection.SetDoubleClickableAsync(featureIndex, doubleClickable: doubleClickable);
         }
     
         /// <summary>
@@ -134,7 +134,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             this._visible = visible;
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetVisibleAsync(featureIndex: featureIndex, visible: visible);
+                await this.Collection.SetVisibleAsync(featureIndex, visible: visible);
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
             // negative number.
             this._zIndex = zIndex;
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetZIndexAsync(featureIndex: featureIndex, zIndex: zIndex);
+                await this.Collection.SetZIndexAsync(featureIndex, zIndex: zIndex);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             this._draggable = draggable;
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetDraggableAsync(featureIndex: featureIndex, draggable: draggable);
+                await this.Collection.SetDraggableAsync(featureIndex, draggable: draggable);
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// <returns>The default feature display settings.</returns>
         public AdvancedPinDisplaySettings GetDisplaySettings()
         {
-            return this.displaySettings;
+            return (AdvancedPinDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Normal);
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             // Only layers backed by the map API accept style changes; the check runs before the
             // stored default is touched, so a rejected call leaves the old settings in place.
-            if (this._inApi == false)
+            if (Map.HasMapId == false)
                 throw new FeatureLayerNotSupportedException();
 
             // The layer default is stored first because each pin below is then reset with null
@@ -216,7 +216,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
             this.SetDisplaySettings(displayMode: EFeatureDisplayMode.Normal, displaySettings: displaySettings);
 
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetDisplaySettingsAsync(featureIndex: featureIndex, mode: EFeatureDisplayMode.Normal, displaySettings: null);
+                await this.Collection.SetDisplaySettingsAsync(featureIndex, displayMode: EFeatureDisplayMode.Normal, displaySettings: null);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// <returns>The default highlight feature display settings.</returns>
         public AdvancedPinDisplaySettings GetHighlightDisplaySettings()
         {
-            return this.highlightDisplaySettings;
+            return (AdvancedPinDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Highlight);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// </exception>
         public async Task SetHighlightDisplaySettingsAsync(AdvancedPinDisplaySettings displaySettings)
         {
-            if (this._inApi == false)
+            if (Map.HasMapId == false)
                 throw new FeatureLayerNotSupportedException();
 
             // Same order as the normal style: store the highlight default first, then clear each
@@ -246,7 +246,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
             this.SetDisplaySettings(displayMode: EFeatureDisplayMode.Highlight, displaySettings: displaySettings);
 
             for (var featureIndex = 0; featureIndex < this.Collection.Count; featureIndex += 1)
-                await this.Collection.SetDisplaySettingsAsync(featureIndex: featureIndex, mode: EFeatureDisplayMode.Highlight, displaySettings: null);
+                await this.Collection.SetDisplaySettingsAsync(featureIndex, displayMode: EFeatureDisplayMode.Highlight, displaySettings: null);
         }
 
         /// <summary>
@@ -258,16 +258,16 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// Pins start with the default style, and hovering fills them light blue; the optional
         /// control settings are passed through unchanged.
         /// </summary>
-        internal AdvancedPinLayer(GoogleMaps googleMaps, string layerName, object controlSettings = null)
-            : base(googleMaps: googleMaps,
-                  featureLayerType: EFeatureLayerType.AdvancedPin,
-                  layerName: layerName,
-                  displaySettings: new AdvancedPinDisplaySettings(),
-                  highlightDisplaySettings: new AdvancedPinDisplaySettings
+        internal AdvancedPinLayer(Func<Task> checkReadiness, DataClient client, string layerName, object controlSettings = null)
+            : base(checkReadiness, client,
+                  EFeatureLayerType.AdvancedPinLayer,
+                  layerName,
+                  new AdvancedPinDisplaySettings(),
+                  new AdvancedPinDisplaySettings
                   {
-                      FillColor = CalvobexColor.LightBlue,
+                      BackgroundColor = CalvobexColor.LightBlue,
                   },
-                  controlSettings: controlSettings)
+                  controlSettings)
         {
             // Defaults for a new layer: visible, clickable, descriptions shown on hover, stacked
             // at zero; hover highlight, dragging and double-click start off.

@@ -2,9 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers;
-using Calvobex.GoogleMap.Enums;
-using Calvobex.GoogleMap.Enums.Advanced;
-using Calvobex.GoogleMap.Enums.AdvancedMarkers;
 using Calvobex.GoogleMap.Exceptions;
 using Calvobex.GoogleMap.Features.AdvancedMarkers;
 using Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections;
@@ -45,12 +42,12 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// Pins start with the default normal style; the highlight style differs only in its light
         /// green fill.
         /// </summary>
-        internal GlyphPinLayer(EMap map, MapScriptHost scriptHost, string name, object tag = null) : base(map, scriptHost, EFeatureLayerType.GlyphPinLayer,
+        internal GlyphPinLayer(Func<Task> checkReadiness, DataClient client, string name, object tag = null) : base(checkReadiness, client, EFeatureLayerType.GlyphPinLayer,
              name,
              new GlyphPinDisplaySettings(),
              new GlyphPinDisplaySettings()
              {
-                 FillColor = CalvobexColor.LightGreen
+                 BackgroundColor = CalvobexColor.LightGreen
              },
              tag)
         {
@@ -84,7 +81,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetShowDescriptionAsync(bool showDescription)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             // The stored value changes before any pin is updated. If a pin update throws partway
             // through, the getter already reports the new value while later pins keep the old one.
@@ -106,7 +103,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetInspectableAsync(bool inspectable)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             for (int i = 0; i < Collection.Count; i++)
             {
@@ -121,7 +118,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetClickableAsync(bool clickable)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             _clickable = clickable;
 
@@ -138,7 +135,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetDoubleClickableAsync(bool doubleClickable)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             for (int i = 0; i < Collection.Count; i++)
             {
@@ -153,7 +150,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetVisibleAsync(bool visible)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             _isVisible = visible;
 
@@ -170,7 +167,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetZIndexAsync(int zIndex)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             // Negative values are ignored without error: the stored value and every pin keep their
             // previous z-index.
@@ -194,7 +191,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public async Task SetDraggableAsync(bool draggable)
         {
-            RequireNotDisposed();
+            ValidateState();
 
             _draggable = draggable;
 
@@ -206,7 +203,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public GlyphPinDisplaySettings GetDisplaySettings()
         {
-            return _displaySettings as GlyphPinDisplaySettings;
+            return GetDisplaySettings(EFeatureDisplayMode.Normal) as GlyphPinDisplaySettings;
         }
 
         /// <summary>
@@ -216,9 +213,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// </summary>
         public async Task SetDisplaySettingsAsync(GlyphPinDisplaySettings displaySettings)
         {
-            RequireNotDisposed();
+            ValidateState();
 
-            SetFeatureLayerDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
 
             for (int i = 0; i < Collection.Count; i++)
             {
@@ -228,7 +225,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         public GlyphPinDisplaySettings GetHighlightDisplaySettings()
         {
-            return _hilightDisplaySettings as GlyphPinDisplaySettings;
+            return GetDisplaySettings(EFeatureDisplayMode.Highlight) as GlyphPinDisplaySettings;
         }
 
         /// <summary>
@@ -236,9 +233,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// </summary>
         public async Task SetHighlightDisplaySettingsAsync(GlyphPinDisplaySettings displaySettings)
         {
-            RequireNotDisposed();
+            ValidateState();
 
-            SetFeatureLayerDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
 
             for (int i = 0; i < Collection.Count; i++)
             {

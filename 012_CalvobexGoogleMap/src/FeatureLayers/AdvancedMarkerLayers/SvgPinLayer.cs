@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Calvobex.GoogleMap.Data;
 using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers;
-using Calvobex.GoogleMap.Enumerations;
 using Calvobex.GoogleMap.Exceptions;
 using Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections;
 using Newtonsoft.Json.Linq;
@@ -200,7 +199,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// The cast assumes DisplaySettings always holds an SvgPinDisplaySettings, which the
         /// constructor provides for both modes.
         /// </summary>
-        public SvgPinDisplaySettings GetDisplaySettings() => (SvgPinDisplaySettings) DisplaySettings;
+        public SvgPinDisplaySettings GetDisplaySettings() => (SvgPinDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Normal);
 
         #endregion
 
@@ -213,13 +212,13 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             // Only the layer's normal settings are replaced here; each pin then re-applies the
             // normal mode from the layer instead of getting the object passed in.
-            TrySetDefaultDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
             for (var i = 0; i < Collection.Count; i++)
             {
                 // Pins are updated one at a time and each call is awaited, so if one throws, the
                 // pins after it keep their old styling while the layer already holds the new
                 // settings.
-                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
             }
         }
         
@@ -227,7 +226,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
 
         #region "Property-related: Get"
 
-        public SvgPinDisplaySettings GetHighlightDisplaySettings() => (SvgPinDisplaySettings) HighlightDisplaySettings;
+        public SvgPinDisplaySettings GetHighlightDisplaySettings() => (SvgPinDisplaySettings) GetDisplaySettings(EFeatureDisplayMode.Highlight);
 
         #endregion
 
@@ -240,10 +239,10 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             // Same as the normal mode, but only the highlight settings are replaced and re-applied
             // to each pin.
-            TrySetDefaultDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
             for (var i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
             }
         }
 
@@ -255,10 +254,10 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         /// </summary>
         public SvgPinCollection Collection { get; private set; }
 
-        internal SvgPinLayer(GoogleMapForm googleMapForm, JObject response, string id, object tag = null) :
-                base(googleMapForm,
-                    response,
-                    EFeatureLayerType.SvgPin,
+        internal SvgPinLayer(System.Func<Task> checkReadiness, DataClient client, string id, object tag = null) :
+                base(checkReadiness,
+                    client,
+                    EFeatureLayerType.SvgPinLayer,
                     id,
                     new SvgPinDisplaySettings(),
                     new SvgPinDisplaySettings(),
@@ -266,7 +265,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             // The support check runs before Collection is created, so an unsupported map throws
             // before any pin collection exists for this layer.
-            FeatureLayerNotSupportedException.ThrowIfCannotSupportSvgPin(GoogleMapForm);
+            FeatureLayerNotSupportedException.ThrowIfCannotSupportSvgPin(Map.HasMapId);
             Collection = new SvgPinCollection(this);
         }
 

@@ -436,51 +436,51 @@ public sealed class FeatureLayerCollection
         {
             case EFeatureLayerType.HeatmapLayer:
                 var heatmap = (HeatmapLayer)layer;
-                await heatmap.Collection.ClearAsync();
+                await heatmap.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.PolylineLayer:
                 var polyline = (PolylineLayer)layer;
-                await polyline.Collection.ClearAsync();
+                await polyline.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.PolygonLayer:
                 var polygon = (PolygonLayer)layer;
-                await polygon.Collection.ClearAsync();
+                await polygon.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.CircleLayer:
                 var circle = (CircleLayer)layer;
-                await circle.Collection.ClearAsync();
+                await circle.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.RectangleLayer:
                 var rectangle = (RectangleLayer)layer;
-                await rectangle.Collection.ClearAsync();
+                await rectangle.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.IconLayer:
                 var icon = (MarkerLayers.IconLayer)layer;
-                await icon.Collection.ClearAsync();
+                await icon.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.BubblePinLayer:
                 var bubblePin = (MarkerLayers.BubblePinLayer)layer;
-                await bubblePin.Collection.ClearAsync();
+                await bubblePin.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.FoamPinLayer:
                 var foamPin = (MarkerLayers.FoamPinLayer)layer;
-                await foamPin.Collection.ClearAsync();
+                await foamPin.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.BallPinLayer:
                 var ballPin = (MarkerLayers.BallPinLayer)layer;
-                await ballPin.Collection.ClearAsync();
+                await ballPin.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.AdvancedPinLayer:
                 var advancedPin = (AdvancedMarkerLayers.AdvancedPinLayer)layer;
-                await advancedPin.Collection.ClearAsync();
+                await advancedPin.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.SvgPinLayer:
                 var svgPin = (AdvancedMarkerLayers.SvgPinLayer)layer;
-                await svgPin.Collection.ClearAsync();
+                await svgPin.Collection.RemoveAllAsync();
                 break;
             case EFeatureLayerType.GlyphPinLayer:
                 var glyphPin = (AdvancedMarkerLayers.GlyphPinLayer)layer;
-                await glyphPin.Collection.ClearAsync();
+                await glyphPin.Collection.RemoveAllAsync();
                 break;
             default:
                 // Thrown before the dictionary entry is removed, so an unsupported layer stays in

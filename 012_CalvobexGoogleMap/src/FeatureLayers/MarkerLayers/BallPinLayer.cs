@@ -36,7 +36,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // changed.
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelShowDescriptionAsync(i, showDescription);
+                await Collection.SetShowDescriptionAsync(i, showDescription);
             }
         }
 
@@ -53,7 +53,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelInspectableAsync(i, inspectable);
+                await Collection.SetInspectableAsync(i, inspectable);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelClickableAsync(i, clickable);
+                await Collection.SetClickableAsync(i, clickable);
             }
         }
 
@@ -87,7 +87,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelDoubleClickableAsync(i, doubleClickable);
+                await Collection.SetDoubleClickableAsync(i, doubleClickable);
             }
         }
 
@@ -104,7 +104,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelVisibleAsync(i, visible);
+                await Collection.SetVisibleAsync(i, visible);
             }
         }
 
@@ -125,7 +125,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelZIndexAsync(i, zIndex);
+                await Collection.SetZIndexAsync(i, zIndex);
             }
         }
 
@@ -142,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelDraggableAsync(i, draggable);
+                await Collection.SetDraggableAsync(i, draggable);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             // Returns a copy, so editing the result does not restyle the layer; call
             // SetDisplaySettingsAsync to apply changes.
-            return (BallPinDisplaySettings)DisplaySettings.Copy();
+            return (BallPinDisplaySettings)DisplaySettings.Clone();
         }
 
         public async Task SetDisplaySettingsAsync(BallPinDisplaySettings displaySettings)
@@ -163,13 +163,13 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelDisplaySettingsAsync(i, EFeatureDisplayMode.Normal);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
             }
         }
 
         public BallPinDisplaySettings GetHighlightDisplaySettings()
         {
-            return (BallPinDisplaySettings)HighlightDisplaySettings.Copy();
+            return (BallPinDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Highlight).Clone();
         }
 
         public async Task SetHighlightDisplaySettingsAsync(BallPinDisplaySettings displaySettings)
@@ -181,7 +181,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             for (int i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetModelDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
             }
         }
 
@@ -193,8 +193,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <summary>
         /// Highlight style defaults to a light blue fill, the normal style to default settings.
         /// </summary>
-        internal BallPinLayer(MapHost map, MapFeatureLayers featureLayers, string id,
-            object tag = null) : base(map, featureLayers, EFeatureLayerType.BallPin,
+        internal BallPinLayer(System.Func<Task> checkReadiness, DataClient client, string id,
+            object tag = null) : base(checkReadiness, client, EFeatureLayerType.BallPinLayer,
             id, new BallPinDisplaySettings(), new BallPinDisplaySettings
             {
                 FillColor = CalvobexColor.LightBlue

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Calvobex.GoogleMap.Data;
-using Calvobex.GoogleMap.Data.Layers;
 using Calvobex.GoogleMap.CalvobexData;
 using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.DisplaySettings.Markers;
@@ -49,8 +48,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="layerManager">Layer manager of the map.</param>
         /// <param name="name">A layer can be retrieved from the layer manager by its name.</param>
         /// <param name="tag">Custom data can be added to the layer via the tag.</param>
-        internal BubblePinLayer(GMap map, LayerManager layerManager, string name, object tag = null)
-            : base(map, layerManager, EFeatureLayerType.BubblePoint, name, new BubblePinDisplaySettings(),
+        internal BubblePinLayer(System.Func<Task> checkReadiness, DataClient client, string name, object tag = null)
+            : base(checkReadiness, client, EFeatureLayerType.BubblePinLayer, name, new BubblePinDisplaySettings(),
                 new BubblePinDisplaySettings { FillColor = CalvobexColor.LightBlue }, tag)
         {
             // The collection is created after the base constructor has run and receives this
@@ -76,7 +75,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             // This is called before any state changes, in the same way as in every other setter
             // and getter of the layer.
-            OnFeatureError();
+            ValidateState();
 
             _showDescription = showDescription;
 
@@ -101,7 +100,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="inspectable">True, if the features are inspectable; otherwise, false.</param>
         public async Task SetInspectableAsync(bool inspectable)
         {
-            OnFeatureError();
+            ValidateState();
 
             _inspectable = inspectable;
 
@@ -123,7 +122,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="clickable">Marker layer's clickable property.</param>
         public async Task SetClickableAsync(bool clickable)
         {
-            OnFeatureError();
+            ValidateState();
 
             _clickable = clickable;
 
@@ -145,7 +144,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="doubleClickable">True, if the layer is double clickable; otherwise, false.</param>
         public async Task SetDoubleClickableAsync(bool doubleClickable)
         {
-            OnFeatureError();
+            ValidateState();
 
             _doubleClickable = doubleClickable;
 
@@ -167,7 +166,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="visible">True/false: visible/invisible.</param>
         public async Task SetVisibleAsync(bool visible)
         {
-            OnFeatureError();
+            ValidateState();
 
             _visible = visible;
 
@@ -189,7 +188,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="zIndex">z-index</param>
         public async Task SetZIndexAsync(int zIndex)
         {
-            OnFeatureError();
+            ValidateState();
 
             // Negative values return before the cached field or any pin is touched, so a rejected
             // call leaves the layer and its pins unchanged.
@@ -219,7 +218,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="draggable">True, if the marker layer is draggable; otherwise, false.</param>
         public async Task SetDraggableAsync(bool draggable)
         {
-            OnFeatureError();
+            ValidateState();
 
             _draggable = draggable;
 
@@ -236,12 +235,12 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <returns>Display settings of the layer.</returns>
         public BubblePinDisplaySettings GetDisplaySettings()
         {
-            OnFeatureError();
+            ValidateState();
 
             // A clone is returned so that edits made by the caller do not reach the layer's
             // settings; changes take effect only through SetDisplaySettingsAsync, which also
             // pushes them to every pin.
-            return (BubblePinDisplaySettings)_normalDisplaySettings.Clone();
+            return (BubblePinDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Normal).Clone();
         }
 
         /// <summary>
@@ -250,11 +249,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="displaySettings">Display settings of the marker collection.</param>
         public async Task SetDisplaySettingsAsync(BubblePinDisplaySettings displaySettings)
         {
-            OnFeatureError();
+            ValidateState();
 
             // The layer settings must be stored before the loop runs, because the per-pin update
             // relies on the layer holding the new settings.
-            SetLayerDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
 
             for (int i = 0; i < Collection.Count; i++)
                 await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
@@ -269,11 +268,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <returns>Display settings of the layer.</returns>
         public BubblePinDisplaySettings GetHighlightDisplaySettings()
         {
-            OnFeatureError();
+            ValidateState();
 
             // A clone is returned for the same reason as the normal settings, so the highlighted
             // style changes only through SetHighlightDisplaySettingsAsync.
-            return (BubblePinDisplaySettings)_highlightDisplaySettings.Clone();
+            return (BubblePinDisplaySettings)GetDisplaySettings(EFeatureDisplayMode.Highlight).Clone();
         }
 
         /// <summary>
@@ -282,9 +281,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="displaySettings">Display settings of the layer.</param>
         public async Task SetHighlightDisplaySettingsAsync(BubblePinDisplaySettings displaySettings)
         {
-            OnFeatureError();
+            ValidateState();
 
-            SetLayerDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
+            SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
 
             for (int i = 0; i < Collection.Count; i++)
                 await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);

@@ -56,8 +56,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         #region ==================== Constructor ====================
         /// <inheritdoc cref="FeatureLayer(WinFormsMap, EFeatureLayerType, string, object)"/>
-        internal FoamPinLayer(WinFormsMap map, string layerId, object tag = null)
-            : base(map, EFeatureLayerType.FoamPin, layerId, new FoamPinDisplaySettings(),
+        internal FoamPinLayer(Func<Task> checkReadiness, DataClient client, string layerId, object tag = null)
+            : base(checkReadiness, client, EFeatureLayerType.FoamPinLayer, layerId, new FoamPinDisplaySettings(),
                 new FoamPinDisplaySettings { FillColor = CalvobexColor.LightBlue }, tag)
         {
             // These starting values are what the getters return before any setter is called:
@@ -96,7 +96,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             // This runs before anything is assigned, so if it throws, both the layer value and
             // every marker stay as they were.
-            CheckState();
+            ValidateState();
             // The field is updated before the loop. If a marker update throws partway through, the
             // layer reports the new value while only the markers before the failing index have it.
             _clickable = clickable;
@@ -125,7 +125,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="doubleClickable">Set this to true to make it double clickable</param>
         public async Task SetDoubleClickableAsync(bool doubleClickable)
         {
-            CheckState();
+            ValidateState();
             _doubleClickable = doubleClickable;
             for (var i = 0; i < Collection.Count; i++)
             {
@@ -148,7 +148,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="visible">Set this to true to make it visible</param>
         public async Task SetVisibleAsync(bool visible)
         {
-            CheckState();
+            ValidateState();
             _visible = visible;
             for (var i = 0; i < Collection.Count; i++)
             {
@@ -171,7 +171,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="zIndex">New Z index</param>
         public async Task SetZIndexAsync(int zIndex)
         {
-            CheckState();
+            ValidateState();
             // A negative value returns here before the field or any marker changes, so the layer
             // keeps its previous Z index. Because of this, int.MinValue from the constructor can
             // never be set again through this method once a non-negative value has replaced it.
@@ -205,7 +205,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="draggable">Set this to true to make it draggable</param>
         public async Task SetDraggableAsync(bool draggable)
         {
-            CheckState();
+            ValidateState();
             _draggable = draggable;
             for (var i = 0; i < Collection.Count; i++)
             {
@@ -228,7 +228,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="showDescription">Set this to true to make it show descriptions</param>
         public async Task SetShowDescriptionAsync(bool showDescription)
         {
-            CheckState();
+            ValidateState();
             _showDescription = showDescription;
             for (var i = 0; i < Collection.Count; i++)
             {
@@ -251,7 +251,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="inspectable">Boolean value indicating new Inspectable</param>
         public async Task SetInspectableAsync(bool inspectable)
         {
-            CheckState();
+            ValidateState();
             _inspectable = inspectable;
             for (var i = 0; i < Collection.Count; i++)
             {
@@ -267,7 +267,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             // The base getter's result is cast with "as", so a value that is not a
             // FoamPinDisplaySettings comes back as null rather than throwing.
-            return base.GetDisplaySettings() as FoamPinDisplaySettings;
+            return base.GetDisplaySettings(EFeatureDisplayMode.Normal) as FoamPinDisplaySettings;
         }
 
         /// <summary>
@@ -276,13 +276,13 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="displaySettings">New DisplaySettings</param>
         public async Task SetDisplaySettingsAsync(FoamPinDisplaySettings displaySettings)
         {
-            CheckState();
+            ValidateState();
             // The layer's Default settings are stored before the loop. Each marker is then updated
             // with null as its own settings, in index order.
-            base.SetDisplaySettings(EFeatureDisplayMode.Default, displaySettings);
+            base.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
             for (var i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetSettingsAsync(i, EFeatureDisplayMode.Default, null);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Normal, null);
             }
         }
 
@@ -295,7 +295,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             // The same "as" cast applies here: highlight settings of another type come back as
             // null.
-            return base.GetHightlightDisplaySettings() as FoamPinDisplaySettings;
+            return base.GetDisplaySettings(EFeatureDisplayMode.Highlight) as FoamPinDisplaySettings;
         }
 
         /// <summary>
@@ -305,14 +305,14 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="displaySettings">New DisplaySettings</param>
         public async Task SetHighlightDisplaySettingsAsync(FoamPinDisplaySettings displaySettings)
         {
-            CheckState();
+            ValidateState();
             // The Highlight settings are stored before any marker is touched. Each marker then
             // gets the Highlight mode with null settings, the same way SetDisplaySettingsAsync
             // treats Default.
             base.SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
             for (var i = 0; i < Collection.Count; i++)
             {
-                await Collection.SetSettingsAsync(i, EFeatureDisplayMode.Highlight, null);
+                await Collection.SetDisplaySettingsAsync(i, EFeatureDisplayMode.Highlight, null);
             }
         }
         #endregion

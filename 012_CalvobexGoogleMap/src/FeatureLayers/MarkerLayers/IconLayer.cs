@@ -34,7 +34,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="showDescription">Показывать ли описание иконок слоя</param>
 		public async Task SetShowDescriptionAsync(bool showDescription)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			// The layer value is stored before the loop, so a getter call made while the awaited
 			// icon updates are still running already returns the new value.
@@ -67,7 +67,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="inspectable">Возможен ли осмотр иконок слоя</param>
 		public async Task SetInspectableAsync(bool inspectable)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			this.inspectable = inspectable;
 
@@ -92,7 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="clickable">Возможен ли и кликабельность иконок слоя</param>
 		public async Task SetClickableAsync(bool clickable)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			this.clickable = clickable;
 
@@ -117,7 +117,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="doubleClickable">Возможна ли реакция слоя на двойной щелчок по иконке</param>
 		public async Task SetDoubleClickableAsync(bool doubleClickable)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			this.doubleClickable = doubleClickable;
 
@@ -142,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="visible">Видно ли слой на карте</param>
 		public async Task SetVisibleAsync(bool visible)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			this.visible = visible;
 
@@ -169,7 +169,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		{
 			// Every setter calls this check before it stores anything, so when the check stops the
 			// call, neither the layer value nor any icon changes.
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			// A negative z-index is ignored without an error. The stored layer value stays as it
 			// was and no icon is updated, so GetZIndex keeps returning the previous value.
@@ -201,7 +201,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="draggable">Можно ли двигать иконки слоя</param>
 		public async Task SetDraggableAsync(bool draggable)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			this.draggable = draggable;
 
@@ -225,7 +225,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 			// The cast returns null if the base stores settings of another type. The constructor
 			// always passes IconDisplaySettings, so that happens only if they are later replaced
 			// with a different type.
-			return base.DisplaySettings as IconDisplaySettings;
+			return base.GetDisplaySettings(EFeatureDisplayMode.Normal) as IconDisplaySettings;
 		}
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="displaySettings">Детали отображения иконок в обычном режиме</param>
 		public async Task SetDisplaySettingsAsync(IconDisplaySettings displaySettings)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			// The layer settings are stored first. Each icon is then given null, which appears to
 			// make it fall back to this layer-level style rather than keep its own copy, so a
@@ -253,7 +253,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <returns>Детали отображения иконок в режиме подсветки</returns>
 		public IconDisplaySettings GetHighlightDisplaySettings()
 		{
-			return base.HighlightDisplaySettings as IconDisplaySettings;
+			return GetDisplaySettings(EFeatureDisplayMode.Highlight) as IconDisplaySettings;
 		}
 
 		/// <summary>
@@ -262,7 +262,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// <param name="displaySettings">Детали отображения иконок в режиме подсветки</param>
 		public async Task SetHighlightDisplaySettingsAsync(IconDisplaySettings displaySettings)
 		{
-			base.InvokeIfIsOnMapTask();
+			ValidateState();
 
 			SetDisplaySettings(EFeatureDisplayMode.Highlight, displaySettings);
 
@@ -274,8 +274,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 			}
 		}
 
-		internal IconLayer(GmapHtmlFileWebForm mapForm, HtmlMap htmlMap, string name, object tag = null)
-			: base(mapForm, htmlMap, EFeatureLayerType.Icon, name, new IconDisplaySettings(), new IconDisplaySettings(), tag)
+		internal IconLayer(System.Func<Task> checkReadiness, DataClient client, string name, object tag = null)
+			: base(checkReadiness, client, EFeatureLayerType.IconLayer, name, new IconDisplaySettings(), new IconDisplaySettings(), tag)
 		{
 			// These are the defaults of a new layer: everything is shown and interactive except
 			// dragging, and the z-index starts at 0.

@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         /// Constructors left without a collision behaviour use REQUIRED; those without an altitude
         /// use 0.0.
         /// </summary>
-        public AdvancedPin(double lat, double lng, string description) : base(EFeatureType.AdvancedPin, lat, lng, description, ECollisionBehavior.REQUIRED, 0.0)
+        public AdvancedPin(double lat, double lng, string description) : base(EFeatureType.AdvancedPin, lat, lng, description, ECollisionBehavior.Required, 0.0)
         {
         }
 
@@ -17,7 +17,7 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         {
         }
 
-        public AdvancedPin(double lat, double lng, string description, double altitude) : base(EFeatureType.AdvancedPin, lat, lng, description, ECollisionBehavior.REQUIRED, altitude)
+        public AdvancedPin(double lat, double lng, string description, double altitude) : base(EFeatureType.AdvancedPin, lat, lng, description, ECollisionBehavior.Required, altitude)
         {
         }
 
@@ -29,6 +29,6 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         /// Hides the base GetDisplaySettings with a typed result; the cast throws
         /// InvalidCastException if the stored settings are not AdvancedPinDisplaySettings.
         /// </summary>
-        public AdvancedPinDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => (AdvancedPinDisplaySettings)base.GetDisplaySettings(displayMode);
+        public AdvancedPinDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => (AdvancedPinDisplaySettings)base.GetFeatureDisplaySettings(displayMode);
     }
 }

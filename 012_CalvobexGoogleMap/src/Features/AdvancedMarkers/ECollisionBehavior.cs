@@ -1,6 +1,5 @@
 namespace Calvobex.GoogleMap.Features.AdvancedMarkers {
     using Calvobex.GoogleMap.Features.AdvancedMarkers;
-    using Calvobex.GoogleMap.Features.AdvancedMarkers.Contents;
 
     /// <summary>
     /// Options for how an advanced marker behaves when it collides with other markers.

@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         /// Same defaults as the other pins: REQUIRED collision behaviour and altitude 0.0 when not
         /// given.
         /// </summary>
-        public GlyphPin(double lat, double lng, string description) : base(EFeatureType.GlyphPin, lat, lng, description, ECollisionBehavior.REQUIRED, 0.0)
+        public GlyphPin(double lat, double lng, string description) : base(EFeatureType.GlyphPin, lat, lng, description, ECollisionBehavior.Required, 0.0)
         {
         }
 
@@ -17,7 +17,7 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         {
         }
 
-        public GlyphPin(double lat, double lng, string description, double altitude) : base(EFeatureType.GlyphPin, lat, lng, description, ECollisionBehavior.REQUIRED, altitude)
+        public GlyphPin(double lat, double lng, string description, double altitude) : base(EFeatureType.GlyphPin, lat, lng, description, ECollisionBehavior.Required, altitude)
         {
         }
 
@@ -29,6 +29,6 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         /// Hides the base method; the cast throws InvalidCastException if the settings for this
         /// mode are not GlyphPinDisplaySettings.
         /// </summary>
-        public GlyphPinDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => (GlyphPinDisplaySettings)base.GetDisplaySettings(displayMode);
+        public GlyphPinDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => (GlyphPinDisplaySettings)base.GetFeatureDisplaySettings(displayMode);
     }
 }

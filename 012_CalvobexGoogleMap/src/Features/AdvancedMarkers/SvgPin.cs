@@ -9,19 +9,19 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         /// Defaults to REQUIRED collision behaviour and altitude 0.0; the type passed to the base
         /// is SVGPin.
         /// </summary>
-        public SvgPin(double lat, double lng, string description) : base(EFeatureType.SVGPin, lat, lng, description, ECollisionBehavior.REQUIRED, 0.0)
+        public SvgPin(double lat, double lng, string description) : base(EFeatureType.SvgPin, lat, lng, description, ECollisionBehavior.Required, 0.0)
         {
         }
 
-        public SvgPin(double lat, double lng, string description, ECollisionBehavior collisionBehavior) : base(EFeatureType.SVGPin, lat, lng, description, collisionBehavior, 0.0)
+        public SvgPin(double lat, double lng, string description, ECollisionBehavior collisionBehavior) : base(EFeatureType.SvgPin, lat, lng, description, collisionBehavior, 0.0)
         {
         }
 
-        public SvgPin(double lat, double lng, string description, double altitude) : base(EFeatureType.SVGPin, lat, lng, description, ECollisionBehavior.REQUIRED, altitude)
+        public SvgPin(double lat, double lng, string description, double altitude) : base(EFeatureType.SvgPin, lat, lng, description, ECollisionBehavior.Required, altitude)
         {
         }
 
-        public SvgPin(double lat, double lng, string description, ECollisionBehavior collisionBehavior, double altitude) : base(EFeatureType.SVGPin, lat, lng, description, collisionBehavior, altitude)
+        public SvgPin(double lat, double lng, string description, ECollisionBehavior collisionBehavior, double altitude) : base(EFeatureType.SvgPin, lat, lng, description, collisionBehavior, altitude)
         {
         }
 
@@ -29,6 +29,6 @@ namespace Calvobex.GoogleMap.Features.AdvancedMarkers
         /// Hides the base method; the cast throws InvalidCastException if the settings for this
         /// mode are not SvgPinDisplaySettings.
         /// </summary>
-        public SvgPinDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => (SvgPinDisplaySettings)base.GetDisplaySettings(displayMode);
+        public SvgPinDisplaySettings GetDisplaySettings(EFeatureDisplayMode displayMode) => (SvgPinDisplaySettings)base.GetFeatureDisplaySettings(displayMode);
     }
 }

@@ -56,7 +56,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		{
 			// Every public entry point calls this first, before any index is checked or any script
 			// call is made.
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.PlotCircleAsync(circle);
 		}
@@ -67,13 +67,13 @@ namespace Calvobex.GoogleMap.Features.Collections
 		public async Task AddAsync(Circle circle, EFeatureDisplayMode displayMode,
 			CircleDisplaySettings displaySettings, CircleDisplaySettings highlightDisplaySettings)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			// Both settings are stored before DisplayMode is set and before plotting, so
 			// PlotCircleAsync picks the settings for the chosen mode. A null here leaves that mode
 			// to fall back to the layer's settings.
-			circle.bxpyo(EFeatureDisplayMode.Default, displaySettings);
-			circle.bxpyo(EFeatureDisplayMode.Highlighted, highlightDisplaySettings);
+			circle.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+			circle.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
 			// This must precede PlotCircleAsync, which reads DisplayMode to choose which settings
 			// to send.
@@ -90,7 +90,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		public async Task SetDisplaySettingsAsync(int circleIndex, EFeatureDisplayMode displayMode,
 			CircleDisplaySettings displaySettings)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.ApplyDisplaySettingsAsync(circleIndex, displayMode, displaySettings);
 		}
@@ -103,7 +103,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// Circle feature.</param>
 		public async Task SetDisplayModeAsync(int circleIndex, EFeatureDisplayMode displayMode)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			// The mode is changed locally first, because RefreshDisplaySettingsAsync sends the
 			// settings for the circle's current mode.
@@ -120,7 +120,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="lng">Longitude to set.</param>
 		public async Task SetCenterAsync(int circleIndex, double lat, double lng)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleCenterAsync(circleIndex, lat, lng);
 		}
@@ -132,7 +132,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="radius">Value to set the Radius to.</param>
 		public async Task SetRadiusAsync(int circleIndex, double radius)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleRadiusAsync(circleIndex, radius);
 		}
@@ -143,7 +143,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="circleIndex">0-based index of the circle.</param>
 		public async Task RemoveAsync(int circleIndex)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.RemoveCircleAsync(circleIndex);
 		}
@@ -153,7 +153,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// </summary>
 		public async Task RemoveAllAsync()
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.RemoveAllCirclesAsync();
 		}
@@ -165,7 +165,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="inspectable">true to set the Circle to Inspectable, false otherwise.</param>
 		public async Task SetInspectableAsync(int circleIndex, bool inspectable)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleInspectableAsync(circleIndex, inspectable);
 		}
@@ -177,7 +177,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="clickable">true to speficy the Circle should be Clickable, false otherwise.</param>
 		public async Task SetClickableAsync(int circleIndex, bool clickable)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleClickableAsync(circleIndex, clickable);
 		}
@@ -189,7 +189,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="doubleClickable">true to set the Circle feature as DoubleClickable, false otherwise.</param>
 		public async Task SetDoubleClickableAsync(int circleIndex, bool doubleClickable)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleDoubleClickableAsync(circleIndex, doubleClickable);
 		}
@@ -201,7 +201,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="visible">true to make the Circle feature Visible, false otherwise.</param>
 		public async Task SetVisibleAsync(int circleIndex, bool visible)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleVisibleAsync(circleIndex, visible);
 		}
@@ -213,7 +213,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="zIndex">ZIndex value to set.</param>
 		public async Task SetZIndexAsync(int circleIndex, int zIndex)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			// A negative index returns silently, with no script call and no exception. The other
 			// setters have no such check, and an index at or above Count still goes through.
@@ -232,7 +232,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="draggable">true to set the Circle feature as Draggable, false otherwise.</param>
 		public async Task SetDraggableAsync(int circleIndex, bool draggable)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleDraggableAsync(circleIndex, draggable);
 		}
@@ -244,7 +244,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="editable">true to set the Circle feature as Editable, false otherwise.</param>
 		public async Task SetEditableAsync(int circleIndex, bool editable)
 		{
-			this.ParentLayer.inxyx.Invoke();
+			this.ParentLayer.CheckReadiness.Invoke();
 
 			await this.SetCircleEditableAsync(circleIndex, editable);
 		}
@@ -267,7 +267,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 				// The layer's settings for the same display mode are used only when the circle has
 				// none of its own. The result must be a CircleDisplaySettings, or displaySettings
 				// stays null and the property reads below fail.
-				displaySettings = this.ParentLayer.siqgi(circle.DisplayMode) as CircleDisplaySettings;
+				displaySettings = this.ParentLayer.GetDisplaySettings(circle.DisplayMode) as CircleDisplaySettings;
 			}
 
 			// Both colors are turned into CSS strings here because the script receives them as
@@ -293,7 +293,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 			// The circle is added to the list only after this call completes. If the call throws,
 			// the list is unchanged. While it runs, Count equals the index the new circle will
 			// get, e.g. with 3 circles already present the new one becomes index 3.
-			await this.ParentLayer.inxyx.mmvxx("PlotCircle",
+			await this.ParentLayer.Client.FeatureLayerAsync("PlotCircle",
 				this.ParentLayer.Id,
 				circle.Center.Lat,
 				circle.Center.Lng,
@@ -326,7 +326,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 			// Settings are stored for the given mode, which need not be the active one. The
 			// refresh always sends the active mode's settings, so storing Highlighted while in
 			// Default changes nothing on the map yet.
-			this.Circles[circleIndex].bxpyo(displayMode, displaySettings);
+			this.Circles[circleIndex].SetFeatureDisplaySettings(displayMode, displaySettings);
 
 			await this.RefreshDisplaySettingsAsync(circleIndex);
 		}
@@ -345,7 +345,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 
 			if (displaySettings == null)
 			{
-				displaySettings = this.ParentLayer.siqgi(circle.DisplayMode) as CircleDisplaySettings;
+				displaySettings = this.ParentLayer.GetDisplaySettings(circle.DisplayMode) as CircleDisplaySettings;
 			}
 
 			var color = displaySettings.StrokeColor;
@@ -355,7 +355,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 
 			// Only the stroke and fill values are sent. Center, radius and the flags are left as
 			// they are on the map.
-			await this.ParentLayer.inxyx.mmvxx("SetDisplaySettings",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetDisplaySettings",
 				this.ParentLayer.Id,
 				circleIndex,
 				strokeColor,
@@ -376,7 +376,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 			// As in the other setters, the script call comes before the local update. An invalid
 			// circleIndex is sent to the script and only then makes the list indexer throw
 			// ArgumentOutOfRangeException.
-			await ParentLayer.inxyx.mmvxx("SetCircleCenter",
+			await ParentLayer.Client.FeatureLayerAsync("SetCircleCenter",
 				this.ParentLayer.Id,
 				circleIndex,
 				lat,
@@ -395,7 +395,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="radius">Radius value to set.</param>
 		internal async Task SetCircleRadiusAsync(int circleIndex, double radius)
 		{
-			await ParentLayer.inxyx.mmvxx("SetRadius",
+			await ParentLayer.Client.FeatureLayerAsync("SetRadius",
 				this.ParentLayer.Id,
 				circleIndex,
 				radius);
@@ -412,7 +412,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 			// The script is told first and the list is changed second. A failed call leaves the
 			// circle in the list, and an out-of-range index reaches the script before RemoveAt
 			// throws.
-			await this.ParentLayer.inxyx.mmvxx("RemoveFeature",
+			await this.ParentLayer.Client.FeatureLayerAsync("RemoveFeature",
 				this.ParentLayer.Id,
 				circleIndex);
 
@@ -429,7 +429,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		{
 			// The list is cleared only after the script call completes, so a failure leaves every
 			// circle in place. Clearing an empty collection still sends the call.
-			await this.ParentLayer.inxyx.mmvxx("RemoveAllFeatures",
+			await this.ParentLayer.Client.FeatureLayerAsync("RemoveAllFeatures",
 				this.ParentLayer.Id);
 
 			this.Circles.Clear();
@@ -443,7 +443,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="inspectable">true if the Circle should be inspectable, false otherwise.</param>
 		internal async Task SetCircleInspectableAsync(int circleIndex, bool inspectable)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetFeatureInspectable",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetFeatureInspectable",
 				this.ParentLayer.Id,
 				circleIndex,
 				inspectable);
@@ -460,7 +460,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="clickable">true if the Circle feature should be clickable, false otherwise.</param>
 		internal async Task SetCircleClickableAsync(int circleIndex, bool clickable)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetCircleClickable",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetCircleClickable",
 				this.ParentLayer.Id,
 				circleIndex,
 				clickable);
@@ -475,7 +475,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="doubleClickable">true if the Circle feature should be double clickable, false otherwise.</param>
 		internal async Task SetCircleDoubleClickableAsync(int circleIndex, bool doubleClickable)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetCircleDoubleClickable",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetCircleDoubleClickable",
 				ParentLayer.Id,
 				circleIndex,
 				doubleClickable);
@@ -491,7 +491,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="visible">true if the circle should be visible, false otherwise.</param>
 		internal async Task SetCircleVisibleAsync(int circleIndex, bool visible)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetVisible",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetVisible",
 				this.ParentLayer.Id,
 				circleIndex,
 				visible);
@@ -506,7 +506,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="zIndex">int value to set.</param>
 		internal async Task SetCircleZIndexAsync(int circleIndex, int zIndex)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetZIndex",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetZIndex",
 				this.ParentLayer.Id,
 				circleIndex,
 				zIndex);
@@ -521,7 +521,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="draggable">true to set the Circle as Draggable, false otherwise.</param>
 		internal async Task SetCircleDraggableAsync(int circleIndex, bool draggable)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetCircleDraggable",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetCircleDraggable",
 				this.ParentLayer.Id,
 				circleIndex,
 				draggable);
@@ -536,7 +536,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 		/// <param name="editable">true to set the Circle feature as Editable, false otherwise.</param>
 		internal async Task SetCircleEditableAsync(int circleIndex, bool editable)
 		{
-			await this.ParentLayer.inxyx.mmvxx("SetCircleEditable",
+			await this.ParentLayer.Client.FeatureLayerAsync("SetCircleEditable",
 				this.ParentLayer.Id,
 				circleIndex,
 				editable);

@@ -66,7 +66,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 
         public async Task AddAsync(Heatmap heatmap)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await AddToMapAsync(heatmap);
         }
@@ -80,13 +80,13 @@ namespace Calvobex.GoogleMap.Features.Collections
                                    DisplaySettings.HeatmapDisplaySettings displaySettings,
                                    DisplaySettings.HeatmapDisplaySettings highlightDisplaySettings)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             heatmap.DisplayMode = displayMode;
 
-            heatmap.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            heatmap.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
 
-            heatmap.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            heatmap.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
             await AddToMapAsync(heatmap);
         }
@@ -95,7 +95,7 @@ namespace Calvobex.GoogleMap.Features.Collections
                                                   DisplaySettings.EFeatureDisplayMode displayMode,
                                                   DisplaySettings.HeatmapDisplaySettings displaySettings)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetDisplaySettingsCoreAsync(heatmapIndex, displayMode, displaySettings);
         }
@@ -104,7 +104,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The settings are stored even when displayMode is not the current mode. The page
             // changes only when it is.
-            Heatmaps[heatmapIndex].SetDisplaySettings(displayMode, displaySettings);
+            Heatmaps[heatmapIndex].SetFeatureDisplaySettings(displayMode, displaySettings);
 
             await UpdateDisplaySettingsAsync(heatmapIndex);
         }
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetDisplayModeAsync(int heatmapIndex,
                                               DisplaySettings.EFeatureDisplayMode displayMode)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             Heatmaps[heatmapIndex].DisplayMode = displayMode;
 
@@ -121,28 +121,28 @@ namespace Calvobex.GoogleMap.Features.Collections
 
         public async Task SetDataAsync(int heatmapIndex, List<LatLng> latLngs)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetDataCoreAsync(heatmapIndex, latLngs);
         }
 
         public async Task RemoveAsync(int heatmapIndex)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await RemoveFromMapAsync(heatmapIndex);
         }
 
         public async Task RemoveAllAsync()
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await RemoveAllFromMapAsync();
         }
 
         public async Task SetVisibleAsync(int heatmapIndex, bool visible)
         {
-            Layer.ScriptBridge.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetVisibleCoreAsync(heatmapIndex, visible);
         }
@@ -159,7 +159,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // throws InvalidCastException if the layer returns another settings type.
             if (displaySettings == null)
             {
-                displaySettings = (HeatmapDisplaySettings)Layer.GetDefaultDisplaySettings(heatmap.DisplayMode);
+                displaySettings = (HeatmapDisplaySettings)Layer.GetDisplaySettings(heatmap.DisplayMode);
             }
 
             var data = JsonHelper.Serialize(heatmap.LatLngCollection);
@@ -170,7 +170,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // adding is not kept.
             heatmap.Visible = Layer.GetVisible();
 
-            await Layer.ScriptBridge.InvokeAsync("addHeatmap",
+            await Layer.Client.FeatureLayerAsync("addHeatmap",
                                                  new object[]
                                                  {
                                                      Layer.Id,
@@ -198,12 +198,12 @@ namespace Calvobex.GoogleMap.Features.Collections
 
             if (displaySettings == null)
             {
-                displaySettings = (HeatmapDisplaySettings)Layer.GetDefaultDisplaySettings(heatmap.DisplayMode);
+                displaySettings = (HeatmapDisplaySettings)Layer.GetDisplaySettings(heatmap.DisplayMode);
             }
 
             var gradient = JsonHelper.Serialize(displaySettings.Gradients);
 
-            await Layer.ScriptBridge.InvokeAsync("setHeatmapDisplaySettings",
+            await Layer.Client.FeatureLayerAsync("setHeatmapDisplaySettings",
                                                  new object[]
                                                  {
                                                      Layer.Id,
@@ -218,7 +218,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             var data = JsonHelper.Serialize(latLngs);
 
-            await Layer.ScriptBridge.InvokeAsync("setHeatLayerData",
+            await Layer.Client.FeatureLayerAsync("setHeatLayerData",
                                                  new object[]
                                                  {
                                                      Layer.Id,
@@ -243,7 +243,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The script call is awaited before the local list changes, so if it throws, the list
             // still matches what the page held before the call.
-            await Layer.ScriptBridge.InvokeAsync("removeHeatmap",
+            await Layer.Client.FeatureLayerAsync("removeHeatmap",
                                                  new object[]
                                                  {
                                                      Layer.Id,
@@ -259,7 +259,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 
         internal async Task RemoveAllFromMapAsync()
         {
-            await Layer.ScriptBridge.InvokeAsync("removeAllHeatmaps",
+            await Layer.Client.FeatureLayerAsync("removeAllHeatmaps",
                                                  new object[]
                                                  {
                                                      Layer.Id
@@ -277,7 +277,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 
         internal async Task SetVisibleCoreAsync(int heatmapIndex, bool visible)
         {
-            await Layer.ScriptBridge.InvokeAsync("setHeatmapVisible",
+            await Layer.Client.FeatureLayerAsync("setHeatmapVisible",
                                                  new object[]
                                                  {
                                                      Layer.Id,

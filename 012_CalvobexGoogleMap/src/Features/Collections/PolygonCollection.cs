@@ -57,7 +57,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task AddAsync(Polygon polygon)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 新增多邊形到地圖上
             await this.__AddPolygonToTargetMapAsync(polygon);
@@ -78,17 +78,17 @@ namespace Calvobex.GoogleMap.Features.Collections
                                    DisplaySettings.PolygonDisplaySettings highlightDisplaySettings)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 設置顯示模式
             polygon.DisplayMode = displayMode;
 
             // 設置普通顯示設定
-            polygon.__SetDisplaySettings((DisplaySettings.EFeatureDisplayMode.Normal),
+            polygon.SetFeatureDisplaySettings((DisplaySettings.EFeatureDisplayMode.Normal),
                                          (DisplaySettings.PolygonDisplaySettings)displaySettings);
 
             // 設置高亮顯示設定
-            polygon.__SetDisplaySettings((DisplaySettings.EFeatureDisplayMode.Highlight),
+            polygon.SetFeatureDisplaySettings((DisplaySettings.EFeatureDisplayMode.Highlight),
                                          (DisplaySettings.PolygonDisplaySettings)highlightDisplaySettings);
 
             // 新增多邊形到地圖上
@@ -109,7 +109,7 @@ namespace Calvobex.GoogleMap.Features.Collections
                                                   DisplaySettings.PolygonDisplaySettings displaySettings)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 設置多邊形顯示設定
             await this.__SetPolygonDisplaySettingsAsync(polygonIndex, displayMode, displaySettings);
@@ -125,7 +125,7 @@ namespace Calvobex.GoogleMap.Features.Collections
                                                             DisplaySettings.PolygonDisplaySettings displaySettings)
         {
             // 記錄目標多邊形的顯示設定
-            this.__PolygonList[polygonIndex].__SetDisplaySettings(displayMode, displaySettings);
+            this.__PolygonList[polygonIndex].SetFeatureDisplaySettings(displayMode, displaySettings);
 
             // 更新目標多邊形在地圖上的顯示
             await this.__RefreshPolygonDisplayAsync(polygonIndex);
@@ -141,7 +141,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetDisplayModeAsync(int polygonIndex, DisplaySettings.EFeatureDisplayMode displayMode)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 設置目標多邊形的顯示模式
             this.__PolygonList[polygonIndex].DisplayMode = displayMode;
@@ -161,7 +161,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetPathsAsync(int polygonIndex, List<Path> paths)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 設置目標多邊形的路徑資料
             await this.__SetPolygonPathAsync(polygonIndex, paths);
@@ -177,7 +177,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task RemoveAsync(int polygonIndex)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 上刪除指定索引多邊形元素，並從集合中刪除
             await this.__RemovePolygonFromTargetMapAsync(polygonIndex);
@@ -191,7 +191,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task RemoveAllAsync()
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 移除 JavaScript 端目標圖層上所有多邊形，並清除多邊形集合
             await this.__RemoveALLPolygonsFromTargetMapAsync();
@@ -209,7 +209,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetInspectableAsync(int polygonIndex, bool inspectable)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 端指派多邊形能不能被 inspect
             await this.__SetPolygonInspectableAsync(polygonIndex, inspectable);
@@ -226,7 +226,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetClickableAsync(int polygonIndex, bool clickable)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 端設置可否被要點擊
             await this.__SetPolygonClickableAsync(polygonIndex, clickable);
@@ -243,7 +243,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetDoubleClickableAsync(int polygonIndex, bool doubleClickable)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 端設置多邊形可否被要點擊兩下
             await this.__SetPolygonDoubleClickableAsync(polygonIndex, doubleClickable);
@@ -260,7 +260,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetVisibleAsync(int polygonIndex, bool visible)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 端設置多邊形可見性
             await this.__SetPolygonVisibleAsync(polygonIndex, visible);
@@ -278,7 +278,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetZIndexAsync(int polygonIndex, int zIndex)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 忽略負數的 ZIndex
             if (zIndex < 0)
@@ -303,7 +303,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetDraggableAsync(int polygonIndex, bool draggable)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 端設置多邊形可否被要拖曳
             await this.__SetPolygonDraggableAsync(polygonIndex, draggable);
@@ -320,7 +320,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetEditableAsync(int polygonIndex, bool editable)
         {
             // 回匯目前多邊形集合物件
-            this.__PolygonLayer.__RefreshCurrentPolygonCollection();
+            this.__PolygonLayer.ValidateState();
 
             // 在 JavaScript 端設置多邊形可否被編輯
             await this.__SetPolygonEditableAsync(polygonIndex, editable);
@@ -342,7 +342,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             {
                 // The layer's default for this mode must be a PolygonDisplaySettings, or the cast
                 // throws InvalidCastException before anything reaches the script.
-                displaySettings = (DisplaySettings.PolygonDisplaySettings)this.__PolygonLayer.__GetDefaultSettings(polygon.DisplayMode);
+                displaySettings = (DisplaySettings.PolygonDisplaySettings)this.__PolygonLayer.GetDisplaySettings(polygon.DisplayMode);
             }
 
             // 取得路徑資料的 Json String
@@ -376,7 +376,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             polygon.Draggable = draggable;
 
             // 新增多邊形到 JavaScript 端
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.addPolygon", this.__PolygonLayer.Id, pathData,
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.addPolygon", this.__PolygonLayer.Id, pathData,
                                                                 strokeColorString, displaySettings.StrokeOpacity, displaySettings.StrokeWeight,
                                                                 displaySettings.FillColor.ToCssColorString(), displaySettings.FillOpacity,
                                                                 polygon.Inspectable, polygon.Clickable, polygon.DoubleClickable,
@@ -405,7 +405,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             {
                 // As when adding, the cast requires the layer default to be
                 // PolygonDisplaySettings.
-                displaySettings = (DisplaySettings.PolygonDisplaySettings)this.__PolygonLayer.__GetDefaultSettings(polygon.DisplayMode);
+                displaySettings = (DisplaySettings.PolygonDisplaySettings)this.__PolygonLayer.GetDisplaySettings(polygon.DisplayMode);
             }
 
             // The script takes colors as CSS strings, so both colors are converted here rather
@@ -414,7 +414,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             var fillColorString = displaySettings.FillColor.ToCssColorString();
 
             // 在 JavaScript 端更新多邊形的顯示設定
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonDisplaySettings",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonDisplaySettings",
                                                                 this.__PolygonLayer.Id, polygonIndex,
                                                                 strokeColorString, displaySettings.StrokeOpacity, displaySettings.StrokeWeight,
                                                                 fillColorString, displaySettings.FillOpacity);
@@ -433,7 +433,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // The script call runs before the local record changes, so if it throws, the stored
             // paths stay as they were. The same index addresses the shape both in the script and
             // in __PolygonList, so the two orderings must match.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonPaths",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonPaths",
                                                                 this.__PolygonLayer.Id, polygonIndex, pathsJson);
 
             // 先清除原先的路徑資料
@@ -452,7 +452,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // After RemoveAt, every later polygon moves down one place: removing index 1 of three
             // puts the old index 2 at 1. The script side must renumber its shapes the same way, or
             // later calls by index will reach a different polygon there than here.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.removePolygon",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.removePolygon",
                                                                 this.__PolygonLayer.Id, polygonIndex);
 
             // 清除該多邊形的所有路徑資料
@@ -467,7 +467,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The script removes everything first. If the call throws, neither the polygons nor
             // the list are touched.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.removeAllPolygons",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.removeAllPolygons",
                                                                 this.__PolygonLayer.Id);
 
             // 清空集合內的每個 Polygon 物件資料
@@ -491,7 +491,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The script is updated first and the local flag only after it succeeds. An invalid
             // index reaches the script call before the list indexer can throw.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync(
+            await this.__PolygonLayer.Client.FeatureLayerAsync(
                 "MapPolygonOrigin.setPolygonInspectable", this.__PolygonLayer.Id, polygonIndex, inspectable);
 
             // 設置目標多邊形是否可被檢測以找出最頂層的可檢測對象
@@ -507,7 +507,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The order is script first, then the local flag, so a failed call leaves Clickable
             // unchanged.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonClickable",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonClickable",
                                                                 this.__PolygonLayer.Id, polygonIndex, clickable);
 
             // 設置目標多邊形是否可被要點擊
@@ -523,7 +523,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The order is script first, then the local flag, so a failed call leaves
             // DoubleClickable unchanged.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonDoubleClickable",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonDoubleClickable",
                                                                 this.__PolygonLayer.Id, polygonIndex, doubleClickable);
 
             // 設置目標多邊形是否可被連續雙擊
@@ -539,7 +539,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The order is script first, then the local flag, so a failed call leaves Visible
             // unchanged.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonVisible",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonVisible",
                                                                 this.__PolygonLayer.Id, polygonIndex, visible);
 
             // 設置目標多邊形是否可見
@@ -555,7 +555,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // Any zIndex of zero or more is passed through unchanged. Negative values are filtered
             // out only by the public caller, not here.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonZIndex",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonZIndex",
                                                                 this.__PolygonLayer.Id, polygonIndex, zIndex);
 
             // 設置目標多邊形 ZIndex
@@ -571,7 +571,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The order is script first, then the local flag, so a failed call leaves Draggable
             // unchanged.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonDraggable",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonDraggable",
                                                                 this.__PolygonLayer.Id, polygonIndex, draggable);
 
             // 設置目標多邊形是否可拖曳
@@ -587,7 +587,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // The order is script first, then the local flag, so a failed call leaves Editable
             // unchanged.
-            await this.__PolygonLayer.Map.web.CallFunctionAsync("MapPolygonOrigin.setPolygonEditable",
+            await this.__PolygonLayer.Client.FeatureLayerAsync("MapPolygonOrigin.setPolygonEditable",
                                                                 this.__PolygonLayer.Id, polygonIndex, editable);
 
             // 設置目標多邊形是否可編輯

@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // Each public method calls Invoke on the layer's command queue before doing its own
             // work. The internal methods do not, so code calling them directly skips this step.
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await AddRectangleAsync(rectangle);
         }
 
@@ -64,11 +64,11 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // Both modes' settings are stored before DisplayMode is set, so the add below reads
             // the settings for the chosen mode rather than falling back to defaults.
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             // A null argument leaves no settings for that mode, and the add then falls back to
             // layer defaults when that mode is current.
-            rectangle.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-            rectangle.SetDisplaySettings(EFeatureDisplayMode.Highlighted, highlightDisplaySettings);
+            rectangle.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            rectangle.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
             rectangle.DisplayMode = displayMode;
             await AddRectangleAsync(rectangle);
         }
@@ -82,7 +82,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         public async Task SetDisplaySettingsAsync(int rectangleIndex, EFeatureDisplayMode displayMode,
             RectangleDisplaySettings displaySettings)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetDisplaySettings_(rectangleIndex, displayMode, displaySettings);
         }
 
@@ -93,7 +93,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="displayMode">The new display mode, highlighted or normal.</param>
         public async Task SetDisplayModeAsync(int rectangleIndex, EFeatureDisplayMode displayMode)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             // The mode is changed locally before anything is sent, so a failed update leaves the
             // rectangle in the new mode.
             this[rectangleIndex].DisplayMode = displayMode;
@@ -107,7 +107,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="bounds">The new geographic bounds of the rectangle.</param>
         public async Task SetBoundsAsync(int rectangleIndex, LatLngBounds bounds)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetBounds_(rectangleIndex, bounds);
         }
 
@@ -117,7 +117,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="rectangleIndex">The rectangle to remove.</param>
         public async Task RemoveAsync(int rectangleIndex)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await RemoveAtAsync(rectangleIndex);
         }
 
@@ -126,7 +126,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// </summary>
         public async Task RemoveAllAsync()
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await ClearAsync();
         }
 
@@ -138,7 +138,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="inspectable">True if the rectangle shoud be inspectable, false otherwise.</param>
         public async Task SetInspectableAsync(int rectangleIndex, bool inspectable)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetInspectableAsync_(rectangleIndex, inspectable);
         }
 
@@ -149,7 +149,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="clickable">True if the rectangle shoud be clickable, false otherwise.</param>
         public async Task SetClickableAsync(int rectangleIndex, bool clickable)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetClickableAsync_(rectangleIndex, clickable);
         }
 
@@ -160,7 +160,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="doubleClickable">True if the rectangle shoud be double-clickable, false otherwise.</param>
         public async Task SetDoubleClickableAsync(int rectangleIndex, bool doubleClickable)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetDoubleClickableAsync_(rectangleIndex, doubleClickable);
         }
 
@@ -171,7 +171,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="visible">True if the rectangle should be visible, false otherwise.</param>
         public async Task SetVisibleAsync(int rectangleIndex, bool visible)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetVisibleAsync_(rectangleIndex, visible);
         }
 
@@ -183,7 +183,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="zIndex">The z-index of the rectangle.</param>
         public async Task SetZIndexAsync(int rectangleIndex, int zIndex)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             // A negative index makes this method return without sending anything, after the queue
             // has already been invoked. Other methods pass a negative index on to the list
             // indexer.
@@ -198,7 +198,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="draggable">True if the rectangle should be draggable, otherwise false.</param>
         public async Task SetDraggableAsync(int rectangleIndex, bool draggable)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetDraggableAsync_(rectangleIndex, draggable);
         }
 
@@ -209,7 +209,7 @@ namespace Calvobex.GoogleMap.Features.Collections
         /// <param name="editable">True if the rectangle should be editable, otherwise false.</param>
         public async Task SetEditableAsync(int rectangleIndex, bool editable)
         {
-            ParentLayer.FeatureCommandsQueue.Invoke();
+            ParentLayer.CheckReadiness.Invoke();
             await SetEditableAsync_(rectangleIndex, editable);
         }
 
@@ -221,7 +221,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // When the rectangle has no settings for its current display mode, layer defaults are
             // built for this call only. They are not stored on the rectangle, so a later
             // GetDisplaySettings for that mode still returns null.
-            if (displaySettings == null) displaySettings = (RectangleDisplaySettings)ParentLayer.CreateDefaultFeatureDisplaySettings(rectangle.DisplayMode);
+            if (displaySettings == null) displaySettings = (RectangleDisplaySettings)ParentLayer.GetDisplaySettings(rectangle.DisplayMode);
             CalvobexColor strokeColor = displaySettings.StrokeColor;
             CalvobexColor fillColor = displaySettings.FillColor;
 
@@ -238,7 +238,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             rectangle.Editable = ParentLayer.GetEditable();
 
             // transfer
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.bounds bounds.south bounds.west bounds.north bounds.east normalStrokeColor normalStrokeOpacity normalStrokeWeight normalFillColor normalFillOpacity inspectable clickable doubleClickable visible zIndex draggable editable",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.bounds bounds.south bounds.west bounds.north bounds.east normalStrokeColor normalStrokeOpacity normalStrokeWeight normalFillColor normalFillOpacity inspectable clickable doubleClickable visible zIndex draggable editable",
                 ParentLayer.Id, rectangle.Bounds.South, rectangle.Bounds.West, rectangle.Bounds.North, rectangle.Bounds.East,
                 strokeColor.ToCssColorString(), displaySettings.StrokeOpacity, displaySettings.StrokeWeight,
                 fillColor.ToCssColorString(), displaySettings.FillOpacity,
@@ -251,7 +251,7 @@ namespace Calvobex.GoogleMap.Features.Collections
 
         internal async Task SetBounds_(int rectangleIndex, LatLngBounds bounds)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateBounds RectangleIndex bounds.south bounds.west bounds.north bounds.east",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateBounds RectangleIndex bounds.south bounds.west bounds.north bounds.east",
                 ParentLayer.Id, rectangleIndex, bounds.South, bounds.West, bounds.North, bounds.East);
             // The local bounds change only after the page accepts the update. A failure leaves the
             // old bounds in the list.
@@ -262,13 +262,13 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             Rectangle rectangle = CollectionStorage[rectangleIndex];
             RectangleDisplaySettings displaySettings = rectangle.GetDisplaySettings(rectangle.DisplayMode);
-            if (displaySettings == null) displaySettings = (RectangleDisplaySettings)ParentLayer.CreateDefaultFeatureDisplaySettings(rectangle.DisplayMode);
+            if (displaySettings == null) displaySettings = (RectangleDisplaySettings)ParentLayer.GetDisplaySettings(rectangle.DisplayMode);
             CalvobexColor strokeColor = displaySettings.StrokeColor;
             CalvobexColor fillColor = displaySettings.FillColor;
 
             // Only the settings for the mode the rectangle is in now are sent. Changing the
             // settings of the mode it is not in still sends the settings of the mode it is in.
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.setRectangleDisplaySettings RectangleIndex displayMode strokeColor strokeOpacity strokeWeight fillColor fillOpacity",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.setRectangleDisplaySettings RectangleIndex displayMode strokeColor strokeOpacity strokeWeight fillColor fillOpacity",
                 ParentLayer.Id, rectangleIndex, strokeColor.ToCssColorString(), displaySettings.StrokeOpacity,
                 displaySettings.StrokeWeight, fillColor.ToCssColorString(), displaySettings.FillOpacity);
         }
@@ -278,13 +278,13 @@ namespace Calvobex.GoogleMap.Features.Collections
             // The local settings are stored before the request, unlike the other setters. If the
             // request throws, the rectangle keeps the new settings although the page may not show
             // them.
-            CollectionStorage[rectangleIndex].SetDisplaySettings(displayMode, displaySettings);
+            CollectionStorage[rectangleIndex].SetFeatureDisplaySettings(displayMode, displaySettings);
             await UpdateDisplaySettingsAsync_(rectangleIndex);
         }
 
         internal async Task RemoveAtAsync(int rectangleIndex)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.destroyRectangle RectangleIndex",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.destroyRectangle RectangleIndex",
                 ParentLayer.Id, rectangleIndex);
             // RemoveAt shifts every later rectangle down by one. After removing index 1 from a
             // list of 4, the rectangle that was at 3 is at 2, so callers must not reuse indices
@@ -296,13 +296,13 @@ namespace Calvobex.GoogleMap.Features.Collections
         {
             // Clearing the list follows the page request. If the request throws, the local list
             // keeps all its rectangles.
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.destroyAllRectangle", ParentLayer.Id);
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.destroyAllRectangle", ParentLayer.Id);
             CollectionStorage.Clear();
         }
 
         internal async Task SetInspectableAsync_(int rectangleIndex, bool inspectable)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateInspectable RectangleIndex inspectable",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateInspectable RectangleIndex inspectable",
                 ParentLayer.Id, rectangleIndex, inspectable);
             // The page update comes first and the local flag follows only on success. This keeps
             // the list from claiming a state the page never received. The same order holds for the
@@ -312,42 +312,42 @@ namespace Calvobex.GoogleMap.Features.Collections
 
         internal async Task SetClickableAsync_(int rectangleIndex, bool clickable)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateClickable RectangleIndex clickable",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateClickable RectangleIndex clickable",
                 ParentLayer.Id, rectangleIndex, clickable);
             CollectionStorage[rectangleIndex].Clickable = clickable;
         }
 
         internal async Task SetDoubleClickableAsync_(int rectangleIndex, bool doubleClickable)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateDoubleClickable RectangleIndex doubleClickable",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateDoubleClickable RectangleIndex doubleClickable",
                 ParentLayer.Id, rectangleIndex, doubleClickable);
             CollectionStorage[rectangleIndex].DoubleClickable = doubleClickable;
         }
 
         internal async Task SetVisibleAsync_(int rectangleIndex, bool visible)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateVisible RectangleIndex visible",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateVisible RectangleIndex visible",
                 ParentLayer.Id, rectangleIndex, visible);
             CollectionStorage[rectangleIndex].Visible = visible;
         }
 
         internal async Task SetZIndexAsync_(int rectangleIndex, int zIndex)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateZIndex RectangleIndex zIndex",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateZIndex RectangleIndex zIndex",
                 ParentLayer.Id, rectangleIndex, zIndex);
             CollectionStorage[rectangleIndex].ZIndex = zIndex;
         }
 
         internal async Task SetDraggableAsync_(int rectangleIndex, bool draggable)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateDraggable RectangleIndex draggable",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateDraggable RectangleIndex draggable",
                 ParentLayer.Id, rectangleIndex, draggable);
             CollectionStorage[rectangleIndex].Draggable = draggable;
         }
 
         internal async Task SetEditableAsync_(int rectangleIndex, bool editable)
         {
-            await ParentLayer.FeatureCommandsQueue.RequestAsync("rectangle.updateEditable RectangleIndex editable",
+            await ParentLayer.Client.FeatureLayerAsync("rectangle.updateEditable RectangleIndex editable",
                 ParentLayer.Id, rectangleIndex, editable);
             CollectionStorage[rectangleIndex].Editable = editable;
         }

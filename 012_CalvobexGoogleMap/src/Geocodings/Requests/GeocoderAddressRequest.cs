@@ -20,7 +20,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
             string address, ECultureType? preferredCultureInResults
                 = default(ECultureType?)
             ) : base(
-                EGeocoderRequestType.Address, preferredCultureInResults)
+                EGeocoderRequestType.AddressRequest, preferredCultureInResults)
         {
             this.Address = address;
         }
@@ -33,7 +33,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
             this.ValidateAddressRequest();
         }
 
-        internal override string ToJavaScript(uint jsonDepth)
+        internal override string ToJson(uint jsonDepth)
         {
             return this.BuildAddressRequestScript(jsonDepth);
         }

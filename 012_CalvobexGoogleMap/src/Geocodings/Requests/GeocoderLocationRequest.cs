@@ -21,7 +21,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
             LatLng location, ECultureType? preferredCultureInResults
                 = default(ECultureType?)
             ) : base(
-                EGeocoderRequestType.LatLng, preferredCultureInResults)
+                EGeocoderRequestType.LocationRequest, preferredCultureInResults)
         {
             this.Location = location;
         }
@@ -35,7 +35,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
         /// The script is produced by a shared helper so all request kinds use the same JSON nesting
         /// depth handling.
         /// </summary>
-        internal override string ToJavaScript(uint jsonDepth)
+        internal override string ToJson(uint jsonDepth)
         {
             return this.BuildLocationRequestScript(jsonDepth);
         }

@@ -20,7 +20,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
             string placeId, ECultureType? preferredCultureInResults
                 = default(ECultureType?)
             ) : base(
-                EGeocoderRequestType.PlaceId, preferredCultureInResults)
+                EGeocoderRequestType.PlaceIdRequest, preferredCultureInResults)
         {
             this.PlaceId = placeId;
         }
@@ -33,7 +33,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
             this.ValidatePlaceIdRequest();
         }
 
-        internal override string ToJavaScript(uint jsonDepth)
+        internal override string ToJson(uint jsonDepth)
         {
             return this.BuildPlaceIdRequestScript(jsonDepth);
         }

@@ -84,7 +84,7 @@ namespace Calvobex.GoogleMap.Geocodings.Requests
                 this.Language = null;
             }
             else {
-                this.Language = (preferredCultureInResults.Value).ToLanguageCode();
+                this.Language = CultureConventions.GetLanguageCode(preferredCultureInResults.Value);
             }
 
             this.Region = null;

@@ -25,6 +25,11 @@ namespace Calvobex.GoogleMap.DisplaySettings
 		/// </summary>
 		public EFeatureType FeatureType { get; private set; }
 
+		/// <summary>
+		/// The feature these settings were last read for (set by Feature).
+		/// </summary>
+		internal Feature Owner { get; set; }
+
 		protected FeatureDisplaySettings(EFeatureType featureType)
 		{
 			FeatureType = featureType;
@@ -34,6 +39,33 @@ namespace Calvobex.GoogleMap.DisplaySettings
 		/// <summary>
 		/// 다른 설정 값으로 설정
 		/// </summary>
+		/// <summary>
+		/// Raised when CopyFrom has changed these settings.
+		/// </summary>
+		public event System.EventHandler SettingsChanged;
+
+		protected void RaiseSettingsChanged()
+		{
+			SettingsChanged?.Invoke(this, System.EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Whether obj is settings of the same feature type as these.
+		/// </summary>
+		protected bool FeatureLayerTypeIsEqual(object obj)
+		{
+			return obj is FeatureDisplaySettings other && other.FeatureType == FeatureType;
+		}
+
+		/// <summary>
+		/// A copy of these settings (the layers hand out copies of their own).
+		/// </summary>
+		internal FeatureDisplaySettings Clone()
+		{
+			return (FeatureDisplaySettings)MemberwiseClone();
+		}
+
+
 		public virtual bool CopyFrom(FeatureDisplaySettings other)
 		{
 			// Only null is rejected here. Overrides call this first and then copy their own

@@ -65,7 +65,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         public async Task AddAsync(AdvancedPin pin)
         {
             // Each public method calls Browser.Invoke before reading or changing any state.
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerAdd(pin);
         }
 
@@ -78,13 +78,13 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="highlightDisplaySettings">Highlight display setting of the <see cref="AdvancedPin"/> you want to add.</param>
         public async Task AddAsync(AdvancedPin pin, EFeatureDisplayMode displayMode, AdvancedPinDisplaySettings displaySettings, AdvancedPinDisplaySettings highlightDisplaySettings)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             // Both modes' settings and the mode itself are stored before InnerAdd reads them.
             // InnerAdd then picks the settings of the chosen mode. A null setting for that mode
             // falls back to the layer default.
-            pin.SetDisplaySettings(EFeatureDisplayMode.Default, displaySettings);
-            pin.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
             pin.DisplayMode = displayMode;
             await InnerAdd(pin);
         }
@@ -97,7 +97,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="displaySettings">The display setting you want to set.</param>
         public async Task SetDisplaySettingsAsync(int index, EFeatureDisplayMode displayMode, AdvancedPinDisplaySettings displaySettings)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetDisplaySettings(index, displayMode, displaySettings);
         }
 
@@ -108,8 +108,8 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task InnerSetDisplaySettings(int index, EFeatureDisplayMode displayMode, AdvancedPinDisplaySettings displaySettings)
         {
-            Layer.Browser.Invoke();
-            InnerCollection[index].SetDisplaySettings(displayMode, displaySettings);
+            Layer.CheckReadiness.Invoke();
+            InnerCollection[index].SetFeatureDisplaySettings(displayMode, displaySettings);
             await InnerSetDisplaySettings(index);
         }
 
@@ -120,7 +120,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="displayMode">The new display mode you want to set.</param>
         public async Task SetDisplayModeAsync(int index, EFeatureDisplayMode displayMode)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             // The mode is stored locally first, because InnerSetDisplaySettings reads the mode
             // from the pin to choose which settings to send.
             InnerCollection[index].DisplayMode = displayMode;
@@ -134,7 +134,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="description">The new description you want to set.</param>
         public async Task SetDescriptionAsync(int index, string description)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetDescription(index, description);
         }
 
@@ -146,7 +146,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="lng">The new longitude value you want to set.</param>
         public async Task SetLocationAsync(int index, double lat, double lng)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetLocation(index, lat, lng);
         }
 
@@ -157,7 +157,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="altitude">The new Altitude value you want to set.</param>
         public async Task SetAltitudeAsync(int index, double altitude)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetAltitude(index, altitude);
         }
 
@@ -168,7 +168,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="collisionBehavior">The new CollisionBehavior value you want to set.</param>
         public async Task SetCollisionBehaviorAsync(int index, ECollisionBehavior collisionBehavior)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetCollisionBehavior(index, collisionBehavior);
         }
 
@@ -178,7 +178,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// <param name="index">Index of the <see cref="AdvancedPin"/> object you want to remove.</param>
         public async Task RemoveAsync(int index)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerRemove(index);
         }
 
@@ -187,37 +187,37 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         public async Task RemoveAllAsync()
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerRemoveAll();
         }
 
         public async Task SetInspectableAsync(int index, bool inspectable)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetInspectable(index, inspectable);
         }
 
         public async Task SetClickableAsync(int index, bool clickable)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetClickable(index, clickable);
         }
 
         public async Task SetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetDoubleClickable(index, doubleClickable);
         }
 
         public async Task SetVisibleAsync(int index, bool visible)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetVisible(index, visible);
         }
 
         public async Task SetZIndexAsync(int index, int zIndex)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             // A negative index returns quietly without touching the browser or the list. The other
             // setters pass any index through unchecked.
@@ -229,13 +229,13 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetDraggableAsync(int index, bool draggable)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetDraggable(index, draggable);
         }
 
         public async Task SetShowDescriptionAsync(int index, bool showDescription)
         {
-            Layer.Browser.Invoke();
+            Layer.CheckReadiness.Invoke();
             await InnerSetShowDescription(index, showDescription);
         }
 
@@ -251,7 +251,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             var settings = pin.GetDisplaySettings(pin.DisplayMode);
 
             if (settings == null)
-                settings = Layer.DefaultDisplaySettings(pin.DisplayMode);
+                settings = (AdvancedPinDisplaySettings)Layer.GetDisplaySettings(pin.DisplayMode);
 
             pin.ShowDescription = Layer.GetShowDescription();
             pin.Inspectable = Layer.GetInspectable();
@@ -261,8 +261,8 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             pin.ZIndex = Layer.GetZIndex();
             pin.Draggable = Layer.GetDraggable();
 
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_AddAndApplyWithLocationAndPinProp", Layer.Id, pin.Lat, pin.Lng, pin.Altitude, (int)pin.CollisionBehavior,
-                settings.FillColor.ToCssColorString(), settings.BorderColor.ToCssColorString(), settings.ShowGlyph, settings.GlyphColor.ToCssColorString(), settings.Scale, pin.Description.SerializeToJson(), pin.ShowDescription, pin.Inspectable, pin.Clickable, pin.DoubleClickable, pin.Visible, pin.ZIndex, pin.Draggable);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_AddAndApplyWithLocationAndPinProp", Layer.Id, pin.Lat, pin.Lng, pin.Altitude, (int)pin.CollisionBehavior,
+                settings.BackgroundColor.ToCssColorString(), settings.BorderColor.ToCssColorString(), settings.ShowGlyph, settings.GlyphColor.ToCssColorString(), settings.Scale, ScriptText.Escape(pin.Description), pin.ShowDescription, pin.Inspectable, pin.Clickable, pin.DoubleClickable, pin.Visible, pin.ZIndex, pin.Draggable);
 
             // The pin is appended only after the script has completed. If the script throws, the
             // pin is not listed, and later pins keep their positions.
@@ -280,9 +280,9 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             var settings = pin.GetDisplaySettings(pin.DisplayMode);
 
             if (settings == null)
-                settings = Layer.DefaultDisplaySettings(pin.DisplayMode);
+                settings = (AdvancedPinDisplaySettings)Layer.GetDisplaySettings(pin.DisplayMode);
 
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetDefaultDisplaySettings", Layer.Id, index, settings.FillColor.ToCssColorString(),
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetDefaultDisplaySettings", Layer.Id, index, settings.BackgroundColor.ToCssColorString(),
                 settings.BorderColor.ToCssColorString(), settings.ShowGlyph,
                 settings.GlyphColor.ToCssColorString(), settings.Scale);
         }
@@ -294,7 +294,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             // script.
             pin.Description = string.IsNullOrEmpty(description) ? "" : description;
 
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetDescription", Layer.Id, index, pin.Description.SerializeToJson());
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetDescription", Layer.Id, index, ScriptText.Escape(pin.Description));
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task InnerSetLocation(int index, double lat, double lng)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetLocation", Layer.Id, index, lat, lng);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetLocation", Layer.Id, index, lat, lng);
 
             InnerCollection[index].Lat = lat;
             InnerCollection[index].Lng = lng;
@@ -312,14 +312,14 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task InnerSetAltitude(int index, double altitude)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetAltitude", Layer.Id, index, altitude);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetAltitude", Layer.Id, index, altitude);
 
             InnerCollection[index].Altitude = altitude;
         }
 
         internal async Task InnerSetCollisionBehavior(int index, ECollisionBehavior collisionBehavior)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetCollisionBehavior", Layer.Id, index, (int)collisionBehavior);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetCollisionBehavior", Layer.Id, index, (int)collisionBehavior);
 
             InnerCollection[index].CollisionBehavior = collisionBehavior;
         }
@@ -331,7 +331,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task InnerRemove(int index)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_Remove", Layer.Id, index);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_Remove", Layer.Id, index);
 
             InnerCollection.RemoveAt(index);
         }
@@ -342,52 +342,52 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task InnerRemoveAll()
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_RemoveAll", Layer.Id);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_RemoveAll", Layer.Id);
 
             InnerCollection.Clear();
         }
 
         internal async Task InnerSetInspectable(int index, bool inspectable)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetInspectable", Layer.Id, index, inspectable);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetInspectable", Layer.Id, index, inspectable);
         }
 
         internal async Task InnerSetClickable(int index, bool clickable)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetClickable", Layer.Id, index, clickable);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetClickable", Layer.Id, index, clickable);
 
             InnerCollection[index].Clickable = clickable;
         }
 
         internal async Task InnerSetDoubleClickable(int index, bool doubleClickable)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetDoubleClickable", Layer.Id, index, doubleClickable);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetDoubleClickable", Layer.Id, index, doubleClickable);
         }
 
         internal async Task InnerSetVisible(int index, bool visible)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetVisible", Layer.Id, index, visible);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetVisible", Layer.Id, index, visible);
 
             InnerCollection[index].Visible = visible;
         }
 
         internal async Task InnerSetZIndex(int index, int zIndex)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetZIndex", Layer.Id, index, zIndex);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetZIndex", Layer.Id, index, zIndex);
 
             InnerCollection[index].ZIndex = zIndex;
         }
 
         internal async Task InnerSetDraggable(int index, bool draggable)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetDraggable", Layer.Id, index, draggable);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetDraggable", Layer.Id, index, draggable);
 
             InnerCollection[index].Draggable = draggable;
         }
 
         internal async Task InnerSetShowDescription(int index, bool showDescription)
         {
-            await Layer.Browser.RunScriptAsync("CalvobexGMap_AdvancedPinLayer_SetShowDescription", Layer.Id, index, showDescription);
+            await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetShowDescription", Layer.Id, index, showDescription);
 
             InnerCollection[index].ShowDescription = showDescription;
         }

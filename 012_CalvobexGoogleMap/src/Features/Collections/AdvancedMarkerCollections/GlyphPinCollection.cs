@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task AddAsync(GlyphPin pin)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await AddPinAsync(pin);
         }
@@ -59,20 +59,20 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         public async Task AddAsync(GlyphPin pin, EFeatureDisplayMode displayMode, GlyphPinDisplaySettings displaySettings, GlyphPinDisplaySettings highlightDisplaySettings)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             pin.DisplayMode = displayMode;
 
-            pin.SetDisplaySettings(EFeatureDisplayMode.Default, displaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
 
-            pin.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
             await AddPinAsync(pin);
         }
 
         public async Task SetDisplaySettingsAsync(int index, EFeatureDisplayMode displayMode, GlyphPinDisplaySettings displaySettings)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetDisplaySettingsCoreAsync(index, displayMode, displaySettings);
         }
@@ -83,18 +83,18 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task SetDisplaySettingsCoreAsync(int index, EFeatureDisplayMode displayMode, GlyphPinDisplaySettings displaySettings)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             // Settings are stored for the given mode even if it is not the pin's current mode, but
             // the script call always sends the current mode's appearance.
-            InternalItems[index].SetDisplaySettings(displayMode, displaySettings);
+            InternalItems[index].SetFeatureDisplaySettings(displayMode, displaySettings);
 
             await UpdateDisplaySettingsAsync(index);
         }
 
         public async Task SetDisplayModeAsync(int index, EFeatureDisplayMode displayMode)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             InternalItems[index].DisplayMode = displayMode;
 
@@ -103,77 +103,77 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetDescriptionAsync(int index, string description)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetDescriptionCoreAsync(index, description);
         }
 
         public async Task SetLocationAsync(int index, double lat, double lng)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetLocationCoreAsync(index, lat, lng);
         }
 
         public async Task SetAltitudeAsync(int index, double altitude)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetAltitudeCoreAsync(index, altitude);
         }
 
         public async Task SetCollisionBehaviorAsync(int index, ECollisionBehavior collisionBehavior)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetCollisionBehaviorCoreAsync(index, collisionBehavior);
         }
 
         public async Task RemoveAsync(int index)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await RemoveCoreAsync(index);
         }
 
         public async Task RemoveAllAsync()
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await RemoveAllCoreAsync();
         }
 
         public async Task SetInspectableAsync(int index, bool inspectable)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetInspectableCoreAsync(index, inspectable);
         }
 
         public async Task SetClickableAsync(int index, bool clickable)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetClickableCoreAsync(index, clickable);
         }
 
         public async Task SetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetDoubleClickableCoreAsync(index, doubleClickable);
         }
 
         public async Task SetVisibleAsync(int index, bool visible)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetVisibleCoreAsync(index, visible);
         }
 
         public async Task SetZIndexAsync(int index, int zIndex)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             // A negative z-index is ignored with no script call and no error, so the caller gets
             // no sign the value was rejected.
@@ -187,14 +187,14 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetDraggableAsync(int index, bool draggable)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetDraggableCoreAsync(index, draggable);
         }
 
         public async Task SetShowDescriptionAsync(int index, bool showDescription)
         {
-            Layer.CalvobexMap.Invoke();
+            Layer.CheckReadiness.Invoke();
 
             await SetShowDescriptionCoreAsync(index, showDescription);
         }
@@ -212,11 +212,11 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             // defaults for that mode.
             if (displaySettings == null)
             {
-                displaySettings = (GlyphPinDisplaySettings)Layer.GetDefaultDisplaySettings(pin.DisplayMode);
+                displaySettings = (GlyphPinDisplaySettings)Layer.GetDisplaySettings(pin.DisplayMode);
             }
 
             // Colors are turned into CSS strings because the browser map takes them in that form.
-            var fillColor = displaySettings.FillColor.ToCssColorString();
+            var fillColor = displaySettings.BackgroundColor.ToCssColorString();
             var borderColor = displaySettings.BorderColor.ToCssColorString();
 
             pin.ShowDescription = Layer.GetShowDescription();
@@ -229,7 +229,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
             // The argument order must match the parameter order of the script function, since
             // values are passed by position.
-            await Layer.CalvobexMap.CallJavaScriptAsync("apl.addGlyphPin",
+            await Layer.Client.FeatureLayerAsync("apl.addGlyphPin",
                 Layer.Id,
                 pin.Lat,
                 pin.Lng,
@@ -265,13 +265,13 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
             if (displaySettings == null)
             {
-                displaySettings = (GlyphPinDisplaySettings)Layer.GetDefaultDisplaySettings(pin.DisplayMode);
+                displaySettings = (GlyphPinDisplaySettings)Layer.GetDisplaySettings(pin.DisplayMode);
             }
 
-            var fillColor = displaySettings.FillColor.ToCssColorString();
+            var fillColor = displaySettings.BackgroundColor.ToCssColorString();
             var borderColor = displaySettings.BorderColor.ToCssColorString();
 
-            await Layer.CalvobexMap.CallJavaScriptAsync(
+            await Layer.Client.FeatureLayerAsync(
                 "apl.setGlyphPinDisplaySettings",
                 Layer.Id,
                 index,
@@ -289,7 +289,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             // script is never null.
             pin.Description = string.IsNullOrEmpty(description) ? string.Empty : description;
 
-            await Layer.CalvobexMap.CallJavaScriptAsync(
+            await Layer.Client.FeatureLayerAsync(
                 "apl.setGlyphPinDescription",
                 Layer.Id,
                 index,
@@ -302,56 +302,56 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task SetInspectableCoreAsync(int index, bool inspectable)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinInspectable", Layer.Id, index, inspectable);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinInspectable", Layer.Id, index, inspectable);
 
             InternalItems[index].Inspectable = inspectable;
         }
 
         internal async Task SetClickableCoreAsync(int index, bool clickable)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinClickable", Layer.Id, index, clickable);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinClickable", Layer.Id, index, clickable);
 
             InternalItems[index].Clickable = clickable;
         }
 
         internal async Task SetDoubleClickableCoreAsync(int index, bool doubleClickable)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinDoubleClickable", Layer.Id, index, doubleClickable);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinDoubleClickable", Layer.Id, index, doubleClickable);
 
             InternalItems[index].DoubleClickable = doubleClickable;
         }
 
         internal async Task SetVisibleCoreAsync(int index, bool visible)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinVisible", Layer.Id, index, visible);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinVisible", Layer.Id, index, visible);
 
             InternalItems[index].Visible = visible;
         }
 
         internal async Task SetZIndexCoreAsync(int index, int zIndex)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinZindex", Layer.Id, index, zIndex);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinZindex", Layer.Id, index, zIndex);
 
             InternalItems[index].ZIndex = zIndex;
         }
 
         internal async Task SetDraggableCoreAsync(int index, bool draggable)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinDraggable", Layer.Id, index, draggable);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinDraggable", Layer.Id, index, draggable);
 
             InternalItems[index].Draggable = draggable;
         }
 
         internal async Task SetShowDescriptionCoreAsync(int index, bool showDescription)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("calvobex.featureLayers.setGlyphPinShowDescription", Layer.Id, index, showDescription);
+            await Layer.Client.FeatureLayerAsync("calvobex.featureLayers.setGlyphPinShowDescription", Layer.Id, index, showDescription);
 
             InternalItems[index].ShowDescription = showDescription;
         }
 
         internal async Task SetLocationCoreAsync(int index, double lat, double lng)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync(
+            await Layer.Client.FeatureLayerAsync(
                 "apl.setGlyphPinLocation",
                 Layer.Id,
                 index,
@@ -364,7 +364,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetAltitudeCoreAsync(int index, double altitude)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync(
+            await Layer.Client.FeatureLayerAsync(
                 "apl.setGlyphPinAltitude",
                 Layer.Id,
                 index,
@@ -375,7 +375,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetCollisionBehaviorCoreAsync(int index, ECollisionBehavior collisionBehavior)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync(
+            await Layer.Client.FeatureLayerAsync(
                 "calvobex.featureLayers.setGlyphPinCollisionBehavior",
                 Layer.Id,
                 index,
@@ -391,14 +391,14 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         /// </summary>
         internal async Task RemoveCoreAsync(int index)
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("apl.removeGlyphPin", Layer.Id, index);
+            await Layer.Client.FeatureLayerAsync("apl.removeGlyphPin", Layer.Id, index);
 
             InternalItems.RemoveAt(index);
         }
 
         internal async Task RemoveAllCoreAsync()
         {
-            await Layer.CalvobexMap.CallJavaScriptAsync("apl.removeAllGlyphPins", Layer.Id);
+            await Layer.Client.FeatureLayerAsync("apl.removeAllGlyphPins", Layer.Id);
 
             InternalItems.Clear();
         }

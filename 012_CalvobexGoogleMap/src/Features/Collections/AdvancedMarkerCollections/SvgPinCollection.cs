@@ -35,7 +35,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task AddAsync(SvgPin pin)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await AddCoreAsync(pin);
         }
@@ -48,11 +48,11 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         public async Task AddAsync(SvgPin pin,
                                   EFeatureDisplayMode displayMode, SvgPinDisplaySettings displaySettings, SvgPinDisplaySettings highlightDisplaySettings)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             pin.DisplayMode = displayMode;
-            pin.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-            pin.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
             await AddCoreAsync(pin);
         }
@@ -63,7 +63,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         public async Task SetDisplaySettingsAsync(int index,
                                                  EFeatureDisplayMode displayMode, SvgPinDisplaySettings displaySettings)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetDisplaySettingsCoreAsync(index, displayMode, displaySettings);
         }
@@ -71,9 +71,9 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         internal async Task SetDisplaySettingsCoreAsync(int index,
                                                        EFeatureDisplayMode displayMode, SvgPinDisplaySettings displaySettings)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
-            _values[index].SetDisplaySettings(displayMode, displaySettings);
+            _values[index].SetFeatureDisplaySettings(displayMode, displaySettings);
 
             await RefreshSvgAsync(index);
         }
@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         public async Task SetDisplayModeAsync(int index,
                                              EFeatureDisplayMode displayMode)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             _values[index].DisplayMode = displayMode;
 
@@ -90,7 +90,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetDescriptionAsync(int index, string description)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetDescriptionCoreAsync(index, description);
         }
@@ -98,14 +98,14 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetLocationAsync(int index, double lat, double lng)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetLocationCoreAsync(index, lat, lng);
         }
 
         public async Task SetAltitudeAsync(int index, double altitude)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetAltitudeCoreAsync(index, altitude);
         }
@@ -114,21 +114,21 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         public async Task SetCollisionBehaviorAsync(int index,
                                                    ECollisionBehavior collisionBehavior)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetCollisionBehaviorCoreAsync(index, collisionBehavior);
         }
 
         public async Task RemoveAsync(int index)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await RemoveCoreAsync(index);
         }
 
         public async Task RemoveAllAsync()
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await RemoveAllCoreAsync();
         }
@@ -136,35 +136,35 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetInspectableAsync(int index, bool inspectable)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetInspectableCoreAsync(index, inspectable);
         }
 
         public async Task SetClickableAsync(int index, bool clickable)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetClickableCoreAsync(index, clickable);
         }
 
         public async Task SetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetDoubleClickableCoreAsync(index, doubleClickable);
         }
 
         public async Task SetVisibleAsync(int index, bool visible)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetVisibleCoreAsync(index, visible);
         }
 
         public async Task SetZIndexAsync(int index, int zIndex)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             // A negative index returns without doing anything. An index at or past Count still
             // fails inside the core method.
@@ -176,14 +176,14 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         public async Task SetDraggableAsync(int index, bool draggable)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetDraggableCoreAsync(index, draggable);
         }
 
         public async Task SetShowDescriptionAsync(int index, bool showDescription)
         {
-            _layer.ScriptHost.Invoke();
+            _layer.CheckReadiness.Invoke();
 
             await SetShowDescriptionCoreAsync(index, showDescription);
         }
@@ -200,7 +200,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             // itself keeps its null entry, so later refreshes fall back the same way.
             SvgPinDisplaySettings settings = pin.GetDisplaySettings(pin.DisplayMode);
             if (settings == null)
-                settings = (SvgPinDisplaySettings)_layer.GetDefaultDisplaySettings(pin.DisplayMode);
+                settings = (SvgPinDisplaySettings)_layer.GetDisplaySettings(pin.DisplayMode);
 
             pin.ShowDescription = _layer.GetShowDescription();
             pin.Inspectable = _layer.GetInspectable();
@@ -212,15 +212,15 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
             // Text values are escaped before they are put into the script call. The enum is sent
             // as its integer value.
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_ADD_PIN", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_ADD_PIN", new object[]
             {
                 _layer.Id,
                 pin.Lat,
                 pin.Lng,
                 pin.Altitude,
                 (int)pin.CollisionBehavior,
-                ScriptString.Escape(settings.SvgText),
-                ScriptString.Escape(pin.Description),
+                ScriptText.Escape(settings.SvgText),
+                ScriptText.Escape(pin.Description),
                 pin.ShowDescription,
                 pin.Inspectable,
                 pin.Clickable,
@@ -246,11 +246,11 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
             SvgPinDisplaySettings settings = pin.GetDisplaySettings(pin.DisplayMode);
             if (settings == null)
-                settings = (SvgPinDisplaySettings)_layer.GetDefaultDisplaySettings(pin.DisplayMode);
+                settings = (SvgPinDisplaySettings)_layer.GetDisplaySettings(pin.DisplayMode);
 
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_SVG", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_SVG", new object[]
             {
-                _layer.Id, index, ScriptString.Escape(settings.SvgText)
+                _layer.Id, index, ScriptText.Escape(settings.SvgText)
             });
         }
 
@@ -262,9 +262,9 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             // the script call, so if the call fails, the pin still holds the new description.
             pin.Description = string.IsNullOrEmpty(description) ? "UNRESOLVED_EMPTY_DESCRIPTION" : description;
 
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_DESCRIPTION", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_DESCRIPTION", new object[]
             {
-                _layer.Id, index, ScriptString.Escape(pin.Description)
+                _layer.Id, index, ScriptText.Escape(pin.Description)
             });
         }
 
@@ -273,7 +273,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             // The browser is updated first and the local pin only after the call succeeds. A
             // failed call leaves the stored values unchanged. The later setters follow the same
             // order.
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_LOCATION", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_LOCATION", new object[]
             {
                 _layer.Id, index, lat, lng
             });
@@ -284,7 +284,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetAltitudeCoreAsync(int index, double altitude)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_ALTITUDE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_ALTITUDE", new object[]
             {
                 _layer.Id, index, altitude
             });
@@ -294,7 +294,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetCollisionBehaviorCoreAsync(int index, ECollisionBehavior collisionBehavior)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_COLLISION_BEHAVIOR", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_COLLISION_BEHAVIOR", new object[]
             {
                 _layer.Id, index, (int)collisionBehavior
             });
@@ -306,7 +306,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         {
             // Removal shifts every later index down by one on both sides, so an index held from
             // before this call may point to a different pin afterward.
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_REMOVE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_REMOVE", new object[]
             {
                 _layer.Id, index
             });
@@ -318,7 +318,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task RemoveAllCoreAsync()
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_REMOVE_ALL", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_REMOVE_ALL", new object[]
             {
                 _layer.Id
             });
@@ -329,7 +329,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetInspectableCoreAsync(int index, bool inspectable)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_INSPECTABLE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_INSPECTABLE", new object[]
             {
                 _layer.Id, index, inspectable
             });
@@ -337,7 +337,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetClickableCoreAsync(int index, bool clickable)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_CLICKABLE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_CLICKABLE", new object[]
             {
                 _layer.Id, index, clickable
             });
@@ -347,7 +347,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetDoubleClickableCoreAsync(int index, bool doubleClickable)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_DOUBLE_CLICKABLE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_DOUBLE_CLICKABLE", new object[]
             {
                 _layer.Id, index, doubleClickable
             });
@@ -355,7 +355,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetVisibleCoreAsync(int index, bool visible)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_VISIBLE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_VISIBLE", new object[]
             {
                 _layer.Id, index, visible
             });
@@ -365,7 +365,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetZIndexCoreAsync(int index, int zIndex)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_ZINDEX", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_ZINDEX", new object[]
             {
                 _layer.Id, index, zIndex
             });
@@ -375,7 +375,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetDraggableCoreAsync(int index, bool draggable)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_DRAGGABLE", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_DRAGGABLE", new object[]
             {
                 _layer.Id, index, draggable
             });
@@ -385,7 +385,7 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
 
         internal async Task SetShowDescriptionCoreAsync(int index, bool showDescription)
         {
-            await _layer.ScriptHost.CallFunctionAsync("UNRESOLVED_SET_SHOW_DESCRIPTION", new object[]
+            await _layer.Client.FeatureLayerAsync("UNRESOLVED_SET_SHOW_DESCRIPTION", new object[]
             {
                 _layer.Id, index, showDescription
             });

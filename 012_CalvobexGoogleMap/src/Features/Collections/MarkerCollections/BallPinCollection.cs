@@ -60,7 +60,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // Every public method calls this before doing anything else, including ones that
             // return early.
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await AddInternalAsync(pin);
         }
@@ -68,12 +68,12 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         public async Task AddAsync(BallPin pin, EFeatureDisplayMode displayMode,
             BallPinDisplaySettings displaySettings, BallPinDisplaySettings highlightDisplaySettings)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             //Setup display settings
             pin.DisplayMode = displayMode;
-            pin.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-            pin.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
             await AddInternalAsync(pin);
         }
@@ -83,7 +83,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Display Settings
         public async Task SetDisplaySettingsAsync(int index, EFeatureDisplayMode displayMode, BallPinDisplaySettings displaySettings)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetDisplaySettingsInternalAsync(index, displayMode, displaySettings);
         }
@@ -91,7 +91,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Display Mode
         public async Task SetDisplayModeAsync(int index, EFeatureDisplayMode displayMode)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             // The mode is stored before the script call, so if the call fails the local mode has
             // already changed.
@@ -103,7 +103,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Description
         public async Task SetDescriptionAsync(int index, string description)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             // A null or empty description is replaced by a fixed placeholder, so the pin never
             // holds an empty value.
@@ -115,7 +115,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Text
         public async Task SetTextAsync(int index, string text)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             // Null or empty text gets the same placeholder as the description.
             this.Pins[index].Text = string.IsNullOrEmpty(text) ? "<unreadable>" : text;
@@ -127,15 +127,15 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         public async Task SetOptionsAsync(int index, string description, string text,
             BallPinDisplaySettings displaySettings, BallPinDisplaySettings highlightDisplaySettings)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             // The description and text follow the same null and empty rule as their single
             // setters. Both modes' settings are replaced before one icon update.
             this.Pins[index].Description = string.IsNullOrEmpty(description) ? "<unreadable>" : description;
             this.Pins[index].Text = string.IsNullOrEmpty(text) ? "<unreadable>" : text;
 
-            this.Pins[index].SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-            this.Pins[index].SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            this.Pins[index].SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            this.Pins[index].SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
             await UpdateIconAsync(index);
         }
@@ -143,7 +143,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Lat/Lng
         public async Task SetLocationAsync(int index, double lat, double lng)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetLocationInternalAsync(index, lat, lng);
         }
@@ -153,7 +153,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Remove
         public async Task RemoveAsync(int index)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await RemoveInternalAsync(index);
         }
@@ -161,7 +161,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Clear
         public async Task RemoveAllAsync()
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await RemoveAllInternalAsync();
         }
@@ -171,35 +171,35 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Pin Options
         public async Task SetInspectableAsync(int index, bool inspectable)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetInspectableInternalAsync(index, inspectable);
         }
 
         public async Task SetClickableAsync(int index, bool clickable)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetClickableInternalAsync(index, clickable);
         }
 
         public async Task SetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetDoubleClickableInternalAsync(index, doubleClickable);
         }
 
         public async Task SetVisibleAsync(int index, bool visible)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetVisibleInternalAsync(index, visible);
         }
 
         public async Task SetZIndexAsync(int index, int zIndex)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             // A negative z-index is dropped silently, with no script call and no local change.
             if (zIndex < 0) return;
@@ -209,14 +209,14 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         public async Task SetDraggableAsync(int index, bool draggable)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetDraggableInternalAsync(index, draggable);
         }
 
         public async Task SetShowDescriptionAsync(int index, bool showDescription)
         {
-            this.Layer.Map.Invoke();
+            this.Layer.CheckReadiness.Invoke();
 
             await SetShowDescriptionInternalAsync(index, showDescription);
         }
@@ -235,7 +235,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
                 // The pin has no settings stored for its current mode, so the layer default is
                 // used. The cast needs that default to be a BallPinDisplaySettings, or it throws
                 // InvalidCastException.
-                temp_displaysettings = (BallPinDisplaySettings)this.Layer.GetDefaultDisplaySettings(pin.DisplayMode);
+                temp_displaysettings = (BallPinDisplaySettings)this.Layer.GetDisplaySettings(pin.DisplayMode);
             }
 
             //Get path
@@ -244,7 +244,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
                 renderDirectory: Constants.RENDERDIRECTORY,
                 text: pin.Text);
 
-            icon_path = Constants.GetIconUrl(icon_path);
+            icon_path = PointIconDrawingUtility.ToIconUri(icon_path);
 
             //Take pin options from layer
             pin.ShowDescription = this.Layer.GetShowDescription();
@@ -258,13 +258,13 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The script runs before the pin is appended, so a failed call leaves the list without
             // it. Once added, the pin's position in the list is the index every later call sends
             // to the web map. With 3 pins the new one is index 3.
-            await this.Layer.Map.ExecuteScriptAsync("BallPins.addBallPin", new object[]
+            await this.Layer.Client.FeatureLayerAsync("BallPins.addBallPin", new object[]
             {
                 this.Layer.Id,
                 pin.Lat,
                 pin.Lng,
                 icon_path,
-                ScriptEncoder.Encode(pin.Description),
+                ScriptText.Escape(pin.Description),
                 pin.ShowDescription,
                 pin.Inspectable,
                 pin.Clickable,
@@ -290,7 +290,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             {
                 // Same fallback as when adding, so a pin with no stored settings keeps the layer
                 // default look after a restyle.
-                temp_displaysettings = (BallPinDisplaySettings)this.Layer.GetDefaultDisplaySettings(pin.DisplayMode);
+                temp_displaysettings = (BallPinDisplaySettings)this.Layer.GetDisplaySettings(pin.DisplayMode);
             }
 
             //Get path
@@ -299,24 +299,24 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
                 renderDirectory: Constants.RENDERDIRECTORY,
                 text: pin.Text);
 
-            icon_path = Constants.GetIconUrl(icon_path);
+            icon_path = PointIconDrawingUtility.ToIconUri(icon_path);
 
             // The icon is rebuilt from the current mode, settings and text, and sent together with
             // the encoded description. Every text, description, mode and settings change goes
             // through here.
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[]
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[]
             {
                 this.Layer.Id,
                 index,
                 icon_path,
-                ScriptEncoder.Encode(pin.Description)
+                ScriptText.Escape(pin.Description)
             });
         }
 
         //Display Settings
         internal async Task SetDisplaySettingsInternalAsync(int index, EFeatureDisplayMode displayMode, BallPinDisplaySettings displaySettings)
         {
-            this.Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            this.Pins[index].SetFeatureDisplaySettings(displayMode, displaySettings);
 
             await UpdateIconAsync(index);
         }
@@ -326,7 +326,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // The coordinates go to the web map unchecked. They are stored locally only after the
             // call succeeds.
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, lat, lng });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, lat, lng });
 
             this.Pins[index].Lat = lat;
             this.Pins[index].Lng = lng;
@@ -335,7 +335,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         //Remove
         internal async Task RemoveInternalAsync(int index)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index });
 
             // The local list is trimmed only after the script call returns. Later pins shift down
             // one place here, so the web side must shift the same way for indexes to stay matched.
@@ -347,7 +347,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         internal async Task RemoveAllInternalAsync()
         {
             // The list is cleared only after the web layer is cleared.
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id });
 
             this.Pins.Clear();
         }
@@ -357,49 +357,49 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // Each flag setter follows the same order: script first, then the local field, so a
             // thrown call leaves the pin unchanged.
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, inspectable });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, inspectable });
 
             this.Pins[index].Inspectable = inspectable;
         }
 
         internal async Task SetClickableInternalAsync(int index, bool clickable)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, clickable });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, clickable });
 
             this.Pins[index].Clickable = clickable;
         }
 
         internal async Task SetDoubleClickableInternalAsync(int index, bool doubleClickable)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, doubleClickable });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, doubleClickable });
 
             this.Pins[index].DoubleClickable = doubleClickable;
         }
 
         internal async Task SetVisibleInternalAsync(int index, bool visible)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, visible });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, visible });
 
             this.Pins[index].Visible = visible;
         }
 
         internal async Task SetZIndexInternalAsync(int index, int zIndex)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, zIndex });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, zIndex });
 
             this.Pins[index].ZIndex = zIndex;
         }
 
         internal async Task SetDraggableInternalAsync(int index, bool draggable)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, draggable });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, draggable });
 
             this.Pins[index].Draggable = draggable;
         }
 
         internal async Task SetShowDescriptionInternalAsync(int index, bool showDescription)
         {
-            await this.Layer.Map.ExecuteScriptAsync("<unreadable script>", new object[] { this.Layer.Id, index, showDescription });
+            await this.Layer.Client.FeatureLayerAsync("<unreadable script>", new object[] { this.Layer.Id, index, showDescription });
 
             this.Pins[index].ShowDescription = showDescription;
         }

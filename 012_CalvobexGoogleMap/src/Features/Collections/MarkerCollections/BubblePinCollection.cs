@@ -41,7 +41,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         public async Task AddAsync(BubblePin pin)
         {
             // Every public method makes this call before it reads Items or calls the script.
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinAddAsync(pin);
         }
 
@@ -54,12 +54,12 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="highlightDisplaySettings">강조된 버블핀 표시 설정(Highlight 모드에서 사용)</param>
         public async Task AddAsync(BubblePin pin, EFeatureDisplayMode displayMode, BubblePinDisplaySettings displaySettings, BubblePinDisplaySettings highlightDisplaySettings)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
 
             // Both mode settings are stored before the mode is chosen. This lets PinAddAsync pick
             // the settings that match the display mode.
-            pin.SetDisplaySettings(EFeatureDisplayMode.Default, displaySettings);
-            pin.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
             pin.DisplayMode = displayMode;
 
             await this.PinAddAsync(pin);
@@ -73,7 +73,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="displaySettings">버블핀 표시 설정</param>
         public async Task SetDisplaySettingsAsync(int index, EFeatureDisplayMode displayMode, BubblePinDisplaySettings displaySettings)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetDisplaySettingsAsync(index, displayMode, displaySettings);
         }
 
@@ -84,7 +84,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="displayMode">표시 모드</param>
         public async Task SetDisplayModeAsync(int index, EFeatureDisplayMode displayMode)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             this.Items[index].DisplayMode = displayMode;
             await this.PinSetUpdateAsync(index);
         }
@@ -96,10 +96,10 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="description">설명</param>
         public async Task SetDescriptionAsync(int index, string description)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
-            // A null or empty description is stored as Constants.EMPTY_TEXT, so a later
+            this.BubblePinLayer.CheckReadiness.Invoke();
+            // A null or empty description is stored as string.Empty, so a later
             // ToLiteralValue call never sees null.
-            this.Items[index].Description = string.IsNullOrEmpty(description) ? Constants.EMPTY_TEXT : description;
+            this.Items[index].Description = string.IsNullOrEmpty(description) ? string.Empty : description;
             await this.PinSetUpdateAsync(index);
         }
 
@@ -110,10 +110,10 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="text">버블핀에 표시할 텍스트</param>
         public async Task SetTextAsync(int index, string text)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
-            // A null or empty text is stored as Constants.EMPTY_TEXT before it is used to build
+            this.BubblePinLayer.CheckReadiness.Invoke();
+            // A null or empty text is stored as string.Empty before it is used to build
             // the icon.
-            this.Items[index].Text = string.IsNullOrEmpty(text) ? Constants.EMPTY_TEXT : text;
+            this.Items[index].Text = string.IsNullOrEmpty(text) ? string.Empty : text;
             await this.PinSetUpdateAsync(index);
         }
 
@@ -129,11 +129,11 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // All four values are stored first, then sent in a single update. Only the settings
             // for the pin's current display mode affect the icon that is sent.
-            this.BubblePinLayer.DataLayer.Invoke();
-            this.Items[index].Description = string.IsNullOrEmpty(description) ? Constants.EMPTY_TEXT : description;
-            this.Items[index].Text = string.IsNullOrEmpty(text) ? Constants.EMPTY_TEXT : text;
-            this.Items[index].SetDisplaySettings(EFeatureDisplayMode.Default, displaySettings);
-            this.Items[index].SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            this.BubblePinLayer.CheckReadiness.Invoke();
+            this.Items[index].Description = string.IsNullOrEmpty(description) ? string.Empty : description;
+            this.Items[index].Text = string.IsNullOrEmpty(text) ? string.Empty : text;
+            this.Items[index].SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            this.Items[index].SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
             await this.PinSetUpdateAsync(index);
         }
 
@@ -145,7 +145,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="lng">버블핀의 경도</param>
         public async Task SetLocationAsync(int index, double lat, double lng)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetLocationAsync(index, lat, lng);
         }
 
@@ -155,7 +155,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="index">버블핀 인덱스</param>
         public async Task RemoveAsync(int index)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinRemoveAsync(index);
         }
 
@@ -164,7 +164,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// </summary>
         public async Task RemoveAllAsync()
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinRemoveAllAsync();
         }
 
@@ -175,7 +175,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="inspectable">Inspectable 속성 값</param>
         public async Task SetInspectableAsync(int index, bool inspectable)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetInspectableAsync(index, inspectable);
         }
 
@@ -186,7 +186,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="clickable">클릭 이벤트를 사용하도록 설정할지 여부</param>
         public async Task SetClickableAsync(int index, bool clickable)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetClickableAsync(index, clickable);
         }
 
@@ -197,7 +197,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="doubleClickable">더블 클릭 이벤트를 사용하도록 설정할지 여부를 나타내는 부울 값</param>
         public async Task SetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetDoubleClickableAsync(index, doubleClickable);
         }
 
@@ -208,7 +208,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="visible">버블핀을 보여줄지 여부</param>
         public async Task SetVisibleAsync(int index, bool visible)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetVisibleAsync(index, visible);
         }
 
@@ -219,7 +219,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="zIndex">z순서</param>
         public async Task SetZIndexAsync(int index, int zIndex)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             // A negative index returns quietly here. Every other index check is left to List<T>,
             // which throws ArgumentOutOfRangeException.
             if (index < 0)
@@ -234,7 +234,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="draggable">버블핀을 드래그로 이동할지에 대한 여부</param>
         public async Task SetDraggableAsync(int index, bool draggable)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetDraggableAsync(index, draggable);
         }
 
@@ -245,7 +245,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="showDescription">설명 말풍선 표시 유무</param>
         public async Task SetShowDescriptionAsync(int index, bool showDescription)
         {
-            this.BubblePinLayer.DataLayer.Invoke();
+            this.BubblePinLayer.CheckReadiness.Invoke();
             await this.PinSetShowDescriptionAsync(index, showDescription);
         }
 
@@ -259,12 +259,12 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // If the pin has no settings for its current mode, the layer's basic settings for that
             // mode are used. The cast assumes the layer returns BubblePinDisplaySettings.
             if (displaySettings == null)
-                displaySettings = (BubblePinDisplaySettings) this.BubblePinLayer.GetBasicDisplaySettings(pin.DisplayMode);
+                displaySettings = (BubblePinDisplaySettings) this.BubblePinLayer.GetDisplaySettings(pin.DisplayMode);
             
             // The icon is drawn from the settings and the pin text, then turned into a path the
             // script can load.
-            var iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, IconFiles.PinFolder, pin.Text);
-            iconPath = IconFiles.ToScriptPath(iconPath);
+            var iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, Constants.RENDERDIRECTORY, pin.Text);
+            iconPath = PointIconDrawingUtility.ToIconUri(iconPath);
             // Click, inspect, double-click, visibility, description, z-order and drag values
             // always come from the layer. Any values already set on the pin are overwritten here.
             pin.Clickable = this.BubblePinLayer.GetClickable();
@@ -275,12 +275,12 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             pin.ZIndex = this.BubblePinLayer.GetZIndex();
             pin.Draggable = this.BubblePinLayer.GetDraggable();
 
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinAdd", 
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinAdd", 
                 this.BubblePinLayer.Id, 
                 pin.Lat,
                 pin.Lng,
                 iconPath,
-                pin.Description.ToLiteralValue(),
+                ScriptText.Escape(pin.Description),
                 pin.ShowDescription,
                 pin.Inspectable,
                 pin.Clickable,
@@ -297,7 +297,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetDisplaySettingsAsync(int index, EFeatureDisplayMode displayMode, BubblePinDisplaySettings displaySettings)
         {
-            this.Items[index].SetDisplaySettings(displayMode, displaySettings);
+            this.Items[index].SetFeatureDisplaySettings(displayMode, displaySettings);
             await this.PinSetUpdateAsync(index);
         }
 
@@ -305,7 +305,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // The index reaches the script before the list is read. An index past the end is sent
             // to the script and then throws when Lat is set.
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetLocation",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetLocation",
                 this.BubblePinLayer.Id,
                 index,
                 lat,
@@ -320,7 +320,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The script removes its pin at the same index, so both lists close the gap the same
             // way. Example: with 3 pins, removing index 0 moves the pin at index 2 to index 1 in
             // both lists.
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinRemove", 
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinRemove", 
                 this.BubblePinLayer.Id,
                 index
             );
@@ -331,7 +331,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // The list is cleared only after the script call. This is the only path that resets
             // Count to 0.
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinRemoveAll", this.BubblePinLayer.Id);
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinRemoveAll", this.BubblePinLayer.Id);
             this.Items.Clear();
         }
 
@@ -339,7 +339,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // The same order applies to every setter below: script first, then the stored value.
             // The stored value therefore only changes once the map has accepted it.
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetInspectable",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetInspectable",
                 this.BubblePinLayer.Id,
                 index,
                 inspectable);
@@ -348,7 +348,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetClickableAsync(int index, bool clickable)
         {
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetClickable",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetClickable",
                 this.BubblePinLayer.Id,
                 index,
                 clickable);
@@ -357,7 +357,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetDoubleClickable",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetDoubleClickable",
                 this.BubblePinLayer.Id,
                 index,
                 doubleClickable
@@ -367,7 +367,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetVisibleAsync(int index, bool visible)
         {
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetVisible",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetVisible",
                 this.BubblePinLayer.Id,
                 index,
                 visible);
@@ -376,7 +376,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetZIndexAsync(int index, int zIndex)
         {
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetZIndex",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetZIndex",
                 this.BubblePinLayer.Id,
                 index,
                 zIndex);
@@ -385,7 +385,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetDraggableAsync(int index, bool draggable)
         {
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetDraggable",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetDraggable",
                 this.BubblePinLayer.Id,
                 index,
                 draggable);
@@ -394,7 +394,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
         internal async Task PinSetShowDescriptionAsync(int index, bool showDescription)
         {
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetShowDescription",
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetShowDescription",
                 this.BubblePinLayer.Id,
                 index,
                 showDescription);
@@ -414,16 +414,16 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The same fallback as in PinAddAsync, so a pin with no settings for its mode keeps
             // the layer's look after an update.
             if (displaySettings == null)
-                displaySettings = (BubblePinDisplaySettings) this.BubblePinLayer.GetBasicDisplaySettings(pin.DisplayMode);
+                displaySettings = (BubblePinDisplaySettings) this.BubblePinLayer.GetDisplaySettings(pin.DisplayMode);
 
-            var iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, IconFiles.PinFolder, pin.Text);
-            iconPath = IconFiles.ToScriptPath(iconPath);
+            var iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, Constants.RENDERDIRECTORY, pin.Text);
+            iconPath = PointIconDrawingUtility.ToIconUri(iconPath);
             
-            await this.BubblePinLayer.DataLayer.InvokeAsync("pinSetUpdate", 
+            await this.BubblePinLayer.Client.FeatureLayerAsync("pinSetUpdate", 
                 this.BubblePinLayer.Id, 
                 index, 
                 iconPath, 
-                pin.Description.ToLiteralValue());
+                ScriptText.Escape(pin.Description));
         }
     }
 }

@@ -52,7 +52,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // Every public method calls the invoker first, before any check or change of state.
             // The internal methods skip this call, so code inside the library can chain them
             // without repeating it.
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await AddInternalAsync(pin);
         }
         /// <summary>
@@ -68,14 +68,14 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             FoamPinDisplaySettings displaySettings,
             FoamPinDisplaySettings highlightDisplaySettings)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             // The mode and both settings sets are applied to the pin before AddInternalAsync. This
             // way the first icon sent already uses them and not the layer defaults.
             pin.DisplayMode = displayMode;
             // Passing null here leaves nothing on the pin for that mode. The pin then falls back
             // to the layer's settings when its icon is drawn.
-            pin.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-            pin.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            pin.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
             await AddInternalAsync(pin);
         }
         /// <summary>
@@ -86,7 +86,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="displaySettings">表示設定</param>
         public async Task SetDisplaySettingsAsync(int index, EFeatureDisplayMode displayMode, FoamPinDisplaySettings displaySettings)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetDisplaySettingsInternalAsync(index, displayMode, displaySettings);
         }
         /// <summary>
@@ -100,7 +100,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The settings are stored for the given mode, but the icon is drawn for the pin's
             // current DisplayMode. Setting the mode that is not active changes nothing visible
             // until the mode is switched.
-            Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            Pins[index].SetFeatureDisplaySettings(displayMode, displaySettings);
             await SetDisplaySettingsInternalAsync(index);
         }
         /// <summary>
@@ -110,7 +110,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="displayMode">表示モード</param>
         public async Task SetDisplayModeAsync(int index, EFeatureDisplayMode displayMode)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             // The mode is set locally before the icon is rebuilt for that mode. If the script call
             // fails, the local mode has already changed.
             Pins[index].DisplayMode = displayMode;
@@ -123,7 +123,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="description">表示名</param>
         public async Task SetDescriptionAsync(int index, string description)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             // A null or empty description is stored as an empty string. SetOptionsAsync stores "*"
             // in the same case, so the two setters leave different values for the same input.
             Pins[index].Description = string.IsNullOrEmpty(description) ? "" : description;
@@ -136,7 +136,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="text">テキスト</param>
         public async Task SetTextAsync(int index, string text)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             // The icon is drawn from Text, so an empty text falls back to "*". This always gives
             // the drawing code something to render.
             Pins[index].Text = string.IsNullOrEmpty(text) ? "*" : text;
@@ -157,14 +157,14 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             FoamPinDisplaySettings displaySettings,
             FoamPinDisplaySettings highlightDisplaySettings)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             // The text fields and both settings sets are all changed before a single script call
             // sends the new icon and description. If that call fails, the local pin keeps all the
             // changes anyway.
             Pins[index].Description = string.IsNullOrEmpty(description) ? "*" : description;
             Pins[index].Text = string.IsNullOrEmpty(text) ? "*" : text;
-            Pins[index].SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-            Pins[index].SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+            Pins[index].SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+            Pins[index].SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
             await SetDisplaySettingsInternalAsync(index);
         }
         /// <summary>
@@ -175,7 +175,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="lng">移動先経度</param>
         public async Task SetLocationAsync(int index, double lat, double lng)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetLocationInternalAsync(index, lat, lng);
         }
         /// <summary>
@@ -184,7 +184,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="index">アンカー(旗)ピンインデックス</param>
         public async Task RemoveAsync(int index)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await RemoveInternalAsync(index);
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// </summary>
         public async Task RemoveAllAsync()
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await RemoveAllInternalAsync();
         }
         /// <summary>
@@ -202,7 +202,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="inspectable">調査可否</param>
         public async Task SetInspectableAsync(int index, bool inspectable)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetInspectableInternalAsync(index, inspectable);
         }
         /// <summary>
@@ -212,7 +212,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="clickable">クリック可否</param>
         public async Task SetClickableAsync(int index, bool clickable)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetClickableInternalAsync(index, clickable);
         }
         /// <summary>
@@ -222,7 +222,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="doubleClickable">ダブルクリック可否</param>
         public async Task SetDoubleClickableAsync(int index, bool doubleClickable)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetDoubleClickableInternalAsync(index, doubleClickable);
         }
         /// <summary>
@@ -232,7 +232,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="visible">表示可否</param>
         public async Task SetVisibleAsync(int index, bool visible)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetVisibleInternalAsync(index, visible);
         }
         /// <summary>
@@ -242,7 +242,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="zIndex">アンカー(旗)ピンのzIndex(負の値は無視する)</param>
         public async Task SetZIndexAsync(int index, int zIndex)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             // Negative values are dropped silently, after the invoker check, and nothing is sent
             // to the map. Zero is accepted.
             if (zIndex < 0)
@@ -256,7 +256,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="draggable">ドラッグ可否</param>
         public async Task SetDraggableAsync(int index, bool draggable)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetDraggableInternalAsync(index, draggable);
         }
         /// <summary>
@@ -266,7 +266,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="showDescription">表示名描画可否</param>
         public async Task SetShowDescriptionAsync(int index, bool showDescription)
         {
-            Layer.Invoker.Invoke();
+            Layer.CheckReadiness.Invoke();
             await SetShowDescriptionInternalAsync(index, showDescription);
         }
         /// <summary>
@@ -284,8 +284,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The icon is drawn from the settings with the pin's Text, always facing up. Any
             // change to Text or to the settings therefore needs a new icon. That is why the text,
             // description and mode setters all go through the display-settings path.
-            string iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, Directions.Bearing.Up, pin.Text);
-            iconPath = MarkerIconUtility.ToIconUri(iconPath);
+            string iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, Constants.RENDERDIRECTORY, pin.Text);
+            iconPath = PointIconDrawingUtility.ToIconUri(iconPath);
             // Every flag a pin already carries is overwritten with the layer's current values.
             // Flags set on the pin before adding it have no effect; use the Set*Async methods
             // after adding to change them.
@@ -299,7 +299,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The pin is sent to the map before it goes into Pins. If the script call throws, the
             // pin is never listed, and Count still matches the map. The map gives the new pin the
             // next position, which equals the old Count. That position is its index from here on.
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerAddPin", new object[] { Layer.Id, pin.Lat, pin.Lng, iconPath, ScriptUtility.EscapeText(pin.Description), pin.ShowDescription, pin.Inspectable, pin.Clickable, pin.DoubleClickable, pin.Visible, pin.ZIndex, pin.Draggable });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerAddPin", new object[] { Layer.Id, pin.Lat, pin.Lng, iconPath, ScriptText.Escape(pin.Description), pin.ShowDescription, pin.Inspectable, pin.Clickable, pin.DoubleClickable, pin.Visible, pin.ZIndex, pin.Draggable });
             Pins.Add(pin);
         }
         /// <summary>
@@ -314,9 +314,9 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             FoamPinDisplaySettings displaySettings = pin.GetDisplaySettings(pin.DisplayMode);
             if (displaySettings == null)
                 displaySettings = (FoamPinDisplaySettings)Layer.GetDisplaySettings(pin.DisplayMode);
-            string iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, Directions.Bearing.Up, pin.Text);
-            iconPath = MarkerIconUtility.ToIconUri(iconPath);
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinDisplaySettings", new object[] { Layer.Id, index, iconPath, ScriptUtility.EscapeText(pin.Description) });
+            string iconPath = PointIconDrawingUtility.GetIconPath(displaySettings, Constants.RENDERDIRECTORY, pin.Text);
+            iconPath = PointIconDrawingUtility.ToIconUri(iconPath);
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinDisplaySettings", new object[] { Layer.Id, index, iconPath, ScriptText.Escape(pin.Description) });
         }
         /// <summary>
         /// 【非同期】アンカー(旗)ピンの緯度経度をマップに設定する
@@ -326,7 +326,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="lng">経度</param>
         internal async Task SetLocationInternalAsync(int index, double lat, double lng)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinLocation", new object[] { Layer.Id, index, lat, lng });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinLocation", new object[] { Layer.Id, index, lat, lng });
             Pins[index].Lat = lat;
             Pins[index].Lng = lng;
         }
@@ -339,7 +339,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The pin is removed from the list only after the map has removed it. The map
             // addresses pins by list position, so the indices of all later pins then move down by
             // one. Callers holding an index past this one must subtract one.
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerRemovePin", new object[] { Layer.Id, index });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerRemovePin", new object[] { Layer.Id, index });
             Pins.RemoveAt(index);
         }
         /// <summary>
@@ -348,7 +348,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         internal async Task RemoveAllInternalAsync()
         {
             // The list is cleared only after the map has confirmed that all its pins are gone.
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerRemoveAllPins", new object[] { Layer.Id });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerRemoveAllPins", new object[] { Layer.Id });
             Pins.Clear();
         }
         /// <summary>
@@ -358,7 +358,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="inspectable">調査可否</param>
         internal async Task SetInspectableInternalAsync(int index, bool inspectable)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinInspectable", new object[] { Layer.Id, index, inspectable });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinInspectable", new object[] { Layer.Id, index, inspectable });
             Pins[index].Inspectable = inspectable;
         }
         /// <summary>
@@ -368,7 +368,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="clickable">クリック可否</param>
         internal async Task SetClickableInternalAsync(int index, bool clickable)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinClickable", new object[] { Layer.Id, index, clickable });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinClickable", new object[] { Layer.Id, index, clickable });
             Pins[index].Clickable = clickable;
         }
         /// <summary>
@@ -378,7 +378,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="doubleClickable">ダブルクリック可否</param>
         internal async Task SetDoubleClickableInternalAsync(int index, bool doubleClickable)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinDoubleClickable", new object[] { Layer.Id, index, doubleClickable });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinDoubleClickable", new object[] { Layer.Id, index, doubleClickable });
             Pins[index].DoubleClickable = doubleClickable;
         }
         /// <summary>
@@ -388,7 +388,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="visible">表示可否</param>
         internal async Task SetVisibleInternalAsync(int index, bool visible)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinVisible", new object[] { Layer.Id, index, visible });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinVisible", new object[] { Layer.Id, index, visible });
             Pins[index].Visible = visible;
         }
         /// <summary>
@@ -398,7 +398,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="zIndex">アンカー(旗)ピンのzIndex</param>
         internal async Task SetZIndexInternalAsync(int index, int zIndex)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinZIndex", new object[] { Layer.Id, index, zIndex });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinZIndex", new object[] { Layer.Id, index, zIndex });
             Pins[index].ZIndex = zIndex;
         }
         /// <summary>
@@ -408,7 +408,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="draggable">ドラッグ可否</param>
         internal async Task SetDraggableInternalAsync(int index, bool draggable)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinDraggable", new object[] { Layer.Id, index, draggable });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinDraggable", new object[] { Layer.Id, index, draggable });
             Pins[index].Draggable = draggable;
         }
         /// <summary>
@@ -418,7 +418,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         /// <param name="showDescription">表示名描画可否</param>
         internal async Task SetShowDescriptionInternalAsync(int index, bool showDescription)
         {
-            await Layer.Invoker.InvokeScriptAsync("FoamPinLayerSetPinShowDescription", new object[] { Layer.Id, index, showDescription });
+            await Layer.Client.FeatureLayerAsync("FoamPinLayerSetPinShowDescription", new object[] { Layer.Id, index, showDescription });
             Pins[index].ShowDescription = showDescription;
         }
     }

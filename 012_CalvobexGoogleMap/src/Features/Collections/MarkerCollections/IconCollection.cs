@@ -61,7 +61,7 @@ public sealed class IconCollection
     {
         // Every public member checks layer readiness first and throws before touching either the
         // list or the browser when the map is not ready.
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await AddIconAsync(icon);
     }
@@ -73,13 +73,13 @@ public sealed class IconCollection
     public async Task AddAsync(Icon icon, EFeatureDisplayMode displayMode,
         IconDisplaySettings displaySettings, IconDisplaySettings highlightDisplaySettings)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         // Settings for both modes are stored before adding, so the add step finds settings for
         // whichever mode is active and does not fall back to defaults.
         icon.DisplayMode = displayMode;
-        icon.SetDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
-        icon.SetDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
+        icon.SetFeatureDisplaySettings(EFeatureDisplayMode.Normal, displaySettings);
+        icon.SetFeatureDisplaySettings(EFeatureDisplayMode.Highlight, highlightDisplaySettings);
 
         await AddIconAsync(icon);
     }
@@ -93,7 +93,7 @@ public sealed class IconCollection
     public async Task SetDisplaySettingsAsync(int iconIndex, EFeatureDisplayMode displayMode,
         IconDisplaySettings displaySettings)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await ApplyDisplaySettingsAsync(iconIndex, displayMode, displaySettings);
     }
@@ -105,7 +105,7 @@ public sealed class IconCollection
     /// <param name="displayMode">The <see cref="EFeatureDisplayMode"/></param>
     public async Task SetDisplayModeAsync(int iconIndex, EFeatureDisplayMode displayMode)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         // The mode is changed locally first, then UpdateAsync redraws with the settings of the new
         // mode.
@@ -120,7 +120,7 @@ public sealed class IconCollection
     /// <param name="description">The description</param>
     public async Task SetDescriptionAsync(int iconIndex, string description)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         // Null is stored as an empty string so that later escaping and sending always has a string
         // to work on.
@@ -134,7 +134,7 @@ public sealed class IconCollection
     /// <param name="iconIndex">The index of the icon to remove</param>
     public async Task RemoveAsync(int iconIndex)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await RemoveIconAsync(iconIndex);
     }
@@ -144,7 +144,7 @@ public sealed class IconCollection
     /// </summary>
     public async Task RemoveAllAsync()
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await RemoveAllIconsAsync();
     }
@@ -158,7 +158,7 @@ public sealed class IconCollection
     /// <returns></returns>
     public async Task SetLocationAsync(int iconIndex, double lat, double lng)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconLocationAsync(iconIndex, lat, lng);
     }
@@ -170,7 +170,7 @@ public sealed class IconCollection
     /// <param name="inspectable"></param>
     public async Task SetInspectableAsync(int iconIndex, bool inspectable)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconInspectableAsync(iconIndex, inspectable);
     }
@@ -182,7 +182,7 @@ public sealed class IconCollection
     /// <param name="clickable"></param>
     public async Task SetClickableAsync(int iconIndex, bool clickable)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconClickableAsync(iconIndex, clickable);
     }
@@ -194,7 +194,7 @@ public sealed class IconCollection
     /// <param name="doubleClickable"></param>
     public async Task SetDoubleClickableAsync(int iconIndex, bool doubleClickable)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconDoubleClickableAsync(iconIndex, doubleClickable);
     }
@@ -206,7 +206,7 @@ public sealed class IconCollection
     /// <param name="visible"></param>
     public async Task SetVisibleAsync(int iconIndex, bool visible)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconVisibleAsync(iconIndex, visible);
     }
@@ -218,7 +218,7 @@ public sealed class IconCollection
     /// <param name="zIndex"></param>
     public async Task SetZIndexAsync(int iconIndex, int zIndex)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         // Negative z-index values are ignored silently: no browser call is made and the stored
         // ZIndex keeps its old value.
@@ -237,7 +237,7 @@ public sealed class IconCollection
     /// <param name="draggable"></param>
     public async Task SetDraggableAsync(int iconIndex, bool draggable)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconDraggableAsync(iconIndex, draggable);
     }
@@ -249,7 +249,7 @@ public sealed class IconCollection
     /// <param name="showDescription"></param>
     public async Task SetShowDescriptionAsync(int iconIndex, bool showDescription)
     {
-        IconLayer.ThrowIfNotReady.Invoke();
+        IconLayer.CheckReadiness.Invoke();
 
         await SetIconShowDescriptionAsync(iconIndex, showDescription);
     }
@@ -267,7 +267,7 @@ public sealed class IconCollection
     {
         // Settings for a mode other than the icon's current one are stored but only show after the
         // mode is switched; the update still resends the current appearance.
-        IconList[iconIndex].SetDisplaySettings(displayMode, displaySettings);
+        IconList[iconIndex].SetFeatureDisplaySettings(displayMode, displaySettings);
         await UpdateAsync(iconIndex);
     }
 
@@ -282,10 +282,10 @@ public sealed class IconCollection
         // defaults again.
         IconDisplaySettings displaySettings = icon.GetDisplaySettings(icon.DisplayMode);
         displaySettings ??=
-            (IconDisplaySettings)IconLayer.CreateInstanceOfDefaultDisplaySettings(icon.DisplayMode);
+            (IconDisplaySettings)IconLayer.GetDisplaySettings(icon.DisplayMode);
 
-        string path = PointIconDrawingUtility.GetIconPath(displaySettings, IconAppearance.DefaultColor, icon.Text);
-        path = IconAppearance.ToImageUrl(path);
+        string path = PointIconDrawingUtility.GetIconPath(displaySettings, Constants.RENDERDIRECTORY, icon.Text);
+        path = PointIconDrawingUtility.ToIconUri(path);
 
         // These per-icon states are overwritten from the layer before sending, so any values set
         // on the icon before adding are discarded in favour of the layer's current settings.
@@ -299,13 +299,13 @@ public sealed class IconCollection
 
         // Argument order must match the parameter order of the browser's AddIcon function; the
         // description is escaped so it can pass as a script string argument.
-        await IconLayer.ScriptInvoker.InvokeAsync("AddIcon", new object[]
+        await IconLayer.Client.FeatureLayerAsync("AddIcon", new object[]
         {
             IconLayer.Id,
             icon.Lat,
             icon.Lng,
             path,
-            icon.Description.EscapeSequences(),
+            ScriptText.Escape(icon.Description),
             icon.ShowDescription,
             icon.Inspectable,
             icon.Clickable,
@@ -326,7 +326,7 @@ public sealed class IconCollection
     /// </summary>
     internal async Task RemoveAllIconsAsync()
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("RemoveAllIcons", new object[]
+        await IconLayer.Client.FeatureLayerAsync("RemoveAllIcons", new object[]
         {
             IconLayer.Id
         });
@@ -344,7 +344,7 @@ public sealed class IconCollection
     {
         // The icon is addressed by its position in the list, not by an identity, so the browser
         // side must hold icons in the same order as the list.
-        await IconLayer.ScriptInvoker.InvokeAsync("RemoveIcon", new object[]
+        await IconLayer.Client.FeatureLayerAsync("RemoveIcon", new object[]
         {
             IconLayer.Id,
             iconIndex
@@ -368,20 +368,20 @@ public sealed class IconCollection
         IconDisplaySettings displaySettings = icon.GetDisplaySettings(icon.DisplayMode);
         // Same fallback as when adding: missing settings for the mode fall back to layer defaults.
         displaySettings ??=
-            (IconDisplaySettings)IconLayer.CreateInstanceOfDefaultDisplaySettings(icon.DisplayMode);
+            (IconDisplaySettings)IconLayer.GetDisplaySettings(icon.DisplayMode);
 
-        string path = PointIconDrawingUtility.GetIconPath(displaySettings, IconAppearance.DefaultColor,
+        string path = PointIconDrawingUtility.GetIconPath(displaySettings, Constants.RENDERDIRECTORY,
             icon.Text);
-        path = IconAppearance.ToImageUrl(path);
+        path = PointIconDrawingUtility.ToIconUri(path);
 
         // Only the image and description are sent; flags such as visibility, z-index or location
         // are not resent and keep their browser-side values.
-        await IconLayer.ScriptInvoker.InvokeAsync("UpdateIcon", new object[]
+        await IconLayer.Client.FeatureLayerAsync("UpdateIcon", new object[]
         {
             IconLayer.Id,
             iconIndex,
             path,
-            icon.Description.EscapeSequences()
+            ScriptText.Escape(icon.Description)
         });
     }
 
@@ -392,7 +392,7 @@ public sealed class IconCollection
     /// <param name="zIndex"></param>
     internal async Task SetIconZIndexAsync(int iconIndex, int zIndex)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconZIndex", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconZIndex", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -411,7 +411,7 @@ public sealed class IconCollection
     /// <param name="draggable"></param>
     internal async Task SetIconDraggableAsync(int iconIndex, bool draggable)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconDraggable", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconDraggable", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -428,7 +428,7 @@ public sealed class IconCollection
     /// <param name="showDescription"></param>
     internal async Task SetIconShowDescriptionAsync(int iconIndex, bool showDescription)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconShowDescription", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconShowDescription", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -445,7 +445,7 @@ public sealed class IconCollection
     /// <param name="inspectable"></param>
     internal async Task SetIconInspectableAsync(int iconIndex, bool inspectable)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconInspectable", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconInspectable", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -462,7 +462,7 @@ public sealed class IconCollection
     /// <param name="clickable"></param>
     internal async Task SetIconClickableAsync(int iconIndex, bool clickable)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconClickable", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconClickable", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -479,7 +479,7 @@ public sealed class IconCollection
     /// <param name="doubleClickable"></param>
     internal async Task SetIconDoubleClickableAsync(int iconIndex, bool doubleClickable)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconDoubleClickable", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconDoubleClickable", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -496,7 +496,7 @@ public sealed class IconCollection
     /// <param name="visible"></param>
     internal async Task SetIconVisibleAsync(int iconIndex, bool visible)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconVisible", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconVisible", new object[]
         {
             IconLayer.Id,
             iconIndex,
@@ -515,7 +515,7 @@ public sealed class IconCollection
     /// <returns></returns>
     internal async Task SetIconLocationAsync(int iconIndex, double lat, double lng)
     {
-        await IconLayer.ScriptInvoker.InvokeAsync("SetIconLocation", new object[]
+        await IconLayer.Client.FeatureLayerAsync("SetIconLocation", new object[]
         {
             IconLayer.Id,
             iconIndex,
