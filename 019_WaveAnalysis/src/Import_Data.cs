@@ -123,6 +123,7 @@ namespace WaveAnalysis
 
                 // Flags are in the order Y, Z, Acc. X, Vel. V. mountValues receives them with
                 // points whose values follow the same order after X.
+                useVelocity.Clear();
                 useVelocity.AddRange(new List<bool>
                 {
                     y >= 0,

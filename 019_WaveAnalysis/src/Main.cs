@@ -141,10 +141,9 @@ namespace WaveAnalysis
                         List<List<double>> Points = new List<List<double>>();
                         for (int i = 0; i < Data_Transient.Count; i++)
                         {
-                            // Transient points use column 0 for time and column 4 for the signal.
-                            // Columns 1 to 3 are zero, and only the Total option is enabled for
-                            // this kind of file.
-                            Points.Add(new List<double>() { Data_Transient[i].v1, 0, 0, 0, Data_Transient[i].v2 });
+                            // Transient points use column 0 for time and column 1 for the signal,
+                            // and only the Total option is enabled for this kind of file.
+                            Points.Add(new List<double>() { Data_Transient[i].v1, Data_Transient[i].v2 });
                         }
                         mountValues(Points, false, new List<bool> { false, false, false, true });
                     }
@@ -210,7 +209,8 @@ namespace WaveAnalysis
 
         }
         /// <summary>
-        /// Points are rows of [time, ch1, ch2, ch3, total]. When isFirst is false, useVelocity
+        /// Points are rows of the time and then the channels useVelocity enables, in button order
+        /// ([time, ch1, ch2, ch3, total] when all are). When isFirst is false, useVelocity
         /// enables radio buttons 1 to 4 and must hold at least four entries. When isFirst is true,
         /// points is the charge grid and useVelocity is unused.
         /// </summary>
@@ -232,8 +232,8 @@ namespace WaveAnalysis
                     if (radioButton1.Enabled)
                     {
                         radioButton1.Checked = true;
-                        // The second argument is the column of points to plot, so it matches the
-                        // selected channel.
+                        // The second argument is the column of points to plot. Rows hold only the
+                        // enabled channels after X, so the first enabled one is column 1.
                         _viewModel = new ScrollableViewModel(points, 1);
                     }
                     else
@@ -241,19 +241,19 @@ namespace WaveAnalysis
                         if (radioButton2.Enabled)
                         {
                             radioButton2.Checked = true;
-                            _viewModel = new ScrollableViewModel(points, 2);
+                            _viewModel = new ScrollableViewModel(points, 1);
                         }
                         else
                         {
                             if (radioButton3.Enabled)
                             {
                                 radioButton3.Checked = true;
-                                _viewModel = new ScrollableViewModel(points, 3);
+                                _viewModel = new ScrollableViewModel(points, 1);
                             }
                             else
                             {
                                 radioButton4.Checked = true;
-                                _viewModel = new ScrollableViewModel(points, 4);
+                                _viewModel = new ScrollableViewModel(points, 1);
                             }
                         }
                     }
