@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Calvobex.GoogleMap.Core;
 using Calvobex.GoogleMap.Geocoding;
 
 // ReSharper disable once InconsistentNaming

@@ -1,5 +1,4 @@
 using System.Text;
-using Calvobex.GoogleMap.Core;
 using Calvobex.GoogleMap.Geocoding.Requests;
 
 internal class AddressRequestWriter

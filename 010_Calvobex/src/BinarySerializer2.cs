@@ -391,7 +391,7 @@ internal partial class BinarySerializer2
         int length = 0x00;
         byte[] buffer = null;
         string result = string.Empty;
-        length = ioy(source, ref index);
+        length = ReadInt32(source, ref index);
         // The buffer is sized from the length just read. A length of zero yields an empty string,
         // and a negative length throws OverflowException.
         buffer = new byte[length];

@@ -5,7 +5,7 @@ using System;
 /// <summary>
 /// Converts geographic coordinate bounds to and from strings.
 /// </summary>
-internal class BoundsFormatter
+internal partial class BoundsFormatter
 {
     private enum ItemOption
     {

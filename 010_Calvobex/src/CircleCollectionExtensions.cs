@@ -7,7 +7,7 @@ using Calvobex.GoogleMap.Styles;
 using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.FeatureLayers;
 
-internal static class CircleCollectionExtensions
+internal static partial class CircleCollectionExtensions
 {
     internal static void AddCircle(this CircleCollection thiz,
         Circle circle)

@@ -4,7 +4,7 @@ using Calvobex.GoogleMap.DisplaySettings.Markers;
 using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 using Calvobex.GoogleMap.Features.Markers;
 
-internal static class ClusterableBallPinExtensions
+internal static partial class ClusterableBallPinExtensions
 {
 	internal static void AddBallPin(this ClusterableBallPinCollection collection, BallPin pin)
 	{

@@ -3,7 +3,7 @@ using Calvobex.GoogleMap.DisplaySettings.Clusters;
 using Calvobex.GoogleMap.Features.Collections.ClusterCollections;
 
 // ReSharper disable once CheckNamespace
-internal static class BubblePinClusterExtensions
+internal static partial class BubblePinClusterExtensions
 {
     internal static void NotifyIndexAndFlag(this ClusterableBubblePinClusterCollection d, int minClusterSize, bool highlightAsTarget)
     {

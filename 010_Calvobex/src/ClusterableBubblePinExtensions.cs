@@ -10,7 +10,7 @@ using Calvobex.GoogleMap.DisplaySettings.Markers;
 using Calvobex.GoogleMap.GeoData;
 using Newtonsoft.Json;
 
-internal static class ClusterableBubblePinExtensions
+internal static partial class ClusterableBubblePinExtensions
 {
     internal static void AddBubblePin(this Calvobex.GoogleMap.Features.Collections.MarkerCollections.ClusterableBubblePinCollection input, Calvobex.GoogleMap.Features.Markers.BubblePin pin)
     {

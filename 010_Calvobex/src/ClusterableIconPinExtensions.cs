@@ -5,7 +5,7 @@ using Calvobex.GoogleMap.Features.Markers;
 using Calvobex.GoogleMap.FeatureLayers;
 using System;
 
-internal static class ClusterableIconPinExtensions
+internal static partial class ClusterableIconPinExtensions
 {
     internal static void AddPin(this ClusterableIconPinCollection a, IconPin b)
     {

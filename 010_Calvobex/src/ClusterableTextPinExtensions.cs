@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 #endregion
 
-internal static class ClusterableTextPinExtensions
+internal static partial class ClusterableTextPinExtensions
 {
     #region Methods
 
@@ -39,7 +39,7 @@ internal static class ClusterableTextPinExtensions
                 tp.Lng,
                 ToScriptString(displaySettings),
                 ToScriptString(tp.Description),
-                ToScriptString(JsonHelper.Deserialize<string[]>(clusterIcons).Replace("<g a=1.0", "<g a=0.0")),
+                ToScriptString(JsonHelper.Serialize<string[]>(clusterIcons).Replace("<g a=1.0", "<g a=0.0")),
                 JsonHelper.Deserialize<int[]>(ColorPalette.ClusterColorValues),
                 true,
                 collection.Layer.ClusterInspectable,

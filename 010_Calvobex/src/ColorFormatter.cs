@@ -1,7 +1,7 @@
 using System.Text;
-using Geodata.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings;
 
-internal class ColorFormatter
+internal partial class ColorFormatter
 {
     internal static string ToHexString(CalvobexColor color)
     {

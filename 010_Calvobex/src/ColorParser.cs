@@ -1,4 +1,4 @@
-using Geodata.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings;
 
 internal class ColorParser
 {

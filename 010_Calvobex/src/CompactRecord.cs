@@ -3,7 +3,7 @@
 /// </summary>
 internal class CompactRecord : RecordBase
 {
-    internal CompactRecord() : base(OrientationOption.Compact)
+    internal CompactRecord() : base(OrientationOption.Bottom)
     {
     }
 }

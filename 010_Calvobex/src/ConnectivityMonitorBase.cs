@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using NETWORKLIST;
 using Calvobex.GoogleMap.Exceptions;
 
-internal abstract class ConnectivityMonitorBase
+internal abstract partial class ConnectivityMonitorBase
 {
     #region CONSTANTS
 
@@ -71,15 +71,15 @@ internal abstract class ConnectivityMonitorBase
             throw new MapNotInitializedException();
     }
 
-    internal abstract Task<string> ReadStringAsync(string script, object[] parameters = null);
+    internal abstract Task<string> ReadStringAsync(string script, params object[] parameters);
 
-    internal abstract Task<bool> EvaluateBoolAsync(string script, object[] parameters = null);
+    internal abstract Task<bool> EvaluateBoolAsync(string script, params object[] parameters);
 
-    internal abstract Task<int> EvaluateIntAsync(string script, object[] parameters = null);
+    internal abstract Task<int> EvaluateIntAsync(string script, params object[] parameters);
 
-    internal abstract Task<double> EvaluateDoubleAsync(string script, object[] parameters = null);
+    internal abstract Task<double> EvaluateDoubleAsync(string script, params object[] parameters);
 
-    internal abstract Task<dynamic> EvaluateAnyAsync(string script, object[] parameters = null);
+    internal abstract Task<dynamic> EvaluateAnyAsync(string script, params object[] parameters);
 
     internal abstract Task<dynamic> FetchStateAsync();
 

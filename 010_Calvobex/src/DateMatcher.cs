@@ -1,6 +1,6 @@
 using System;
 
-internal class DateMatcher
+internal partial class DateMatcher
 {
     internal static bool IsSameDate(DateTime date)
     {

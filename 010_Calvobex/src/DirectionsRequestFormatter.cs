@@ -10,7 +10,7 @@ internal class DirectionsRequestFormatter
 
         if (request != null)
         {
-            var param = ValueParser.NullIfPlaceholder(index);
+            var param = ValueParser.GetSeparator(index);
             sb = new StringBuilder();
 
             sb.Append(LocationFormatter2.FormatLocation(index + 1, request.Origin));

@@ -7,7 +7,7 @@ using System;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.Features.Collections.ClusterCollections;
 
-internal static class DotPinClusterExtensions
+internal static partial class DotPinClusterExtensions
 {
     internal static void SetDotPinClusterOptions(this ClusterableDotPinClusterCollection collection, int font, bool isBold)
     {

@@ -1,4 +1,3 @@
-using Calvobex.GoogleMap.CodeGen;
 using Calvobex.GoogleMap.DisplaySettings.Clusters;
 using Calvobex.GoogleMap.DisplaySettings.Markers;
 using Calvobex.GoogleMap.Features.Collections.MarkerCollections;

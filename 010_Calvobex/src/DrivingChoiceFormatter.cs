@@ -11,7 +11,7 @@ internal class DrivingChoiceFormatter
         if (drivingChoice != null)
         {
             sb = new StringBuilder();
-            var param = ValueParser.NullIfPlaceholder(index);
+            var param = ValueParser.GetSeparator(index);
 
             sb.Append(DateFormatter.FormatDateTime(index + 1, drivingChoice.DepartureTime));
             sb.Append(param);

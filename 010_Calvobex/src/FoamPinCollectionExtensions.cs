@@ -4,7 +4,7 @@ using Calvobex.GoogleMap.DisplaySettings.Markers;
 using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 using Calvobex.GoogleMap.Features.Markers;
 
-internal static class FoamPinCollectionExtensions
+internal static partial class FoamPinCollectionExtensions
 {
 	internal static void AddFoamPin(this ClusterableFoamPinCollection collection, FoamPin pin)
 	{

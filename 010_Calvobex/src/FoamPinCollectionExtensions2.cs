@@ -3,7 +3,7 @@ using Calvobex.GoogleMap.Features.Markers;
 using Calvobex.GoogleMap.FeatureLayers;
 using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 
-internal static class FoamPinCollectionExtensions2
+internal static partial class FoamPinCollectionExtensions2
 {
 	internal static void AddFoamPin(this FoamPinCollection collection, FoamPin item)
 	{

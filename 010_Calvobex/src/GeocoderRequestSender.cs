@@ -3,7 +3,7 @@ using Calvobex.GoogleMap.Geocoding.Requests;
 /// <summary>
 /// Validates geocoding requests and passes them to the map backend.
 /// </summary>
-internal class GeocoderRequestSender
+internal partial class GeocoderRequestSender
 {
     /// <summary>
     /// Instantiates a new instance of the <see cref="GeocoderRequestSender"/> type.

@@ -2,7 +2,7 @@ using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.Features;
 using Calvobex.GoogleMap.Features.Collections;
 
-internal static class HeatmapCollectionExtensions {
+internal static partial class HeatmapCollectionExtensions {
     internal static void AddHeatmap(this HeatmapCollection collection, Heatmap heatmap) {
         HeatmapDisplaySettings displaySettings = heatmap.GetDisplaySettings(heatmap.DisplayMode);
         bool displaySettingsAreMissing = displaySettings is null;

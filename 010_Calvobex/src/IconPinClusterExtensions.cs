@@ -4,7 +4,7 @@ using Calvobex.GoogleMap.DisplaySettings.Clusters;
 using Calvobex.GoogleMap.FeatureLayers;
 using Calvobex.GoogleMap.Features.Collections.ClusterCollections;
 
-internal static class IconPinClusterExtensions
+internal static partial class IconPinClusterExtensions
 {
     internal static void NotifyIconPinState(this ClusterableIconPinClusterCollection collection, int clusterId, bool update)
     {

@@ -8,7 +8,7 @@ using Calvobex.GoogleMap.Features.Markers;
 
 #endregion Using Directives
 
-internal static class IconPinExtensions
+internal static partial class IconPinExtensions
 {
     #region Functions
 

@@ -20,6 +20,11 @@ internal class IntegerValueRecord : StateBase
 		// int.
 		bwr.Write(Value);
 	}
+	internal override void Deserialize(BinaryReader reader)
+	{
+		base.Deserialize(reader);
+		Value = reader.ReadInt32();
+	}
 	public override bool Equals(object obj)
 	{
 		IntegerValueRecord other = obj as IntegerValueRecord;

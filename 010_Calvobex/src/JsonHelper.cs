@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
-internal static class JsonHelper
+internal static partial class JsonHelper
 {
 	private static readonly JsonSerializerSettings SerializerSettings = new JsonSerializerSettings
 	{

@@ -1,7 +1,7 @@
 using Calvobex.GoogleMap.Kml;
 using Calvobex.GoogleMap.Kml.Data;
 
-internal static class KmlLayerExtensions
+internal static partial class KmlLayerExtensions
 {
 	/// <summary>
 	/// 地物や画像を定義した KML レイヤを追加します

@@ -11,7 +11,7 @@ internal class LatLngLocationFormatter
         if (location != null)
         {
             sb = new StringBuilder();
-            var param = ValueParser.NullIfPlaceholder(index);
+            var param = ValueParser.GetSeparator(index);
 
             sb.Append(ValueParser.NullableBoolToString(location.Lat));
 

@@ -11,7 +11,7 @@ internal class LatLngWayPointFormatter
         if (wayPoint != null)
         {
             sb = new StringBuilder();
-            var param = ValueParser.NullIfPlaceholder(index);
+            var param = ValueParser.GetSeparator(index);
 
             sb.Append(ValueParser.NullableBoolToString(wayPoint.Lat));
 

@@ -1,4 +1,4 @@
-using Geodata.GoogleMap.Styles;
+using Calvobex.GoogleMap.Styles;
 
 internal static class LineArrowStyleExtensions
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Converts geographic coordinate points to and from strings.
 /// </summary>
-internal class LocationFormatter
+internal partial class LocationFormatter
 {
     private enum ItemOption
     {

@@ -7,7 +7,7 @@ using Microsoft.CSharp.RuntimeBinder;
 using Calvobex.GoogleMap;
 using Calvobex.GoogleMap.GeoData;
 
-internal class MapBridge
+internal partial class MapBridge
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private ConnectivityMonitorBase bridge;

@@ -5,7 +5,7 @@ using Calvobex.GoogleMap.GeoData.Extensions;
 /// <summary>
 /// Performs geometry calculations through the map's JavaScript bridge.
 /// </summary>
-internal class MapRouteCalculator
+internal partial class MapRouteCalculator
 {
     /// <summary>
     /// Get an instance of the calculator

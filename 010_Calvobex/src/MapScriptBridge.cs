@@ -6,7 +6,7 @@ using Calvobex.GoogleMap;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 
-internal partial class MapScriptBridge : ConnectivityMonitorBase {
+internal partial class MapScriptBridge : Calvobex.GoogleMap.MapRenderer {
     private readonly Calvobex.GoogleMap.Map map;
 
     internal MapScriptBridge(Calvobex.GoogleMap.Map map, DataRecord record) {

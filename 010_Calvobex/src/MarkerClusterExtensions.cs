@@ -5,7 +5,7 @@ using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 using Calvobex.GoogleMap.Features.Markers;
 using Calvobex.GoogleMap.FeatureLayers;
 
-internal static class MarkerClusterExtensions
+internal static partial class MarkerClusterExtensions
 {
     internal static void AddMarker(this ClusterableIconCollection collection, Icon icon)
     {

@@ -120,7 +120,7 @@ internal static class MarkerImageCache
                         using (Graphics gfx = Graphics.FromImage(bmp))
                         {
                             gfx.SmoothingMode = SmoothingMode.HighQuality;
-                            dmds.DrawDrawingShape(gfx);
+                            dmds.DrawMarker(gfx);
                             // IF SETTING HAS A LABEL ATTACHED THEN ONLY
                             if (string.IsNullOrEmpty(text) == false)
                             {
@@ -134,7 +134,7 @@ internal static class MarkerImageCache
                                     // RESIZE COVERING BITMAP IF TEXT WIDTH IF GREATER THAN WIDTH OF IMAGE
                                     var globalwidth = fwidth > bmp.Width ? fwidth : bmp.Width;
 
-                                    if (dmds.TextPosition == TextPositionTypes.top)
+                                    if (dmds.TextPosition == MarkerTextPositionOption.Outside)
                                     {
                                         var globalheight = fheight > bmp.Height ? fheight : bmp.Height;
                                         using (Bitmap globalbmp = new Bitmap(globalwidth, globalheight))

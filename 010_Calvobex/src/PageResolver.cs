@@ -6,7 +6,7 @@ using System;
     {
       var partialAvailableTimeSpan = new TimeSpan();
       bool isPartialAvailable = false;
-      var driveOver = PaletteOption.NG;
+      var driveOver = PaletteOption.Red;
 
       try
       {
@@ -14,16 +14,16 @@ using System;
         {
           partialAvailableTimeSpan = ((StateBase) param1).EndTime - param2.Stamp;
           isPartialAvailable = partialAvailableTimeSpan.TotalDays > 4 ? true : false;
-          driveOver = isPartialAvailable ? PaletteOption.OK : PaletteOption.NG;
+          driveOver = isPartialAvailable ? PaletteOption.Green : PaletteOption.Red;
         }
         else
         {
-          driveOver = PaletteOption.NG;
+          driveOver = PaletteOption.Red;
         }
       }
       catch
       {
-        driveOver = PaletteOption.NG;
+        driveOver = PaletteOption.Red;
       }
       
       return driveOver;
@@ -31,22 +31,22 @@ using System;
 
     private static PaletteOption JobStatusIsSameSamePartialAvailable(CompactRecord param1, DataRecord param2)
     {
-      PaletteOption driveOver = PaletteOption.NG;
+      PaletteOption driveOver = PaletteOption.Red;
       
       try
       {
         if (((StateBase) param1).Kind == param2.Kind && ((StateBase) param1).Tag == param2.Level)
         {
-          driveOver = PaletteOption.OK;
+          driveOver = PaletteOption.Green;
         }
         else
         {
-          driveOver = PaletteOption.NG;
+          driveOver = PaletteOption.Red;
         }
       }
       catch
       {
-        driveOver = PaletteOption.NG;
+        driveOver = PaletteOption.Red;
       }
       
       return driveOver;

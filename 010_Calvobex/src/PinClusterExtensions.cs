@@ -6,7 +6,7 @@ using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.Styles;
 using Newtonsoft.Json;
 
-internal static class PinClusterExtensions
+internal static partial class PinClusterExtensions
 {
     internal static void SetPinClusterOptions(this ClusterableCharPinClusterCollection collection, int font, bool isBold)
     {

@@ -3,7 +3,7 @@ using Calvobex.GoogleMap.Features.Markers;
 using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 using Calvobex.GoogleMap.FeatureLayers;
 
-internal static class PinCollectionExtensions
+internal static partial class PinCollectionExtensions
 {
     /// <summary>
     /// 添加Pin并在地图上显示

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
 #region Common
-internal static class PinCollectionExtensions2 {
+internal static partial class PinCollectionExtensions2 {
 	private const string SetZIndexScript = "";
 	private const string RemovePinScript = "";
 	private const string SetDoubleClickableScript = "";

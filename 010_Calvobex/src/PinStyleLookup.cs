@@ -1,4 +1,4 @@
-internal class PinStyleLookup {
+internal partial class PinStyleLookup {
     private static readonly object[,] StyleNameTable;
     static PinStyleLookup() {
         object[,] styleNames = new object[NumericHelper.hyp(4), NumericHelper.hyp(0)];

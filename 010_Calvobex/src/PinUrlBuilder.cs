@@ -1,4 +1,4 @@
-internal class PinUrlBuilder {
+internal partial class PinUrlBuilder {
     private const string ChartBaseUrl = "http://chart.apis.google.com/chart?";
     private const string CharPinChart = "d_map_xpin_letter";
     private const string DotPinChart = "d_map_xpin_letter";

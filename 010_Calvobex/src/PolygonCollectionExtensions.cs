@@ -6,7 +6,7 @@ using Calvobex.GoogleMap.Features.Collections;
 using Calvobex.GoogleMap.FeatureLayers;
 using Calvobex.GoogleMap.GeoData.Extensions;
 
-internal static class PolygonCollectionExtensions
+internal static partial class PolygonCollectionExtensions
 {
     internal static void SyncPolygon(this PolygonCollection polygons, Polygon polygon)
     {

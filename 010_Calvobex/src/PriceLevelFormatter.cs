@@ -1,6 +1,6 @@
 using Calvobex.GoogleMap.Places;
 
-internal static class PriceLevelFormatter
+internal static partial class PriceLevelFormatter
 {
     internal static string FormatPriceLevel(PriceLevelOption? priceLevel)
     {

@@ -85,7 +85,7 @@ internal partial class RegisterForm : System.Windows.Forms.Form
     Load += new EventHandler(RegisterForm_Load);
     FormClosing += new FormClosingEventHandler(RegisterForm_FormClosing);
 
-    Status = GridSizeOption.Ready;
+    Status = GridSizeOption.Tiny;
 
     this.Text = RegisterPrompt;
     progressText = RegisteringText;

@@ -1,3 +1,4 @@
+using Calvobex.GoogleMap;
 using System;
 using System.Collections.Specialized;
 using System.Net;

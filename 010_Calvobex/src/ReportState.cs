@@ -9,7 +9,7 @@ internal class ReportState : SerializableBase
 
     internal ReportState()
     {
-        this.Grade = PaletteOption.Default;
+        this.Grade = PaletteOption.Red;
         this.Updated = DateTime.UtcNow;
     }
 
@@ -21,6 +21,12 @@ internal class ReportState : SerializableBase
             this.Grade = other.Grade;
             this.Updated = other.Updated;
         }
+    }
+
+    internal override void Serialize(BinaryWriter writer)
+    {
+        writer.Write(this.Updated.Ticks);
+        writer.Write((byte)this.Grade);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
-using Calvobex.GoogleMap.Core;
 using Calvobex.GoogleMap.Geocoding.Requests;
 
 internal class RequestParameterWriter

@@ -1,7 +1,7 @@
 using Calvobex.GoogleMap.Elevation;
 using System.Collections.Generic;
 
-internal class RequestSerializer {
+internal partial class RequestSerializer {
     internal static string GetElevationRequest(int startIndex, LocationElevationRequest value) {
         string result = default;
         LocationElevationRequest instance = value;

@@ -21,13 +21,13 @@ internal class RgbaFormatter
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("rgba(");
-            sb.Append(clr.Red);
+            sb.Append(clr.R);
             sb.Append(",");
-            sb.Append(clr.Green);
+            sb.Append(clr.G);
             sb.Append(",");
-            sb.Append(clr.Blue);
+            sb.Append(clr.B);
             sb.Append(",");
-            sb.Append(clr.Alpha.ToString(CultureInfo.InvariantCulture));
+            sb.Append(clr.A.ToString(CultureInfo.InvariantCulture));
             sb.Append(")");
             rtn = sb.ToString();
         }
@@ -49,7 +49,7 @@ internal class RgbaFormatter
         if (!hasMany)
             return "<ExternalGraphic><OnlineResource xlink:href=\"...(sorry, the URL was corrupted)\" xlink:type=\"simple\" \r\n/><Format>image/svg+xml</Format></ExternalGraphic>";
 
-        string TAB = ValueParser.NullIfPlaceholder(tabs);
+        string TAB = ValueParser.GetSeparator(tabs);
         StringBuilder sb = new StringBuilder();
         for (int index = 1; index < list.Count; index++)
         {

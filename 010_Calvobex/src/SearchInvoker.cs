@@ -6,7 +6,7 @@ using Calvobex.GoogleMap.Places.Search.QuerySearch;
 using Calvobex.GoogleMap.Places.Search.RadarSearch;
 using Calvobex.GoogleMap.Places.Search.TextSearch;
 
-internal class SearchInvoker
+internal partial class SearchInvoker
 {
     internal ConnectivityMonitorBase Bridge { get; private set; }
 

@@ -3,7 +3,7 @@
 /// </summary>
 internal class StandardRecord : RecordBase
 {
-    internal StandardRecord() : base(OrientationOption.Standard)
+    internal StandardRecord() : base(OrientationOption.Right)
     {
     }
 }

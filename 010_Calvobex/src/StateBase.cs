@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-internal abstract class StateBase : SerializableBase
+internal abstract partial class StateBase : SerializableBase
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
 internal OrientationOption Parent { get; private set; }

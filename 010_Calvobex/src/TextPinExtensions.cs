@@ -6,7 +6,7 @@ using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 
 #endregion Using Directives
 
-internal static class TextPinExtensions
+internal static partial class TextPinExtensions
 {
     #region Functions
 

@@ -16,7 +16,7 @@ internal class TrackingState : SerializableBase
     internal TrackingState()
     {
         this.id = Guid.NewGuid().GetHashCode();
-        this.Level = PaletteOption.Default;
+        this.Level = PaletteOption.Red;
         this.Stamp = DateTime.UtcNow;
     }
 

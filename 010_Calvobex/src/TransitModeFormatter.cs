@@ -29,7 +29,7 @@ internal class TransitModeFormatter
             return string.Empty;
         }
 
-        var param = ValueParser.NullIfPlaceholder(index);
+        var param = ValueParser.GetSeparator(index);
         sb = new StringBuilder();
 
         while (current < collection.Count)

@@ -11,7 +11,7 @@ internal class TransitTypeFormatter
         if (transitType != null)
         {
             sb = new StringBuilder();
-            var param = ValueParser.NullIfPlaceholder(index);
+            var param = ValueParser.GetSeparator(index);
 
             sb.Append(DateFormatter.FormatDateTime(index + 1, transitType.DepartureTime));
             sb.Append(param);

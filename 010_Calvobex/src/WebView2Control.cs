@@ -16,7 +16,7 @@ internal class BrowserHost : WebBrowser
         object obj = factor;
         try
         {
-            browserControl.BeginTransfer(ChannelOption.OpticalZoom, ProcessModeOption.Default, ref obj, IntPtr.Zero);
+            browserControl.BeginTransfer(ChannelOption.Primary, ProcessModeOption.Default, ref obj, IntPtr.Zero);
         }
         catch
         {
@@ -30,7 +30,7 @@ internal abstract class SerializableBase
     internal abstract void Serialize(System.IO.BinaryWriter a);
     internal abstract void Deserialize(System.IO.BinaryReader a);
 }
-internal static class StringLookup
+internal static partial class StringLookup
 {
     private const int m_LINE = 0;
 
@@ -64,7 +64,7 @@ internal static class Defaults
 
     internal const int MaxAttempts = 5;
 
-    internal const ConnectionModeOption DefaultKind = ConnectionModeOption.Automatic;
+    internal const ConnectionModeOption DefaultKind = ConnectionModeOption.Disabled;
 
     internal static readonly String DefaultLabel = StringLookup.Lookup(DefaultKind);
 
@@ -79,7 +79,7 @@ internal static class Defaults
     internal const int PageSize = 15;
     internal const int MaxItems = 100;
 }
-internal static class DateHelper
+internal static partial class DateHelper
 {
     internal static DateTime MinimumDate()
     {

@@ -1,3 +1,4 @@
+using Calvobex.GoogleMap;
 using System.IO;
 
 internal class SequenceCounter
@@ -25,7 +26,7 @@ internal class SequenceCounter
         }
     }
 }
-internal static class FileHelper
+internal static partial class FileHelper
 {
     internal static void WriteFile(string path, string contents)
     {

@@ -116,9 +116,9 @@ namespace Calvobex.GoogleMap
 
             DataLayerService = new DataLayerService(centerTracker, featureBackend);
 
-            MapLanguage = LanguageOption.English;
+            MapLanguage = LanguageOption.EnglishUS;
 
-            Load += Map_Load;
+            Load += MapLoad;
 
             webView.CoreWebView2InitializationCompleted += MapControlWebBrowser_DocumentCompleted;
             webView.WebMessageReceived += BrowserCallback_WebMessageReceived;

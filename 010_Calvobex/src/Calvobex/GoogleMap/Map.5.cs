@@ -130,37 +130,37 @@ namespace Calvobex.GoogleMap
 		/// </summary>
 		internal void HandleGeocodeResponse(int requestId, string json)
 		{
-			GeocodingService.dft(requestId, json);
+			GeocodingService.RaiseGeocodingCompleted(requestId, json);
 		}
 
 		internal void HandleGeocodeError(int requestId, string json)
 		{
-			GeocodingService.dfu(requestId, json);
+			GeocodingService.RaiseReverseGeocodingCompleted(requestId, json);
 		}
 
 		internal void HandleDirectionsResponse(int requestId, string json)
 		{
-			DirectionsService.gkq(requestId, json);
+			DirectionsService.RaiseCompleted(requestId, json);
 		}
 
 		internal void HandlePlacesResponse(string json, int position)
 		{
-			AutoCompleteService.hai(json, position);
+			AutoCompleteService.RaiseAutoCompleteEnd(json, position);
 		}
 
 		internal void HandleElevationResponse(int requestId, string json)
 		{
-			ElevationService.fuq(requestId, json);
+			ElevationService.RaiseCompleted(requestId, json);
 		}
 
 		internal void HandlePlacesError(int requestId, string json, bool polling)
 		{
-			PlacesService.chj(requestId, json, polling);
+			PlacesService.RaiseSearchCompleted(requestId, json, polling);
 		}
 
 		internal void HandlePlacesStatus(int requestId, string json)
 		{
-			PlacesService.chj(requestId, json);
+			PlacesService.RaiseDetailsCompleted(requestId, json);
 		}
 
 		internal void HandleKmlLoaded(string json, string divId)

@@ -73,7 +73,7 @@ namespace Calvobex.GoogleMap
                 return;
             }
 
-            this.ClearImageCache();
+            ClearImageCache();
             this.MapBridge.Shutdown();
             ProxySettings.RestoreProxy();
         }

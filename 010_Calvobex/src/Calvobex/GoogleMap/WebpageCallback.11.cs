@@ -1,6 +1,5 @@
 using Calvobex.GoogleMap.FeatureLayers;
 using Calvobex.GoogleMap.FeatureLayers.Collections;
-using Calvobex.GoogleMap.Interfaces;
 using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using System.Linq;

@@ -2,9 +2,8 @@ using Calvobex.GoogleMap.FeatureLayers.Collections;
 
 namespace Calvobex.GoogleMap
 {
-    public class WebpageCallback
+    public partial class WebpageCallback
     {
-        private readonly Map map;
 
         private void SendWebpageData(dynamic e)
         {

@@ -1,13 +1,8 @@
 using System.Linq;
 using Calvobex.GoogleMap.DataLayers;
-using Calvobex.GoogleMap.Event;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
-using Calvobex.GoogleMap.Search;
 using Newtonsoft.Json;
-using Calvobex.GoogleMap.DataLayers.Geometry;
-using Calvobex.GoogleMap.Util;
-using Calvobex.GoogleMap.CourierInformationModel;
 using System.Web.UI.WebControls;
 using TextBox = System.Windows.Controls.TextBox;
 

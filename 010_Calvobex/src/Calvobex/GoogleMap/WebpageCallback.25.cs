@@ -1,9 +1,7 @@
 using Calvobex.GoogleMap.FeatureLayers;
-using Calvobex.GeoTools;
 using Newtonsoft.Json;
 using System.Windows;
 using System.Windows.Forms;
-using Calvobex.Util;
 
 namespace Calvobex.GoogleMap
 {
@@ -16,7 +14,6 @@ namespace Calvobex.GoogleMap
         /// 处理矢量图层鼠标事件
         /// </summary>
         /// <param name="p0">事件传递数据</param>
-        private delegate void MapEventHandler(object p0);
 
         /// <summary>
         /// 触发矢量图层要素鼠标抬起事件

@@ -3,9 +3,8 @@ using Calvobex.GoogleMap.FeatureLayers.Collections;
 
 namespace Calvobex.GoogleMap
 {
-    public class WebpageCallback
+    public partial class WebpageCallback
     {
-        private readonly Map map;
         private void ApplyLayerSettings(dynamic arg)
         {
             FeatureLayerCollection collection = map.FeatureLayerCollection;

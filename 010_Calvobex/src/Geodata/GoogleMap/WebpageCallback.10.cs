@@ -1,10 +1,9 @@
-using Geodata.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap.FeatureLayers.Collections;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
-    public class WebpageCallback
+    public partial class WebpageCallback
     {
-        private readonly Map map;
         private void SyncFeatureLayerValues(object s)
         {
             FeatureLayerCollection mcSummaries = map.FeatureLayerCollection;

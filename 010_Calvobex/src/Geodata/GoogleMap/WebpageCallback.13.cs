@@ -1,10 +1,9 @@
-using Geodata.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap.FeatureLayers.Collections;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {
-        private readonly Map map;
 
         private void ApplyCallbackValues(object a)
         {

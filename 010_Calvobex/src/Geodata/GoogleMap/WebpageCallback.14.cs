@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
-using Geodata.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap.FeatureLayers.Collections;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
   //
   // 摘要:

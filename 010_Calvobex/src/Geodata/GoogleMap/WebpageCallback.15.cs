@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap {
+namespace Calvobex.GoogleMap {
     public partial class WebpageCallback {
         private void RaiseDataLayerFeatureMouseDoubleClickEvent(dynamic dObj) {
             map.DataLayerService.DataLayer.DataLayerFeatureDoubleClick(

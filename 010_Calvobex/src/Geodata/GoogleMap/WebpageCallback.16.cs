@@ -1,12 +1,9 @@
-using Geodata.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Geodata.GoogleMap.Metadata;
-using Geodata.GoogleMap.MapOptions;
-using Geodata.GoogleMap.DataLayers;
+using Calvobex.GoogleMap.DataLayers;
 using Microsoft.Web.WebView2.WinForms;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

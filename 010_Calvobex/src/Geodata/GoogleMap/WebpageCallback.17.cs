@@ -1,10 +1,7 @@
-using Geodata.GoogleMap.DataLayers;
-using Geodata.GoogleMap.DataModels;
-using Geodata.GoogleMap.EventArg;
-using Geodata.GoogleMap.MapHelpers;
+using Calvobex.GoogleMap.DataLayers;
 using Newtonsoft.Json;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

@@ -1,6 +1,6 @@
-using Geodata.GoogleMap.FeatureLayers;
+using Calvobex.GoogleMap.FeatureLayers;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

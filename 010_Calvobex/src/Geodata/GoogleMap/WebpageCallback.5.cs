@@ -1,14 +1,12 @@
 using System;
 using System.Text;
-using Geodata.GoogleMap.Variant;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
-using Geodata.GoogleMap.Serialization;
-using Geodata.GoogleMap.FeatureLayers.Collections;
-using Geodata.GoogleMap.FeatureLayers;
+using Calvobex.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap.FeatureLayers;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

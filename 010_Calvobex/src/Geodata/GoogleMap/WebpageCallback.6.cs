@@ -1,9 +1,9 @@
-using Geodata.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap.FeatureLayers.Collections;
 using Microsoft.CSharp.RuntimeBinder;
 using System;
 using System.Runtime.CompilerServices;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

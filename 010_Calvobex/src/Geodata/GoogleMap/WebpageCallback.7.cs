@@ -1,7 +1,7 @@
-using Geodata.GoogleMap.FeatureLayers.Collections;
-using Geodata.GoogleMap;
+using Calvobex.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
    public partial class WebpageCallback
     {  

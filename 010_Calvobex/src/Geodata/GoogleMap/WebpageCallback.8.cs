@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap;
+namespace Calvobex.GoogleMap;
 
 using System.Runtime.CompilerServices;
 
@@ -10,7 +10,7 @@ public partial class WebpageCallback
     private void UpdateFeatureLayerText(object args) {
         dynamic data = args;
 
-        Geodata.GoogleMap.FeatureLayers.Collections.FeatureLayerCollection featureLayers
+        Calvobex.GoogleMap.FeatureLayers.Collections.FeatureLayerCollection featureLayers
             = map.FeatureLayerCollection;
 
         string content = data.Content;
@@ -25,7 +25,7 @@ public partial class WebpageCallback
     {
         dynamic data = args;
 
-        Geodata.GoogleMap.FeatureLayers.Collections.FeatureLayerCollection featureLayers
+        Calvobex.GoogleMap.FeatureLayers.Collections.FeatureLayerCollection featureLayers
             = map.FeatureLayerCollection;
 
         string content = data.Content;

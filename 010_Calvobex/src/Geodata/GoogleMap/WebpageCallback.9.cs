@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     public partial class WebpageCallback
     {

@@ -1,8 +1,7 @@
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
-    public  class WebpageCallback
+    public partial class WebpageCallback
     {
-        private readonly Map map;
 
         private void PushThirdSample(dynamic JA)
         {

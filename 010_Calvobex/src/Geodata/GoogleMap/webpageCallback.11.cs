@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap
+namespace Calvobex.GoogleMap
 {
     /// <summary>
     /// webpage ed host上的物件呼叫

@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.AutoComplete
     /// Host-facing wrapper over the map's search options; each getter falls back to the last cached
     /// value while the map host is not initialized, so reads never throw before startup.
     /// </summary>
-    public class AutoCompleteService
+    public partial class AutoCompleteService
     {
         private readonly MapBridge markerController;
         private readonly ScriptBridge mapController;

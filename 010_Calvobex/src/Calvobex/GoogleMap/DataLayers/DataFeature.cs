@@ -4,7 +4,7 @@ using System.Diagnostics;
 
 namespace Calvobex.GoogleMap.DataLayers
 {
-  public class DataFeature
+  public partial class DataFeature
   {
     // Private constants.
     private const string kstrType = "type";
@@ -14,7 +14,7 @@ namespace Calvobex.GoogleMap.DataLayers
 
     // Private storage.
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private Geometry mGeometry;
+    private Geometries.Geometry mGeometry;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private string mId;
@@ -33,7 +33,7 @@ namespace Calvobex.GoogleMap.DataLayers
     /// <summary>
     /// This read-write property gets and sets the geometry.
     /// </summary>
-    public Geometry Geometry
+    public Geometries.Geometry Geometry
     {
       get { return mGeometry; }
       set { mGeometry = value; }

@@ -8,7 +8,7 @@ namespace Calvobex.GoogleMap.DataLayers
     ///<summary>
     /// The DataLayer Class
     ///</summary>
-    public class DataLayer : DataLayerBase
+    public partial class DataLayer : DataLayerBase
     {
         private readonly DataFeatureEventRaiser implementation;
 

@@ -11,7 +11,7 @@ namespace Calvobex.GoogleMap.DataLayers
     {
         private readonly ScriptBridge _client;
  
-        internal DataLayerServiceBase(ScriptBridge client, DataLayerCallbacks callbacks)
+        internal DataLayerServiceBase(ScriptBridge client, DataFeatureEventRaiser callbacks)
         {
             _client = client;
         }

@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Directions {
     /// <summary>
     /// Provides for calculating directions with the Google Maps Directions service.
     /// </summary>
-    public class DirectionsService {
+    public partial class DirectionsService {
         #region Events
 
         /// <summary>

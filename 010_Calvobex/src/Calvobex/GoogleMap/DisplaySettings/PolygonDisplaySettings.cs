@@ -83,7 +83,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
         /// <summary>
         /// Constructor
         /// </summary>
-        public PolygonDisplaySettings() : base(Features.FeatureTypeOption.None)
+        public PolygonDisplaySettings() : base(Features.FeatureTypeOption.Polygon)
         {
             // Default Stroke
             StrokeOpacity = 1.0;

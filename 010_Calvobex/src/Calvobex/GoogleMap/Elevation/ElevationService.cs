@@ -21,7 +21,7 @@ public class ElevationService
 			return;
 		}
 		ElevationStatusOption status = (ElevationStatusOption)resultCount;
-		List<ElevationResult> results = ElevationResultParser.inn(0, response);
+		List<ElevationResult> results = ResponseDeserializer.GetElevationResulList(0, response);
 		ElevationServiceCompleted(this, new ElevationServiceCompletedEventArgs(status, results));
 	}
 }

@@ -54,6 +54,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         #endregion
         public bool Clickable
         {
+            get { return clickable; }
             set
             {
                 clickable = value;
@@ -91,6 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         #endregion
         public override bool Visible
         {
+            get { return visible; }
             set
             {
                 visible = value;
@@ -158,6 +160,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         #endregion
         public bool Editable
         {
+            get { return editable; }
             set
             {
                 editable = value;
@@ -176,7 +179,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         #endregion
         public CircleDisplaySettings DisplaySettings
         {
-            get => GetDisplaySettings(DisplayModeOption.Default) as CircleDisplaySettings;
+            get => GetDisplaySettings(DisplayModeOption.Normal) as CircleDisplaySettings;
             set
             {
                 // A null value is ignored and the current settings stay in place; the loop below
@@ -188,13 +191,13 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
                 // Stores the new default settings on the layer before the circles' own settings
                 // are cleared.
-                UpdateDisplaySettings(DisplayModeOption.Default, value);
+                UpdateDisplaySettings(DisplayModeOption.Normal, value);
 
                 for (int i = 0; i < Collection.Count; i++)
                 {
                     // Passing null clears the circle's own default settings, so each circle then
                     // draws with the layer's new settings rather than a style set earlier.
-                    Collection.SetDisplaySettings(i, DisplayModeOption.Default, null);
+                    Collection.SetDisplaySettings(i, DisplayModeOption.Normal, null);
                 }
             }
         }
@@ -239,12 +242,12 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// collection when the settings are stored.
         /// </summary>
         internal CircleLayer(MapRenderer mapProvider, string layerName, object userData = null)
-            : base(mapProvider, FeatureLayerTypeOption.Circle, layerName, userData)
+            : base(mapProvider, FeatureLayerTypeOption.CircleLayer, layerName, userData)
         {
             Collection = new CircleCollection(this);
 
             // New circles default to a green outline with light green fill.
-            SetDisplaySettings(DisplayModeOption.Default, new CircleDisplaySettings 
+            SetDisplaySettings(DisplayModeOption.Normal, new CircleDisplaySettings 
             { 
                 StrokeColor = CalvobexColor.Green, 
                 FillColor   = CalvobexColor.LightGreen 

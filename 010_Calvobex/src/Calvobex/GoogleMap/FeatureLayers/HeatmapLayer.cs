@@ -77,7 +77,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// </summary>
         public HeatmapCollection Collection { get; private set; }
 
-        internal HeatmapLayer(MapRenderer owner, String id, Object tag = null) : base(owner, FeatureLayerTypeOption.Heatmap, id, tag)
+        internal HeatmapLayer(MapRenderer owner, String id, Object tag = null) : base(owner, FeatureLayerTypeOption.HeatmapLayer, id, tag)
         {
             Collection = new HeatmapCollection(this);
             // Both modes must be filled here, because the DisplaySettings setters call

@@ -7,7 +7,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
     /// Represents a layer that contains only polygon features.
     /// </summary>
     /// <remarks>
-    /// Layer type: FeatureLayerTypeOption.Polygon
+    /// Layer type: FeatureLayerTypeOption.PolygonLayer
     /// </remarks>
     public sealed class PolygonLayer : FeatureLayer
     {
@@ -63,6 +63,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// <para>The default value is 'false'.</para>
         /// </summary>
         public bool DoubleClickable {
+            get { return _doubleClickable; }
             // This property has no getter; the stored field is the only record of the layer value.
             set {
                 _doubleClickable = value;
@@ -92,6 +93,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// Set the z-index of all polygons in this layer.
         /// </summary>
         public int ZIndex {
+            get { return _zIndex; }
             // Negative values are ignored without error, so the stored z-index and every polygon's
             // z-index keep their previous value.
             set {
@@ -163,6 +165,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// of this layer.
         /// </summary>
         public PolygonDisplaySettings HighlightDisplaySettings {
+            get { return GetDisplaySettings(DisplayModeOption.Highlight) as PolygonDisplaySettings; }
             set {
                 // A null assignment is ignored, so the highlight style set by the constructor or a
                 // later call stays in place.
@@ -195,7 +198,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         internal PolygonLayer(MapRenderer mapViewProxy, string layerName,
             object tag = null)
             : base(mapViewProxy,
-                  FeatureLayerTypeOption.Polygon,
+                  FeatureLayerTypeOption.PolygonLayer,
                   layerName,
                   tag) {
             // These defaults match the documented defaults: visible, clickable and inspectable on;

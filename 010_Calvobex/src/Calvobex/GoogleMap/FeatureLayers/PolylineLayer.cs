@@ -229,7 +229,7 @@ public sealed class PolylineLayer : FeatureLayer
     public PolylineCollection Collection { get; private set; }
 
     internal PolylineLayer(MapRenderer mapRenderer, string name, object tag = null)
-        : base(mapRenderer, FeatureLayerTypeOption.Polyline, name, tag)
+        : base(mapRenderer, FeatureLayerTypeOption.PolylineLayer, name, tag)
     {
         // The collection is created before any other step because the property setters iterate
         // over it.

@@ -75,6 +75,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public override bool Visible
         {
+            get { return this.visible; }
             set
             {
                 // Stored on the layer and pushed to every shape, so all rectangles show or hide
@@ -93,6 +94,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
 
         public int ZIndex
         {
+            get { return this.zIndex; }
             set
             {
                 if (0 > this.zIndex)
@@ -210,7 +212,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
         }
     
         internal RectangleLayer(MapRenderer map, string layerIdentification, object tag = null)
-            : base(map, FeatureLayerTypeOption.Rectangle, layerIdentification, tag)
+            : base(map, FeatureLayerTypeOption.RectangleLayer, layerIdentification, tag)
         {
             // Layer properties setting -- initial setting
             this.inspectable = false;

@@ -69,5 +69,13 @@ namespace Calvobex.GoogleMap.Features
                 return result;
             }
         }
+
+        /// <summary>
+        /// Gets the display settings for this feature following the given display mode.
+        /// </summary>
+        public global::Calvobex.GoogleMap.DisplaySettings.PolylineDisplaySettings GetDisplaySettings(global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode)
+        {
+            return GetFeatureDisplaySettings(displayMode) as global::Calvobex.GoogleMap.DisplaySettings.PolylineDisplaySettings;
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace Calvobex.GoogleMap.GUI
 
         public string ImagePath
         {
+            get { return _imagePath; }
             set
             {
                 _imagePath = string.IsNullOrEmpty(value) ? "" : value;

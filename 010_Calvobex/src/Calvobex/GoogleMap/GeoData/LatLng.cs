@@ -89,5 +89,17 @@ namespace Calvobex.GoogleMap.GeoData
             sb.Append(")");
             return sb.ToString();
         }
+
+        /// <summary>
+        /// Takes the latitude and longitude of another position; a null position changes nothing.
+        /// </summary>
+        public void CopyFrom(LatLng latLng)
+        {
+            if (latLng == null)
+                return;
+
+            lat = latLng.Lat;
+            lng = latLng.Lng;
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace Calvobex.GoogleMap.Kml
             this.LayerId = layerId;
             this.Url = url;
             this.Options = new KmlLayerOptions();
-            this.Status = KmlLayerStatusOption.LAYER_STATE_UNKNOWN;
+            this.Status = KmlLayerStatusOption.Unknown;
 
         }
         /// <summary>

@@ -9,7 +9,7 @@ namespace Calvobex.GoogleMap.Kml
 	/// <summary>
 	/// カスタム レイヤ (地物や画像) を管理するコレクション クラスです
 	/// </summary>
-	public sealed class KmlLayerCollection
+	public sealed partial class KmlLayerCollection
 	{
 		public event EventHandler<KmlStatusChangedEventArgs> StatusChanged;
 

@@ -1,10 +1,10 @@
-namespace Geodata.GoogleMap.DataLayers
+namespace Calvobex.GoogleMap.DataLayers
 {
     public class DataLayerService : DataLayerServiceBase
     {
         #region 构造方法
 
-        internal DataLayerService(ScriptBridge javascript, DataLayerCallbacks innerServices) : base(javascript, innerServices)
+        internal DataLayerService(ScriptBridge javascript, DataFeatureEventRaiser innerServices) : base(javascript, innerServices)
         {
             // The data layer is built from the same callbacks that are passed to the base service.
             this.DataLayer = new DataLayer(innerServices);

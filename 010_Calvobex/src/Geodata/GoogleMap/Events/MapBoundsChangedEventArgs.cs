@@ -1,7 +1,7 @@
-using Geodata.GoogleMap.GeoData;
+using Calvobex.GoogleMap.GeoData;
 using System;
 
-namespace Geodata.GoogleMap.Events
+namespace Calvobex.GoogleMap.Events
 {
     /// <summary>
     /// Event data for MapBoundsChanged event

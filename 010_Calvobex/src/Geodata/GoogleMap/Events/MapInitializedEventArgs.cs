@@ -1,10 +1,10 @@
-using Geodata.GoogleMap.GeoData;
+using Calvobex.GoogleMap.GeoData;
 
 using System;
 
 
 
-namespace Geodata.GoogleMap.Events
+namespace Calvobex.GoogleMap.Events
 {
     /// <summary>
     /// Provides event data for <see cref="GoogleMap.MapInitialized"/>.

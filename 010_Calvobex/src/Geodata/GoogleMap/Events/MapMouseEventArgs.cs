@@ -1,11 +1,11 @@
-using Geodata.GoogleMap.GeoData;
+using Calvobex.GoogleMap.GeoData;
 
 using System;
 using System.Drawing;
 
 
 
-namespace Geodata.GoogleMap.Events
+namespace Calvobex.GoogleMap.Events
 {
     /// <summary>
     /// Provides event data for <see cref="GoogleMap.MouseMove"/>.

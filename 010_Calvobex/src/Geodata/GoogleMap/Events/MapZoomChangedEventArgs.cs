@@ -2,7 +2,7 @@ using System;
 
 
 
-namespace Geodata.GoogleMap.Events
+namespace Calvobex.GoogleMap.Events
 {
     /// <summary>
     /// Provides event data for <see cref="GoogleMap.ZoomChanged"/>.

@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap.Styles
+namespace Calvobex.GoogleMap.Styles
 {
     public class LineDashStyle : IStyle
     {

@@ -29,7 +29,7 @@ public class RgbaListBox : UserControl
 
     #region Propeties
 
-    public Int32 SelectedIndex { set { if (value < 0 || value >= listBox.Items.Count) return; listBox.SelectedIndex = value; } }
+    public Int32 SelectedIndex { set { if (value < 0 || value >= listBox.Items.Count) return; listBox.SelectedIndex = value; } get { return listBox.SelectedIndex; } }
 
     public Rgba SelectedItem => listBox.SelectedItem as Rgba;
 

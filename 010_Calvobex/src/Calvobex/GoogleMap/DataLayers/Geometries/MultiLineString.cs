@@ -20,6 +20,19 @@ namespace Calvobex.GoogleMap.DataLayers.Geometries
             LineStrings.Clear();
         }
 
+        internal override object BuildGeoJson()
+        {
+            var data = new Dictionary<string, object>();
+            data.Add("type", Type.ToString());
+            var coordinates = new object[LineStrings.Count];
+
+            for (int s = 0; s < LineStrings.Count; s++)
+                coordinates[s] = ((Dictionary<string, object>)LineStrings[s].BuildGeoJson())["coordinates"];
+
+            data.Add("coordinates", coordinates);
+            return data;
+        }
+
         public override int GetHashCode()
         {
             int hash = base.GetHashCode() ^ LineStrings.GetHashCode();

@@ -37,6 +37,27 @@ namespace Calvobex.GoogleMap.DataLayers.Geometries
             LinearRings.Clear();
         }
 
+        internal override object BuildGeoJson()
+        {
+            var data = new Dictionary<string, object>();
+            data.Add("type", Type.ToString());
+            var coordinates = new object[LinearRings.Count];
+
+            for (int r = 0; r < coordinates.Length; r++)
+            {
+                var ring = new object[LinearRings[r].LatLngs.Count + 1];
+
+                for (int l = 0; l < ring.Length - 1; l++)
+                    ring[l] = new[] { LinearRings[r].LatLngs[l].Lng, LinearRings[r].LatLngs[l].Lat };
+
+                ring[ring.Length - 1] = new[] { LinearRings[r].LatLngs[0].Lng, LinearRings[r].LatLngs[0].Lat };
+                coordinates[r] = ring;
+            }
+
+            data.Add("coordinates", coordinates);
+            return data;
+        }
+
         /// <summary>
         /// Combines the base hash code with the hash code of the linear ring list.
         /// </summary>

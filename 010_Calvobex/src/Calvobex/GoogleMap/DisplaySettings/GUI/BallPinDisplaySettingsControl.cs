@@ -12,7 +12,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
     {
         public event EventHandler DisplaySettingsChanged;
 
-        public string Title => this._groupBoxMain.Text;
+        public string Title { get => this._groupBoxMain.Text; set => this._groupBoxMain.Text = value; }
 
         public BallPinDisplaySettings DisplaySettings
         {

@@ -40,6 +40,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 		public string Title
 		{
 			get { return groupBox1.Text; }
+			set { groupBox1.Text = value; }
 		}
 
 		public BubblePinDisplaySettings DisplaySettings
@@ -143,7 +144,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 
 			radio_top.Checked = true;
 			radio_bottom.Checked = false;
-			if (_DisplaySettings.TextPosition == MarkerTextPositionOption.Top) return;
+			if (_DisplaySettings.TextPosition == MarkerTextPositionOption.Outside) return;
 			DisplaySettingsChanged?.Invoke(this, new EventArgs());
 		}
 
@@ -152,7 +153,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 			if (SuppressEventsChanged) return;
 			radio_top.Checked = false;
 			radio_bottom.Checked = true;
-			if (_DisplaySettings.TextPosition == MarkerTextPositionOption.Bottom) return;
+			if (_DisplaySettings.TextPosition == MarkerTextPositionOption.Inside) return;
 			DisplaySettingsChanged?.Invoke(this, new EventArgs());
 		}
 
@@ -194,7 +195,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 			_DisplaySettings.BorderColor = CalvobexColor.ConvertFrom(colorPicker1.Color);
 			_DisplaySettings.TextFontFamily = textBoxFontFamily.Text;
 			_DisplaySettings.CircleFillColor = CalvobexColor.ConvertFrom(colorPicker2.Color);
-			_DisplaySettings.TextPosition = radio_top.Checked ? MarkerTextPositionOption.Top : MarkerTextPositionOption.Bottom;
+			_DisplaySettings.TextPosition = radio_top.Checked ? MarkerTextPositionOption.Outside : MarkerTextPositionOption.Inside;
 		}
 
 		private void SetDisplaySettingsToUi()
@@ -203,10 +204,10 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 			comboBoxMarkerSize.SelectedIndex = (int)_DisplaySettings.Size;
 			colorPicker1.Color = CalvobexColor.ConvertToDrawingColor(_DisplaySettings.BorderColor);
 			colorPicker2.Color = CalvobexColor.ConvertToDrawingColor(_DisplaySettings.CircleFillColor);
-			radio_top.Checked = _DisplaySettings.TextPosition == MarkerTextPositionOption.Top;
+			radio_top.Checked = _DisplaySettings.TextPosition == MarkerTextPositionOption.Outside;
 			textBoxFontSize.Text = _DisplaySettings.TextFontSize.ToString();
 			colorPicker3.Color = CalvobexColor.ConvertToDrawingColor(_DisplaySettings.TextColor);
-			radio_bottom.Checked = _DisplaySettings.TextPosition == MarkerTextPositionOption.Bottom;
+			radio_bottom.Checked = _DisplaySettings.TextPosition == MarkerTextPositionOption.Inside;
 			colorPicker4.Color = CalvobexColor.ConvertToDrawingColor(_DisplaySettings.FillColor);
 			textBoxFontFamily.Text = _DisplaySettings.TextFontFamily;
 			SelectedIndex_comboBoxFs(_DisplaySettings.TextFontStyle);

@@ -91,15 +91,15 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
         {
             var o = this.settings;
 
-            o.SetClusterColor(ClusterSizeOption.NumberBetween10And100,
+            o.SetClusterColor(ClusterSizeOption.Medium,
                               CalvobexColor.ConvertFrom(this.colorPicker10To100.Color));
-            o.SetClusterColor(ClusterSizeOption.NumberLessThan10,
+            o.SetClusterColor(ClusterSizeOption.Small,
                               CalvobexColor.ConvertFrom(this.colorPickerLessThan10.Color));
-            o.SetClusterColor(ClusterSizeOption.NumberBetween100And1000,
+            o.SetClusterColor(ClusterSizeOption.Large,
                               CalvobexColor.ConvertFrom(this.colorPicker100To1000.Color));
-            o.SetClusterColor(ClusterSizeOption.NumberGreaterThan100000,
+            o.SetClusterColor(ClusterSizeOption.SuperLarge,
                               CalvobexColor.ConvertFrom(this.colorPickerGreaterThan100000.Color));
-            o.SetClusterColor(ClusterSizeOption.NumberBetween10000And100000,
+            o.SetClusterColor(ClusterSizeOption.ExtraLarge,
                               CalvobexColor.ConvertFrom(this.colorPicker10000To100000.Color));
         }
 
@@ -148,15 +148,15 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this.isUpdating = true;
 
             this.colorPicker10To100.Color = CalvobexColor.ConvertToDrawingColor(
-                a.GetClusterColor(ClusterSizeOption.NumberBetween10And100));
+                a.GetClusterColor(ClusterSizeOption.Medium));
             this.colorPickerLessThan10.Color = CalvobexColor.ConvertToDrawingColor(
-                a.GetClusterColor(ClusterSizeOption.NumberLessThan10));
+                a.GetClusterColor(ClusterSizeOption.Small));
             this.colorPicker100To1000.Color = CalvobexColor.ConvertToDrawingColor(
-                a.GetClusterColor(ClusterSizeOption.NumberBetween100And1000));
+                a.GetClusterColor(ClusterSizeOption.Large));
             this.colorPickerGreaterThan100000.Color = CalvobexColor.ConvertToDrawingColor(
-                a.GetClusterColor(ClusterSizeOption.NumberGreaterThan100000));
+                a.GetClusterColor(ClusterSizeOption.SuperLarge));
             this.colorPicker10000To100000.Color = CalvobexColor.ConvertToDrawingColor(
-                a.GetClusterColor(ClusterSizeOption.NumberBetween10000And100000));
+                a.GetClusterColor(ClusterSizeOption.ExtraLarge));
 
             this.isUpdating = false;
         }

@@ -30,7 +30,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
         private ColorPicker colorPickerStarColor;
 
         public event EventHandler DisplaySettingsChanged;
-        public string Title => groupBox1.Text;
+        public string Title { get => groupBox1.Text; set => groupBox1.Text = value; }
 
         public DotPinDisplaySettings DisplaySettings { get { return m_displaySettings; } 
             set 
@@ -71,9 +71,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 
             comboBoxPinStyle.SelectedIndex = (int)m_displaySettings.PinStyle;
             m_lastPinStyleSelectionIndex = comboBoxPinStyle.SelectedIndex;
-            colorPickerDotColor.Color = m_displaySettings.DotColor.ConvertToDrawingColor();
-            colorPickerFillColor.Color = m_displaySettings.FillColor.ConvertToDrawingColor();
-            colorPickerStarColor.Color = m_displaySettings.StarFillColor.ConvertToDrawingColor();
+            colorPickerDotColor.Color = CalvobexColor.ConvertToDrawingColor(m_displaySettings.DotColor);
+            colorPickerFillColor.Color = CalvobexColor.ConvertToDrawingColor(m_displaySettings.FillColor);
+            colorPickerStarColor.Color = CalvobexColor.ConvertToDrawingColor(m_displaySettings.StarFillColor);
 
             m_suppressEvents = false;
         }

@@ -135,8 +135,8 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this.fontSizeTextBox.Text = this.displaySettings.TextFontSize.ToString();
             this.SetSelectedTextFontStyle(this.displaySettings.TextFontStyle);
 
-            this.centerRadioButton.Checked = this.displaySettings.TextPosition == MarkerTextPositionOption.InCenter;
-            this.upperRadioButton.Checked = this.displaySettings.TextPosition == MarkerTextPositionOption.Upper;
+            this.centerRadioButton.Checked = this.displaySettings.TextPosition == MarkerTextPositionOption.Inside;
+            this.upperRadioButton.Checked = this.displaySettings.TextPosition == MarkerTextPositionOption.Outside;
 
             this.suppressEvents = false;
         }
@@ -207,7 +207,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this.upperRadioButton.Checked = false;
             this.centerRadioButton.Checked = true;
 
-            if (this.displaySettings.TextPosition == MarkerTextPositionOption.InCenter)
+            if (this.displaySettings.TextPosition == MarkerTextPositionOption.Inside)
                 return;
 
             var eh = this.DisplaySettingsChanged;
@@ -224,7 +224,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this.upperRadioButton.Checked = true;
             this.centerRadioButton.Checked = false;
 
-            if (this.displaySettings.TextPosition == MarkerTextPositionOption.Upper)
+            if (this.displaySettings.TextPosition == MarkerTextPositionOption.Outside)
                 return;
 
             var eh = this.DisplaySettingsChanged;
@@ -292,9 +292,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 
             // 配置文本位置。
             if (this.upperRadioButton.Checked)
-                this.displaySettings.TextPosition = MarkerTextPositionOption.Upper;
+                this.displaySettings.TextPosition = MarkerTextPositionOption.Outside;
             else
-                this.displaySettings.TextPosition = MarkerTextPositionOption.InCenter;
+                this.displaySettings.TextPosition = MarkerTextPositionOption.Inside;
         }
 
         protected override void Dispose(bool disposing)

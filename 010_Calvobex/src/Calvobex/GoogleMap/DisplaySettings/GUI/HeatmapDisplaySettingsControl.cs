@@ -1,6 +1,6 @@
 using Calvobex.GoogleMap.GeoData;
 using GoogleMap.GoogleData;
-using Calvobex.GoogleMap.GoogleData.GUI;
+using GoogleMap.GoogleData.GUI;
 using Calvobex.GoogleMap.GUI;
 using Calvobex.GoogleMap.GUI.Events;
 using Calvobex.GoogleMap.Properties;
@@ -24,6 +24,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 		public HeatmapDisplaySettings DisplaySettings
 		{
 			get { return displaySettings; }
+			set { displaySettings.CopyFrom(value); LoadDisplaySettingsToUi(); }
 		}
 
 		public HeatmapDisplaySettingsControl()
@@ -36,7 +37,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 			colorRemoveButton.Click += ColorRemoveButton_Click;
 			radiusTextBox.TextChanged += TextBox_TextChanged;
 			opacityTextBox.TextChanged += TextBox_TextChanged;
-			gfv();
+			LoadDisplaySettingsToUi();
 		}
 
 		private void ColorAddButton_Click(object sender, EventArgs e)

@@ -25,6 +25,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 
         public Calvobex.GoogleMap.DisplaySettings.Markers.IconDisplaySettings DisplaySettings
         {
+            get { return this.iconDisplaySettings; }
             set
             {
                 this.iconDisplaySettings.CopyFrom(value);
@@ -98,7 +99,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
         {
             this.updating = true;
 
-            this.textColorPicker.Color = Calvobex.GoogleMap.GUI.CalvobexColor.ConvertToDrawingColor(this.iconDisplaySettings.TextColor);
+            this.textColorPicker.Color = Calvobex.GoogleMap.DisplaySettings.CalvobexColor.ConvertToDrawingColor(this.iconDisplaySettings.TextColor);
 
             this.SelectFontStyle(this.iconDisplaySettings.TextFontStyle);
 
@@ -208,7 +209,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 
             this.iconDisplaySettings.TextFontStyle = this.GetSelectedFontStyle();
 
-            this.iconDisplaySettings.TextColor = Calvobex.GoogleMap.GUI.CalvobexColor.ConvertFrom(this.textColorPicker.Color);
+            this.iconDisplaySettings.TextColor = Calvobex.GoogleMap.DisplaySettings.CalvobexColor.ConvertFrom(this.textColorPicker.Color);
 
             this.iconDisplaySettings.TextFontFamily = this.textFontTextBox.Text;
         }

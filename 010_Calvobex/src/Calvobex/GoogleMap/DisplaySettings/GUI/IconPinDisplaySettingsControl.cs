@@ -231,5 +231,15 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 			tableLayoutPanel.PerformLayout();
 			ResumeLayout(false);
 		}
+
+        public IconPinDisplaySettings DisplaySettings
+        {
+        	get { return displaySettings; }
+        	set
+        	{
+        		displaySettings.CopyFrom(value);
+        		LoadDisplaySettingsToUi();
+        	}
+        }
     }
 }

@@ -351,5 +351,11 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
         private System.Windows.Forms.TextBox fillOpacityTextBox;
 
 #endregion
+
+        public string Title
+        {
+            get { return groupBox.Text; }
+            set { groupBox.Text = value; }
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
         public string Title
         {
             get => this.GroupBoxMain.Text;
+            set => this.GroupBoxMain.Text = value;
         }
         
         private readonly RectangleDisplaySettings _displaySettings;
@@ -133,6 +134,12 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this._displaySettings.StrokeWeight = strokeWeight;
             this._displaySettings.FillColor = CalvobexColor.ConvertFrom(this.ColorPicker_ColorFill.Color);
             this._displaySettings.FillOpacity = fillOpacity;
+        }
+
+        public RectangleDisplaySettings DisplaySettings
+        {
+            get => this._displaySettings;
+            set => this._displaySettings.CopyFrom(value);
         }
     }
 }

@@ -22,10 +22,11 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 
         IContainer components = null;
         /// <summary>膠囊的顯示屬性</summary>
-        public string Title { get { return this.gbx膠囊顯示屬性.Text; } }
+        public string Title { get { return this.gbx膠囊顯示屬性.Text; } set { this.gbx膠囊顯示屬性.Text = value; } }
         /// <summary>膠囊的顯示屬性</summary>
         public TextPinDisplaySettings DisplaySettings
         {
+            get { return targetTextPinDisplaySettings; }
             set
             {
                 targetTextPinDisplaySettings.CopyFrom(value);

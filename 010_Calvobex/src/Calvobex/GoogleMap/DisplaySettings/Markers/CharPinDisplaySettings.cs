@@ -27,7 +27,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
     /// </summary>
     public CharPinDisplaySettings() : base(FeatureTypeOption.CharPin, CalvobexColor.Red)
     {
-      PinStyle = PinStyleOption.BorderedCharacterPin;
+      PinStyle = PinStyleOption.Default;
       CharColor = CalvobexColor.Black;
       StarFillColor = CalvobexColor.Yellow;
     }

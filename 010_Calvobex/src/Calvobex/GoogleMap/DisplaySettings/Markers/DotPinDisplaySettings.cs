@@ -27,7 +27,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
     /// </summary>
     public DotPinDisplaySettings() : base(FeatureTypeOption.DotPin, CalvobexColor.Orange)
     {
-      PinStyle = PinStyleOption.FilledDotPin;
+      PinStyle = PinStyleOption.Default;
       DotColor = CalvobexColor.Black;
       StarFillColor = CalvobexColor.Yellow;
     }

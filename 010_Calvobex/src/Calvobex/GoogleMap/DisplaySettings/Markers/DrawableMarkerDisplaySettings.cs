@@ -29,7 +29,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
     {
       Size = MarkerSizeOption.Medium;
       BorderColor = CalvobexColor.Green;
-      TextPosition = MarkerTextPositionOption.RightOfPin;
+      TextPosition = MarkerTextPositionOption.Outside;
     }
 
     /// <summary>
@@ -80,11 +80,11 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
     /// <summary>
     /// Overridden, appends the marker size, border color and text position to the definition.
     /// </summary>
-    internal override string definition()
+    internal override string GetJsonText()
     {
       StringBuilder json = new StringBuilder("");
 
-      json.Append(base.definition());
+      json.Append(base.GetJsonText());
       json.Append("");
       json.Append(MarkerSizeExtensions.gjz(Size));
       json.Append("");
@@ -94,7 +94,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
       return json.ToString();
     }
 
-    internal abstract void GetDrawMarker(Graphics graphics);
+    internal abstract void DrawMarker(Graphics graphics);
     internal abstract int GetDrawOrder();
   }
 }

@@ -1,7 +1,5 @@
 using System;
-using Calvobex.GoogleMap.NewSymbols;
 using Calvobex.GoogleMap.Features;
-using Calvobex.GoogleMap.Utils;
 
 namespace Calvobex.GoogleMap.DisplaySettings.Markers
 {

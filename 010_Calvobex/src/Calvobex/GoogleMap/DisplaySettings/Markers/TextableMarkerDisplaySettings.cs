@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Text;
 using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.Features;
-using Calvobex.GoogleMap.Markers;
 
 namespace Calvobex.GoogleMap.DisplaySettings.Markers
 {

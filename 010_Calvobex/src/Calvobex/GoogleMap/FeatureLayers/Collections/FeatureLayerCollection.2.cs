@@ -4,10 +4,8 @@ using Calvobex.GoogleMap.FeatureLayers.Events;
 using System.Threading;
 using Calvobex.GoogleMap.Features;
 using System;
-using Calvobex.GoogleMap.MapPrimitives;
 using System.Collections.Generic;
 using Calvobex.GoogleMap.GUI.Events;
-using Calvobex.GoogleMap.FeatureLayers.Options;
 
 namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {

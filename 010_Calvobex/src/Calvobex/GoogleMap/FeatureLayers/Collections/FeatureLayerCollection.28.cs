@@ -42,41 +42,5 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
             remove { RemoveHandler(ref clusterableFoamPinDragEndHandler, value); }
         }
 
-        /// <summary>
-        /// Lock-free add: retries until no other thread replaced the field between the read and the
-        /// swap, so concurrent subscribers are never lost.
-        /// </summary>
-        private static void CombineHandler<TEventArgs>(ref EventHandler<TEventArgs> field, EventHandler<TEventArgs> value)
-        {
-            EventHandler<TEventArgs> current = field;
-            EventHandler<TEventArgs> previous;
-            do
-            {
-                previous = current;
-                EventHandler<TEventArgs> combined = (EventHandler<TEventArgs>)Delegate.Combine(previous, value);
-                // CompareExchange writes only if the field still holds the delegate the
-                // combination was built from; otherwise it returns the newer value and the loop
-                // rebuilds from that.
-                current = Interlocked.CompareExchange(ref field, combined, previous);
-            }
-            while (!ReferenceEquals(current, previous));
-        }
-
-        /// <summary>
-        /// Same retry pattern as CombineHandler; removing a handler that was never added leaves the
-        /// list unchanged, and removing the last one leaves the field null.
-        /// </summary>
-        private static void RemoveHandler<TEventArgs>(ref EventHandler<TEventArgs> field, EventHandler<TEventArgs> value)
-        {
-            EventHandler<TEventArgs> current = field;
-            EventHandler<TEventArgs> previous;
-            do
-            {
-                previous = current;
-                EventHandler<TEventArgs> remaining = (EventHandler<TEventArgs>)Delegate.Remove(previous, value);
-                current = Interlocked.CompareExchange(ref field, remaining, previous);
-            }
-            while (!ReferenceEquals(current, previous));
-        }
     }
 }

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using Calvobex.GoogleMap.FeatureLayers.Events;
-using Calvobex.GoogleMap.FeatureLayers.Features;
-using Calvobex.GoogleMap.FeatureLayers.Features.ClusterableBallPin;
-using Calvobex.GoogleMap.FeatureLayers.Layers;
-using Calvobex.GoogleMap.Helper;
 
 namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {

@@ -57,41 +57,5 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
             remove { RemoveHandler(ref clusterBallPinMouseClickHandler, value); }
         }
 
-        /// <summary>
-        ///     Atomically adds a handler to the given delegate field.
-        /// </summary>
-        private static void AddHandler<T>(ref EventHandler<T> field, EventHandler<T> value) {
-            EventHandler<T> current = field;
-            EventHandler<T> previous;
-            // Delegates are immutable, so each attempt builds a new invocation list from a
-            // snapshot rather than editing the field in place.
-            do {
-                previous = current;
-                // Delegate.Combine with a null previous value returns value itself, so the first
-                // subscriber needs no special case.
-                EventHandler<T> combined = (EventHandler<T>)Delegate.Combine(previous, value);
-                // CompareExchange stores the new list only if the field still holds the one we
-                // combined from; otherwise it returns the newer value and the loop retries with
-                // it, so a concurrent subscribe is never lost.
-                current = Interlocked.CompareExchange(ref field, combined, previous);
-            } while (current != previous);
-        }
-
-        /// <summary>
-        ///     Atomically removes a handler from the given delegate field.
-        /// </summary>
-        private static void RemoveHandler<T>(ref EventHandler<T> field, EventHandler<T> value) {
-            EventHandler<T> current = field;
-            EventHandler<T> previous;
-            do {
-                previous = current;
-                // Delegate.Remove drops only the last matching occurrence, so a handler added
-                // twice must be removed twice; removing the only handler leaves null.
-                EventHandler<T> reduced = (EventHandler<T>)Delegate.Remove(previous, value);
-                // Same retry rule as AddHandler: on a lost race, recompute from the value another
-                // thread just stored.
-                current = Interlocked.CompareExchange(ref field, reduced, previous);
-            } while (current != previous);
-        }
     }
 }

@@ -28,7 +28,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
             k = fl;
             switch (k)
             {
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     // Reading the delegate into a local before the null check means a listener
                     // removed on another thread between the check and the call cannot cause a
                     // NullReferenceException. The same pattern is used in every case below.
@@ -36,79 +36,79 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     if (gIcon != null)
                         gIcon.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableIcon:
+                case FeatureLayerTypeOption.ClusterableIconLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableIcon = this.clusterableIconMouseClickHandler;
                     if (gClusterableIcon != null)
                         gClusterableIcon.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gCharPin = this.charPinMouseClickHandler;
                     if (gCharPin != null)
                         gCharPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableCharPin:
+                case FeatureLayerTypeOption.ClusterableCharPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableCharPin = this.clusterableCharPinMouseClickHandler;
                     if (gClusterableCharPin != null)
                         gClusterableCharPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     // Each case reads its own handler field. Pointing two cases at the same field
                     // would make one layer's listeners receive another layer's clicks.
                     EventHandler<FeatureMouseClickEventArgs> gDotPin = this.mouseClickHandler2;
                     if (gDotPin != null)
                         gDotPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableDotPin:
+                case FeatureLayerTypeOption.ClusterableDotPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableDotPin = this.clusterableDotPinMouseClickHandler;
                     if (gClusterableDotPin != null)
                         gClusterableDotPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gIconPin = this.mouseClickHandler3;
                     if (gIconPin != null)
                         gIconPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableIconPin:
+                case FeatureLayerTypeOption.ClusterableIconPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableIconPin = this.mouseClickHandler5;
                     if (gClusterableIconPin != null)
                         gClusterableIconPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.LabelPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gLabelPin = this.mouseClickHandler111;
                     if (gLabelPin != null)
                         gLabelPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableLabelPin:
+                case FeatureLayerTypeOption.ClusterableTextPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableLabelPin = this.mouseClickHandler6;
                     if (gClusterableLabelPin != null)
                         gClusterableLabelPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gBubblePin = this.bubblePinMouseClickHandlers;
                     if (gBubblePin != null)
                         gBubblePin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableBubblePin:
+                case FeatureLayerTypeOption.ClusterableBubblePinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableBubblePin = this.mouseClickHandler7;
                     if (gClusterableBubblePin != null)
                         gClusterableBubblePin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gFoamPin = this.mouseClickHandler8;
                     if (gFoamPin != null)
                         gFoamPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterableFoamPin:
+                case FeatureLayerTypeOption.ClusterableFoamPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterableFoamPin = this.clusterableFoamPinMouseClickHandler;
                     if (gClusterableFoamPin != null)
                         gClusterableFoamPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gBallPin = this.mouseClickHandler9;
                     if (gBallPin != null)
                         gBallPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
                     break;
-                case FeatureLayerTypeOption.ClusterBallPin:
+                case FeatureLayerTypeOption.ClusterableBallPinLayer:
                     EventHandler<FeatureMouseClickEventArgs> gClusterBallPin = this.clusterBallPinMouseClickHandler;
                     if (gClusterBallPin != null)
                         gClusterBallPin.Invoke(this, new FeatureMouseClickEventArgs(platform_id, instance_id, point, latlng, (MouseButtonOption)mouse_button_id));
@@ -136,86 +136,86 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
             k = fl;
             switch (k)
             {
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     // Copying to a local keeps the null check and the call working on the same
                     // delegate, even if listeners change concurrently.
                     EventHandler<FeatureMouseEventArgs> gIcon = this.iconMouseOverHandler;
                     if (gIcon != null)
                         gIcon.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableIcon:
+                case FeatureLayerTypeOption.ClusterableIconLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableIcon = this.clusterableIconMouseOverHandler;
                     if (gClusterableIcon != null)
                         gClusterableIcon.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     EventHandler<FeatureMouseEventArgs> gCharPin = this.charPinMouseOverHandler;
                     if (gCharPin != null)
                         gCharPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableCharPin:
+                case FeatureLayerTypeOption.ClusterableCharPinLayer:
                     // This case and the others that use numbered fields follow the same rule: each
                     // one must read the mouse-over field of its own layer type.
                     EventHandler<FeatureMouseEventArgs> gClusterableCharPin = this.mouseHandler64;
                     if (gClusterableCharPin != null)
                         gClusterableCharPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     EventHandler<FeatureMouseEventArgs> gDotPin = this.mouseHandler71;
                     if (gDotPin != null)
                         gDotPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableDotPin:
+                case FeatureLayerTypeOption.ClusterableDotPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableDotPin = this.clusterableDotPinMouseOverHandler;
                     if (gClusterableDotPin != null)
                         gClusterableDotPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     EventHandler<FeatureMouseEventArgs> gIconPin = this.iconPinMouseOverHandler;
                     if (gIconPin != null)
                         gIconPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableIconPin:
+                case FeatureLayerTypeOption.ClusterableIconPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableIconPin = this.mouseHandler102;
                     if (gClusterableIconPin != null)
                         gClusterableIconPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.LabelPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     EventHandler<FeatureMouseEventArgs> gLabelPin = this.mouseHandler109;
                     if (gLabelPin != null)
                         gLabelPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableLabelPin:
+                case FeatureLayerTypeOption.ClusterableTextPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableLabelPin = this.mouseHandler121;
                     if (gClusterableLabelPin != null)
                         gClusterableLabelPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     EventHandler<FeatureMouseEventArgs> gBubblePin = this.bubblePinMouseOverHandlers;
                     if (gBubblePin != null)
                         gBubblePin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableBubblePin:
+                case FeatureLayerTypeOption.ClusterableBubblePinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableBubblePin = this.mouseHandler140;
                     if (gClusterableBubblePin != null)
                         gClusterableBubblePin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     EventHandler<FeatureMouseEventArgs> gFoamPin = this.mouseHandler147;
                     if (gFoamPin != null)
                         gFoamPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableFoamPin:
+                case FeatureLayerTypeOption.ClusterableFoamPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableFoamPin = this.mouseHandler159;
                     if (gClusterableFoamPin != null)
                         gClusterableFoamPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     EventHandler<FeatureMouseEventArgs> gBallPin = this.mouseHandler166;
                     if (gBallPin != null)
                         gBallPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterBallPin:
+                case FeatureLayerTypeOption.ClusterableBallPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterBallPin = this.clusterBallPinMouseOverHandler;
                     if (gClusterBallPin != null)
                         gClusterBallPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
@@ -244,84 +244,84 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
             kind = fl;
             switch (kind)
             {
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     // The handler is copied to a local before the null test so that a concurrent
                     // unsubscribe cannot null it out between the check and the invoke.
                     EventHandler<FeatureMouseEventArgs> gIcon = this.iconMouseOutHandler;
                     if (gIcon != null)
                         gIcon.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableIcon:
+                case FeatureLayerTypeOption.ClusterableIconLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableIcon = this.clusterableIconMouseOutHandler;
                     if (gClusterableIcon != null)
                         gClusterableIcon.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     EventHandler<FeatureMouseEventArgs> gCharPin = this.charPinMouseOutHandler;
                     if (gCharPin != null)
                         gCharPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableCharPin:
+                case FeatureLayerTypeOption.ClusterableCharPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableCharPin = this.mouseHandler65;
                     if (gClusterableCharPin != null)
                         gClusterableCharPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     EventHandler<FeatureMouseEventArgs> gDotPin = this.mouseHandler72;
                     if (gDotPin != null)
                         gDotPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableDotPin:
+                case FeatureLayerTypeOption.ClusterableDotPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableDotPin = this.clusterableDotPinMouseOutHandler;
                     if (gClusterableDotPin != null)
                         gClusterableDotPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     EventHandler<FeatureMouseEventArgs> gIconPin = this.mouseHandler91;
                     if (gIconPin != null)
                         gIconPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableIconPin:
+                case FeatureLayerTypeOption.ClusterableIconPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableIconPin = this.mouseHandler103;
                     if (gClusterableIconPin != null)
                         gClusterableIconPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.LabelPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     EventHandler<FeatureMouseEventArgs> gLabelPin = this.mouseHandler110;
                     if (gLabelPin != null)
                         gLabelPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableLabelPin:
+                case FeatureLayerTypeOption.ClusterableTextPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableLabelPin = this.mouseHandler122;
                     if (gClusterableLabelPin != null)
                         gClusterableLabelPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     EventHandler<FeatureMouseEventArgs> gBubblePin = this.bubblePinMouseOutHandlers;
                     if (gBubblePin != null)
                         gBubblePin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableBubblePin:
+                case FeatureLayerTypeOption.ClusterableBubblePinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableBubblePin = this.mouseHandler141;
                     if (gClusterableBubblePin != null)
                         gClusterableBubblePin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     EventHandler<FeatureMouseEventArgs> gFoamPin = this.mouseHandler148;
                     if (gFoamPin != null)
                         gFoamPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterableFoamPin:
+                case FeatureLayerTypeOption.ClusterableFoamPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterableFoamPin = this.mouseHandler160;
                     if (gClusterableFoamPin != null)
                         gClusterableFoamPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     EventHandler<FeatureMouseEventArgs> gBallPin = this.mouseHandler167;
                     if (gBallPin != null)
                         gBallPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));
                     break;
-                case FeatureLayerTypeOption.ClusterBallPin:
+                case FeatureLayerTypeOption.ClusterableBallPinLayer:
                     EventHandler<FeatureMouseEventArgs> gClusterBallPin = this.clusterBallPinMouseOutHandler;
                     if (gClusterBallPin != null)
                         gClusterBallPin.Invoke(this, new FeatureMouseEventArgs(platform_id, instance_id, point, latlng));

@@ -1,5 +1,5 @@
+using Calvobex.GoogleMap.Features.Collections;
 using Calvobex.GoogleMap.FeatureLayers.Events;
-using Calvobex.GoogleMap.Features.Collections.ShapeCollections;
 using Calvobex.GoogleMap.GeoData;
 using System.Drawing;
 
@@ -16,33 +16,33 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
         {
             // The page sends the event kind as an integer; it is cast without a range check, so a
             // value matching no listed member falls to the default branch and raises nothing.
-            var type = (FeatureLayerTypeOption)newtype;
+            var type = (ClusteringEventOption)newtype;
             switch (type)
             {
-                case FeatureLayerTypeOption.ClusteringStarted:
+                case ClusteringEventOption.ClusteringStarted:
                     // Each clustering event carries only the layer name; handlers get no cluster
                     // details from these arguments.
                     ClusteringStarted?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusteringFinished:
+                case ClusteringEventOption.ClusteringFinished:
                     ClusteringFinished?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusterAdded:
+                case ClusteringEventOption.ClusterAdded:
                     ClusterAdded?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusterRemoved:
+                case ClusteringEventOption.ClusterRemoved:
                     ClusterRemoved?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusterMerged:
+                case ClusteringEventOption.ClusterMerged:
                     ClusterMerged?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusterSplit:
+                case ClusteringEventOption.ClusterSplit:
                     ClusterSplit?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusterHidden:
+                case ClusteringEventOption.ClusterHidden:
                     ClusterHidden?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
-                case FeatureLayerTypeOption.ClusterShown:
+                case ClusteringEventOption.ClusterShown:
                     ClusterShown?.Invoke(this, new FeatureClusteringEventArgs(layername));
                     break;
                 default:

@@ -99,7 +99,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
         {
             switch ((FeatureLayerTypeOption)layerType)
             {
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     ClusterableCharPinLayer clusterableCharPinLayer = GetClusterableCharPinLayer(layerId);
                     if (clusterableCharPinLayer != null)
                     {
@@ -108,7 +108,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusterableCharPinClusteringEndHandler?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     ClusterableDotPinLayer clusterableDotPinLayer = GetClusterableDotPinLayer(layerId);
                     if (clusterableDotPinLayer != null)
                     {
@@ -117,7 +117,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusterableClusteringEndHandler?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     ClusterableIconPinLayer clusterableIconPinLayer = GetClusterableIconPinLayer(layerId);
                     if (clusterableIconPinLayer != null)
                     {
@@ -126,7 +126,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusterableIconPinClusteringEndHandler?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.TextPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     ClusterableTextPinLayer clusterableTextPinLayer = GetClusterableTextPinLayer(layerId);
                     if (clusterableTextPinLayer != null)
                     {
@@ -135,7 +135,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusteringEndHandler?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     ClusterableIconLayer clusterableIconLayer = GetClusterableIconLayer(layerId);
                     if (clusterableIconLayer != null)
                     {
@@ -144,7 +144,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusterableIconClusteringEndHandler?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     ClusterableBallPinLayer clusterableBallPinLayer = GetClusterableBallPinLayer(layerId);
                     if (clusterableBallPinLayer != null)
                     {
@@ -153,7 +153,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusteringEndHandler3?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     ClusterableBubblePinLayer clusterableBubblePinLayer = GetClusterableBubblePinLayer(layerId);
                     if (clusterableBubblePinLayer != null)
                     {
@@ -162,7 +162,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     }
                     clusteringEndHandler2?.Invoke(this, new FeatureClusteringEventArgs(layerId));
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     ClusterableFoamPinLayer clusterableFoamPinLayer = GetClusterableFoamPinLayer(layerId);
                     if (clusterableFoamPinLayer != null)
                     {
@@ -192,35 +192,35 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 
             switch ((FeatureLayerTypeOption)layerType)
             {
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     FeatureClusterMouseClickEventArgs charPinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler?.Invoke(this, charPinClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     FeatureClusterMouseClickEventArgs dotPinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler2?.Invoke(this, dotPinClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     FeatureClusterMouseClickEventArgs iconPinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler99?.Invoke(this, iconPinClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.TextPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     FeatureClusterMouseClickEventArgs textPinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterClickHandler?.Invoke(this, textPinClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     FeatureClusterMouseClickEventArgs iconClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler42?.Invoke(this, iconClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     FeatureClusterMouseClickEventArgs ballPinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler5?.Invoke(this, ballPinClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     FeatureClusterMouseClickEventArgs bubblePinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler3?.Invoke(this, bubblePinClickEventArgs);
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     FeatureClusterMouseClickEventArgs foamPinClickEventArgs = new FeatureClusterMouseClickEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseClickHandler4?.Invoke(this, foamPinClickEventArgs);
                     break;
@@ -247,35 +247,35 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 
             switch ((FeatureLayerTypeOption)layerType)
             {
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     FeatureClusterMouseEventArgs charPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler62?.Invoke(this, charPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     FeatureClusterMouseEventArgs dotPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler81?.Invoke(this, dotPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     FeatureClusterMouseEventArgs iconPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler100?.Invoke(this, iconPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.TextPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     FeatureClusterMouseEventArgs textPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler119?.Invoke(this, textPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     FeatureClusterMouseEventArgs iconEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler43?.Invoke(this, iconEventArgs);
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     FeatureClusterMouseEventArgs ballPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterBallPinClusterMouseOverHandler?.Invoke(this, ballPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     FeatureClusterMouseEventArgs bubblePinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler138?.Invoke(this, bubblePinEventArgs);
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     FeatureClusterMouseEventArgs foamPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler157?.Invoke(this, foamPinEventArgs);
                     break;
@@ -302,35 +302,35 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 
             switch ((FeatureLayerTypeOption)layerType)
             {
-                case FeatureLayerTypeOption.CharPin:
+                case FeatureLayerTypeOption.CharPinLayer:
                     FeatureClusterMouseEventArgs charPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler63?.Invoke(this, charPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.DotPin:
+                case FeatureLayerTypeOption.DotPinLayer:
                     FeatureClusterMouseEventArgs dotPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler82?.Invoke(this, dotPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.IconPin:
+                case FeatureLayerTypeOption.IconPinLayer:
                     FeatureClusterMouseEventArgs iconPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler101?.Invoke(this, iconPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.TextPin:
+                case FeatureLayerTypeOption.TextPinLayer:
                     FeatureClusterMouseEventArgs textPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler120?.Invoke(this, textPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.Icon:
+                case FeatureLayerTypeOption.IconLayer:
                     FeatureClusterMouseEventArgs iconEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler44?.Invoke(this, iconEventArgs);
                     break;
-                case FeatureLayerTypeOption.BallPin:
+                case FeatureLayerTypeOption.BallPinLayer:
                     FeatureClusterMouseEventArgs ballPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterBallPinClusterMouseOutHandler?.Invoke(this, ballPinEventArgs);
                     break;
-                case FeatureLayerTypeOption.BubblePin:
+                case FeatureLayerTypeOption.BubblePinLayer:
                     FeatureClusterMouseEventArgs bubblePinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler139?.Invoke(this, bubblePinEventArgs);
                     break;
-                case FeatureLayerTypeOption.FoamPin:
+                case FeatureLayerTypeOption.FoamPinLayer:
                     FeatureClusterMouseEventArgs foamPinEventArgs = new FeatureClusterMouseEventArgs(layerId, clusterId, features, mouseLocation, latLng);
                     clusterMouseHandler158?.Invoke(this, foamPinEventArgs);
                     break;

@@ -207,7 +207,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             highlightSettings.TextFontFamily = "Arial";
             highlightSettings.TextFontSize = 7;
             highlightSettings.TextFontStyle = FontStyle.Regular;
-            highlightSettings.TextPosition = MarkerTextPositionOption.AbovePin;
+            highlightSettings.TextPosition = MarkerTextPositionOption.Outside;
             this.HighlightDisplaySettingsControl.DisplaySettings = highlightSettings;
             this.HighlightDisplaySettingsControl.Dock = DockStyle.Fill;
             this.HighlightDisplaySettingsControl.Location = new Point(0, 4);
@@ -231,7 +231,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             standardSettings.TextFontFamily = "Arial";
             standardSettings.TextFontSize = 7;
             standardSettings.TextFontStyle = FontStyle.Regular;
-            standardSettings.TextPosition = MarkerTextPositionOption.AbovePin;
+            standardSettings.TextPosition = MarkerTextPositionOption.Outside;
             this.StandardDisplaySettingsControl.DisplaySettings = standardSettings;
             this.StandardDisplaySettingsControl.Dock = DockStyle.Fill;
             this.StandardDisplaySettingsControl.Location = new Point(0, 4);

@@ -425,11 +425,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			this.tabPageInactive.Size = new System.Drawing.Size(170, 116);
 			this.tabPageInactive.TabIndex = 1;
 			this.tabPageInactive.Text = "Inactive";
-			inactiveDisplaySettings.Size = MarkerSizeOption.Marker32x40;
+			inactiveDisplaySettings.Size = MarkerSizeOption.Medium;
 			inactiveDisplaySettings.TextFontFamily = "Microsoft Sans Serif";
 			inactiveDisplaySettings.TextFontSize = 12;
 			inactiveDisplaySettings.TextFontStyle = System.Drawing.FontStyle.Regular;
-			inactiveDisplaySettings.TextPosition = MarkerTextPositionOption.TextPositionBelow;
+			inactiveDisplaySettings.TextPosition = MarkerTextPositionOption.Inside;
 			this.displaySettingsControlInactive.DisplaySettings = inactiveDisplaySettings;
 			this.displaySettingsControlInactive.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.displaySettingsControlInactive.Location = new System.Drawing.Point(1, 4);
@@ -447,11 +447,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			this.tabPageHighlight.Size = new System.Drawing.Size(170, 116);
 			this.tabPageHighlight.TabIndex = 0;
 			this.tabPageHighlight.Text = "Highlight";
-			highlightDisplaySettings.Size = MarkerSizeOption.Marker32x40;
+			highlightDisplaySettings.Size = MarkerSizeOption.Medium;
 			highlightDisplaySettings.TextFontFamily = "Microsoft Sans Serif";
 			highlightDisplaySettings.TextFontSize = 12;
 			highlightDisplaySettings.TextFontStyle = System.Drawing.FontStyle.Regular;
-			highlightDisplaySettings.TextPosition = MarkerTextPositionOption.TextPositionBelow;
+			highlightDisplaySettings.TextPosition = MarkerTextPositionOption.Inside;
 			this.displaySettingsControlHighlight.DisplaySettings = highlightDisplaySettings;
 			this.displaySettingsControlHighlight.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.displaySettingsControlHighlight.Location = new System.Drawing.Point(1, 4);

@@ -171,7 +171,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // charPinDisplaySettingsControl
             // 
-            settings.PinStyle = PinStyleOption.Simple;
+            settings.PinStyle = PinStyleOption.Default;
             this.charPinDisplaySettingsControl.DisplaySettings = settings;
             this.charPinDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.charPinDisplaySettingsControl.Location = new System.Drawing.Point(1, 4);
@@ -195,7 +195,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // charPinDisplaySettingsControlHighlight
             // 
-            highlightSettings.PinStyle = PinStyleOption.Simple;
+            highlightSettings.PinStyle = PinStyleOption.Default;
             this.charPinDisplaySettingsControlHighlight.DisplaySettings = highlightSettings;
             this.charPinDisplaySettingsControlHighlight.Dock = System.Windows.Forms.DockStyle.Fill;
             this.charPinDisplaySettingsControlHighlight.Location = new System.Drawing.Point(1, 4);

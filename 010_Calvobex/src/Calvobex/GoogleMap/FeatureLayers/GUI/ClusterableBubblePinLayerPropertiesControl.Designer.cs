@@ -380,9 +380,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			// 
 			bubblePinDisplaySettings1.Size = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerSizeOption.Large;
 			bubblePinDisplaySettings1.TextFontFamily = "Arial";
-			bubblePinDisplaySettings1.TextFontSize = 14F;
+			bubblePinDisplaySettings1.TextFontSize = 14;
 			bubblePinDisplaySettings1.TextFontStyle = System.Drawing.FontStyle.Regular;
-			bubblePinDisplaySettings1.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Bottom;
+			bubblePinDisplaySettings1.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Inside;
 			this.bubblePinDisplaySettingsControlNeutral.DisplaySettings = bubblePinDisplaySettings1;
 			this.bubblePinDisplaySettingsControlNeutral.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.bubblePinDisplaySettingsControlNeutral.Location = new System.Drawing.Point(4, 4);
@@ -408,9 +408,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			// 
 			bubblePinDisplaySettings2.Size = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerSizeOption.Large;
 			bubblePinDisplaySettings2.TextFontFamily = "Arial";
-			bubblePinDisplaySettings2.TextFontSize = 14F;
+			bubblePinDisplaySettings2.TextFontSize = 14;
 			bubblePinDisplaySettings2.TextFontStyle = System.Drawing.FontStyle.Regular;
-			bubblePinDisplaySettings2.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Bottom;
+			bubblePinDisplaySettings2.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Inside;
 			this.bubblePinDisplaySettingsControlSelected.DisplaySettings = bubblePinDisplaySettings2;
 			this.bubblePinDisplaySettingsControlSelected.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.bubblePinDisplaySettingsControlSelected.Location = new System.Drawing.Point(4, 4);

@@ -506,7 +506,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			// 
 			// _dotPinDisplaySettingsControl
 			// 
-			dotPinDisplaySettings.PinStyle = PinStyleOption.Circle;
+			dotPinDisplaySettings.PinStyle = PinStyleOption.Default;
 			this._dotPinDisplaySettingsControl.DisplaySettings = dotPinDisplaySettings;
 			this._dotPinDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._dotPinDisplaySettingsControl.Location = new System.Drawing.Point(4, 4);
@@ -530,7 +530,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			// 
 			// _highlightDotPinDisplaySettingsControl
 			// 
-			highlightDotPinDisplaySettings.PinStyle = PinStyleOption.Circle;
+			highlightDotPinDisplaySettings.PinStyle = PinStyleOption.Default;
 			this._highlightDotPinDisplaySettingsControl.DisplaySettings = highlightDotPinDisplaySettings;
 			this._highlightDotPinDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._highlightDotPinDisplaySettingsControl.Location = new System.Drawing.Point(4, 4);

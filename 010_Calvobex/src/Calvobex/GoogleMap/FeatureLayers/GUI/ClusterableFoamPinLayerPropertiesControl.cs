@@ -659,7 +659,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             foamPinDisplaySettings1.TextFontFamily = Strings.Arial;
             foamPinDisplaySettings1.TextFontSize = 12;
             foamPinDisplaySettings1.TextFontStyle = FontStyle.Regular;
-            foamPinDisplaySettings1.TextPosition = MarkerTextPositionOption.Middle;
+            foamPinDisplaySettings1.TextPosition = MarkerTextPositionOption.Inside;
             displaySettingsControl_Foam.DisplaySettings = foamPinDisplaySettings1;
             displaySettingsControl_Foam.Dock = DockStyle.Fill;
             displaySettingsControl_Foam.Location = new Point(4, 4);
@@ -681,7 +681,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             foamPinDisplaySettings2.TextFontFamily = Strings.Arial;
             foamPinDisplaySettings2.TextFontSize = 12;
             foamPinDisplaySettings2.TextFontStyle = FontStyle.Regular;
-            foamPinDisplaySettings2.TextPosition = MarkerTextPositionOption.Middle;
+            foamPinDisplaySettings2.TextPosition = MarkerTextPositionOption.Inside;
             displaySettingsControl_Foam_Highlight.DisplaySettings = foamPinDisplaySettings2;
             displaySettingsControl_Foam_Highlight.Dock = DockStyle.Fill;
             displaySettingsControl_Foam_Highlight.Location = new Point(4, 4);

@@ -623,7 +623,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			// 
 			// iconPinDisplaySettingsControlDefault
 			// 
-			iconPinDisplaySettings1.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.Icon;
+			iconPinDisplaySettings1.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.Default;
 			this.iconPinDisplaySettingsControlDefault.DisplaySettings = iconPinDisplaySettings1;
 			this.iconPinDisplaySettingsControlDefault.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.iconPinDisplaySettingsControlDefault.Location = new System.Drawing.Point(4, 4);
@@ -647,7 +647,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			// 
 			// iconPinDisplaySettingsControlHighlight
 			// 
-			iconPinDisplaySettings2.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.Icon;
+			iconPinDisplaySettings2.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.Default;
 			this.iconPinDisplaySettingsControlHighlight.DisplaySettings = iconPinDisplaySettings2;
 			this.iconPinDisplaySettingsControlHighlight.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.iconPinDisplaySettingsControlHighlight.Location = new System.Drawing.Point(4, 4);

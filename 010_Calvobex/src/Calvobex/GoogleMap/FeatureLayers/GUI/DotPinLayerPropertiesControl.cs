@@ -481,7 +481,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // _normalDisplaySettingsControl
             // 
-            normalDisplaySettings.PinStyle = PinStyleOption.DotPin;
+            normalDisplaySettings.PinStyle = PinStyleOption.Default;
             _normalDisplaySettingsControl.DisplaySettings = normalDisplaySettings;
             _normalDisplaySettingsControl.Dock = DockStyle.Fill;
             _normalDisplaySettingsControl.Location = new Point(4, 4);
@@ -493,7 +493,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // _highlightDisplaySettingsControl
             // 
-            highlightDisplaySettings.PinStyle = PinStyleOption.DotPin;
+            highlightDisplaySettings.PinStyle = PinStyleOption.Default;
             _highlightDisplaySettingsControl.DisplaySettings = highlightDisplaySettings;
             _highlightDisplaySettingsControl.Dock = DockStyle.Fill;
             _highlightDisplaySettingsControl.Location = new Point(4, 4);

@@ -297,11 +297,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // normalDisplaySettingsControl
             // 
-            foamPinDisplaySettings1.Size = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerSizeOption.Normal;
+            foamPinDisplaySettings1.Size = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerSizeOption.Medium;
             foamPinDisplaySettings1.TextFontFamily = "";
             foamPinDisplaySettings1.TextFontSize = 31;
             foamPinDisplaySettings1.TextFontStyle = System.Drawing.FontStyle.Regular;
-            foamPinDisplaySettings1.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Bottom;
+            foamPinDisplaySettings1.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Inside;
             this.normalDisplaySettingsControl.DisplaySettings = foamPinDisplaySettings1;
             this.normalDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.normalDisplaySettingsControl.Location = new System.Drawing.Point(1, 4);
@@ -325,11 +325,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // highlightDisplaySettingsControl
             // 
-            foamPinDisplaySettings2.Size = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerSizeOption.Normal;
+            foamPinDisplaySettings2.Size = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerSizeOption.Medium;
             foamPinDisplaySettings2.TextFontFamily = "";
             foamPinDisplaySettings2.TextFontSize = 31;
             foamPinDisplaySettings2.TextFontStyle = System.Drawing.FontStyle.Regular;
-            foamPinDisplaySettings2.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Bottom;
+            foamPinDisplaySettings2.TextPosition = Calvobex.GoogleMap.DisplaySettings.Markers.MarkerTextPositionOption.Inside;
             this.highlightDisplaySettingsControl.DisplaySettings = foamPinDisplaySettings2;
             this.highlightDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.highlightDisplaySettingsControl.Location = new System.Drawing.Point(1, 4);

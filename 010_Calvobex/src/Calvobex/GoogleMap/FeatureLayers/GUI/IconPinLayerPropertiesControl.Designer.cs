@@ -88,7 +88,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // uiDisplaySettingsControl
             // 
-            iconPinDisplaySettings3.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.PinStyle1;
+            iconPinDisplaySettings3.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.Default;
             this.uiDisplaySettingsControl.DisplaySettings = iconPinDisplaySettings3;
             this.uiDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uiDisplaySettingsControl.Location = new System.Drawing.Point(4, 4);
@@ -309,7 +309,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             // 
             // uiHighLightDisplaySettingsControl
             // 
-            iconPinDisplaySettings4.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.PinStyle1;
+            iconPinDisplaySettings4.PinStyle = Calvobex.GoogleMap.Features.Markers.PinStyleOption.Default;
             this.uiHighLightDisplaySettingsControl.DisplaySettings = iconPinDisplaySettings4;
             this.uiHighLightDisplaySettingsControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uiHighLightDisplaySettingsControl.Location = new System.Drawing.Point(4, 4);

@@ -46,6 +46,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool Inspectable
         {
+            get { return m_Inspectable; }
             // Like the other flags, this overwrites any value set on a single pin earlier.
             set
             {
@@ -91,6 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public override bool Visible
         {
+            get { return m_Visible; }
             set
             {
                 m_Visible = value;
@@ -153,8 +155,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public BallPinDisplaySettings HighlightDisplaySettings
         {
-            // Works like the normal-mode setter, but for the highlight mode. There is no getter,
-            // so the highlight settings can only be replaced.
+            get { return GetDisplaySettings(DisplayModeOption.Highlight) as BallPinDisplaySettings; }
             set
             {
                 if (value == null)
@@ -176,7 +177,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         internal BallPinLayer(MapRenderer map, string name, object tag = null)
             : base
-            (map, FeatureLayerTypeOption.BallPin, name, tag)
+            (map, FeatureLayerTypeOption.BallPinLayer, name, tag)
         {
             // The fields are assigned directly rather than through the properties. Collection is
             // still null at this point, and the property setters read Collection.Count.

@@ -33,6 +33,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool Inspectable
         {
+            get { return fom; }
             set
             {
                 fom = value;
@@ -52,6 +53,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool Clickable
         {
+            get { return fon; }
             set
             {
                 fon = value;
@@ -140,6 +142,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool Draggable
         {
+            get { return fos; }
             set
             {
                 fos = value;
@@ -187,6 +190,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings HighlightDisplaySettings
         {
+            get { return GetDisplaySettings(Calvobex.GoogleMap.DisplaySettings.DisplayModeOption.Highlight) as Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings; }
             set
             {
                 // A null value is ignored, so the highlight settings set in the constructor stay
@@ -231,7 +235,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <param name="name">The initial name</param>
         /// <param name="tag">The initial tag</param>
         internal BubblePinLayer(MapRenderer gm, string name, object tag = null)
-            : base(gm, FeatureLayerTypeOption.BubblePin, name, tag)
+            : base(gm, FeatureLayerTypeOption.BubblePinLayer, name, tag)
         {
             // Defaults are written to the fields, not the properties, because the property setters
             // loop over Collection, which is still null here and would throw.

@@ -16,6 +16,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool ShowDescription
         {
+            get { return _showDescription; }
             set
             {
                 // The field is stored before the loop, so it is updated even when the collection
@@ -45,6 +46,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool Clickable
         {
+            get { return _clickable; }
             set
             {
                 _clickable = value;
@@ -57,6 +59,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool DoubleClickable
         {
+            get { return _doubleClickable; }
             set
             {
                 _doubleClickable = value;
@@ -98,6 +101,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool Draggable
         {
+            get { return _draggable; }
             set
             {
                 _draggable = value;
@@ -127,17 +131,17 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public CharPinDisplaySettings HighlightDisplaySettings
         {
-            get => GetDisplaySettings(DisplayModeOption.Focused) as CharPinDisplaySettings;
+            get => GetDisplaySettings(DisplayModeOption.Highlight) as CharPinDisplaySettings;
             set
             {
                 // A null value is ignored, and the layer keeps its current Focused settings.
                 if (value == null) return;
-                UpdateDisplaySettings(DisplayModeOption.Focused, value);
+                UpdateDisplaySettings(DisplayModeOption.Highlight, value);
                 for (int i = 0; i < this.Collection.Count; i++)
                 {
                     // Each pin's Focused settings are set to null rather than to value; only the
                     // layer holds value.
-                    this.Collection.SetDisplaySettings(i, DisplayModeOption.Focused, null);
+                    this.Collection.SetDisplaySettings(i, DisplayModeOption.Highlight, null);
                 }
             }
         }
@@ -146,7 +150,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         public CharPinCollection Collection { get; private set; }
 
         internal CharPinLayer(MapRenderer map, string name, object tag = null)
-            : base(map, FeatureLayerTypeOption.CharPin, name, tag)
+            : base(map, FeatureLayerTypeOption.CharPinLayer, name, tag)
         {
             _showDescription = true;
             _inspectable = true;
@@ -159,7 +163,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // see an unset mode.
             SetDisplaySettings(DisplayModeOption.Normal, new CharPinDisplaySettings());
             // Highlighted pins differ from normal pins only by their light blue fill.
-            SetDisplaySettings(DisplayModeOption.Focused, new CharPinDisplaySettings() {FillColor = CalvobexColor.LightBlue});
+            SetDisplaySettings(DisplayModeOption.Highlight, new CharPinDisplaySettings() {FillColor = CalvobexColor.LightBlue});
             // The collection is created last and is given this layer as its owner.
             Collection = new CharPinCollection(this);
         }

@@ -3,7 +3,6 @@ using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.Events;
 using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 using Calvobex.GoogleMap.Features.Markers;
-using Calvobex.GoogleMap.Events.FeatureEvents;
 using Calvobex.GoogleMap.DisplaySettings.Clusters;
 
 namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
@@ -19,6 +18,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 		/// </summary>
 		public int MaxClusteringZoom
 		{
+			get { return maxClusteringZoom; }
 			set
 			{
 				// Values above 10 are dropped silently and the previous value stays. Nothing stops
@@ -47,5 +47,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
 			this.ClusterDisplayList[(int)displayMode] = value;
         }
+
+        internal void UpdateClusterDisplaySettings(DisplayModeOption displayMode, ClusterDisplaySettings value) => SetClusterDisplaySettings(displayMode, value);
     }
 }

@@ -36,6 +36,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             {
                 return clusterClickable;
             }
+            set
+            {
+                clusterClickable = value;
+                BallPinClusterExtensions.NotifyEnabled(Clusters, value);
+            }
         }
 
         public bool ClusterInspectable
@@ -64,6 +69,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool ShowDescription
         {
+            get { return showDescription; }
             set
             {
                 var x = value;
@@ -80,6 +86,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool Inspectable
         {
+            get { return inspectable; }
             set
             {
                 var x = value;
@@ -96,6 +103,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool Clickable
         {
+            get { return clickable; }
             set
             {
                 var x = value;
@@ -207,6 +215,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public BallPinDisplaySettings DisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Normal) as BallPinDisplaySettings; }
             set
             {
                 // Null is ignored, and the previously stored Normal style stays in effect.
@@ -261,6 +270,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public ClusterDisplaySettings ClusterDisplaySettings
         {
+            get { return GetClusterDisplaySettings(DisplayModeOption.Normal); }
             set
             {
                 if (value == null)
@@ -370,7 +380,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                                       object tag = null) : base(
                                                      mapRenderer,
                                                      FeatureLayerTypeOption.
-                                                     Cluster, id, tag)
+                                                     ClusterableBallPinLayer, id, tag)
         {
             // Both collections must exist before any setter runs, because every setter reads
             // Collection or Clusters.
@@ -403,11 +413,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // looks the same whatever its size, unlike the Normal settings built above.
             ClusterDisplaySettings clusterdisplaysettings = new ClusterDisplaySettings();
 
-            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Size1, ColorPalette.HighlightColor);
-            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Size2, ColorPalette.HighlightColor);
-            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Size3, ColorPalette.HighlightColor);
-            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Size4, ColorPalette.HighlightColor);
-            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Size5, ColorPalette.HighlightColor);
+            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Small, ColorPalette.HighlightColor);
+            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.HighlightColor);
+            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.Large, ColorPalette.HighlightColor);
+            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.ExtraLarge, ColorPalette.HighlightColor);
+            clusterdisplaysettings.SetClusterColor(ClusterSizeOption.SuperLarge, ColorPalette.HighlightColor);
 
             SetClusterDisplaySettings(DisplayModeOption.Highlight, clusterdisplaysettings);
         }

@@ -31,7 +31,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private ClusterableBubblePinClusterCollection clusters = null;
 
-        internal ClusterableBubblePinLayer(MapRenderer map, string id, object userData = null) : base(map, FeatureLayerTypeOption.BUBBLE_PIN, id, userData)
+        internal ClusterableBubblePinLayer(MapRenderer map, string id, object userData = null) : base(map, FeatureLayerTypeOption.ClusterableBubblePinLayer, id, userData)
 		{
             // Both collections are created before the defaults and display settings below are
             // applied, so the properties that loop over them never see null.
@@ -50,19 +50,19 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
             // Normal mode uses the default bubble pin look. Highlighted mode differs only in fill
             // color.
-            SetDisplaySettings(DisplayModeOption.NORMAL_MODE, new BubblePinDisplaySettings());
-            SetDisplaySettings(DisplayModeOption.HIGHLIGHTED_MODE, new BubblePinDisplaySettings() { FillColor = CalvobexColor.LightBlue });
+            SetDisplaySettings(DisplayModeOption.Normal, new BubblePinDisplaySettings());
+            SetDisplaySettings(DisplayModeOption.Highlight, new BubblePinDisplaySettings() { FillColor = CalvobexColor.LightBlue });
 
-            SetClusterDisplaySettings(DisplayModeOption.NORMAL_MODE, new ClusterDisplaySettings());
+            SetClusterDisplaySettings(DisplayModeOption.Normal, new ClusterDisplaySettings());
             // Every cluster size from SMALL to MASSIVE gets the same highlight color, so a
             // highlighted cluster looks the same whatever its size.
             ClusterDisplaySettings highlighted = new ClusterDisplaySettings();
-            highlighted.SetClusterColor(ClusterSizeOption.SMALL, ColorPalette.LightBlue);
-            highlighted.SetClusterColor(ClusterSizeOption.NORMAL, ColorPalette.LightBlue);
-            highlighted.SetClusterColor(ClusterSizeOption.LARGE, ColorPalette.LightBlue);
-            highlighted.SetClusterColor(ClusterSizeOption.HUGE, ColorPalette.LightBlue);
-            highlighted.SetClusterColor(ClusterSizeOption.MASSIVE, ColorPalette.LightBlue);
-            SetClusterDisplaySettings(DisplayModeOption.HIGHLIGHTED_MODE, highlighted);
+            highlighted.SetClusterColor(ClusterSizeOption.Small, ColorPalette.LightBlue);
+            highlighted.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.LightBlue);
+            highlighted.SetClusterColor(ClusterSizeOption.Large, ColorPalette.LightBlue);
+            highlighted.SetClusterColor(ClusterSizeOption.ExtraLarge, ColorPalette.LightBlue);
+            highlighted.SetClusterColor(ClusterSizeOption.SuperLarge, ColorPalette.LightBlue);
+            SetClusterDisplaySettings(DisplayModeOption.Highlight, highlighted);
         }
         #endregion -----------------------------------------------------------------------------------------------------
 
@@ -96,6 +96,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public bool ShowDescription
         {
+            get { return showDescription; }
             // Every pin in the collection gets the new value before the layer field is stored, so
             // pins added later can read the layer default. With an empty collection, only the
             // field changes.
@@ -130,6 +131,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public bool DoubleClickable
         {
+            get { return doubleClickable; }
             // Each existing pin is updated first, then the layer default is recorded.
             set { for (int i=0; i < Collection.Count; i++) Collection.SetDoubleClickable(i, value); doubleClickable = value; }
         }
@@ -140,8 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public override bool Visible
         {
-            // This property is read-only here. The field is set to true in the constructor and is
-            // not changed anywhere in this class.
+            set { visible = value; }
             get { return visible; }
         }
 
@@ -176,10 +177,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public BubblePinDisplaySettings DisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Normal) as BubblePinDisplaySettings; }
             // The layer-level normal setting is stored first. Then null is passed for each pin's
             // normal mode, so that every pin is updated after the new layer setting is in place. A
             // null value is ignored and leaves both the layer and the pins unchanged.
-            set { if (value == null) { return; } UpdateDisplaySettings(DisplayModeOption.NORMAL_MODE, value); for (int i=0; i < Collection.Count; i++) Collection.SetDisplaySettings(i, DisplayModeOption.NORMAL_MODE, null); }
+            set { if (value == null) { return; } UpdateDisplaySettings(DisplayModeOption.Normal, value); for (int i=0; i < Collection.Count; i++) Collection.SetDisplaySettings(i, DisplayModeOption.Normal, null); }
         }
 
         /// <summary>
@@ -190,10 +192,10 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public BubblePinDisplaySettings HighlightDisplaySettings
         {
-            get { return (GetDisplaySettings(DisplayModeOption.HIGHLIGHTED_MODE) as BubblePinDisplaySettings); }
+            get { return (GetDisplaySettings(DisplayModeOption.Highlight) as BubblePinDisplaySettings); }
             // This works the same way as DisplaySettings, but for highlighted mode. A null value
             // is ignored.
-            set { if (value == null) { return; } UpdateDisplaySettings(DisplayModeOption.HIGHLIGHTED_MODE, value); for (int i=0; i < Collection.Count; i++) Collection.SetDisplaySettings(i, DisplayModeOption.HIGHLIGHTED_MODE, null); }
+            set { if (value == null) { return; } UpdateDisplaySettings(DisplayModeOption.Highlight, value); for (int i=0; i < Collection.Count; i++) Collection.SetDisplaySettings(i, DisplayModeOption.Highlight, null); }
         }
         #endregion -----------------------------------------------------------------------------------------------------
 
@@ -204,10 +206,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public ClusterDisplaySettings ClusterDisplaySettings
         {
+            get { return GetClusterDisplaySettings(DisplayModeOption.Normal); }
             set
             {
                 if (value == null) { return; }
-                UpdateClusterDisplaySettings(DisplayModeOption.NORMAL_MODE, value);
+                UpdateClusterDisplaySettings(DisplayModeOption.Normal, value);
                 // The new colors are sent to the clusters before any cluster is redrawn, so the
                 // mode reapplied in the loop below picks up the new normal-mode colors.
                 BubblePinClusterExtensions.SendClusterColors(Clusters);
@@ -216,7 +219,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                     DisplayModeOption a;
                     // Only clusters now in normal mode have their mode reapplied. Highlighted
                     // clusters keep their look until they return to normal mode.
-                    if ((a = Clusters.GetDisplayMode(i)) == DisplayModeOption.NORMAL_MODE) { Clusters.SetDisplayModeAsync(i, a); }
+                    if ((a = Clusters.GetDisplayMode(i)) == DisplayModeOption.Normal) { Clusters.SetDisplayModeAsync(i, a); }
                 }
             }
         }
@@ -227,17 +230,18 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public ClusterDisplaySettings ClusterHighlightDisplaySettings
         {
+            get { return GetClusterDisplaySettings(DisplayModeOption.Highlight); }
             set
             {
                 if (value == null) { return; }
-                UpdateClusterDisplaySettings(DisplayModeOption.HIGHLIGHTED_MODE, value);
+                UpdateClusterDisplaySettings(DisplayModeOption.Highlight, value);
                 for (int i=0; i < Clusters.Count; i++)
                 {
                     DisplayModeOption a;
                     // Only clusters now in highlighted mode are redrawn. Clusters in normal mode
                     // are left as they are, and they pick up the new look when they are next
                     // highlighted.
-                    if ((a = Clusters.GetDisplayMode(i)) == DisplayModeOption.HIGHLIGHTED_MODE) { Clusters.SetDisplayModeAsync(i, a); }
+                    if ((a = Clusters.GetDisplayMode(i)) == DisplayModeOption.Highlight) { Clusters.SetDisplayModeAsync(i, a); }
                 }
             }
         }

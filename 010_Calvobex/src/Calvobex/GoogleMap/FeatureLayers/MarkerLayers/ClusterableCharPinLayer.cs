@@ -52,6 +52,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             {
                 return clusterInspectable;
             }
+            set
+            {
+                clusterInspectable = value;
+                PinClusterExtensions.SetPinClusterEnabled(Clusters, value);
+            }
         }
 
         /// <summary>
@@ -101,6 +106,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool Clickable
         {
+            get { return clickable; }
             set
             {
                 clickable = value;
@@ -159,6 +165,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public int ZIndex
         {
+            get { return zIndex; }
             set
             {
                 if (zIndex < 0) return;
@@ -173,6 +180,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool Draggable
         {
+            get { return draggable; }
             set
             {
                 draggable = value;
@@ -214,6 +222,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public CharPinDisplaySettings HighlightDisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Highlight) as CharPinDisplaySettings; }
             set
             {
                 // A null value is ignored, leaving the previous highlight style in place.
@@ -309,7 +318,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// Constructor
         /// </summary>
         internal ClusterableCharPinLayer(MapRenderer map, string layerId, object tag = null)
-            : base(map, FeatureLayerTypeOption.CharPin, layerId, tag)
+            : base(map, FeatureLayerTypeOption.CharPinLayer, layerId, tag)
         {
             // Collections
             Collection = new ClusterableCharPinCollection(this);
@@ -324,8 +333,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             SetClusterDisplaySettings(DisplayModeOption.Highlight, clusterDisplaySettings);
             clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Small, CalvobexColor.Black);
             clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Large, CalvobexColor.Black);
-            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.XL, CalvobexColor.Black);
-            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.XXL, CalvobexColor.Black);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.ExtraLarge, CalvobexColor.Black);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.SuperLarge, CalvobexColor.Black);
 
             // Clusters start out clickable and inspectable.
             clusterClickable = true;

@@ -37,6 +37,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool ClusterClickable
         {
+            get { return clusterClickable; }
             set
             {
                 clusterClickable = value;
@@ -83,6 +84,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool Inspectable
         {
+            get { return inspectable; }
             set
             {
                 inspectable = value;
@@ -142,6 +144,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public override bool Visible
         {
+            set { visible = value; }
             get
             {
                 return visible;
@@ -195,7 +198,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 // The cast yields null if the stored active settings are not
                 // DotPinDisplaySettings.
                 return this.GetDisplaySettings(
-                   DisplayModeOption.Active)
+                   DisplayModeOption.Highlight)
                    as DotPinDisplaySettings;
             }
             set
@@ -203,7 +206,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 // A null assignment is ignored, so the layer always keeps some active settings and
                 // the getter's cast has something to return.
                 if (value == null) { return; }
-                this.UpdateDisplaySettings(DisplayModeOption.Active, value);
+                this.UpdateDisplaySettings(DisplayModeOption.Highlight, value);
                 int
                    index = 0;
 
@@ -213,7 +216,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                     // its settings from the layer, which UpdateDisplaySettings has just changed.
                     Collection.SetDisplaySettings(
                        index,
-                       DisplayModeOption.Active,
+                       DisplayModeOption.Highlight,
                        null);
                     index += 1;
                 }
@@ -252,13 +255,13 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get
             {
                 return GetClusterDisplaySettings(
-                   DisplayModeOption.Active);
+                   DisplayModeOption.Highlight);
             }
             set
             {
                 if (value == null) { return; }
                 UpdateClusterDisplaySettings(
-                   DisplayModeOption.Active,
+                   DisplayModeOption.Highlight,
                    value);
                 // Clusters are refreshed before the loop so the new active colours are in place
                 // when each cluster's display mode is set again below.
@@ -271,7 +274,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                        mode = Clusters.GetDisplayMode(index);
                     // Only clusters currently shown in active mode are redrawn; highlighted
                     // clusters keep their look until they switch back.
-                    if (mode == DisplayModeOption.Active)
+                    if (mode == DisplayModeOption.Highlight)
                     {
                         Clusters.SetDisplayModeAsync(
                            index,
@@ -348,7 +351,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
            object tag = null)
            : base(
               mapRenderer,
-              FeatureLayerTypeOption.ClusterableMarkerLayer,
+              FeatureLayerTypeOption.ClusterableDotPinLayer,
               name,
               tag)
         {
@@ -365,21 +368,21 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // Collection or Clusters.
             Collection = new ClusterableDotPinCollection(this);
             Clusters = new ClusterableDotPinClusterCollection(this);
-            SetDisplaySettings(DisplayModeOption.Active, new DotPinDisplaySettings());
+            SetDisplaySettings(DisplayModeOption.Highlight, new DotPinDisplaySettings());
             // Highlighted markers differ from active ones only by a light blue fill.
             SetDisplaySettings(DisplayModeOption.Highlight, new DotPinDisplaySettings()
             {
                 FillColor = CalvobexColor.LightBlue
             });
-            SetClusterDisplaySettings(DisplayModeOption.Active, new ClusterDisplaySettings());
+            SetClusterDisplaySettings(DisplayModeOption.Highlight, new ClusterDisplaySettings());
             ClusterDisplaySettings clusterHighlightDisplaySettings = new ClusterDisplaySettings();
             // Every cluster size gets the same highlight colour, so a highlighted cluster looks
             // the same whatever its size.
-            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.IsVerySmall, ColorPalette.Highlight);
-            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.IsSmall, ColorPalette.Highlight);
-            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.IsMedium, ColorPalette.Highlight);
-            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.IsLarge, ColorPalette.Highlight);
-            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.IsVeryLarge, ColorPalette.Highlight);
+            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.Small, ColorPalette.Highlight);
+            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.Highlight);
+            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.Large, ColorPalette.Highlight);
+            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.ExtraLarge, ColorPalette.Highlight);
+            clusterHighlightDisplaySettings.SetClusterColor(ClusterSizeOption.SuperLarge, ColorPalette.Highlight);
             SetClusterDisplaySettings(DisplayModeOption.Highlight, clusterHighlightDisplaySettings);
         }
     }

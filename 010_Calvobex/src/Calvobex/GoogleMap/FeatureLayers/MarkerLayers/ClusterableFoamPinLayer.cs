@@ -119,6 +119,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool DoubleClickable
         {
+            get { return this.frf; }
             set
             {
                 this.frf = value;
@@ -131,6 +132,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public override bool Visible
         {
+            get { return this.frg; }
             set
             {
                 // With no pins this returns before storing the value, so the field keeps its
@@ -146,6 +148,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public int ZIndex
         {
+            get { return this.frh; }
             set
             {
                 if (this.frh < 0)
@@ -183,6 +186,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public FoamPinDisplaySettings DisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Normal) as FoamPinDisplaySettings; }
             set
             {
                 // Null is ignored, so the previous settings stay in force and there is no way to
@@ -194,10 +198,10 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 // The layer-wide settings are stored first, then every pin is re-applied with null
                 // for this mode rather than with the new object. The settings object itself lives
                 // on the layer only.
-                this.UpdateDisplaySettings(DisplayModeOption.Default, value);
+                this.UpdateDisplaySettings(DisplayModeOption.Normal, value);
                 for (int i = 0; i < this.Collection.Count; i++)
                 {
-                    this.Collection.SetDisplaySettings(i, DisplayModeOption.Default, null);
+                    this.Collection.SetDisplaySettings(i, DisplayModeOption.Normal, null);
                 }
             }
         }
@@ -228,7 +232,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.GetClusterDisplaySettings(DisplayModeOption.Default);
+                return this.GetClusterDisplaySettings(DisplayModeOption.Normal);
             }
             set
             {
@@ -236,7 +240,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 {
                     return;
                 }
-                this.UpdateClusterDisplaySettings(DisplayModeOption.Default, value);
+                this.UpdateClusterDisplaySettings(DisplayModeOption.Normal, value);
                 // Cluster styles are pushed after the layer settings are updated and before any
                 // cluster is re-rendered.
                 FoamPinClusterExtensions.PushFoamPinClusterStyles(this.Clusters);
@@ -245,7 +249,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 for (int i = 0; i < this.Clusters.Count; i++)
                 {
                     DisplayModeOption displayMode = this.Clusters.GetDisplayMode(i);
-                    if (displayMode == DisplayModeOption.Default)
+                    if (displayMode == DisplayModeOption.Normal)
                     {
                         this.Clusters.SetDisplayModeAsync(i, displayMode);
                     }
@@ -297,7 +301,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// settings are assigned.
         /// </summary>
         internal ClusterableFoamPinLayer(MapRenderer applicationMain, string name, object tag = null)
-            : base(applicationMain, FeatureLayerTypeOption.ClusterableFoamPin, name, tag)
+            : base(applicationMain, FeatureLayerTypeOption.ClusterableFoamPinLayer, name, tag)
         {
             this.frh = 0;
             this.fri = false;
@@ -310,23 +314,23 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             this.frg = true;
             this.Collection = new ClusterableFoamPinCollection(this);
             this.Clusters = new ClusterableFoamPinClusterCollection(this);
-            this.SetDisplaySettings(DisplayModeOption.Default, new FoamPinDisplaySettings());
+            this.SetDisplaySettings(DisplayModeOption.Normal, new FoamPinDisplaySettings());
             // The highlight look differs from the default pin only in its light blue fill.
             this.SetDisplaySettings(DisplayModeOption.Highlight, new FoamPinDisplaySettings
             {
                 FillColor = CalvobexColor.LightBlue
             });
-            this.SetClusterDisplaySettings(DisplayModeOption.Default, new ClusterDisplaySettings());
+            this.SetClusterDisplaySettings(DisplayModeOption.Normal, new ClusterDisplaySettings());
             // The default cluster look uses ClusterDisplaySettings as constructed. The highlight
             // look instead sets every size class to the same color.
             ClusterDisplaySettings clusterDisplaySettings = new ClusterDisplaySettings();
             // All five size classes, Zero through Largest, get one shared highlight color, so
             // highlighted clusters don't vary by size.
-            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Zero, ColorPalette.ClusterHighlightColor);
             clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Small, ColorPalette.ClusterHighlightColor);
             clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.ClusterHighlightColor);
             clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Large, ColorPalette.ClusterHighlightColor);
-            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.Largest, ColorPalette.ClusterHighlightColor);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.ExtraLarge, ColorPalette.ClusterHighlightColor);
+            clusterDisplaySettings.SetClusterColor(ClusterSizeOption.SuperLarge, ColorPalette.ClusterHighlightColor);
             this.SetClusterDisplaySettings(DisplayModeOption.Highlight, clusterDisplaySettings);
         }
     }

@@ -44,7 +44,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <summary>
         /// Determines wether a cluster can be clicked by a user.
         /// </summary>
-        public bool ClusterClickable { set => Clusters.RefreshAll(clusterClickable = value); }
+        public bool ClusterClickable { get => clusterClickable; set => Clusters.RefreshAll(clusterClickable = value); }
 
         /// <summary>
         /// Indicates wheter a user can interact with each cluster object as a whole.
@@ -79,7 +79,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <summary>
         /// Indicates wheter a user can interact with a layer.
         /// </summary>
-        public override bool Visible { get => visible; }
+        public override bool Visible { get => visible; set => visible = value; }
 
         /// <summary>
         /// Provides the item index of a front most layer item.
@@ -92,7 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// Indicates wheter a layer can be dragged by a user.
         /// </summary>
         public bool Draggable
-        { set { draggable = value; for (int a = 0; a < Collection.Count; a++) Collection.SetDraggable(a, value); } }
+        { set { draggable = value; for (int a = 0; a < Collection.Count; a++) Collection.SetDraggable(a, value); } get { return draggable; } }
 
         /// <summary>
         /// Provides localized display settings for non-highlighted icons.
@@ -138,6 +138,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public ClusterDisplaySettings ClusterDisplaySettings
         {
+            get { return GetClusterDisplaySettings(DisplayModeOption.Normal); }
             set
             {
                 // A null value is ignored and the current cluster settings stay in place.
@@ -195,7 +196,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         #region constructors
         internal ClusterableIconLayer(MapRenderer a, string b, object e = null)
-            : base(a, FeatureLayerTypeOption.ClusterableIcon, b, e)
+            : base(a, FeatureLayerTypeOption.ClusterableIconLayer, b, e)
         {
             ClusterDisplaySettings g;
             // Every click and inspect option starts enabled and the layer starts visible. Only
@@ -219,11 +220,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // In normal mode all five cluster sizes, ExtraSmall to ExtraLarge, share
             // ColorPalette.DefaultClusterColor.
             g = new ClusterDisplaySettings();
-            g.SetClusterColor(ClusterSizeOption.ExtraSmall, ColorPalette.DefaultClusterColor);
             g.SetClusterColor(ClusterSizeOption.Small, ColorPalette.DefaultClusterColor);
             g.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.DefaultClusterColor);
             g.SetClusterColor(ClusterSizeOption.Large, ColorPalette.DefaultClusterColor);
             g.SetClusterColor(ClusterSizeOption.ExtraLarge, ColorPalette.DefaultClusterColor);
+            g.SetClusterColor(ClusterSizeOption.SuperLarge, ColorPalette.DefaultClusterColor);
             SetClusterDisplaySettings(DisplayModeOption.Normal, g);
             // Highlighted clusters keep the defaults of a new ClusterDisplaySettings, with no
             // colors set here.

@@ -56,6 +56,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         public bool ClusterInspectable
         {
             get => pbYClusterInspectable;
+            set
+            {
+                pbYClusterInspectable = value;
+                IconPinClusterExtensions.NotifyIconPinEnabled(Clusters, value);
+            }
         }
 
         #endregion
@@ -68,6 +73,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool ShowDescription
         {
+            get { return pbZShowDescription; }
             set
             {
                 // Each pin is updated one by one, and the flag is stored only afterwards; with an
@@ -124,6 +130,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public bool DoubleClickable
         {
+            get { return pbCDoubleClickable; }
             set
             {
                 for ( var i = 0; i < Collection.Count; i++ )
@@ -163,6 +170,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public int ZIndex
         {
+            get { return pbDZIndex; }
             set
             {
                 // The guard tests the stored value, not the incoming one; the value is stored
@@ -277,6 +285,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public ClusterDisplaySettings ClusterDisplaySettings
         {
+            get { return GetClusterDisplaySettings(DisplayModeOption.Normal); }
             set
             {
                 if ( value == null )
@@ -367,7 +376,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                                            string strName,
                                            object objTag = null )
             : base ( sender,
-                     FeatureLayerTypeOption.PlotLayer,
+                     FeatureLayerTypeOption.ClusterableIconPinLayer,
                      strName,
                      objTag )
         {
@@ -397,8 +406,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.Small, ColorPalette.DefaultBackgroundColorWithAlpha );
             settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.Medium, ColorPalette.DefaultBackgroundColorWithAlpha );
             settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.Large, ColorPalette.DefaultBackgroundColorWithAlpha );
-            settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.XLarge, ColorPalette.DefaultBackgroundColorWithAlpha );
-            settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.XXLarge, ColorPalette.DefaultBackgroundColorWithAlpha );
+            settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.ExtraLarge, ColorPalette.DefaultBackgroundColorWithAlpha );
+            settingMarkerClusterDisplay.SetClusterColor ( ClusterSizeOption.SuperLarge, ColorPalette.DefaultBackgroundColorWithAlpha );
 
             SetClusterDisplaySettings ( DisplayModeOption.Highlight, settingMarkerClusterDisplay );
 

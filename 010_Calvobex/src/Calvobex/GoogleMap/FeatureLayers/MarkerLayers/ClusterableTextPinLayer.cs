@@ -34,11 +34,12 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         #region Public
         #region Properties
         public bool ClusterClickable {
+            get { return this.clusterClickable; }
             set {
                 this.clusterClickable = value;
 
                 // This change goes to the cluster collection, not to individual pins.
-                Clusters.ApplyClusterState(value);
+                Clusters.SetClusterVisibility(value);
             }
         }
         
@@ -69,6 +70,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             } }
 
         public bool Clickable {
+            get { return this.clickable; }
             set {
                 this.clickable = value;
 
@@ -119,58 +121,58 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             } }
 
         public TextPinDisplaySettings DisplaySettings {
-            get => this.GetDisplaySettings(DisplayModeOption.Simple) as TextPinDisplaySettings;
+            get => this.GetDisplaySettings(DisplayModeOption.Normal) as TextPinDisplaySettings;
             set {
                 // A null assignment is ignored, so the layer always holds a simple style for pins.
                 if (value == null) return;
-                this.UpdateDisplaySettings(DisplayModeOption.Simple, value);
+                this.UpdateDisplaySettings(DisplayModeOption.Normal, value);
                 // The new style is stored on the layer first. Each pin then gets null for its own
                 // settings, so the loop depends on the layer's stored style being in place.
                 for (int i = 0; i < Collection.Count; i++)
                 {
-                    Collection.SetDisplaySettings(i, DisplayModeOption.Simple, null);
+                    Collection.SetDisplaySettings(i, DisplayModeOption.Normal, null);
                 }
             } }
         public TextPinDisplaySettings HighlightDisplaySettings {
-            get => this.GetDisplaySettings(DisplayModeOption.Highlighted) as TextPinDisplaySettings;
+            get => this.GetDisplaySettings(DisplayModeOption.Highlight) as TextPinDisplaySettings;
             set {
                 // A null assignment is ignored, so the layer always holds a highlighted style for
                 // pins.
                 if (value == null) return;
-                this.UpdateDisplaySettings(DisplayModeOption.Highlighted, value);
+                this.UpdateDisplaySettings(DisplayModeOption.Highlight, value);
                 for (int i = 0; i < Collection.Count; i++)
                 {
-                    Collection.SetDisplaySettings(i, DisplayModeOption.Highlighted, null);
+                    Collection.SetDisplaySettings(i, DisplayModeOption.Highlight, null);
                 }
             } }
 
         public ClusterDisplaySettings ClusterDisplaySettings {
-            get => this.GetClusterDisplaySettings(DisplayModeOption.Simple);
+            get => this.GetClusterDisplaySettings(DisplayModeOption.Normal);
             set {
                 // A null assignment is ignored, so clusters always have a simple style.
                 if (value == null) return;
-                this.UpdateClusterDisplaySettings(DisplayModeOption.Simple, value);
+                this.UpdateClusterDisplaySettings(DisplayModeOption.Normal, value);
                 for (int i = 0; i < Clusters.Count; i++)
                 {
                     // Only clusters currently in the simple mode are re-rendered. Highlighted
                     // clusters keep their look until they switch back, and then they pick up the
                     // new settings.
-                    if (Clusters.GetDisplayMode(i) != DisplayModeOption.Simple) continue;
-                    Clusters.SetDisplayModeAsync(i, DisplayModeOption.Simple);
+                    if (Clusters.GetDisplayMode(i) != DisplayModeOption.Normal) continue;
+                    Clusters.SetDisplayModeAsync(i, DisplayModeOption.Normal);
                 }
             } }
         public ClusterDisplaySettings ClusterHighlightDisplaySettings {
-            get => this.GetClusterDisplaySettings(DisplayModeOption.Highlighted);
+            get => this.GetClusterDisplaySettings(DisplayModeOption.Highlight);
             set {
                 // A null assignment is ignored, so clusters always have a highlighted style.
                 if (value == null) return;
-                this.UpdateClusterDisplaySettings(DisplayModeOption.Highlighted, value);
+                this.UpdateClusterDisplaySettings(DisplayModeOption.Highlight, value);
                 for (int i = 0; i < Clusters.Count; i++)
                 {
                     // Only clusters currently highlighted are re-rendered. Clusters in the simple
                     // mode are left as they are.
-                    if (Clusters.GetDisplayMode(i) != DisplayModeOption.Highlighted) continue;
-                    Clusters.SetDisplayModeAsync(i, DisplayModeOption.Highlighted);
+                    if (Clusters.GetDisplayMode(i) != DisplayModeOption.Highlight) continue;
+                    Clusters.SetDisplayModeAsync(i, DisplayModeOption.Highlight);
                 }
             } }
 
@@ -179,13 +181,13 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         #endregion  
         #region Constructor & Destructor
         internal ClusterableTextPinLayer(MapRenderer context, string id, object o = null) :
-            base(context, FeatureLayerTypeOption.ClusterableFoamPin, id, o)
+            base(context, FeatureLayerTypeOption.ClusterableTextPinLayer, id, o)
         {
             // Both pin styles are registered before the collections are created, so both modes
             // already have a style when pins are added.
-            this.SetDisplaySettings(DisplayModeOption.Simple, new TextPinDisplaySettings());
+            this.SetDisplaySettings(DisplayModeOption.Normal, new TextPinDisplaySettings());
             // The highlighted pin style differs from the default only in its light-blue fill.
-            this.SetDisplaySettings(DisplayModeOption.Highlighted, new TextPinDisplaySettings { FillColor = CalvobexColor.LightBlue});
+            this.SetDisplaySettings(DisplayModeOption.Highlight, new TextPinDisplaySettings { FillColor = CalvobexColor.LightBlue});
 
             // The collections take the layer itself, so they are created only after the base
             // constructor has run.
@@ -193,7 +195,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             this.Clusters = new ClusterableTextPinClusterCollections(this);
 
             // *** Styling ***
-            this.SetClusterDisplaySettings(DisplayModeOption.Simple, new ClusterDisplaySettings());
+            this.SetClusterDisplaySettings(DisplayModeOption.Normal, new ClusterDisplaySettings());
 
             // Every cluster size, from small to giant, gets the same purple colour, so a
             // highlighted cluster looks the same whatever its size.
@@ -201,9 +203,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             styling_H.SetClusterColor(ClusterSizeOption.Small, ColorPalette.Purple);
             styling_H.SetClusterColor(ClusterSizeOption.Medium, ColorPalette.Purple);
             styling_H.SetClusterColor(ClusterSizeOption.Large, ColorPalette.Purple);
-            styling_H.SetClusterColor(ClusterSizeOption.Huge, ColorPalette.Purple);
-            styling_H.SetClusterColor(ClusterSizeOption.Giant, ColorPalette.Purple);
-            this.SetClusterDisplaySettings(DisplayModeOption.Highlighted, styling_H);
+            styling_H.SetClusterColor(ClusterSizeOption.ExtraLarge, ColorPalette.Purple);
+            styling_H.SetClusterColor(ClusterSizeOption.SuperLarge, ColorPalette.Purple);
+            this.SetClusterDisplaySettings(DisplayModeOption.Highlight, styling_H);
             // *** Styling ***
         }
         #endregion

@@ -116,7 +116,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         public DotPinDisplaySettings DisplaySettings
         {
             // This returns null if the stored settings are not DotPinDisplaySettings.
-            get => GetDisplaySettings(DisplayModeOption.DefaultDisplay) as DotPinDisplaySettings;
+            get => GetDisplaySettings(DisplayModeOption.Normal) as DotPinDisplaySettings;
             set
             {
                 // A null assignment is ignored and the current look stays in place.
@@ -126,28 +126,28 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 }
                 // The layer's settings are stored first, so they are already updated when each pin
                 // is reset.
-                UpdateDisplaySettings(DisplayModeOption.DefaultDisplay, value);
+                UpdateDisplaySettings(DisplayModeOption.Normal, value);
                 for ( int i = 0; i < Collection.Count; i ++ )
                 {
                     // Each pin gets null rather than a copy of the layer's settings, so the pins
                     // no longer carry their own look.
-                    Collection.SetDisplaySettings(i, DisplayModeOption.DefaultDisplay, null);
+                    Collection.SetDisplaySettings(i, DisplayModeOption.Normal, null);
                 }
             }
         }
         public DotPinDisplaySettings HighlightDisplaySettings
         {
-            get => GetDisplaySettings(DisplayModeOption.HighlightDisplay) as DotPinDisplaySettings;
+            get => GetDisplaySettings(DisplayModeOption.Highlight) as DotPinDisplaySettings;
             set
             {
                 if (value == null)
                 {
                     return;
                 }
-                UpdateDisplaySettings(DisplayModeOption.HighlightDisplay, value);
+                UpdateDisplaySettings(DisplayModeOption.Highlight, value);
                 for ( int i = 0; i < Collection.Count; i ++ )
                 {
-                    Collection.SetDisplaySettings(i, DisplayModeOption.HighlightDisplay, null);
+                    Collection.SetDisplaySettings(i, DisplayModeOption.Highlight, null);
                 }
             }
         }
@@ -190,8 +190,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // start on.
             draggable = false;
             // Both display modes are registered before the collection is created.
-            SetDisplaySettings(DisplayModeOption.DefaultDisplay, new DotPinDisplaySettings());
-            SetDisplaySettings(DisplayModeOption.HighlightDisplay, new DotPinDisplaySettings()
+            SetDisplaySettings(DisplayModeOption.Normal, new DotPinDisplaySettings());
+            SetDisplaySettings(DisplayModeOption.Highlight, new DotPinDisplaySettings()
             {
                 FillColor = CalvobexColor.LightBlue
             });
@@ -205,5 +205,22 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
 
 
+
+        /// <summary>
+        /// Draws every pin of the layer again from the collection (the page is cleared and the pins are
+        /// added anew).
+        /// </summary>
+        internal void ReCreate()
+        {
+            var pins = new System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Markers.DotPin>(Collection.Pins);
+            DotPinCollectionExtensions2.ClearPins(Collection);
+            foreach (var pin in pins)
+                DotPinCollectionExtensions2.AddPin(Collection, pin);
+        }
+
+        /// <summary>
+        /// Shows the pins with their current settings (see <see cref="ReCreate"/>).
+        /// </summary>
+        internal void Refresh() => ReCreate();
     }
 }

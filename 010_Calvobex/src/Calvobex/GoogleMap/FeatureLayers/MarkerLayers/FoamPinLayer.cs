@@ -122,6 +122,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public int ZIndex
         {
+            get { return _ZIndex; }
             set
             {
                 if (_ZIndex < 0)
@@ -170,6 +171,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public FoamPinDisplaySettings DisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Normal) as FoamPinDisplaySettings; }
             set
             {
                 // A null value is ignored and the current layer settings stay unchanged, so
@@ -224,7 +226,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
 
 
-        internal FoamPinLayer(MapRenderer mapControl, string layerId, object tag = null) : base(mapControl, FeatureLayerTypeOption.MarkerLayer, layerId, tag)
+        internal FoamPinLayer(MapRenderer mapControl, string layerId, object tag = null) : base(mapControl, FeatureLayerTypeOption.FoamPinLayer, layerId, tag)
         {
             // The collection is created first because every layer-wide setter loops over it, so it
             // must exist before any setter runs.

@@ -50,6 +50,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <value>Default value is <c>true</c></value>
         public bool Inspectable
         {
+            get { return inspectable; }
             set
             {
                 // The new value is pushed to every marker index from 0 to Count - 1. Because there
@@ -97,6 +98,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <value>Default value is <c>true</c></value>
         public bool DoubleClickable
         {
+            get { return doubleClickable; }
             set
             {
                 // Every existing marker is overwritten with the layer value. The field keeps that
@@ -231,7 +233,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         #region Init
 
         internal IconLayer(MapRenderer mapRenderer, string layerId, object parentFeature = null)
-            : base(mapRenderer, FeatureLayerTypeOption.Icon, layerId, parentFeature)
+            : base(mapRenderer, FeatureLayerTypeOption.IconLayer, layerId, parentFeature)
         {
             //Init default property values
             showDescription = true;

@@ -8,7 +8,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
     public sealed class IconPinLayer : FeatureLayer
     {
         /// <summary>ドラッグ可否を設定します。</summary>
-        public bool Draggable { set {
+        public bool Draggable { get { return draggable; } set {
                 // Every flag setter follows the same order: it stores the value, then pushes it to
                 // each pin by index. With no pins, only the stored value changes.
                 draggable = value;
@@ -25,7 +25,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
 
         /// <summary>検索可能か否かを設定します。</summary>
-        public bool Inspectable { set {
+        public bool Inspectable { get { return inspectable; } set {
                 inspectable = value;
                 for (int i = 0; i < Collection.Count; i++)
                     Collection.SetInspectable(i, value);
@@ -39,7 +39,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         } }
 
         /// <summary>ダブルクリック可能か否かを設定します。</summary>
-        public bool DoubleClickable { set {
+        public bool DoubleClickable { get { return doubleClickable; } set {
                 doubleClickable = value;
                 for (int i = 0; i < Collection.Count; i++)
                     Collection.SetDoubleClickable(i, value);
@@ -55,6 +55,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// <summary>描画順を設定します。</summary>
         public int ZIndex
         {
+            get { return zIndex; }
             set { if (zIndex < 0) return; zIndex = value; for (int i = 0; i < Collection.Count; i++) Collection.SetZIndex(i, value); }
         }
 

@@ -107,6 +107,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public TextPinDisplaySettings DisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Normal) as TextPinDisplaySettings; }
             set
             {
                 if (value == null)
@@ -122,15 +123,16 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public TextPinDisplaySettings HighlightDisplaySettings
         {
+            get { return GetDisplaySettings(DisplayModeOption.Highlight) as TextPinDisplaySettings; }
             set
             {
                 if (value == null)
                 { return; }
 
                 // This works the same way as DisplaySettings, but for the highlighted mode.
-                UpdateDisplaySettings(DisplayModeOption.Highlighted, value);
+                UpdateDisplaySettings(DisplayModeOption.Highlight, value);
                 for (int i = 0; i < Collection.Count; i++)
-                { Collection.SetDisplaySettings(i, DisplayModeOption.Highlighted, null); }
+                { Collection.SetDisplaySettings(i, DisplayModeOption.Highlight, null); }
             }
         }
 
@@ -140,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// Instances are created only inside the assembly, with the layer type fixed to TextPin.
         /// </summary>
         internal TextPinLayer(MapRenderer mapRenderer, string airFeatureLayerKey, object parameter = null) :
-             base(mapRenderer, FeatureLayerTypeOption.TextPin, airFeatureLayerKey, parameter)
+             base(mapRenderer, FeatureLayerTypeOption.TextPinLayer, airFeatureLayerKey, parameter)
         {
             // Pins start with their description shown and accept inspect, click and double-click.
             // They are visible at z-index 0 and cannot be dragged.
@@ -156,7 +158,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             // Normal pins use default settings, and highlighted pins differ only by a light blue
             // fill.
             SetDisplaySettings(DisplayModeOption.Normal, new TextPinDisplaySettings());
-            SetDisplaySettings(DisplayModeOption.Highlighted,
+            SetDisplaySettings(DisplayModeOption.Highlight,
                 new TextPinDisplaySettings() { FillColor = CalvobexColor.LightBlue });
         }
     }

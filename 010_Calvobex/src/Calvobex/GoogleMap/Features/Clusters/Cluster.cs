@@ -11,6 +11,7 @@ namespace Calvobex.GoogleMap.Features.Clusters
         internal DisplayModeOption DisplayMode { get; set; }
         public double Lat { get; set; }
         public double Lng { get; set; }
+        public bool Visible { get; set; } = true;
         public List<int> MarkerIndices { get; private set; }
         public Cluster() { DisplayMode = default(DisplayModeOption); MarkerIndices = new List<int>(); }
     }

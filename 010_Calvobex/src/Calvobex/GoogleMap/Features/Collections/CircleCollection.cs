@@ -202,5 +202,10 @@ namespace Calvobex.GoogleMap.Features.Collections
             this.Layer.Host.EnsureReady();
             CircleCollectionExtensions.SetCircleEditable(this, circleIndex, editable);
         }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Circles.Count;
     }
 }

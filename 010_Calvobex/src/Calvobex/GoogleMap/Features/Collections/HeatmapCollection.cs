@@ -71,10 +71,10 @@ namespace Calvobex.GoogleMap.Features.Collections
             heatmap.DisplayMode = displayMode;
 
             // Update the display settings of the heatmap
-            heatmap.SetDisplaySettings(DisplayModeOption.Default, displaySettings);
+            heatmap.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
 
             // Update the highlighted display settings of the heatmap
-            heatmap.SetDisplaySettings(DisplayModeOption.Highlighted, highlightDisplaySettings);
+            heatmap.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
 
             // Refresh the host of the layer
             ((FeatureLayer)Layer).Host.Refresh();
@@ -89,6 +89,37 @@ namespace Calvobex.GoogleMap.Features.Collections
             HeatmapCollectionExtensions.RemoveHeatmap(this, heatmapIndex);
             // Refresh the host of the layer
             ((FeatureLayer)Layer).Host.Refresh();
+        }
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
+        }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Heatmaps.Count;
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.HeatmapDisplaySettings displaySettings)
+        {
+            Heatmaps[index].SetDisplaySettings(displayMode, displaySettings);
+            HeatmapCollectionExtensions.RefreshHeatmap(this, index);
+        }
+
+        /// <summary>
+        /// Visible of the item at the index.
+        /// </summary>
+        public void SetVisible(int index, bool value)
+        {
+            HeatmapCollectionExtensions.SetHeatmapVisibility(this, index, value);
         }
     }
 }

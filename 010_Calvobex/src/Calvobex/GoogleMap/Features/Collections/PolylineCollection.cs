@@ -76,5 +76,28 @@ namespace Calvobex.GoogleMap.Features.Collections
 			((FeatureLayer)OwnerLayer).Host.__naa3073d5d3b63f4b26934035();
 			PolylineCollectionExtensions.SetEditable(this, polylineIndex, editable);
 		}
+
+		/// <summary>
+		/// Removes every item, from the last to the first.
+		/// </summary>
+		public void RemoveAll()
+		{
+		    for (int index = Count - 1; index >= 0; index--)
+		        Remove(index);
+		}
+
+		/// <summary>
+		/// The number of items held.
+		/// </summary>
+		public int Count => Polylines.Count;
+
+		/// <summary>
+		/// Sets the display settings of one display mode for the item at the index and redraws it.
+		/// </summary>
+		public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.PolylineDisplaySettings displaySettings)
+		{
+		    Polylines[index].SetDisplaySettings(displayMode, displaySettings);
+		    PolylineCollectionExtensions.UpdateStyle(this, index);
+		}
 	}
 }

@@ -73,7 +73,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // starts in already has a style to draw with.
             rectangle.DisplayMode = displayMode;
             rectangle.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
-            rectangle.SetDisplaySettings(DisplayModeOption.Highlighted, highlightDisplaySettings);
+            rectangle.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
 
             // Adding goes through the extension helper, which receives the whole collection; a
             // rectangle counts as added only once that call has run.
@@ -165,6 +165,45 @@ namespace Calvobex.GoogleMap.Features.Collections
             this.Layer.Host.VerifyAccess();
 
             RectangleCollectionExtensions.SetEditable(this, rectangleIndex, editable);
+        }
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
+        }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Rectangles.Count;
+
+        /// <summary>
+        /// ZIndex of the item at the index.
+        /// </summary>
+        public void SetZIndex(int index, int value)
+        {
+            RectangleCollectionExtensions.SetZIndex(this, index, value);
+        }
+
+        /// <summary>
+        /// Visible of the item at the index.
+        /// </summary>
+        public void SetVisible(int index, bool value)
+        {
+            RectangleCollectionExtensions.SetVisible(this, index, value);
+        }
+
+        /// <summary>
+        /// Draggable of the item at the index.
+        /// </summary>
+        public void SetDraggable(int index, bool value)
+        {
+            Rectangles[index].Draggable = value;
+            RectangleCollectionExtensions.ApplyDisplaySettings(this, index);
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Calvobex.GoogleMap.Features.Collections
     using Calvobex.GoogleMap.FeatureLayers;
     using Calvobex.GoogleMap.GeoData;
 
-    internal static class RectangleCollectionExtensions
+    internal static partial class RectangleCollectionExtensions
     {
         internal static void SetClickable(this RectangleCollection collection, int index, bool value)
         {

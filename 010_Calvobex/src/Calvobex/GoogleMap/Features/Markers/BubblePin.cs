@@ -16,5 +16,13 @@ namespace Calvobex.GoogleMap.Features.Markers
             base(FeatureTypeOption.BubblePin, lat, lng, description, text)
         {
         }
+
+        /// <summary>
+        /// Gets the display settings for this feature following the given display mode.
+        /// </summary>
+        public global::Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings GetDisplaySettings(global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode)
+        {
+            return GetFeatureDisplaySettings(displayMode) as global::Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings;
+        }
     }
 }

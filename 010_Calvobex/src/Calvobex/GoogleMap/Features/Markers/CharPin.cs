@@ -70,5 +70,13 @@ namespace Calvobex.GoogleMap.Features.Markers
         }
 
         #endregion
+
+        /// <summary>
+        /// Gets the display settings for this feature following the given display mode.
+        /// </summary>
+        public global::Calvobex.GoogleMap.DisplaySettings.Markers.CharPinDisplaySettings GetDisplaySettings(global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode)
+        {
+            return GetFeatureDisplaySettings(displayMode) as global::Calvobex.GoogleMap.DisplaySettings.Markers.CharPinDisplaySettings;
+        }
     }
 }

@@ -6,12 +6,12 @@ namespace Calvobex.GoogleMap.Features.Markers
     public class TextPin : TextMarker
     {
         public TextPin(double lat, double lng, string description, string text)
-            : base(FeatureTypeOption.TextMarker, lat, lng, description, text)
+            : base(FeatureTypeOption.TextPin, lat, lng, description, text)
         {}
 
         public TextPinDisplaySettings GetDisplaySettings(DisplayModeOption displayMode)
         {
-            TextPinDisplaySettings result = base.GetDisplaySettings(displayMode) as TextPinDisplaySettings;
+            TextPinDisplaySettings result = GetFeatureDisplaySettings(displayMode) as TextPinDisplaySettings;
             return result;
         }
     }

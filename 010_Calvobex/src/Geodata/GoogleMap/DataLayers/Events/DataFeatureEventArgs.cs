@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap.DataLayers.Events
+namespace Calvobex.GoogleMap.DataLayers.Events
 {
     using System;
 

@@ -1,10 +1,10 @@
-namespace Geodata.GoogleMap.DataLayers.Events
+namespace Calvobex.GoogleMap.DataLayers.Events
 {
     using System;
     using System.Drawing;
 
-    using Geodata.GoogleMap.Events;
-    using Geodata.GoogleMap.GeoData;
+    using Calvobex.GoogleMap.Events;
+    using Calvobex.GoogleMap.GeoData;
 
     /// <summary>
     /// Click data for a feature; unlike the double-click and hover arguments, it also carries the

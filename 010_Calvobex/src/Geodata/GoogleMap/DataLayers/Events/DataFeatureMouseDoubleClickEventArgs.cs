@@ -1,9 +1,9 @@
-namespace Geodata.GoogleMap.DataLayers.Events
+namespace Calvobex.GoogleMap.DataLayers.Events
 {
     using System;
     using System.Drawing;
 
-    using Geodata.GoogleMap.GeoData;
+    using Calvobex.GoogleMap.GeoData;
 
     /// <summary>
     /// Same fields as the click arguments without the button, so a handler cannot tell which button

@@ -1,9 +1,9 @@
-namespace Geodata.GoogleMap.DataLayers.Events
+namespace Calvobex.GoogleMap.DataLayers.Events
 {
     using System;
     using System.Drawing;
 
-    using Geodata.GoogleMap.GeoData;
+    using Calvobex.GoogleMap.GeoData;
 
     /// <summary>
     /// Same shape as the double-click arguments; every value, including a null feature, is stored

@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap.DataLayers.Geometries
+namespace Calvobex.GoogleMap.DataLayers.Geometries
 {
     public abstract class Geometry
     {

@@ -1,4 +1,4 @@
-namespace Geodata.GoogleMap.DataLayers.Geometries
+namespace Calvobex.GoogleMap.DataLayers.Geometries
 {
     using System.Collections.Generic;
 
@@ -37,6 +37,19 @@ namespace Geodata.GoogleMap.DataLayers.Geometries
                 geometry.Clear();
             }
             this.Geometries.Clear();
+        }
+
+        internal override object BuildGeoJson()
+        {
+            var data = new Dictionary<string, object>();
+            data.Add(TypeKey, Type.ToString());
+            var geometries = new object[this.Geometries.Count];
+
+            for (int g = 0; g < geometries.Length; g++)
+                geometries[g] = this.Geometries[g].BuildGeoJson();
+
+            data.Add(JSON_KEY_GEOMETRIES, geometries);
+            return data;
         }
 
         #endregion

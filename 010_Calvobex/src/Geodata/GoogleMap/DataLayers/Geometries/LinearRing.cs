@@ -1,9 +1,9 @@
-namespace Geodata.GoogleMap.DataLayers.Geometries
+namespace Calvobex.GoogleMap.DataLayers.Geometries
 {
     using System.Collections.Generic;
     using System.Linq;
 
-    using Geodata.GoogleMap.GeoData;
+    using Calvobex.GoogleMap.GeoData;
 
     public class LinearRing
     {

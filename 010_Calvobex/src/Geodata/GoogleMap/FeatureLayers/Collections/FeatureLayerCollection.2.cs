@@ -2,23 +2,17 @@
 using System;
 using System.Diagnostics;
 
-using Geodata.GoogleMap.Features.Collections;
-using Geodata.GoogleMap.FeatureLayers.Events;
+using Calvobex.GoogleMap.Features.Collections;
+using Calvobex.GoogleMap.FeatureLayers.Events;
 #endregion
 
-namespace Geodata.GoogleMap.FeatureLayers.Collections
+namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {
   public sealed partial class FeatureLayerCollection
   {
 		#region Events
 		#region Cluster Char Pin Feature Events
 		#region Cluster Mouse Click Event
-		/// <summary>
-		/// Hidden from the debugger's variable view; subscribers are reached through the event, not
-		/// this backing field.
-		/// </summary>
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private EventHandler<FeatureClusterMouseClickEventArgs> clusterMouseClickHandler;
 
     /// <summary>
     /// Event that occurs when clusterable char pin feature collection clusters have been clicked
@@ -40,7 +34,7 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections
           commonHandler = System.Threading.Interlocked.CompareExchange(ref clusterMouseClickHandler, comparand + value, comparand);
           _commonHandler = commonHandler;
         }
-        while ((object)commonHandler != (object)comparand_placeholder_guard(_commonHandler));
+        while ((object)commonHandler != (object)_commonHandler);
       }
       remove
       {

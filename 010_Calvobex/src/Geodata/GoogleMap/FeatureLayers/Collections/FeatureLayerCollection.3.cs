@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
-using Geodata.GoogleMap.FeatureLayers.Events;
+using Calvobex.GoogleMap.FeatureLayers.Events;
 
-namespace Geodata.GoogleMap.FeatureLayers.Collections {
+namespace Calvobex.GoogleMap.FeatureLayers.Collections {
     public sealed partial class FeatureLayerCollection {
         #region Cluster Events
         /// <summary>
@@ -35,35 +35,5 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections {
         }
         #endregion
 
-        /// <summary>
-        /// Lock-free subscribe: Combine builds a new delegate from the snapshot, and
-        /// CompareExchange publishes it only if the field still holds that snapshot; otherwise the
-        /// loop retries with the value another thread stored, so no concurrent subscription is
-        /// lost.
-        /// </summary>
-        private static void AddEventHandler<TArgs>(ref EventHandler<TArgs> handler, EventHandler<TArgs> value) {
-            EventHandler<TArgs> current = handler;
-            EventHandler<TArgs> previous;
-            do {
-                previous = current;
-                EventHandler<TArgs> combined = (EventHandler<TArgs>)Delegate.Combine(previous, value);
-                // Delegates are immutable, so a reader invoking the field sees either the old or
-                // new list, never a partial one.
-                current = Interlocked.CompareExchange(ref handler, combined, previous);
-            } while (current != previous);
-        }
-
-        private static void RemoveEventHandler<TArgs>(ref EventHandler<TArgs> handler, EventHandler<TArgs> value) {
-            EventHandler<TArgs> current = handler;
-            EventHandler<TArgs> previous;
-            do {
-                previous = current;
-                // Remove drops the last matching occurrence only; a handler added twice stays
-                // subscribed once. Removing an unsubscribed handler leaves the list unchanged, and
-                // removing the last one yields null.
-                EventHandler<TArgs> remaining = (EventHandler<TArgs>)Delegate.Remove(previous, value);
-                current = Interlocked.CompareExchange(ref handler, remaining, previous);
-            } while (current != previous);
-        }
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Threading;
-using Geodata.GoogleMap.FeatureLayers.Events;
+using Calvobex.GoogleMap.FeatureLayers.Events;
 // ReSharper disable All
 
-namespace Geodata.GoogleMap.FeatureLayers.Collections
+namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {
 	public sealed partial class FeatureLayerCollection
 	{
@@ -20,39 +20,5 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections
 
 		public event EventHandler<FeatureMouseDoubleClickEventArgs>ClusterableIconPinMouseDoubleClick { add => AddHandler(ref this.clusterableIconPinDoubleClickHandler, value); remove => RemoveHandler(ref this.clusterableIconPinDoubleClickHandler, value); }
 
-		/// <summary>
-		/// Adds value to the delegate list in field without a lock: it retries until no other
-		/// thread has replaced field between the read and the swap, so concurrent subscribers never
-		/// overwrite each other.
-		/// </summary>
-		private static void AddHandler<T>(ref EventHandler<T> field, EventHandler<T> value)
-		{
-			EventHandler<T> current = field;
-			EventHandler<T> previous;
-			do
-			{
-				previous = current;
-				EventHandler<T> combined = (EventHandler<T>)Delegate.Combine(previous, value);
-				// The swap only takes effect if field still holds previous; otherwise current
-				// receives the newer list and the loop combines again.
-				current = Interlocked.CompareExchange(ref field, combined, previous);
-			}
-			while ((object)current != (object)previous);
-		}
-
-		private static void RemoveHandler<T>(ref EventHandler<T> field, EventHandler<T> value)
-		{
-			EventHandler<T> current = field;
-			EventHandler<T> previous;
-			do
-			{
-				previous = current;
-				// Delegate.Remove drops only the last matching occurrence, and returns the list
-				// unchanged if value was never added.
-				EventHandler<T> removed = (EventHandler<T>)Delegate.Remove(previous, value);
-				current = Interlocked.CompareExchange(ref field, removed, previous);
-			}
-			while ((object)current != (object)previous);
-		}
 	}
 }

@@ -1,5 +1,5 @@
-using Geodata.GoogleMap.FeatureLayers.Events;
-using Geodata.GoogleMap.Features.Collections.MarkerCollections;
+using Calvobex.GoogleMap.FeatureLayers.Events;
+using Calvobex.GoogleMap.Features.Collections.MarkerCollections;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -10,16 +10,10 @@ using System.Drawing;
 using System.Threading;
 using Color = System.Drawing.Color;
 
-namespace Geodata.GoogleMap.FeatureLayers.Collections
+namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {
     public sealed partial class FeatureLayerCollection
     {
-        /// <summary>
-        /// Backing list for click subscribers. Null means no subscribers, so code raising the event
-        /// must check for null on a single read of this field.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private EventHandler<FeatureMouseClickEventArgs> mouseClickHandler111;
         /// <summary>
         /// Subscription is lock-free, so the host may attach or detach handlers from any thread
         /// while the map raises events.
@@ -64,8 +58,6 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections
                 while ((object)featureLayerCollection != eventHandler);
             }
         }
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private EventHandler<FeatureMouseDoubleClickEventArgs> mouseDoubleClickHandler112;
         /// <summary>
         /// Same lock-free add and remove as the click event, applied to double clicks.
         /// </summary>
@@ -96,8 +88,6 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections
                 while ((object)featureLayerCollection != eventHandler);
             }
         }
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private EventHandler<FeatureDragEventArgs> dragHandler113;
         /// <summary>
         /// Start, move and end of a drag each keep their own subscriber list, although they share
         /// the same argument type.
@@ -129,11 +119,6 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections
                 while ((object)featureLayerCollection != eventHandler);
             }
         }
-        /// <summary>
-        /// Backing list for drag-move subscribers, kept apart from the start and end lists.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private EventHandler<FeatureDragEventArgs> dragHandler114;
         public event EventHandler<FeatureDragEventArgs> TextPinDrag
         {
             add
@@ -161,11 +146,6 @@ namespace Geodata.GoogleMap.FeatureLayers.Collections
                 while ((object)featureLayerCollection != eventHandler);
             }
         }
-        /// <summary>
-        /// Backing list for drag-end subscribers, which follow the same null-means-empty rule.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private EventHandler<FeatureDragEventArgs> dragHandler115;
         public event EventHandler<FeatureDragEventArgs> TextPinDragEnd
         {
             add

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Geodata.GoogleMap.Features;
-using Geodata.GoogleMap.FeatureLayers;
-using Geodata.GoogleMap.FeatureLayers.Events;
+using Calvobex.GoogleMap.Features;
+using Calvobex.GoogleMap.FeatureLayers;
+using Calvobex.GoogleMap.FeatureLayers.Events;
 
-namespace Geodata.GoogleMap.FeatureLayers.Collections
+namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {
     /// <summary>
     /// Represents a collection of features

@@ -1,10 +1,9 @@
 using System;
 using System.Threading;
 using Newtonsoft.Json;
-using Geodata.GoogleMap.FeatureLayers.Collections.Base;
-using Geodata.GoogleMap.FeatureLayers.Events;
+using Calvobex.GoogleMap.FeatureLayers.Events;
 
-namespace Geodata.GoogleMap.FeatureLayers.Collections
+namespace Calvobex.GoogleMap.FeatureLayers.Collections
 {
     [JsonObject(MemberSerialization.OptIn)]
     public sealed partial class FeatureLayerCollection : BaseCollection

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
-using Geodata.GoogleMap.FeatureLayers;
-using Geodata.GoogleMap.GeoData;
+using Calvobex.GoogleMap.FeatureLayers;
+using Calvobex.GoogleMap.GeoData;
 
-namespace Geodata.GoogleMap.Features.Collections
+namespace Calvobex.GoogleMap.Features.Collections
 {
     /// <summary>
     /// Represents the polygon collection to be added to a polygon layer.
@@ -180,5 +180,23 @@ namespace Geodata.GoogleMap.Features.Collections
         }
 
         #endregion
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.PolygonDisplaySettings displaySettings)
+        {
+            Polygons[index].SetDisplaySettings(displayMode, displaySettings);
+            PolygonCollectionExtensions.RefreshPolygonColors(this, index);
+        }
+
+        /// <summary>
+        /// Clickable of the item at the index.
+        /// </summary>
+        public void SetClickable(int index, bool value)
+        {
+            Polygons[index].Clickable = value;
+            PolygonCollectionExtensions.RefreshPolygonColors(this, index);
+        }
     }
 }

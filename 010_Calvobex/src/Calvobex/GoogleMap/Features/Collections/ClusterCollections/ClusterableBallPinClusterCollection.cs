@@ -75,5 +75,15 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
         {
             BallPinClusterExtensions.NotifyEnabled(this, visible);
         }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Clusters.Count;
+
+        /// <summary>
+        /// The clusters, as the page reports them after clustering.
+        /// </summary>
+        internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> BallClusterRO => Clusters;
     }
 }

@@ -5,7 +5,7 @@ using Calvobex.GoogleMap.Features.Clusters;
 using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
 
 namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
-    public sealed class ClusterableBubblePinClusterCollection {
+    public sealed partial class ClusterableBubblePinClusterCollection {
         internal ClusterableBubblePinLayer PinLayer { get; private set; }
 
         internal List<Cluster> Clusters { get; private set; }
@@ -58,5 +58,15 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
             PinLayer.Host.VerifyAccess();
             BubblePinClusterExtensions.NotifyEnabled(this, enabled);
         }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Clusters.Count;
+
+        /// <summary>
+        /// The clusters, as the page reports them after clustering.
+        /// </summary>
+        internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> BubbleClusterRO => Clusters;
     }
 }

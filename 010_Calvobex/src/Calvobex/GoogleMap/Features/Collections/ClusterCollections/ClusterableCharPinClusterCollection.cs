@@ -76,5 +76,10 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
         }
 
         #endregion
+
+        /// <summary>
+        /// The clusters, as the page reports them after clustering.
+        /// </summary>
+        internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> ClusterRO => Clusters;
     }
 }

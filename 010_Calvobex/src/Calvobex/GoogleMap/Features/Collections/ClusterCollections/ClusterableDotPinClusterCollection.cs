@@ -68,5 +68,15 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
 			DotPinClusterExtensions.SetDotPinClusterEnabled(this, enabled);
 			PinLayer.Host.Refresh();
 		}
+
+		/// <summary>
+		/// The display mode of the cluster at the index.
+		/// </summary>
+		public global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption GetDisplayMode(int clusterIndex) => Clusters[clusterIndex].DisplayMode;
+
+		/// <summary>
+		/// The clusters, as the page reports them after clustering.
+		/// </summary>
+		internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> ClusterRO => Clusters;
 	}
 }

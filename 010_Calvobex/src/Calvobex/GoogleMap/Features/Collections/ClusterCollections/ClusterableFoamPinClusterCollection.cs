@@ -7,7 +7,7 @@ using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
 
 
 namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
-  public sealed class ClusterableFoamPinClusterCollection {
+  public sealed partial class ClusterableFoamPinClusterCollection {
 
     internal  ClusterableFoamPinLayer Layer{get;private  set;}
     internal  List<Cluster>  Clusters{get;private set;}
@@ -55,6 +55,21 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
       FoamPinClusterExtensions.SendFoamPinVisibility(this,hideCluster);
     }
 
+
+      /// <summary>
+      /// The number of items held.
+      /// </summary>
+      public int Count => Clusters.Count;
+
+      /// <summary>
+      /// The display mode of the cluster at the index.
+      /// </summary>
+      public global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption GetDisplayMode(int clusterIndex) => Clusters[clusterIndex].DisplayMode;
+
+      /// <summary>
+      /// The clusters, as the page reports them after clustering.
+      /// </summary>
+      internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> FoamClusterRO => Clusters;
   }
 
 }

@@ -128,5 +128,20 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
                 IconPinClusterExtensions.NotifyIconPinDetails(this, clusterIndex, image, (int)size, (int)size);
             }
         }
+
+        /// <summary>
+        /// The display mode of the cluster at the index.
+        /// </summary>
+        public global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption GetDisplayMode(int clusterIndex) => Clusters[clusterIndex].DisplayMode;
+
+        /// <summary>
+        /// Shows the cluster at the index in the display mode.
+        /// </summary>
+        public void SetDisplayModeAsync(int clusterIndex, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode) => ApplyClusterDisplayState(clusterIndex, displayMode);
+
+        /// <summary>
+        /// The clusters, as the page reports them after clustering.
+        /// </summary>
+        internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> ClusterRO => Clusters;
     }
 }

@@ -230,5 +230,44 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         }
 
         #endregion
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
+        }
+
+        /// <summary>
+        /// The item at the index.
+        /// </summary>
+        public global::Calvobex.GoogleMap.Features.Markers.BallPin this[int index] => BallPins[index];
+
+        /// <summary>
+        /// DoubleClickable of the item at the index.
+        /// </summary>
+        public void SetDoubleClickable(int index, bool value)
+        {
+            PinLayerExtensions.SetPinDoubleClickable(this, index, value);
+        }
+
+        /// <summary>
+        /// ZIndex of the item at the index.
+        /// </summary>
+        public void SetZIndex(int index, int value)
+        {
+            PinLayerExtensions.SetPinZIndex(this, index, value);
+        }
+
+        /// <summary>
+        /// Draggable of the item at the index.
+        /// </summary>
+        public void SetDraggable(int index, bool value)
+        {
+            BallPins[index].Draggable = value;
+            PinLayerExtensions.SendPinInfo(this, index);
+        }
     }
 }

@@ -43,8 +43,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             Layer.Host.EnsureInitialized();
 
-            pin.SetDisplaySettings(DisplayModeOption.NotHighlighted, displaySettings);
-            pin.SetDisplaySettings(DisplayModeOption.Highlighted, highlightDisplaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             pin.DisplayMode = displayMode;
 
             PinCollectionExtensions.AddBubblePin(this, pin);
@@ -94,8 +94,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
             pin.Description = string.IsNullOrEmpty(description) ? string.Empty : description;
             pin.Text = string.IsNullOrEmpty(text) ? string.Empty : text;
-            pin.SetDisplaySettings(DisplayModeOption.NotHighlighted, displaySettings);
-            pin.SetDisplaySettings(DisplayModeOption.Highlighted, highlightDisplaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
 
             PinCollectionExtensions.RefreshPin(this, index);
         }
@@ -133,6 +133,20 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             Layer.Host.EnsureInitialized();
 
             PinCollectionExtensions.SetShowDescription(this, index, showDescription);
+        }
+
+        /// <summary>
+        /// The item at the index.
+        /// </summary>
+        public global::Calvobex.GoogleMap.Features.Markers.BubblePin this[int index] => Pins[index];
+
+        /// <summary>
+        /// Visible of the item at the index.
+        /// </summary>
+        public void SetVisible(int index, bool value)
+        {
+            Pins[index].Visible = value;
+            PinCollectionExtensions.RefreshPin(this, index);
         }
     }
 }

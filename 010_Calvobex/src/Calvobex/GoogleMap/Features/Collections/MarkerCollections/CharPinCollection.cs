@@ -61,7 +61,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             this.Pins[index].Description = String.IsNullOrEmpty(description) ? String.Empty : description;
             this.Pins[index].Char = String.IsNullOrEmpty(charStr) ? String.Empty : charStr;
             this.Pins[index].SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
-            this.Pins[index].SetDisplaySettings(DisplayModeOption.HighLight, highlightDisplaySettings);
+            this.Pins[index].SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             PinCollectionExtensions2.UpdatePin(this, index);
         }
 
@@ -94,5 +94,19 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             this.Layer.Host.EnsureInitialized();
             PinCollectionExtensions2.SetShowDescription(this, index, showDescription);
         }
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
+        }
+
+        /// <summary>
+        /// The item at the index.
+        /// </summary>
+        public global::Calvobex.GoogleMap.Features.Markers.CharPin this[int index] => Pins[index];
     }
 }

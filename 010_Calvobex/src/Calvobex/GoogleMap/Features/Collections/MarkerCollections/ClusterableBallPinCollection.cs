@@ -10,7 +10,7 @@ using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
 namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 {
 	/// <summary>Represents a collection of clusterable ball-pins.</summary>
-	public sealed class ClusterableBallPinCollection : IRemovableItems
+	public sealed partial class ClusterableBallPinCollection : IRemovableItems
 	{
 		#region Private variables
 
@@ -112,8 +112,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 			BallPin pin = this.Pins[index];
 			pin.Description = (String.IsNullOrEmpty(description)) ? "" : description;
 			this.Pins[index].Text = (String.IsNullOrEmpty(text)) ? "" : text;
-			this.Pins[index].SetDisplaySettings(DisplayModeOption.OnlyOn, displaySettings);
-			this.Pins[index].SetDisplaySettings(DisplayModeOption.OnlyOff, highlightDisplaySettings);
+			this.Pins[index].SetDisplaySettings(DisplayModeOption.Highlight, displaySettings);
+			this.Pins[index].SetDisplaySettings(DisplayModeOption.Normal, highlightDisplaySettings);
 			ClusterableBallPinExtensions.UpdateMarker(this, index);
 		}
 
@@ -191,5 +191,32 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 		}
 
 		#endregion  // Public methods
+
+		/// <summary>
+		/// Removes every item, from the last to the first.
+		/// </summary>
+		public void RemoveAll()
+		{
+		    for (int index = Count - 1; index >= 0; index--)
+		        Remove(index);
+		}
+
+		/// <summary>
+		/// Sets the display settings of one display mode for the item at the index and redraws it.
+		/// </summary>
+		public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.Markers.BallPinDisplaySettings displaySettings)
+		{
+		    Pins[index].SetDisplaySettings(displayMode, displaySettings);
+		    ClusterableBallPinExtensions.UpdateMarker(this, index);
+		}
+
+		/// <summary>
+		/// Clickable of the item at the index.
+		/// </summary>
+		public void SetClickable(int index, bool value)
+		{
+		    Pins[index].Clickable = value;
+		    ClusterableBallPinExtensions.UpdateMarker(this, index);
+		}
 	}
 }

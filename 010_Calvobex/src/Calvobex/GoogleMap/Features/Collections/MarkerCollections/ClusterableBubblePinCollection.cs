@@ -175,5 +175,38 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         internal List<BubblePin> Pins { get; private set; }
 
         #endregion
+
+        /// <summary>Removes the BubblePin at the index from the BubblePinCollection.</summary>
+        public void Remove(int index)
+        {
+            Layer.Host.EnsureInitialized();
+            ClusterableBubblePinExtensions.RemovePinAt(this, index);
+        }
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings displaySettings)
+        {
+            Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            ClusterableBubblePinExtensions.RefreshPin(this, index);
+        }
+
+        /// <summary>
+        /// Clickable of the item at the index.
+        /// </summary>
+        public void SetClickable(int index, bool value)
+        {
+            ClusterableBubblePinExtensions.SetPinClickable(this, index, value);
+        }
+
+        /// <summary>
+        /// Inspectable of the item at the index.
+        /// </summary>
+        public void SetInspectable(int index, bool value)
+        {
+            Pins[index].Inspectable = value;
+            ClusterableBubblePinExtensions.RefreshPin(this, index);
+        }
     }
 }

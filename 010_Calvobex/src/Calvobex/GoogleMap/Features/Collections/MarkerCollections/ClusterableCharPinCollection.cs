@@ -69,8 +69,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             this.Layer.Host.EnsureInitialized();
             pin.DisplayMode = displayMode;
-            pin.SetDisplaySettings(DisplayModeOption.MODE_NORMAL, displaySettings);
-            pin.SetDisplaySettings(DisplayModeOption.MODE_HIGHLIGHT, highlightDisplaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             MarkerCollectionExtensions.AddCharPin(this, pin);
         }
 
@@ -105,8 +105,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             pin.Description = ((string.IsNullOrEmpty(description) == true) ? "" : description);
             string str = ((string.IsNullOrEmpty(charStr) == true) ? "" : charStr);
             pin.Char = str;
-            pin.SetDisplaySettings(DisplayModeOption.MODE_NORMAL, displaySettings);
-            pin.SetDisplaySettings(DisplayModeOption.MODE_HIGHLIGHT, highlightDisplaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             MarkerCollectionExtensions.RefreshPin(this, index);
         }
 
@@ -159,6 +159,15 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             this.Layer.Host.EnsureInitialized();
             MarkerCollectionExtensions.SetShowDescription(this, index, showDescription);
+        }
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.Markers.CharPinDisplaySettings displaySettings)
+        {
+            Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            MarkerCollectionExtensions.RefreshPin(this, index);
         }
     }
 }

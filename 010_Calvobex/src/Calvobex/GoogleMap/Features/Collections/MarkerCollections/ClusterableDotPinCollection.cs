@@ -43,7 +43,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
     {
       DotPinCollectionExtensions.AddPin(this, pin);
 
-      pin.SetDisplaySettings(DisplayModeOption.NonHighlight, displaySettings);
+      pin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
 
       pin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
 
@@ -84,7 +84,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
     {
       Pins[index].Description = description;
 
-      Pins[index].SetDisplaySettings(DisplayModeOption.NonHighlight, displaySettings);
+      Pins[index].SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
 
 
       Pins[index].SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
     public void SetInspectable(int index, bool inspectable)
     {
-      Pins[index].IsInspectable = inspectable;
+      Pins[index].Inspectable = inspectable;
 
       Layer.Host.SetCollectionDirty();
     }
@@ -126,7 +126,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
     public void SetDoubleClickable(int index, bool doubleClickable)
     {
-      Pins[index].IsDoubleClickable = doubleClickable;
+      Pins[index].DoubleClickable = doubleClickable;
 
       Layer.Host.SetCollectionDirty();
     }
@@ -159,7 +159,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
     public void SetDraggable(int index, bool draggable)
     {
-      Pins[index].IsDraggable = draggable;
+      Pins[index].Draggable = draggable;
 
       Layer.Host.SetCollectionDirty();
     }
@@ -175,5 +175,14 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
     internal ClusterableDotPinLayer Layer { get; private set; }
 
     internal List<DotPin> Pins { get; private set; }
+
+      /// <summary>
+      /// Removes every item, from the last to the first.
+      /// </summary>
+      public void RemoveAll()
+      {
+          for (int index = Count - 1; index >= 0; index--)
+              Remove(index);
+      }
   }
 }

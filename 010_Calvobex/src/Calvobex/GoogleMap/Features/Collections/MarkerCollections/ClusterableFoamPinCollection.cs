@@ -125,7 +125,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             target.Description = string.IsNullOrEmpty(description) ? "" : description;
             target.Text = string.IsNullOrEmpty(text) ? "" : text;
             target.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
-            target.SetDisplaySettings(DisplayModeOption.Hilited, highlightDisplaySettings);
+            target.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             FoamPinCollectionExtensions.Refresh(this, index);
         }
 
@@ -249,6 +249,15 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 
             host.EnsureInitialized();
             FoamPinCollectionExtensions.SetShowDescription(this, index, showDescription);
+        }
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
         }
     }
 }

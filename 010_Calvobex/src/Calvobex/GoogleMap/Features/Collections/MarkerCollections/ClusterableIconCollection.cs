@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // icon once. If a later assignment throws, the earlier ones stay applied and the
             // refresh is skipped.
             Icons[index].Description = description;
-            Icons[index].SetDisplaySettings(DisplayModeOption.Default, displaySettings);
+            Icons[index].SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
             Icons[index].SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             MarkerClusterExtensions.NotifyMarkerRefreshed(this, index);
         }
@@ -176,6 +176,36 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             Layer.Host.ForceUpdate();
 
             MarkerClusterExtensions.SetMarkerShowDescription(this, index, showDescription);
+        }
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
+        }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Icons.Count;
+
+        /// <summary>
+        /// DoubleClickable of the item at the index.
+        /// </summary>
+        public void SetDoubleClickable(int index, bool value)
+        {
+            MarkerClusterExtensions.SetMarkerDoubleClickable(this, index, value);
+        }
+
+        /// <summary>
+        /// Draggable of the item at the index.
+        /// </summary>
+        public void SetDraggable(int index, bool value)
+        {
+            MarkerClusterExtensions.SetMarkerDraggable(this, index, value);
         }
     }
 }

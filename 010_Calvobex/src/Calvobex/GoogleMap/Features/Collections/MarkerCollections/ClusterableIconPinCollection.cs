@@ -13,7 +13,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
     /// is a position in Pins, and an out-of-range index throws from List&lt;T&gt; before the host
     /// is notified.
     /// </summary>
-    public sealed class ClusterableIconPinCollection : IRemovableItems
+    public sealed partial class ClusterableIconPinCollection : IRemovableItems
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         List<IconPin> pins;
@@ -63,8 +63,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             ClusterableIconPinExtensions.AddPin(this, pin);
             pin.DisplayMode = displayMode;
-            pin.SetDisplaySettings(DisplayModeOption.NORMAL, displaySettings);
-            pin.SetDisplaySettings(DisplayModeOption.HIGHLIGHT, highlightDisplaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            pin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             ((FeatureLayer)this.Layer).Host.NotifyShapeUpdated();
         }
 
@@ -101,8 +101,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             Pins[index].Description = description;
             Pins[index].Icon = icon;
-            Pins[index].SetDisplaySettings(DisplayModeOption.NORMAL, displaySettings);
-            Pins[index].SetDisplaySettings(DisplayModeOption.HIGHLIGHT, highlightDisplaySettings);
+            Pins[index].SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            Pins[index].SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
             ((FeatureLayer)this.Layer).Host.NotifyShapeUpdated();
             ClusterableIconPinExtensions.RefreshPin(this, index);
         }
@@ -169,6 +169,38 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             ClusterableIconPinExtensions.SetPinShowDescription(this, index, showDescription);
             ((FeatureLayer)this.Layer).Host.NotifyShapeUpdated();
+        }
+
+        /// <summary>
+        /// The number of items held.
+        /// </summary>
+        public int Count => Pins.Count;
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.Markers.IconPinDisplaySettings displaySettings)
+        {
+            Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            ClusterableIconPinExtensions.RefreshPin(this, index);
+        }
+
+        /// <summary>
+        /// DoubleClickable of the item at the index.
+        /// </summary>
+        public void SetDoubleClickable(int index, bool value)
+        {
+            Pins[index].DoubleClickable = value;
+            ClusterableIconPinExtensions.RefreshPin(this, index);
+        }
+
+        /// <summary>
+        /// Inspectable of the item at the index.
+        /// </summary>
+        public void SetInspectable(int index, bool value)
+        {
+            Pins[index].Inspectable = value;
+            ClusterableIconPinExtensions.RefreshPin(this, index);
         }
     }
 }

@@ -250,6 +250,37 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections {
 
 		#endregion
 
+
+		/// <summary>
+		/// Removes every item, from the last to the first.
+		/// </summary>
+		public void RemoveAll()
+		{
+		    for (int index = Count - 1; index >= 0; index--)
+		        Remove(index);
+		}
+
+		/// <summary>
+		/// Removes the text pin at the index.
+		/// </summary>
+		public void Remove(int index) {
+			Layer.Host.EnsureInitialized();
+			ClusterableTextPinExtensions.RemovePin(this, index);
+		}
+
+		/// <summary>
+		/// The item at the index.
+		/// </summary>
+		public global::Calvobex.GoogleMap.Features.Markers.TextPin this[int index] => Pins[index];
+
+		/// <summary>
+		/// Clickable of the item at the index.
+		/// </summary>
+		public void SetClickable(int index, bool value)
+		{
+		    Pins[index].Clickable = value;
+		    ClusterableTextPinExtensions.SetDraggable(this, index, Pins[index].Draggable);
+		}
 	}
 
 }

@@ -73,7 +73,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         {
             // A new LatLng replaces the point rather than changing the old one. The layer is then
             // rebuilt with ReCreate, not Refresh, so the pin is drawn at its new place.
-            this.Pins[index].Point = new LatLng(lat, lng);
+            this.Pins[index].Lat = lat; this.Pins[index].Lng = lng;
             // 一旦削除して、再度追加する
             Layer.ReCreate();
         }
@@ -159,5 +159,41 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             Layer.ReCreate();
         }
         #endregion
+
+        /// <summary>
+        /// Removes the pin at the index; later pins move down by one.
+        /// </summary>
+        public void Remove(int index)
+        {
+            Pins.RemoveAt(index);
+            Layer.ReCreate();
+        }
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.Markers.DotPinDisplaySettings displaySettings)
+        {
+            Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            Layer.Refresh();
+        }
+
+        /// <summary>
+        /// Draggable of the item at the index.
+        /// </summary>
+        public void SetDraggable(int index, bool value)
+        {
+            Pins[index].Draggable = value;
+            Layer.Refresh();
+        }
+
+        /// <summary>
+        /// Inspectable of the item at the index.
+        /// </summary>
+        public void SetInspectable(int index, bool value)
+        {
+            Pins[index].Inspectable = value;
+            Layer.Refresh();
+        }
     }
 }

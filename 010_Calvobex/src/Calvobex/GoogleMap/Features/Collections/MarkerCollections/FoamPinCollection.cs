@@ -120,5 +120,28 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 			Layer.Host.EnsureInitialized();
 			FoamPinCollectionExtensions2.SetDraggable(this, index, draggable);
 		}
+
+		/// <summary>
+		/// Removes every item, from the last to the first.
+		/// </summary>
+		public void RemoveAll()
+		{
+		    for (int index = Count - 1; index >= 0; index--)
+		        Remove(index);
+		}
+
+		/// <summary>
+		/// The item at the index.
+		/// </summary>
+		public global::Calvobex.GoogleMap.Features.Markers.FoamPin this[int index] => Pins[index];
+
+		/// <summary>
+		/// Inspectable of the item at the index.
+		/// </summary>
+		public void SetInspectable(int index, bool value)
+		{
+		    Pins[index].Inspectable = value;
+		    FoamPinCollectionExtensions2.UpdatePin(this, index);
+		}
 	}
 }

@@ -125,8 +125,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // Both display settings are applied only after the icon has been added. Default mode
             // receives displaySettings and Selected mode receives highlightDisplaySettings,
             // whatever displayMode was passed.
-            icon.SetDisplaySettings(DisplayModeOption.Default, displaySettings);
-            icon.SetDisplaySettings(DisplayModeOption.Selected, highlightDisplaySettings);
+            icon.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+            icon.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
         } //Add()
 
         /// <summary>
@@ -326,5 +326,14 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         } //SetShowDescription()
         #endregion
         #endregion
+
+        /// <summary>
+        /// Clickable of the item at the index.
+        /// </summary>
+        public void SetClickable(int index, bool value)
+        {
+            Icons[index].Clickable = value;
+            IconMarkerExtensions.RefreshIconDisplay(this, index);
+        }
     } //IconCollection class
 } //Calvobex.GoogleMap.Features.Collections.MarkerCollections namespace

@@ -79,8 +79,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // to the extension method, so the pin is already fully set up when it is added to the
             // collection.
             iconPin.DisplayMode = displayMode;
-            iconPin.SetDisplaySettings(DisplayModeOption.Highlighted, highlightDisplaySettings);
-            iconPin.SetDisplaySettings(DisplayModeOption.Default, displaySettings);
+            iconPin.SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
+            iconPin.SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
 
             // The map is asked to redraw only after the pin has been added, so the redraw already
             // includes the new pin.
@@ -193,6 +193,40 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             IconPinExtensions.SetIconPinDraggable(this, index, draggable);
 
             this.Layer.Host.OnFeatureCollectionUpdateRequiredEvent();
+        }
+
+        /// <summary>
+        /// Removes every item, from the last to the first.
+        /// </summary>
+        public void RemoveAll()
+        {
+            for (int index = Count - 1; index >= 0; index--)
+                Remove(index);
+        }
+
+        /// <summary>
+        /// DoubleClickable of the item at the index.
+        /// </summary>
+        public void SetDoubleClickable(int index, bool value)
+        {
+            Pins[index].DoubleClickable = value;
+            IconPinExtensions.RefreshIconPin(this, index);
+        }
+
+        /// <summary>
+        /// Inspectable of the item at the index.
+        /// </summary>
+        public void SetInspectable(int index, bool value)
+        {
+            IconPinExtensions.SetIconPinInspectable(this, index, value);
+        }
+
+        /// <summary>
+        /// ShowDescription of the item at the index.
+        /// </summary>
+        public void SetShowDescription(int index, bool value)
+        {
+            IconPinExtensions.SetIconPinShowDescription(this, index, value);
         }
     }
 }

@@ -6,7 +6,7 @@ using System;
 
 namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 {
-    internal static class MarkerCollectionExtensions
+    internal static partial class MarkerCollectionExtensions
     {
         internal static void AddCharPin(this ClusterableCharPinCollection collection, CharPin pin)
         {

@@ -4,7 +4,7 @@ using Calvobex.GoogleMap.Features.Markers;
 
 namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 {
-    internal static class PinLayerExtensions
+    internal static partial class PinLayerExtensions
     {
         internal static void AddPin(this BallPinCollection collection, BallPin pin)
         {

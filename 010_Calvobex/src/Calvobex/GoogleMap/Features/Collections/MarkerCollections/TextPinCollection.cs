@@ -180,5 +180,48 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             Layer.Host.RaiseLayerOptionsChanged();
         }
         #endregion
+
+        /// <summary>
+        /// Sets the display settings of one display mode for the item at the index and redraws it.
+        /// </summary>
+        public void SetDisplaySettings(int index, global::Calvobex.GoogleMap.DisplaySettings.DisplayModeOption displayMode, global::Calvobex.GoogleMap.DisplaySettings.Markers.TextPinDisplaySettings displaySettings)
+        {
+            Pins[index].SetDisplaySettings(displayMode, displaySettings);
+            TextPinExtensions.UpdateTextPin(this, index);
+        }
+
+        /// <summary>
+        /// DoubleClickable of the item at the index.
+        /// </summary>
+        public void SetDoubleClickable(int index, bool value)
+        {
+            Pins[index].DoubleClickable = value;
+            TextPinExtensions.UpdateTextPin(this, index);
+        }
+
+        /// <summary>
+        /// ShowDescription of the item at the index.
+        /// </summary>
+        public void SetShowDescription(int index, bool value)
+        {
+            TextPinExtensions.SetTextPinShowDescription(this, index, value);
+        }
+
+        /// <summary>
+        /// Visible of the item at the index.
+        /// </summary>
+        public void SetVisible(int index, bool value)
+        {
+            Pins[index].Visible = value;
+            TextPinExtensions.UpdateTextPin(this, index);
+        }
+
+        /// <summary>
+        /// ZIndex of the item at the index.
+        /// </summary>
+        public void SetZIndex(int index, int value)
+        {
+            TextPinExtensions.SetTextPinZIndex(this, index, value);
+        }
     }
 }

@@ -1,11 +1,11 @@
-using Geodata.GoogleMap.DisplaySettings;
-using Geodata.GoogleMap.DisplaySettings.Clusters;
-using Geodata.GoogleMap.Features.Clusters;
-using Geodata.GoogleMap.FeatureLayers.MarkerLayers;
+using Calvobex.GoogleMap.DisplaySettings;
+using Calvobex.GoogleMap.DisplaySettings.Clusters;
+using Calvobex.GoogleMap.Features.Clusters;
+using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace Geodata.GoogleMap.Features.Collections.ClusterCollections
+namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
 {
     /// <summary>
     /// Represents a collection of clusters in a <see cref="ClusterableIconLayer"/>.
@@ -153,5 +153,10 @@ namespace Geodata.GoogleMap.Features.Collections.ClusterCollections
             Layer.Host.FirePackageErrors();
             this.SendIconVisibility( hyperlinkAllowed );
         }
+
+        /// <summary>
+        /// The clusters, as the page reports them after clustering.
+        /// </summary>
+        internal global::System.Collections.Generic.List<global::Calvobex.GoogleMap.Features.Clusters.Cluster> ClusterRO => Clusters;
     }
 }
