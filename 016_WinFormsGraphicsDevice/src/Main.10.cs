@@ -8,32 +8,20 @@ using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.Extra;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.GPS;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.SaveFiles.Export;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
-using WinFormsGraphicsDevice.Controles.Settings;
-using WinFormsGraphicsDevice.Graphics.Master;
-using WinFormsGraphicsDevice.TCP.Remote;
 
 namespace WinFormsGraphicsDevice
 {
 	public partial class Main : RibbonForm
 	{
-		public List<List<double>> PointsChangeCoordinatesSystem { get; set; }
-		private Terrain Terrain;
-		private Configuration Configuration;
-		private Label system;
-		public EditPath EditPath { get; set; }
-		public TransformCoordinates TransformCoordinates { get; set; }
 
 		private void buttonItemExportBoreholeToIredes_Click(object sender, EventArgs e)
 		{
@@ -266,7 +254,7 @@ namespace WinFormsGraphicsDevice
 				{
 					int count = 0;
 					Borehole b = systemHoles[i];
-					List<explosiveAndQuantity> charge = systemHoles[i].ExplosivesAndQuantitiesPerDeck;
+					List<ChargeRule.explosiveAndQuantity> charge = systemHoles[i].ExplosivesAndQuantitiesPerDeck;
 
 					string ChargeString = "-";
 					bool hasCharge = true;

@@ -75,34 +75,42 @@ namespace WinFormsGraphicsDevice
             // buttonItemEdzAllHoles
             // 
             this.buttonItemEdzAllHoles.Name = "buttonItemEdzAllHoles";
+            this.buttonItemEdzAllHoles.Click += new System.EventHandler(this.buttonItemEdzAllHoles_Click);
             // 
             // buttonItemEdzProductionHoles
             // 
             this.buttonItemEdzProductionHoles.Name = "buttonItemEdzProductionHoles";
+            this.buttonItemEdzProductionHoles.Click += new System.EventHandler(this.buttonItemEdzProductionHoles_Click);
             // 
             // buttonItemEdzBuffer
             // 
             this.buttonItemEdzBuffer.Name = "buttonItemEdzBuffer";
+            this.buttonItemEdzBuffer.Click += new System.EventHandler(this.buttonItemEdzBuffer_Click);
             // 
             // buttonItemEdzContour
             // 
             this.buttonItemEdzContour.Name = "buttonItemEdzContour";
+            this.buttonItemEdzContour.Click += new System.EventHandler(this.buttonItemEdzContour_Click);
             // 
             // buttonItemEdzSelected
             // 
             this.buttonItemEdzSelected.Name = "buttonItemEdzSelected";
+            this.buttonItemEdzSelected.Click += new System.EventHandler(this.buttonItemEdzSelected_Click);
             // 
             // buttonItemEdzFirst
             // 
             this.buttonItemEdzFirst.Name = "buttonItemEdzFirst";
+            this.buttonItemEdzFirst.Click += new System.EventHandler(this.buttonItemEdzFirst_Click);
             // 
             // buttonItemEdzLabel
             // 
             this.buttonItemEdzLabel.Name = "buttonItemEdzLabel";
+            this.buttonItemEdzLabel.Click += new System.EventHandler(this.buttonItemEdzLabel_Click);
             // 
             // buttonItemEdzDisclaimer
             // 
             this.buttonItemEdzDisclaimer.Name = "buttonItemEdzDisclaimer";
+            this.buttonItemEdzDisclaimer.Click += new System.EventHandler(this.buttonItemEdzDisclaimer_Click);
             resources.ApplyResources(this.comboItem76, "comboItem76");
             resources.ApplyResources(this.comboItem77, "comboItem77");
             resources.ApplyResources(this.comboItem78, "comboItem78");

@@ -8,51 +8,37 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using WinFormsGraphicsDevice.Components.Camera;
 using Microsoft.Xna.Framework;
-using Terrain_Tutorials.VertexDeclarations;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Controles.ToolBox;
-using WinFormsGraphicsDevice.Controles.Tab;
 using WinFormsGraphicsDevice.Class;
 using Calvobex.GoogleMap;
 using Calvobex.GoogleMap.WinForms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Others;
 using Microsoft.Xna.Framework.Graphics;
 using DevComponents.DotNetBar.Charts;
 using Vector4 = Microsoft.Xna.Framework.Vector4;
 using DevComponents.Editors;
-using ScottPlot.Plottables;
 using System.Net;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Database;
-using MaterialSkin;
 using System.Runtime.Remoting.Contexts;
 using System.Xml.Serialization;
-using ClipperLib;
 using WinFormsGraphicsDevice.Controles.Help;
 using valnofen;
-using WinFormsGraphicsDevice.Controles.Operation;
-using WinFormsGraphicsDevice.Class.Elements_Class.Drag;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.Zones;
-using WinFormsGraphicsDevice.Class.Points;
 using ClosedXML.Excel;
-using LinqToExcel;
 using System.Security.Policy;
 using DALDARA.DeviceConnect;
 using System.Net.Http;
-using Components;
-using Microsoft.Solver.Foundation.Common;
 using System.Security.Claims;
-using SharpDX.DXGI;
 using Newtonsoft.Json;
 using logger;
+using Color = System.Drawing.Color;
 
 namespace WinFormsGraphicsDevice
 {
@@ -309,7 +295,6 @@ namespace WinFormsGraphicsDevice
             }
             catch { }
         }
-        string resultSendCredentials = "";
         private void BackSendCredential_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ToastNotification.Show(this, resultSendCredentials, null, 3000, eToastGlowColor.Blue);

@@ -10,12 +10,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using Microsoft.Win32;
-using dll;
-using TeldaRia_XML_Parser.Class;
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Class.Committed;
-using WinFormsGraphicsDevice.Committed;
-using WinFormsGraphicsDevice.Files.JsonRelated.Serializers;
 using WinFormsGraphicsDevice.Class.WebServices;
 using Newtonsoft.Json;
 

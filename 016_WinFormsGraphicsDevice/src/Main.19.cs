@@ -19,12 +19,9 @@ using WinFormsGraphicsDevice.Controles.WebControls;
 
 using DevComponents.DotNetBar.Controls;
 using System.Reflection.Emit;
-using WinFormsGraphicsDevice.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.General_Class.Blast;
 
 using System.Collections.Generic;
 using System.Linq;
-using DevComponents.DotNetBar.Gallery;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
@@ -109,6 +106,40 @@ namespace WinFormsGraphicsDevice
             ButtonItem button = (ButtonItem)sender;
 
             enableDesableButtons(button);
+        }
+
+        private void buttonItemEditBoretrackHoles_Click(object sender, EventArgs e)
+        {
+            ButtonItem button = (ButtonItem)sender;
+
+            enableDesableButtons(button);
+        }
+
+        /// <summary>
+        /// Boretrak data from files: the rodded probe reads its probe and CDU files in
+        /// BoretrackForm, the cable its data file in BoretrackCable, which then asks for the view
+        /// points in 2D, as when the data comes from the device (ConnectFromDevice).
+        /// </summary>
+        private void buttonItemBoretrackFromFile_Click(object sender, EventArgs e)
+        {
+            buttonItemBoretrackRodded_Click(sender, e);
+        }
+
+        private void buttonItemBoretrackRodded_Click(object sender, EventArgs e)
+        {
+            Controles.Boretrack.BoretrackForm form = new Controles.Boretrack.BoretrackForm(this);
+            form.Owner = this;
+            form.Show();
+        }
+
+        private void buttonItemBoretrackCable_Click(object sender, EventArgs e)
+        {
+            BoretrackCable = new Controles.Boretrack.BoretrackCable(this);
+            BoretrackCable.Owner = this;
+            BoretrackCable.Show();
+            BoretrackCable.TopMost = true;
+            getConfiguration().setStatusTerrain(Configuration.StatusTerrain.AddBoretrakView);
+            set2DOr3D(Configuration.Vision2D3D.Vision2D);
         }
 
         /// <summary>

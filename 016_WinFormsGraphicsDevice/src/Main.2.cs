@@ -1,22 +1,11 @@
-using davey_bigford_xml;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.WinForms;
 using logger.zennevia;
-using Microsoft.Solver.Foundation.Presentation;
-using Microsoft.Solver.Foundation.Services;
-using Microsoft.Solver.Foundation.Solvers;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using NGenerics.DataStructures.Mathematical;
-using NGenerics.DataStructures.Spatial;
-using NGenerics.Patterns;
-using NGenerics.Util;
-using netDxf;
-using netDxf.Entities;
-using netDxf.Tables;
-using netDxf.Units;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RFID_dll;
@@ -37,7 +26,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
-using WinFormsGraphicsDevice.Class.AutoSave;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.DynamicPressure;
 using WinFormsGraphicsDevice.Class.Elements_Class;
@@ -45,7 +33,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.Undo;
 using WinFormsGraphicsDevice.Class.GalrevelAccessories;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
@@ -54,9 +41,7 @@ using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Utilities;
 using WinFormsGraphicsDevice.Class.WebServices;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.ExclusionZone.ExclusionZone;
 using WinFormsGraphicsDevice.Controles.Import;
-using WinFormsGraphicsDevice.Controles.Import.ImportTerrainInformation;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
 using WinFormsGraphicsDevice.Controles.PatternAndLineControl;
 using WinFormsGraphicsDevice.Controles.ToolBox;
@@ -65,15 +50,11 @@ using static System.Net.Mime.MediaTypeNames;
 using static System.Windows.Forms.ListViewItem;
 using static WinFormsGraphicsDevice.Class.GalrevelAccessories.GalrevelAccessories;
 using Application = System.Windows.Forms.Application;
-using ArrayFormula = Microsoft.Solver.Foundation.Services.ArrayFormula;
-using Axis = ScottPlot.Axis;
-using Border = Calvobex.GoogleMap.WinForms.Border;
 using Button = System.Windows.Forms.Button;
 using Color = Microsoft.Xna.Framework.Color;
 using ComboBox = System.Windows.Forms.ComboBox;
 using ContentAlignment = System.Drawing.ContentAlignment;
 using Control = System.Windows.Forms.Control;
-using DataSet = Microsoft.Solver.Foundation.Services.DataSet;
 using Double = System.Double;
 using Font = System.Drawing.Font;
 using Graphics = System.Drawing.Graphics;
@@ -81,9 +62,7 @@ using Image = System.Drawing.Image;
 using Label = System.Windows.Forms.Label;
 using Line = WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line;
 using MessageBox = System.Windows.Forms.MessageBox;
-using Model = Microsoft.Solver.Foundation.Services.Model;
 using Orientation = DevComponents.DotNetBar.Orientation;
-using Parameter = Microsoft.Solver.Foundation.Services.Parameter;
 using Path = System.IO.Path;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
@@ -92,8 +71,7 @@ using Timer = System.Windows.Forms.Timer;
 using Triangulation = WinFormsGraphicsDevice.Class.Triangulation.Triangulation;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
-using Vertex = WinFormsGraphicsDevice.Class.Triangulation.Vertex;
-using Zone = Calvobex.GoogleMap.Zone;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice
 {
@@ -449,7 +427,7 @@ namespace WinFormsGraphicsDevice
         /// <summary>
         /// Starts empty.
         /// </summary>
-        List<MyVector3Terrain> myDoubleToCut = new List<MyVector3Terrain>();
+        List<ImportTerrainInformation.MyVector3Terrain> myDoubleToCut = new List<ImportTerrainInformation.MyVector3Terrain>();
         /// <summary>
         /// One instance is created per form.
         /// </summary>
@@ -517,7 +495,7 @@ namespace WinFormsGraphicsDevice
         /// <summary>
         /// One instance of the proximity rings is created per form.
         /// </summary>
-        ProximityRingsClass proximityRings = new ProximityRingsClass();
+        Class.Elements_Class.ProximityRings.ProximityRingsClass proximityRings = new Class.Elements_Class.ProximityRings.ProximityRingsClass();
 
         /// <summary>
         /// Controle temporário para guardar o panel thread
@@ -545,7 +523,6 @@ namespace WinFormsGraphicsDevice
         #endregion Classes
 
         #region Enums
-        enum DualOrSurface { Dual, Surface };
         /// <summary>
         /// Starts as Surface until changed elsewhere in the form.
         /// </summary>

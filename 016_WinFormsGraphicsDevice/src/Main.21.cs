@@ -48,7 +48,7 @@ namespace WinFormsGraphicsDevice
                     if (listOfSearch.Count > 0) {
                         List<int> l = new List<int>();
 
-                        l = Mathes.detectOutliers1D(listOfSearch.Select(hole => { return hole.Burden; }).ToList(), 2, 0.25, 0.95);
+                        l = Mathes.detectOutliers1D(listOfSearch.Select(hole => { return (double)hole.Burden; }).ToList(), 2, 0.25, 0.95);
 
                         if (l.Count > 0) {
                             string text = "";
@@ -67,7 +67,7 @@ namespace WinFormsGraphicsDevice
                             haveNoProblems = false;
                         }
 
-                        l = Mathes.detectOutliers1D(listOfSearch.Select(hole => { return hole.Spacing; }).ToList(), 2, 0.25, 0.95);
+                        l = Mathes.detectOutliers1D(listOfSearch.Select(hole => { return (double)hole.Spacing; }).ToList(), 2, 0.25, 0.95);
 
                         if (l.Count > 0) {
                             string text = "";
@@ -106,7 +106,7 @@ namespace WinFormsGraphicsDevice
                             haveNoProblems = false;
                         }
 
-                        l = Mathes.detectOutliers1D(listOfSearch.Select(hole => { return hole.Stemming; }).ToList(), 2, 0.25, 0.95);
+                        l = Mathes.detectOutliers1D(listOfSearch.Select(hole => { return (double)hole.Stemming; }).ToList(), 2, 0.25, 0.95);
 
                         if (l.Count > 0) {
                             outliersForVerification = l;

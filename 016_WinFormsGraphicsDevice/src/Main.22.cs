@@ -18,17 +18,11 @@ namespace WinFormsGraphicsDevice
     public partial class Main : RibbonForm
     {
         #region Variables
-        Terrain Terrain;
-        Configuration Configuration;
         #endregion
 
         #region Formulcap
         #region Formlucap main controls
-        TextBoxItem TextBoxTimeWindow;
-        ComboBoxItem comboBoxItemAttenuationLaw;
-        ButtonItem buttonItemVerify, buttonItemVerifyStructure;
 
-        List<int> outliersForVerification;
         /// <summary>
         /// Runs five outlier checks over the visible boreholes and shows one desktop alert per
         /// check. If alerts are already open, a click only closes them and checks nothing.
@@ -64,7 +58,7 @@ namespace WinFormsGraphicsDevice
                     List<int> selected = new List<int>();
                     // Marks set by each check accumulate. A hole flagged by any of the five checks
                     // stays Selected.
-                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => x.Burden).ToList(), 2, 0.25, 0.95);
+                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => (double)x.Burden).ToList(), 2, 0.25, 0.95);
                     if (selected.Count > 0)
                     {
                         string number = "";
@@ -93,7 +87,7 @@ namespace WinFormsGraphicsDevice
                     }
 
                     // Spacing alerts use alert id 2.
-                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => x.Spacing).ToList(), 2, 0.25, 0.95);
+                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => (double)x.Spacing).ToList(), 2, 0.25, 0.95);
                     if (selected.Count > 0)
                     {
                         string number = "";
@@ -118,7 +112,7 @@ namespace WinFormsGraphicsDevice
 
                     // The length check passes 0.5 as the third argument, while the other four
                     // checks pass 0.25.
-                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => x.Length).ToList(), 2, 0.5, 0.95);
+                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => (double)x.Length).ToList(), 2, 0.5, 0.95);
                     if (selected.Count > 0)
                     {
                         // This value is overwritten by the stemming and subdrilling checks
@@ -145,7 +139,7 @@ namespace WinFormsGraphicsDevice
                             3, null);
                     }
 
-                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => x.Stemming).ToList(), 2, 0.25, 0.95);
+                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => (double)x.Stemming).ToList(), 2, 0.25, 0.95);
                     if (selected.Count > 0)
                     {
                         outliersForVerification = selected;
@@ -171,7 +165,7 @@ namespace WinFormsGraphicsDevice
                             3, null);
                     }
 
-                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => x.Subdrilling).ToList(), 2, 0.25, 0.95);
+                    selected = Mathes.detectOutliers1D(_boreholes.Select(x => (double)x.Subdrilling).ToList(), 2, 0.25, 0.95);
                     if (selected.Count > 0)
                     {
                         outliersForVerification = selected;

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Controles.Decks;
 
 namespace WinFormsGraphicsDevice
 {

@@ -8,10 +8,8 @@ using System.Data.SqlClient;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Database;
 using System.Diagnostics;
-using static WinFormsGraphicsDevice.Class.SetupClass.Setup;
 using System.Runtime.Remoting.Messaging;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Database.Login;
 using System.Diagnostics.Eventing.Reader;
 using DevComponents.DotNetBar.Rendering;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
@@ -20,20 +18,16 @@ using System.Security.Cryptography;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using DevComponents.Editors;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.Deck;
 using System.Runtime.InteropServices.ComTypes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Controles.ToolBox;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors.DateTimeAdv;
-using DevComponents.DotNetBar.Controls.TextBoxInternal;
 using System.Runtime.CompilerServices;
-using DevComponents.Editors.DateTimeAdv.Internal;
 using DevComponents.DotNetBar.Schedule;
 using System.Net.Http;
 using Newtonsoft.Json;
-using XNA_3D_cs;
 
 namespace WinFormsGraphicsDevice
 {

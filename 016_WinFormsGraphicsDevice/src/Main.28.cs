@@ -337,8 +337,8 @@ namespace WinFormsGraphicsDevice
         {
             try
             {
-                Func<double> sendStop = dgn;
-                Action<double> receiveStop = dgp;
+                Func<double> sendStop = getVisibleDown;
+                Action<double> receiveStop = setInfoHolesSelectedd;
                 StopLightUpdateSelectedHoles.Start(sendStop, receiveStop);
             }
             catch

@@ -15,7 +15,6 @@ using Newtonsoft.Json.Linq;
 using System.Xml.Linq;
 using System.Runtime.CompilerServices;
 using WinFormsGraphicsDevice.Class.WebServices;
-using WinFormsGraphicsDevice.Class.Geometrics_Forms.Bimser.Controls;
 using System.Net.Http;
 using System.Diagnostics;
 using WinFormsGraphicsDevice.Class.Elements_Class;

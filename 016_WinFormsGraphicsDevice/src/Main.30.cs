@@ -15,13 +15,7 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using DevComponents.Editors;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using GMap.NET.MapProviders;
-using GMap.NET;
-using GMap.NET.WindowsForms;
 using System.Net.Mail;
-using WinFormsGraphicsDevice.Class.Holes;
-using davey_bigford_xml;
-using WinFormsGraphicsDevice.Class.Constructor;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using DevComponents.AdvTree;
@@ -393,7 +387,7 @@ namespace WinFormsGraphicsDevice
                     // Every flag is reset before the matching group is marked, so only that
                     // group's zones stay visible.
                     getTerrain().BoreholesList[i].ShowEDZ = false;
-                    if (getTerrain().BoreholesList[i].Type == Class.Elements_Class.Borehole.Borehole.typeOfBorehole.Normal)
+                    if (getTerrain().BoreholesList[i].Type == Class.Elements_Class.Borehole.Borehole.typeOfBorehole.Production)
                     {
                         getTerrain().BoreholesList[i].ShowEDZ = true;
                     }

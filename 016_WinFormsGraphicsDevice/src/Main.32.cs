@@ -20,19 +20,11 @@ namespace WinFormsGraphicsDevice
 {
     public partial class Main : DevComponents.DotNetBar.RibbonForm
     {
-        private Terrain Terrain;
 
-        private Configuration Configuration;
 
-        public HeatMap HeatMap { get; set; }
 
-        bool avoidUpdateParametersFlyrock;
 
-        private bool highPerformance;
-        private bool aggressivePerformance;
 
-        public bool HighPerformance { get; set; }
-        public bool AggressivePerformance { get; set; }
 
         /// <summary>
         /// Toggle: with no heat map this shows subdrill; clicking it again while subdrill is shown
@@ -285,9 +277,6 @@ namespace WinFormsGraphicsDevice
             }
         }
 
-        public List<Explosives> AllExplosives { get; set; }
-        public RockProperties RockProperties { get; set; }
-        public EditPath EditPath { get; set; }
 
         private void switchButtonForceReliefTool_ValueChanged(object sender, EventArgs e)
         {
@@ -471,26 +460,6 @@ namespace WinFormsGraphicsDevice
             buttonItemVerifyConnection.Enabled = true;
         }
 
-        private SuperTabControl superTabControl2;
-        private DevComponents.AdvTree.Node Visible;
-        private DevComponents.DotNetBar.ButtonItem buttonItemVerifyConnection;
-        private CheckBox checkBoxFlyRock3;
-        private CheckBox checkBoxFlyRock2;
-        private CheckBox checkBoxFlyRock1;
-        private CheckBox checkBoxFlyRock6;
-        private CheckBox checkBoxFlyRock5;
-        private CheckBox checkBoxFlyRock4;
-        private CheckBox checkBox7;
-        private DevComponents.Editors.IntegerInput integerInputHoleMaxAngle;
-        private DevComponents.Editors.IntegerInput integerInputHoleMinAngle;
-        private DevComponents.Editors.DoubleInput doubleInputPPVIsolineMinimum;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonForceReliefTool;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonIntegrateJalberen;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonHighPerformance;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonAggressivePerformance;
-        private Label labelMultiplePaths;
-        private Label labelSinglePath;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonElectronicPath;
 
         private void switchButtonUseXDDetonators_ValueChanged(object sender, EventArgs e)
         {
@@ -502,11 +471,7 @@ namespace WinFormsGraphicsDevice
             getConfiguration().UseDT5Detonators = switchButton1.Value;
         }
 
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonUseXDDetonators;
 
-        internal DevComponents.DotNetBar.LabelItem labelItemMemoryUsage;
-        private System.Windows.Forms.Timer timerVerifyMemory;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButtonMemoryUsage;
     
 
         private void buttonItemAutomaticNumber_Click(object sender, EventArgs e)
@@ -628,17 +593,6 @@ namespace WinFormsGraphicsDevice
             catch { }
         }
 
-        private DevComponents.DotNetBar.SuperTabItem superTabItemDynamicPressure;
-        private DevComponents.Editors.DoubleInput doubleInputDistanceDynamicPressure;
-        private DevComponents.Editors.DoubleInput doubleInputHoleLenghtDynamicPressure;
-        private DataGridView dataGridViewDynamicPressure;
-        private DevComponents.DotNetBar.SuperTabItem superTabItemAccessories;
-        private DevComponents.DotNetBar.Controls.SwitchButton switchButton1;
-        private DevComponents.Editors.DoubleInput doubleInputExplosiveLenghtDynamicPressure;
-        private ComboBox comboBoxLithologyDynamicPressure;
-        private ComboBox comboBoxDrillerDynamicPressure;
-        private ComboBox comboBoxExplosiveDynamicPressure;
-        private DevComponents.DotNetBar.Controls.TextBoxX textBoxNameDynamicPressure;
 
         private void buttonX13_Click(object sender, EventArgs e)
         {

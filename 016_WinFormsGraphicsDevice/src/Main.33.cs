@@ -8,10 +8,7 @@ namespace WinFormsGraphicsDevice
 
     public partial class Main : DevComponents.DotNetBar.RibbonForm
     {
-        public RockProperties RockProperties { get; set; }
 
-        private Terrain Terrain;
-        public WebServices WebServices { get; set; }
         #region buttonItem_button
 
         /// <summary>
@@ -404,7 +401,6 @@ namespace WinFormsGraphicsDevice
 
             }
         }
-        private System.Collections.Generic.List<Class.GalrevelAccessories.GalrevelAccessories> allGalrevelAccessories;
 
         private void buttonItemReadFromAustin_Click(object sender, System.EventArgs e)
         {
@@ -430,8 +426,6 @@ namespace WinFormsGraphicsDevice
             }
         }
         #endregion
-        public List<Class.GalrevelAccessories.GalrevelAccessories> AllGalrevelAccessories { get; set; }
 
-        public IRedesControlViewModel IRedesControlViewModel;
     }
 }

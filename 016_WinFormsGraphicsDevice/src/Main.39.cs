@@ -1,50 +1,25 @@
 #region [Using directives]
 using System.Collections.Generic;
 using System.Linq;
-using CodeTimer;
-using davey.dxftools;
-using Davey.DXFTools.DXF;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
-using DotSpatial.Projections;
-using Calvobex.GoogleMap.Overlay;
-using Calvobex.GoogleMap.Route;
 using Calvobex.GoogleMap.WinForms;
-using IxMilia.Dxf;
 using logger;
-using netDxf;
-using netDxf.Entities;
 using Newtonsoft.Json;
-using RFID_Package.Maxbotix;
-using unvell.ReoGrid;
-using unvell.ReoGrid.Events;
-using WinFormsGraphicsDevice.Class.OperationsClass.Model;
-using WinFormsGraphicsDevice.Class.OperationsClass.ProgressBar;
-using WinFormsGraphicsDevice.Class.Other;
-using WinFormsGraphicsDevice.Class.UserControl;
-using WinFormsGraphicsDevice.Product;
 using WinFormsGraphicsDevice.Properties;
-using WinFormsGraphicsDevice.Tools;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using WinFormsGraphicsDevice.Class.GoogleEarthFloorClass.Properties;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Other.Window;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Product.Part_of_UI.Screen;
-using WinFormsGraphicsDevice.Service.ACC_Plugin.Looks;
-using WinFormsGraphicsDevice.Tools.bufferBC.model;
 using Point = System.Drawing.Point;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
-using Production_3D_View = WinFormsGraphicsDevice.Class.Elements_Class.Production_3D.Production_3D_View;
-using SpatialReference = OSGeo.OSR.SpatialReference;
 #endregion
 
 namespace WinFormsGraphicsDevice {

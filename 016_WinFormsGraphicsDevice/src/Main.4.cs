@@ -11,7 +11,7 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
-using static WinFormsGraphicsDevice.Class.General_Class;
+using WinFormsGraphicsDevice.Class.General_Class;
 using Application = System.Windows.Forms.Application;
 using ElementosClass = WinFormsGraphicsDevice.Class.Elements_Class;
 using NumberComaDotChoose = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.NumberComaDotChoose;
@@ -200,10 +200,10 @@ namespace WinFormsGraphicsDevice
                 buttonItemToolBox_Click(null, null);
 
 
-                Error_Class.ErrorManagement errorManagement = new Error_Class.ErrorManagement();
+                Class.Error_Class.ErrorManagement errorManagement = new Class.Error_Class.ErrorManagement();
                 errorManagement.tryUpdateToServer();
 
-                General_Class.AccessControlClass accessControlClass = new General_Class.AccessControlClass();
+                Class.General_Class.AccessControlClass accessControlClass = new Class.General_Class.AccessControlClass();
                 accessControlClass.tryUpdateToServer();
 
 
@@ -661,12 +661,16 @@ namespace WinFormsGraphicsDevice
                 // Applied after all account and company checks.
                 SetAdminVisibility();
 
+                // A design passed on the command line opens once the window is ready.
+                if (!string.IsNullOrEmpty(AddressFileToOpen))
+                    openFileInitial(AddressFileToOpen);
+
             }
             catch (Exception ex)
             {
                 // The error is shown and then logged. The steps after the failing line do not run.
                 System.Windows.Forms.MessageBox.Show(ex.Message);
-                Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex, this.Usuario);
+                Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex, this.Usuario);
             }
 
             // Outside the try, so it runs whether or not the load succeeded.

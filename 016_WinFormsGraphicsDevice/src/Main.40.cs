@@ -91,9 +91,9 @@ namespace WinFormsGraphicsDevice
             }
             
             // Création du répertoire O-jalnetra s'il n'existe pas
-            if (!Directory.Exists(Environment.SpecialFolder.LocalApplicationData.ToString() + "\\O-jalnetra"))
+            if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\O-jalnetra"))
             {
-            Directory.CreateDirectory(Environment.SpecialFolder.LocalApplicationData.ToString() + "\\O-jalnetra");
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\O-jalnetra");
             }
             
             // Initialisation de la carte

@@ -5,13 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using WinFormsGraphicsDevice.Properties;
-using ScottPlot.WinForms;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.Electronic;
-using WinFormsGraphicsDevice.FormsElectronic.Detonators;
-using Database;
-using OpitLogger;
 using System.Net.NetworkInformation;
 
 namespace WinFormsGraphicsDevice

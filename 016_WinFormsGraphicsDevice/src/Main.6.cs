@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
 using DevComponents.Schedule.Model;
-using LicenseXna;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using PdfSharp.Pdf;
@@ -25,9 +24,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Layer;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Reports;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Controles.Pattern;
@@ -37,6 +34,7 @@ using Color = Microsoft.Xna.Framework.Color;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 using Microsoft.Xna.Framework.Input;
 using EventHandler = System.EventHandler;
+using Pattern = WinFormsGraphicsDevice.Controles.Pattern.Pattern;
 
 #endregion
 

@@ -8,32 +8,18 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
-using ScottPlot;
-using ScottPlot.Plottables;
-using WinFormsGraphicsDevice.Class.Constant;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.Draw;
-using WinFormsGraphicsDevice.Class.Drawing;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.ExclusionZone;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Methods;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Shapes;
 using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 using WinFormsGraphicsDevice.Class.WebServices;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.Filters;
-using WinFormsGraphicsDevice.Controles.General;
 using WinFormsGraphicsDevice.Jalberen;
-using WinFormsGraphicsDevice.Forms;
 using Timer = System.Windows.Forms.Timer;
-using bar = WinFormsGraphicsDevice.Class.Bencheamarking.bar;
-using HoleDesignPlanStage = WinFormsGraphicsDevice.Class.General_Class.configuration.HoleDesignPlanStage;
 using PdfSharp.Pdf;
 using ClosedXML.Excel;
 using System.IO.Compression;
-using static WinFormsGraphicsDevice.Class.GeotechnicalEngineering.ManageV2GeotechnicalData.Config;
 
 namespace WinFormsGraphicsDevice
 {

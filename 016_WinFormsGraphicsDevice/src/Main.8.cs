@@ -15,7 +15,6 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Topograph;
 using WinFormsGraphicsDevice.Class.Triangulation;
-using WinFormsGraphicsDevice.Class.Values;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using DevComponents.DotNetBar.Metro;
 using WinFormsGraphicsDevice.Class.WebServices;

@@ -280,7 +280,7 @@ namespace WinFormsGraphicsDevice
             {
                 // Any exception from building or showing the import form is swallowed, so a failed
                 // layer import leaves the main form as it was.
-                Controles.Import.ImportTerrainInformation frm = new Controles.Import.ImportTerrainInformation(parent: this, isNextLayer: true);
+                Controles.Import.ImportTerrainInformation frm = new Controles.Import.ImportTerrainInformation(this, true);
                 frm.ShowDialog(this);
             }
             catch { }
@@ -293,7 +293,7 @@ namespace WinFormsGraphicsDevice
         /// <param name="e"></param>
         private void buttonItemImportTerrain_Click(object sender, EventArgs e)
         {
-            Controles.Import.ImportTerrainInformation frm = new Controles.Import.ImportTerrainInformation(parent: this);
+            Controles.Import.ImportTerrainInformation frm = new Controles.Import.ImportTerrainInformation(this);
             frm.ShowDialog(this);
         }
 

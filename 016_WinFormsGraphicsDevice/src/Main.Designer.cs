@@ -1572,6 +1572,8 @@ namespace WinFormsGraphicsDevice
         private System.Windows.Forms.Label label93;
         private System.Windows.Forms.DataGridView dataGridViewDynamicPressure;
         private DevComponents.DotNetBar.SuperTabItem superTabItemDynamicPressure;
+        private DevComponents.DotNetBar.ButtonItem buttonItemAddDynamicPressure;
+        private DevComponents.DotNetBar.ButtonItem buttonItemSelectDynamicPressure;
         private DevComponents.Editors.DoubleInput doubleInputExplosiveLenghtDynamicPressure;
         private System.Windows.Forms.Label label86;
         private System.Windows.Forms.ComboBox comboBoxLithologyDynamicPressure;

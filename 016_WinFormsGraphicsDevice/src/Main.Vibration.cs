@@ -9,13 +9,9 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Controles.Vibration;
-using ScottPlot;
 using WinFormsGraphicsDevice.Controles.FragmentationAndVibration;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Reports;
 using WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic;
-using WinFormsGraphicsDevice.Vibration_Application.Application.Logic.ViewModels.Vibration;
 
 namespace WinFormsGraphicsDevice
 {

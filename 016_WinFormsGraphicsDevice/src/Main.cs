@@ -10,7 +10,6 @@ using DevComponents.DotNetBar;
 using Calvobex.GoogleMap.GeoData;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PdfSharp.Forms.PagePreview;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -26,7 +25,6 @@ using WinFormsGraphicsDevice.Controles.Boretrack;
 using WinFormsGraphicsDevice.Controles.Garvobex;
 using WinFormsGraphicsDevice.Controles.FragmentationAndVibration;
 using WinFormsGraphicsDevice.Controles.Help;
-using WinFormsGraphicsDevice.Controles.Import.ImportTerrainInformation;
 using WinFormsGraphicsDevice.Controles.PatternAndLineControl;
 
 #endregion
@@ -789,7 +787,7 @@ namespace WinFormsGraphicsDevice
 
         #region ("EMPLOYEE EDITION")
 
-        public List<MyVector3Terrain> MyDoubleToCut
+        public List<Controles.Import.ImportTerrainInformation.MyVector3Terrain> MyDoubleToCut
         {
             get => myDoubleToCut;
             set => myDoubleToCut = value;
@@ -1053,7 +1051,7 @@ namespace WinFormsGraphicsDevice
             set => boreholeMoveOverLine = value;
         }
 
-        public ProximityRingsClass ProximityRings
+        public Class.Elements_Class.ProximityRings.ProximityRingsClass ProximityRings
         {
             get => proximityRings;
             set => proximityRings = value;
@@ -1141,7 +1139,7 @@ namespace WinFormsGraphicsDevice
 
         #region("REPORTING VARIABLES")
 
-        public RenderEvent RenderEvent
+        public PdfSharp.Forms.PagePreview.RenderEvent RenderEvent
         {
             get => renderEvent;
             set

@@ -15,8 +15,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Data.SqlClient;
-using netDxf.Blocks;
-using GMap.NET;
 using ChargingHole.Core;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;

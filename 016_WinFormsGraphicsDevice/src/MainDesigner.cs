@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using OP_Calc;
-using OP_Jalnetra.FormsResource;
 
 namespace WinFormsGraphicsDevice
 {

@@ -20,7 +20,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.Elements_Class.Wall;
 
 
 

@@ -217,7 +217,7 @@ namespace WinFormsGraphicsDevice
 
                 // The warning is shown only for the theoretical method with a manually entered
                 // volume below 0.01.
-                labelAttentionVolume.Visible = getConfiguration().VolumeMet == Configuration.volumeMethod.Theoretical ? getConfiguration().UseVolumeTheoreticalyInputed ? getConfiguration().VolumeTheoreticalyInputed < 0.01 : false : false;
+                labelAttentionVolume.Visible = getConfiguration().VolumeMet == Class.General_Class.Configuration.volumeMethod.Theoretical ? getConfiguration().UseVolumeTheoreticalyInputed ? getConfiguration().VolumeTheoreticalyInputed < 0.01 : false : false;
 
 
                 // The flag is raised only while the controls below are filled. It is cleared on
@@ -293,7 +293,7 @@ namespace WinFormsGraphicsDevice
                     // The stored date is read as year-month-day separated by '-'. A difference in
                     // any part refreshes the rates, so with a stored date they refresh at most
                     // once per calendar day.
-                    string[] dateOfUpdating = JsonConvert.DeserializeObject<General_Class.currencyFixer>(AllOptions.First(x => x.configName == "allCurrencies").stringValue).date.Split('-');
+                    string[] dateOfUpdating = JsonConvert.DeserializeObject<Class.General_Class.currencyFixer>(AllOptions.First(x => x.configName == "allCurrencies").stringValue).date.Split('-');
                     if (DateTime.Now.Year != Convert.ToInt32(dateOfUpdating[0]))
                     {
                         webServices.updateCurrency();
@@ -326,7 +326,7 @@ namespace WinFormsGraphicsDevice
             {
                 // Deserializing first means a payload that fails to parse is neither stored nor
                 // applied, and CurrencyFixer keeps its previous value.
-                CurrencyFixer = JsonConvert.DeserializeObject<General_Class.currencyFixer>(json);
+                CurrencyFixer = JsonConvert.DeserializeObject<Class.General_Class.currencyFixer>(json);
                 DatabaseUpdate.updateJson("allCurrencies", json);
             }
             catch

@@ -5,8 +5,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Linq;
-using TellaRio.GPSPositioningSystem;
-using GMap.NET.WindowsForms;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Controles;
 using System.Xml.Serialization;
@@ -21,15 +19,8 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using Newtonsoft.Json;
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.Class.Tools;
 using DevComponents.DotNetBar.Controls;
-using CALVOBEXFilesApp.Class.FilesProcess.Excel;
-using WinFormsGraphicsDevice.Class.FileProcess.Excel;
-using davey_bigford_xml;
-using davey_bigford_xml.WebAPI.requestforms;
-using iRedes_securityLibrary;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole;
-using static WinFormsGraphicsDevice.Class.General_Class.ExportData;
 
 namespace WinFormsGraphicsDevice
 {

@@ -11,7 +11,6 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Error_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.Configuration;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles;
 using Color = Microsoft.Xna.Framework.Color;
@@ -45,9 +44,9 @@ namespace WinFormsGraphicsDevice
         BackgroundWorker backGrounGetHolePosition;
 
         private Borehole boreholeSelected;
-        private VisionPespectiveOrthographic PespectiveOrOrthographic;
+        private Configuration.VisionPespectiveOrthographic PespectiveOrOrthographic;
         private List<Borehole> allBoreholes;
-        public VisionPespectiveOrthographic PespectiveOrOrthographic1
+        public Configuration.VisionPespectiveOrthographic PespectiveOrOrthographic1
         {
             get
             {
@@ -1425,7 +1424,7 @@ namespace WinFormsGraphicsDevice
             try
             {
                 ViewMatrix = Matrix.CreateLookAt(getCameraPosition(), target, Vector3.UnitZ);
-                if (PespectiveOrOrthographic1 == VisionPespectiveOrthographic.Orthographic)
+                if (PespectiveOrOrthographic1 == Configuration.VisionPespectiveOrthographic.Orthographic)
                 {
                     // The orthographic view is Radio wide and Radio/aspect tall, so zooming with
                     // the wheel changes Radio and with it the visible extent. Near and far are
@@ -1460,7 +1459,7 @@ namespace WinFormsGraphicsDevice
             try
             {
                 ViewMatrix = Matrix.CreateLookAt(camPosition, target, Vector3.UnitZ);
-                if (PespectiveOrOrthographic1 == VisionPespectiveOrthographic.Orthographic)
+                if (PespectiveOrOrthographic1 == Configuration.VisionPespectiveOrthographic.Orthographic)
                 {
                     ProjectionMatrix = Matrix.CreateOrthographic((float)Radio, (float)Radio / multiPlicador, -50000, 50000);
                 }

@@ -15,7 +15,6 @@ using Microsoft.Xna.Framework;
 using Keys = Microsoft.Xna.Framework.Input.Keys;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
-using dllWeldetixFileServer.Class.Debugger;
 
 namespace WinFormsGraphicsDevice
 {

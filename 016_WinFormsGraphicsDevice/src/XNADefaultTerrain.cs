@@ -10,7 +10,6 @@ using WinFormsGraphicsDevice.Class.Error_Class;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles;
-using XNAControl;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
@@ -575,7 +574,7 @@ namespace WinFormsGraphicsDevice
                 // The orthographic width is tan(pi/4)*Radio*2, which is 2*Radio. That matches the
                 // visible width of the 45-degree perspective view at the target distance. Height
                 // is width divided by the aspect ratio.
-                if (Main.getConfiguration().getPespectiveOrOrthographic() == Configuration.PespectiveOrOrthographic.Pespective)
+                if (Main.getConfiguration().getPespectiveOrOrthographic() == Configuration.VisionPespectiveOrthographic.Pespective)
                     this.ProjectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver4, anchoRelativoPantalla, 0.001F, 50000);
 
                 else

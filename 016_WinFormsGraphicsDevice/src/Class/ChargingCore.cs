@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Core.Class.Utilities;
 using System.Linq;
 using ChargingHole.Core.ChargeRule;
 using ChargingHole.Core.Explosives;
 using ChargingHole.Core.Products;
 using SharpDX;
 using ChargingHole.Core.Deck;
-using ChargingHole.Core.Misc;
 using System.Dynamic;
-using static WinFormsGraphicsDevice.Class.Dictionary;
 using ChargeRule = WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
 
 namespace WinFormsGraphicsDevice.Class
@@ -57,7 +54,7 @@ namespace WinFormsGraphicsDevice.Class
                         case Explosives.typeOfExplosive.cartridge:
                             // Cartridge quantities use kg when Metric is set and m otherwise,
                             // unlike bulk and decks, which use cm or m.
-                            input.ChargeRuleList.Add(new ChargeRuleRow(new Cartridge(e.Density, e.Rws, e.VoD, e.Width, e.Length, e.Weight, e.ExplosiveName, e.Price, ChargingHole.Core.Explosives.Explosive.priceDefinition.kg), c.Qty / (c.Metric ? 1 : 100), c.Metric ? ChargeRuleRow.Measurement_unit.kg : ChargeRuleRow.Measurement_unit.m, new System.Drawing.Color()));
+                            input.ChargeRuleList.Add(new ChargeRuleRow(new Cartridge(e.Density, e.Rws, e.VoD, e.Width, e.Length, e.Weight, e.ExplosiveName, e.Price, ChargingHole.Core.Explosives.Explosive.priceDefinition.perKilo), c.Qty / (c.Metric ? 1 : 100), c.Metric ? ChargeRuleRow.Measurement_unit.kg : ChargeRuleRow.Measurement_unit.m, new System.Drawing.Color()));
                             break;
                     }
 

@@ -15,28 +15,6 @@ namespace WinFormsGraphicsDevice.Controles
 {
     public partial class BoreholeInfo : Form
     {
-        public List<Borehole> boreholes;
-        public Main Main;
-
-        public Borehole BoreholeSelected { get; set; }
-        private List<ChargeRule> tempChargeRule;
-
-        public decimal kilo2pound;
-        public double metroCubico2Yd3;
-        private Label labelPowderFactor;
-        private Label labelHoleVolume;
-        private Label labelTotalCharge;
-        private NumericUpDown numericUpDownPackingFactor;
-        private CheckBox checkBoxPacking;
-        private DevComponents.Editors.DoubleInput doubleInputStemmingPercente;
-        private CheckBox cbPorcentagem2;
-        private ComboBox comboBoxStemmingType;
-        private CheckBox cbStemmingType;
-        private DataGridViewTextBoxColumn Explosive;
-        private DevComponents.DotNetBar.Controls.DataGridViewDoubleInputColumn Qty;
-        private DataGridViewCheckBoxColumn Metric;
-        public List<InputedChargeAuxiliar> InputedChargeList;
-       
         private void buttonItemApplyChargeAllHoles_Click(object sender, EventArgs e)
         {
             try

@@ -9,7 +9,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Controles.Database;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class;

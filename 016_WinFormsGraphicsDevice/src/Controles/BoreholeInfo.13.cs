@@ -12,10 +12,7 @@ using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Pad;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Forms;
-using static WinFormsGraphicsDevice.Class.Database.Drills;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 
 namespace WinFormsGraphicsDevice.Controles

@@ -13,10 +13,7 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using static WinFormsGraphicsDevice.Class.General_Class.metricImperailMeasurements;
-using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Electronic;
-using WinFormsGraphicsDevice.Forms;
 using DevComponents.DotNetBar.Rendering;
-using WinFormsGraphicsDevice.Class.General_Class.UTM;
 using WinFormsGraphicsDevice;
 
 namespace WinFormsGraphicsDevice.Controles

@@ -5,17 +5,16 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Project;
 
 namespace WinFormsGraphicsDevice.Controles
 {
     public partial class BoreholeInfo : Form
     {
-        private ab<Borehole, float> WithDistanceFromSelected(Borehole x)
+        private (Borehole x, float distance) WithDistanceFromSelected(Borehole x)
         {
             // Pairs the hole with its straight-line 3D distance to the selected hole, so a hole
             // one metre east and one metre up gives about 1.41.
-            return new ab<Borehole, float>(x, Vector3.Distance(x.Position, BoreholeSelected.Position));
+            return (x, Vector3.Distance(x.Position, BoreholeSelected.Position));
         }
 
         /// <summary>
@@ -32,9 +31,9 @@ namespace WinFormsGraphicsDevice.Controles
             return x.LineNumber == BoreholeSelected.LineNumber - 1;
         }
 
-        private ab<Borehole, float> WithDistanceFromSelectedForSpacing(Borehole x)
+        private (Borehole x, float distance) WithDistanceFromSelectedForSpacing(Borehole x)
         {
-            return new ab<Borehole, float>(x, Vector3.Distance(x.Position, BoreholeSelected.Position));
+            return (x, Vector3.Distance(x.Position, BoreholeSelected.Position));
         }
     }
 

@@ -13,66 +13,6 @@ namespace WinFormsGraphicsDevice.Controles
 {
     public partial class BoreholeInfo : Form
     {
-        public Main Main;
-        private bool canChange;
-        private TextBox rownumber;
-        private TextBox boreholenumber;
-        private NumericUpDown numericaveragespacing;
-        private NumericUpDown numericaverageburden;
-        private NumericUpDown numericazimuth;
-        private NumericUpDown numericcriticalspacing;
-        private NumericUpDown numericInclination;
-        private NumericUpDown numericCriticalBurden;
-        private NumericUpDown numericSubdrilling;
-        private NumericUpDown numerictoeSpacing;
-        private NumericUpDown numericStemming;
-        private NumericUpDown numerictoeburden;
-        private NumericUpDown numericLength;
-        private NumericUpDown numericCrestSpacing;
-        private NumericUpDown numericbenchheight;
-        private NumericUpDown numericCrestBurden;
-        private NumericUpDown numericDiameter;
-        private NumericUpDown numericview;
-        private NumericUpDown numericBenchBottom;
-        private NumericUpDown numericz1;
-        private NumericUpDown numerictollerance;
-        private NumericUpDown numericUtmY;
-        private NumericUpDown numericidealburden;
-        private NumericUpDown numericUtmX;
-        private Panel panelBorehole;
-        private Label labelPowderFactor;
-        private Label labelHoleVolume;
-        private Label labelTotalCharge;
-        private Panel panelTiming;
-        private WarningBox warningBox1;
-        private WarningBox warningBox2;
-        private Panel panelWarning;
-        private RichTextBox richTextBox1;
-        private TextBox textBoxLabel;
-        private NumericUpDown numericWaterColumn;
-        private NumericUpDown numericPorcentagem;
-        private NumericUpDown numericUpDownPackingFactor;
-        private ComboBox comboBoxDrill;
-        private Label labelDiameter;
-        private ComboBox comboBoxTypeOfHole;
-        private CheckBox checkBoxCalculateBurden;
-        private XNABoreholeInfo xnaBoreholeInfo1;
-        private DevComponents.Editors.DoubleInput doubleInputStemmingPercente;
-        private ComboBox comboBoxStemmingType;
-        private TextBox textBoxGeometryLabel;
-        private TextBox textBoxLabel2;
-
-        public List<Borehole> boreholes;
-        private List<Drilling> allDrillings;
-        public Borehole BoreholeSelected { get; set; }
-
-        public decimal meter2feet;
-        public decimal kilo2pound;
-        public double metroCubico2Yd3;
-        private decimal transformToFeet;
-
-        public List<InputedChargeAuxiliar> InputedChargeList;
-
         /// <summary>
         /// Function that shows the values of a Borehole object on YOUR screen.
         /// </summary>

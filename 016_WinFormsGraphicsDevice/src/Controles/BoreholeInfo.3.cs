@@ -13,28 +13,6 @@ namespace WinFormsGraphicsDevice.Controles
 {
     public partial class BoreholeInfo : Form
     {
-        public Main Main;
-
-        private Borehole boreholeSelected;
-
-        NumericUpDown numericazimuth;            //azimuth
-        NumericUpDown numericInclination;        //Inclination
-        NumericUpDown numericSubdrilling;        //Subdrilling
-        NumericUpDown numericStemming;       //Stemming
-        NumericUpDown numericLength; //Length
-        NumericUpDown numericCrestSpacing;     //Crest Spacing
-        NumericUpDown numericCrestBurden;      //Crest Burden
-        NumericUpDown numericDiameter;       //Diameter
-        DataGridView dataGridViewTiming;
-        Panel panelTiming;
-
-        public List<Borehole> boreholes;
-        List<ExtraDetonator> extraDetonators;
-
-        public decimal meter2feet;
-
-        public Borehole BoreholeSelected { get; set; }
-
         /// <summary>
         /// Rebuilds the timing grid: row 0 is the whole hole (or deck 1), then one row per further
         /// deck, then one per extra detonator. Each row's column 1 is a combo box offering only
@@ -49,7 +27,7 @@ namespace WinFormsGraphicsDevice.Controles
 
                 // Default offer is the non-electronic families; later steps may narrow or widen
                 // this list.
-                List<Detonator> dets = Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay || x.TypeDetonator == Detonator.typeOfDetonator.surfaceDelay || x.TypeDetonator == Detonator.typeOfDetonator.Cord).ToList();
+                List<Detonator> dets = Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay || x.TypeDetonator == Detonator.typeOfDetonator.SurfaceConnector || x.TypeDetonator == Detonator.typeOfDetonator.Cord).ToList();
 
 
                 if (BoreholeSelected == null)
@@ -131,7 +109,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // electronic.
                 if (!Main.getTerrain().BoreholesList.Any(x => x.InholeDetonator != null))
                 {
-                    dets = Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay || x.TypeDetonator == Detonator.typeOfDetonator.surfaceDelay || x.TypeDetonator == Detonator.typeOfDetonator.Cord || x.TypeDetonator == Detonator.typeOfDetonator.Electronic).ToList();
+                    dets = Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay || x.TypeDetonator == Detonator.typeOfDetonator.SurfaceConnector || x.TypeDetonator == Detonator.typeOfDetonator.Cord || x.TypeDetonator == Detonator.typeOfDetonator.Electronic).ToList();
                 }
                 else
                 {
@@ -141,7 +119,7 @@ namespace WinFormsGraphicsDevice.Controles
                         {
                             dets = Main.AllDetonators.Where(x => x.TypeDetonator == WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic).ToList();
                         }
-                        else dets = Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay || x.TypeDetonator == Detonator.typeOfDetonator.surfaceDelay || x.TypeDetonator == Detonator.typeOfDetonator.Cord).ToList();
+                        else dets = Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay || x.TypeDetonator == Detonator.typeOfDetonator.SurfaceConnector || x.TypeDetonator == Detonator.typeOfDetonator.Cord).ToList();
 
                     }
                 }
@@ -182,7 +160,7 @@ namespace WinFormsGraphicsDevice.Controles
                         switch (BoreholeSelected.Deck.First().Mode)
                         {
                             case 0:
-                                if (dets[j].TypeDetonator == Detonator.typeOfDetonator.surfaceDelay)
+                                if (dets[j].TypeDetonator == Detonator.typeOfDetonator.SurfaceConnector)
                                 {
                                     combo_box.Items.Add(dets[j].Name);
                                 }
@@ -253,7 +231,7 @@ namespace WinFormsGraphicsDevice.Controles
                             switch (BoreholeSelected.Deck[i].Mode)
                             {
                                 case 0:
-                                    if (dets[j].TypeDetonator == Detonator.typeOfDetonator.surfaceDelay)
+                                    if (dets[j].TypeDetonator == Detonator.typeOfDetonator.SurfaceConnector)
                                     {
                                         combo_boxx.Items.Add(dets[j].Name);
                                     }

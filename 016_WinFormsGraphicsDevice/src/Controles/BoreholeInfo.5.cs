@@ -8,13 +8,9 @@ using WinFormsGraphicsDevice.Class.Database;
 using DevComponents.DotNetBar.Controls;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.Tools;
 using System.Data;
-using WinFormsGraphicsDevice.Controles.Graph;
 using static WinFormsGraphicsDevice.Class.Database.DatabaseExtraction;
 using Microsoft.Xna.Framework;
-using static WinFormsGraphicsDevice.Class.Delays.guideForm;
-using WinFormsGraphicsDevice.Class.Delays;
 using System.Runtime.Remoting.Messaging;
 using System.CodeDom;
 using Microsoft.Xna.Framework.Input;
@@ -195,7 +191,7 @@ namespace WinFormsGraphicsDevice.Controles
 
                     // Shows the drill used by the most selected holes. On a tie, the first hole in
                     // selection order wins.
-                    comboBoxDrill.Text = boreholes.Select(x => new bl<int, Borehole>(boreholes.Where(p => p.Drilling.Name == x.Drilling.Name).Count(), x)).OrderByDescending(x => x.total).First().x.Drilling.Name;
+                    comboBoxDrill.Text = boreholes.Select(x => new { total = boreholes.Where(p => p.Drilling.Name == x.Drilling.Name).Count(), x }).OrderByDescending(x => x.total).First().x.Drilling.Name;
                     // Diameter follows the chosen drill, not an average, because the drill defines
                     // it.
                     numericDiameter.Value = (decimal)allDrillings.First(x => x.Name == comboBoxDrill.Text).Diameter;
@@ -382,7 +378,7 @@ namespace WinFormsGraphicsDevice.Controles
 
             try
             {
-                var listMic = WinFormsGraphicsDevice.Class.Tools.Histogram.getMic(Main, Main.MyVibrationOptions.timeWindow);
+                var listMic = Histogram.getMic(Main, Main.MyVibrationOptions.timeWindow);
 
                 toolTip2.RemoveAll();
 

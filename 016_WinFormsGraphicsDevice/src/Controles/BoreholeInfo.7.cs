@@ -15,18 +15,9 @@ using Newtonsoft.Json.Linq;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Container;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.Polyline;
-using WinFormsGraphicsDevice.Class.Elements_Class.Triangles;
-using WinFormsGraphicsDevice.Class.Elements_Class.Triangulation;
-using WinFormsGraphicsDevice.Class.Logger;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.MCCD.Export;
-using WinFormsGraphicsDevice.Class.Process;
-using WinFormsGraphicsDevice.Class.Shape;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Class.Text;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 
 namespace WinFormsGraphicsDevice.Controles

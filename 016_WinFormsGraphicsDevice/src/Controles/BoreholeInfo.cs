@@ -7,12 +7,8 @@ using System.Windows.Forms;
 using Paragraph = System.Windows.Documents.Paragraph;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Blast;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
-using WinFormsGraphicsDevice.Class.Elements_Class.Pattern;
-using WinFormsGraphicsDevice.Class.Elements_Class.Pit;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives.GalrevelAccessories;
 
 namespace WinFormsGraphicsDevice.Controles
 {

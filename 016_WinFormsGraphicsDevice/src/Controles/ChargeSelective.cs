@@ -10,7 +10,7 @@ using System.Dynamic;
 using System.Drawing;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 
 namespace WinFormsGraphicsDevice.Controles
 {

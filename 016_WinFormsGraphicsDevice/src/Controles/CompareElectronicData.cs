@@ -18,6 +18,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Topograph;
+using Color = System.Drawing.Color;
+using Vector3 = Microsoft.Xna.Framework.Vector3;
 
 namespace WinFormsGraphicsDevice.Controles
 {

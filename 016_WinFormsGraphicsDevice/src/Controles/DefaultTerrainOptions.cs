@@ -9,6 +9,7 @@ using WinFormsGraphicsDevice.Controles.Import;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
+using Color = System.Drawing.Color;
 
 namespace WinFormsGraphicsDevice.Controles
 {

@@ -8,6 +8,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
+using Point = System.Drawing.Point;
 
 namespace WinFormsGraphicsDevice.Controles {
     public partial class DuplicatePolygon : Form {

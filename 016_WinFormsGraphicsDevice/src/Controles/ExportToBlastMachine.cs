@@ -11,7 +11,6 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Topograph;
 using WinFormsGraphicsDevice.Controles;
 using Newtonsoft.Json;
-using teldaria;
 using Borehole = WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 
 namespace WinFormsGraphicsDevice.Controles
@@ -198,7 +197,7 @@ namespace WinFormsGraphicsDevice.Controles
                     andLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
                     andLatLong.Y = centerOfPoints.Y + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
                     andLatLong.Zone = this.zone;
-                    andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Nord : ConvertBetweenUTMandLatLong.Hemisphere.South;
+                    andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
                     andLatLong.ToLatLon();
                     double latitude = andLatLong.Latitude;
                     // Bounding box in absolute coordinates: num1 and num2 are the minimum and
@@ -225,7 +224,7 @@ namespace WinFormsGraphicsDevice.Controles
                         LOWER_RIGHT_CORNER_NORTHING = Convert.ToInt32(num3) >= 0 ? Convert.ToInt32(num3) : 0
                     };
                 }
-                teldaria.db_XML dbXml = new db_XML();
+                teldaria.db_XML dbXml = new teldaria.db_XML();
                 // The plan is serialized to JSON first, and the file contents come from
                 // generateXML applied to that string.
                 string stringAux = JsonConvert.SerializeObject(DBICKFORD);
@@ -423,7 +422,7 @@ namespace WinFormsGraphicsDevice.Controles
                         andLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
                         andLatLong.Y = centerOfPoints.Y + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
                         andLatLong.Zone = this.zone;
-                        andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Nord : ConvertBetweenUTMandLatLong.Hemisphere.South;
+                        andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
                         andLatLong.ToLatLon();
                         double latitude = andLatLong.Latitude;
                         double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.X)) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];

@@ -186,7 +186,7 @@ namespace WinFormsGraphicsDevice.Controles
 
         private async void OnGetPlaceDetailsCompleted(object sender, GetPlaceDetailsCompletedEventArgs e)
         {
-            if (e.Status == EPlacesServiceStatus.OK && e.Result != null)
+            if (e.Status == EPlacesServiceStatus.Ok && e.Result != null)
             {
                 var location = e.Result.Geometry?.Location;
                 // The previous search marker is removed so only one is shown at a time.
@@ -204,7 +204,7 @@ namespace WinFormsGraphicsDevice.Controles
                     // Add a marker for the selected place.
                     await searchLayer.Collection.AddAsync(
                         new BubblePin(location.Lat, location.Lng, e.Result.Name, ""),
-                        EFeatureDisplayMode.Shape,
+                        EFeatureDisplayMode.Normal,
                         new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
@@ -231,7 +231,7 @@ namespace WinFormsGraphicsDevice.Controles
         /// </summary>
         public async Task SetMapCornersAsync()
         {
-            var mapBounds = await GetMap().GetMapBoundsAsync(); // Get current visible map bounds
+            var mapBounds = await GetMap().GetBoundsAsync(); // Get current visible map bounds
 
             // Extract SW (bottom-left) and NE (top-right) corners
             LatLng sw = mapBounds.GetSouthWest();
@@ -506,7 +506,7 @@ namespace WinFormsGraphicsDevice.Controles
         {
             if (e.LayerId == "PPV isolines" || e.LayerId == "structure lines" || e.LayerId == "charge limits" || e.LayerId == "avoid zone" || e.LayerId == "clearance")
             {
-                await _map.FeatureLayerCollection.GetPolylineLayer(e.LayerId).Collection.SetDisplayModeAsync(e.FeatureIndex, EFeatureDisplayMode.Shape);
+                await _map.FeatureLayerCollection.GetPolylineLayer(e.LayerId).Collection.SetDisplayModeAsync(e.FeatureIndex, EFeatureDisplayMode.Normal);
                 selectedIndex = -1;
 
                 attenuation.labelToolTip.SendToBack();
@@ -539,7 +539,7 @@ namespace WinFormsGraphicsDevice.Controles
 
             if (e.LayerId == "PPV isolines" || e.LayerId == "structure lines" || e.LayerId == "charge limits" || e.LayerId == "avoid zone" || e.LayerId == "clearance")
             {
-                await _map.FeatureLayerCollection.GetPolylineLayer(e.LayerId).Collection.SetDisplayModeAsync(e.FeatureIndex, EFeatureDisplayMode.Highlighted);
+                await _map.FeatureLayerCollection.GetPolylineLayer(e.LayerId).Collection.SetDisplayModeAsync(e.FeatureIndex, EFeatureDisplayMode.Highlight);
                 selectedIndex = e.FeatureIndex;
 
                 attenuation.labelToolTip.Visible = true;
@@ -555,7 +555,7 @@ namespace WinFormsGraphicsDevice.Controles
         {
             if (e.LayerId == "PPV isolines" || e.LayerId == "structure lines" || e.LayerId == "charge limits" || e.LayerId == "avoid zone" || e.LayerId == "clearance")
             {
-                await _map.FeatureLayerCollection.GetPolylineLayer(e.LayerId).Collection.SetDisplayModeAsync(e.FeatureIndex, EFeatureDisplayMode.Highlighted);
+                await _map.FeatureLayerCollection.GetPolylineLayer(e.LayerId).Collection.SetDisplayModeAsync(e.FeatureIndex, EFeatureDisplayMode.Highlight);
                 selectedIndex = e.FeatureIndex;
             }
         }
@@ -755,7 +755,7 @@ namespace WinFormsGraphicsDevice.Controles
                 if (_map.FeatureLayerCollection.GetIconLayer(layersNames[0]).Collection.Count == 0)
                 {
                     await layerBlastPosition.Collection.AddAsync(new Calvobex.GoogleMap.Features.Markers.Icon(Main.GetInstance().getTerrain().CenterOfBlast[2], Main.GetInstance().getTerrain().CenterOfBlast[3],
-    Main.GetInstance().getLabelMicCharge().Text, Main.GetInstance().getLabelMicCharge().Text), EFeatureDisplayMode.Shape, new IconDisplaySettings() { FillColor = new CalvobexColor(178, 58, 0) }, new IconDisplaySettings() { FillColor = new CalvobexColor(178, 58, 0) });
+    Main.GetInstance().getLabelMicCharge().Text, Main.GetInstance().getLabelMicCharge().Text), EFeatureDisplayMode.Normal, new IconDisplaySettings() { FillColor = new CalvobexColor(178, 58, 0) }, new IconDisplaySettings() { FillColor = new CalvobexColor(178, 58, 0) });
 
                 }
                 else
@@ -825,24 +825,18 @@ namespace WinFormsGraphicsDevice.Controles
                                     tempConvert.ToLatLon(xTemp, yTemp, (int)tempConvert.Zone, tempConvert.Hemi);
                                     list2.Add(new LatLng(tempConvert.Latitude, tempConvert.Longitude));
                                 }
-                                await layerPPVIsolines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                                await layerPPVIsolines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = new CalvobexColor(color.R, color.G, color.B),
                                     StrokeOpacity = 1,
                                     StrokeWeight = 3,
-                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                                    {
-                                        Type = ELineStyleType.Dash
-                                    }
+                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
                                 }, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = CalvobexColor.Pink,
                                     StrokeOpacity = 1,
                                     StrokeWeight = 3,
-                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                                    {
-                                        Type = ELineStyleType.Dash
-                                    }
+                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
                                 });
                                 controlIsoline++;
                             }
@@ -996,25 +990,19 @@ namespace WinFormsGraphicsDevice.Controles
                     List<LatLng> list2 = new List<LatLng>();
                     list2.Add(new LatLng(convertStructure.Latitude, convertStructure.Longitude));
                     list2.Add(new LatLng(Convert.Latitude, Convert.Longitude));
-                    await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                    await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = new CalvobexColor(allStructures[i].Color.R, allStructures[i].Color.G, allStructures[i].Color.B),
                         StrokeOpacity = 1,
                         StrokeWeight = 3,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Dash
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
 
                     }, new PolylineDisplaySettings()
                     {
                         StrokeColor = new CalvobexColor(allStructures[i].Color.R, allStructures[i].Color.G, allStructures[i].Color.B),
                         StrokeOpacity = 1,
                         StrokeWeight = 3,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Dash
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
                     });
                     // Assumes line i is feature i of layerStructuresLines, so nothing else may add
                     // to that layer before these lines during a redraw.
@@ -1046,12 +1034,9 @@ namespace WinFormsGraphicsDevice.Controles
                 StrokeColor = color,
                 StrokeOpacity = 1,
                 StrokeWeight = strokeWeight,
-                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                {
-                    Type = ELineStyleType.Solid
-                }
+                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
             };
-            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, normal, normal);
+            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, normal, normal);
         }
 
         public async void AddSharpBottomCircleMarker(double lat, double lng, double scale, Calvobex.GoogleMap.CalvobexData.CalvobexColor outlineColor, Calvobex.GoogleMap.CalvobexData.CalvobexColor fillColor, Calvobex.GoogleMap.CalvobexData.CalvobexColor innerFillColor, int strokeWeight)
@@ -1092,7 +1077,7 @@ namespace WinFormsGraphicsDevice.Controles
             };
 
             // Add outer pin to map
-            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(pinPath) }), EFeatureDisplayMode.Shape, outerPinSettings, outerPinSettings);
+            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(pinPath) }), EFeatureDisplayMode.Normal, outerPinSettings, outerPinSettings);
 
             // Create PolygonDisplaySettings for the inner circle
             var innerCircleSettings = new PolygonDisplaySettings
@@ -1104,7 +1089,7 @@ namespace WinFormsGraphicsDevice.Controles
             };
 
             // Add inner circle to map
-            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(innerCirclePath) }), EFeatureDisplayMode.Shape, innerCircleSettings, innerCircleSettings);
+            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(innerCirclePath) }), EFeatureDisplayMode.Normal, innerCircleSettings, innerCircleSettings);
         }
 
         /// <summary>
@@ -1161,10 +1146,10 @@ namespace WinFormsGraphicsDevice.Controles
             };
 
             // Add the house base to the map with the polygon settings
-            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(houseBasePath) }), EFeatureDisplayMode.Shape, polygonSettings, polygonSettings);
+            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(houseBasePath) }), EFeatureDisplayMode.Normal, polygonSettings, polygonSettings);
 
             // Add the roof to the map
-            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(houseRoofPath) }), EFeatureDisplayMode.Shape, polygonSettings, polygonSettings);
+            await polygonLayer.Collection.AddAsync(new Polygon(new List<Path> { new Path(houseRoofPath) }), EFeatureDisplayMode.Normal, polygonSettings, polygonSettings);
 
             // Create PolylineDisplaySettings for the house
             var polylineSetting = new PolylineDisplaySettings()
@@ -1172,17 +1157,14 @@ namespace WinFormsGraphicsDevice.Controles
                 StrokeColor = outlineColor,
                 StrokeOpacity = 1,
                 StrokeWeight = strokeWeight,
-                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                {
-                    Type = ELineStyleType.Dash,
-                },
+                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash),
             };
 
             // Add the house base to the map with polyline settings
-            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(houseBasePath)), EFeatureDisplayMode.Shape, polylineSetting, polylineSetting);
+            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(houseBasePath)), EFeatureDisplayMode.Normal, polylineSetting, polylineSetting);
 
             // Add the roof to the map
-            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(houseRoofPath)), EFeatureDisplayMode.Shape, polylineSetting, polylineSetting);
+            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(houseRoofPath)), EFeatureDisplayMode.Normal, polylineSetting, polylineSetting);
         }
         /// <summary>
         /// Rays go into layerBlastPosition2, which calculateCenterOfBlast clears on every run.
@@ -1207,10 +1189,7 @@ namespace WinFormsGraphicsDevice.Controles
                 StrokeColor = outlineColor,
                 StrokeOpacity = 1,
                 StrokeWeight = strokeWeight,
-                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                {
-                    Type = ELineStyleType.Solid,
-                },
+                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid),
             };
 
             // Draw each ray
@@ -1248,7 +1227,7 @@ namespace WinFormsGraphicsDevice.Controles
     new LatLng(endLat, endLng)
 };
 
-                await layerBlastPosition2.Collection.AddAsync(new Polyline(new Path(rayPath)), EFeatureDisplayMode.Shape, polylineSetting, polylineSetting);
+                await layerBlastPosition2.Collection.AddAsync(new Polyline(new Path(rayPath)), EFeatureDisplayMode.Normal, polylineSetting, polylineSetting);
             }
         }
         public async void AddHomeIconToCollection(double lat, double lng, double scale, CalvobexColor color, int strokeWeight)
@@ -1286,15 +1265,12 @@ namespace WinFormsGraphicsDevice.Controles
                 StrokeColor = color,
                 StrokeOpacity = 1,
                 StrokeWeight = strokeWeight,
-                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                {
-                    Type = ELineStyleType.Dash
-                }
+                Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
             };
 
             // This adds to layerStructuresLines, shifting the feature indices that
             // calculateStructures and its tooltips rely on for that layer.
-            await layerStructuresLines.Collection.AddAsync(polyline, EFeatureDisplayMode.Shape, normal, normal);
+            await layerStructuresLines.Collection.AddAsync(polyline, EFeatureDisplayMode.Normal, normal, normal);
         }
 
         /// <summary>
@@ -1303,7 +1279,7 @@ namespace WinFormsGraphicsDevice.Controles
         public async void AddMapPin(double latitude, double longitude, string text, Color fillColor)
         {
 
-            await layerStructures.Collection.AddAsync(new Calvobex.GoogleMap.Features.Markers.BubblePin(latitude, longitude, text, ""), Calvobex.GoogleMap.DisplaySettings.EFeatureDisplayMode.Shape, new Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings()
+            await layerStructures.Collection.AddAsync(new Calvobex.GoogleMap.Features.Markers.BubblePin(latitude, longitude, text, ""), Calvobex.GoogleMap.DisplaySettings.EFeatureDisplayMode.Normal, new Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings()
             { TextColor = Calvobex.GoogleMap.CalvobexData.CalvobexColor.Black,
                 FillColor = new CalvobexColor(fillColor.R, fillColor.G, fillColor.B)
             }, new Calvobex.GoogleMap.DisplaySettings.Markers.BubblePinDisplaySettings()
@@ -1584,24 +1560,18 @@ namespace WinFormsGraphicsDevice.Controles
                                 conv.Hemi = attenuation.hemi; conv.ToLatLon(conv.X, conv.Y, (int)Math.Round(conv.Zone, 0), conv.Hemi);
                                 list2.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                                await layerChargeLimits.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                                await layerChargeLimits.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = new CalvobexColor(chargeColors[k].R, chargeColors[k].G, chargeColors[k].B),
                                     StrokeOpacity = 1,
                                     StrokeWeight = 2,
-                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                                    {
-                                        Type = ELineStyleType.Solid,
-                                    },
+                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid),
                                 }, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = new CalvobexColor(chargeColors[k].R, chargeColors[k].G, chargeColors[k].B),
                                     StrokeOpacity = 1,
                                     StrokeWeight = 2,
-                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                                    {
-                                        Type = ELineStyleType.Solid,
-                                    },
+                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid),
                                 });
                                 await layerChargeLimits.Collection.SetVisibleAsync(layerChargeLimits.Collection.Count - 1, Main.GetInstance().chargeLimits());
                                 // One tooltip per drawn segment, added in the same order as the
@@ -1848,24 +1818,18 @@ namespace WinFormsGraphicsDevice.Controles
                                 list2.Add(new LatLng(conv.Latitude, conv.Longitude));
 
                                 // Draw the new grid according to the PPV controled values
-                                await layerAvoidZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                                await layerAvoidZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = CalvobexColor.Black,
                                     StrokeOpacity = 1,
                                     StrokeWeight = 4,
-                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                                    {
-                                        Type = ELineStyleType.Solid
-                                    }
+                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                                 }, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = CalvobexColor.DeepPink,
                                     StrokeOpacity = 1,
                                     StrokeWeight = 4,
-                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                                    {
-                                        Type = ELineStyleType.Solid
-                                    }
+                                    Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                                 });
                                 await layerAvoidZone.Collection.SetVisibleAsync(layerAvoidZone.Collection.Count - 1, Main.GetInstance().safetyBlastZone());
                                 // One tooltip per segment, in draw order, matching the feature
@@ -2090,24 +2054,18 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
                     list2.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Red,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Solid
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                     }, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.DeepPink,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Solid
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                     });
                     await layerClearanceZone.Collection.SetVisibleAsync(layerClearanceZone.Collection.Count - 1, Main.GetInstance().clearenzeZoneShow());
                     // conv holds the segment's second endpoint at this point, so the tooltip
@@ -2139,24 +2097,18 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
                     list2.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Purple,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Solid
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                     }, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.DeepPink,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Solid
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                     });
                     await layerClearanceZone.Collection.SetVisibleAsync(layerClearanceZone.Collection.Count - 1, Main.GetInstance().clearenzeZoneShow());
                     string textD = CalculateDistance(conv.X, conv.Y, Main.GetInstance().getTerrain().CenterOfBlast[0], Main.GetInstance().getTerrain().CenterOfBlast[1]);
@@ -2186,24 +2138,18 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
                     list2.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Red,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Solid
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                     }, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.DeepPink,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Solid
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
                     });
                     await layerClearanceZone.Collection.SetVisibleAsync(layerClearanceZone.Collection.Count - 1, Main.GetInstance().clearenzeZoneShow());
                     string textD = CalculateDistance(conv.X, conv.Y, Main.GetInstance().getTerrain().CenterOfBlast[0], Main.GetInstance().getTerrain().CenterOfBlast[1]);
@@ -2233,24 +2179,18 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
                     list2.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Shape, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Purple,
                         StrokeOpacity = 1,
                         StrokeWeight = 4,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Dash
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
                     }, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Blue,
                         StrokeOpacity = 0.6,
                         StrokeWeight = 10,
-                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle()
-                        {
-                            Type = ELineStyleType.Dash
-                        }
+                        Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Dash)
                     });
                     await layerClearanceZone.Collection.SetVisibleAsync(layerClearanceZone.Collection.Count - 1, Main.GetInstance().clearenzeZoneShow());
                     string textD = CalculateDistance(conv.X, conv.Y, Main.GetInstance().getTerrain().CenterOfBlast[0], Main.GetInstance().getTerrain().CenterOfBlast[1]);

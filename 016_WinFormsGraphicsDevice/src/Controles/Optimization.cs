@@ -6,12 +6,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
 using WinFormsGraphicsDevice.Class.Utilities;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Logging;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
+using Explosives = WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 
 namespace WinFormsGraphicsDevice.Controles

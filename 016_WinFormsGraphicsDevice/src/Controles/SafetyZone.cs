@@ -90,7 +90,7 @@ namespace WinFormsGraphicsDevice.Controles
             var fields = new List<string> { "geometry", "name" };
             // Only geometry and name are requested because only those are read in
             // OnGetPlaceDetailsCompleted.
-            var detailsRequest = new PlaceDetailsRequest(e.PlaceId, fields, null, ECultureType.en_US);
+            var detailsRequest = new PlaceDetailsRequest(e.PlaceId, fields, null, ECultureType.English_UnitedStates);
 
             // Asociar el manejador del evento al servicio
             Map.GetPlaceDetailsCompleted -= OnGetPlaceDetailsCompleted;
@@ -109,7 +109,7 @@ namespace WinFormsGraphicsDevice.Controles
         /// <param name="e"></param>
         private async void OnGetPlaceDetailsCompleted(object sender, GetPlaceDetailsCompletedEventArgs e)
         {
-            if (e.Status == EPlacesServiceStatus.OK && e.Result != null)
+            if (e.Status == EPlacesServiceStatus.Ok && e.Result != null)
             {
                 //Ubicación del lugar
                 var location = e.Result.Geometry?.Location;

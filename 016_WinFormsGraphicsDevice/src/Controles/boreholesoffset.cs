@@ -329,7 +329,7 @@ namespace WinFormsGraphicsDevice.Controles
             this.buttonX2 = new ButtonX();
             this.buttonAdd = new ButtonX();
             this.numericUpDown1.BeginInit();
-            this.dataGridView1.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             base.SuspendLayout();
             this.label1.AutoSize = true;
             this.label1.Location = new Point(12, 9);
@@ -444,7 +444,7 @@ namespace WinFormsGraphicsDevice.Controles
             base.FormClosed += new FormClosedEventHandler(this.boreholesOffSet_FormClosed);
             base.Load += new EventHandler(this.boreholesOffSet_Load);
             this.numericUpDown1.EndInit();
-            this.dataGridView1.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

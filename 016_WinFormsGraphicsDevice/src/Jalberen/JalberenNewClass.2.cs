@@ -1,7 +1,5 @@
 using ClosedXML.Excel;
-using davey_bigford_xml;
 using TellaRio;
-using DevComponents.DotNetBar.TabStrip;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -13,8 +11,6 @@ using System.Dynamic;
 using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosive;
-using WinFormsGraphicsDevice.Detonators;
 using WinFormsGraphicsDevice.Jalberen;
 
 namespace WinFormsGraphicsDevice.Jalberen
@@ -121,7 +117,7 @@ namespace WinFormsGraphicsDevice.Jalberen
 						{
 							// When a position error already exists for this hole, the connection
 							// message is merged into that entry, so each hole appears only once.
-							if (IsPropertyExist(newObj, "number"))
+							if (JalberenCheckBlastConsistency.IsPropertyExist(newObj, "number"))
 							{
 								newObj.error = "The hole should not be connected\nThe hole has changed position after drilling";
 							}
@@ -137,7 +133,7 @@ namespace WinFormsGraphicsDevice.Jalberen
 				}
 				missingOnServer = Main.GetInstance().getTerrain().BoreholesList.Where((Borehole x) => !allServerNumber.Any((int p) => p == x.Number)).ToList();
 				// Holes found only on the server are dropped here, so they never block validation.
-				errors = errors.Where((object x) => (string)((dynamic)x).errorType != "onlyInServer").ToList();
+				errors = errors.Where((dynamic x) => (string)((dynamic)x).errorType != "onlyInServer").ToList();
 				if (missingOnServer.Count == 0 && errors.Count == 0)
 				{
 					Main.GetInstance().ReceiveResultFromUpdateForaware(true, false, "");

@@ -9,7 +9,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Forms;
 
 namespace WinFormsGraphicsDevice.Jalberen
 {

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Drill;
 
 namespace WinFormsGraphicsDevice.Jalberen
 {
-    public class JalberenNewClass
+    public partial class JalberenNewClass
     {
         public object GetHoleJalberenFormatToInsert(Borehole b)
         {

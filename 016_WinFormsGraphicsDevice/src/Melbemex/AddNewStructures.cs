@@ -6,14 +6,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using IXLELIXServer.Data;
-using ScottPlot.Drawing.Colormaps;
 using WinFormsGraphicsDevice.Class.Topograph;
-using static DevComponents.DotNetBar.Generic.StarBlurStyles;
 using WinFormsGraphicsDevice.Class.Database;
 using System.Linq.Expressions;
 using static WinFormsGraphicsDevice.Melbemex.MelbemexMeasurePoints;
-using IXLELIXServer.Data.Models.Sqlite.Geodesign.DataUtility.Models;
 
 namespace WinFormsGraphicsDevice.Melbemex
 {

@@ -26,7 +26,7 @@ namespace WinFormsGraphicsDevice.Melbemex
         #region class variables
         
         private Main Main;
-        private ixlelixProjectsClass ixlelixProjectsClass;
+        private opitProjectsClass ixlelixProjectsClass;
         private melbemexProjectClass melbemexProjectClass;
         public List<MeasurementPoints> MeasurementPointsList;
         private List<MeasurementValues> MeasurementValuesList;
@@ -1338,7 +1338,7 @@ namespace WinFormsGraphicsDevice.Melbemex
                                 // charge), so a DetonatingTime of 2500 is sent as 2.5. Every space
                                 // in the JSON is replaced with 'P'. When no borehole qualifies,
                                 // the literal text "null" is sent instead.
-                                boreholesData = JsonConvert.SerializeObject(Main.getTerrain().BoreholesList.Where(x => x.Type != Borehole.typeOfBorehole.Ghost && x.DetonatingTime >= 0).ToList().Select(x => new bo<int, double, double>(x.Number, (double)x.DetonatingTime / 1000, x.getCharge)).ToList()).Replace(" ", "P");
+                                boreholesData = JsonConvert.SerializeObject(Main.getTerrain().BoreholesList.Where(x => x.Type != Borehole.typeOfBorehole.Ghost && x.DetonatingTime >= 0).ToList().Select(x => new { holeNumber = x.Number, time = (double)x.DetonatingTime / 1000, charge = x.getCharge }).ToList()).Replace(" ", "P");
                             }
                             string jsonData = JsonConvert.SerializeObject(w.data_Transient);
                             if (!Directory.Exists(Application.StartupPath + "\\WaveAnalysis\\tempFolder"))
@@ -1426,7 +1426,7 @@ namespace WinFormsGraphicsDevice.Melbemex
                                 // string becomes the first process argument, not file content. The
                                 // 'P' replacement keeps it free of spaces, so it is not split into
                                 // several arguments.
-                                boreholesData = JsonConvert.SerializeObject(Main.getTerrain().BoreholesList.Where(x => x.Type != Borehole.typeOfBorehole.Ghost && x.DetonatingTime >= 0).ToList().Select(x => new bo<int, double, double>(x.Number, (double)x.DetonatingTime / 1000, x.getCharge)).ToList()).Replace(" ", "P");
+                                boreholesData = JsonConvert.SerializeObject(Main.getTerrain().BoreholesList.Where(x => x.Type != Borehole.typeOfBorehole.Ghost && x.DetonatingTime >= 0).ToList().Select(x => new { holeNumber = x.Number, time = (double)x.DetonatingTime / 1000, charge = x.getCharge }).ToList()).Replace(" ", "P");
                             }
                             string jsonData = JsonConvert.SerializeObject(w);
                             if (!Directory.Exists(Application.StartupPath + "\\WaveAnalysis\\tempFolder"))

@@ -979,5 +979,13 @@ namespace WinFormsGraphicsDevice.Properties
     internal static Bitmap zone29x32 => GetBitmap("zone29x32");
 
     internal static Bitmap zoneVolume => GetBitmap("zoneVolume");
+
+    internal static Bitmap opit => GetBitmap("opit");
+
+    internal static Bitmap telsarenCompany2 => GetBitmap("telsarenCompany2");
+
+    internal static Bitmap telsarenReport => GetBitmap("telsarenReport");
+
+    internal static Bitmap WELNEFEN_white_small => GetBitmap("WELNEFEN_white_small");
   }
 }

@@ -105,7 +105,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
                 if (XNAControl.getMain().getConfiguration().getVisiond2D3D() == Configuration.Vision2D3D.Vision3D)
                 {
-                    if (XNAControl.getMain().getConfiguration().getPespectiveOrOrthographic() == Configuration.PespectiveOrOrthographic.Pespective)
+                    if (XNAControl.getMain().getConfiguration().getPespectiveOrOrthographic() == Configuration.VisionPespectiveOrthographic.Pespective)
                     {
                         XNAControl.setProjectionMatrix(Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(45.0f), aspectRatio, 0.1f, 5000.0f));
                     }

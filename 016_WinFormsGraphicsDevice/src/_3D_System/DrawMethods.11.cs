@@ -450,7 +450,7 @@ namespace WinFormsGraphicsDevice._3D_System
             }
             // Damage zones are drawn only in 3D view with ShowEDZ on. Each hole needs its own
             // ShowEDZ flag and a built index buffer.
-            if (xnaControl.getMain().getConfiguration().ShowEDZ && xnaControl.getMain().getConfiguration().getVisiond2D3D() == FormMain.Enum.visiualization3DD2._3D)
+            if (xnaControl.getMain().getConfiguration().ShowEDZ && xnaControl.getMain().getConfiguration().getVisiond2D3D() == Configuration.Vision2D3D.Vision3D)
             {
                 // Zones are drawn unlit and opaque, so their colour coding is not altered by
                 // shading.

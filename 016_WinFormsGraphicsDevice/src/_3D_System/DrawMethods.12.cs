@@ -1,11 +1,5 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts;
-using Calvobex.Google.Maps;
-using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using Calvobex.Maps;
-using ChartTools;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Newtonsoft.Json;

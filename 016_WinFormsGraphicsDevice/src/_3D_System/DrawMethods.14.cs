@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Hole;
 namespace WinFormsGraphicsDevice._3D_System
 {
     public partial class DrawMethods
@@ -558,7 +557,7 @@ namespace WinFormsGraphicsDevice._3D_System
                 if (xnaControl.getMain().getConfiguration().ShowProximityRing)
                 {
                     if (xnaControl.getMain().getConfiguration().getVisiond2D3D() ==
-                        Class.General_Class.Configuration.EnumVisiond2D3D.Visiond2D)
+                        Class.General_Class.Configuration.Vision2D3D.Vision2D)
                     {
                         for (int i = 0; i < xnaControl.getMain().getTerrain()
                                  .BoreholesList
@@ -659,7 +658,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             xnaControl.getSpriteBatch().End();
 
                             if (xnaControl.getMain().getConfiguration().getVisiond2D3D() ==
-                                Class.General_Class.Configuration.EnumVisiond2D3D.Visiond2D)
+                                Class.General_Class.Configuration.Vision2D3D.Vision2D)
                             {
                                 if (xnaControl.getMain().ProximityRings.use1)
                                 {
@@ -721,7 +720,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             xnaControl.getSpriteBatch().End();
 
                             if (xnaControl.getMain().getConfiguration().getVisiond2D3D() ==
-                                Class.General_Class.Configuration.EnumVisiond2D3D.Visiond2D)
+                                Class.General_Class.Configuration.Vision2D3D.Vision2D)
                             {
                                 if (xnaControl.getMain().ProximityRings.use1)
                                 {

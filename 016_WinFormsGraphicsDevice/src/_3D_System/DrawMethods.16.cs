@@ -1,11 +1,6 @@
 using DevComponents.DotNetBar;
-using GMap.NET;
-using GMap.NET.WindowsForms;
-using laszip.net;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using netDxf.Entities;
-using netDxf.Units;
 using System;
 using System.Collections.Generic;
 using System.Linq;

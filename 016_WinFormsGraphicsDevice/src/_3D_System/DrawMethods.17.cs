@@ -487,7 +487,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
         #region Drawstring
 
-        public void DrawString(XNAControl xnaControl, Vector2 position, string texto, Color myColor, SpriteFont font, Vector2 scale, bool userRotation, float rotationAngle)
+        public void DrawString(XNAControl xnaControl, Vector2 position, string texto, Color myColor, SpriteFont font, Vector2 scale, bool userRotation = false, float rotationAngle = 0)
         {
 
             if ((DateTime.Now - xnaControl.LastUpdate).TotalMilliseconds < 250)

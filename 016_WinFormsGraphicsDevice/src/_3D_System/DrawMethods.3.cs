@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using MissionPlanner.Maps;
 using Newtonsoft.Json;
 using PdfSharp;
 using System;

@@ -3,7 +3,6 @@ using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Forms;
 using Color = Microsoft.Xna.Framework.Color;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 using Vector2 = Microsoft.Xna.Framework.Vector2;

@@ -19,7 +19,6 @@ using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Controles.FragmentationAndVibration;
-using WinFormsGraphicsDevice.Controles.Import.ImportTerrainInformation;
 using WinFormsGraphicsDevice.Controles.PatternAndLineControl;
 using WinFormsGraphicsDevice.Controles.ToolBox;
 using WinFormsGraphicsDevice.Melbemex;

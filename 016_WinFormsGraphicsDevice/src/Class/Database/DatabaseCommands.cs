@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.IO;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Properties;
@@ -44,6 +45,32 @@ namespace WinFormsGraphicsDevice.Class.Database
 
         }
         #endregion
+        /// <summary>
+        /// Called once at start: creates database.sdf from the schema shipped inside the program
+        /// (database.sql, one statement per ';') when the file is missing, then runs the numbered
+        /// steps that the DatabaseCommands table does not yet record.
+        /// </summary>
+        public static void prepareDatabase()
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "O-jalnetra");
+            if (!File.Exists(Path.Combine(folder, "database.sdf")))
+            {
+                Directory.CreateDirectory(folder);
+                string schema;
+                using (StreamReader reader = new StreamReader(typeof(DatabaseCommands).Assembly.GetManifestResourceStream("WinFormsGraphicsDevice.Class.Database.database.sql")))
+                {
+                    schema = reader.ReadToEnd();
+                }
+                foreach (string statement in schema.Split(';'))
+                {
+                    if (statement.Trim() != "")
+                    {
+                        DatabaseCommands.execute(statement);
+                    }
+                }
+            }
+            DatabaseCommands.executeCommand();
+        }
         /// <summary>
         /// Steps run in ascending code order, and later steps rely on earlier ones. For example, 40
         /// removes the row that 11 inserted, and 45 reads a setting that must already exist. A new

@@ -10,7 +10,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Error_Class;
-using WinFormsGraphicsDevice.Class.General_Class.AccessControlClass;
+using static WinFormsGraphicsDevice.Class.General_Class.AccessControlClass;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;

@@ -31,7 +31,7 @@ namespace WinFormsGraphicsDevice.Class.Database
         private static SqlCeConnection getConnectionString()
         {
             string userDataAddress = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            return new SqlCeConnection(@"Data Source = " + userDataAddress + @"\O-jalnetra\database.sdf; Password=<database-password>");
+            return new SqlCeConnection(@"Data Source = " + userDataAddress + @"\O-jalnetra\database.sdf; Password=<DATABASE_PASSWORD>");
         }
 
         /// <summary>

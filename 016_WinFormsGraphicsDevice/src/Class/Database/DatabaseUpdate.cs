@@ -25,9 +25,9 @@ namespace WinFormsGraphicsDevice.Class.Database
         /// </summary>
         private static SqlCeConnection getConnectionString()
         {
-            string myDocumentslWELDETIXFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Weldetix";
+            string myDocumentslWELDETIXFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\O-jalnetra";
             string dataSource = myDocumentslWELDETIXFolder + "\\database.sdf";
-            String conString = "Data Source = " + dataSource + "; Password=DATABASE_PASSWORD_PLACEHOLDER";
+            String conString = "Data Source = " + dataSource + "; Password=<DATABASE_PASSWORD>";
 
 
             return new SqlCeConnection(conString);
@@ -166,7 +166,7 @@ namespace WinFormsGraphicsDevice.Class.Database
         /// Upsert: if the name already exists, ignoring case, its rows are deleted and the method
         /// calls itself again. On the second pass the name is no longer found, so it inserts.
         /// </summary>
-        public static void updateConfiguration(string configName, int intvalue, string stringvalue, float floatvalue)
+        public static void updateConfiguration(string configName, int intvalue, string stringvalue = "", float floatvalue = 0)
         {
             try
             {

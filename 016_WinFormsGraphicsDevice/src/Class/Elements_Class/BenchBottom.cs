@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class
 {
@@ -184,7 +184,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                 }
 
                 List<VertexPositionColorNormal> listList = new List<VertexPositionColorNormal>();
-                System.Drawing.Color color = this.Main.getConfiguration().BenchBottomColor;
+                Microsoft.Xna.Framework.Color color = this.Main.getConfiguration().BenchBottomColor;
                 PointsBench = allPoints;
                 foreach (var point in allPoints)
                 {

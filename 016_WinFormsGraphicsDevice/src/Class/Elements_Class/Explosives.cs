@@ -28,7 +28,9 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
         {
             bulk,
             cartridge,
-            booster
+            booster,
+            // Read by Main's ANFO filter; no explosive of this edition has it.
+            ANFO
         }
         public typeOfExplosive TypeExplosive { 
             get => typeExplosive; 

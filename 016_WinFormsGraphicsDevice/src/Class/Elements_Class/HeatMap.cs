@@ -12,8 +12,9 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Controles;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
+using MyTriangulationStructure = WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 namespace WinFormsGraphicsDevice.Class.Elements_Class
 {
     public class HeatMap

@@ -1,4 +1,3 @@
-using eForm;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using RFID_dll;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Terrain;
 using WinFormsGraphicsDevice.Controles;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class

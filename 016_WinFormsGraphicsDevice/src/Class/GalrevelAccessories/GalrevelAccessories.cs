@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Forms.LateralForms.GalrevelAccessories;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.General_Class;
 using DevComponents.DotNetBar;
@@ -72,9 +71,8 @@ namespace WinFormsGraphicsDevice.Class.GalrevelAccessories
             var jsonValue = DatabaseExtraction.getAllJson().FirstOrDefault(x => x.configName == "galrevelAccessories");
             if (jsonValue != null)
             {
-                List<ah<string, double, double>> result = new List<ah<string, double, double>>();
                 var deserialized = JsonConvert.DeserializeObject<List<GalrevelAccessories>>(jsonValue.stringValue);
-                result.AddRange(deserialized.Select(x => new ah<string, double, double>(x.Name, x.Length, x.Weight)));
+                var result = deserialized.Select(x => new { x.Name, x.Length, x.Weight }).ToList();
                 datagrid.DataSource = new BindingSource { DataSource = result };
             }
 

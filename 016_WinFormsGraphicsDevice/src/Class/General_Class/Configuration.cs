@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Newtonsoft.Json;
+using WinFormsGraphicsDevice.Class.Elements_Class.ProximityRings;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,7 +18,6 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Controles.Boretrack;
-using WinFormsGraphicsDevice.Controles.Jalberen;
 using WinFormsGraphicsDevice.Controles.Pattern;
 using WinFormsGraphicsDevice.Controles.PatternAndLineControl;
 using WinFormsGraphicsDevice.MWD_api.Model;
@@ -67,7 +67,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             CrestToe,
             CriticalBurden,
             Dots,
-            Isolines
+            Isolines,
+            // Drawn by XNAControl; no view selector of this edition chooses it.
+            DXF
         }
         public enum StatusTerrain
         {
@@ -149,7 +151,44 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             addHolesCrestLinePolygon,
             ApplyDynamicPressure,
             SelectForDynamicPressure,
-            MWDDataShow
+            MWDDataShow,
+            // Statuses that MouseEventsXNA and UndoRedoClass test but that no tool of this
+            // edition sets; they belong to tools of a larger edition of the product.
+            AddBlastByPowder,
+            AddBlastLimitDistanceToHoles,
+            AddBlastLimitDistanceToHolesElectronic,
+            AddBlastLimitElectronic,
+            AddElectronicCenter,
+            AddElectronicExclusionZone,
+            AddElectronicPolygon,
+            AddElectronicRelief,
+            AddExclusionZone,
+            AddExclusionZoneDistanceToHoles,
+            AddPowdersDistanceToHoles,
+            AddReliefDistanceToHoles,
+            AddTerrainDistanceToHoles,
+            BlastArea,
+            BlastAreaHoles,
+            CalculateLine,
+            CopyHole,
+            CreateBlastLimits,
+            DepositLocations,
+            DistanceToConsole,
+            EditEndOfHoleElectronic,
+            EditHoleLength,
+            EditLength,
+            EditLine,
+            EditPolyLineElectronic,
+            EditPolygon,
+            ElectronicDragAndConnectHoles,
+            ElectronicTool,
+            LineConnectionElectronics,
+            Look,
+            Panel,
+            Relief,
+            TimeToolByClickElectronic,
+            View,
+            none
         }
         /// <summary>
         /// Transparency used as the texture pixel alpha. It is kept in memory only; setTransparency
@@ -539,7 +578,19 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             }
         }
 
-        public int BoreholeSizeText { get => boreholeSizeText; set => boreholeSizeText = value; }
+        public int BoreholeSizeText
+        {
+            get => boreholeSizeText;
+            set
+            {
+                // Saved under "borehoeinfosize", the key StartConditions reads it back from.
+                if (boreholeSizeText != value)
+                {
+                    DatabaseUpdate.updateConfiguration("borehoeinfosize", value, "", 0f);
+                }
+                boreholeSizeText = value;
+            }
+        }
         ViewsSelection viewsSelection;
         public ViewsSelection ViewsSelection1 { get => viewsSelection; set => viewsSelection = value; }
         VisionPespectiveOrthographic PespectiveOrOrthographic;  //Vision pespective or orthographic 3D
@@ -835,6 +886,16 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 {
                     DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", 0, "", 0f);
                     showCoordinatesInFeet = false;
+                }
+                // The corrections are saved as text by CorrectionX/CorrectionY; the fields are set
+                // directly so that loading writes nothing back.
+                if (tableConfigurationFromSql.Any(x => x.configName == "correctionx"))
+                {
+                    double.TryParse(tableConfigurationFromSql.First(x => x.configName == "correctionx").stringValue, out correctionX);
+                }
+                if (tableConfigurationFromSql.Any(x => x.configName == "correctiony"))
+                {
+                    double.TryParse(tableConfigurationFromSql.First(x => x.configName == "correctiony").stringValue, out correctionY);
                 }
                 if (tableConfigurationFromSql.Any(x => x.configName == "useVolumeTheoreticalyInputed"))
                 {

@@ -8,10 +8,11 @@ using WinFormsGraphicsDevice.Class.Triangulation;
 using System.Drawing;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Color = Microsoft.Xna.Framework.Color;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 
+using MyTriangulationStructure = WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 namespace WinFormsGraphicsDevice.Class.General_Class
 {
     public class Isolines

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
+using Point = System.Drawing.Point;
 
 namespace WinFormsGraphicsDevice.Class.General_Class
 {

@@ -12,11 +12,8 @@ namespace WinFormsGraphicsDevice.Class.General_Class
     /// <summary>
     /// Fills ws3 from the terrain held by Main; both must be set before fillData runs.
     /// </summary>
-    public class SaveExcelBlast
+    public partial class SaveExcelBlast
     {
-        private Main Main;
-        private IXLWorksheet ws3;
-
         private void fillData()
         {
             // Any exception ends the export silently, leaving the sheet partly written.

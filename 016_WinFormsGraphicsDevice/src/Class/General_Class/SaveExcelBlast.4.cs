@@ -9,7 +9,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Drawable3D.Surface;
 using DotSpatial.Projections;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole;
 

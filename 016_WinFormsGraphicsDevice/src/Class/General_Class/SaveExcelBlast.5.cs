@@ -8,16 +8,21 @@ using global::System.Threading.Tasks;
 using global::WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using global::System.IO;
 using global::System.Diagnostics;
-using global::WinFormsGraphicsDevice.Class.PatternAid;
-using global::WinFormsGraphicsDevice.Class.Delaunator_Class;
 using global::System.Windows.Forms;
-using global::WinFormsGraphicsDevice.Class.Events;
-using global::Calvobex.Froms;
 
 namespace WinFormsGraphicsDevice.Class.General_Class
 {
     public partial class SaveExcelBlast
     {
+        /// <summary>
+        /// The hole number that marks a hole not placed on the terrain; holes of this edition are
+        /// numbered from 1, so none carries it.
+        /// </summary>
+        private static class Data
+        {
+            public const int noPlacedBH = -1;
+        }
+
         /// <summary>
         /// Details de detonadores
         /// </summary>
@@ -95,7 +100,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                                 stringAditionalCharges = " / ";
                             }
 
-                            List<Borehole.ChargeRule.explosiveAndQuantity> boosters = holei.BoosterPerDeck.Where(e => e.totalExplosive > 0).ToList();
+                            List<ChargeRule.explosiveAndQuantity> boosters = holei.BoosterPerDeck.Where(e => e.totalExplosive > 0).ToList();
                             for (int e = 0; e < boosters.Count; e++)
                             {
                                 // Uses "ud" for exactly one unit and "uds" otherwise.
@@ -221,15 +226,17 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                         ws.Cell(row, 4).Style.NumberFormat.Format = "0";
 
                         string stringAditionalCharges = "";
-                        // Only boosters whose deck number matches this deck are listed on its row.
-                        if (holei.BoosterPerDeck.Any(e => e.totalExplosive > 0 && holei.Deck[i].Number == e.deck.Number))
+                        // Only boosters of this deck are listed on its row. BoosterPerDeck counts
+                        // decks from the top, so Deck[i] is entry DecksAux.Count - 1 - i, the same
+                        // reversed index the deck's extra detonators use below.
+                        if (holei.BoosterPerDeck.Any(e => e.totalExplosive > 0 && e.deckPosition == holei.DecksAux.Count - 1 - i))
                         {
                             if (stringAditionalCharges == "")
                             {
                                 stringAditionalCharges = " / ";
                             }
 
-                            List<Borehole.ChargeRule.explosiveAndQuantity> boosters = holei.BoosterPerDeck.Where(e => e.totalExplosive > 0 && holei.Deck[i].Number == e.deck.Number).ToList();
+                            List<ChargeRule.explosiveAndQuantity> boosters = holei.BoosterPerDeck.Where(e => e.totalExplosive > 0 && e.deckPosition == holei.DecksAux.Count - 1 - i).ToList();
                             for (int e = 0; e < boosters.Count; e++)
                             {
                                 stringAditionalCharges += boosters[e].explosive.ExplosiveName + ": " + boosters[e].totalExplosive + (boosters[e].totalExplosive == 1 ? " ud" : " uds");
@@ -281,9 +288,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                         // on.
                         int dexkPosChanged = holei.DecksAux.Count - 1 - i;
 
-                        if (holei.ExtraDetonators.Any(e => e.deck == dexkPosChanged))
+                        if (holei.ExtraDetonators.Any(e => e.position == dexkPosChanged))
                         {
-                            List<ExtraDetonator> extras = holei.ExtraDetonators.Where(e => e.deck == dexkPosChanged).ToList();
+                            List<ExtraDetonator> extras = holei.ExtraDetonators.Where(e => e.position == dexkPosChanged).ToList();
                             for (int e = 0; e < extras.Count; e++)
                             {
                                 ws.Cell(row, 2).Value = string.Format("{0:#,0}", holei.Number) + "/D" + string.Format("{0:#,0}", (i + 2));

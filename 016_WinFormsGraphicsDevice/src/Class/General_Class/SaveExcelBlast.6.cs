@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.Shapes;
-using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
-using WinFormsGraphicsDevice.Class.Elements_Class.Timer;
 
 namespace WinFormsGraphicsDevice.Class.General_Class
 {

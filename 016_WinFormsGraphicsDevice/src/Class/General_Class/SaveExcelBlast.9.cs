@@ -1,12 +1,10 @@
 using DevComponents.DotNetBar;
-using GMap.NET.WindowsForms.Markers;
 using netDxf;
 using NGenerics.DataStructures.Mathematical;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.Forms;
 using static netDxf.Blocks.AttributeDefinition;
 
 namespace WinFormsGraphicsDevice.Class.General_Class

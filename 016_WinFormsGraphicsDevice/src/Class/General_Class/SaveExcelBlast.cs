@@ -2,7 +2,7 @@ using ClosedXML.Excel;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
+using static WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
 
 
 namespace WinFormsGraphicsDevice.Class.General_Class

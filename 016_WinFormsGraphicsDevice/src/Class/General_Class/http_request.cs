@@ -180,9 +180,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
         {
             try
             {
-                List<aa<Borehole, Microsoft.Xna.Framework.Vector3>> sInitialHoles =
+                var sInitialHoles =
                                         (from x in Main.getTerrain().BoreholesList
-                                         select new aa<Borehole, Microsoft.Xna.Framework.Vector3>(x, Main.getXNA().getProjectedPointFromRealToScreen(x.Position))).Where(x =>
+                                         select new { x, transformed = Main.getXNA().getProjectedPointFromRealToScreen(x.Position) }).Where(x =>
                                                 x.transformed.Z < 1f &&
                                                 x.transformed.X >= 0 && x.transformed.X <= Main.getXNA().Width &&
                                                 x.transformed.Y >= 0 && x.transformed.Y <= Main.getXNA().Height).ToList();
@@ -448,7 +448,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             {
                 List<string> sCPU = generalFunctions.getCPUinfo();
 
-                XmlTextReader reader = new XmlTextReader("https://server.blastplanner.example/APIUsuarios.php?p=datos&login=" + Uri.EscapeDataString(user.ToLower()) + "&password=" + Uri.EscapeDataString(pass.ToLower()) + "&version=" + Application.ProductVersion.ToString() + "&macaddress=" + (sCPU.Count == 0 ? "NULL" : sCPU[0]));
+                XmlTextReader reader = new XmlTextReader(configToen.stringValue + "/APIUsuarios.php?p=datos&login=" + Uri.EscapeDataString(user.ToLower()) + "&password=" + Uri.EscapeDataString(pass.ToLower()) + "&version=" + Application.ProductVersion.ToString() + "&macaddress=" + (sCPU.Count == 0 ? "NULL" : sCPU[0]));
                 reader.DtdProcessing = DtdProcessing.Ignore;
                 reader.MoveToContent();
 
@@ -485,7 +485,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 {
                     if (result.ServerAddress != "")
                     {
-                        DatabaseUpdate.updateConfiguration("serverAddress", 0, "https://192.168.5.200/myserver", 0f);
+                        DatabaseUpdate.updateConfiguration("serverAddress", 0, result.ServerAddress, 0f);
                     }
                     else
                     {
@@ -519,7 +519,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             {
 
                 var configToen = DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue;
-                string URL = "https://server.blastplanner.example/APIUsuarios.php?p=autenticated&login=" + login;
+                string URL = configToen + "/APIUsuarios.php?p=autenticated&login=" + login;
 
 
                 using (WebClient client = new WebClient())

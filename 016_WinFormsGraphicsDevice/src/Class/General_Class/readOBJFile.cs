@@ -1,4 +1,3 @@
-using TellaRio.general_class;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
 

@@ -39,7 +39,7 @@ namespace WinFormsGraphicsDevice.Class.Global
 
         private Map InitializeMap()
         {
-            Map.Initialize(ECultureType.PortugalPortuguese, CalvobexGoogleMapLicenseKey, GoogleApiKey, MapId);
+            Map.Initialize(ECultureType.Portuguese_Portugal, CalvobexGoogleMapLicenseKey, GoogleApiKey, MapId);
             return new Map();
         }
 

@@ -1,4 +1,4 @@
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.DrawPoint;
+using static WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.DrawPoint;
 using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Concurrent;
@@ -16,6 +16,9 @@ namespace WinFormsGraphicsDevice.Class.Logging
         private static readonly ConcurrentQueue<string> LogQueue = new ConcurrentQueue<string>();
         private static bool isProcessing = false;
         private static readonly bool _loggingEnabled = ReadLoggingEnabledSetting();
+
+        /// <summary>The LoggingEnabled setting of logging.config, read once.</summary>
+        public static bool LoggingEnabled => _loggingEnabled;
 
         private static bool ReadLoggingEnabledSetting()
         {

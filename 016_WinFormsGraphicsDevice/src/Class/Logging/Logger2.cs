@@ -7,8 +7,9 @@ namespace WinFormsGraphicsDevice.Class.Logging
 {
     public static class Logger2
     {
+        // Follows the same LoggingEnabled setting (logging.config) that turns Logger on.
         public static bool IsDebugEnabled { get; set; }
-            = false;
+            = Logger.LoggingEnabled;
         private static readonly string logFilePath;
 
         static Logger2()

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using WinFormsGraphicsDevice.Class.Error_Class;
 using WinFormsGraphicsDevice.Class.Triangulation;
+using MyTriangulationStructure = WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
 {
 

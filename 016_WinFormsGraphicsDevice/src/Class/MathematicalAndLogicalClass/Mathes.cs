@@ -883,6 +883,27 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
             return (float)Math.Abs(Microsoft.Xna.Framework.Vector3.Cross(L1P, L1L2).Length() / L1L2.Length());
         }
 
+        /// <summary>
+        /// Distance from P to the segment AB (not the infinite line): the foot of the
+        /// perpendicular is clamped to the segment's ends.
+        /// </summary>
+        public static float distancia_Ponto_Segmento(Vector3 P, Vector3 A, Vector3 B)
+        {
+            Vector3 AB = B - A;
+            float lengthSquared = Vector3.Dot(AB, AB);
+            if (lengthSquared == 0)
+            {
+                return Vector3.Distance(A, P);
+            }
+            float t = Math.Max(0, Math.Min(1, Vector3.Dot(P - A, AB) / lengthSquared));
+            return Vector3.Distance(A + t * AB, P);
+        }
+
+        public static float pointToPointDistanceV2(Vector2 p1, Vector2 p2)
+        {
+            return Vector2.Distance(p1, p2);
+        }
+
         public static bool CircleBy3PointsContainsPoint(Vector3 PC1, Vector3 PC2, Vector3 PC3, Vector3 P)
         {
             try
@@ -1473,11 +1494,15 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
             return tempList;
         }
 
-        public static bool verifyIfPointIsInsideLineSegment(Vector3 l1, Vector3 l2, Vector3 p, float tolerance)
+        /// <summary>
+        /// The report's page-border crossing tests call this as (l1, l2, p) or with tol: 1; the
+        /// tolerance defaults to that 1.
+        /// </summary>
+        public static bool verifyIfPointIsInsideLineSegment(Vector3 l1, Vector3 l2, Vector3 p, float tol = 1f)
         {
             Vector3 projection = projectionPointInLine(p, l1, l2);
 
-            if (Vector3.Distance(p, projection) > tolerance)
+            if (Vector3.Distance(p, projection) > tol)
             {
                 return false;
             }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using XnaGeometry;
 using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
 
 namespace WinFormsGraphicsDevice.Class.Mouse_Class

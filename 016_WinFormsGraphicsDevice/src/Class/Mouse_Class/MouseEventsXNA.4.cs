@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using nsVectorGrid;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.BIBPreplan.Path;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.NoElectricalTool;
-using WinFormsGraphicsDevice.Class.Elements_Class.Point;
-using WinFormsGraphicsDevice.Class.Elements_Class.Rig;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
@@ -387,7 +382,7 @@ namespace WinFormsGraphicsDevice.Class.Mouse_Class
                                         .BoreholesList
                                         .FindIndex(x => x.Position == boxHolesSelected[i].Position);
                                 else if (XNAControl.getMain().getTerrain().BoreholeListToMove.Any(x =>
-                                             x.Id == boxHolesSelected[i].Id))
+                                             x.GlobalId == boxHolesSelected[i].GlobalId))
                                     XNAControl.getMain().getTerrain().BoreholeToMove = XNAControl.getMain().getTerrain()
                                         .BoreholesList
                                         .FindIndex(x => x.Position == boxHolesSelected[i].Position);
@@ -449,7 +444,7 @@ namespace WinFormsGraphicsDevice.Class.Mouse_Class
                                     XNAControl.getMain().getTerrain().BoreholeToMoveToe = i;
                                 }
                                 else if (XNAControl.getMain().getTerrain().BoreholeListToMoveToe.Any(x =>
-                                             x.Id == XNAControl.getMain().getTerrain().BoreholesList[i].Id))
+                                             x.GlobalId == XNAControl.getMain().getTerrain().BoreholesList[i].GlobalId))
                                 {
                                     XNAControl.getMain().UndoRedoClass.save();
                                     XNAControl.getMain().getTerrain().BoreholeToMoveToe = i;

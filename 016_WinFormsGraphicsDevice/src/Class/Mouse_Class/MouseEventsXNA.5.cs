@@ -12,14 +12,8 @@ namespace WinFormsGraphicsDevice.Class.Mouse_Class
     /// status calls for. Every handler here swallows its own exceptions, so a failure partway
     /// through leaves earlier steps done and later ones skipped without any report.
     /// </summary>
-    public class MouseEventsXNA
+    public partial class MouseEventsXNA
     {
-        XNAControl XNAControl;
-        public Vector3 MouseActualPositionV3 { get; set; }
-        public FindAltitud.boolPlusPosition MouseActualPositionV3OnClickMove { get; set; }
-        public Elements_Class.GeometricElements.DrawElements.GeometricalZone geometricZoneRadial;
-        List<Elements_Class.GeometricElements.DrawElements.DrawPoint> pointsZone;
-        public MouseBoxDivision MouseBoxDivision;
 
         /// <summary>
         /// Tool-specific statuses are checked first and most of them return, so a click in those

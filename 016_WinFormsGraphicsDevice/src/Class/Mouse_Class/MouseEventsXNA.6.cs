@@ -519,7 +519,7 @@ namespace WinFormsGraphicsDevice.Class.Mouse_Class
                         {
                             if (Vector2.Distance(new Vector2(MouseDownClickPosition.X, MouseDownClickPosition.Y), new Vector2(e.X, e.Y)) < 20)
                             {
-                                MouseEventsLeftButtonUp.AddBorehole(XNAControl, mouse);
+                                MouseEventsLeftButtonUp.AddBorehole(XNAControl, mouse, true);
                                 WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes.LineBorehole.updateAll(XNAControl.getMain());
                             }
                         }

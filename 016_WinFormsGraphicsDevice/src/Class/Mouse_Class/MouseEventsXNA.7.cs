@@ -9,7 +9,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.Configuration;
+using static WinFormsGraphicsDevice.Class.General_Class.Configuration;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
 using Point = System.Drawing.Point;
@@ -276,7 +276,7 @@ namespace WinFormsGraphicsDevice.Class.Mouse_Class
                     // in that case.
                     if (XNAControl.getCamera().getRadio() - 1 * multiplyByState < min)
                     {
-                        if (XNAControl.getMain().getConfiguration().getPespectiveOrOrthographic() == Class.General_Class.Configuration.PerspectiveOrOrtographic.perspective)
+                        if (XNAControl.getMain().getConfiguration().getPespectiveOrOrthographic() == Class.General_Class.Configuration.VisionPespectiveOrthographic.Pespective)
                         {
                             var vector = XNAControl.getCamera().getTarget() - XNAControl.getCamera().getCameraPosition();
                             vector.Normalize();

@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using Calvobex.Geodetics;
 using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Generic;
@@ -10,17 +9,11 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.UI.Forms;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
     public partial class LoadFile
     {
-        /// <summary>
-        /// Main class
-        /// </summary>
-        Main Main;
-
         //1.0.8
         private void load_1_0_8()
         {

@@ -1,4 +1,3 @@
-using Calvobex.GoogleMap.Data.Data;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;

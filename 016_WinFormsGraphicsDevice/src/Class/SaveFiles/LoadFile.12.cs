@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using Javascript = Newtonsoft.Json;
-using GMap.NET.WindowsForms;
-using GMap.NET;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using Microsoft.Xna.Framework;

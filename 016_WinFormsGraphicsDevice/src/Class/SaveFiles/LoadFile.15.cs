@@ -13,8 +13,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
     public partial class LoadFile
     {
-        private Main Main;
-
         /// <summary>
         /// Rebuilds the whole scene from Main.SaveFilesOpenFile: boreholes, connections, charge
         /// rules and crest/toe lists are replaced, while detonators and explosives are merged into

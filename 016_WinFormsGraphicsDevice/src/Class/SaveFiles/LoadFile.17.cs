@@ -7,8 +7,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
     public partial class LoadFile
     {
-        private Main Main;
-
         /// <summary>
         /// Load saved file large version 1.2.19 and above.
         /// </summary>
@@ -220,7 +218,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getTerrain().BoreholesList.Add(borehole);
                     Main.getTerrain().BoreholesList.Last().updateLength(saveFile.Boreholes[i].Lenght);
                     //we need calculate the cylinder charge list
-                    ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
+                    Elements_Class.Borehole.ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
                 
                 //getting all connections (from file) - after boreholes accomplished

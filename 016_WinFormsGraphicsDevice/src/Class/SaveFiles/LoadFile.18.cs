@@ -11,7 +11,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
     using Microsoft.Xna.Framework.Graphics;
     using System.Linq;
     using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-    using WinFormsGraphicsDevice.Class.Terrain;
     using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
     using WinFormsGraphicsDevice.Class.Elements_Class;
 

@@ -11,12 +11,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles;
 
 public partial class LoadFile
 {
-  /// <summary>
-  /// Main must be assigned before any load method runs; every step below reads and writes the
-  /// design through it.
-  /// </summary>
-  private Main Main;
-
   private void load_1_0_0()
   {
     // Any exception thrown in this method ends the load at that point, and whatever was rebuilt so

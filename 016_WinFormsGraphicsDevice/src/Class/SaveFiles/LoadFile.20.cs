@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using Line = WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

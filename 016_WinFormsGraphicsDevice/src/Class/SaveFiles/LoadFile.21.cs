@@ -8,7 +8,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
-using static WinFormsGraphicsDevice.Class.Elements_Class.CrestAndToe;
 using Newtonsoft.Json;
 using System.Linq;
 using System.Collections.Generic;

@@ -14,17 +14,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using System.Xml.Linq;
-using System.Windows.Media.Animation;
-using ChargingHole.Core.EntityBaseClass;
-using ChargingHole.Core.EntityBaseClass.ConnectionClass;
-using ChargingHole.Core.EntityBaseClass.EntityProperties;
-using ChargingHole.Core.EntityBaseClass.EntityProperties.BoreholeProperties;
-using ChargingHole.Core.EntityBaseClass.RuleClass;
-using ChargingHole.Core.EntityBaseClass.ZoneClass;
-using ChargingHole.Core.EntityBaseClass.RuleClass.charge;
-using Microsoft.Solver.Foundation.Solvers.Color;
-using Microsoft.Solver.Foundation.Solvers;
-using Microsoft.Solver.Foundation.Services;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -6,13 +6,9 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Graphics;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Forms;
-using WinFormsGraphicsDevice.Functions_AndClass.Events;
-using WinFormsGraphicsDevice.Functions_AndClass.MapFunctions.LineBoreholesOffSet;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Loading = WinFormsGraphicsDevice.Class.LoadingTypeExplosiveFiles.Loading;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
@@ -14,6 +13,7 @@ using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Microsoft.Xna.Framework;
+using Line = WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line;
 
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles

@@ -8,13 +8,10 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using WinFormsGraphicsDevice.Class.Blast;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Properties;
-using WinFormsGraphicsDevice.Class.Filters;
-using WinFormsGraphicsDevice.Class.Forms;
 #pragma warning disable CA1416 // Validate platform compatibility
 #pragma warning disable IDE0028 // Simplify collection initialization
 #pragma warning disable IDE1006 // Naming Styles

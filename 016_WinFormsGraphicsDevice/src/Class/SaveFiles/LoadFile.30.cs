@@ -15,6 +15,10 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using DevComponents.DotNetBar;
 using dllWeldetixFileServer;
 using Newtonsoft.Json;
+using Vector3 = Microsoft.Xna.Framework.Vector3;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
+using Connection = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Connection;
+using ChargeRule = WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using WinFormsGraphicsDevice;
-using WinFormsGraphicsDevice.Class.Drillers;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
@@ -14,7 +13,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Main;
+using static WinFormsGraphicsDevice.Main;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Database;
 
@@ -544,10 +543,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Asks before overriding the user's volume method. A saved value that is
                     // neither BH nor CH is reported and applied as the manual polygon.
                     if (MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " +
-                        (fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.BH ? "By Holes" : fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.CH ? "Convex Hull" : 
+                        (fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.ByHoles ? "By Holes" : fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.ConvexHull ? "Convex Hull" : 
                         "Manual Polygon") + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        Main.getConfiguration().VolumeMet = fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.BH ? Configuration.volumeMethod.BH : fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.CH ? Configuration.volumeMethod.CH : Configuration.volumeMethod.Manual;
+                        Main.getConfiguration().VolumeMet = fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.ByHoles ? Configuration.volumeMethod.ByHoles : fileToOpen.VolumeCalculationMethod == (int)Configuration.volumeMethod.ConvexHull ? Configuration.volumeMethod.ConvexHull : Configuration.volumeMethod.ManualPolygon;
                         // On Yes, the choice is written both to memory and to the stored
                         // configuration.
                         DatabaseUpdate.updateConfiguration("VolumeMet", fileToOpen.VolumeCalculationMethod, "");
@@ -556,7 +555,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // The bench-or-length question is only asked when the active method is not BH. It
                 // is checked after the first prompt, so it sees any change made there.
-                if (Main.getConfiguration().VolumeMet != Configuration.volumeMethod.BH && fileToOpen.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if (Main.getConfiguration().VolumeMet != Configuration.volumeMethod.ByHoles && fileToOpen.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (MessageBox.Show(fileToOpen.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : 
                         "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

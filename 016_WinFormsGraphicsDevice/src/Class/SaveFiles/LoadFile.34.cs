@@ -402,18 +402,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // and the editor.
                 if ((int)saveFile.VolumeCalculationMethod != (int)Main.getConfiguration().VolumeMet)
                 {
-                    if (System.Windows.Forms.MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.byHoles ? "By Holes" : (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.convexHull ? "Convex Hull" : "Manual Polygon")) + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (System.Windows.Forms.MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ByHoles ? "By Holes" : (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ConvexHull ? "Convex Hull" : "Manual Polygon")) + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // Any value that is neither byHoles nor convexHull is treated as
                         // manualPolygon.
-                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.byHoles ? Configuration.volumeMethod.byHoles : (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.convexHull ? Configuration.volumeMethod.convexHull : Configuration.volumeMethod.manualPolygon);
+                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ByHoles ? Configuration.volumeMethod.ByHoles : (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ConvexHull ? Configuration.volumeMethod.ConvexHull : Configuration.volumeMethod.ManualPolygon);
                         DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod, "");
                         Main.setVolumeMethod((int)saveFile.VolumeCalculationMethod);
                     }
                 }
                 // The bench-or-length question applies only to methods other than byHoles, and is
                 // asked only when the file's choice differs from the current one.
-                if ((int)Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.byHoles && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if ((int)Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.ByHoles && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (System.Windows.Forms.MessageBox.Show(saveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {

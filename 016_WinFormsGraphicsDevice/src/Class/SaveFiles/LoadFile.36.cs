@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Dll.Fragmentation;
 using Microsoft.Xna.Framework;
-using static WinFormsGraphicsDevice.SimulateBlast.BackupBlast;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
@@ -482,7 +480,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     if (MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == 0 ? "By Holes" : (saveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon")) + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? General_Class.Configuration.volumeMethod.byHoles : (saveFile.VolumeCalculationMethod == 1 ? General_Class.Configuration.volumeMethod.convexHull : General_Class.Configuration.volumeMethod.Polygon);
+                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? General_Class.Configuration.volumeMethod.ByHoles : (saveFile.VolumeCalculationMethod == 1 ? General_Class.Configuration.volumeMethod.ConvexHull : General_Class.Configuration.volumeMethod.ManualPolygon);
                         DatabaseUpdate.updateConfiguration("VolumeMet", (int)saveFile.VolumeCalculationMethod, "", 0);
                         Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }

@@ -497,8 +497,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         $"{(SaveFile.VolumeCalculationMethod == 0 ? "By Holes" : SaveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon")}.\nDo you want to change your actual method?",
                         "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        Main.getConfiguration().VolumeMet = SaveFile.VolumeCalculationMethod == 0 ? Configuration.volumeMethod.byHoles :
-                            SaveFile.VolumeCalculationMethod == 1 ? Configuration.volumeMethod.convexHull : Configuration.volumeMethod.manualPolygon;
+                        Main.getConfiguration().VolumeMet = SaveFile.VolumeCalculationMethod == 0 ? Configuration.volumeMethod.ByHoles :
+                            SaveFile.VolumeCalculationMethod == 1 ? Configuration.volumeMethod.ConvexHull : Configuration.volumeMethod.ManualPolygon;
 
                         // When the user accepts, the choice is saved to the database as well as
                         // applied in memory, so it persists beyond this project.
@@ -510,7 +510,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // The bench-or-length option is offered only when the method in effect, possibly
                 // just changed above, is not byHoles.
-                if ((int)Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.byHoles && SaveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if ((int)Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.ByHoles && SaveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (MessageBox.Show(SaveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?",
                         "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -1,4 +1,3 @@
-using TellaRio.Files;
 using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -490,7 +489,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         // When the user accepts, the method is changed in memory, in the database
                         // and in the session.
-                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? General_Class.Configuration.volumeMethod.ByHoles : (saveFile.VolumeCalculationMethod == 1 ? General_Class.Configuration.volumeMethod.ConvexHull : General_Class.Configuration.volumeMethod.Manual);
+                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? General_Class.Configuration.volumeMethod.ByHoles : (saveFile.VolumeCalculationMethod == 1 ? General_Class.Configuration.volumeMethod.ConvexHull : General_Class.Configuration.volumeMethod.ManualPolygon);
                         Database.DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod);
                         Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }

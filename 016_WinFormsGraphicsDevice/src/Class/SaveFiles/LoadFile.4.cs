@@ -1,4 +1,3 @@
-using Color = Microsoft.Xna.Framework.Graphics.Color;
 using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Generic;
@@ -8,16 +7,9 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using BlackPearl.Hanwha;
 using System.Linq;
-using RFIDModeules;
-using hwModule;
 using System.Collections.Generic;
-using RFIDModeules.ch;
 using System.Drawing;
-using static WinFormsGraphicsDevice.Class.Elements_Class.SurveyUpload_Class;
-using BlackPearl.Hanwha;
-using netDxf.Entities;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -627,7 +627,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         if (MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (SaveFile.VolumeCalculationMethod == 0 ? "By Holes" : SaveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon") + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            Main.getConfiguration().VolumeMet = (SaveFile.VolumeCalculationMethod == 0 ? Configuration.volumeMethod.byHoles : SaveFile.VolumeCalculationMethod == 1 ? Configuration.volumeMethod.convexHull : Configuration.volumeMethod.manualPolygon);
+                            Main.getConfiguration().VolumeMet = (SaveFile.VolumeCalculationMethod == 0 ? Configuration.volumeMethod.ByHoles : SaveFile.VolumeCalculationMethod == 1 ? Configuration.volumeMethod.ConvexHull : Configuration.volumeMethod.ManualPolygon);
                             DatabaseUpdate.updateConfiguration("VolumeMet", SaveFile.VolumeCalculationMethod);
                             Main.setVolumeMethod(SaveFile.VolumeCalculationMethod);
                         }
@@ -635,7 +635,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     // Only asked when the current method, which may have just been changed, is not
                     // byHoles.
-                    if (Main.getConfiguration().VolumeMet != Configuration.volumeMethod.byHoles && SaveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                    if (Main.getConfiguration().VolumeMet != Configuration.volumeMethod.ByHoles && SaveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {
                         if (MessageBox.Show((SaveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?"), "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {

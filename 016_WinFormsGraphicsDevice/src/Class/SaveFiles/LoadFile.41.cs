@@ -535,7 +535,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             DialogResult.Yes)
                     {
                         Main.getConfiguration().VolumeMet = (Configuration.volumeMethod)(saveFile.VolumeCalculationMethod == 0 ? 0 : saveFile.VolumeCalculationMethod == 1 ? 1 : 2);
-                        Boolean value = DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod, "");
+                        DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod, "");
                         Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }
                 }
@@ -550,7 +550,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             DialogResult.Yes)
                         {
                             Main.getConfiguration().CalculateVolumeMethodUseBench = saveFile.VolumeCalculationUseBench;
-                            Boolean value = DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", saveFile.VolumeCalculationUseBench ? 1 : 0, "");
+                            DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", saveFile.VolumeCalculationUseBench ? 1 : 0, "");
                             Main.setUseBenchForVolume(saveFile.VolumeCalculationUseBench);
                         }
                     }
@@ -563,7 +563,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             "Do you want update your options to see your coordinates in " + (saveFile.ShowCoordinatesInFeet ? "feet" : "meters") + "?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==
                             DialogResult.Yes)
                     {
-                        Boolean value = DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", saveFile.ShowCoordinatesInFeet ? 1 : 0, "");
+                        DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", saveFile.ShowCoordinatesInFeet ? 1 : 0, "");
                         Main.getConfiguration().ShowCoordinatesInFeet = saveFile.ShowCoordinatesInFeet;
                     }
                 }

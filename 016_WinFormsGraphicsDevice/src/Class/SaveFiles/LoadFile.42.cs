@@ -518,12 +518,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 if (saveFile.VolumeCalculationMethod != (int)Main.getConfiguration().VolumeMet)
                 {
                     if (System.Windows.Forms.MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() +
-                        " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.ByHoles ? "By Holes" : (saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.Convex ? "Convex Hull" : "Manual Polygon")) + ".\n" +
+                        " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.ByHoles ? "By Holes" : (saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.ConvexHull ? "Convex Hull" : "Manual Polygon")) + ".\n" +
                         "Do you want to change your actual method?", "Option", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // File codes other than ByHoles and Convex are set as Manual.
                         Main.getConfiguration().VolumeMet = (General_Class.Configuration.volumeMethod)(saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.ByHoles ? (int)General_Class.Configuration.volumeMethod.ByHoles :
-                                                                                         (saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.Convex ? (int)General_Class.Configuration.volumeMethod.Convex : (int)General_Class.Configuration.volumeMethod.Manual));
+                                                                                         (saveFile.VolumeCalculationMethod == (int)General_Class.Configuration.volumeMethod.ConvexHull ? (int)General_Class.Configuration.volumeMethod.ConvexHull : (int)General_Class.Configuration.volumeMethod.ManualPolygon));
                         // A Yes answer changes the stored configuration as well as this session.
                         Database.DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod);
                         Main.setVolumeMethod(saveFile.VolumeCalculationMethod);

@@ -280,7 +280,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // it matches the detonator entry that was added to the library.
                         if (repDetonatorsName.Any(x => { return x.originalName == saveFile.Boreholes[i].DetonatorName; }))
                         {
-                            Class.Elements_Class.Borehole.boreholesFile bf = saveFile.Boreholes[i];
+                            boreholesFile bf = saveFile.Boreholes[i];
                             replacedName repn = repDetonatorsName.First(x => { return x.originalName == saveFile.Boreholes[i].DetonatorName; });
                             bf.DetonatorName = repn.replaced;
                         }
@@ -376,7 +376,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)i / (double)saveFile.Connections.Count));
                     if (repDetonatorsName.Any(x => { return x.originalName == saveFile.Connections[i].DetonatorName; }))
                     {
-                        Class.Elements_Class.DetonatorAndConnections.connectionFile caf = saveFile.Connections[i];
+                        connectionFile caf = saveFile.Connections[i];
                         replacedName repn = repDetonatorsName.First(x => { return x.originalName == saveFile.Connections[i].DetonatorName; });
                         caf.DetonatorName = repn.replaced;
                     }
@@ -546,7 +546,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getTerrain().PolyLinesToolElectronic = new Elements_Class.DetonatorAndConnections.PolyLinesToolElectronic(Main);
                 }
 
-                Main.getTerrain().RulerList = Elements_Class.rulerElement.rulerToSave.toBeLoaded(saveFile.AllRules, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(saveFile.AllRules, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => { return x.getCopy(); }).ToList();
 
                 // Saved method codes are 0 = By Holes, 1 = Convex Hull, and anything else = Manual

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using Microsoft.Xna.Framework.Graphics;
 
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.Class.Terrain;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Reports;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using System.Windows.Media.Media3D;
 using System.Resources;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;

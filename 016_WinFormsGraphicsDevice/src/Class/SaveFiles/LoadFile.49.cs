@@ -17,9 +17,6 @@ using System.Net.Http;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using System.Web.Configuration;
 using System.Web;
-using WinFormsGraphicsDevice.Class.Map;
-using WinFormsGraphicsDevice.Class.Server;
-using ScottPlot.Plottables;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -517,7 +517,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           // fewer vertices are never skipped here.
           if (zone.Count > 100)
           {
-            List<DrawPoint.MyVector3> farPoints = zone.Select<DrawPoint.MyVector3, ab<DrawPoint.MyVector3, double>>((Func<DrawPoint.MyVector3, ab<DrawPoint.MyVector3, double>>) (x => new ab<DrawPoint.MyVector3, double>(x, Math.Pow(Math.Pow((double) (x.X - zone.First<DrawPoint.MyVector3>().X), 2.0) + Math.Pow((double) (x.Y - zone.First<DrawPoint.MyVector3>().Y), 2.0) + Math.Pow((double) (x.Z - zone.First<DrawPoint.MyVector3>().Z), 2.0), 0.5)))).Where<ab<DrawPoint.MyVector3, double>>((Func<ab<DrawPoint.MyVector3, double>, bool>) (x => x.distance > 1.0 / 100.0)).Select<ab<DrawPoint.MyVector3, double>, DrawPoint.MyVector3>((Func<ab<DrawPoint.MyVector3, double>, DrawPoint.MyVector3>) (x => x.x)).ToList<DrawPoint.MyVector3>();
+            List<DrawPoint.MyVector3> farPoints = zone.Select(x => new { x, distance = Math.Pow(Math.Pow((double) (x.X - zone.First<DrawPoint.MyVector3>().X), 2.0) + Math.Pow((double) (x.Y - zone.First<DrawPoint.MyVector3>().Y), 2.0) + Math.Pow((double) (x.Z - zone.First<DrawPoint.MyVector3>().Z), 2.0), 0.5) }).Where(x => x.distance > 1.0 / 100.0).Select(x => x.x).ToList<DrawPoint.MyVector3>();
             List<DrawPoint.MyVector3> reducedZone = new List<DrawPoint.MyVector3>();
             reducedZone.Add(zone.First<DrawPoint.MyVector3>());
             reducedZone.AddRange((IEnumerable<DrawPoint.MyVector3>) farPoints);

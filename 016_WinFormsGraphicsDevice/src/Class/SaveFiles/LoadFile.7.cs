@@ -1,6 +1,5 @@
 using Calvobex.GoogleMap;
 using Microsoft.Xna.Framework;
-using ScottPlot;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,15 +7,8 @@ using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.DrillPlan;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Map;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Forms;
-using static WinFormsGraphicsDevice.Class.Elements_Class.Map.Mine_Grid;
-using static WinFormsGraphicsDevice.Class.General_Class.textureToModel;
-using static WinFormsGraphicsDevice.Class.Maths_Class.RandomNumberGenerator;
-using static WinFormsGraphicsDevice.Dialog_boxes.updateForm;
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
     public partial class LoadFile

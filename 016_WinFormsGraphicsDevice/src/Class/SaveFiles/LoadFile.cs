@@ -332,7 +332,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     break;
                 case "1.3.55":
                 case "1.3.55.0":
-                    load_1_3_55();
+                    // A 1.3.55 file already holds the map and structures, which load_1_3_56 reads.
+                    load_1_3_56();
                     break;
                 case "1.3.56":
                 case "1.3.56.0":

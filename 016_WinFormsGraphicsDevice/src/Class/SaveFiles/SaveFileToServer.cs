@@ -6,13 +6,9 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Class.DXF;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.Elements;
-using WinFormsGraphicsDevice.Class.ErrorsAndWarnings.Display;
-using WinFormsGraphicsDevice.Class.Excel;
 using WinFormsGraphicsDevice.Class.General_Class;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
@@ -96,7 +92,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Borehole1Number = x.Borehole1.Number, Borehole2Number = x.Borehole2.Number, Detonator = new dllWeldetixFileServer.Detonator
                 {
                     Color = colorToString(x.Detonator.Color), Length = x.Detonator.Length, Name = x.Detonator.Name, Scatter = x.Detonator.Scatter, TimeInhole = x.Detonator.TimeInhole, TimeSurface = x.Detonator.TimeSurface,
-                    Type = x.Detonator.TypeDetonator.ToString(), TotalUsed = Main.getTerrain().BoreholesList.Select(p => p.CylindricalVoidList.Where(k=>k.Detonator!=null).Where(k=>k.Detonator.Name == x.Detonator.Name).Count()).Sum() + Main.getTerrain().ListConnections.Where(p => p.Detonator.Name == x.Detonator.Name && !p.Detonator.TypeDetonator.Equals(TypeDetonator.ELECTRIC)).Count(), Price = x.Detonator.Price
+                    Type = x.Detonator.TypeDetonator.ToString(), TotalUsed = Main.getTerrain().BoreholesList.Select(p => p.CylindricalVoidList.Where(k=>k.Detonator!=null).Where(k=>k.Detonator.Name == x.Detonator.Name).Count()).Sum() + Main.getTerrain().ListConnections.Where(p => p.Detonator.Name == x.Detonator.Name && !p.Detonator.TypeDetonator.Equals(Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)).Count(), Price = x.Detonator.Price
                 }
             }).ToList();
         }

@@ -44,7 +44,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         if (controlDrawString[i].fontSize > controlDrawString[i].limiteFont)
                         {
                             controlDrawString[i].fontSize--;
-                            XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyle.Regular, fontOptions);
+                            XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyleEx.Regular, fontOptions);
                             XSize text1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
 
                             // The box y subtracts heiCorrection times height, while paintIt adds
@@ -58,7 +58,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         if (controlDrawString[m].fontSize > controlDrawString[m].limiteFont)
                         {
                             controlDrawString[m].fontSize--;
-                            XFont fontP2 = new XFont(controlDrawString[m].fontName, controlDrawString[m].fontSize, XFontStyle.Regular, fontOptions);
+                            XFont fontP2 = new XFont(controlDrawString[m].fontName, controlDrawString[m].fontSize, XFontStyleEx.Regular, fontOptions);
                             XSize text2 = gfx.MeasureString(controlDrawString[m].text, fontP2);
 
                             controlDrawString[m].rectangleControl = new RectangleF(
@@ -101,7 +101,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // polygon.
                 for (int i = 0; i < controlDrawString.Count - 1; i++)
                 {
-                    XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyle.Regular, fontOptions);
+                    XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyleEx.Regular, fontOptions);
                     XSize text1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
                     if (Mathes.VerifyIfPointIsInsidePolygon(polygon, new Vector3(
                         (float)(controlDrawString[i].posX + controlDrawString[i].widCorrection * text1.Width),
@@ -134,7 +134,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             {
                 if (controlDrawString[i].canPaint)
                 {
-                    XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyle.Regular, fontOptions);
+                    XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyleEx.Regular, fontOptions);
                     XSize text1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
                     gfx.DrawString(controlDrawString[i].text, fontP1, controlDrawString[i].color,
                         controlDrawString[i].posX + controlDrawString[i].widCorrection * text1.Width,

@@ -3,22 +3,17 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
-using WinFormsGraphicsDevice.Class.Elements_Class.surface;
-using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 
 
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.Polygon;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.blasthole;
-using static WinFormsGraphicsDevice.Class.Elements_Class.surface.SurfaceElement;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
-    public class createPDF
+    public partial class createPDF
     {
         /// <summary>
         /// Draws one boxed column per distinct charge rule code used by a non-ghost hole, three
@@ -518,7 +513,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Blanks the small gap between the title strip and the stemming band.
                     gfx.DrawRectangle(new XSolidBrush(XColors.White), width + 5, initLine + fontCalibri10Bold.GetHeight() + 1,
                     page.Width * 0.06, page.Height * 0.01 - 1);
-                    gfx.DrawRectangle(XPens.Black, new RectangleF((float)(width + 5), (float)(initLine + fontCalibri10Bold.GetHeight() + (page.Height * 0.01)), (float)(page.Width * 0.06),
+                    gfx.DrawRectangle(XPens.Black, new XRect((float)(width + 5), (float)(initLine + fontCalibri10Bold.GetHeight() + (page.Height * 0.01)), (float)(page.Width * 0.06),
                            (float)(page.Height * 0.23)));
 
                     /*Y aca para el final dibujo las lineas de superficie y la de fondo de pozo*/

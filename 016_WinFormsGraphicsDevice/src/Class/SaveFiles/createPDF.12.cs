@@ -2,23 +2,14 @@ using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System.Windows.Forms;
-using RDIDesigner.Class;
 using System.Drawing;
 using System.Net.Http;
-using ScottPlot;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Drawing.Drawing2D;
-using ChargingHole.Core.Segment;
-using TeldaRia.TransformXY;
 using SharpDX.Mathematics;
-using RDIDesigner.Class.Entities.DrillHole;
-using davey_bigford_modify;
 using System.Data.Common;
 using DevComponents.DotNetBar.Rendering;
-using RDIDesigner.Class.Entities.Element;
-using RDIDesigner.Class.Report.Table;
-using iREDES_Entities;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

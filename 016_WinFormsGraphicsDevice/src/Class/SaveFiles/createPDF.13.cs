@@ -1,6 +1,5 @@
 using TellaRio;
 using DevComponents.DotNetBar;
-using logger;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;

@@ -8,8 +8,7 @@ using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
-using WinFormsGraphicsDevice.Class.Sequence;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -8,16 +8,13 @@ using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.DXF;
 using static System.Net.WebRequestMethods;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using static dllWeldetixFileServer.ClassWeldetixFileServer;
 using WinFormsGraphicsDevice.Class.Database;
-using Calvobex.GoogleMap.WinForms.Overlays;
 using System.Windows.Forms.DataVisualization.Charting;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using System.Diagnostics.CodeAnalysis;
@@ -229,7 +226,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                          new System.Drawing.Point((int)baseA.X, (int)baseA.Y),
                                                          new System.Drawing.Point((int)baseB.X, (int)baseB.Y)};
 
-                gfx.DrawPolygon(XBrushes.Black, desenho.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, desenho.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
 
                 text = "N";

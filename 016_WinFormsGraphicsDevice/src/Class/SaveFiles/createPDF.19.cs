@@ -7,9 +7,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Enums;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 
@@ -192,7 +190,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // The arrow points are truncated to integers, so the arrowhead snaps to whole PDF
                 // points.
-                gfx.DrawPolygon((XBrush)XBrushes.Black, arrowPoints.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon((XBrush)XBrushes.Black, arrowPoints.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);

@@ -4,10 +4,8 @@ using PdfSharp.Pdf;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Blast.Coordinates;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Functions;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Properties;
 
@@ -21,10 +19,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             {
                 // Font sizes come from the preview window's inputs. They are built before
                 // updateFonts so that it can work from the current values.
-                fontNumber = new XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, XFontStyle.Regular, options);
-                fontMain = new XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, XFontStyle.Regular, options);
-                fontLeft = new XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, XFontStyle.Regular, options);
-                fontRight = new XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, XFontStyle.Regular, options);
+                fontNumber = new XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, XFontStyleEx.Regular, options);
+                fontMain = new XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, XFontStyleEx.Regular, options);
+                fontLeft = new XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, XFontStyleEx.Regular, options);
+                fontRight = new XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, XFontStyleEx.Regular, options);
 
                 // This maps decimal places to a format pattern: 0 gives "0", 1 gives "0.0", 2
                 // gives "0.00". Any other value gives "0.000", so the right and left columns show

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Newtonsoft.Json.Linq;
-using GMap.NET;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -17,8 +16,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Mesh;
-using WinFormsGraphicsDevice.Class.General_Class.Data;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Controles;
@@ -184,7 +181,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					new System.Drawing.Point((int)arrowLeft.X, (int)arrowLeft.Y),
 					new System.Drawing.Point((int)arrowRight.X, (int)arrowRight.Y)
 				};
-				this.gfx.DrawPolygon(XBrushes.Black, arrowPoints.ToArray(), XFillMode.Alternate);
+				this.gfx.DrawPolygon(XBrushes.Black, arrowPoints.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 				this.text = "N";
 				this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Bold);
 				Vector3 labelPosition = arrowTip + new Vector3((float)(-(float)this.size.Width / 2.0), -1f, 0f);

@@ -11,20 +11,12 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using WinFormsGraphicsDevice.Class.Elements_Class.Charging.ElementsFraming.Export3.Export;
-using static WinFormsGraphicsDevice.Class.General_Class.Enumerations;
-using WinFormsGraphicsDevice.Class.Interface_Connections.Export;
 using PdfSharp.Pdf.IO;
-using WinFormsGraphicsDevice.Class.Elements_Class.Mapping;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using iRedes;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
-using WinFormsGraphicsDevice.Class.Elements_Class.Charging;
-using WinFormsGraphicsDevice.ExecuteCharging.Forms;
 using PdfSharp;
-using DevComponents.Editors.BoundGridControls;
 using ClosedXML.Excel;
 
 
@@ -220,7 +212,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             {
                 new System.Drawing.Point((int)v2.X, (int)v2.Y), new System.Drawing.Point((int)v4.X, (int)v4.Y), new System.Drawing.Point((int)v5.X, (int)v5.Y)
             };
-                gfx.DrawPolygon(XBrushes.Black, points.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, points.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
@@ -555,7 +547,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // the page width on the legend line.
                     if (drag < 20 && drag < colorsPdf.Count)
                     {
-                        XFont fontNumberLegend = new XFont("Arial", 7f, XFontStyle.Regular, options);
+                        XFont fontNumberLegend = new XFont("Arial", 7f, XFontStyleEx.Regular, options);
 
                         size = gfx.MeasureString(distinctIntervals[drag].ToString(), fontNumberLegend);
 

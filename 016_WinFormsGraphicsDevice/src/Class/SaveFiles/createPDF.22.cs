@@ -216,7 +216,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 op2norte = pos - vperp * (float)(page.Height * 0.002);
                 var Points = new List<Point>() { new Point((int)pos2.X, (int)pos2.Y), new Point((int)op1norte.X, (int)op1norte.Y), new Point((int)op2norte.X, (int)op2norte.Y) };
                 if (position == "00")
-                    gfx.DrawPolygon(XBrushes.Black, Points.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, Points.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 // The "N" is centred horizontally on the arrow tip, 1 point above it.

@@ -14,11 +14,9 @@ using PdfSharp.Pdf;
 using System.Drawing.Drawing2D;
 using PdfSharp.Pdf.Advanced;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorsAndConections.Detonators;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using System.Data;
 using Microsoft.Xna.Framework;
-using netDxf.Tables;
 #endregion
 
 #endregion
@@ -28,7 +26,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
     /// Builds the blast report PDF; this part draws the drag connection plan page, or one quarter
     /// or half of it when the plan is split across several pages.
     /// </summary>
-    public class createPDF
+    public partial class createPDF
     {
         /// <summary>
         /// position is a two-character code ("00", "01", "10" or "11"); the first character picks
@@ -286,7 +284,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 arrowP2 = center - diffOrtogonal * (float)(page.Height * 0.002);
                 // Points are cast to int, so the arrow vertices snap to whole points.
                 List<System.Drawing.Point> ListPoint_ = new List<System.Drawing.Point> { new System.Drawing.Point((int)apex.X, (int)apex.Y), new System.Drawing.Point((int)arrowP1.X, (int)arrowP1.Y), new System.Drawing.Point((int)arrowP2.X, (int)arrowP2.Y) };
-                if (position == "00") gfx.DrawPolygon(XBrushes.Black, ListPoint_.ToArray(), XFillMode.Alternate);
+                if (position == "00") gfx.DrawPolygon(XBrushes.Black, ListPoint_.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
@@ -635,7 +633,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // intervals (at most 20), and runs on every tile.
                     if (i < 20 && i < ListColors.Count)
                     {
-                        XFont font1 = new XFont("Arial", 7, XFontStyle.Regular, options);
+                        XFont font1 = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         size = gfx.MeasureString(ListInterval[i].ToString(), font1);
                         // The circle radius is 60% of the larger dimension of the label. For
                         // example, a 10-point-wide label gives radius 6.

@@ -16,13 +16,9 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using System.Drawing.Printing;
 using Rectangle = System.Drawing.Rectangle;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Explosives;
 using System.Drawing;
 using System.Drawing.Imaging;
-using WinFormsGraphicsDevice.Class.Elements_Class.Tools;
-using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
-using WinFormsGraphicsDevice.Class.Database.Matrix;
-using WinFormsGraphicsDevice.Class.Elements_Class.Matrix;
 using Bitmap = System.Drawing.Bitmap;
 using PdfSharp.Pdf.IO;
 using Newtonsoft.Json;
@@ -239,7 +235,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     List<Point> points2 = new List<Point>() {   new Point( (int)endCompass.X, (int)endCompass.Y ),
                                                                 new Point( (int)startCompassP.X, (int)startCompassP.Y ),
                                                                 new Point( (int)endCompassP.X, (int)endCompassP.Y )};
-                    gfx.DrawPolygon(XBrushes.Black, points2.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, points2.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                     text = "N";
                     size = gfx.MeasureString(text, fontCalibri10Bold);

@@ -32,8 +32,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The size field is shared and overwritten by every label. It must be measured
                 // again right before each DrawString, or the centring uses the previous label's
                 // width.
-                size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.NumberColor.SelectedColor.R, Main.PrintPreviewWindow.NumberColor.SelectedColor.G, Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y - width - 1));
+                size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.NumberColor.SelectedColor.R, Main.PrintPreviewWindow.NumberColor.SelectedColor.G, Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y - width - 1));
 
                 // Each case labels the sides of the sample circle in the colours used for the same
                 // values on the plan. The top label is drawn above for every type. The left, right
@@ -44,62 +44,62 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     case 1:
 
                         text = "Azimuth (º)";                        
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
                         // The left label is right-aligned to end 3 pt outside the circle. The
                         // right label starts 3 pt outside it. Both are moved down half a text
                         // height so they sit level with the circle centre.
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.LeftColor.SelectedColor.R, Main.PrintPreviewWindow.LeftColor.SelectedColor.G, Main.PrintPreviewWindow.LeftColor.SelectedColor.B)), (float)(X - width - size.Width - 3), (float)(Y + size.Height / 2));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.LeftColor.SelectedColor.R, Main.PrintPreviewWindow.LeftColor.SelectedColor.G, Main.PrintPreviewWindow.LeftColor.SelectedColor.B)), (float)(X - width - size.Width - 3), (float)(Y + size.Height / 2));
 
                         text = "Angle (º)";
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.RightColor.SelectedColor.R, Main.PrintPreviewWindow.RightColor.SelectedColor.G, Main.PrintPreviewWindow.RightColor.SelectedColor.B)), (float)(X + width + 3), (float)(Y + size.Height / 2));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.RightColor.SelectedColor.R, Main.PrintPreviewWindow.RightColor.SelectedColor.G, Main.PrintPreviewWindow.RightColor.SelectedColor.B)), (float)(X + width + 3), (float)(Y + size.Height / 2));
 
                         text = "Length " + (isMetric ? "(m)" : "(ft)");                        
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
 
                         break;
                     case 2:
                         
                         text = "Det. Time / Extra Det. (ms)";
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
 
                         break;
                     case 3:
                         
                         text = "Stemming " + (isMetric ? "(m)" : "(ft)");
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.LeftColor.SelectedColor.R, Main.PrintPreviewWindow.LeftColor.SelectedColor.G, Main.PrintPreviewWindow.LeftColor.SelectedColor.B)), (float)(X - width - size.Width - 3), (float)(Y + size.Height / 2));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.LeftColor.SelectedColor.R, Main.PrintPreviewWindow.LeftColor.SelectedColor.G, Main.PrintPreviewWindow.LeftColor.SelectedColor.B)), (float)(X - width - size.Width - 3), (float)(Y + size.Height / 2));
 
                         text = "Length " + (isMetric ? "(m)" : "(ft)");
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.RightColor.SelectedColor.R, Main.PrintPreviewWindow.RightColor.SelectedColor.G, Main.PrintPreviewWindow.RightColor.SelectedColor.B)), (float)(X + width + 3), (float)(Y + size.Height / 2));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.RightColor.SelectedColor.R, Main.PrintPreviewWindow.RightColor.SelectedColor.G, Main.PrintPreviewWindow.RightColor.SelectedColor.B)), (float)(X + width + 3), (float)(Y + size.Height / 2));
 
                         text = "Charge " + (isMetric ? "(Kg)" : "(Lb)");
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
 
                         break;
                     case 4:
 
                         text = "Radius Crack " + (isMetric ? "(m)" : "(ft)");
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
 
                         break;
                     case 5:
                         
                         text = "Det. Time (ms)";
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
 
                         break;
                     case 6:
                         
                         text = "Angle (º)";
-                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
+                        size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                        gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(X - size.Width / 2), (float)(Y + width + 1 + size.Height));
 
                         break;
                 }
@@ -112,8 +112,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     var y = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 3;
 
                     text = "Crest: ";
-                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, 0, 0, 0)), x, y);
+                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, 0, 0, 0)), x, y);
                     x += size.Width;
                     // The sample line is raised a quarter of the text height so it sits near the
                     // middle of the lowercase letters. It runs from 5 to 50 pt after the label.
@@ -122,8 +122,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     x += 60;
 
                     text = "Toe: ";
-                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, 0, 0, 0)), x, y);
+                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColor.FromArgb(120, 0, 0, 0)), x, y);
                     x += size.Width;
                     gfx.DrawLine(new PdfSharp.Drawing.XPen(PdfSharp.Drawing.XColor.FromArgb(120, 0, 0, 255)), x + 5, y - size.Height / 4, x + 50, y - size.Height / 4);
                 }
@@ -136,8 +136,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The range is inclusive at both ends, matching the "including" wording. The
                     // bounds are shown with two decimals.
                     text = "Between (including) " + Main.getConfiguration().MinAngleHole.ToString("n2") + "º and " + Main.getConfiguration().MaxAngleHole.ToString("n2") + "º";
-                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColors.Green), x, y);
+                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColors.Green), x, y);
                     x += size.Width + 5;
 
                     // The swatch radius is half the text height. Each circle spans from y - height
@@ -150,8 +150,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     x += 4 * width;
 
                     text = "Other values";
-                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options));
-                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColors.Red), x, y);
+                    size = gfx.MeasureString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options));
+                    gfx.DrawString(text, new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options), new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColors.Red), x, y);
                     x += size.Width + 5;
 
                     gfx.DrawEllipse(new PdfSharp.Drawing.XSolidBrush(PdfSharp.Drawing.XColors.Red), (x), y - width * 2, 2 * width, 2 * width);
@@ -173,7 +173,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Empty comments draw nothing.
                 if (!PrintOptions.printComments || Main.BlastInformation.Comments == "") return;
 
-                var font = new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, options);
+                var font = new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, options);
                 var x = page.Width * 0.7;
                 var y = actualLine + font.GetHeight();
                 var text = Main.BlastInformation.Comments;

@@ -210,7 +210,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 (int)dir3.Y),new Point((int)dir4.X,
                 (int)dir4.Y)};
                 //draw north
-                gfx.DrawPolygon(XBrushes.Black, pts1.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, pts1.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 // The label is centred horizontally on the arrow tip and lifted by one unit so it

@@ -1,7 +1,4 @@
 using DevComponents.DotNetBar;
-using Exclusion_Zone;
-using GMap.NET.WindowsForms.Markers;
-using logger;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using NGenerics;
@@ -253,7 +250,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 };
                 if (position == "00")
                 {
-                    gfx.DrawPolygon(XBrushes.Black, points2.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, points2.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 }
 
                 text = "N";
@@ -604,7 +601,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         if (posBHInitialX > hmin - 1 && posBHInitialX < hmax + 1 && posBHInitialY > vmin - 1 &&
                                 posBHInitialY < vmax + 1)
                         {
-                            gfx.DrawString(text, new XFont("Arial", 7, XFontStyle.Regular, options),
+                            gfx.DrawString(text, new XFont("Arial", 7, XFontStyleEx.Regular, options),
                                 new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R,
                                 Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)),
                                 (float)(posBHInitialX - size.Width / 2), (float)(posBHInitialY + radius * 2 + 5));

@@ -14,10 +14,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.Thumbnail;
 using DevComponents.DotNetBar.Ribbon;
-using DevComponents.DotNetBar.Tree;
-using logger.zennevia;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PdfSharp;
@@ -29,8 +26,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Structures;
-using WinFormsGraphicsDevice.Forms;
 using WinFormsGraphicsDevice.Properties;
 using WinFormsGraphicsDevice;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole;
@@ -215,8 +210,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 else if (this.Main.getTerrain().BoreholesList.Count > 3)
                 {
-                    baseX = baseX.RotationXYbyAnyDegrees(Vector3.Zero, PrintOptions.printAzimuthValue);
-                    baseY = baseY.RotationXYbyAnyDegrees(Vector3.Zero, PrintOptions.printAzimuthValue);
+                    baseX = Mathes.RotationXYbyAnyDegrees(baseX, Vector3.Zero, PrintOptions.printAzimuthValue);
+                    baseY = Mathes.RotationXYbyAnyDegrees(baseY, Vector3.Zero, PrintOptions.printAzimuthValue);
                 }
                 float angleWithY = Mathes.angleBetweenVectors(Vector3.UnitY, baseY);
                 // Page Y grows downward, so negating baseY gives the on-page direction of model
@@ -230,7 +225,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 pp1 = pp0 + direction * ((float)page.Height * 0.03f);
                 Vector3 direNV = pp1 - pp0;
                 direNV.Normalize();
-                Vector3 perpendicular = direNV.RotationXYbyAnyDegrees(Vector3.Zero, 90f);
+                Vector3 perpendicular = Mathes.RotationXYbyAnyDegrees(direNV, Vector3.Zero, 90f);
                 Vector3 pp2 = pp0 + perpendicular * ((float)page.Height * 0.002f);
                 Vector3 pp3 = pp0 - perpendicular * ((float)page.Height * 0.002f);
                 List<Point> points2 = new List<Point>
@@ -241,7 +236,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 };
                 if (position == "00")
                 {
-                    this.gfx.DrawPolygon(XBrushes.Black, points2.ToArray(), XFillMode.Alternate);
+                    this.gfx.DrawPolygon(XBrushes.Black, points2.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 }
                 this.text = "N";
                 this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Bold);
@@ -396,13 +391,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // each group form the drawn segment.
                         for (int k = 0; k < this.Main.getTerrain().IsolinesTerrain[j].VertexPositionColorNormal.Count; k += 4)
                         {
-                            Vector3 pos0 = this.Main.getTerrain().IsolinesTerrain[j].VertexPositionColorNormal[k].Position.getPointInNewBase(new List<Vector3>
+                            Vector3 pos0 = Mathes.getPointInNewBase(this.Main.getTerrain().IsolinesTerrain[j].VertexPositionColorNormal[k].Position, new List<Vector3>
                             {
                                 baseX,
                                 baseY,
                                 baseZ
                             }) - displaceZero;
-                            Vector3 pos_2 = this.Main.getTerrain().IsolinesTerrain[j].VertexPositionColorNormal[k + 1].Position.getPointInNewBase(new List<Vector3>
+                            Vector3 pos_2 = Mathes.getPointInNewBase(this.Main.getTerrain().IsolinesTerrain[j].VertexPositionColorNormal[k + 1].Position, new List<Vector3>
                             {
                                 baseX,
                                 baseY,
@@ -431,13 +426,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // segment is drawn.
                     for (int j = 0; j < this.Main.getTerrain().CrestAndToe.Crest.Count - 1; j++)
                     {
-                        Vector3 pos0 = this.Main.getTerrain().CrestAndToe.Crest[j].getPointInNewBase(new List<Vector3>
+                        Vector3 pos0 = Mathes.getPointInNewBase(this.Main.getTerrain().CrestAndToe.Crest[j], new List<Vector3>
                         {
                             baseX,
                             baseY,
                             baseZ
                         }) - displaceZero;
-                        Vector3 pos_2 = this.Main.getTerrain().CrestAndToe.Crest[j + 1].getPointInNewBase(new List<Vector3>
+                        Vector3 pos_2 = Mathes.getPointInNewBase(this.Main.getTerrain().CrestAndToe.Crest[j + 1], new List<Vector3>
                         {
                             baseX,
                             baseY,
@@ -456,13 +451,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                     for (int j = 0; j < this.Main.getTerrain().CrestAndToe.Toe.Count - 1; j++)
                     {
-                        Vector3 pos0 = this.Main.getTerrain().CrestAndToe.Toe[j].getPointInNewBase(new List<Vector3>
+                        Vector3 pos0 = Mathes.getPointInNewBase(this.Main.getTerrain().CrestAndToe.Toe[j], new List<Vector3>
                         {
                             baseX,
                             baseY,
                             baseZ
                         }) - displaceZero;
-                        Vector3 pos_2 = this.Main.getTerrain().CrestAndToe.Toe[j + 1].getPointInNewBase(new List<Vector3>
+                        Vector3 pos_2 = Mathes.getPointInNewBase(this.Main.getTerrain().CrestAndToe.Toe[j + 1], new List<Vector3>
                         {
                             baseX,
                             baseY,
@@ -491,7 +486,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 new List<RectangleF>();
                 foreach (Borehole b in this.Main.getTerrain().BoreholesList)
                 {
-                    Vector3 newpoint = b.Position.getPointInNewBase(new List<Vector3>
+                    Vector3 newpoint = Mathes.getPointInNewBase(b.Position, new List<Vector3>
                     {
                         baseX,
                         baseY,
@@ -564,7 +559,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
                     if (X > xRef - 1.0 && X < maxXGraph + 1.0 && Y > yRef - 1.0 && Y < maxYGraph + 1.0)
                     {
-                        this.gfx.DrawString(this.text, new XFont("Arial", 7.0, XFontStyle.Regular, this.options), new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (double)((float)(X - this.size.Width / 2.0)), (double)((float)(Y + 2.0 * siholes + 5.0)));
+                        this.gfx.DrawString(this.text, new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options), new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (double)((float)(X - this.size.Width / 2.0)), (double)((float)(Y + 2.0 * siholes + 5.0)));
                     }
                 }
                 // Each zone is drawn as a closed outline in its own colour, at low opacity. Its
@@ -582,7 +577,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         zonePen = new XPen(XColor.FromArgb(50, (int)co.R, (int)co.G, (int)co.B), 1.0);
                         zonePen.DashStyle = XDashStyle.Solid;
                         Vector3 cv = Mathes.getCenterOfPoints(vertexpo);
-                        cv = cv.getPointInNewBase(new List<Vector3>
+                        cv = Mathes.getPointInNewBase(cv, new List<Vector3>
                         {
                             baseX,
                             baseY,
@@ -597,13 +592,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // outline.
                         for (int k = 0; k < vertexpo.Count; k++)
                         {
-                            Vector3 pos0 = vertexpo[k % vertexpo.Count].getPointInNewBase(new List<Vector3>
+                            Vector3 pos0 = Mathes.getPointInNewBase(vertexpo[k % vertexpo.Count], new List<Vector3>
                             {
                                 baseX,
                                 baseY,
                                 baseZ
                             }) - displaceZero;
-                            Vector3 pos_2 = vertexpo[(k + 1) % vertexpo.Count].getPointInNewBase(new List<Vector3>
+                            Vector3 pos_2 = Mathes.getPointInNewBase(vertexpo[(k + 1) % vertexpo.Count], new List<Vector3>
                             {
                                 baseX,
                                 baseY,
@@ -624,7 +619,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     new XPen(XColor.FromArgb(100, 220, 220, 220), 0.7).DashStyle = XDashStyle.Solid;
                     for (int j = 0; j < this.Main.getTerrain().GeometricalPoints.Count; j++)
                     {
-                        Vector3 pos0 = this.Main.getTerrain().GeometricalPoints[j].sphere.Position.getPointInNewBase(new List<Vector3>
+                        Vector3 pos0 = Mathes.getPointInNewBase(this.Main.getTerrain().GeometricalPoints[j].sphere.Position, new List<Vector3>
                         {
                             baseX,
                             baseY,
@@ -675,7 +670,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The grid has two families of lines through the page centre. One family is
                     // parallel to the on-page north direction, spaced along the perpendicular
                     // direction; the other is perpendicular to it. The spacing is gridFactor·zoom.
-                    Vector3 directionMeridian = direction.RotationXYbyAnyDegrees(Vector3.Zero, 90f);
+                    Vector3 directionMeridian = Mathes.RotationXYbyAnyDegrees(direction, Vector3.Zero, 90f);
                     // This is the number of lines on each side of the centre needed to span the
                     // page width. Example: a width of 842, zoom 7.2 and spacing 10 give ceil(5.26)
                     // = 6, so m runs from −6 to 6. The same count is used for the vertical
@@ -734,7 +729,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // project's initial coordinates. Example: at zoom 5, a point 50
                                 // points right of centre lies 10 units past displaceZero.X.
                                 Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[0].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[0].Y - YCenter) / (double)zoomAll), 0f);
-                                newCoor = newCoor.getPointInCanonicBase(new List<Vector3>
+                                newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
                                     baseY,
@@ -755,7 +750,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             else
                             {
                                 Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[1].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[1].Y - YCenter) / (double)zoomAll), 0f);
-                                newCoor = newCoor.getPointInCanonicBase(new List<Vector3>
+                                newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
                                     baseY,
@@ -809,7 +804,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             if (twoPoints[0].X < twoPoints[1].X)
                             {
                                 Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[0].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[0].Y - YCenter) / (double)zoomAll), 0f);
-                                newCoor = newCoor.getPointInCanonicBase(new List<Vector3>
+                                newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
                                     baseY,
@@ -830,7 +825,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             else
                             {
                                 Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[1].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[1].Y - YCenter) / (double)zoomAll), 0f);
-                                newCoor = newCoor.getPointInCanonicBase(new List<Vector3>
+                                newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
                                     baseY,

@@ -14,7 +14,6 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using PdfSharp.Drawing.Layout;
 using System.Xml.XPath;
-using RFID_dll.Model;
 using ClosedXML.Excel.Drawings;
 using System.Windows.Forms;
 namespace WinFormsGraphicsDevice.Class.SaveFiles
@@ -285,7 +284,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 };
                 if (position == "00")
                 {
-                    gfx.DrawPolygon(XBrushes.Black, arrowDir.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, arrowDir.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 }
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);

@@ -1,4 +1,3 @@
-using netDxf.Header;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -6,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.Fences.Class;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
@@ -24,7 +22,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             try
             {
                 //--> GET ALL THE HOLES
-                List<Borehole.Borehole> BoreholeSelected = this.Main.getTerrain().BoreholesList.OrderBy(x => x.Number).ToList();
+                List<Elements_Class.Borehole.Borehole> BoreholeSelected = this.Main.getTerrain().BoreholesList.OrderBy(x => x.Number).ToList();
 
                 //---- SI HAY QUE FILTRAR POR LOS QUE SOLO TIENEN DATOS DE BORETRAK
                 if (PrintOptions.printDrillerReportOnlyDeviationInformation) BoreholeSelected = BoreholeSelected.Where(x => x.BoretrackMeasure.Count > 0).ToList();

@@ -12,12 +12,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Images;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Clustering.Borehole;
-using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Solver.Explosives;
-using WinFormsGraphicsDevice.Forms;
 using Color = Microsoft.Xna.Framework.Color;
 using DashStyle = PdfSharp.Drawing.XDashStyle;
 using Matrix = Microsoft.Xna.Framework.Matrix;
@@ -223,7 +219,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Vertices are truncated to whole points for DrawPolygon, so the arrow can be off
                 // by up to one point.
                 List<Point> arrow = new List<Point> { new Point((int)endN.X, (int)endN.Y), new Point((int)tipReta1.X, (int)tipReta1.Y), new Point((int)tipReta2.X, (int)tipReta2.Y) };
-                gfx.DrawPolygon(XBrushes.Black, arrow.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, arrow.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 Vector3 textN = endN + new Vector3((float)(-size.Width / 2), (float)(-1), 0);
@@ -297,7 +293,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 double widthD = (page.Width * 0.9) * 0.95;
                 double height = (page.Height);
-                double yAux = fontCalibri8Regular.GetHeight();
+                double yAuxPage = fontCalibri8Regular.GetHeight();
                 double legendY = (page.Height);
                 double drillingPlanY = actualLine;
                 // Page points per metre. The plan is first fitted to 95% of the frame width, 90%
@@ -313,7 +309,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     double widthDAux = (page.Width * 0.9) * ratio;
                     height = (page.Height);
-                    yAux = fontCalibri8Regular.GetHeight();
+                    yAuxPage = fontCalibri8Regular.GetHeight();
                     legendY = (page.Height);
                     drillingPlanY = actualLine;
                     ratio -= 0.01;
@@ -592,7 +588,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), legendPosX, legendPosY, legendPosX + 30, legendPosY);
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, legendDetonator.Color.R, legendDetonator.Color.G, legendDetonator.Color.B), 0.5), legendPosX, legendPosY, legendPosX + 30, legendPosY);
                         text = string.Format("{0:0}", legendDetonator.TimeSurface);
-                        XFont legendFont = new XFont("Arial", 7, XFontStyle.Regular, options);
+                        XFont legendFont = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         size = gfx.MeasureString(text, legendFont);
                         // The circle radius is half the larger text dimension plus 20%, so the
                         // delay digits fit inside.
@@ -732,7 +728,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 gfx.DrawLine(new XPen(XColor.FromArgb(50, pathAux[0].color.R, pathAux[0].color.G, pathAux[0].color.B), 0.5), x, y, x + 30, y);
 
                                 text = pathAux[0].PathLabel;
-                                XFont fo = new XFont("Arial", 7, XFontStyle.Regular, options);
+                                XFont fo = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                                 size = gfx.MeasureString(text, fo);
                                 double q = Math.Max(size.Width, size.Height) / 2 * 1.2;
                                 gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, pathAux[0].color.R, pathAux[0].color.G, pathAux[0].color.B)), x + 30, y - q, 2 * q, 2 * q);
@@ -819,7 +815,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         size = gfx.MeasureString(string.Format("{0:#,0}", conns[i].Detonator.TimeSurface), fontArial6Regular);
                         // The connector font size follows a user setting: 1 gives 6 pt, 2 gives 8
                         // pt, anything else 10 pt.
-                        XFont font1 = new XFont("Arial", this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyle.Regular, options);
+                        XFont font1 = new XFont("Arial", this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyleEx.Regular, options);
                         var x1 = this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10;
                         // The first overlap box is measured with the 6 pt font whatever size is
                         // chosen.
@@ -831,7 +827,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         while (listOfVectorsInWhichConnectorTimeWasWrite.Any(x => x.IntersectsWith(tempRec)) && x1 > 4)
                         {
                             x1--;
-                            font1 = new XFont("Arial", x1, XFontStyle.Regular, options);
+                            font1 = new XFont("Arial", x1, XFontStyleEx.Regular, options);
                             size = gfx.MeasureString(text, font1);
                             tempRec = new RectangleF((float)(cAux2.X / 2 + cAux.X / 2), (float)(cAux2.Y / 2 + cAux.Y / 2 - 1), (float)size.Width, (float)size.Height);
                         }

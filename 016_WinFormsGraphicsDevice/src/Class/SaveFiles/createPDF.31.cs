@@ -1,7 +1,5 @@
-using DotSpatial.Projections;
 using Microsoft.Xna.Framework;
 using NGenerics.DataStructures.Mathematical;
-using NGenerics.DataStructures.Trees;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Security;
@@ -18,10 +16,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Images;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.HelpForms.ToolTips.Tools.General;
 using Borehole = WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
@@ -193,7 +189,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 p4 = p1 - perpen * (float)(page.Height * 0.002);
                 // The "N" is centred on the arrow tip, 1 point above it.
                 List<System.Drawing.Point> destinationPoints = new List<System.Drawing.Point> { new System.Drawing.Point((int)p2.X, (int)p2.Y), new System.Drawing.Point((int)p3.X, (int)p3.Y), new System.Drawing.Point((int)p4.X, (int)p4.Y) };
-                gfx.DrawPolygon(XBrushes.Black, destinationPoints.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, destinationPoints.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 Vector3 t1 = p2 + new Vector3((float)(-size.Width / 2), -1, 0);
@@ -286,7 +282,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Every layer below repeats the same mapping. It moves the point to the
                     // rotated base, subtracts basePoint, multiplies by scale, adds px, and
                     // subtracts from py because page Y points down.
-                    XPen shadownpen = new XPen(System.Drawing.Color.FromArgb(100, 220, 220, 220), 0.7);
+                    XPen shadownpen = new XPen(XColor.FromArgb(100, 220, 220, 220), 0.7);
                     shadownpen.DashStyle = XDashStyle.Solid;
                     for (int i = 0; i < Main.getTerrain().IsolinesTerrain.Count; i++)
                     {
@@ -337,7 +333,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                         if (v1px > page.Width * 0.05 && v1px < page.Width * 0.95 && v2px > page.Width * 0.05 && v2px < page.Width * 0.95 && v1py > actualLine && v1py < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 && v2py > actualLine && v2py < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2)
                         {
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(120, XColors.Red.R, XColors.Red.G, XColors.Red.B), 1), v1px, v1py, v2px, v2py);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Red.R, XColors.Red.G, XColors.Red.B), 1), v1px, v1py, v2px, v2py);
                         }
 
 
@@ -360,7 +356,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                         if (v1px > page.Width * 0.05 && v1px < page.Width * 0.95 && v2px > page.Width * 0.05 && v2px < page.Width * 0.95 && v1py > actualLine && v1py < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 && v2py > actualLine && v2py < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2)
                         {
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(120, XColors.Blue.R, XColors.Blue.G, XColors.Blue.B), 1), v1px, v1py, v2px, v2py);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Blue.R, XColors.Blue.G, XColors.Blue.B), 1), v1px, v1py, v2px, v2py);
                         }
                     }
                 }
@@ -384,7 +380,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             // The pen takes the isoline's own colour at alpha 100. It is rebuilt
                             // for every segment of that line.
-                            XPen xp = new XPen(System.Drawing.Color.FromArgb(100, Main.getTerrain().Isolines[i].Color.R,
+                            XPen xp = new XPen(XColor.FromArgb(100, Main.getTerrain().Isolines[i].Color.R,
                                 Main.getTerrain().Isolines[i].Color.G, Main.getTerrain().Isolines[i].Color.B), 0.5);
                             xp.DashStyle = XDashStyle.Solid;
                             if (v1px > page.Width * 0.05 && v1px < page.Width * 0.95 && v2px > page.Width * 0.05 && v2px < page.Width * 0.95 && v1py > actualLine && v1py < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 && v2py > actualLine && v2py < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2)
@@ -438,13 +434,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (Main.EditPath.Connections.Any(cp => cp.b1.Number == b.Number || cp.b2.Number == b.Number) && PrintOptions.printElectronicPath)
                     {
                         Microsoft.Xna.Framework.Color ct = Main.EditPath.Connections.First(cp => cp.b1.Number == b.Number || cp.b2.Number == b.Number).color;
-                        gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(100, ct.R, ct.G, ct.B)), (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, ct.R, ct.G, ct.B)), (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
                     }
                     else
                     {
                         if (b.Type != Borehole.Borehole.typeOfBorehole.Ghost)
                         {
-                            gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(100, color.R, color.G, color.B)), (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
+                            gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, color.R, color.G, color.B)), (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
                         }
                         else
                         {
@@ -488,8 +484,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     // A 1 pt translucent black line goes under a 0.5 pt line in the detonator
                     // colour, which gives a dark edge around the coloured line.
-                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
-                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
 
 
                     // Arrowheads are 0.5 by 0.2 map units scaled to paper. They are held at no
@@ -512,11 +508,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Borehole2.
                     Vector3 pA = point2curved - (diff * (float)arrowSize) + (left * (float)arrowSizeSmall);
                     Vector3 pB = point2curved - (diff * (float)arrowSize) - (left * (float)arrowSizeSmall);
-                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pA.X, pA.Y, point2curved.X, point2curved.Y);
-                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pB.X, pB.Y, point2curved.X, point2curved.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pA.X, pA.Y, point2curved.X, point2curved.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pB.X, pB.Y, point2curved.X, point2curved.Y);
 
-                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pA.X, pA.Y, point2curved.X, point2curved.Y);
-                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pB.X, pB.Y, point2curved.X, point2curved.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pA.X, pA.Y, point2curved.X, point2curved.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pB.X, pB.Y, point2curved.X, point2curved.Y);
 
 
                 }
@@ -547,20 +543,20 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         Detonator act = templ[i];
 
-                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
-                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, act.Color.R, act.Color.G, act.Color.B), 0.5), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
+                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
+                        gfx.DrawLine(new XPen(XColor.FromArgb(50, act.Color.R, act.Color.G, act.Color.B), 0.5), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
                         // The delay is shown rounded to a whole number, with no thousands
                         // separator.
                         string msgCharge = string.Format("{0:0}", act.TimeSurface);
-                        XFont f = new XFont("Arial", 7, XFontStyle.Regular, options);
+                        XFont f = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         XSize measurMain = gfx.MeasureString(msgCharge, f);
                         // The circle diameter is 1.2 × the larger text dimension, so the number
                         // fits inside.
                         double distan = Math.Max(measurMain.Width, measurMain.Height) / 2 * 1.2;
-                        gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(50, act.Color.R, act.Color.G, act.Color.B)), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
-                        gfx.DrawEllipse(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, act.Color.R, act.Color.G, act.Color.B)), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
+                        gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
 
-                        gfx.DrawString(msgCharge, f, new XSolidBrush(System.Drawing.Color.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
+                        gfx.DrawString(msgCharge, f, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
        currentXPosition + 30 + distan - measurMain.Width / 2, currentYPosition + measurMain.Height / 3.5);
                         currentXPosition += 30 + 2 * distan + 10;
                         // The row stops once the next entry could run past 80% of page width. The
@@ -619,8 +615,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                         XColor lineColor = XColor.FromArgb(alltheconnectionFor[lll].color.R, alltheconnectionFor[lll].color.G, alltheconnectionFor[lll].color.B);
 
-                                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
-                                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
 
 
                                         double arrowSize = 0.5 * scale;
@@ -637,11 +633,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         }
                                         Vector3 pA = point2curved - (diff * (float)arrowSize) + (left * (float)arrowSizeSmall);
                                         Vector3 pB = point2curved - (diff * (float)arrowSize) - (left * (float)arrowSizeSmall);
-                                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pA.X, pA.Y, point2curved.X, point2curved.Y);
-                                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pB.X, pB.Y, point2curved.X, point2curved.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pA.X, pA.Y, point2curved.X, point2curved.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pB.X, pB.Y, point2curved.X, point2curved.Y);
 
-                                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pA.X, pA.Y, point2curved.X, point2curved.Y);
-                                        gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pB.X, pB.Y, point2curved.X, point2curved.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pA.X, pA.Y, point2curved.X, point2curved.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pB.X, pB.Y, point2curved.X, point2curved.Y);
                                     }
                                 }
                                 else
@@ -665,8 +661,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                     XColor lineColor = XColor.FromArgb(alltheconnectionFor[lll].color.R, alltheconnectionFor[lll].color.G, alltheconnectionFor[lll].color.B);
 
-                                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
-                                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), point1curved.X, point1curved.Y, point2curved.X, point2curved.Y);
 
 
                                     double arrowSize = 0.5 * scale;
@@ -683,11 +679,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     }
                                     Vector3 pA = point2curved - (diff * (float)arrowSize) + (left * (float)arrowSizeSmall);
                                     Vector3 pB = point2curved - (diff * (float)arrowSize) - (left * (float)arrowSizeSmall);
-                                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pA.X, pA.Y, point2curved.X, point2curved.Y);
-                                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pB.X, pB.Y, point2curved.X, point2curved.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pA.X, pA.Y, point2curved.X, point2curved.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pB.X, pB.Y, point2curved.X, point2curved.Y);
 
-                                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pA.X, pA.Y, point2curved.X, point2curved.Y);
-                                    gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pB.X, pB.Y, point2curved.X, point2curved.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pA.X, pA.Y, point2curved.X, point2curved.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B), 0.5), pB.X, pB.Y, point2curved.X, point2curved.Y);
 
                                 }
 
@@ -698,26 +694,26 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // row fills are neither listed nor drawn.
                             double currentYPosition = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 10 - fontCalibri10Regular.GetHeight();
 
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(50, alltheconnectionFor.First().color.R, alltheconnectionFor.First().color.G, alltheconnectionFor.First().color.B), 0.5), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(50, alltheconnectionFor.First().color.R, alltheconnectionFor.First().color.G, alltheconnectionFor.First().color.B), 0.5), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
                             string msgCharge = alltheconnectionFor.First().PathLabel;
-                            XFont f = new XFont("Arial", 7, XFontStyle.Regular, options);
+                            XFont f = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                             XSize measurMain = gfx.MeasureString(msgCharge, f);
                             double distan = Math.Max(measurMain.Width, measurMain.Height) / 2 * 1.2;
-                            gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(50, alltheconnectionFor.First().color.R, alltheconnectionFor.First().color.G, alltheconnectionFor.First().color.B)), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
-                            gfx.DrawEllipse(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
-                            gfx.DrawString(msgCharge, f, new XSolidBrush(System.Drawing.Color.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
+                            gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, alltheconnectionFor.First().color.R, alltheconnectionFor.First().color.G, alltheconnectionFor.First().color.B)), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
+                            gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), currentXPosition + 30, currentYPosition - distan, 2 * distan, 2 * distan);
+                            gfx.DrawString(msgCharge, f, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
 currentXPosition + 30 + distan - measurMain.Width / 2, currentYPosition + measurMain.Height / 3.5);
                             // The PU number is zero-padded to 4 digits, for example 7 → "PU:
                             // 0007". 0 means none and prints "NO PU: ".
                             if (alltheconnectionFor.First().PU != 0)
                             {
-                                gfx.DrawString("PU: " + alltheconnectionFor.First().PU.ToString("D4"), f, new XSolidBrush(System.Drawing.Color.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
+                                gfx.DrawString("PU: " + alltheconnectionFor.First().PU.ToString("D4"), f, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
                                      currentXPosition, currentYPosition - 3);
                             }
                             else
                             {
-                                gfx.DrawString("NO PU: ", f, new XSolidBrush(System.Drawing.Color.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
+                                gfx.DrawString("NO PU: ", f, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
 currentXPosition, currentYPosition - 3);
                             }
 
@@ -761,7 +757,7 @@ currentXPosition, currentYPosition - 3);
                         XSize measurMain = gfx.MeasureString(string.Format("{0:#,0}", connectionsall[i].Detonator.TimeSurface), fontArial6Regular);
 
                         // labelConnectorSize 1 → 6 pt, 2 → 8 pt, any other value → 10 pt.
-                        XFont fMain = new XFont("Arial", (this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10), XFontStyle.Regular, options);
+                        XFont fMain = new XFont("Arial", (this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10), XFontStyleEx.Regular, options);
                         System.Drawing.RectangleF tempRec = new System.Drawing.RectangleF((float)(point1curved.X / 2 + point2curved.X / 2), (float)(point1curved.Y / 2 + point2curved.Y / 2 - 1), (float)measurMain.Width, (float)measurMain.Height);
 
                         int sizer = (this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10);
@@ -772,7 +768,7 @@ currentXPosition, currentYPosition - 3);
                         while (used.Any(x => x.IntersectsWith(tempRec)) && sizer > 4)
                         {
                             sizer--;
-                            fMain = new XFont("Arial", sizer, XFontStyle.Regular, options);
+                            fMain = new XFont("Arial", sizer, XFontStyleEx.Regular, options);
                             measurMain = gfx.MeasureString(msgCharge, fMain);
                             tempRec = new System.Drawing.RectangleF((float)(point1curved.X / 2 + point2curved.X / 2), (float)(point1curved.Y / 2 + point2curved.Y / 2 - 1), (float)measurMain.Width, (float)measurMain.Height);
                         }
@@ -784,10 +780,10 @@ currentXPosition, currentYPosition - 3);
                         // The circle radius is 0.6 × the larger text dimension, so the circle just
                         // encloses the label.
                         double distan = Math.Max(measurMain.Height, measurMain.Width) * 0.6;
-                        gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(50, lineColor.R, lineColor.G, lineColor.B)), (float)point1curved.X / 2 + point2curved.X / 2 - distan, (float)point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
-                        gfx.DrawEllipse(new XPen(System.Drawing.Color.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), (float)point1curved.X / 2 + point2curved.X / 2 - distan, (float)point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B)), (float)point1curved.X / 2 + point2curved.X / 2 - distan, (float)point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
+                        gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), (float)point1curved.X / 2 + point2curved.X / 2 - distan, (float)point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
 
-                        gfx.DrawString(string.Format("{0:#,0}", connectionsall[i].Detonator.TimeSurface), fMain, new XSolidBrush(System.Drawing.Color.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
+                        gfx.DrawString(string.Format("{0:#,0}", connectionsall[i].Detonator.TimeSurface), fMain, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
 (float)point1curved.X / 2 + point2curved.X / 2 - measurMain.Width / 2, (float)point1curved.Y / 2 + point2curved.Y / 2 + measurMain.Height / 3.5);
 
 
@@ -852,7 +848,7 @@ currentXPosition, currentYPosition - 3);
                         {
                             // The time is centred under the hole, below twice the radius.
                             size = gfx.MeasureString(text, fontMain);
-                            gfx.DrawString(text, fontMain, new XSolidBrush(System.Drawing.Color.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R,
+                            gfx.DrawString(text, fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R,
                                 Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(x - size.Width / 2), (float)(y + 2 * r + size.Height / 2));
                         }
                         for (int i = 0; i < b.Deck.Count; i++)
@@ -904,7 +900,7 @@ currentXPosition, currentYPosition - 3);
                                     size = gfx.MeasureString(text, fontMain);
                                     // Each deck's label sits 0.8 of a line height below the
                                     // previous one, under the main-charge label.
-                                    gfx.DrawString(text, fontMain, new XSolidBrush(System.Drawing.Color.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R,
+                                    gfx.DrawString(text, fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R,
                                         Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(x - size.Width / 2), (float)(y + 2 * r + size.Height / 2 + size.Height * 0.8 * (i + 1)));
                                 }
                             }
@@ -914,11 +910,11 @@ currentXPosition, currentYPosition - 3);
                         // ticks from 1.5r to 2.5r along the page axes.
                         if (b.FirstBorehole)
                         {
-                            gfx.DrawEllipse(new XPen(System.Drawing.Color.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), (float)x - r * 2, (float)y - r * 2, (float)4 * r, (float)4 * r);
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x, y - 2.5 * r, x, y - 1.5 * r);
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x, y + 2.5 * r, x, y + 1.5 * r);
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x - 2.5 * r, y, x - 1.5 * r, y);
-                            gfx.DrawLine(new XPen(System.Drawing.Color.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x + 2.5 * r, y, x + 1.5 * r, y);
+                            gfx.DrawEllipse(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), (float)x - r * 2, (float)y - r * 2, (float)4 * r, (float)4 * r);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x, y - 2.5 * r, x, y - 1.5 * r);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x, y + 2.5 * r, x, y + 1.5 * r);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x - 2.5 * r, y, x - 1.5 * r, y);
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x + 2.5 * r, y, x + 1.5 * r, y);
                         }
                     }
                 }
@@ -927,7 +923,7 @@ currentXPosition, currentYPosition - 3);
                 {
                     if (masterCombobox != 0)
                     {
-                        XPen thecolor = new XPen(System.Drawing.Color.FromArgb(100, 220, 220, 220), 0.7);
+                        XPen thecolor = new XPen(XColor.FromArgb(100, 220, 220, 220), 0.7);
                         thecolor.DashStyle = XDashStyle.Solid;
 
                         // This loop runs once, for the selected zone only.
@@ -936,7 +932,7 @@ currentXPosition, currentYPosition - 3);
                             List<Vector3> c = Main.getTerrain().GeometricalZone[i].Drawpoints.Select(x => x.sphere.Position).ToList();
                             Microsoft.Xna.Framework.Color originalN = Main.getTerrain().GeometricalZone[i].mycolor;
 
-                            thecolor = new XPen(System.Drawing.Color.FromArgb(50, originalN.R, originalN.G, originalN.B), 1);
+                            thecolor = new XPen(XColor.FromArgb(50, originalN.R, originalN.G, originalN.B), 1);
                             thecolor.DashStyle = XDashStyle.Solid;
 
                             Vector3 fixedPoint = Mathes.getCenterOfPoints(c);
@@ -950,7 +946,7 @@ currentXPosition, currentYPosition - 3);
                             size = gfx.MeasureString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular);
                             // The label is centred horizontally on the centre point that
                             // getCenterOfPoints returns for the zone's points.
-                            gfx.DrawString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular, new XSolidBrush(System.Drawing.Color.FromArgb(50, originalN.R, originalN.G, originalN.B)), fixedPx - size.Width / 2, fixedPy);
+                            gfx.DrawString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, originalN.R, originalN.G, originalN.B)), fixedPx - size.Width / 2, fixedPy);
 
                             // The modulo closes the zone outline back to its first point. These
                             // lines are not limited to the frame.
@@ -977,13 +973,13 @@ currentXPosition, currentYPosition - 3);
                     }
                     else
                     {
-                        XPen thecolor = new XPen(System.Drawing.Color.FromArgb(100, 220, 220, 220), 0.7);
+                        XPen thecolor = new XPen(XColor.FromArgb(100, 220, 220, 220), 0.7);
                         thecolor.DashStyle = XDashStyle.Solid;
                         for (int i = 0; i < Main.getTerrain().GeometricalZone.Count; i++)
                         {
                             List<Vector3> c = Main.getTerrain().GeometricalZone[i].Drawpoints.Select(x => x.sphere.Position).ToList();
                             Microsoft.Xna.Framework.Color originalN = Main.getTerrain().GeometricalZone[i].mycolor;
-                            thecolor = new XPen(System.Drawing.Color.FromArgb(50, originalN.R, originalN.G, originalN.B), 1);
+                            thecolor = new XPen(XColor.FromArgb(50, originalN.R, originalN.G, originalN.B), 1);
                             thecolor.DashStyle = XDashStyle.Solid;
 
                             Vector3 fixedPoint = Mathes.getCenterOfPoints(c);
@@ -995,7 +991,7 @@ currentXPosition, currentYPosition - 3);
                             double fixedPy = py - fixedPointScal.Y;
 
                             size = gfx.MeasureString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular);
-                            gfx.DrawString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular, new XSolidBrush(System.Drawing.Color.FromArgb(50, originalN.R, originalN.G, originalN.B)), fixedPx - size.Width / 2, fixedPy);
+                            gfx.DrawString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, originalN.R, originalN.G, originalN.B)), fixedPx - size.Width / 2, fixedPy);
 
                             for (int z = 0; z < c.Count; z++)
                             {
@@ -1020,7 +1016,7 @@ currentXPosition, currentYPosition - 3);
                 {
                     if (masterCombobox != 0)
                     {
-                        XPen thecolor = new XPen(System.Drawing.Color.FromArgb(100, 220, 220, 220), 0.7);
+                        XPen thecolor = new XPen(XColor.FromArgb(100, 220, 220, 220), 0.7);
                         thecolor.DashStyle = XDashStyle.Solid;
 
                         // Point filtering uses the zone's points list, not Drawpoints, and needs
@@ -1043,7 +1039,7 @@ currentXPosition, currentYPosition - 3);
                                     // The point radius comes straight from configuration in page
                                     // units and does not follow the map scale.
                                     double fixedRP = Main.getConfiguration().RadioGeometricalZonePrint;
-                                    gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(80, 232, 68, 0)), fixedPx - fixedRP, fixedPy - fixedRP, 2 * fixedRP, 2 * fixedRP);
+                                    gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, 232, 68, 0)), fixedPx - fixedRP, fixedPy - fixedRP, 2 * fixedRP, 2 * fixedRP);
 
                                 }
                             }
@@ -1052,7 +1048,7 @@ currentXPosition, currentYPosition - 3);
                     }
                     else
                     {
-                        XPen thecolor = new XPen(System.Drawing.Color.FromArgb(100, 220, 220, 220), 0.7);
+                        XPen thecolor = new XPen(XColor.FromArgb(100, 220, 220, 220), 0.7);
                         thecolor.DashStyle = XDashStyle.Solid;
 
                         for (int i = 0; i < Main.getTerrain().GeometricalPoints.Count; i++)
@@ -1065,7 +1061,7 @@ currentXPosition, currentYPosition - 3);
                                 double fixedPy = py - fixedPointScal.Y;
 
                                 double fixedRP = Main.getConfiguration().RadioGeometricalZonePrint;
-                                gfx.DrawEllipse(new XSolidBrush(System.Drawing.Color.FromArgb(80, 232, 68, 0)), fixedPx - fixedRP, fixedPy - fixedRP, 2 * fixedRP, 2 * fixedRP);
+                                gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, 232, 68, 0)), fixedPx - fixedRP, fixedPy - fixedRP, 2 * fixedRP, 2 * fixedRP);
 
                             }
                         }
@@ -1103,7 +1099,7 @@ currentXPosition, currentYPosition - 3);
                     // so lines −6…6.
                     int minCount = (int)Math.Ceiling(page.Width * 0.9 / scale / gridSize / 2);
 
-                    XPen thecolor = new XPen(System.Drawing.Color.FromArgb(100, System.Drawing.Color.LightBlue.R, System.Drawing.Color.LightBlue.G, System.Drawing.Color.LightBlue.B), 1);
+                    XPen thecolor = new XPen(XColor.FromArgb(100, System.Drawing.Color.LightBlue.R, System.Drawing.Color.LightBlue.G, System.Drawing.Color.LightBlue.B), 1);
                     thecolor.DashStyle = XDashStyle.Dash;
 
                     // v1–v4 are the frame corners: top-left, bottom-left, top-right, bottom-right.

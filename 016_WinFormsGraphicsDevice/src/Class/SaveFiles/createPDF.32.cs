@@ -11,12 +11,8 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Surpac;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
-using GMap.NET.WindowsForms;
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.Class.Electronic;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
@@ -196,7 +192,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 };
                 gfx.DrawPolygon(
                 XBrushes.Black,
-                poly.ToArray(),
+                poly.Select(point => new XPoint(point.X, point.Y)).ToArray(),
                 XFillMode.Alternate);
                 /// desenhar o N;
                 string s = "N";
@@ -515,7 +511,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, ccc.Color.R, ccc.Color.G, ccc.Color.B), 0.5), positionX, positionY, positionX + 30, positionY);
 
                         string labelConnector = String.Format("{0:0}", (double)ccc.TimeSurface);
-                        var fontRelay0 = new XFont("Arial", 7, XFontStyle.Regular, options);
+                        var fontRelay0 = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         var sizeRelay0 = gfx.MeasureString(labelConnector, fontRelay0);
                         var diameterRelay0 = Math.Max(sizeRelay0.Width, sizeRelay0.Height) / 2 * 1.2;
                         gfx.DrawEllipse(
@@ -649,7 +645,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             gfx.DrawLine(new XPen(XColor.FromArgb(50, con.First().color.R, con.First().color.G, con.First().color.B), 0.5), positionX, positionY, positionX + 30, positionY);
 
                             string labelConnector = con.First().PathLabel;
-                            var fontRelay0 = new XFont("Arial", 7, XFontStyle.Regular, options);
+                            var fontRelay0 = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                             var sizeRelay0 = gfx.MeasureString(labelConnector, fontRelay0);
                             var diameterRelay0 = Math.Max(sizeRelay0.Width, sizeRelay0.Height) / 2 * 1.2;
                             gfx.DrawEllipse(
@@ -738,7 +734,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         labelSize = (gfx.MeasureString(String.Format("{0:#,0}", (double)temp_connections[c].Detonator.TimeSurface), fontArial6Regular));
                         // Label size setting 1 gives 6 points, 2 gives 8, and any other value
                         // gives 10.
-                        var fontRelay0 = new XFont("Arial", this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyle.Regular, options);
+                        var fontRelay0 = new XFont("Arial", this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyleEx.Regular, options);
                         var tempRec = new RectangleF((float)(print_pp1.X / 2 + print_pp2.X / 2), (float)(print_pp1.Y / 2 + print_pp2.Y / 2) - 1, (float)(labelSize.Width), (float)(labelSize.Height));
                         var fontsize = this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10;
                         labelSize = gfx.MeasureString(labelConnector, fontRelay0);
@@ -748,7 +744,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         while (LabelConnectorWTemShapesToDetonator.Any(x => x.IntersectsWith(tempRec)) && fontsize > 4)
                         {
                             fontsize -= 1;
-                            fontRelay0 = new XFont("Arial", fontsize, XFontStyle.Regular, options);
+                            fontRelay0 = new XFont("Arial", fontsize, XFontStyleEx.Regular, options);
                             labelSize = gfx.MeasureString(labelConnector, fontRelay0);
                             tempRec = new RectangleF((float)(print_pp1.X / 2 + print_pp2.X / 2), (float)(print_pp1.Y / 2 + print_pp2.Y / 2) - 1, (float)(labelSize.Width), (float)(labelSize.Height));
                         }

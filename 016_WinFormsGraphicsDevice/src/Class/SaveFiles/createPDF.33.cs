@@ -13,7 +13,6 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using WinFormsGraphicsDevice.Class.Drawing;
 using System.Drawing;
 using Point = System.Drawing.Point;
 
@@ -164,7 +163,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // System.Drawing.Point.
                 List<System.Drawing.Point> myPts = new List<System.Drawing.Point>() { new System.Drawing.Point((int)tipN.X, (int)tipN.Y), new System.Drawing.Point((int)leftFoot.X, (int)leftFoot.Y), new System.Drawing.Point((int)rightFoot.X, (int)rightFoot.Y) };
 
-                gfx.DrawPolygon(XBrushes.Black, myPts.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, myPts.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 Vector3 tNPosition = tipN + new Vector3((float)-size.Width / 2, -1, 0);

@@ -17,10 +17,8 @@ using System.Net.NetworkInformation;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
-using WinFormsGraphicsDevice.Class.Enums;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Reports;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
@@ -191,7 +189,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The triangle's vertices are truncated to integer points, so at small page sizes
                 // the arrow can look slightly off its exact direction.
                 List<System.Drawing.Point> list = new List<System.Drawing.Point>() { new System.Drawing.Point((int)centerB.X, (int)centerB.Y), new System.Drawing.Point((int)pointTriangle1.X, (int)pointTriangle1.Y), new System.Drawing.Point((int)pointTriangle2.X, (int)pointTriangle2.Y) };
-                gfx.DrawPolygon(XBrushes.Black, list.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, list.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 // "N" is centred horizontally on the arrow tip and raised one unit.

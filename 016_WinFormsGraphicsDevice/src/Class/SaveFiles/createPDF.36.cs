@@ -226,7 +226,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					bool drawNorthArrow = position == "00";
 					if (drawNorthArrow)
 					{
-						this.gfx.DrawPolygon(XBrushes.Black, arrowPoints.ToArray(), XFillMode.Alternate);
+						this.gfx.DrawPolygon(XBrushes.Black, arrowPoints.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 					}
 					this.text = "N";
 					this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Bold);
@@ -617,7 +617,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), legendX, legendY, legendX + 30.0, legendY);
 							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)detonator.Color.R, (int)detonator.Color.G, (int)detonator.Color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
 							this.text = string.Format("{0:0}", detonator.TimeSurface);
-							XFont legendFont = new XFont("Arial", 7.0, XFontStyle.Regular, this.options);
+							XFont legendFont = new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options);
 							this.size = this.gfx.MeasureString(this.text, legendFont);
 							double legendRadius = Math.Max(this.size.Width, this.size.Height) / 2.0 * 1.2;
 							this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)detonator.Color.R, (int)detonator.Color.G, (int)detonator.Color.B)), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
@@ -708,7 +708,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), legendX, legendY, legendX + 30.0, legendY);
 									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathConnections.First<connectionPath>().color.R, (int)pathConnections.First<connectionPath>().color.G, (int)pathConnections.First<connectionPath>().color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
 									this.text = pathConnections.First<connectionPath>().PathLabel;
-									XFont legendFont = new XFont("Arial", 7.0, XFontStyle.Regular, this.options);
+									XFont legendFont = new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options);
 									this.size = this.gfx.MeasureString(this.text, legendFont);
 									double legendRadius = Math.Max(this.size.Width, this.size.Height) / 2.0 * 1.2;
 									this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)pathConnections.First<connectionPath>().color.R, (int)pathConnections.First<connectionPath>().color.G, (int)pathConnections.First<connectionPath>().color.B)), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
@@ -763,14 +763,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							XColor detonatorColor = XColor.FromArgb((int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.R, (int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.G, (int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.B);
 							this.text = string.Format("{0:#,0}", this.Main.getTerrain().ListConnections[connectionIndex].Detonator.TimeSurface);
 							this.size = this.gfx.MeasureString(string.Format("{0:#,0}", this.Main.getTerrain().ListConnections[connectionIndex].Detonator.TimeSurface), this.fontArial6Regular);
-							XFont labelFont = new XFont("Arial", (double)((this.Main.PrintPreviewWindow.labelConnectorSize == 1) ? 6 : ((this.Main.PrintPreviewWindow.labelConnectorSize == 2) ? 8 : 10)), XFontStyle.Regular, this.options);
+							XFont labelFont = new XFont("Arial", (double)((this.Main.PrintPreviewWindow.labelConnectorSize == 1) ? 6 : ((this.Main.PrintPreviewWindow.labelConnectorSize == 2) ? 8 : 10)), XFontStyleEx.Regular, this.options);
 							System.Drawing.RectangleF tempRec = new System.Drawing.RectangleF(lineStart.X / 2f + lineEnd.X / 2f, lineStart.Y / 2f + lineEnd.Y / 2f - 1f, (float)this.size.Width, (float)this.size.Height);
 							int fontSize = (this.Main.PrintPreviewWindow.labelConnectorSize == 1) ? 6 : ((this.Main.PrintPreviewWindow.labelConnectorSize == 2) ? 8 : 10);
 							this.size = this.gfx.MeasureString(this.text, labelFont);
 							while (labelRectangles.Any((System.Drawing.RectangleF x) => x.IntersectsWith(tempRec)) && fontSize > 4)
 							{
 								fontSize--;
-								labelFont = new XFont("Arial", (double)fontSize, XFontStyle.Regular, this.options);
+								labelFont = new XFont("Arial", (double)fontSize, XFontStyleEx.Regular, this.options);
 								this.size = this.gfx.MeasureString(this.text, labelFont);
 								tempRec = new System.Drawing.RectangleF(lineStart.X / 2f + lineEnd.X / 2f, lineStart.Y / 2f + lineEnd.Y / 2f - 1f, (float)this.size.Width, (float)this.size.Height);
 							}

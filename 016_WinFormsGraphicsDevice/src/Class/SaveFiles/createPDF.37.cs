@@ -16,7 +16,6 @@ using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Resources;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
@@ -263,7 +262,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 if (position == "00")
                 {
-                    gfx.DrawPolygon(XBrushes.Black, points.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, points.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 }
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
@@ -630,7 +629,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), legendX, legendY, legendX + 30, legendY);
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, detonator.Color.R, detonator.Color.G, detonator.Color.B), 0.5), legendX, legendY, legendX + 30, legendY);
                         text = string.Format("{0:0}", detonator.TimeSurface);
-                        XFont legendFont = new XFont("Arial", 7, XFontStyle.Regular, options);
+                        XFont legendFont = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         size = gfx.MeasureString(text, legendFont);
                         double radius = Math.Max(size.Width, size.Height) / 2 * 1.2;
                         gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, detonator.Color.R, detonator.Color.G, detonator.Color.B)), legendX + 30, legendY - radius, 2 * radius, 2 * radius);
@@ -713,7 +712,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pathLegendX, pathLegendY, pathLegendX + 30, pathLegendY);
                                 gfx.DrawLine(new XPen(XColor.FromArgb(50, firstConnection.color.R, firstConnection.color.G, firstConnection.color.B), 0.5), pathLegendX, pathLegendY, pathLegendX + 30, pathLegendY);
                                 text = firstConnection.PathLabel;
-                                XFont legendFont = new XFont("Arial", 7, XFontStyle.Regular, options);
+                                XFont legendFont = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                                 size = gfx.MeasureString(text, legendFont);
                                 double radius = Math.Max(size.Width, size.Height) / 2 * 1.2;
                                 gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, firstConnection.color.R, firstConnection.color.G, firstConnection.color.B)), pathLegendX + 30, pathLegendY - radius, 2 * radius, 2 * radius);
@@ -795,7 +794,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         size = gfx.MeasureString(string.Format("{0:#,0}", Main.getTerrain().ListConnections[i].Detonator.TimeSurface), fontArial6Regular);
                         // The connector label size option 1 gives 6 pt, 2 gives 8 pt, and anything
                         // else gives 10 pt.
-                        XFont auxFont = new XFont("Arial", Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyle.Regular, options);
+                        XFont auxFont = new XFont("Arial", Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyleEx.Regular, options);
 
                         // The overlap test rectangle starts at the connector midpoint and is sized
                         // from the 6 pt measurement at first.
@@ -809,7 +808,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         while (usedSpace.Any(x => x.IntersectsWith(tempRec)) && aux > 4)
                         {
                             aux--;
-                            auxFont = new XFont("Arial", aux, XFontStyle.Regular, options);
+                            auxFont = new XFont("Arial", aux, XFontStyleEx.Regular, options);
                             size = gfx.MeasureString(text, auxFont);
                             tempRec = new RectangleF((float)(convertPoint.X / 2 + convertPoint2.X / 2), (float)(convertPoint.Y / 2 + convertPoint2.Y / 2 - 1), (float)size.Width, (float)size.Height);
                         }

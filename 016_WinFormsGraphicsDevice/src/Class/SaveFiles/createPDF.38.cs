@@ -259,7 +259,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         new Point((int)pointIP1.X, (int)pointIP1.Y), new Point((int)pointIP2.X, (int)pointIP2.Y) };
                 if (position == "00")
                 {
-                    gfx.DrawPolygon(XBrushes.Black, p.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, p.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 }
                 text = "N";
 
@@ -689,7 +689,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, d.Color.R, d.Color.G, d.Color.B), 0.5), xGraph, yGraph,
                             xGraph + 30, yGraph);
                         text = string.Format("{0:0}",d.TimeSurface);
-                        XFont xfont = new XFont("Arial", 7, XFontStyle.Regular, options);
+                        XFont xfont = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         size = gfx.MeasureString(text, xfont);
                         double radius = Math.Max(size.Width, size.Height) / 2 * 1.2;
                         gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, d.Color.R, d.Color.G, d.Color.B)),
@@ -798,7 +798,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 gfx.DrawLine(new XPen(XColor.FromArgb(50, myPath.First().color.R, myPath.First().color.G, myPath.First().color.B), 0.5), xGraph, yGraph,
                                     xGraph + 30, yGraph);
                                 text = myPath.First().PathLabel;
-                                XFont xfont = new XFont("Arial", 7, XFontStyle.Regular, options);
+                                XFont xfont = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                                 size = gfx.MeasureString(text, xfont);
                                 double radius = Math.Max(size.Width, size.Height) / 2 * 1.2;
                                 gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, myPath.First().color.R, myPath.First().color.G, myPath.First().color.B)),
@@ -905,7 +905,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         XFont xfont = new XFont("Arial",
                             this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 :
                             this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10
-                            , XFontStyle.Regular, options);
+                            , XFontStyleEx.Regular, options);
                         RectangleF tempRec = new RectangleF((float)(new5.X / 2 + new6.X / 2), (float)(new5.Y / 2 +
                             new6.Y / 2 - 1), (float)size.Width, (float)size.Height);
                         int it = this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 :
@@ -917,7 +917,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         while (texts.Any(x => x.IntersectsWith(tempRec)) && it > 4)
                         {
                             it--;
-                            xfont = new XFont("Arial", it, XFontStyle.Regular, options);
+                            xfont = new XFont("Arial", it, XFontStyleEx.Regular, options);
                             size = gfx.MeasureString(text, xfont);
                             tempRec = new RectangleF((float)(new5.X / 2 + new6.X / 2), (float)(new5.Y / 2 +
                             new6.Y / 2 - 1), (float)size.Width, (float)size.Height);

@@ -297,7 +297,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             new System.Drawing.Point((Int32)offSet_prof_X,(Int32)offSet_prof_y)
                         };
 
-                            gfx.DrawPolygon(XBrushes.White, pts.ToArray(), XFillMode.Alternate);
+                            gfx.DrawPolygon(XBrushes.White, pts.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                             // The right column, also 20%, holds the elevation labels, compass and
                             // summary. It is masked the same way.
@@ -309,7 +309,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             new System.Drawing.Point((Int32)offSet_prof_X2,(Int32)offSet_prof_y)
                         };
 
-                            gfx.DrawPolygon(XBrushes.White, pts.ToArray(), XFillMode.Alternate);
+                            gfx.DrawPolygon(XBrushes.White, pts.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
 
                             gfx.DrawLine(new XPen(XColors.Black, 0.5), (Int32)(offSet_prof_X2 - aux_ancho_pag * 0.2), offSet_prof_y, (Int32)(offSet_prof_X2 - aux_ancho_pag * 0.2), offSet_prof_y2);
@@ -331,7 +331,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             double offHei2 = offSet_prof_y + size.Height * 1.25;
 
-                            gfx.DrawPolygon(XBrushes.LightGray, pts.ToArray(), XFillMode.Alternate);
+                            gfx.DrawPolygon(XBrushes.LightGray, pts.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
 
 
@@ -352,7 +352,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             startYHead += size.Height;
 
                             bool reduceYHead = false;
-                            XFont myXFont = new XFont("Calibri", 10, XFontStyle.Regular, options);
+                            XFont myXFont = new XFont("Calibri", 10, XFontStyleEx.Regular, options);
                             double heightMyoffset = (offSet_prof_y2 - size.Height) - startYHead;
                             // Font fallback: single column at 10, 9, then 8 pt. If none fits, it
                             // uses two columns (reduceYHead) at 10, 9 or 8 pt, where each column
@@ -360,23 +360,23 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             if (actualBorehole.MyOffSetCB.Count * gfx.MeasureString("3.23", myXFont).Height > heightMyoffset)
                             {
 
-                                myXFont = new XFont("Calibri", 9, XFontStyle.Regular, options);
+                                myXFont = new XFont("Calibri", 9, XFontStyleEx.Regular, options);
                                 if (actualBorehole.MyOffSetCB.Count * gfx.MeasureString("3.23", myXFont).Height > heightMyoffset)
                                 {
 
-                                    myXFont = new XFont("Calibri", 8, XFontStyle.Regular, options);
+                                    myXFont = new XFont("Calibri", 8, XFontStyleEx.Regular, options);
                                     if (actualBorehole.MyOffSetCB.Count * gfx.MeasureString("3.23", myXFont).Height > heightMyoffset)
                                     {
 
-                                        myXFont = new XFont("Calibri", 10, XFontStyle.Regular, options);
+                                        myXFont = new XFont("Calibri", 10, XFontStyleEx.Regular, options);
                                         reduceYHead = true;
                                         if (actualBorehole.MyOffSetCB.Count / 2.0 * gfx.MeasureString("3.23", myXFont).Height > heightMyoffset)
                                         {
-                                            myXFont = new XFont("Calibri", 9, XFontStyle.Regular, options);
+                                            myXFont = new XFont("Calibri", 9, XFontStyleEx.Regular, options);
 
                                             if (actualBorehole.MyOffSetCB.Count / 2.0 * gfx.MeasureString("3.23", myXFont).Height > heightMyoffset)
                                             {
-                                                myXFont = new XFont("Calibri", 8, XFontStyle.Regular, options);
+                                                myXFont = new XFont("Calibri", 8, XFontStyleEx.Regular, options);
 
 
                                             }
@@ -620,7 +620,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             new System.Drawing.PointF((float)(offX_aux + p2CB.X * zoomWidth), (float)(offY_aux + p2CB.Z * zoomWidth)),
                             new System.Drawing.PointF((float)(offX_aux + p4CB.X * zoomWidth), (float)(offY_aux + p4CB.Z * zoomWidth)),
                             new System.Drawing.PointF((float)(offX_aux + p3CB.X * zoomWidth), (float)(offY_aux + p3CB.Z * zoomWidth))
-                       }.ToArray());
+                       }.Select(point => new XPoint(point.X, point.Y)).ToArray());
 
                             p1CB = p3CB;
                             p2CB = p4CB;
@@ -634,7 +634,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             new System.Drawing.PointF((float)(offX_aux + p2CB.X * zoomWidth), (float)(offY_aux + p2CB.Z * zoomWidth)),
                             new System.Drawing.PointF((float)(offX_aux + p4CB.X * zoomWidth), (float)(offY_aux + p4CB.Z * zoomWidth)),
                             new System.Drawing.PointF((float)(offX_aux + p3CB.X * zoomWidth), (float)(offY_aux + p3CB.Z * zoomWidth))
-                       }.ToArray());
+                       }.Select(point => new XPoint(point.X, point.Y)).ToArray());
 
                             for (int cont44 = 0; cont44 < actualBorehole.DecksAux.Count; cont44++)
                             {
@@ -651,7 +651,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             new System.Drawing.PointF((float)(offX_aux + p2CB.X * zoomWidth), (float)(offY_aux + p2CB.Z * zoomWidth)),
                             new System.Drawing.PointF((float)(offX_aux + p4CB.X * zoomWidth), (float)(offY_aux + p4CB.Z * zoomWidth)),
                             new System.Drawing.PointF((float)(offX_aux + p3CB.X * zoomWidth), (float)(offY_aux + p3CB.Z * zoomWidth))
-                       }.ToArray());
+                       }.Select(point => new XPoint(point.X, point.Y)).ToArray());
                             }
 
                             size = gfx.MeasureString(String.Format("{0:0}", actualBorehole.Number), fontCalibri12Regular);

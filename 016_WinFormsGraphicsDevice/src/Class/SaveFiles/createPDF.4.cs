@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using static WinFormsGraphicsDevice.Class.FormsAndStatus.GlobalClass;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
@@ -238,7 +237,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<System.Drawing.Point> l = new List<System.Drawing.Point>() { new System.Drawing.Point((int)arrowTip.X, (int)arrowTip.Y), new System.Drawing.Point((int)p3.X, (int)p3.Y), new System.Drawing.Point((int)p4.X, (int)p4.Y)};
                 if (position == "00")
                 {
-                    gfx.DrawPolygon(XBrushes.Black, l.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(XBrushes.Black, l.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 }
 
                 text = "N";

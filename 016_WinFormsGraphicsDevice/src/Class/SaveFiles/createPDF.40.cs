@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Controls;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using PdfSharp.Drawing;
@@ -15,7 +14,6 @@ using PdfSharp.Pdf.IO;
 using WinFormsGraphicsDevice.Class;
 using Path = System.IO.Path;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.Tools;
 
 #endregion
 
@@ -235,7 +233,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     new System.Drawing.Point((int)inicioX,(int)inicioY)
                                 };
 
-                            gfx.DrawPolygon(XBrushes.White, pt.ToArray(), XFillMode.Alternate);
+                            gfx.DrawPolygon(XBrushes.White, pt.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                             // Right box
                             pt = new List<System.Drawing.Point>
@@ -247,7 +245,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     new System.Drawing.Point((int)fimX,(int)inicioY)
                                 };
 
-                            gfx.DrawPolygon(XBrushes.White, pt.ToArray(), XFillMode.Alternate);
+                            gfx.DrawPolygon(XBrushes.White, pt.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                             gfx.DrawLine(new XPen(XColors.Black, 0.5), (int)(fimX - LX * 0.2), inicioY, (int)(fimX - LX * 0.2), fimY);
                             gfx.DrawLine(new XPen(XColors.Black, 0.5), (int)(fimX - LX * 0.2), fimY, fimX, fimY);
@@ -266,7 +264,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 };
                             double axx = inicioY + size.Height * 2;
                             double axxx = inicioY + size.Height * 1.25;
-                            gfx.DrawPolygon(XBrushes.LightGray, pt.ToArray(), XFillMode.Alternate);
+                            gfx.DrawPolygon(XBrushes.LightGray, pt.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                             gfx.DrawLine(new XPen(XColors.Black, 0.5), inicioX, inicioY, inicioX, fimY);       // left vertical
                             gfx.DrawLine(new XPen(XColors.Black, 0.5), inicioX, fimY, xfim, fimY);               // end horizontal
                             gfx.DrawLine(new XPen(XColors.Black, 0.5), xfim, fimY, xfim, inicioY);               // right vertical
@@ -281,7 +279,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             y += size.Height;
 
                             bool changeFont = false;
-                            XFont fontCalibri09RegularTable = new XFont("Calibri", 10, XFontStyle.Regular, options);
+                            XFont fontCalibri09RegularTable = new XFont("Calibri", 10, XFontStyleEx.Regular, options);
                             double espaco = fimY - size.Height - y;
                             // Font steps for the burden table: 10, 9, then 8 pt in one column. If
                             // none fits, the table switches to two columns (changeFont) and tries
@@ -289,20 +287,20 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // sample string used to measure row height.
                             if (actualBorehole.MyOffSetCB.Count * gfx.MeasureString("3.23", fontCalibri09RegularTable).Height > espaco)
                             {
-                                fontCalibri09RegularTable = new XFont("Calibri", 9, XFontStyle.Regular, options);
+                                fontCalibri09RegularTable = new XFont("Calibri", 9, XFontStyleEx.Regular, options);
                                 if (actualBorehole.MyOffSetCB.Count * gfx.MeasureString("3.23", fontCalibri09RegularTable).Height > espaco)
                                 {
-                                    fontCalibri09RegularTable = new XFont("Calibri", 8, XFontStyle.Regular, options);
+                                    fontCalibri09RegularTable = new XFont("Calibri", 8, XFontStyleEx.Regular, options);
                                     if (actualBorehole.MyOffSetCB.Count * gfx.MeasureString("3.23", fontCalibri09RegularTable).Height > espaco)
                                     {
-                                        fontCalibri09RegularTable = new XFont("Calibri", 10, XFontStyle.Regular, options);
+                                        fontCalibri09RegularTable = new XFont("Calibri", 10, XFontStyleEx.Regular, options);
                                         changeFont = true;
                                         if (actualBorehole.MyOffSetCB.Count / 2.0f * gfx.MeasureString("3.23", fontCalibri09RegularTable).Height > espaco)
                                         {
-                                            fontCalibri09RegularTable = new XFont("Calibri", 9, XFontStyle.Regular, options);
+                                            fontCalibri09RegularTable = new XFont("Calibri", 9, XFontStyleEx.Regular, options);
                                             if (actualBorehole.MyOffSetCB.Count / 2.0f * gfx.MeasureString("3.23", fontCalibri09RegularTable).Height > espaco)
                                             {
-                                                fontCalibri09RegularTable = new XFont("Calibri", 8, XFontStyle.Regular, options);
+                                                fontCalibri09RegularTable = new XFont("Calibri", 8, XFontStyleEx.Regular, options);
                                             }
                                         }
                                     }
@@ -505,7 +503,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         new System.Drawing.PointF((float)(mediddlepx + p2.X * zoom), (float)(mediddlepy + p2.Z * zoom)),
                                         new System.Drawing.PointF((float)(mediddlepx + p4.X * zoom), (float)(mediddlepy + p4.Z * zoom)),
                                         new System.Drawing.PointF((float)(mediddlepx + p3.X * zoom), (float)(mediddlepy + p3.Z * zoom))
-                                    }.ToArray());
+                                    }.Select(point => new XPoint(point.X, point.Y)).ToArray());
 
                             p = p3;
                             p2 = p4;
@@ -521,7 +519,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         new System.Drawing.PointF((float)(mediddlepx + p2.X * zoom), (float)(mediddlepy + p2.Z * zoom)),
                                         new System.Drawing.PointF((float)(mediddlepx + p4.X * zoom), (float)(mediddlepy + p4.Z * zoom)),
                                         new System.Drawing.PointF((float)(mediddlepx + p3.X * zoom), (float)(mediddlepy + p3.Z * zoom))
-                                    }.ToArray());
+                                    }.Select(point => new XPoint(point.X, point.Y)).ToArray());
 
                             // deck
                             for (int o = 0; o < actualBorehole.DecksAux.Count; o++)
@@ -539,7 +537,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                             new System.Drawing.PointF((float)(mediddlepx + p2.X * zoom), (float)(mediddlepy + p2.Z * zoom)),
                                             new System.Drawing.PointF((float)(mediddlepx + p4.X * zoom), (float)(mediddlepy + p4.Z * zoom)),
                                             new System.Drawing.PointF((float)(mediddlepx + p3.X * zoom), (float)(mediddlepy + p3.Z * zoom))
-                                        }.ToArray());
+                                        }.Select(point => new XPoint(point.X, point.Y)).ToArray());
                             }
 
                             size = gfx.MeasureString(string.Format("{0:0}", actualBorehole.Number), fontCalibri12Regular);

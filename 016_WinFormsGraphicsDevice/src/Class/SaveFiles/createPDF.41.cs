@@ -1,6 +1,4 @@
 using DevComponents.DotNetBar;
-using OPENPIT3D;
-using P3D.Forms.DrawingForms;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.BarCodes;
 using PdfSharp.Pdf;
@@ -9,7 +7,6 @@ using PdfSharp.Pdf.Security;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Controls;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;

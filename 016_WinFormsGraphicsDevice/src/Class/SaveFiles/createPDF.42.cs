@@ -1,5 +1,4 @@
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Main;
 using WinFormsGraphicsDevice.Controles;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
@@ -13,14 +12,10 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Controles.Mic;
 using Point = System.Drawing.Point;
 using Application = System.Windows.Forms.Application;
 using ButtonItem = DevComponents.DotNetBar.ButtonItem;
-using Configuration = WinFormsGraphicsDevice.Configuration;
 using Control = System.Windows.Forms.Control;
-using DHDM.Class.MemberShip;
-using static DALDARA.DeviceConnect.Enum;
 using String = System.String;
 using PointF = System.Drawing.PointF;
 
@@ -283,7 +278,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         };
 
                     gfx.DrawPolygon(new XSolidBrush(XColor.FromArgb(150, 0, 0, 0)),
-                        Vs.ToArray(), XFillMode.Alternate);
+                        Vs.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                     //Change to vectors
                     List<Vector3> listV3 = Main.getTerrain().BoreholesList

@@ -7,18 +7,14 @@ using System.Linq;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Deck;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Properties;
 using XColor = PdfSharp.Drawing.XColor;
 using XPen = PdfSharp.Drawing.XPen;
-using WinFormsGraphicsDevice.Class.Elements_Class.Holes;
 using static System.Net.Mime.MediaTypeNames;
-using static WinFormsGraphicsDevice.terrain3D;
 using System.Windows;
 using Microsoft.Xna.Framework;
-using static WinFormsGraphicsDevice.Class.GuiClasses.boreholeSearch;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
@@ -266,7 +262,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Integer points truncate the arrow to whole page units.
                     List<System.Drawing.Point> pointsG = new List<System.Drawing.Point>() { new System.Drawing.Point((int)pI2.X, (int)pI2.Y), new System.Drawing.Point((int)pI3.X, (int)pI3.Y), new System.Drawing.Point((int)pI4.X, (int)pI4.Y) };
 
-                    gfx.DrawPolygon(new XSolidBrush(XColor.FromArgb(150, 0, 0, 0)), pointsG.ToArray(), XFillMode.Alternate);
+                    gfx.DrawPolygon(new XSolidBrush(XColor.FromArgb(150, 0, 0, 0)), pointsG.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
 
                     //Burden space rectangle ->get limits

@@ -1,7 +1,4 @@
 using valnofen;
-using IxMilia.Dxf;
-using IxMilia.Dxf.Entities;
-using netDxf;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
@@ -10,6 +7,7 @@ using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
 using WinFormsGraphicsDevice.Class.General_Class;
+using WinFormsGraphicsDevice.Controles;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;

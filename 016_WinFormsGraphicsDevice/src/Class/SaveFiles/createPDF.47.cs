@@ -5,18 +5,28 @@ using System.Linq;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Topograph;
-using WinFormsGraphicsDevice.Controles.Mapa;
-using Calvobex.MapCore;
+using static WinFormsGraphicsDevice.Controles.Mapa;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using static WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
-using Position = Calvobex.MapCore.Position;
 
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
     public partial class createPDF
     {
+        /// <summary>
+        /// The map picture as a PDF image. PDFsharp 6 takes no System.Drawing image, so it goes
+        /// in as PNG.
+        /// </summary>
+        private static XImage toXImage(Image image)
+        {
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+            stream.Position = 0;
+            return XImage.FromStream(stream);
+        }
+
         /// <summary>
         /// Draws the site-map page: map image, a legend with blast position, MIC and
         /// attenuation-law constants, and a label box for each valid structure within 3000 units of
@@ -59,7 +69,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     }
 
-                    XImage img = (Image)Main.MapImage;
+                    XImage img = toXImage((Image)Main.MapImage);
                     // This sample string only sets the legend box width and its per-line height
                     // (size). The box is 11 lines tall, so a position with more digits may run
                     // past the right edge.
@@ -331,7 +341,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     }
 
-                    XImage img = (Image)Main.MapImage;
+                    XImage img = toXImage((Image)Main.MapImage);
                     size = gfx.MeasureString("Blast Pos Y: 445455445.5   ", fontArial10Regular);
 
                     double imgHeight = (img.Height / img.Width * page.Width) * 0.9;

@@ -17,7 +17,6 @@ using PdfSharp.Fonts;
 using PdfSharp.Pdf.AcroForms;
 using PdfSharp.Pdf.Annotations;
 using PdfSharp.Pdf.Advanced;
-using WinFormsGraphicsDevice.Class.Geometry;
 using System.Drawing.Printing;
 using WinFormsGraphicsDevice.Class;
 using System.Collections.Generic;
@@ -190,10 +189,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             //calculo rossim ramler
                             values.Add(rramler(percentage[i], averageSize, uniformityIndex));
                         }
-                        Pen bluePen = new System.Drawing.Pen(System.Drawing.Color.Black, 2);
-                        Pen grayPen = new System.Drawing.Pen(System.Drawing.Color.Gray, 1);
-                        Pen grayPenDash = new System.Drawing.Pen(System.Drawing.Color.Gray, 0.7f);
-                        grayPenDash.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                        XPen bluePen = new XPen(XColors.Black, 2);
+                        XPen grayPen = new XPen(XColors.Gray, 1);
+                        XPen grayPenDash = new XPen(XColors.Gray, 0.7);
+                        grayPenDash.DashStyle = XDashStyle.Dash;
                         //draw a Rosin ramler
                         double graphW = (double)page.Width * 0.7 * 0.9;
                         // The graph uses 90% of the right-hand area (70% of the page width, 24

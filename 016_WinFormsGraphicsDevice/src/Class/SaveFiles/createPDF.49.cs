@@ -7,10 +7,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using WinFormsGraphicsDevice.Class.ConnectionProfile;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Detonator;
 
 using System.Drawing.Imaging;
 using System.Collections.Concurrent;
@@ -140,10 +138,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         };
         public void generatePDF(Main Main, printOptions PrintOptions, XGraphics gfx, int pageToShow, PdfSharp.Forms.PagePreview pagePreview)
         {
-            this.fontNumber = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, PdfSharp.Drawing.XFontStyle.Regular, options);
-            this.fontMain = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, PdfSharp.Drawing.XFontStyle.Regular, options);
-            this.fontLeft = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, PdfSharp.Drawing.XFontStyle.Regular, options);
-            this.fontRight = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, PdfSharp.Drawing.XFontStyle.Regular, options);
+            this.fontNumber = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, PdfSharp.Drawing.XFontStyleEx.Regular, options);
+            this.fontMain = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, PdfSharp.Drawing.XFontStyleEx.Regular, options);
+            this.fontLeft = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, PdfSharp.Drawing.XFontStyleEx.Regular, options);
+            this.fontRight = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, PdfSharp.Drawing.XFontStyleEx.Regular, options);
             // Maps the chosen number of decimal places to a .NET format string. Any value other
             // than 0, 1 or 2 gives three places, so 5 yields "0.000".
             this.dpRight = (Main.PrintPreviewWindow.DPRight.Value == 0) ? "0" : (Main.PrintPreviewWindow.DPRight.Value == 1) ? "0.0" : (Main.PrintPreviewWindow.DPRight.Value == 2) ? "0.00" : "0.000";

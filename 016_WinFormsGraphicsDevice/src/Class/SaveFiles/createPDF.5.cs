@@ -6,10 +6,6 @@ using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using Newtonsoft.Json;
 using TellaRio;
-using excludZone;
-using GMap.NET.WindowsForms;
-using GMap.NET;
-using Microsoft.Solver.Foundation.Common;
 using WinFormsGraphicsDevice.Class.General_Class;
 using PdfSharp;
 using PdfSharp.Pdf;
@@ -222,31 +218,31 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                     XPdfFontOptions options = new XPdfFontOptions(fontEncoding, fontEmbedding);
 
                     // Font adjustments
-                    fontCalibri12Regular = new XFont("Arial Unicode MS", 12, XFontStyle.Regular, options);
-                    fontCalibri12Bold = new XFont("Arial Unicode MS", 12, XFontStyle.Bold, options);
-                    fontCalibri11Regular = new XFont("Arial Unicode MS", 11, XFontStyle.Regular, options);
-                    fontCalibri8Regular = new XFont("Arial Unicode MS", 8, XFontStyle.Regular, options);
-                    fontCalibri10Bold = new XFont("Arial Unicode MS", 10, XFontStyle.Bold, options);
-                    fontCalibri10Regular = new XFont("Arial Unicode MS", 10, XFontStyle.Regular, options);
-                    fontArial8Bold = new XFont("Arial Unicode MS", 8, XFontStyle.Bold, options);
-                    fontArial8Regular = new XFont("Arial Unicode MS", 8, XFontStyle.Regular, options);
-                    fontArial10Regular = new XFont("Arial Unicode MS", 10, XFontStyle.Regular, options);
-                    fontArial7Regular = new XFont("Arial Unicode MS", 7, XFontStyle.Regular, options);
-                    fontArial7Bold = new XFont("Arial Unicode MS", 7, XFontStyle.Bold, options);
-                    fontArial6Regular = new XFont("Arial Unicode MS", 6, XFontStyle.Regular, options);
+                    fontCalibri12Regular = new XFont("Arial Unicode MS", 12, XFontStyleEx.Regular, options);
+                    fontCalibri12Bold = new XFont("Arial Unicode MS", 12, XFontStyleEx.Bold, options);
+                    fontCalibri11Regular = new XFont("Arial Unicode MS", 11, XFontStyleEx.Regular, options);
+                    fontCalibri8Regular = new XFont("Arial Unicode MS", 8, XFontStyleEx.Regular, options);
+                    fontCalibri10Bold = new XFont("Arial Unicode MS", 10, XFontStyleEx.Bold, options);
+                    fontCalibri10Regular = new XFont("Arial Unicode MS", 10, XFontStyleEx.Regular, options);
+                    fontArial8Bold = new XFont("Arial Unicode MS", 8, XFontStyleEx.Bold, options);
+                    fontArial8Regular = new XFont("Arial Unicode MS", 8, XFontStyleEx.Regular, options);
+                    fontArial10Regular = new XFont("Arial Unicode MS", 10, XFontStyleEx.Regular, options);
+                    fontArial7Regular = new XFont("Arial Unicode MS", 7, XFontStyleEx.Regular, options);
+                    fontArial7Bold = new XFont("Arial Unicode MS", 7, XFontStyleEx.Bold, options);
+                    fontArial6Regular = new XFont("Arial Unicode MS", 6, XFontStyleEx.Regular, options);
                     // Main takes precedence, and Main2 is only consulted when Main is null.
                     if (Main != null) {
                         // These sizes come from the print preview number inputs, so the preview
                         // window must exist before this runs.
-                        fontNumber = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputNumber.Value, XFontStyle.Regular, options);
-                        fontMain = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputMain.Value, XFontStyle.Regular, options);
-                        fontLeft = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputLeft.Value, XFontStyle.Regular, options);
-                        fontRight = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputRight.Value, XFontStyle.Regular, options);
+                        fontNumber = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputNumber.Value, XFontStyleEx.Regular, options);
+                        fontMain = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputMain.Value, XFontStyleEx.Regular, options);
+                        fontLeft = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputLeft.Value, XFontStyleEx.Regular, options);
+                        fontRight = new XFont("Arial Unicode MS", Main.PrintPreviewWindow.integerInputRight.Value, XFontStyleEx.Regular, options);
                     } else if (Main2 != null) {
-                        fontNumber = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputNumber.Value, XFontStyle.Regular, options);
-                        fontMain = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputMain.Value, XFontStyle.Regular, options);
-                        fontLeft = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputLeft.Value, XFontStyle.Regular, options);
-                        fontRight = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputRight.Value, XFontStyle.Regular, options);
+                        fontNumber = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputNumber.Value, XFontStyleEx.Regular, options);
+                        fontMain = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputMain.Value, XFontStyleEx.Regular, options);
+                        fontLeft = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputLeft.Value, XFontStyleEx.Regular, options);
+                        fontRight = new XFont("Arial Unicode MS", Main2.PrintPreviewWindow.integerInputRight.Value, XFontStyleEx.Regular, options);
                     }
                 } else {
                     // Setup font options with Unicode encoding
@@ -257,30 +253,30 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                     XPdfFontOptions options = new XPdfFontOptions(fontEncoding, fontEmbedding);
 
                     // Font adjustments
-                    fontCalibri12Regular = new XFont("Calibri", 12, XFontStyle.Regular, options);
-                    fontCalibri12Bold = new XFont("Calibri", 12, XFontStyle.Bold, options);
-                    fontCalibri11Regular = new XFont("Calibri", 11, XFontStyle.Regular, options);
-                    fontCalibri8Regular = new XFont("Calibri", 8, XFontStyle.Regular, options);
-                    fontCalibri10Bold = new XFont("Calibri", 10, XFontStyle.Bold, options);
-                    fontCalibri10Regular = new XFont("Calibri", 10, XFontStyle.Regular, options);
-                    fontArial8Bold = new XFont("Arial", 8, XFontStyle.Bold, options);
-                    fontArial8Regular = new XFont("Arial", 8, XFontStyle.Regular, options);
-                    fontArial10Regular = new XFont("Arial", 10, XFontStyle.Regular, options);
-                    fontArial7Regular = new XFont("Arial", 7, XFontStyle.Regular, options);
-                    fontArial7Bold = new XFont("Arial", 7, XFontStyle.Bold, options);
-                    fontArial6Regular = new XFont("Arial", 6, XFontStyle.Regular, options);
+                    fontCalibri12Regular = new XFont("Calibri", 12, XFontStyleEx.Regular, options);
+                    fontCalibri12Bold = new XFont("Calibri", 12, XFontStyleEx.Bold, options);
+                    fontCalibri11Regular = new XFont("Calibri", 11, XFontStyleEx.Regular, options);
+                    fontCalibri8Regular = new XFont("Calibri", 8, XFontStyleEx.Regular, options);
+                    fontCalibri10Bold = new XFont("Calibri", 10, XFontStyleEx.Bold, options);
+                    fontCalibri10Regular = new XFont("Calibri", 10, XFontStyleEx.Regular, options);
+                    fontArial8Bold = new XFont("Arial", 8, XFontStyleEx.Bold, options);
+                    fontArial8Regular = new XFont("Arial", 8, XFontStyleEx.Regular, options);
+                    fontArial10Regular = new XFont("Arial", 10, XFontStyleEx.Regular, options);
+                    fontArial7Regular = new XFont("Arial", 7, XFontStyleEx.Regular, options);
+                    fontArial7Bold = new XFont("Arial", 7, XFontStyleEx.Bold, options);
+                    fontArial6Regular = new XFont("Arial", 6, XFontStyleEx.Regular, options);
 
 
                     if (Main != null) {
-                        fontNumber = new XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, XFontStyle.Regular, options);
-                        fontMain = new XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, XFontStyle.Regular, options);
-                        fontLeft = new XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, XFontStyle.Regular, options);
-                        fontRight = new XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, XFontStyle.Regular, options);
+                        fontNumber = new XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, XFontStyleEx.Regular, options);
+                        fontMain = new XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, XFontStyleEx.Regular, options);
+                        fontLeft = new XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, XFontStyleEx.Regular, options);
+                        fontRight = new XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, XFontStyleEx.Regular, options);
                     } else if (Main2 != null) {
-                        fontNumber = new XFont("Arial", Main2.PrintPreviewWindow.integerInputNumber.Value, XFontStyle.Regular, options);
-                        fontMain = new XFont("Arial", Main2.PrintPreviewWindow.integerInputMain.Value, XFontStyle.Regular, options);
-                        fontLeft = new XFont("Arial", Main2.PrintPreviewWindow.integerInputLeft.Value, XFontStyle.Regular, options);
-                        fontRight = new XFont("Arial", Main2.PrintPreviewWindow.integerInputRight.Value, XFontStyle.Regular, options);
+                        fontNumber = new XFont("Arial", Main2.PrintPreviewWindow.integerInputNumber.Value, XFontStyleEx.Regular, options);
+                        fontMain = new XFont("Arial", Main2.PrintPreviewWindow.integerInputMain.Value, XFontStyleEx.Regular, options);
+                        fontLeft = new XFont("Arial", Main2.PrintPreviewWindow.integerInputLeft.Value, XFontStyleEx.Regular, options);
+                        fontRight = new XFont("Arial", Main2.PrintPreviewWindow.integerInputRight.Value, XFontStyleEx.Regular, options);
                     }
                 }
             } catch { }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TellaRio;
-using Microsoft.Solver.Foundation.Services;
 using Microsoft.Xna.Framework;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
@@ -11,12 +10,12 @@ using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
 using PdfSharp.Pdf.Annotations;
 using System.Windows.Forms;
-using Microsoft.Solver.Foundation.Solvers;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using System.Windows.Media;
 using WinFormsGraphicsDevice.Class.General_Class;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using WinFormsGraphicsDevice.Class.Design;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Class;
 

@@ -1,26 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WinFormsGraphicsDevice.Class.Elements_Class.Holes;
 using Microsoft.Xna.Framework;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using WinFormsGraphicsDevice.Class.Elements_Class.Delay;
 using WinFormsGraphicsDevice.Controles;
 using PdfSharp.Charting;
 using WinFormsGraphicsDevice.Class.General_Class;
 using PdfSharp.Pdf.Advanced;
 using Microsoft.Xna.Framework.Graphics;
-using WinFormsGraphicsDevice.Class.Elements_Class.BackGround;
-using static WinFormsGraphicsDevice.Class.SettingsClass.SettingsClassBelvaza;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using System.Security.Cryptography;
-using WinFormsGraphicsDevice.Class.FileFormats.CSV;
 using Calvobex.GoogleMap.Data;
-using static WinFormsGraphicsDevice.Login.UserManagement;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Properties;
 
@@ -62,10 +56,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // ends up in the footnote.
                 switch (Main.getConfiguration().VolumeMet)
                 {
-                    case Configuration.volumeMethod.LengthOfEachHole:
+                    case Configuration.volumeMethod.ByHoles:
                         text = "Volume based on the hole's length.";
                         break;
-                    case Configuration.volumeMethod.MinConvexPolygon:
+                    case Configuration.volumeMethod.ConvexHull:
                         text = "Volume based on the convex hull polygon.";
                         break;
                     case Configuration.volumeMethod.ManualPolygon:

@@ -1,17 +1,12 @@
 namespace WinFormsGraphicsDevice.Class.SaveFiles
 {
 	using DevComponents.DotNetBar;
-	using Final_Results;
 	using Calvobex.GoogleMap;
 	using Newtonsoft.Json;
-	using NGenerics.DataStructures.Trees;
 	using NGenerics.DataStructures.Mathematical;
 	using PdfSharp;
 	using PdfSharp.Drawing;
 	using PdfSharp.Pdf;
-	using RFID_dll.CM_classes;
-	using ScottPlot;
-	using ScottPlot.Plottables;
 	using System;
 	using System.Collections.Generic;
 	using System.Data;
@@ -25,15 +20,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 	using System.Threading;
 	using System.Windows.Forms;
 	using System.Windows.Forms.DataVisualization.Charting;
-	using Vertex = Final_Results.Vertex;
 	using WinFormsGraphicsDevice.Class;
 	using WinFormsGraphicsDevice.Class.Elements_Class;
 	using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-	using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 	using WinFormsGraphicsDevice.Class.General_Class;
 	using WinFormsGraphicsDevice.Class.Database;
-	using WinFormsGraphicsDevice.Class.Axis;
-	using WinFormsGraphicsDevice.Dialogs.Draws;
 
 	public partial class createPDF
 	{
@@ -56,39 +47,39 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 		private double marInf;
 
-		private PdfSharp.Drawing.XPdfFontOptions options = new PdfSharp.Drawing.XPdfFontOptions((PdfFontEncoding)1, (PdfFontEmbedding)2);
+		private PdfSharp.Drawing.XPdfFontOptions options = new PdfSharp.Drawing.XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
 
-		private PdfSharp.Drawing.XFont fontCalibri12Regular = new PdfSharp.Drawing.XFont("Calibri", 12.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontCalibri12Regular = new PdfSharp.Drawing.XFont("Calibri", 12.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontCalibri12Bold = new PdfSharp.Drawing.XFont("Calibri", 12.0, (PdfSharp.Drawing.XFontStyle)1);
+		private PdfSharp.Drawing.XFont fontCalibri12Bold = new PdfSharp.Drawing.XFont("Calibri", 12.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontCalibri11Regular = new PdfSharp.Drawing.XFont("Calibri", 11.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontCalibri11Regular = new PdfSharp.Drawing.XFont("Calibri", 11.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontCalibri8Regular = new PdfSharp.Drawing.XFont("Calibri", 8.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontCalibri8Regular = new PdfSharp.Drawing.XFont("Calibri", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontCalibri10Bold = new PdfSharp.Drawing.XFont("Calibri", 10.0, (PdfSharp.Drawing.XFontStyle)1);
+		private PdfSharp.Drawing.XFont fontCalibri10Bold = new PdfSharp.Drawing.XFont("Calibri", 10.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontCalibri10Regular = new PdfSharp.Drawing.XFont("Calibri", 10.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontCalibri10Regular = new PdfSharp.Drawing.XFont("Calibri", 10.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontArial8Bold = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyle)1);
+		private PdfSharp.Drawing.XFont fontArial8Bold = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontArial8Regular = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontArial8Regular = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontArial10Regular = new PdfSharp.Drawing.XFont("Arial", 10.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontArial10Regular = new PdfSharp.Drawing.XFont("Arial", 10.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontArial7Regular = new PdfSharp.Drawing.XFont("Arial", 7.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontArial7Regular = new PdfSharp.Drawing.XFont("Arial", 7.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontArial7Bold = new PdfSharp.Drawing.XFont("Arial", 7.0, (PdfSharp.Drawing.XFontStyle)1);
+		private PdfSharp.Drawing.XFont fontArial7Bold = new PdfSharp.Drawing.XFont("Arial", 7.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontArial6Regular = new PdfSharp.Drawing.XFont("Arial", 6.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontArial6Regular = new PdfSharp.Drawing.XFont("Arial", 6.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontNumber = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontNumber = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontMain = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontMain = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontLeft = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontLeft = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
-		private PdfSharp.Drawing.XFont fontRight = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyle)0);
+		private PdfSharp.Drawing.XFont fontRight = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
 
 		private string dpRight = "0.0";
 
@@ -140,6 +131,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 		private PdfSharp.PageSize myPdfSizePlan = PdfSharp.PageSize.A4;
 
+		static createPDF()
+		{
+			// The report's fonts are made with every instance, so PDFsharp needs its resolver first.
+			dllWeldetixFileServer.FontResolver.Register();
+		}
+
 		public createPDF()
 		{
 			// Any failure reading the configuration is ignored, so isChinese keeps its default of
@@ -179,10 +176,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 			this.PrintOptions = PrintOptions;
 			// Font sizes come straight from the preview window's inputs, so these four fonts
 			// replace the 8-point defaults on every run.
-			this.fontNumber = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputNumber.Value, (PdfSharp.Drawing.XFontStyle)0, this.options);
-			this.fontMain = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputMain.Value, (PdfSharp.Drawing.XFontStyle)0, this.options);
-			this.fontLeft = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputLeft.Value, (PdfSharp.Drawing.XFontStyle)0, this.options);
-			this.fontRight = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputRight.Value, (PdfSharp.Drawing.XFontStyle)0, this.options);
+			this.fontNumber = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputNumber.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
+			this.fontMain = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputMain.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
+			this.fontLeft = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputLeft.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
+			this.fontRight = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputRight.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
 			// Maps the chosen decimal count to a format string. For example, a value of 2 gives
 			// "0.00", which prints 3.14159 as 3.14. Any value of 3 or more gives "0.000" here;
 			// only dpMain goes on to allow four places.
@@ -470,6 +467,29 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						drawHeadInfo(pdfPage, false);
 						drawTieUpPlanIsolineArrow(pdfPage);
 						drawToeInfo(pdfPage);
+					}
+					if (PrintOptions.printDragConnection)
+					{
+						drawDragConnectionPlan(pdfPage);
+						drawDragConnectionPlan2(pdfPage);
+						if (PrintOptions.printDragConnection2Pages)
+						{
+							drawDragConnectionPlan(pdfPage, "00", false);
+							drawDragConnectionPlan(pdfPage, "10", false);
+							drawDragConnectionPlan(pdfPage, "01", false);
+							drawDragConnectionPlan(pdfPage, "11", false);
+							drawDragConnectionPlan2(pdfPage, "00", false);
+							drawDragConnectionPlan2(pdfPage, "10", false);
+							drawDragConnectionPlan2(pdfPage, "01", false);
+							drawDragConnectionPlan2(pdfPage, "11", false);
+						}
+						if (PrintOptions.printDragConnection4Pages)
+						{
+							drawDragConnectionPlan(pdfPage, "00", true);
+							drawDragConnectionPlan(pdfPage, "01", true);
+							drawDragConnectionPlan2(pdfPage, "00", true);
+							drawDragConnectionPlan2(pdfPage, "01", true);
+						}
 					}
 					if (PrintOptions.printElectronicDifferences)
 					{

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Form;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -37,7 +36,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     page = document.AddPage();
                     page.Size = myPdfSizePlan;
                     gfx = XGraphics.FromPdfPage(page);
-                    page.Orientation = (PdfSharp.PageOrientation)PdfSharp.Drawing.XPageOrientation.Landscape;
+                    page.Orientation = PdfSharp.PageOrientation.Landscape;
                 }
 
                 drawHeadInfo(page, false);
@@ -189,7 +188,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         new System.Drawing.Point ((int)point2Arrow2.X, (int)point2Arrow2.Y)
                     };
 
-                gfx.DrawPolygon(XBrushes.Black, arrowPointsSys.ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, arrowPointsSys.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);

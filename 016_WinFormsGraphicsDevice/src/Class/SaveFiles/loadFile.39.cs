@@ -531,7 +531,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         (saveFile.VolumeCalculationMethod == 0 ? "By Holes" : saveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon") +
                         ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? Class.General_Class.Configuration.volumeMethod.ByHoles : saveFile.VolumeCalculationMethod == 1 ? Class.General_Class.Configuration.volumeMethod.ConvexHull : Class.General_Class.Configuration.volumeMethod.PolygonPressedKeyPreview;
+                        Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? Class.General_Class.Configuration.volumeMethod.ByHoles : saveFile.VolumeCalculationMethod == 1 ? Class.General_Class.Configuration.volumeMethod.ConvexHull : Class.General_Class.Configuration.volumeMethod.ManualPolygon;
                         // A Yes answer is saved to the database and applied to the session, so it
                         // stays in effect beyond this file.
                         Class.Database.DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod, "", 0f);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.Elements;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;

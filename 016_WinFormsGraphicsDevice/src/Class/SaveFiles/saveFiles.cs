@@ -191,10 +191,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 this.LayerPoints = Main.getTriangulation().pointsLayer;
                 this.LayerIndex = Main.getTriangulation().indexLayer;
                 this.azimuthReference = Main.getTerrain().AzimuthReference;
-                // Maps the enum to a stable integer for the file: none is 0, ConvexHull is 1, and
+                // Maps the enum to a stable integer for the file: ByHoles is 0, ConvexHull is 1, and
                 // any other method is 2. Adding a new volume method would also save as 2 unless
                 // this mapping is extended.
-                this.volumeCalculationMethod = Main.getConfiguration().VolumeMet==General_Class.Configuration.volumeMethod.none?0
+                this.volumeCalculationMethod = Main.getConfiguration().VolumeMet==General_Class.Configuration.volumeMethod.ByHoles?0
                     : Main.getConfiguration().VolumeMet == General_Class.Configuration.volumeMethod.ConvexHull ? 1 : 2;
                 this.VolumeCalculationUseBench = Main.getConfiguration().CalculateVolumeMethodUseBench;
                 this.useVolumeInputed = Main.getConfiguration().UseVolumeTheoreticalyInputed;

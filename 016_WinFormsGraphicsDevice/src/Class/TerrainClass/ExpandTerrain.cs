@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 namespace WinFormsGraphicsDevice.Class.TerrainClass
 {

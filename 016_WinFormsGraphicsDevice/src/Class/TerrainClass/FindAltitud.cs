@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using GMap.NET.WindowsForms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;
@@ -68,7 +67,7 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
             // Cheap rejection in 3D view: the terrain hull is projected to the screen, hull points
             // at depth 1 or more are dropped, and a cursor outside the remaining polygon fails at
             // once. An empty hull, or the 2D view, skips this test.
-            if (Main.getConfiguration().getVisiond2D3D() == Visiond2D3D.MODEL3D && Main.getTriangulation().ConvexHullTerrain.Count > 0 &&
+            if (Main.getConfiguration().getVisiond2D3D() == General_Class.Configuration.Vision2D3D.Vision3D && Main.getTriangulation().ConvexHullTerrain.Count > 0 &&
                 !Mathes.VerifyIfPointIsInsidePolygon(Main.getTriangulation().ConvexHullTerrain.Select(x => Main.getXNA().getProjectedPointFromRealToScreen(x)).Where(x => x.Z < 1).ToList(), new Vector3(e.X, e.Y, 0)))
             {
                 return new boolPlusPosition { founded = false };
@@ -366,7 +365,7 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
         /// </summary>
         public static boolPlusPosition GetXyzPosition(Main Main, Microsoft.Xna.Framework.Vector2 e)
         {
-            if (Main.getConfiguration().getVisiond2D3D() == Visiond2D3D.MODEL3D && Main.getTriangulation().ConvexHullTerrain.Count > 0 &&
+            if (Main.getConfiguration().getVisiond2D3D() == General_Class.Configuration.Vision2D3D.Vision3D && Main.getTriangulation().ConvexHullTerrain.Count > 0 &&
                 !Mathes.VerifyIfPointIsInsidePolygon(Main.getTriangulation().ConvexHullTerrain.Select(x => Main.getXNA().getProjectedPointFromRealToScreen(x)).Where(x => x.Z < 1).ToList(), new Vector3(e.X, e.Y, 0)))
             {
                 return new boolPlusPosition { founded = false };

@@ -1,10 +1,9 @@
-using Solve;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using Microsoft.Xna.Framework;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace WinFormsGraphicsDevice.Class.TerrainClass

@@ -5,7 +5,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.Configuration;
+using static WinFormsGraphicsDevice.Class.General_Class.Configuration;
 using WinFormsGraphicsDevice.Class.Topograph;
 using WinFormsGraphicsDevice.Controles;
 using System.Collections.Generic;

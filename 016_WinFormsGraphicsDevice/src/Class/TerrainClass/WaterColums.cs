@@ -7,7 +7,7 @@ using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Triangulation;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 namespace WinFormsGraphicsDevice.Class.TerrainClass
 {

@@ -1,10 +1,9 @@
-using Solve;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using Microsoft.Xna.Framework;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Microsoft.Xna.Framework.Graphics;
 using System;
 

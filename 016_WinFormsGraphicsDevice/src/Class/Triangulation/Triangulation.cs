@@ -11,8 +11,8 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
-using XNAControl;
-using static WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
+using static WinFormsGraphicsDevice.XNAControl;
+using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 
 namespace WinFormsGraphicsDevice.Class.Triangulation
 {
@@ -643,11 +643,11 @@ namespace WinFormsGraphicsDevice.Class.Triangulation
                     this.Triangles.Last().Add(new Triangle { A = indexOBJ[i], B = indexOBJ[i + 1], C = indexOBJ[i + 2] });
                 }
                 Main.setLabelPosition();//Update the frmMain label position depend of the zoom
-                Vertexs = new List<Vertex>();
+                this.Vertexs = new List<Vertex>();
                 for (int i = 0; i < listV3.Count; i++)
                 {
                     // Each Vertex stores its own position in the list as its number.
-                    Vertexs.Add(new Vertex(listV3[i], i));
+                    this.Vertexs.Add(new Vertex(listV3[i], i));
                 }
                 List<VertexPositionColorNormal> Vertexs = new List<VertexPositionColorNormal>();
                 float maxZ = this.Vertexs.Select(x => x.getPosition()).Select(x => x.Z).Max();//Max Z
@@ -788,11 +788,11 @@ namespace WinFormsGraphicsDevice.Class.Triangulation
         {
             try
             {
-                if (Vertexs == null)
+                if (this.Vertexs == null)
                 {
                     return;
                 }
-                if (Vertexs.Count == 0)
+                if (this.Vertexs.Count == 0)
                 {
                     return;
                 }
@@ -898,11 +898,11 @@ namespace WinFormsGraphicsDevice.Class.Triangulation
         {
             try
             {
-                if (Vertexs == null)
+                if (this.Vertexs == null)
                 {
                     return;
                 }
-                if (Vertexs.Count == 0)
+                if (this.Vertexs.Count == 0)
                 {
                     return;
                 }
@@ -1040,34 +1040,34 @@ namespace WinFormsGraphicsDevice.Class.Triangulation
             this.Index = index;
         }
         /// <summary>
-        /// Lists are copied through bk; GPU vertex buffers, layer buffer lists and the background
+        /// Lists are copied into new lists; GPU vertex buffers, layer buffer lists and the background
         /// worker are shared with the original.
         /// </summary>
         public Triangulation getCopy()
         {
             return new Triangulation(Main)
             {
-                ConvexHullTerrain = ConvexHullTerrain.Select(x => new bk<Vector3>(x)).Select(x => x.x).ToList(),
+                ConvexHullTerrain = ConvexHullTerrain.Select(x => new { x }).Select(x => x.x).ToList(),
                 IsWorking = IsWorking,
                 OptimizeLimits = OptimizeLimits,
-                Sector50 = Sector50.Select(x => new bk<List<divisionTerrain>>(x)).Select(x => x.x).ToList(),
-                Sector10 = Sector10.Select(x => new bk<List<divisionTerrain>>(x)).Select(x => x.x).ToList(),
-                Sector20 = sector20.Select(x => new bk<List<divisionTerrain>>(x)).Select(x => x.x).ToList(),
-                Sector5 = sector5.Select(x => new bk<List<divisionTerrain>>(x)).Select(x => x.x).ToList(),
-                Sector8 = sector8.Select(x => new bk<List<divisionTerrain>>(x)).Select(x => x.x).ToList(),
-                Vertexs = Vertexs.Select(x => new bk<Vertex>(x)).Select(x => x.x).ToList(),
-                OriginalPoints = OriginalPoints.Select(x => new bk<Vector3>(x)).Select(x => x.x).ToList(),
-                convexHullTerrain = convexHullTerrain.Select(x => new bk<Vector3>(x)).Select(x => x.x).ToList(),
-                Index = Index.Select(x => new bk<List<int>>(x)).Select(x => x.x).ToList(),
+                Sector50 = Sector50.Select(x => new { x }).Select(x => x.x).ToList(),
+                Sector10 = Sector10.Select(x => new { x }).Select(x => x.x).ToList(),
+                Sector20 = sector20.Select(x => new { x }).Select(x => x.x).ToList(),
+                Sector5 = sector5.Select(x => new { x }).Select(x => x.x).ToList(),
+                Sector8 = sector8.Select(x => new { x }).Select(x => x.x).ToList(),
+                Vertexs = Vertexs.Select(x => new { x }).Select(x => x.x).ToList(),
+                OriginalPoints = OriginalPoints.Select(x => new { x }).Select(x => x.x).ToList(),
+                convexHullTerrain = convexHullTerrain.Select(x => new { x }).Select(x => x.x).ToList(),
+                Index = Index.Select(x => new { x }).Select(x => x.x).ToList(),
                 VertexBuffer = VertexBuffer,
                 VertexBufferInitial = VertexBufferInitial,
                 VertexBufferTriangles = VertexBufferTriangles,
                 VertexBufferTrianglesInitial = VertexBufferTrianglesInitial,
-                VertexBufferPoints = VertexBufferPoints.Select(x => new bk<VertexBuffer>(x)).Select(x => x.x).ToList(),
-                IndexBuffer = IndexBuffer.Select(x => new bk<IndexBuffer>(x)).Select(x => x.x).ToList(),
-                IndexBufferInitial = IndexBufferInitial.Select(x => new bk<IndexBuffer>(x)).Select(x => x.x).ToList(),
-                IndexBufferPoints = IndexBufferPoints.Select(x => new bk<IndexBuffer>(x)).Select(x => x.x).ToList(),
-                Triangles = Triangles.Select(x => new bk<List<Triangle>>(x)).Select(x => x.x).ToList(),
+                VertexBufferPoints = VertexBufferPoints.Select(x => new { x }).Select(x => x.x).ToList(),
+                IndexBuffer = IndexBuffer.Select(x => new { x }).Select(x => x.x).ToList(),
+                IndexBufferInitial = IndexBufferInitial.Select(x => new { x }).Select(x => x.x).ToList(),
+                IndexBufferPoints = IndexBufferPoints.Select(x => new { x }).Select(x => x.x).ToList(),
+                Triangles = Triangles.Select(x => new { x }).Select(x => x.x).ToList(),
                 LayerConfiguration = LayerConfiguration.Select(x => x.getCopy()).ToList(),
                 DontShowPoints = DontShowPoints,
                 IndexBufferLayer = IndexBufferLayer,

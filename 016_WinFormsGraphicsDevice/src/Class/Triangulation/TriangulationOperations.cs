@@ -6,7 +6,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 using Microsoft.Xna.Framework;
 using System;
@@ -15,7 +15,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Models;
 using WinFormsGraphicsDevice.Class.Error_Class;
 using WinFormsGraphicsDevice.Controles;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
@@ -417,7 +416,7 @@ namespace WinFormsGraphicsDevice.Class.Triangulation
                 // orange end points.
                 if (Main.LinesFromDXF.Count > 0)
                 {
-                    Main.getTerrain().GeometricalLines = Main.LinesFromDXF.Select(x => new Line(new DrawPoint(x.p1.sphere.Position, 0.3f, Main.getXNA(), new Color(178, 58, 0)), new DrawPoint(x.p2.sphere.Position, 0.3f, Main.getXNA(), new Color(178, 58, 0)), Main)).ToList();
+                    Main.getTerrain().GeometricalLines = Main.LinesFromDXF.Select(x => new Line(new DrawPoint(x.p1.sphere.Position, 0.3f, Main.getXNA(), new Color(178, 58, 0)), new DrawPoint(x.p2.sphere.Position, 0.3f, Main.getXNA(), new Color(178, 58, 0)), Main, false)).ToList();
                 }
                 // Every line endpoint is added to the point list, so the points can be
                 // deduplicated together.
@@ -489,7 +488,7 @@ namespace WinFormsGraphicsDevice.Class.Triangulation
                 {
                     // A hole counts as visible when its screen projection lies in front of the far
                     // plane (Z < 1) and inside the control's width and height.
-                    List<aa<Borehole, Vector3>> visibleHoles = Main.getTerrain().BoreholesList.Select(x => new aa<Borehole, Vector3>(x, Main.getXNA().getProjectedPointFromRealToScreen(x.Position))).Where(x => ((x.transformed.Z < 1) && (x.transformed.X >= 0) && (x.transformed.X <= Main.getXNA().Width))
+                    var visibleHoles = Main.getTerrain().BoreholesList.Select(x => new { x, transformed = Main.getXNA().getProjectedPointFromRealToScreen(x.Position) }).Where(x => ((x.transformed.Z < 1) && (x.transformed.X >= 0) && (x.transformed.X <= Main.getXNA().Width))
                         && ((x.transformed.Y >= 0) && (x.transformed.Y <= Main.getXNA().Height))).ToList();
                     Main.VisibleHoles = visibleHoles.Select(x => x.x).ToList();
                 }

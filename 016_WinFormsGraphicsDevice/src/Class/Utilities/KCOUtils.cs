@@ -11,7 +11,7 @@ namespace WinFormsGraphicsDevice.Class.Utilities
     {
         public static double GetKgPerHole(Elements_Class.Explosives e, double Stemming, double DrillingDiameter, double BenchHeight, double Subdrilling)
         {
-            if (e.TypeExplosive != Elements_Class.Explosives.typeOfExplosive.powder)
+            if (e.TypeExplosive != Elements_Class.Explosives.typeOfExplosive.bulk)
             {
                 // Non-powder explosives are counted in whole cartridge lengths: charge column
                 // length / cartridge length * cartridge weight. Example: 10 m column, 0.5 m
@@ -446,7 +446,7 @@ namespace WinFormsGraphicsDevice.Class.Utilities
 
                     // Only powder and cartridge types count; any other type, boosters included,
                     // adds neither mass nor quantity.
-                    if (explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.powder)
+                    if (explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.bulk)
                     {
                         // Para explosivos em pó
                         totalMass += quantity * explosive.Density;
@@ -493,7 +493,7 @@ namespace WinFormsGraphicsDevice.Class.Utilities
                     var explosive = chargeItem.explosive;
                     double quantity = chargeItem.totalExplosive;
 
-                    if (explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.powder)
+                    if (explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.bulk)
                     {
                         // Para explosivos em pó
                         totalMass += quantity * explosive.Density;

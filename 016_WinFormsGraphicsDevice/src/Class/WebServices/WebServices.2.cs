@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
-using WinFormsGraphicsDevice.Forms;
 
 namespace WinFormsGraphicsDevice.Class.WebServices
 {

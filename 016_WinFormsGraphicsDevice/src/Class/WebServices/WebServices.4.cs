@@ -360,7 +360,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             chooseManualLanguage.ShowDialog();
             // chooseLanguageResult is set by the language dialog through the reference to this
             // instance; cancelling skips the download entirely.
-            if (chooseLanguageResult != language.cancel)
+            if (chooseLanguageResult != language.None)
             {
                 // Let's go...
                 BackgroundWorkerGetManual = new BackgroundWorker();

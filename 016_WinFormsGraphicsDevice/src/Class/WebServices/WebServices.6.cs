@@ -1,5 +1,5 @@
 using DevComponents.DotNetBar;
-using GlobalData;
+using static GlobalData;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

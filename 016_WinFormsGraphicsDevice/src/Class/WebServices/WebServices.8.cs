@@ -1,4 +1,3 @@
-using DataAccessPostgresql.Databases;
 using DevComponents.DotNetBar;
 using Newtonsoft.Json;
 using System;
@@ -6,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using ChargingHole;
-using ChargingHole.Class.CALVOBEX;
 
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.General_Class;
@@ -203,7 +201,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             Main.circularProgressShareCode_(false);
             // This runs even when the request failed. In that case the empty shareCodeString is
             // written to the "shareCode" setting before the display is refreshed.
-            DatabaseUpdate.updateConfiguration("shareCode", 0, shareCodeString);
+            DatabaseUpdate.updateConfiguration("shareCode", 0, shareCodeString, 0);
             Main.updateShareCode();
         }
 

@@ -14,7 +14,7 @@ using WinFormsGraphicsDevice.Class.DynamicPressure;
 using WinFormsGraphicsDevice.Class.GalrevelAccessories;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
+using static WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;

@@ -1,4 +1,3 @@
-using ChargingHole.Utilities.Common;
 using netDxf.Entities;
 using Newtonsoft.Json;
 using System.Linq;
@@ -9,11 +8,8 @@ using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Database;
 using DevComponents.DotNetBar;
 using netDxf;
-using WinFormsGraphicsDevice.Controles.Cloud;
 using netDxf.Tables;
-using ChargingHole.Core.Model;
 using ChargingHole.Core;
-using ChargingHole.Utilities.Helpers;
 
 namespace WinFormsGraphicsDevice.Class.WebServices
 {

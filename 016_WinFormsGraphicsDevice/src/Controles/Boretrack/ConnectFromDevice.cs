@@ -193,6 +193,12 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
         {
             try
             {
+                // Mono's SerialPort never raises DataReceived: data waiting on the open port is
+                // handed to the same handler here.
+                if (!isConnected && mySerialPort.IsOpen && mySerialPort.BytesToRead > 0)
+                {
+                    DataReceivedHandler(mySerialPort, null);
+                }
                 if (!isConnected)
                 {
                     return;

@@ -188,7 +188,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
 
         /// <summary>
         /// Fills D01 through D99 from the stored parameters for the chosen model. For a model type
-        /// other than KCO or RRAMLER, the D values are left unchanged, which means 0 on a fresh
+        /// other than KCO or KUZ_RAM, the D values are left unchanged, which means 0 on a fresh
         /// instance.
         /// </summary>
         public void CalculateDValues()
@@ -209,22 +209,22 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 D95 = KCOUtils.CalculateFragmentSizeByPercent(Xmax, UniformityIndex, X50, 95);
                 D99 = KCOUtils.CalculateFragmentSizeByPercent(Xmax, UniformityIndex, X50, 99);
             }
-            else if (modelType == FragmentationPrediction.ModelType.RRAMLER)
+            else if (modelType == FragmentationPrediction.ModelType.KUZ_RAM)
             {
                 // The Rosin-Rammler call takes the passing fraction from 0.01 to 0.99 rather than
                 // a percentage, so D50 passes 0.50, not 50. Mixing the two scales would shift
                 // every size. Xmax does not enter this model.
-                D01 = KCOUtils.rramler(k: 0.01, xw: X50, n: UniformityIndex);
-                D05 = KCOUtils.rramler(k: 0.05, xw: X50, n: UniformityIndex);
-                D10 = KCOUtils.rramler(k: 0.10, xw: X50, n: UniformityIndex);
-                D20 = KCOUtils.rramler(k: 0.20, xw: X50, n: UniformityIndex);
-                D25 = KCOUtils.rramler(k: 0.25, xw: X50, n: UniformityIndex);
-                D50 = KCOUtils.rramler(k: 0.50, xw: X50, n: UniformityIndex);
-                D75 = KCOUtils.rramler(k: 0.75, xw: X50, n: UniformityIndex);
-                D80 = KCOUtils.rramler(k: 0.80, xw: X50, n: UniformityIndex);
-                D90 = KCOUtils.rramler(k: 0.90, xw: X50, n: UniformityIndex);
-                D95 = KCOUtils.rramler(k: 0.95, xw: X50, n: UniformityIndex);
-                D99 = KCOUtils.rramler(k: 0.99, xw: X50, n: UniformityIndex);
+                D01 = KCOUtils.rramler(porcentagem: 0.01, xm: X50, n: UniformityIndex);
+                D05 = KCOUtils.rramler(porcentagem: 0.05, xm: X50, n: UniformityIndex);
+                D10 = KCOUtils.rramler(porcentagem: 0.10, xm: X50, n: UniformityIndex);
+                D20 = KCOUtils.rramler(porcentagem: 0.20, xm: X50, n: UniformityIndex);
+                D25 = KCOUtils.rramler(porcentagem: 0.25, xm: X50, n: UniformityIndex);
+                D50 = KCOUtils.rramler(porcentagem: 0.50, xm: X50, n: UniformityIndex);
+                D75 = KCOUtils.rramler(porcentagem: 0.75, xm: X50, n: UniformityIndex);
+                D80 = KCOUtils.rramler(porcentagem: 0.80, xm: X50, n: UniformityIndex);
+                D90 = KCOUtils.rramler(porcentagem: 0.90, xm: X50, n: UniformityIndex);
+                D95 = KCOUtils.rramler(porcentagem: 0.95, xm: X50, n: UniformityIndex);
+                D99 = KCOUtils.rramler(porcentagem: 0.99, xm: X50, n: UniformityIndex);
             }
         }
 
@@ -288,7 +288,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
         /// <returns>An array of strings representing the headers for the specified model type.</returns>
         private string[] getHeaders(FragmentationPrediction.ModelType selectedModelType)
         {
-            // The KCO layout has columns "b" and "Xmax". RRAMLER omits both because its sizes
+            // The KCO layout has columns "b" and "Xmax". KUZ_RAM omits both because its sizes
             // depend only on X50 and n. For other model types this returns null.
             if (selectedModelType == FragmentationPrediction.ModelType.KCO)
             {
@@ -328,7 +328,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 };
                 return headers;
             }
-            else if (selectedModelType == FragmentationPrediction.ModelType.RRAMLER)
+            else if (selectedModelType == FragmentationPrediction.ModelType.KUZ_RAM)
             {
                 string[] headers = new string[]
                 {
@@ -377,7 +377,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
         private string[] getValues(FragmentationPrediction.ModelType selectedModelType)
         {
             // The order and count here must match getHeaders for the same model type, column for
-            // column, or values land under the wrong heading. KCO gives 31 columns and RRAMLER
+            // column, or values land under the wrong heading. KCO gives 31 columns and KUZ_RAM
             // gives 29. For any other model type this returns null.
             if (selectedModelType == FragmentationPrediction.ModelType.KCO)
             {
@@ -420,9 +420,9 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 };
                 return headers;
             }
-            else if (selectedModelType == FragmentationPrediction.ModelType.RRAMLER)
+            else if (selectedModelType == FragmentationPrediction.ModelType.KUZ_RAM)
             {
-                // This must stay aligned with the RRAMLER header list, which has no "b" or "Xmax"
+                // This must stay aligned with the KUZ_RAM header list, which has no "b" or "Xmax"
                 // column.
                 string[] headers = new string[]
                 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
+using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Logging;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
@@ -121,9 +121,9 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
             {
                 rockfactor.Value = (Main.RockProperties.RockFactor);
 
-                if (Main.getTerrain().BoreholesList.Any(x => x.Type == Borehole.TypeOfHole.Production && x.LineNumber > -1))
+                if (Main.getTerrain().BoreholesList.Any(x => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1))
                 {
-                    fragmentation = KCOUtils.CalculateVolumeWeightedFragmentation(Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.TypeOfHole.Production && x.LineNumber > -1).ToList(), "Production Weighted", fragmentation);
+                    fragmentation = KCOUtils.CalculateVolumeWeightedFragmentation(Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1).ToList(), "Production Weighted", fragmentation);
                     fragmentation.rockFactor = Main.RockProperties.RockFactor;
                 }
                 else
@@ -167,7 +167,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 inputedCharge.Value = (fragmentation.inputedCharge * kg_2_lb);
 
                 // The returned value is not used here.
-                KCOUtils.CalculateExplosiveWeightedDensity(Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.TypeOfHole.Production && x.LineNumber > -1).ToList(), true);
+                KCOUtils.CalculateExplosiveWeightedDensity(Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1).ToList(), true);
                 labelPowderFactor.Text = string.Format(isMetric ? "{0:0.000}" : "{0:0.0}", (powderfactor * kgBYm3_2_lbBYyd3));
                 labelKilosPerHole.Text = string.Format("{0:0.00}", kgperhole.Value * kg_2_lb);
             }
@@ -701,7 +701,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                     List<explosiveAndQuantity> bulkQuantities = new List<explosiveAndQuantity>();
                     // Only production holes with a charge above 0.1 are sampled, and at most 100
                     // of them.
-                    List<Borehole> brs = Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.TypeOfHole.Production && x.LineNumber > 0 && x.getCharge > 0.1).ToList();
+                    List<Borehole> brs = Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > 0 && x.getCharge > 0.1).ToList();
                     if (brs.Count > 100)
                         brs = RandomSample.getSampleFixed(brs, 100);
                     for (int i = 0; i < brs.Count; i++)

@@ -9,13 +9,13 @@ using DevComponents.DotNetBar;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Controles.Import.Vibration;
-using WinFormsGraphicsDevice.Forms;
 using WinFormsGraphicsDevice.Properties;
 using Calvobex.GoogleMap.Events;
 using Newtonsoft.Json.Linq;
 using Color = System.Drawing.Color;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Database;
+using Topograph = WinFormsGraphicsDevice.Class.Topograph;
 
 namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 {
@@ -208,9 +208,9 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
             try
             {
                 #region Configura os valores
-                double ppv = Convert.ToDouble(dataGridViewMain[1, e.RowIndex].Value.ToString());
-                double distance = Convert.ToDouble(dataGridViewMain[2, e.RowIndex].Value.ToString());
-                double charge = Convert.ToDouble(dataGridViewMain[3, e.RowIndex].Value.ToString());
+                double ppv = System.Convert.ToDouble(dataGridViewMain[1, e.RowIndex].Value.ToString());
+                double distance = System.Convert.ToDouble(dataGridViewMain[2, e.RowIndex].Value.ToString());
+                double charge = System.Convert.ToDouble(dataGridViewMain[3, e.RowIndex].Value.ToString());
                 double x;
                 if (Main.switchButtonScaledDistance.Value == true)
                 {
@@ -279,9 +279,9 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                 // edit state and this toggle must not both change it.
                 dataGridViewMain[0, e.RowIndex].Value = !(bool)dataGridViewMain[0, e.RowIndex].Value;
 
-                double ppv = Convert.ToDouble(dataGridViewMain[1, e.RowIndex].Value.ToString());
-                double distance = Convert.ToDouble(dataGridViewMain[2, e.RowIndex].Value.ToString());
-                double charge = Convert.ToDouble(dataGridViewMain[3, e.RowIndex].Value.ToString());
+                double ppv = System.Convert.ToDouble(dataGridViewMain[1, e.RowIndex].Value.ToString());
+                double distance = System.Convert.ToDouble(dataGridViewMain[2, e.RowIndex].Value.ToString());
+                double charge = System.Convert.ToDouble(dataGridViewMain[3, e.RowIndex].Value.ToString());
                 switch (selectedChart)
                 {
                     case (1):

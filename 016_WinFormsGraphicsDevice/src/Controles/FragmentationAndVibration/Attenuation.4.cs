@@ -1,13 +1,5 @@
-using Calvobex.GoogleMap.Core;
 using Calvobex.GoogleMap.Events;
-using Calvobex.GoogleMap.Maps;
-using Calvobex.GoogleMap.Types;
-using Calvobex.GoogleMap.WinForms.Utils;
-using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using Microsoft.Xna.Framework;
-using ScottPlot.Drawing;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +10,6 @@ using DevComponents.DotNetBar;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Topograph;
-using WinFormsGraphicsDevice.Class.Topography;
 using WinFormsGraphicsDevice.Controles.Import.Vibration;
 using Point = System.Drawing.Point;
 

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Class.CSV;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
-using WinFormsGraphicsDevice.Class.PDF;
 using WinFormsGraphicsDevice.Class.Topograph;
 
 namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
@@ -16,7 +14,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
     {
         Main Main;
 
-        Class.ExpEnergyCalculator.Attenuation attenuation;
+        Attenuation attenuation;
         /// <summary>
         /// Reentrancy guard. Handlers write into each other's boxes, and each write raises
         /// ValueChanged again; while this is false the handlers return at once. It is false by
@@ -57,7 +55,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
         /// Used when adding a new structure. coordenadas is read by index as grid X, grid Y,
         /// latitude, longitude.
         /// </summary>
-        public addStructureToMap(Main Main, Class.ExpEnergyCalculator.Attenuation attenuation, List<double> coordenadas)
+        public addStructureToMap(Main Main, Attenuation attenuation, List<double> coordenadas)
         {
             this.coordenadas = coordenadas;
             this.Main = Main;
@@ -118,7 +116,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
         /// <summary>
         /// Used when editing a stored structure.
         /// </summary>
-        public addStructureToMap(Main Main, Class.ExpEnergyCalculator.Attenuation attenuation, Class.Elements_Class.Structure structure)
+        public addStructureToMap(Main Main, Attenuation attenuation, Class.Elements_Class.Structure structure)
         {
             this.structureToEdit = structure;
             // Same index order that fillForm reads.

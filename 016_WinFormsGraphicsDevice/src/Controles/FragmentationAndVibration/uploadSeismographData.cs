@@ -1034,7 +1034,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
             this.Controls.Add(this.dataGridView);
             this.Controls.Add(this.circularProgress1);
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimizeBox = false;
             this.Name = "uploadSeismographData";
             this.Text = "Seismograph";

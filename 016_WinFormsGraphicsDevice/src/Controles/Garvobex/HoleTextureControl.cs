@@ -1,6 +1,5 @@
 using netDxf.Entities;
 
-using NGenerics.Patterns;
 
 using System;
 using System.Collections.Generic;

@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Charts;
-using DotSpatial.Projections.Transforms;
-using WinFormsGraphicsDevice.Class.Datamining.Hanwha;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Controles.ToolBox;
-using WinFormsGraphicsDevice.Enums;
 using WinFormsGraphicsDevice.MWD_api.Model;
 
 namespace WinFormsGraphicsDevice.Controles.Garvobex

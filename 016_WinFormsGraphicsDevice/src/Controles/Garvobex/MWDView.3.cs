@@ -59,7 +59,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             // classification still covers every reading.
             if (DetailedValuesGeralLimited.Count > 1000)
             {
-                DetailedValuesGeralLimited = MathematicalAndLogicalClass.RandomSample.getSampleFixed<DetailedParameterAndValues>(DetailedValuesGeralLimited, 1000);
+                DetailedValuesGeralLimited = Class.MathematicalAndLogicalClass.RandomSample.getSampleFixed<DetailedParameterAndValues>(DetailedValuesGeralLimited, 1000);
             }
             for (int i = 0; i < DetailedValuesGeralLimited.Count; i++)
             {

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.MWD_api;
-using OpiPublica.Classes;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Class.General_Class;
@@ -19,8 +18,6 @@ using WinFormsGraphicsDevice.MWD_api.Model;
 using DevComponents.DotNetBar.Controls;
 using WinFormsGraphicsDevice.Controles.Import;
 using DevComponents.DotNetBar.Charts;
-using ClosedXML.Excel;
-using WinFormsGraphicsDevice.Controles.Import.PDF;
 using ScottPlot;
 
 namespace WinFormsGraphicsDevice.Controles.Garvobex

@@ -10,14 +10,12 @@ using System.IO;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Controles.Dialog;
 using WinFormsGraphicsDevice.Controles.ToolBox;
 using WinFormsGraphicsDevice.MWD_api.Data.Import;
 using WinFormsGraphicsDevice.MWD_api.Model;
 using WinFormsGraphicsDevice.Properties;
 using ScottPlot;
 using System.Drawing.Imaging;
-using Solid = DevComponents.DotNetBar.Charts.Solid;
 
 namespace WinFormsGraphicsDevice.Controles.Garvobex
 {

@@ -5,31 +5,18 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Calvobex.GoogleMap.WinForms;
-using GMap.NET.WindowsForms;
 using TellaRio;
 using DotSpatial.Projections;
-using Calvobex.Drawing;
 using System.Threading;
 using Newtonsoft.Json;
 using Microsoft.Xna.Framework;
-using RFID_dll.Software;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using DevComponents.DotNetBar.Charts;
 using Microsoft.Xna.Framework.Graphics;
-using System.Data.SqlServerCe;
-using NGenerics.Extensions;
-using DALDARA.DeviceConnect.Hardware;
-using WinFormsGraphicsDevice.Class.Elements_Class.Device.Code;
 using DevComponents.DotNetBar;
-using WinFormsGraphicsDevice.Class.Elements_Class.Scene;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Charts.Style;
-using WinFormsGraphicsDevice.Class.Elements_Class.ChargingModule.Core.Charging;
-using DavidBickford.EditorXAML.Editors;
-using DevComponents.DotNetBar.Charts.Functions;
 using WinFormsGraphicsDevice.MWD_api.Model;
-using weldetix_test.Communication_Connections.Credentials;
-using dllWeldetixCloudCommunications;
 
 namespace WinFormsGraphicsDevice.Controles.Garvobex
 {

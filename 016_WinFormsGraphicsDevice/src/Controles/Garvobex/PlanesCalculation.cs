@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Color = System.Drawing.Color;
@@ -848,7 +848,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                     gradientColors.Add(Lerp(x));
                 });
 
-                MyTriangulationStructure.ListVector3AndIndex vert = TriangulationOperations.getTriangulationHorizontal(positions);
+                Class.Triangulation.MyTriangulationStructure.ListVector3AndIndex vert = TriangulationOperations.getTriangulationHorizontal(positions);
                 // The triangulation must keep every vertex in order, or the colours and values
                 // would no longer line up with the indices.
                 if (vert.vertices.Count != positions.Count)

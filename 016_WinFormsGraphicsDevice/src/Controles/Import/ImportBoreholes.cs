@@ -2206,7 +2206,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     for (int i = 0; i < allNames.Count; i++)
                     {
                         List<robit> allPoints = this.listRobit.Where(x => x.HoleName == allNames[i]).ToList<robit>();
-                        this.boretrakPoints.Add(new Controles.Boretrack.auxImportBoreholeRobit()
+                        this.boretrakPoints.Add(new Controles.Import.auxImportBoreholeRobit()
                         {
                             gid = allPoints.First().HoleUuid
                         });
@@ -2689,7 +2689,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                             // DtSet is emptied before the DXF or Surpac dialog opens. The grid
                             // then shows whatever DtSet holds once the dialog closes.
                             DtSet = new List<string>[0];
-                            ReadDXF DXF = new ReadDXF(this.addresUsed, this.Main, this);
+                            ReadDXF DXF = new ReadDXF(this.addresUsed, this.Main, this, null);
                             DXF.ShowDialog(this);
                             break;
                         case ".str":

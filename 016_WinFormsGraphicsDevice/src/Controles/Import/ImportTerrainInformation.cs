@@ -14,7 +14,7 @@ using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
 using WinFormsGraphicsDevice.Properties;
 using Microsoft.Xna.Framework;
-using Constants;
+using static Constants;
 
 namespace WinFormsGraphicsDevice.Controles.Import
 {

@@ -787,11 +787,12 @@ namespace WinFormsGraphicsDevice.Controles.Import
             {
                 double total = 0;
                 double p = 0;
+                List<dxfElements> toGetList;
                 // The zone import matches types in lower case and accepts singular or plural
                 // names. Index 5 lists circles here.
                 if (ImportZone != null)
                 {
-                    List<dxfElements> toGetList = dxfList.Select(x => x.getCopy()).ToList();
+                    toGetList = dxfList.Select(x => x.getCopy()).ToList();
                     switch (index)
                     {
                         case 0:
@@ -867,7 +868,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         typeOfEntytie = "FACE";
                         break;
                 }
-                List<dxfElements> toGetList = new List<dxfElements>();
+                toGetList = new List<dxfElements>();
                 toGetList = dxfList.Where(x => x.type == typeOfEntytie).ToList();
                 // Index 5 lists every element of every type when a terrain or crest-toe import is
                 // set. No case in the switch above covers 5, so typeOfEntytie is left empty for

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO;
-using ScottPlot.Plottables;
 using dllWeldetixFileServer;
 using System.Reflection;
 using WinFormsGraphicsDevice.Class.Error_Class;
@@ -17,7 +16,8 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
-using WinFormsGraphicsDevice.Class.Database.tables;
+using Mathes = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes;
+using Vector3 = Microsoft.Xna.Framework.Vector3;
 using WinFormsGraphicsDevice.Properties;
 
 using ClosedXML.Excel;
@@ -105,12 +105,12 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     Main.getTriangulation().resetTriangles();
                     for (int i = 0; i < Main.getTriangulation().getIndex().Count; i++)
                     {
-                        Main.getTriangulation().getTriangles().Add(new List<MyTriangulationStructure.Triangle>());
+                        Main.getTriangulation().getTriangles().Add(new List<Class.Triangulation.MyTriangulationStructure.Triangle>());
                         // Every three indices form one triangle. For example, indices 0..5 give
                         // (0,1,2) and (3,4,5). The index count must be a multiple of 3.
                         for (int j = 0; j < Main.getTriangulation().getIndex()[i].Count; j += 3)
                         {
-                            Main.getTriangulation().getTriangles().Last().Add(new MyTriangulationStructure.Triangle()
+                            Main.getTriangulation().getTriangles().Last().Add(new Class.Triangulation.MyTriangulationStructure.Triangle()
                             {
                                 A = Main.getTriangulation().getIndex()[i][j],
                                 B = Main.getTriangulation().getIndex()[i][j + 1],

@@ -129,7 +129,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 drillings.ForEach(x => dict.Add(x.Name, x));
                 new AssociateLabelToGenericList(names, dict, "Driller") { TopMost = true }.ShowDialog();
                 // Read only after the modal dialog has returned.
-                var result = this.Main.GenericDictionary;
+                dynamic result = this.Main.GenericDictionary;
                 var tempDictionary = new Dictionary<string, object>();
 
                 // A null or negative result leaves the map empty, which stops the import below.

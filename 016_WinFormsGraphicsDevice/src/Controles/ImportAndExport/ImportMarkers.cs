@@ -56,7 +56,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             }
             catch (Exception ex)
             {
-                Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
 
@@ -96,7 +96,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             catch (Exception ex)
             {
                 Enabled = true;
-                Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
 
@@ -184,7 +184,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 if (MyPoints.Count == 0)
                     toastNotification = "Minimum of 1 points...";
             }
-            catch (Exception ex) { Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
+            catch (Exception ex) { Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -225,7 +225,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 if (checkBoxUseSeparator.Checked == false)
                     textBoxSeparator.Text = "";
             }
-            catch (Exception ex) { Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
+            catch (Exception ex) { Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
         }
 
         private void buttonSelectFile_Click(object sender, EventArgs e)
@@ -278,7 +278,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             }
             catch (Exception ex)
             {
-                Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 progressBar.Visible = false;
                 progressBar.Value = 0;
                 Enabled = true;
@@ -306,7 +306,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 buttonImport.Enabled = false;
                 ImportBackgroundWorker.RunWorkerAsync();
             }
-            catch (Exception ex) { Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
+            catch (Exception ex) { Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
         }
 
         private void CargarDataGridView_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -410,7 +410,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                 progressBar.Visible = false;
                 Enabled = true;
-                Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
 
@@ -435,7 +435,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
                 }
             }
-            catch (Exception ex) { Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
+            catch (Exception ex) { Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
         }
 
         private void textBoxSeparator_TextChanged(object sender, EventArgs e)
@@ -479,7 +479,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             }
             catch (Exception ex)
             {
-                Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
+                Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 progressBar.Visible = false;
                 progressBar.Value = 0;
                 Enabled = true;

@@ -15,7 +15,6 @@ using WinFormsGraphicsDevice.Class.Mouse_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles.ImportAndExport;
 using WinFormsGraphicsDevice.Controles.Pattern;
-using WinFormsGraphicsDevice.Items;
 
 namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
 {

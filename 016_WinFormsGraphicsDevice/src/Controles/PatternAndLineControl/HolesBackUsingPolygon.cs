@@ -12,6 +12,7 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Mouse_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
+using Borehole = WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 
 namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
 {

@@ -15,6 +15,7 @@ using Microsoft.Xna.Framework.Input;
 using System.ComponentModel;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using static WinFormsGraphicsDevice.Class.General_Class.Configuration;
+using Borehole = WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 
 
 namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl

@@ -1,4 +1,3 @@
-using TellaRio.NGenerics.MakePoint._2;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

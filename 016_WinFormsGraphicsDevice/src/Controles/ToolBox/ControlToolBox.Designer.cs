@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Management.Instrumentation;
-using Microsoft.Solver.Foundation.Solvers;
 using Microsoft.Xna.Framework;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -328,7 +327,7 @@ namespace WinFormsGraphicsDevice.Controles.ToolBox
             dir.Normalize();
 
 
-            if (Main.getConfiguration().getVisiond2D3D() == Configuration.VisionPespectiveOrthographic.Pespective)
+            if (Main.getConfiguration().getPespectiveOrOrthographic() == Configuration.VisionPespectiveOrthographic.Pespective)
             {
                     Main.setPerspectiveOrOrthogonal(Configuration.VisionPespectiveOrthographic.Pespective);
             }

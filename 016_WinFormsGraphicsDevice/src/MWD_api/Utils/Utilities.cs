@@ -20,7 +20,7 @@ namespace WinFormsGraphicsDevice.MWD_api.Utils
         /// Compares the extension case-insensitively with the TypeOfFile names. No extension or an
         /// unknown one gives unsuported.
         /// </summary>
-        public static AReadData.TypeOfFile TypeOfImportingFile(string path)
+        public static AReadData.TypeOfFile TypeOfImportingFile(this string path)
         {
             string ext = Path.GetExtension(path).TrimStart('.').ToLower();
             if (!Enum.GetNames(typeof(AReadData.TypeOfFile))
@@ -36,7 +36,7 @@ namespace WinFormsGraphicsDevice.MWD_api.Utils
         /// Tries a comma as decimal separator first, then a dot; e.g. "3,75" gives 3.75. Null, or
         /// text that fails both attempts, throws ArgumentException.
         /// </summary>
-        public static double StringToDouble(string input)
+        public static double StringToDouble(this string input)
         {
 
             // Clone the current culture and use a comma as decimal separator and a dot as group separator

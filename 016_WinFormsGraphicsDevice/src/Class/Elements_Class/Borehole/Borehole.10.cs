@@ -7,10 +7,9 @@ using System.Drawing;
 using System.Linq;
 using System.Numerics;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Elements_Class.Polylines;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Controles;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Color = Microsoft.Xna.Framework.Color;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 
@@ -468,6 +467,17 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             }
         }
 
+
+        /// <summary>
+        /// The tabIndex values of tryEditHole: the BoreholeInfo tab to open on (general,
+        /// charge, timing).
+        /// </summary>
+        public static class boreholeEditType
+        {
+            public const int general = 0;
+            public const int charge = 1;
+            public const int timer = 2;
+        }
 
         /// <summary>
         ///     Inicialize Borehole Info dialogs.

@@ -24,10 +24,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 // Only holes in front of the camera (projected Z < 1) and inside the viewport
                 // bounds count as visible. The rectangle pass below still walks every hole, not
                 // just these.
-                List<aa<Borehole, Vector3>>
-                    xx = Main.GetInstance(null).getTerrain().BoreholesList.Select(x =>
-                            new aa<Borehole, Vector3>(x,
-                                Main.GetInstance(null).getXNA().getProjectedPointFromRealToScreen(x.Position)))
+                var xx = Main.GetInstance(null).getTerrain().BoreholesList.Select(x =>
+                            new { x, transformed = Main.GetInstance(null).getXNA().getProjectedPointFromRealToScreen(x.Position) })
                         .Where(x => (x.transformed.Z < 1) && (x.transformed.X >= 0) &&
                                     (x.transformed.X <= Main.GetInstance(null).getXNA().Width) &&
                                     (x.transformed.Y >= 0) && (x.transformed.Y <= Main.GetInstance(null).getXNA().Height)).ToList();

@@ -3,10 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.DynamicPressure;
-using WinFormsGraphicsDevice.Class.General;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
+using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
 using WinFormsGraphicsDevice.MWD_api.Model;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
@@ -424,7 +423,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                         // With boretrack data the burden is the smallest distance from any
                         // deviated track point (offset by the collar position) to any crest point
                         // below the stemming.
-                        float tempBurden = tempList.Select(x => new ae<float>(BoretrackMeasure.Select(p => Vector3.Distance(p + Position, x)).Min())).Min(x => x.distance);
+                        float tempBurden = tempList.Select(x => new { distance = BoretrackMeasure.Select(p => Vector3.Distance(p + Position, x)).Min() }).Min(x => x.distance);
 
                         if (MyOffSetCB.Count > 0 && MyOffSetCB.Any(x => x.p1.Z < positionStemming.Z))
                         {

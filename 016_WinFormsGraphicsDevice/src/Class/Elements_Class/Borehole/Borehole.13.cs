@@ -7,12 +7,8 @@ using System.Linq;
 using System.Runtime.ConstrainedExecution;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.General_Class.IO.Server;
-using WinFormsGraphicsDevice.Class.General_Class.Menu.Information;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using Line = WinFormsGraphicsDevice.Class.Elements_Class.Lines.Line;
-using Point = WinFormsGraphicsDevice.Class.Elements_Class.Points.Point;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

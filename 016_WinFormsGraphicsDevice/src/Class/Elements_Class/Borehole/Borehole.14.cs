@@ -4,19 +4,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.Class.Elements_Class.Loads;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.CylindricalCharge;
-using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.ConnectionBrick;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 using System.Security.Cryptography;
 using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
-using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Localizationrock;
-using static WinFormsGraphicsDevice.Class.Elements_Class.Borehole.BoreHoleTube;
 using System.Runtime.InteropServices;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using WinFormsGraphicsDevice.Class.Elements_Class.Drawing;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

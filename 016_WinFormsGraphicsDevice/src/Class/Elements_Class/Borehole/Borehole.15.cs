@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {
     public partial class Borehole : IDisposable
@@ -14,6 +15,40 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             Contour = 2,
             Ghost = 3
         }
+
+        /// <summary>
+        /// True when a surface connection starts or ends at this hole.
+        /// </summary>
+        public bool IsConnected
+        {
+            get
+            {
+                return Main.GetInstance().getTerrain().ListConnections.Any(x => x.Borehole1 == this || x.Borehole2 == this);
+            }
+        }
+
+        public bool IsGhost => Type == typeOfBorehole.Ghost;
+
+        /// <summary>True when the hole's charge is split into decks.</summary>
+        public bool Decked => DecksAux.Count > 0;
+
+        /// <summary>
+        /// Length and subdrilling as the doubles Main's outlier check compares.
+        /// </summary>
+        public double HoleLengthParameter => Length;
+
+        public double SubdrillingParameter => Subdrilling;
+
+        /// <summary>
+        /// Times along the hole's wave path, read by Main's pre-export check; nothing in this
+        /// edition computes one, so it stays empty.
+        /// </summary>
+        public float[] WavePath { get; set; } = new float[0];
+
+        /// <summary>
+        /// Row a Boretrak/Boraline report groups the hole under; 0 when none is set.
+        /// </summary>
+        public int RowToID { get; set; }
     }
 
     [Serializable()]

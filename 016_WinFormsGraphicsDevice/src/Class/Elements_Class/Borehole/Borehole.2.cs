@@ -1,4 +1,3 @@
-using ChargingHole.Core.Terrain;
 using DALDARA.DeviceConnect;
 
 using logger.zennevia;
@@ -10,11 +9,8 @@ using Microsoft.Xna.Framework.Graphics;
 using System;
 using System.Collections.Generic;
 
-using WinFormsGraphicsDevice.Class.GlobleGarvobex_API.Garvobex;
-using WinFormsGraphicsDevice.Class.MWD_api.Model;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using WinFormsGraphicsDevice.GeoMine.Forms;
 
 using System.Windows.Forms;
 

@@ -11,10 +11,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Utilities;
 using WinFormsGraphicsDevice.Class;
-using BEMN_XNA_CONTROL.Graphics;
 using System.Windows;
 using static System.Math;
-using WinFormsGraphicsDevice.Class.Utilities.Borehole;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

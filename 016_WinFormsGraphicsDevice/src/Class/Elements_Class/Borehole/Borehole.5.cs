@@ -1,6 +1,3 @@
-using AxAcroPDFLib;
-using valnofen.Controller;
-using valnofen.ModelEnum;
 using Microsoft.Xna.Framework;
 using netDxf.Tables;
 using System;
@@ -414,7 +411,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 if (vv.Count == 0)
                     LineNumber = 1;
                 else
-                    LineNumber = vv.Select(x => new ab<Borehole, float>(x, Vector3.Distance(x.Position, position))).OrderBy(x => x.distance).First().x.LineNumber;
+                    LineNumber = vv.Select(x => new { x, distance = Vector3.Distance(x.Position, position) }).OrderBy(x => x.distance).First().x.LineNumber;
             }
 
             // A vertical hole is set directly, because 1/tan(0) would be infinite.
@@ -512,7 +509,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 number = Main.GetInstance().getTerrain().BoreholesList.Max(x => x.Number) + 1;
                 // Here the row is taken from the nearest hole of any angle, without the 50-degree
                 // filter.
-                LineNumber = Main.GetInstance().getTerrain().BoreholesList.Select(x => new ab<Borehole, float>(x, Vector3.Distance(x.Position, position))).OrderBy(x => x.distance).First().x.LineNumber;
+                LineNumber = Main.GetInstance().getTerrain().BoreholesList.Select(x => new { x, distance = Vector3.Distance(x.Position, position) }).OrderBy(x => x.distance).First().x.LineNumber;
 
             }
 
@@ -604,7 +601,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             else
             {
                 number = Main.GetInstance().getTerrain().BoreholesList.Max(x => x.Number) + 1;
-                LineNumber = Main.GetInstance().getTerrain().BoreholesList.Select(x => new ab<Borehole, float>(x, Vector3.Distance(x.Position, position))).OrderBy(x => x.distance).First().x.LineNumber;
+                LineNumber = Main.GetInstance().getTerrain().BoreholesList.Select(x => new { x, distance = Vector3.Distance(x.Position, position) }).OrderBy(x => x.distance).First().x.LineNumber;
             }
 
 

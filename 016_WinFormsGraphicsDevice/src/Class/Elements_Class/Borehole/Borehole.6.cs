@@ -174,7 +174,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         /// Moves the collar and re-derives the toe from the bench bottom at the new spot. The move
         /// is refused if that toe would sit above the collar.
         /// </summary>
-        public void updatePosition(Vector3 newPosition, bool notification, string toastNotification)
+        public void updatePosition(Vector3 newPosition, bool notification = false, string toastNotification = "")
         {
             Vector3 b = new Vector3();
             if (angle <= 50)
@@ -227,7 +227,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         /// the toe moves with the collar. Exceptions are swallowed and leave the hole partly
         /// updated.
         /// </summary>
-        public void updatePositionKeepingLength(Vector3 newPosition, bool notification, string toastNotification)
+        public void updatePositionKeepingLength(Vector3 newPosition, bool notification = false, string toastNotification = "")
         {
             try
             {

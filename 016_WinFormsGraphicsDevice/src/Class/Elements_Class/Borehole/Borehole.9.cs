@@ -13,12 +13,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Settings.Sections;
-using static WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Functions;
-using static WinFormsGraphicsDevice.Class.Triangulation.Main_Triangulation;
-using static WinFormsGraphicsDevice.FormAccelerationCalibration;
-using static WinFormsGraphicsDevice.FormAlertaIVA;
-using static WinFormsGraphicsDevice.Serial;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {
@@ -427,8 +421,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                         // useBurdenVectorPosition is set and overwrites a
                                         // user-placed marker.
                                         Vector3 direction1 = Position - positionBurden;
-                                        Vector3 flatVector1 = new Vector3(direction1.X, direction1.Y, 0);
-                                        positionBurden = Position + flatVector1;
+                                        Vector3 flatDirection1 = new Vector3(direction1.X, direction1.Y, 0);
+                                        positionBurden = Position + flatDirection1;
                                     }
                                 }
                             }

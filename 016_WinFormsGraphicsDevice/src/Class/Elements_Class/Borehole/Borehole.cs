@@ -15,9 +15,7 @@ using WinFormsGraphicsDevice.Class.DynamicPressure;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
-using WinFormsGraphicsDevice.Class.Load;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using WinFormsGraphicsDevice.Forms;
 using WinFormsGraphicsDevice.MWD_api.Model;
 using Path = System.IO.Path;
 

@@ -85,7 +85,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 baseY.Normalize();
 
                 //ordenados
-                Borehs = Borehs.Select(x => new WindowsFormsControlLibrary1.Class.af<WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(x, Mathes.getPointInNewBase(new Microsoft.Xna.Framework.Vector3(x.Position.X, x.Position.Y, 0), new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>() { baseX, baseY, baseZ }))).OrderBy(x => x.pos.X).Select(x => x.x).ToList();
+                Borehs = Borehs.Select(x => new { x, pos = Mathes.getPointInNewBase(new Microsoft.Xna.Framework.Vector3(x.Position.X, x.Position.Y, 0), new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>() { baseX, baseY, baseZ }) }).OrderBy(x => x.pos.X).Select(x => x.x).ToList();
 
                 // Holes are matched by Number. If none matches, ind stays 0 and the hole is
                 // treated as the first in the row.

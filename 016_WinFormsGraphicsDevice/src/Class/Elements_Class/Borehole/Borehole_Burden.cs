@@ -1,13 +1,11 @@
-using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
-using static WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
+using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 
+using MyTriangulationStructure = WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {
     public partial class Borehole

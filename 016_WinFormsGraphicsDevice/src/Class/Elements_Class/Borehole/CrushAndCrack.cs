@@ -1,14 +1,11 @@
-using ChargeRule;
 using DevComponents.DotNetBar;
 using DotSpatial.Projections;
 using Calvobex.GoogleMap;
 using Calvobex.GoogleMap.Data;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using MioticControlUnit;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WeldeTixFileServer;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using RFID_dll;
@@ -22,11 +19,8 @@ using System.Management;
 using System.Net.Http;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using WinFormsGraphicsDevice.Class.Elements_Class.Device;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.Network;
-using WinFormsGraphicsDevice.Forms;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

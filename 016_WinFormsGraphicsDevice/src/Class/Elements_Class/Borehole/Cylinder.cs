@@ -1,6 +1,5 @@
 using Calvobex.GoogleMap;
 using Microsoft.Xna.Framework;
-using WeldeTixFileServer;
 using ScottPlot;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Linq;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;

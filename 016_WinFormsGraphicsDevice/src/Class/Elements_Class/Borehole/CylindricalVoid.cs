@@ -9,7 +9,7 @@ using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole

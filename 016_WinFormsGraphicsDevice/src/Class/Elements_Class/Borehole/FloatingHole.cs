@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using WinFormsGraphicsDevice.Class.XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 {

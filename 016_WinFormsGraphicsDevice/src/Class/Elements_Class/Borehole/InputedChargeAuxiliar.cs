@@ -1,7 +1,4 @@
 using System;
-using WindowsFormsControlLibrary1.Class;
-using WindowsFormsControlLibrary1.Class.CartridgeSpace;
-using WindowsFormsControlLibrary1.datagridholeselecter;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.GalrevelAccessories;
 
@@ -26,8 +23,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 
             switch (Explosive.TypeExplosive)
             {
-                case Explosives.typeOfExplosive.Bulk:
-                case Explosives.typeOfExplosive.Cartridged:
+                case Explosives.typeOfExplosive.bulk:
+                case Explosives.typeOfExplosive.cartridge:
                     return Quantity;
             }
 

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice;
-using WinFormsGraphicsDevice.Class.Fragmentation;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WindowsFormsControlLibrary1.Class.CartridgeSpace;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 
 
@@ -19,6 +18,26 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         public Detonator Connector = new Detonator();
         public int Ordem;
         public int Mode;
+
+        /// <summary>
+        /// The values of Mode, as associateDecks sets them: 0 a dual delay serving as detonator
+        /// and connector, 1 an in-hole delay or cord serving as both, 2 a separate in-hole
+        /// detonator and surface connector, 3 a detonator only.
+        /// </summary>
+        public static class DeckMode
+        {
+            public const int withConnectorAndDetonator = 0;
+            public const int withConnector = 1;
+            public const int withSurfaceDetonator = 2;
+            public const int withDetonator = 3;
+        }
+
+        // Read by Main's deck check; no tool of this edition sets them, so they stay 0. Optional
+        // so that designs saved without them still open.
+        [System.Runtime.Serialization.OptionalField]
+        public double Length;
+        [System.Runtime.Serialization.OptionalField]
+        public double ShortDeckValue;
         /// <summary>
         /// -1 means no firing time has been worked out for this deck yet.
         /// </summary>

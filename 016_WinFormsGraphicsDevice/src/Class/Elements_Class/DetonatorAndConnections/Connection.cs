@@ -9,7 +9,7 @@ using System.Xml.Linq;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 {
     /// <summary>
@@ -30,6 +30,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
         public Borehole.Borehole Borehole2 { get => borehole2; set => borehole2 = value; }
         public Detonator Detonator { get => detonator; set => detonator = value; }
         public List<Vector3> Points { get => points; set => points = value; }
+        /// <summary>
+        /// A length typed in for the connection; 0 means it is measured from the holes. Read by
+        /// Main's pre-export check; no tool of this edition sets it.
+        /// </summary>
+        public double ManualConnectionLength { get; set; }
 
         private bool showDetonatingTime = true;
 

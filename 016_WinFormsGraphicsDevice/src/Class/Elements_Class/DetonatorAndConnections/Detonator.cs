@@ -30,6 +30,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
         public double Price { get => price * (1 - descount / 100); set => price = value; }
         public double Descount { get => descount; set => descount = value; }
         public double Gramature { get => gramature; set => gramature = value; }
+        // Model of an electronic unit, read by Main's pre-export check; no catalogue of this
+        // edition sets it. Optional so that designs saved without it still open.
+        [System.Runtime.Serialization.OptionalField]
+        private int model;
+        public int Model { get => model; set => model = value; }
 
 
         public Detonator()
@@ -89,7 +94,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
             SurfaceConnector = 1,
             InHoleDelay = 2,
             Electronic = 3,
-            Cord = 4
+            Cord = 4,
+            // Tested by FindDetonatingTimes and SaveExcelBlast; no detonator of this edition has
+            // these types.
+            ShockTube = 5,
+            Booster = 6
         }
     }
 }

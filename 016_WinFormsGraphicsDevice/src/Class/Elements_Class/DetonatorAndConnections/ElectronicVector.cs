@@ -25,6 +25,21 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
         public List<Vector3> PointsArrow { get => pointsArrow; set => pointsArrow = value; }
 
         /// <summary>
+        /// While the whole vector is dragged: when its tail is over a hole on screen, the vector
+        /// is moved so that the tail sits on that hole's collar, keeping its length and azimuth.
+        /// </summary>
+        public void tryMoveToHoles()
+        {
+            if (PointsArrow.Count < 2) return;
+            Vector3 screen = Main.getXNA().getProjectedPointFromRealToScreen(PointsArrow[0]);
+            Borehole.Borehole hole = Main.getTerrain().BoreholesList.FirstOrDefault(x => x.verifyIntersection(new System.Drawing.Point((int)screen.X, (int)screen.Y)));
+            if (hole == null) return;
+            Vector3 offset = PointsArrow[1] - PointsArrow[0];
+            PointsArrow[0] = hole.Position;
+            PointsArrow[1] = hole.Position + offset;
+        }
+
+        /// <summary>
         /// Sets the pattern azimuth from the first two arrow points, measured clockwise from +Y in
         /// degrees; fewer than two points or a projected length of 0.01 or less leaves the azimuth
         /// untouched.

@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.Collections.Generic;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -10,6 +10,7 @@ using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using DevComponents.DotNetBar;
 
+using MyTriangulationStructure = WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Numerics;
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
 using System.Drawing;
-using FormsTransformer;
 using WinFormsGraphicsDevice.Class.General_Class;
 using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
 

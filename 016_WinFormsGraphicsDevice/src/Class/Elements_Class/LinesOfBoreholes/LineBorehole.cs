@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 using Color = Microsoft.Xna.Framework.Color;
 using Point = Microsoft.Xna.Framework.Point;
 
@@ -215,7 +215,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes
 
                 // The buffer size must equal the vertex count, so it is made after the list is
                 // complete and replaced on every update.
-                var buffer = new VertexBuffer(Main.getXNA().getDevice(), VertexPositionColorNormal.VertexDeclaration, VertexPositionColorNormal.Count, BufferUsage.WriteOnly);
+                var buffer = new VertexBuffer(Main.getXNA().getDevice(), XNAControl.VertexPositionColorNormal.VertexDeclaration, VertexPositionColorNormal.Count, BufferUsage.WriteOnly);
                 buffer.SetData(VertexPositionColorNormal.Select(x => new VertexPositionColorNormal
                 {
                     Color = x.Color,
@@ -258,7 +258,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes
         {
             try
             {
-                var buffer = new VertexBuffer(Main.getXNA().getDevice(), VertexPositionColorNormal.VertexDeclaration, VertexPositionColorNormal.Count, BufferUsage.WriteOnly);
+                var buffer = new VertexBuffer(Main.getXNA().getDevice(), XNAControl.VertexPositionColorNormal.VertexDeclaration, VertexPositionColorNormal.Count, BufferUsage.WriteOnly);
                 buffer.SetData(VertexPositionColorNormal.Select(x => new VertexPositionColorNormal
                 {
                     Color = x.Color,

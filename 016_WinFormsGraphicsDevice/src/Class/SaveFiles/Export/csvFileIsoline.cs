@@ -1,7 +1,6 @@
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements;
 using Microsoft.Xna.Framework;
-using WinFormsGraphicsDevice.Class.ErrorsAndWarnings.Display;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles.Export

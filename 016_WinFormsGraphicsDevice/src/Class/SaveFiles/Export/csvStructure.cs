@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Excel;
 
 namespace WinFormsGraphicsDevice.Class.SaveFiles.Export
 {

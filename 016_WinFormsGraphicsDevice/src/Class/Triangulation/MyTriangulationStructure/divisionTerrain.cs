@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormsGraphicsDevice.Class.Triangulation.Terrain;
 using WinFormsGraphicsDevice.Controles;
 using Ray = Microsoft.Xna.Framework.Ray;
 using Vector3 = Microsoft.Xna.Framework.Vector3;

@@ -89,7 +89,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Scatter = exsitCharge.Scatter,
                         TimeInhole = exsitCharge.TimeInhole,
                         TimeSurface = exsitCharge.TimerSurface,
-                        TypeDetonator = exsitCharge.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : exsitCharge.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SuperficieConnectorDetonator : exsitCharge.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
+                        TypeDetonator = exsitCharge.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : exsitCharge.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : exsitCharge.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
                     
                       });
                 }                
@@ -100,7 +100,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Explosives fill 20 to 40 of the progress bar.
                 this.Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / MainPHP.explosives.Count);
 
-                PHPExplosives exExp = MainPHP.explosives[i];
+                PHPExplosive exExp = MainPHP.explosives[i];
 
                 // An explosive whose name already exists locally is not added again, so the local
                 // definition is the one used.
@@ -132,7 +132,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Length = exExp.Length,
                         Price = exExp.Price,
                         Rws = exExp.Rws,
-                        TypeExplosive = exExp.Type == "bulk" ? Explosives.typeOfExplosive.bulk : exExp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.emulsion,
+                        TypeExplosive = exExp.Type == "bulk" ? Explosives.typeOfExplosive.bulk : exExp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                         Weight = exExp.Weight,
                         Width = exExp.Width
                     });
@@ -153,40 +153,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
             }
             // LOAD CHARGE RULES
-            this.Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule()
-            {
-                CriticalDensity = x.CD,
-                Detonator = new Detonator()
-                {
-                    Name = x.DetonatorName,
-                    Price = x.DetonatorRegularPrice,
-                    TimeInhole = x.DetonatorDetonatorTime,
-                    TimeSurface = x.DetonatorSurfaceTime,
-                    TypeDetonator = Detonator.typeOfDetonator.DualDelay
-                },
-                MaximumChargeLenght = x.MCL,
-                MaximumChargePerDelay = x.MCD,
-                MaximumChargePerHole = x.MCH,
-                Code = x.Cd,
-                Explosive = new Explosives()
-                {
-                    Density = x.density,
-                    ExplosiveName = x.ExplosiveName,
-                    Price = x.EPrice,
-                    Rws = x.Rws,
-                    Weight = x.Weight,
-                    Length = x.Length,
-                    Width = x.Width
-                },
-                LightWeight = x.LC,
-                PrimingCharge = x.PC,
-                StemmingHeight = x.ST,
-                StemmingType = x.StemmingType.ToLower().Contains("concrete") ? ChargeRule.typeOfStemming.Concrete : ChargeRule.typeOfStemming.Drill,
-
-                Subdrilling = x.SU,
-                WaterType = x.WaterHandle.ToLower().Contains("none") ? ChargeRule.typeOfWater.NoHandle : ChargeRule.typeOfWater.isempty,
-                WaterColumnHeight = x.WH                
-            }).ToList();
+            this.Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
             // The electronic price is read once and shared by every borehole that uses an
             // electronic detonator.
@@ -208,39 +175,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 exBorehole.Label = MainPHP.boreholes[i].La;
                 exBorehole.Comment = MainPHP.boreholes[i].Co;
                 exBorehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                // Decks are matched to the hole by its Nu and split by DeckType. Charge decks go
-                // to the charge list and void decks to the void list. Any other DeckType value is
-                // dropped.
-                exBorehole.CylindricalChargeList = MainPHP.decks.Where(x => x.HoleID == MainPHP.boreholes[i].Nu
-                && x.DeckType == (int)CylindricalCharge.typeOfCylindrical.Charge)
-                    .Select(deck => new CylindricalCharge()
-                    {
-                        Height = deck.Height,
-                        Price = deck.Price,
-                        StartDepth = deck.StartDepth,
-                        CriticalDensity = deck.CD,
-                        Color = generalFunctions.stringToColorXNA(deck.Color),
-                        DecksNumber = deck.DeckID,
-                        Diameter = deck.Diameter,
-                        Explosive = new Explosives()
-                        {
-                            
-                            ExplosiveName = deck.ExplosiveName,
-                            Price = deck.EPrice,
-                            Rws = deck.RWS,
-                            Density = deck.Dy
-                        }
-                    }).ToList();
+                // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                exBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                exBorehole.CylindricalVoidList = MainPHP.decks.Where(x => x.HoleID == MainPHP.boreholes[i].Nu
-                && x.DeckType == (int)CylindricalCharge.typeOfCylindrical.Void).Select(deck => new CylindricalVoid()
-                {
-                    Height = deck.Height,
-                    StartDepth = deck.StartDepth,
-                    Diameter= deck.Diameter,
-                    Color = generalFunctions.stringToColorXNA(deck.Color),
-                    DecksNumber= deck.DeckID,
-                }).ToList();
+                exBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                 exBorehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                 exBorehole.Number = MainPHP.boreholes[i].Nu;
@@ -248,7 +186,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 exBorehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                 // The type is compared in lower case. Any value other than production, buffer or
                 // contour becomes presplit.
-                exBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour"? Borehole.typeOfBorehole.contour: Borehole.typeOfBorehole.presplit;
+                exBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour"? Borehole.typeOfBorehole.Contour: Borehole.typeOfBorehole.Ghost;
                 // BD holds the boretrack as a JSON array of points. An empty array gives an empty
                 // measure list.
                 List<PHPVector3> boretrackList = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -317,8 +255,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 this.Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / MainPHP.connections.Count);
                 Connection exConn = new Connection(this.Main)
                 {
-                    Borehole1 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].First),
-                    Borehole2 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Last),
+                    Borehole1 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                    Borehole2 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                     Main= this.Main,
                     Detonator= this.Main.AllDetonators.First(x=>x.Name == MainPHP.connections[i].DN)
                 };

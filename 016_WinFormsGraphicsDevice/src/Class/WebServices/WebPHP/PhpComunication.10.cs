@@ -1,6 +1,4 @@
 using DotSpatial.Projections;
-using Calvobex.GoogleMap.Geocoding;
-using GMap.NET;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Newtonsoft.Json;
@@ -15,13 +13,9 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
-using static WinFormsGraphicsDevice.Class.CutAndExpandClass.CutAndExpandImpl;
-using static WinFormsGraphicsDevice.Class.DrawClass.FormProprierties.BlastProprierties_Class.BlastInformation_Class;
-using static WinFormsGraphicsDevice.Class.General_Class.ExplosiveTable;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -92,7 +86,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         TimeInhole = det.TimeInhole,
                         TimeSurface = det.TimerSurface,
                         TypeDetonator = det.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
-                                        det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceDelay :
+                                        det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
                                         det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay :
                                         Detonator.typeOfDetonator.Electronic
                     });
@@ -133,7 +127,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Rws = exp.Rws,
                         TypeExplosive = exp.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
                                         exp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge :
-                                        Explosives.typeOfExplosive.liquid,
+                                        Explosives.typeOfExplosive.booster,
                         Weight = exp.Weight,
                         Width = exp.Width
                     });
@@ -155,24 +149,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             
             // This replaces any existing rules. The boreholes below compute their charges from
             // this list.
-            Main.AllChargeRules= MainPHP.chargeRules.Select(chR => new ChargeRule()
-            {
-                ChargeRuleCode = chR.ChargeRuleCode,
-                ExplosiveName = chR.ExplosiveName,
-                ExplosivePrice = chR.ExplosivePrice,
-                HeigCyClinder = chR.HeigCyClinder,
-                HoleLength = chR.HoleLength,
-                LenToRow = chR.LenToRow,
-                PriceDetonator = chR.PriceDetonator,
-                PriceDetonatorInHole = chR.PriceDetonatorInHole,
-                PriceDetonatorSuface = chR.PriceDetonatorSuface,
-                PriceExplosive = chR.PriceExplosive,
-                RadiusCyClinder = chR.RadiusCyClinder,
-                ThemalResistance = chR.ThemalResistance,
-                Type = chR.Type,
-                VojLen = chR.VojLen
-
-            }).ToList();
+            Main.AllChargeRules= MainPHP.chargeRules.Select(chR => chR.toChargeRule()).ToList();
 
             // Read once for all boreholes. Every hole with an electronic detonator gets the same
             // price.
@@ -194,27 +171,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 borehole.Label= MainPHP.boreholes[i].La;
                 borehole.Comment = MainPHP.boreholes[i].Co;
                 borehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                // Deck types are compared in lower case. "explosive" decks become charges and
-                // "stemming" or "water" decks become voids. Any other deck type is dropped.
-                borehole.CylindricalChargeList = MainPHP.decks.Where(d => d.BoreholeNumber == MainPHP.boreholes[i].Nu && d.Type.ToLower() == "explosive").Select(f => new CylindricalCharge()
-                {
-                    BoreholeNumber = f.BoreholeNumber,
-                    DepthBeginningFromMouth = f.DepthBeginningFromMouth,
-                    DepthEndFromMouth = f.DepthEndFromMouth,
-                    ID = f.ID,
-                    Radius = f.Radius
-                }).ToList();
+                // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                borehole.CylindricalVoidList = MainPHP.decks.Where(d => d.BoreholeNumber == MainPHP.boreholes[i].Nu && (d.Type.ToLower() == "stemming" || d.Type.ToLower() == "water")).Select(f => new CylindricalVoid()
-                {
-                    BoreholeNumber = f.BoreholeNumber,
-                    DepthBeginningFromMouth = f.DepthBeginningFromMouth,
-                    DepthEndFromMouth = f.DepthEndFromMouth,
-                    ID = f.ID,
-                    Radius = f.Radius,
-                    Type = f.Type.ToLower() == "stemming" ? CylindricalVoid.typeOfVoid.stemming : CylindricalVoid.typeOfVoid.water,
-                    Price = f.Type.ToLower() == "stemming" ? Main.getTerrain().StemmingPricePerMeter : 0
-                }).ToList();
+                borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                 borehole.FirstBorehole = (MainPHP.boreholes[i].Fi == 1);
                 borehole.Number = MainPHP.boreholes[i].Nu;
@@ -224,7 +184,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
                                 MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
                                 MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour :
-                                Borehole.typeOfBorehole.DryHoles;
+                                Borehole.typeOfBorehole.Ghost;
 
                 // BD holds the boretrack points as a JSON list, and an empty list gives an empty
                 // track.
@@ -291,10 +251,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // the library.
                 Connection conn = new Connection(Main)
                 {
-                    Borehole1 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].Borehole1),
-                    Borehole2 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].Borehole2),
+                    Borehole1 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].B1),
+                    Borehole2 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].B2),
                     Main = Main,
-                    Detonator = Main.AllDetonators.First(det => det.Name == MainPHP.connections[i].Detonator)
+                    Detonator = Main.AllDetonators.First(det => det.Name == MainPHP.connections[i].DN)
 
                 };
 

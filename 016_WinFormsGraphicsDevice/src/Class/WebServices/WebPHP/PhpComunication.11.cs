@@ -130,7 +130,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Rws = explosive.Rws,
                         TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
                         explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge :
-                        Explosives.typeOfExplosive.produced,
+                        Explosives.typeOfExplosive.booster,
                         Weight = explosive.Weight,
                         Width = explosive.Width,
                         Crushing = explosive.Crushing
@@ -151,18 +151,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
             }
             // This replaces the whole rule list, so the empty list set at the start is discarded.
-            Main.AllChargeRules = MainPHP.chargeRules.Select(a => new ChargeRule()
-            {
-                BurqueHeight = a.BurqueHeight,
-                ExplosiveName = a.ExplosiveName,
-                Stemming = a.StemmingLength,
-                Subdrilling = a.Subdrilling,
-                CoupledDecoupled = a.CoupledDecoupled,
-                ExplosiveRatioToCover = a.LengthRisingExplosive,
-                ChargesIniciatedFromTop = a.FromTop == 1,
-                ElectronicDetonator = a.ElectronicsDetonators == 1,
-                IDChargeRule = a.idchargerules
-            }).ToList();
+            Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
             //Boreholes
             for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -180,32 +169,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 boreholeToAdd.Label = MainPHP.boreholes[i].La;
                 boreholeToAdd.Comment = MainPHP.boreholes[i].Co;
                 boreholeToAdd.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);                
-                // Decks whose type is not "void" become charges and "void" decks become voids.
-                // Decks are matched to this borehole by its id from the service, not by its
-                // number.
-                boreholeToAdd.CylindricalChargeList = MainPHP.decks.Where(a => a.boreholeId == MainPHP.boreholes[i].idboreholes && a.Type != "void").Select(a => new CylindricalCharge()
-                {
-                    iniX = (float)a.iniAbsolutePos[0],
-                    iniY = (float)a.iniAbsolutePos[1],
-                    iniZ = (float)a.iniAbsolutePos[2],
-                    finX = (float)a.endAbsolutePos[0],
-                    finY = (float)a.endAbsolutePos[1],
-                    finZ = (float)a.endAbsolutePos[2],
-                    idDeck = a.idDeck,
-                    boreholeNumber = boreholeToAdd.Number,
-                    ExplosiveDensity = a.ExplosiveDensity
-                }).ToList();
-                boreholeToAdd.CylindricalVoidList = MainPHP.decks.Where(a => a.boreholeId == MainPHP.boreholes[i].idboreholes && a.Type == "void").Select(a => new CylindricalVoid()
-                {
-                    iniX = (float)a.iniAbsolutePos[0],
-                    iniY = (float)a.iniAbsolutePos[1],
-                    iniZ = (float)a.iniAbsolutePos[2],
-                    finX = (float)a.endAbsolutePos[0],
-                    finY = (float)a.endAbsolutePos[1],
-                    finZ = (float)a.endAbsolutePos[2],
-                    isCone = a.IsCone == 1,
-                    cylinderRadio = (float)a.Radio
-                }).ToList();
+                // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                boreholeToAdd.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                boreholeToAdd.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                 boreholeToAdd.FirstBorehole = MainPHP.boreholes[i].Fi == 1;                
                 boreholeToAdd.Number = MainPHP.boreholes[i].Nu;
                 boreholeToAdd.LineNumber = MainPHP.boreholes[i].RN;
@@ -215,7 +181,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 boreholeToAdd.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
                     MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
                     MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour :
-                    Borehole.typeOfBorehole.Circular;
+                    Borehole.typeOfBorehole.Ghost;
 
                 // BD holds the drill track as JSON text, and calculateBoretrackShape runs only
                 // after every track field below is set.
@@ -279,8 +245,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getProgressBarItem().Value = 80 + (int)(10 * i / MainPHP.connections.Count);
                 Connection con = new Connection(Main)
                 {
-                    Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].Bh1),
-                    Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].Bh2),
+                    Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),
+                    Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B2),
                     Main = Main,
                     Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                 };

@@ -70,7 +70,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 					replaceNameDetonators.Add(new replacedName { originalName = origDetName ,replaced=det.Name });
 					// Any type string other than "DualDelay", "SurfaceConnector" or "InHoleDelay"
 					// becomes Electronic, including unknown or misspelled values.
-					Main.AllDetonators.Add(new Detonator { Color = generalFunctions.stringToColorXNA(det.Color), Length = det.Length, Name = det.Name, Price = det.Price, Scatter = det.Scatter, TimeInhole = det.TimeInhole, TimeSurface = det.TimerSurface, TypeDetonator = det.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.Simple : Detonator.typeOfDetonator.Electronic });
+					Main.AllDetonators.Add(new Detonator { Color = generalFunctions.stringToColorXNA(det.Color), Length = det.Length, Name = det.Name, Price = det.Price, Scatter = det.Scatter, TimeInhole = det.TimeInhole, TimeSurface = det.TimerSurface, TypeDetonator = det.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic });
 				}
 			}
 
@@ -78,14 +78,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 			{
 				Main.getProgressBarItem().Value = 20 + (int)((20 * i) / MainPHP.explosives.Count);
 				var ex = MainPHP.explosives[i];
-				if (!Main.AllExplosives.Any(x => x.Name == ex.Name))
+				if (!Main.AllExplosives.Any(x => x.ExplosiveName == ex.Name))
 				{
 					bool exIsOk = true;
 					int exi = 2;
 					string origDetName = ex.Name;
 					while (exIsOk)
 					{
-						if (Main.AllExplosives.Any(y => y.Name == ex.Name))
+						if (Main.AllExplosives.Any(y => y.ExplosiveName == ex.Name))
 						{
 							ex.Name = origDetName + "(" + exi.ToString() + ")";
 							exi++;
@@ -98,7 +98,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 					replaceNameExplosives.Add(new replacedName { originalName = origDetName, replaced = ex.Name });
 					// Any type other than "bulk" or "cartridge" is treated as Gun. The comparison
 					// is case-sensitive.
-					Main.AllExplosives.Add(new Explosives { Density=ex.Density, ExplosiveName = ex.Name, Length = ex.Length, Price = ex.Price, Rws = ex.Rws, TypeExplosive = ex.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : ex.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Gun, Weight = ex.Weight, Width = ex.Width, Crushing = ex.Crushing });
+					Main.AllExplosives.Add(new Explosives { Density=ex.Density, ExplosiveName = ex.Name, Length = ex.Length, Price = ex.Price, Rws = ex.Rws, TypeExplosive = ex.Type == "bulk" ? Explosives.typeOfExplosive.bulk : ex.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster, Weight = ex.Weight, Width = ex.Width, Crushing = ex.Crushing });
 				}
 			}
 
@@ -113,7 +113,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				}
 			}
 			
-			Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule { ExplosiveName = x.ExplosiveName, CodeList = x.CodeList, ID = x.ID, IV = x.IV, LenghtInsulator = x.LenghtInsulator, MeasureType = x.MeasureType, PriceEarlySys = x.PriceEarlySys, PriceHour = x.PriceHour, PriceLateSys = x.PriceLateSys, PriceUnitLength = x.PriceUnitLength, PriceUnitVolume = x.PriceUnitVolume, SubLevel = x.SubLevel, SuperiorLevel = x.SuperiorLevel, Title = x.Title, Transac = x.Transac }).ToList();
+			Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
 			for (int i = 0; i < MainPHP.boreholes.Count; i++)
 			{
@@ -122,16 +122,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				br.Label = MainPHP.boreholes[i].La;
 				br.Comment = MainPHP.boreholes[i].Co;
 				br.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-				// Decks with isordinaryDeck() == 1 are charges, and decks with 0 are voids. A deck
-				// returning any other value is dropped from both lists.
-				br.CylindricalChargeList = MainPHP.decks.Where(ju => ju.BoreholeNumber == MainPHP.boreholes[i].Nu && ju.isordinaryDeck() == 1).Select(x => new CylindricalCharge { Explosive = x.Explosive, Length = x.Length, Number = x.Number, StartPosition = x.StartPosition }).ToList();
-				br.CylindricalVoidList = MainPHP.decks.Where(ju => ju.BoreholeNumber == MainPHP.boreholes[i].Nu && ju.isordinaryDeck() == 0).Select(x => new CylindricalVoid { Length = x.Length, Number = x.Number, StartPosition = x.StartPosition }).ToList(); ;
+				// Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+				br.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+				br.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(); ;
 				br.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
 				br.Number = MainPHP.boreholes[i].Nu;
 				br.LineNumber = MainPHP.boreholes[i].RN;
 				br.ChargeRuleCode = MainPHP.boreholes[i].CR;
 				// The comparison ignores case. Any unrecognised type becomes Control.
-				br.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Control;
+				br.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 				// BD is expected to hold a JSON array of points. A null result here would throw on
 				// Count.
 				List<PHPVector3> boreTrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -190,7 +189,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				// First() throws if a borehole number or detonator name is missing. The detonator
 				// is looked up by DN before DN is renamed below, so a renamed detonator is still
 				// found under its original name.
-				Connection connn = new Connection(Main) { Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole1Number), Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole2Number), Main = Main, Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN) };
+				Connection connn = new Connection(Main) { Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1), Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2), Main = Main, Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN) };
 				if (replaceNameDetonators.Any(gg => gg.originalName == MainPHP.connections[i].DN))
 				{
 					MainPHP.connections[i].DN = replaceNameDetonators.First(gg => gg.originalName == MainPHP.connections[i].DN).replaced;
@@ -265,8 +264,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				bool useArrow = geometricDrawLinesLoad[i].UseArrow;
 				// Line ends are matched to the points loaded above within 0.01 units. Points must
 				// therefore be loaded first, and First() throws if no point matches.
-				DrawPoint drawStart = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.baseSphere.Position, v1) < 0.01f);
-				DrawPoint drawEnd = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.baseSphere.Position, v2) < 0.01f);
+				DrawPoint drawStart = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v1) < 0.01f);
+				DrawPoint drawEnd = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v2) < 0.01f);
 				Main.backupsForCutAndExpand.geometricalLines.Add(new Line(drawStart, drawEnd, Main, useArrow));
 			}
 			List<GeometricalZoneStructure> geometricalZoneLoad = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
@@ -285,7 +284,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 						}
 					}
 				}
-				Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(zoneDrawPoints.Select(x => x.baseSphere.Position).ToList(), Main, zoneDrawPoints, geometricalZoneLoad[i].label, new Color((int)geometricalZoneLoad[i].color.X, (int)geometricalZoneLoad[i].color.Y, (int)geometricalZoneLoad[i].color.Z)));
+				Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(zoneDrawPoints.Select(x => x.sphere.Position).ToList(), Main, zoneDrawPoints, geometricalZoneLoad[i].label, new Color((int)geometricalZoneLoad[i].color.X, (int)geometricalZoneLoad[i].color.Y, (int)geometricalZoneLoad[i].color.Z)));
 			}
 			RockProperties rp = new RockProperties(Main) { Compressive = MainPHP.rockProperties.Compressive, Density = MainPHP.rockProperties.density, RockFactor = MainPHP.rockProperties.RockFator, RockName = MainPHP.rockProperties.RockName, Young = MainPHP.rockProperties.Young };
 			// Convert.ToDateTime parses with the current culture and throws on a malformed date.

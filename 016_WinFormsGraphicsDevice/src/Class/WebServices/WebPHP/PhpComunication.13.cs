@@ -55,7 +55,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // detonators gives 20*5/10 = 10. When Count is 0 the loop body never runs, so
                     // there is no division by zero.
                     Main.getProgressBarItem().Value = (int)((double)20 * (double)i / MainPHP.detonators.Count);
-                    PHPDetonators d = MainPHP.detonators[i];
+                    PHPDetonator d = MainPHP.detonators[i];
 
                     if (!Main.AllDetonators.Any(a => a.Name == d.Name))
                     {
@@ -136,7 +136,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : (e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.prime),
+                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : (e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster),
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing=e.Crushing
@@ -158,22 +158,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         d.ExplosiveName = n.replaced;
                     }
                 }
-                // Replaces the rule list assigned at the top of the method. Every rule needs a
-                // non-null Decks list, or Select throws.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(a => new ChargeRule()
-                {
-                    BottomRsw = a.BottomRsw,
-                    BottomStemming = a.BottomStemming,
-                    ExplosiveName = a.ExplosiveName,
-                    DeckList = a.Decks.Select(d => new ChargeRule.DecksRule()
-                    {
-                        HeightDeck = d.Ht,
-                        TypeDeck = d.Ty == "void" ? ChargeRule.DecksRule.type.Void : ChargeRule.DecksRule.type.Charge
-                    }).ToList(),
-                    Label = a.Label,
-                    TopRsw = a.TopRsw,
-                    TopStemming = a.TopStemming
-                }).ToList();
+                // Replaces the rule list assigned at the top of the method.
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 //Load Boreholes
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -193,18 +179,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    b.CylindricalChargeList = MainPHP.decks.Where(a => a.Ty == "charge").Select(a => new CylindricalCharge()
-                    {
-                        DensityUsed = a.De,
-                        DistanceCharge = a.Dh,
-                        ExplosiveName = a.Ex,
-                        Height = a.Hd,
-                        WRS = a.Rs
-                    }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(a => a.Ty == "void").Select(a => new CylindricalVoid()
-                    {
-                        Height = a.Hd
-                    }).ToList();
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     // The service sends flags as integers; only 1 counts as true.
                     b.FirstBorehole = (MainPHP.boreholes[i].Fi == 1);
                     b.Number = MainPHP.boreholes[i].Nu;
@@ -214,7 +190,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Type matching ignores case. Unknown text maps to Free, and a null Ty throws,
                     // which ends the load.
                     b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
-                    (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Free));
+                    (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost));
 
                     // BD must hold a JSON array. A null or empty result makes the Count access
                     // throw.
@@ -245,8 +221,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck()
                             {
-                               Connector= Main.AllDetonators.Any(a=>a.Name== HoleDeckData[j].dc)? Main.AllDetonators.First(a => a.Name == HoleDeckData[j].dc).getCopy():null,
-                               Detonator= Main.AllDetonators.Any(a => a.Name == HoleDeckData[j].d) ? Main.AllDetonators.First(a => a.Name == HoleDeckData[j].d).getCopy() : null,
+                               Connector= Main.AllDetonators.Any(a=>a.Name== HoleDeckData[j].con)? Main.AllDetonators.First(a => a.Name == HoleDeckData[j].con).getCopy():null,
+                               Detonator= Main.AllDetonators.Any(a => a.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(a => a.Name == HoleDeckData[j].det).getCopy() : null,
                                Mode = HoleDeckData[j].mo,
                                detonatingTime=HoleDeckData[j].dt,
                                Ordem= HoleDeckData[j].or
@@ -264,50 +240,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (HoleDeckAux.Count > 0)
                     {
-                        // Each incoming entry must have a non-null Detonator object. The inner
-                        // detonator, position and explosive parts may each be null and are kept as
-                        // null.
-                        b.DecksAux = HoleDeckAux.Select(a => new deckAux()
-                        {
-                            Detonator = new deckAuxDetonator()
-                            {
-                                Detonator = a.Detonator.Detonator == null ? null : new deckAuxDetonatorAux()
-                                {
-                                    TypeDetonator = a.Detonator.Detonator.TypeDetonator == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
-                                                   (a.Detonator.Detonator.TypeDetonator == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
-                                                   (a.Detonator.Detonator.TypeDetonator == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic))
-                                },
-                                Position = a.Detonator.Position == null ? null : new deckAuxDetonatorNext()
-                                {
-                                    Detonator = a.Detonator.Position.Detonator == null ? null : new deckAuxDetonatorNextDetonator()
-                                    {
-                                        TypeDetonator = a.Detonator.Position.Detonator.TypeDetonator == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
-                                                       (a.Detonator.Position.Detonator.TypeDetonator == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
-                                                       (a.Detonator.Position.Detonator.TypeDetonator == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic))
-                                    },
-                                    PositionBorehole = a.Detonator.Position.PositionBorehole == null ? null : new PositionOfHoleInRow()
-                                    {
-                                        borehole = a.Detonator.Position.PositionBorehole.borehole
-                                    },
-                                    PositionDeck = a.Detonator.Position.PositionDeck == null ? null : new PositionOfDeckOfHole()
-                                    {
-                                        borehole = a.Detonator.Position.PositionDeck.borehole,
-                                        deck = a.Detonator.Position.PositionDeck.deck
-                                    },
-                                    PositionRow = a.Detonator.Position.PositionRow == null ? null : new PositionOfRow()
-                                    {
-                                        borehole = a.Detonator.Position.PositionRow.borehole,
-                                        row = a.Detonator.Position.PositionRow.row
-                                    }
-                                }
-                            },
-                            Explosive = a.Explosive == null ? null : new deckAuxExplosive()
-                            {
-                                Number=a.Explosive.Number,
-                                ExplosiveName=a.Explosive.ExplosiveName,
-                                Lenght=a.Explosive.Lenght
-                            }
-                        }).ToList();
+                        b.DecksAux = HoleDeckAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
 
@@ -373,10 +306,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)((double)10* (double)i/ MainPHP.connections.Count);
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].Borehole1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].Borehole2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DetonatorName)
+                        Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                     };
 
                     // The rename is written onto the incoming record only after the connection's

@@ -14,6 +14,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -80,9 +81,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Scatter = temp.Scatter,
                                 TimeInhole = temp.TimeInhole,
                                 TimeSurface = temp.TimerSurface,
-                                TypeDetonator = temp.Type == "DualDelay" ? Detonator.typeOfDetonator.InhihitDelay :
-                                temp.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceDelay :
-                                temp.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InholeDelay : Detonator.typeOfDetonator.Electronic
+                                TypeDetonator = temp.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
+                                temp.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
+                                temp.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
                             });
                         }
                     }
@@ -126,8 +127,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Length = temp.Length,
                                 Price = temp.Price,
                                 Rws = temp.Rws,
-                                TypeExplosive = temp.Type == "bulk" ? Explosives.typeOfExplosive.Bulk :
-                                temp.Type == "cartridge" ? Explosives.typeOfExplosive.Pillow : Explosives.typeOfExplosive.Booster,
+                                TypeExplosive = temp.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
+                                temp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                                 Weight = temp.Weight,
                                 Width = temp.Width,
                                 Crushing = temp.Crushing,
@@ -149,21 +150,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
 
-                        Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule
-                        {
-                            coefficient1 = x.coefficient1,
-                            coefficient2 = x.coefficient2,
-                            coefficient3 = x.coefficient3,
-                            coefficient4 = x.coefficient4,
-                            coefficient5 = x.coefficient5,
-                            coefficient6 = x.coefficient6,
-                            coefficient7 = x.coefficient7,
-                            Code = x.Code,
-                            ExplosiveName = x.ExplosiveName,
-                            useAverageDiameterOfDecks = x.useAverageDiameterOfDecks,
-                            useDeckDepth = x.useDeckDepth,
-                            useEquation = x.useEquation
-                        }).ToList();
+                        Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                     }
 
                     for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -183,28 +170,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Furo.Label = MainPHP.boreholes[i].La;
                         Furo.Comment = MainPHP.boreholes[i].Co;
                         Furo.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                        Furo.CylindricalChargeList = MainPHP.decks.Where(x => x.Type.Trim() == "Charge" && x.Borehole.Trim() == MainPHP.boreholes[i].Id.Trim()).Select(x => new CylindricalCharge
-                        {
-                            CylinderDiameter = (float)x.Diameter,
-                            CylinderHeight = (float)x.Height,
-                            ChargeOrder = (int)x.Order,
-                            ExplosiveName = x.ExplosiveType,
-                            FromSubdrilling = (float)x.FromSubdrilling,
-                            CylinderSpacer = (float)x.Spacer,
-                            isBulk = x.Bulk < 0.5 ? false : true,
-                            isExtra = x.Extra < 0.5 ? false : true,
-                            IsTreeDensityPredefined = x.DensityThree < 0.5 ? false : true,
-                            TreeExplosiveDensity = (float)x.Density
+                        Furo.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                        }).ToList();
-
-                        Furo.CylindricalVoidList = MainPHP.decks.Where(x => x.Type.Trim() == "Void" && x.Borehole.Trim() == MainPHP.boreholes[i].Id.Trim()).Select(x => new CylindricalVoid
-                        {
-                            CylinderDiameter = (float)x.Height,
-                            CylinderHeight = (float)x.Height,
-                            DefaultExplosiveDensity = (float)x.Density,
-                            VoidOrder = (int)x.Order
-                        }).ToList();
+                        Furo.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                         Furo.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
                         Furo.Number = MainPHP.boreholes[i].Nu;
@@ -213,7 +181,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         Furo.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
                         MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
-                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Reinforcement;
+                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                         List<PHPVector3> PHP_boretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                         Furo.BoretrackMeasure = PHP_boretrack.Count == 0 ? new List<Vector3>() : PHP_boretrack.Select(p => new Vector3((float)p.X, (float)p.Y, (float)p.Z)).ToList();
@@ -252,25 +220,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Furo.DecksAux = new List<Class.Elements_Class.Borehole.deckAux>();
                         if (DecksAuxPHP.Count > 0)
                         {
-                            Furo.DecksAux = DecksAuxPHP.Select(p => new Class.Elements_Class.Borehole.deckAux()
-                            {
-                                Connector = p.con,
-                                Detonator = p.det,
-                                detonatingTime = p.dt,
-                                Mode = p.mo,
-                                Ordem = p.or
-                            }).ToList();
+                            Furo.DecksAux = DecksAuxPHP.Select(dk => dk.toDeckAux()).ToList();
                         }
 
                         var ExtraPHP = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                         if (ExtraPHP.Count > 0)
                         {
-                            Furo.ExtraDetonators = ExtraPHP.Select(x => new ExtraDetonator
-                            {
-                                detonatingTime = x.DetonatingTime,
-                                Detonator = x.Detonator,
-                                myExtraDetonatorReference = (ExtraDetonatorReference)x.ExtraDetonatorReference
-                            }).ToList();
+                            Furo.ExtraDetonators = ExtraPHP.Select(dk => dk.toExtraDetonator()).ToList();
                         }
 
                         //DETONATORES
@@ -320,10 +276,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Main.getProgressBarItem().Value = (int)(80 + 10.0 * i / MainPHP.connections.Count);
                         Connection temp = new Connection(Main)
                         {
-                            Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole1),
-                            Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole2),
+                            Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                            Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                             Main = Main,
-                            Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].myDetonator.Name)
+                            Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                         };
 
                         if (replacedDetonatorsNames.Any(x => x.originalName == MainPHP.connections[i].DN))

@@ -1,4 +1,3 @@
-using GMap.NET.WindowsForms.ToolTips;
 using Microsoft.Xna.Framework.Graphics;
 using Newtonsoft.Json;
 using PdfSharp.Charting;
@@ -18,7 +17,6 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.WebServices;
-using WinFormsGraphicsDevice.Forms;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -98,7 +96,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = detonator.Scatter,
                             TimeInhole = detonator.TimeInhole,
                             TimeSurface = detonator.TimerSurface,
-                            TypeDetonator = detonator.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InSurface : (detonator.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Surface : (detonator.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHole : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)),
+                            TypeDetonator = detonator.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : (detonator.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : (detonator.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)),
                         });
 
                     }
@@ -111,7 +109,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 20 + (int)(((double)20 * i) / MainPHP.explosives.Count);
 
                     PHPExplosive explosive = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(x => x.Name == explosive.Name))
+                    if (!Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name))
                     {
                         //adicionar explosivo a lista
                         bool flag = true;
@@ -120,7 +118,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         while (flag)
                         {
                             //nao pode ter o msm nome
-                            if (Main.AllExplosives.Any(x => x.Name == explosive.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name))
                             {
                                 explosive.Name = originalName + "(" + k + ")";
                                 k++;
@@ -139,7 +137,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = explosive.Length,
                             Price = explosive.Price,
                             Rws = explosive.Rws,
-                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : (explosive.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Mix),
+                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : (explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster),
                             Weight = explosive.Weight,
                             Width = explosive.Width,
                             Crushing = explosive.Crushing
@@ -160,7 +158,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule(x)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 
 
@@ -181,14 +179,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.Comment = MainPHP.boreholes[i].Co;
 
                     borehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks are tied to the hole by matching Bo against the hole number Nu.
-                    // ExplosiveCharge is a string parsed with the current culture and divided by
-                    // 1000, so "2500" becomes 2.5.
-                    borehole.CylindricalChargeList = MainPHP.decks.Where(x => x.Bo == MainPHP.boreholes[i].Nu).Select(x => new CylindricalCharge(x.He, x.poDD, x.poDC, x.poPe, (float.Parse(x.ExplosiveCharge) / 1000.0f), x.CR, CylindricalCharge.typeOfCharge.Charge, x.decoupledLeftPosition, x.decoupledRighTposition, x.Ex, x.DecType, x.deckCrushing, x.DecTypeUnit, x.DecLoadFactor, x.DecLoadFactorPresent, x.DecLoadFactorUnit, x.DecLinearCharge, x.CL)).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
                     // The same deck rows also produce the void list, so the charge list and the
                     // void list always have the same count and order.
-                    borehole.CylindricalVoidList = MainPHP.decks.Where(x => x.Bo == MainPHP.boreholes[i].Nu).Select(x => new CylindricalVoid(x.He, x.poV1, x.poV2)).ToList();
+                    borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     borehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     borehole.Number = MainPHP.boreholes[i].Nu;
@@ -196,13 +192,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type match ignores case. Any text other than production, buffer or
                     // contour becomes Pre_split.
-                    borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Pre_split));
+                    borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost));
 
                     // BD holds JSON for the measured boretrack. An empty array gives an empty
                     // measure list.
                     List<PHPVector3> phpVector3List = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
 
-                    borehole.BoretrackMeasure = phpVector3List.Count == 0 ? new List<Microsoft.Xna.Framework.Vector3>() : phpVector3List.Select(x => x.getVector3()).ToList();
+                    borehole.BoretrackMeasure = phpVector3List.Count == 0 ? new List<Microsoft.Xna.Framework.Vector3>() : phpVector3List.Select(x => x.toVector3()).ToList();
                     borehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     borehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
@@ -226,8 +222,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             borehole.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == htmpList[j].dc) ? Main.AllDetonators.First(x => x.Name == htmpList[j].dc).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == htmpList[j].dd) ? Main.AllDetonators.First(x => x.Name == htmpList[j].dd).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == htmpList[j].con) ? Main.AllDetonators.First(x => x.Name == htmpList[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == htmpList[j].det) ? Main.AllDetonators.First(x => x.Name == htmpList[j].det).getCopy() : null,
                                 detonatingTime = htmpList[j].dt,
                                 Mode = htmpList[j].mo,
                                 Ordem = htmpList[j].or
@@ -247,14 +243,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.DecksAux = new List<deckAux>();
                     if (htmpList2.Count > 0)
                     {
-                        borehole.DecksAux = htmpList2.Select(x => x.getDeckAux()).ToList();
+                        borehole.DecksAux = htmpList2.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     //carregador externo
                     List<PHPExtraDetonator> phpExtraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (phpExtraDetonators.Count > 0)
                     {
-                        borehole.ExtraDetonators = phpExtraDetonators.Select(x => x.get()).ToList();
+                        borehole.ExtraDetonators = phpExtraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN means the hole has no in-hole detonator, and the steps below are
@@ -316,7 +312,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].Dt)
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
 
                     // This renames DN on the incoming data only; the connection's detonator has

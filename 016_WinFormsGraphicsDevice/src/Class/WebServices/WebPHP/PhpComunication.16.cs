@@ -145,7 +145,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Length = e.Length,
                                 Price = e.Price,
                                 Rws = e.Rws,
-                                TypeExplosive = (e.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (e.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.emulsion)),
+                                TypeExplosive = (e.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (e.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.booster)),
                                 Weight = e.Weight,
                                 Width = e.Width,
                                 Crushing = e.Crushing
@@ -168,17 +168,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 //Cria as regras de carga
-                Main.AllChargeRules = MainPHP.chargeRules.Select(item => item).Select(x => new Elements_Class.Borehole.ChargeRule()
-                {
-                    Crushing = x.Crushing,
-                    Density = x.Density,
-                    ExplosiveName = x.ExplosiveName,
-                    Length = x.Length,
-                    Price = x.Price,
-                    PriceByMeter = x.PriceByMeter,
-                    FacAtac = x.FacAtac,
-                    RWS = x.RWS
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 //Cria os furos
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -205,29 +195,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Comment = MainPHP.boreholes[i].Co,
 
                         Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
-                        CylindricalChargeList = MainPHP.decks.Where(x => x.BoreholeNumber == MainPHP.boreholes[i].Nu).Select(x => new Elements_Class.Borehole.CylindricalCharge()
-                        {
-                            Crushing = x.CrushingFactor,
-                            ChargeRelated = x.Explosives == "stemming" ? Elements_Class.Borehole.CylindricalCharge.typeOfCharge.stemming : x.Explosives == "water" ? Elements_Class.Borehole.CylindricalCharge.typeOfCharge.water : Elements_Class.Borehole.CylindricalCharge.typeOfCharge.charge,
-                            Color = generalFunctions.stringToColorXNA( x.Color),
-                            Density = x.Density,
-                            Diameter = (float)x.Diameter,
-                            PositionTopInTheHole = (float)x.PositionHole,
-                            PriceByMeter = x.PriceByMeter,
-                            rws = x.RWS,
-                            ExplosiveName = x.Explosives
-                        }).ToList(),
+                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
 
-                        CylindricalVoidList = MainPHP.decks.Where(x => x.BoreholeNumber == MainPHP.boreholes[i].Nu).Select(this.toCylindricalVoid).ToList(),
+                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
 
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1,
                         Number = MainPHP.boreholes[i].Nu,
                         LineNumber = MainPHP.boreholes[i].RN,
                         ChargeRuleCode = MainPHP.boreholes[i].CR,
 
-                        Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? (Elements_Class.Borehole.Borehole.typeOfBorehole.production) : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? (Elements_Class.Borehole.Borehole.typeOfBorehole.buffer) : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? (Elements_Class.Borehole.Borehole.typeOfBorehole.contour) : (Elements_Class.Borehole.Borehole.typeOfBorehole.trimming),
+                        Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? (Elements_Class.Borehole.Borehole.typeOfBorehole.Production) : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? (Elements_Class.Borehole.Borehole.typeOfBorehole.Buffer) : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? (Elements_Class.Borehole.Borehole.typeOfBorehole.Contour) : (Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost),
 
-                        BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(item => item).Select(this.toVector3).ToList(),
+                        BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(item => item).Select(v => v.toVector3()).ToList(),
 
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
@@ -262,8 +241,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             borehole.Deck.Add(new Elements_Class.Borehole.deck()
                             {
 
-                                Connector = Main.AllDetonators.Any(x => x.Name == hole[j].dd) ? Main.AllDetonators.First(x => x.Name == hole[j].dd).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == hole[j].de) ? Main.AllDetonators.First(x => x.Name == hole[j].de).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == hole[j].con) ? Main.AllDetonators.First(x => x.Name == hole[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == hole[j].det) ? Main.AllDetonators.First(x => x.Name == hole[j].det).getCopy() : null,
                                 detonatingTime = hole[j].dt,
                                 Mode = hole[j].mo,
                                 Ordem = hole[j].or
@@ -287,7 +266,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (holeAux.Count > 0)
                     {
-                        borehole.DecksAux = holeAux.Select(item => item).Select(this.toDeckAux).ToList();
+                        borehole.DecksAux = holeAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     //Guarda os que estão dentro dos furos
@@ -296,7 +275,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // keeps whatever value the Borehole constructor gave it.
                     if (extras.Count > 0)
                     {
-                        borehole.ExtraDetonators = extras.Select(this.toExtraDetonator).ToList();
+                        borehole.ExtraDetonators = extras.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
 
@@ -360,8 +339,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // stops the whole load through the catch.
                     Elements_Class.DetonatorAndConnections.Connection connection = new Elements_Class.DetonatorAndConnections.Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].OutHole),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].InHole),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };

@@ -9,12 +9,10 @@ using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
-using WinFormsGraphicsDevice.FormsClass.Login;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
-using WinFormsGraphicsDevice.FormsClass.General;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -130,7 +128,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = exp.Length,
                             Price = exp.Price,
                             Rws = exp.Rws,
-                            TypeExplosive = exp.Type == "bulk" ? Explosives.typeOfExplosive.bulk : exp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.gel,
+                            TypeExplosive = exp.Type == "bulk" ? Explosives.typeOfExplosive.bulk : exp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = exp.Weight,
                             Width = exp.Width,
                             Crushing = exp.Crushing,
@@ -153,7 +151,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // This replaces the whole rule list with the received rules. Holes built below
                 // look up their rule in this list, so it has to be filled before the borehole
                 // loop.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => Class.Elements_Class.Borehole.ChargeRule.toBeLoaded(x)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -170,27 +168,23 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX,
                                 (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Each deck entry of the hole's type only decides how many charge or void
-                    // objects are made. The objects are built from the hole and Main, and none of
-                    // the deck's own values are passed to them.
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.IdHole == MainPHP.boreholes[i].Nu && x.Too == (int)Deck.typeOfDeck.DeckCharge)
-                                                           .Select(x => new CylindricalCharge(b, Main)).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.IdHole == MainPHP.boreholes[i].Nu && x.Too == (int)Deck.typeOfDeck.DeckVoid)
-                                                        .Select(x => new CylindricalVoid(b, Main)).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type is matched without regard to case. Any text other than production,
                     // buffer or contour loads as blasted.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer :
-                             MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.blasted;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
+                             MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     // The bore track arrives as a JSON string. A null string or invalid JSON stops
                     // the whole load through the outer catch.
                     var lstBoretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
 
-                    b.BoretrackMeasure = lstBoretrack.Count == 0 ? new List<Vector3>() : lstBoretrack.Select(x => x.point3()).ToList();
+                    b.BoretrackMeasure = lstBoretrack.Count == 0 ? new List<Vector3>() : lstBoretrack.Select(x => x.toVector3()).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.WaterColumn = (float)MainPHP.boreholes[i].WC;
@@ -211,8 +205,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == holeDecks[j].cnctr) ? Main.AllDetonators.First(x => x.Name == holeDecks[j].cnctr).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDecks[j].dt) ? Main.AllDetonators.First(x => x.Name == holeDecks[j].dt).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == holeDecks[j].con) ? Main.AllDetonators.First(x => x.Name == holeDecks[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDecks[j].det) ? Main.AllDetonators.First(x => x.Name == holeDecks[j].det).getCopy() : null,
                                 detonatingTime = holeDecks[j].dt,
                                 Mode = holeDecks[j].mo,
                                 Ordem = holeDecks[j].or,
@@ -233,14 +227,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // list of auxiliary decks.
                     if (auxDecks.Count > 0)
                     {
-                        b.DecksAux = auxDecks.Select(x => x.toBeLoaded()).ToList();
+                        b.DecksAux = auxDecks.Select(dk => dk.toDeckAux()).ToList();
                     }
                     var extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     // When no extra detonators are received, the hole keeps whatever value it had
                     // before.
                     if (extraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = extraDetonators.Select(x => x.toBeLoaded(Main)).ToList();
+                        b.ExtraDetonators = extraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     // An empty name leaves the hole with no in-hole detonator set here.
                     if (MainPHP.boreholes[i].DN != "")
@@ -291,8 +285,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // either is missing, which ends the load through the outer catch.
                     Class.Elements_Class.DetonatorAndConnections.Connection connection = new Class.Elements_Class.DetonatorAndConnections.Connection(this.Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].IdFrom),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].IdTo),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
@@ -404,7 +398,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(pt1, pt2, Main, UsesArrow));
                 }
 
-                var zoneGeo = JsonConvert.DeserializeObject<List<WinFormsGraphicsDevice.Class.SaveFiles.GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                var zoneGeo = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 for (int i = 0; i < zoneGeo.Count; i++)
                 {
                     List<DrawPoint> points = new List<DrawPoint>();

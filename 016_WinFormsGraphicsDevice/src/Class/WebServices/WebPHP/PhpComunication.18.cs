@@ -13,6 +13,10 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
+using Vector3 = Microsoft.Xna.Framework.Vector3;
+using Connection = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Connection;
+using ChargeRule = WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -52,7 +56,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // charge rules 40–60, boreholes 60–80, connections 80–90. For example, with 5
                     // detonators, i = 2 gives 20.0 * 2 / 5 = 8.
                     this.Main.getProgressBarItem().Value = (int)((20.0 * i) / MainPHP.detonators.Count);
-                    Detonator d = MainPHP.detonators[i];
+                    PHPDetonator d = MainPHP.detonators[i];
                     /*Vamos a comprobar que el detonador no existe*/
                     if (!this.Main.AllDetonators.Any(x => x.Name == d.Name))
                     {
@@ -86,7 +90,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = d.Scatter,
                             TimeInhole = d.TimeInhole,
                             TimeSurface = d.TimerSurface,
-                            TypeDetonator = (d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : (d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : (d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHole : Detonator.typeOfDetonator.Electronic)))
+                            TypeDetonator = (d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : (d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : (d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic)))
                         });
                     }
                 }
@@ -98,14 +102,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getProgressBarItem().Value = (int)(20 + (20.0 * i) / MainPHP.explosives.Count);
                     PHPExplosive e = MainPHP.explosives[i];
                     /*Vamos a comprobar que el explosivo no existe*/
-                    if (!this.Main.AllExplosives.Any(x => x.Name == e.Name))
+                    if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
                         bool check = true;
                         int it = 2;
                         string oldName = e.Name;
                         while (check)
                         {
-                            if (this.Main.AllExplosives.Any(x => x.Name == e.Name))
+                            if (this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
                                 e.Name = oldName + "(" + it.ToString() + ")";
                                 it++;
@@ -126,7 +130,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = (e.Type == "bulk") ? Explosives.typeOfExplosive.bulk : ((e.Type == "cartridge") ? Explosives.typeOfExplosive.cartidge : Explosives.typeOfExplosive.hybrid),
+                            TypeExplosive = (e.Type == "bulk") ? Explosives.typeOfExplosive.bulk : ((e.Type == "cartridge") ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster),
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing
@@ -148,18 +152,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // The rule list is replaced outright, so only the incoming rules exist afterwards.
                 // Boreholes are built after this because their charge calculation reads this list.
-                this.Main.AllChargeRules = (MainPHP.chargeRules.Select(i => new ChargeRule
-                {
-                    ExplosiveName = i.ExplosiveName,
-                    CalculationMode = (i.CalculationMode == "Length" ? ChargeRule.typeOfCalculation.Length : ChargeRule.typeOfCalculation.Volume),
-                    OfsetLength = (float)i.OfsetLength,
-                    PadLength = (float)i.PadLength,
-                    LastExplosiveLength = (float)i.LastExplosiveLength,
-                    GraphicalDisplay = (float)i.GraphicalDisplay,
-                    Name = i.Name,
-                    ReduceDiameter = (float)i.ReduceDiameter,
-                    ReduceLength = (float)i.ReduceLength
-                })).ToList();
+                this.Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -178,19 +171,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
 
-                    // The decks belonging to this hole are picked by matching BID to the hole ID.
-                    // The radius is half the stored diameter, e.g. Diam 0.1 gives radio 0.05.
-                    b.CylindricalChargeList = MainPHP.decks.Where(k => k.BID == MainPHP.boreholes[i].ID).Select(k => new CylindricalCharge
-                    {
-                        explosiveName = k.ExType,
-                        height = (float)k.LD,
-                        positionZ = (float)k.PD,
-                        radio = (float)k.Diam / 2.0f
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    // The same decks are read a second time to build the void list. "sand" maps to
-                    // sand and any other value maps to water.
-                    b.CylindricalVoidList = MainPHP.decks.Where(k => k.BID == MainPHP.boreholes[i].ID).Select(k => new CylindricalVoid(k.voidType == "sand" ? CylindricalVoid.typeOfVoid.sand : CylindricalVoid.typeOfVoid.water, (float)k.LD, (float)k.PD, (float)k.Diam / 2.0f)).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     // Only the value 1 sets the flag; any other number leaves it false.
                     b.FirstBorehole = (MainPHP.boreholes[i].Fi == 1);
@@ -199,10 +183,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type match ignores case. Any value other than production, buffer or
                     // contour becomes Row.
-                    b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : ((MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer : ((MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Row));
+                    b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : ((MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer : ((MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost));
                     List<PHPVector3> extraBoretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     // An empty boretrack list gives an empty measure list.
-                    b.BoretrackMeasure = (extraBoretrack.Count == 0) ? new List<Vector3>() : extraBoretrack.Select(l => l.transformVector3()).ToList();
+                    b.BoretrackMeasure = (extraBoretrack.Count == 0) ? new List<Vector3>() : extraBoretrack.Select(l => l.toVector3()).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.WaterColumn = (float)MainPHP.boreholes[i].WC;
@@ -236,7 +220,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             b.Deck.Add(new deck
                             {
                                 Connector = this.Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN) ? this.Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN).getCopy() : null,
-                                Detonator = this.Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].dn) ? this.Main.AllDetonators.First(x => x.Name == HoleDeckData[j].dn).getCopy() : null,
+                                Detonator = this.Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? this.Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -253,7 +237,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // The auxiliary deck list is replaced only when the incoming list has
                         // entries; otherwise it stays empty.
-                        b.DecksAux = HoleDeckDataAux.Select(k => k.transformDeckAux()).ToList();
+                        b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> ExtraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
@@ -261,7 +245,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // With no incoming extra detonators, the hole's existing ExtraDetonators
                         // value is left as it is.
-                        b.ExtraDetonators = ExtraDetonators.Select(k => k.transform()).ToList();
+                        b.ExtraDetonators = ExtraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN means the hole gets no in-hole detonator.
@@ -317,8 +301,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getProgressBarItem().Value = (int)(80 + (10.0 * c) / MainPHP.connections.Count);
                     Connection con = new Connection(this.Main)
                     {
-                        Borehole1 = this.Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[c].HID1),
-                        Borehole2 = this.Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[c].HID2),
+                        Borehole1 = this.Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[c].B1),
+                        Borehole2 = this.Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[c].B2),
                         Main = this.Main,
                         Detonator = this.Main.AllDetonators.First(m => m.Name == MainPHP.connections[c].DN)
                     };

@@ -1,13 +1,5 @@
-using TeldaRia;
 using DevComponents.DotNetBar;
 using DotSpatial.Projections;
-using ExcelToSaveFileConverter;
-using Calvobex.Google.Api;
-using Calvobex.Google.Data;
-using Calvobex.Google.WinForms;
-using Calvobex.Google.WinForms.Attributes;
-using GMap.NET.MapProviders;
-using iRedes.ModelEnum;
 using Microsoft.Win32;
 using netDxf;
 using netDxf.Entities;
@@ -20,7 +12,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class;
-using WinFormsGraphicsDevice.Class.DXFImporter.compute;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
@@ -30,11 +21,9 @@ using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
-using WinFormsGraphicsDevice.Forms;
 using WinFormsGraphicsDevice.Properties;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using WinFormsGraphicsDevice.Class.DXFImporter.utils;
 using netDxf.Header;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 
@@ -102,7 +91,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // "InHoleDelay" all become Electronic, including empty or unknown values.
                         Main.AllDetonators.Add(new Detonator()
                         {
-                            Color = aux_det.Color.stringToColorXNA(),
+                            Color = generalFunctions.stringToColorXNA(aux_det.Color),
                             Length = aux_det.Length,
                             Name = aux_det.Name,
                             Price = aux_det.Price,
@@ -154,7 +143,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = aux_pmh.Length,
                             Price = aux_pmh.Price,
                             Rws = aux_pmh.Rws,
-                            TypeExplosive = aux_pmh.Type == "bulk" ? Explosives.typeOfExplosive.GranulatedNitrate : aux_pmh.Type == "cartridge" ? Explosives.typeOfExplosive.Emulsion : Explosives.typeOfExplosive.PerforatedCharges,
+                            TypeExplosive = aux_pmh.Type == "bulk" ? Explosives.typeOfExplosive.bulk : aux_pmh.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = aux_pmh.Weight,
                             Width = aux_pmh.Width,
                             Crushing = aux_pmh.Crushing
@@ -175,7 +164,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // This replaces the whole charge rule list. The boreholes loaded next compute
                 // their charge against these rules.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(f => f.toRealChargeRule()).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 //4º - carregar os furos do projecto
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -194,14 +183,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
                         Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
-                        CylindricalChargeList = MainPHP.decks.Where(f => f.Cr == MainPHP.boreholes[i].CR && f.Li == MainPHP.boreholes[i].La).Select(f => f.toRealCylindricalCharge(Main.getTerrain())).ToList(),
+                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
                         //apenas recupera as alturas das ocas, nedhuma distribuição porque sao varios
-                        CylindricalVoidList = MainPHP.decks.Where(f => f.Cr == MainPHP.boreholes[i].CR && f.Li == MainPHP.boreholes[i].La).Select(f => f.toRealCylindricalVoid()).ToList(),
+                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1,
                         Number = MainPHP.boreholes[i].Nu,
                         LineNumber = MainPHP.boreholes[i].RN,
                         ChargeRuleCode = MainPHP.boreholes[i].CR,
-                        Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Preshear,
+                        Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost,
                         BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(f => f.toVector3()).ToList(),
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
@@ -232,8 +221,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck
                             {
-                                Connector = Main.AllDetonators.Any(x => x.getTypeDetonator() == "Surface Connector") ? Main.AllDetonators.First(xd => xd.getTypeDetonator() == "Surface Connector").getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.getTypeDetonator() == "InHole Delay") ? Main.AllDetonators.First(xd => xd.getTypeDetonator() == "InHole Delay").getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(xd => xd.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(xd => xd.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -252,7 +241,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // When the aux array is empty, the list stays as the empty one created
                         // above.
-                        b.DecksAux = HoleDeckDataAux.Select(f => f.toRealDeckAux()).ToList();
+                        b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     //carregar prolongamentos
@@ -261,7 +250,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // keeps whatever the Borehole constructor set.
                     if (extraDetData.Count > 0)
                     {
-                        b.ExtraDetonators = extraDetData.Select(x => x.torealExtraDetonator(Main)).ToList();
+                        b.ExtraDetonators = extraDetData.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     //atribui o detonador do furo
                     if (MainPHP.boreholes[i].DN != "")
@@ -310,8 +299,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10.0 * (i / (double)MainPHP.connections.Count));
                     Connection l1 = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(f => f.Label == MainPHP.connections[i].BL1 && f.Number == MainPHP.connections[i].BN1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(f => f.Label == MainPHP.connections[i].BL2 && f.Number == MainPHP.connections[i].BN2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(f => f.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(f => f.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
                         Detonator = Main.AllDetonators.First(f => f.Name == MainPHP.connections[i].DN)
                     };

@@ -29,6 +29,7 @@ using static WinFormsGraphicsDevice.Class.SaveFiles.boreholesFile;
 using static WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
 using static WinFormsGraphicsDevice.Class.SaveFiles.createPDF.printOptions;
 using static WinFormsGraphicsDevice.Class.SaveFiles.editPathToSave;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -379,7 +380,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Ignition = "electronic";
                         else if (ok.InholeDetonator.TypeDetonator == typeOfDetonator.Cord)
                             Ignition = "cord";
-                        else if ((ok.InholeDetonator.TypeDetonator == typeOfDetonator.Nonel) || (ok.InholeDetonator.TypeDetonator == typeOfDetonator.InHoleDelay))
+                        else if ((ok.InholeDetonator.TypeDetonator == typeOfDetonator.InHoleDelay) || (ok.InholeDetonator.TypeDetonator == typeOfDetonator.InHoleDelay))
                             Ignition = "nonel";
                     }
                 }

@@ -144,7 +144,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.emulsion,
+                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing
@@ -170,22 +170,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // This replaces the whole rule list with the payload's rules. Boreholes look them
                 // up by Code when charges are calculated below.
-                this.Main.AllChargeRules = MainPHP.chargeRules.Select(ChargeRuleConfig =>
-                    new ChargeRule(this.Main)
-                    {
-                        AreaBilin = ChargeRuleConfig.AreaB,
-                        BottomChargeFormula = generalFunctions.getIntege("BottomChargeFormula", ChargeRuleConfig.BottomChargeFormula),
-                        Code = ChargeRuleConfig.Code,
-                        ExplosiveName = ChargeRuleConfig.ExplosiveName,
-                        PowderFactor = ChargeRuleConfig.PowderFactor,
-                        TopChargeFormula = generalFunctions.getIntege("TopChargeFormula", ChargeRuleConfig.TopChargeFormula),
-                        TypeOfBurden = ChargeRuleConfig.TypeOfBurden,
-                        TypeOfSpacing = ChargeRuleConfig.TypeOfSpacing,
-                        binEquationVariablility = ChargeRuleConfig.In,
-                        spacingEquationVariablility = ChargeRuleConfig.Sp,
-                        StemmingFormula = ChargeRuleConfig.StemmingFormula
-
-                    }).ToList();
+                this.Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -203,37 +188,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.Label = MainPHP.boreholes[i].La;
                     borehole.Comment = MainPHP.boreholes[i].Co;
                     borehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks are linked to a borehole by deck.Bo equal to the borehole's Nu. A
-                    // payload with duplicate Nu values would give the same decks to several
-                    // boreholes.
-                    borehole.CylindricalChargeList = MainPHP.decks.Where(x => x.Bo == MainPHP.boreholes[i].Nu).Select(x =>
-                          new CylindricalCharge
-                          {
-                              Burden = (float)x.Bu,
-                              ExplosiveName = x.Ex,
-                              Height = (float)x.He,
-                              SpacingCorrected = (float)x.SC,
-                              Length = (float)x.Le,
-                              Spacing = (float)x.Sp,
-                              Width = (float)x.We,
-                              volumeRW = x.VR,
-                              weight = x.We,
-                              Priln = x.Pr,
-                              Px = (float)x.PX,
-                              py = (float)x.PY,
-                              pz = (float)x.PZ,
-                              Bo = x.Bo,
-                              Dk = x.Dk
-                          }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    // Every deck also produces a void of the same length, so both lists have the
-                    // same count.
-                    borehole.CylindricalVoidList = MainPHP.decks.Where(x => x.Bo == MainPHP.boreholes[i].Nu).Select(x =>
-                        new CylindricalVoid
-                        {
-                            Length = (float)x.Le,
-                            Priln = x.Pr
-                        }).ToList();
+                    // Every deck also produces a void, so both lists have the same count.
+                    borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     borehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     borehole.Number = MainPHP.boreholes[i].Nu;
@@ -243,7 +202,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Matching is case-insensitive. An unknown type becomes none. A null Ty would
                     // throw and abort the whole load.
-                    borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.none;
+                    borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     // BD holds a JSON array of points. A null result (JSON "null") would throw on
                     // Count.
@@ -280,18 +239,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         for (int j = 0; j < HoleDeckData.Count; j++)
                         {
-                            // Every deck gets the borehole-level De1/De2 detonators. Each one is a
-                            // copy, so per-deck edits do not touch the catalogue entry.
+                            // Each deck gets copies of its connector and detonator, so per-deck
+                            // edits do not touch the catalogue entry.
                             borehole.Deck.Add(new deck
                             {
-                                Connector = this.Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].De1) ? this.Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].De1).getCopy() : null,
-                                Detonator = this.Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].De2) ? this.Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].De2).getCopy() : null,
+                                Connector = this.Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? this.Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = this.Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? this.Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
                             });
 
-                            // When De2 matches no detonator, Detonator is null and this line
+                            // When det matches no detonator, Detonator is null and this line
                             // throws. That ends the load through the catch.
                             borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
@@ -301,13 +260,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.DecksAux = new List<deckAux>();
                     if (HoleDeckAuxData.Count > 0)
                     {
-                        borehole.DecksAux = HoleDeckAuxData.Select(x => new deckAux
-                        {
-                            Mode = x.mo,
-                            Poured = x.po,
-                            TopPrimer = x.to,
-                            Volume = x.vo
-                        }).ToList();
+                        borehole.DecksAux = HoleDeckAuxData.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> ExtraDelayData = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
@@ -315,14 +268,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // constructor set.
                     if (ExtraDelayData.Count > 0)
                     {
-                        borehole.ExtraDetonators = ExtraDelayData.Select(ExtraDelayDataConfig =>
-                            new ExtraDetonator
-                            {
-                                Connector = this.Main.AllDetonators.Any(x => x.Name == ExtraDelayDataConfig.Name) ? this.Main.AllDetonators.First(x => x.Name == ExtraDelayDataConfig.Name).getCopy() : null,
-                                TypeOfExtraDetonator = ExtraDelayDataConfig.ty == 0 ? ExtraDetonator.iox.borehole : ExtraDelayDataConfig.ty == 1 ? ExtraDetonator.iox.center : ExtraDetonator.iox.point,
-                                Vector3Interval = new Microsoft.Xna.Framework.Vector3((float)ExtraDelayDataConfig.iX, (float)ExtraDelayDataConfig.iY, (float)ExtraDelayDataConfig.iZ),
-                                nBorehole = ExtraDelayDataConfig.nb
-                            }).ToList();
+                        borehole.ExtraDetonators = ExtraDelayData.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN means the borehole has no in-hole detonator.
@@ -382,7 +328,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Borehole1 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                         Borehole2 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
-                        Detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].W1)
+                        Detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
 
                     // The DN rename is written back to the payload after the connection object is
@@ -507,8 +453,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Line endpoints are found by exact vector equality against the points loaded
                     // above. Any mismatch makes First() throw.
-                    DrawPoint p1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.position == v1);
-                    DrawPoint p2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.position == v2);
+                    DrawPoint p1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v1);
+                    DrawPoint p2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v2);
 
                     this.Main.backupsForCutAndExpand.geometricalLines.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(p1, p2, this.Main, useArrow));
                 }
@@ -533,7 +479,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
                     }
 
-                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(listPoints.Select(x => x.position).ToList(), this.Main, listPoints, zonesAux[i].label, new Color((int)zonesAux[i].color.X, (int)zonesAux[i].color.Y, (int)zonesAux[i].color.Z)));
+                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(listPoints.Select(x => x.sphere.Position).ToList(), this.Main, listPoints, zonesAux[i].label, new Color((int)zonesAux[i].color.X, (int)zonesAux[i].color.Y, (int)zonesAux[i].color.Z)));
                 }
 
                 RockProperties rockProperties = new RockProperties(this.Main)

@@ -89,7 +89,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = d.Scatter,
                             TimeInhole = d.TimeInhole,
                             TimeSurface = d.TimerSurface,
-                            TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.dualDelay : d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.surfaceConnector : d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.inHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.SurfaceDelay,
+                            TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
                     }
@@ -99,7 +99,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Main.getProgressBarItem().Value = 20 + (int)(20 * ((double)i / MainPHP.explosives.Count));
 
-                    PHPExplosives e = MainPHP.explosives[i];
+                    PHPExplosive e = MainPHP.explosives[i];
 
                     // This uses the same merge rule as the detonators: only names not already
                     // present are added, with the same "(n)" suffix loop.
@@ -129,7 +129,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.container,
+                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing
@@ -147,27 +147,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         MainPHP.chargeRules[i].ExplosiveName = replacementsExplosives.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
                 }
 
-                // This replaces the whole rule list. The field names on the left, including their
-                // spelling, are those of ChargeRule.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule
-                {
-                    top_idEmpty = x.TopIdEmpty,
-                    top_odEmpty = x.TopOdEmpty,
-                    top_idVolume = x.TopVoid,
-                    top_od = x.TopOd,
-                    top_length = x.TopLength,
-                    StemmingCode = x.StemmingCode,
-                    explosiveName = x.ExplosiveName,
-                    Spacer = x.Spacer,
-                    SpacerLength = x.SpacerLength,
-                    SpacerSensivity = x.SpacerSensitivity,
-                    densityPriority = x.DensityPriority,
-                    bootom_idEmpty = x.BottomIdEmpty,
-                    bootom_length = x.BottomLength,
-                    bootom_odEmpty = x.BottomOdEmpty,
-                    bottom_od = x.BottomOd,
-                    bottom_idVolume = x.BottomVoid
-                }).ToList();
+                // This replaces the whole rule list.
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 //Buraco a buraco
 
@@ -190,18 +171,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // The deck filters do not use the borehole index, so every borehole gets the
-                    // same charge and void lists taken from all of MainPHP.decks. The charge
-                    // filter matches the literal "Cilindrical".
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.TypeDeck == "Charge" && x.ChargeType == "Cilindrical").Select(x => new CylindricalCharge { BottomIdEmpty = x.Charge.bottom.IDEmpty, BottomIdVoid = x.Charge.bottom.IDVoid, BottomLength = x.Charge.bottom.Length, BottomOdEmpty = x.Charge.bottom.ODEmpty, BottomOdVoid = x.Charge.bottom.ODVoid, Spacer = x.Charge.spacer.Spacer, SpacerLength = x.Charge.spacer.SpacerLength, SpacerSensitivity = x.Charge.spacer.SpacerSensitivity, SpacerId = x.Charge.spacer.SpacerId, TopHasSpacerHole = x.Charge.top.hasSpacerHole, TopIdEmpty = x.Charge.top.IDEmpty, TopIdVoid = x.Charge.top.IDVoid, TopLength = x.Charge.top.Length, TopOdEmpty = x.Charge.top.ODEmpty, TopOdVoid = x.Charge.top.ODVoid, TopPositionSpacerHole = (float)x.Charge.top.positionSpacerHole, TopPercentageFull = (float)x.Charge.top.percentageFull, TopSpacerHoleInAir = x.Charge.top.spacerHoleInAir, TopSpacerHoleMaxDepth = (float)x.Charge.top.spacerHoleMaxDepth, TopSpacerLenght = x.Charge.top.spacerLenght, TopSpacerRadialPosition = (float)x.Charge.top.spacerRadialPostion, TopSpacerPositionMargin = x.Charge.top.spacerPositionMargin, TopSpacerHoleDistBottom = (float)x.Charge.top.spacerHoleDistBottom }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.TypeDeck == "Void" && x.EndAfterMainCharge).Select(x => new CylindricalVoid { IsAir = (x.Void.isAir == 1), HoleId = x.Void.holeID, HoleOd = x.Void.holeOd, Length = x.Void.length, StemmingCode = x.StemmingCode, IsContent = (x.Void.isContent == 1) }).ToList();
+                    // Each borehole gets the charge and void decks of its number (BN).
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type match ignores case. Anything that is not production, buffer or
                     // contour becomes Pre_Splitt.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Pre_Splitt;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     // BD is the bore track as a JSON list of points. A null or unparseable value
                     // throws here and ends the whole load through the catch.
@@ -234,9 +213,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             b.Deck.Add(new deck
                             {
 #pragma warning disable CS0612 // Type or member is obsolete
-                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].cn) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].cn).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
 #pragma warning restore CS0612 // Type or member is obsolete
-                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].dn) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].dn).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
                                 detonatingTime = holeDeckData[j].dt,
                                 Mode = holeDeckData[j].mo,
                                 Ordem = holeDeckData[j].or
@@ -259,7 +238,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 #pragma warning disable CS0612 // Type or member is obsolete
                         // The deck list is only replaced when the record holds entries, so an
                         // empty list stays empty rather than null.
-                        b.DecksAux = l2.Select(s => s.toDeck()).ToList();
+                        b.DecksAux = l2.Select(dk => dk.toDeckAux()).ToList();
 #pragma warning restore CS0612 // Type or member is obsolete
                     }
 
@@ -269,7 +248,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // constructor set.
                     if (l3.Count > 0)
                     {
-                        b.ExtraDetonators = l3.Select(s => new ExtraDetonator { ConnectorName = s.cn, DetonatorName = s.dn, DetonatorTimeInHole = s.dt, Mode = s.mo, Ordem = s.or }).ToList();
+                        b.ExtraDetonators = l3.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // The in-hole detonator name is rewritten through the rename map before the
@@ -326,11 +305,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The detonator lookup uses DetonatorName without the rename map.
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[i].BoreNumber),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[i].Borehole2Number),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(m => m.Number == MainPHP.connections[i].B2),
                         Main = Main,
 #pragma warning disable CS0612 // Type or member is obsolete
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DetonatorName)
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
 #pragma warning restore CS0612 // Type or member is obsolete
                     };
 

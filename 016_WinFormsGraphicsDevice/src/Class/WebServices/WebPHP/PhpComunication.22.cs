@@ -9,13 +9,11 @@ using Calvobex.GoogleMap.WinForms;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Terrain_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using Newtonsoft.Json;
-using DevComponents.DotNetBar.Controls.DataGridViewFilter;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
@@ -151,7 +149,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // All charge rules in the project are replaced by the received set, not merged.
                 // This must run before the borehole loop, because calculateChargeCylinder reads
                 // this list for each hole.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule(x)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 60 + (int)(20d * i / MainPHP.boreholes.Count);
@@ -167,15 +165,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
                         Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
-                        CylindricalChargeList = MainPHP.decks.Where(x => x.DC != 0).Select(x => new CylindricalCharge(x)).ToList(),
-                        CylindricalVoidList = MainPHP.decks.Where(x => x.DC == 0).Select(x => new CylindricalVoid(x)).ToList(),
+                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
+                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1,
                         Number = MainPHP.boreholes[i].Nu,
                         LineNumber = MainPHP.boreholes[i].RN,
                         ChargeRuleCode = MainPHP.boreholes[i].CR,
                         Type = (Borehole.typeOfBorehole)(MainPHP.boreholes[i].Ty.ToLower() == "production" ? 0 : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? 1 :
                         (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? 2 : 3)),
-                        BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(x => x.getVector3()).ToList(),
+                        BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(x => x.toVector3()).ToList(),
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
                         GlobalId = MainPHP.boreholes[i].GId,
@@ -203,7 +201,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             borehole.Deck.Add(new deck()
                             {
-                                Connector = (Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].cn) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].cn).getCopy() : null),
+                                Connector = (Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy() : null),
                                 Detonator = (Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null),
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
@@ -220,12 +218,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.DecksAux = new List<deckAux>();
                     if (aux2.Count > 0)
                     {
-                        borehole.DecksAux = aux2.Select(x => x.getDeckAux()).ToList();
+                        borehole.DecksAux = aux2.Select(dk => dk.toDeckAux()).ToList();
                     }
                     var allExtradetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (allExtradetonators.Count > 0)
                     {
-                        borehole.ExtraDetonators = allExtradetonators.Select(x => convertToNormal(x)).ToList();
+                        borehole.ExtraDetonators = allExtradetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     // An empty DN means the hole has no in-hole detonator, and InholeDetonator
                     // keeps whatever the constructor gave it.
@@ -283,10 +281,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10d * i / MainPHP.connections.Count);
                     Connection aux = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].i1.Nu),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].i2.Nu),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].De.Name)
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
                     // The DN rename is written back to the received record only; the connection
                     // above has already taken its detonator from De.Name.

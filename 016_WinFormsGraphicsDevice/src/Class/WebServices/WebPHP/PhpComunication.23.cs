@@ -7,10 +7,6 @@ using System.Net.Http.Headers;
 using Microsoft.Xna.Framework;
 using System.Windows.Forms;
 using Calvobex.GoogleMap;
-using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using GMap.NET.MapProviders;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using Newtonsoft.Json;
@@ -101,7 +97,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             TimeInhole = d.TimeInhole,
                             TimeSurface = d.TimerSurface,
                             TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
-                             d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.NonElectric,
+                             d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
                     }
@@ -112,14 +108,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // 50 range used by the charge rule step.
                     Main.getProgressBarItem().Value = 20 + (int)(20 * i / MainPHP.explosives.Count);
                     var d = MainPHP.explosives[i];
-                    if (Main.AllExplosives.Any(x => x.Name.Equals(d.Name)) == false)
+                    if (Main.AllExplosives.Any(x => x.ExplosiveName.Equals(d.Name)) == false)
                     {
                         bool keepRun = true;
                         int counter = 2;
                         string name = d.Name;
                         while (keepRun)
                         {
-                            if (Main.AllExplosives.Any(x => x.Name == d.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == d.Name))
                             {
                                 d.Name = name + "(" + counter.ToString() + ")";
                                 counter++;
@@ -137,7 +133,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = d.Length,
                             Price = d.Price,
                             Rws = d.Rws,
-                            TypeExplosive = d.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : d.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Heavy,
+                            TypeExplosive = d.Type == "bulk" ? Explosives.typeOfExplosive.bulk : d.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = d.Weight,
                             Width = d.Width,
                             Crushing = d.Crushing
@@ -175,7 +171,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // Main.AllChargeRules is replaced as a whole, so the empty list set at line 43
                 // only matters if the load fails before this line.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => x.toChargeRule(Main)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 60 + (int)(20 * i / MainPHP.boreholes.Count);
@@ -190,36 +186,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // First throws when no explosive matches ICE, and the catch then ends the
                     // whole load.
-                    b.InputedChargeExplosive = Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].ICE);
+                    b.InputedChargeExplosive = Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE);
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
 
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => (x.Nu == MainPHP.boreholes[i].Nu) && (x.Ty == "Charge")).Select(x => new CylindricalCharge
-                    {
-                        Name = x.La,
-                        Length = (float)x.Le,
-                        LoadFactor = x.LF == 0 ? 100 : (float)x.LF,
-                        Radio = (float)x.Ra,
-                        stematicDistance = (float)x.Positio,
-                        StematicDistanceFrom = x.StematicDistanceFrom == 1 ? StemmingType.fromTheBottom : StemmingType.fromTheTop,
-                        Typeofexplosive = x.Ex == "bulk" ? Explosives.typeOfExplosive.Bulk : x.Ex == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Heavy,
-                        typeOfLoad = x.Ty == "Charge" ? CylindricalCharge.loadType.Explosive : CylindricalCharge.loadType.Stemming,
-                        BoreholeName = x.Nu,
-                        myExplosive = MainPHP.boreholes[i].IC == null ? Main.AllExplosives.First(z => z.Name == x.La) :
-                        MainPHP.boreholes[i].IC.myCharges.Any(z => z.cylindricalCharge.Name == x.La) ? MainPHP.boreholes[i].IC.myCharges.First(z => z.cylindricalCharge.Name == x.La).explosive :
-                        Main.AllExplosives.First(z => z.Name == x.La),
-                        myDetonator = MainPHP.boreholes[i].IC == null ? null : MainPHP.boreholes[i].IC.myCharges.Any(z => z.cylindricalCharge.Name == x.La) ? MainPHP.boreholes[i].IC.myCharges.First(z => z.cylindricalCharge.Name == x.La).detonator : null
-                    }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.Nu == MainPHP.boreholes[i].Nu && x.Ty == "Void").Select(CylindricalVoid.fromHole).ToList();
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // Ty must not be null, because ToLower is called on it. Any value that is not
                     // production, buffer or contour becomes presplit.
-                    b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ?
-                     Borehole.typeOfBorehole.buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.presplit;
+                    b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ?
+                     Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     // BD, De, DeA and ED are nested JSON strings. A null result from the text
                     // "null" makes the Count checks that follow throw.
                     List<PHPVector3> bdtemp = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -253,8 +234,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].co) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].co).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].de) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].de).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
                                 detonatingTime = holeDeckData[j].dt,
                                 Mode = holeDeckData[j].mo,
                                 Ordem = holeDeckData[j].or
@@ -268,12 +249,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if (listOfHoleDeckAux.Count > 0)
                     {
-                        b.DecksAux = listOfHoleDeckAux.Select(x => x.toDeckAux()).ToList();
+                        b.DecksAux = listOfHoleDeckAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                     List<PHPExtraDetonator> listOfExtraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (listOfExtraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = listOfExtraDetonators.Select(x => x.toExtraDetonator(Main)).ToList();
+                        b.ExtraDetonators = listOfExtraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     // DN is rewritten to the stored name before it is looked up, so that renamed
                     // detonators are found.
@@ -325,8 +306,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10 * i / MainPHP.connections.Count);
                     var c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].hN1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].hN2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN),
                     };

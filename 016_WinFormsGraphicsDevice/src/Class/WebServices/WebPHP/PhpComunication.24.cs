@@ -1,7 +1,5 @@
 using TellaRio;
-using GeoUtils;
 using IxMilia.Dxf.Entities;
-using ModelViewer;
 using Newtonsoft.Json;
 using NGenerics.DataStructures.Mathematical;
 using System;
@@ -22,6 +20,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -97,7 +96,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             d.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay :
                             d.Type == "Electronic" ?
                             Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic :
-                            Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.ExtraDetonator,
+                            Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
                     }
@@ -109,17 +108,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Progress runs from 20 to 40 over the explosives.
                     this.Main.getProgressBarItem().Value = 20 + (int)(20.0f * ((float)i) / ((float)MainPHP.explosives.Count));
-                    PHPExplosives e = MainPHP.explosives[i];
+                    PHPExplosive e = MainPHP.explosives[i];
                     // As with detonators, an explosive whose name already exists in the catalogue
                     // is not added again.
-                    if (!Main.AllExplosives.Any(x => x.Name == e.Name))
+                    if (!Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
                         bool repeted = true;
                         int indexName = 2;
                         string nameMemory = e.Name;
                         while (repeted)
                         {
-                            if (Main.AllExplosives.Any(x => x.Name == e.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
                                 e.Name = nameMemory + "(" + indexName.ToString() + ")";
                                 indexName++;
@@ -139,7 +138,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.thor,
+                            TypeExplosive = e.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing
@@ -148,7 +147,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // Only thor-type explosives from the payload reach the catalogue. Bulk and
                 // cartridge entries built above are discarded here.
-                _explosives = _explosives.Where(x => x.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.thor).ToList();
+                _explosives = _explosives.Where(x => x.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.booster).ToList();
                 this.Main.AllExplosives.AddRange(_explosives);
 
                 #region Load Data To Objects
@@ -179,12 +178,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                // Only Name and ExplosiveName are carried over from each payload charge rule.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(pr => new ChargeRule
-                {
-                    Name = pr.Name,
-                    ExplosiveName = pr.ExplosiveName
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 // Progress runs from 60 to 80 while the holes are built.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -204,31 +198,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // When no catalogue explosive has the hole's ICE name, the first bulk
                     // explosive is used. If the catalogue has no bulk explosive, First throws, and
                     // the catch at the end abandons the rest of the load.
-                    bh.InputedChargeExplosive = Main.AllExplosives.Any(ex => ex.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(ex => ex.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(ex => ex.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.bulk).First();
+                    bh.InputedChargeExplosive = Main.AllExplosives.Any(ex => ex.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(ex => ex.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(ex => ex.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.bulk).First();
                     bh.Label = MainPHP.boreholes[i].La;
                     bh.Comment = MainPHP.boreholes[i].Co;
                     bh.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks are attached to a hole by both hole number (HN) and line number (RN).
-                    // Holes with the same number in different lines therefore keep separate decks.
-                    bh.CylindricalChargeList = MainPHP.decks.Where(cy => cy.HN == MainPHP.boreholes[i].Nu && cy.RN == MainPHP.boreholes[i].RN && cy.TY == "CylindricalCharge").Select(chc => new CylindricalCharge
-                    {
-                        Position = new Microsoft.Xna.Framework.Vector3(-(float)chc.CA),
-                        MaxWaterProfundity = (float)chc.C4,
-                        Length1 = (float)chc.C1,
-                        Length2 = (float)chc.C2,
-                        Height = (float)chc.C3,
-                        Diameter = (float)chc.LE
-
-                    }).ToList();
-                    bh.CylindricalVoidList = MainPHP.decks.Where(cy => cy.HN == MainPHP.boreholes[i].Nu && cy.RN == MainPHP.boreholes[i].RN && cy.TY == "Cylindrical_Void").Select(chc => new CylindricalVoid
-                    {
-                        Position = new Microsoft.Xna.Framework.Vector3((float)chc.CA, (float)chc.CA3, -(float)chc.CA2),
-                        Height = (float)chc.C1,
-                        Length1 = (float)chc.C2,
-
-                        Diameter = (float)chc.LE
-
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    bh.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    bh.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     // Only the value 1 sets these flags. Any other integer reads as false.
                     bh.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
@@ -237,7 +213,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bh.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // Type matching ignores case. Any string other than production, buffer or
                     // contour becomes preSplit.
-                    bh.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.contour : Elements_Class.Borehole.Borehole.typeOfBorehole.preSplit;
+                    bh.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Contour : Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost;
 
                     // BD is a JSON text inside the payload. An empty list gives the hole an empty
                     // boretrack.
@@ -271,8 +247,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // null when no catalogue entry has that name.
                             bh.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(dt => dt.Name == holeData[j].connector.name) ? Main.AllDetonators.First(dt => dt.Name == holeData[j].connector.name).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(dt => dt.Name == holeData[j].detonator.name) ? Main.AllDetonators.First(dt => dt.Name == holeData[j].detonator.name).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(dt => dt.Name == holeData[j].con) ? Main.AllDetonators.First(dt => dt.Name == holeData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(dt => dt.Name == holeData[j].det) ? Main.AllDetonators.First(dt => dt.Name == holeData[j].det).getCopy() : null,
                                 detonatingTime = holeData[j].dt,
                                 Mode = holeData[j].mo,
                                 Ordem = holeData[j].or
@@ -287,17 +263,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bh.DecksAux = new List<deckAux>();
                     if (holeDataAux.Count > 0)
                     {
-                        bh.DecksAux = holeDataAux.Select(pr => new deckAux
-                        {
-                            upDetonator = pr.updetonator,
-                            upDtDelay = pr.updtdelay,
-                            upMode = pr.upmode,
-                            downDetonator = pr.downdetonator,
-                            downDtDelay = pr.downdtdelay,
-                            downMode = pr.downmode,
-                            unitPrice = pr.unitprice,
-                            weight = pr.weight
-                        }).ToList();
+                        bh.DecksAux = holeDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> extraDetonatorInHole = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
@@ -305,7 +271,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // Extra detonators are set only when the list is non-empty. Otherwise
                         // ExtraDetonators keeps whatever the Borehole constructor gave it.
-                        bh.ExtraDetonators = extraDetonatorInHole.Select(pr => new ExtraDetonatorGetter(Main, Main.AllDetonators, pr).getExtraDetonator()).ToList();
+                        bh.ExtraDetonators = extraDetonatorInHole.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN leaves InholeDetonator unset, so the nominal time below equals
@@ -362,10 +328,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getProgressBarItem().Value = 80 + (int)(10.0f * ((float)i) / ((float)MainPHP.connections.Count));
                     Elements_Class.DetonatorAndConnections.Connection connection = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].N),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].N_),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(b => b.Name == MainPHP.connections[i].DE)
+                        Detonator = Main.AllDetonators.First(b => b.Name == MainPHP.connections[i].DN)
                     };
                     // Only the DN field of the payload connection is rewritten here. The
                     // Connection object above was already built from DE.

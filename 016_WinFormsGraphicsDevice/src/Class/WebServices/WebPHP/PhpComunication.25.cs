@@ -72,7 +72,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = d.Scatter,
                             TimeInhole = d.TimeInhole,
                             TimeSurface = d.TimerSurface,
-                            TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.Dual : d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHole : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Detonating_cord,
+                            TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
                     }
@@ -82,7 +82,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 20 + (int)(20 * i / MainPHP.explosives.Count);
-                    PHPExplosives e = MainPHP.explosives[i];
+                    PHPExplosive e = MainPHP.explosives[i];
                     // Only explosives whose name is not yet in the library are added, and each one
                     // records an incoming-to-stored name pair.
                     if (!Main.AllExplosives.Any(v=>v.ExplosiveName==e.Name))
@@ -110,7 +110,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.ANFO,
+                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing
@@ -141,102 +141,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
                 
-                // This builds the whole charge rule set from the service rows in one pass. The
-                // constructor takes its values by position, so the argument order must match the
-                // ChargeRule constructor exactly.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(v => new ChargeRule(
-                    v.Type,
-                    v.CR,
-                    v.HST,
-                    v.ET,
-                    v.HSM,
-                    v.DPC,
-                    v.ECF,
-                    v.CCF,
-                    v.DCOL,
-                    v.ES,
-                    v.MD,
-                    v.C,
-                    v.CFT,
-                    v.CTC,
-                    v.ST,
-                    v.XCM,
-                    v.ICHC,
-                    v.CH,
-                    v.TT,
-                    v.ICD,
-                    v.CBC,
-                    v.CPDT,
-                    v.PCV1,
-                    v.PCV2,
-                    v.PCV3,
-                    v.PCV4,
-                    v.PCV5,
-                    v.PCV6,
-                    v.PCV7,
-                    v.CMV1,
-                    v.CMV2,
-                    v.CMV3,
-                    v.CMV4,
-                    v.CMV5,
-                    v.CMV6,
-                    v.CMV7,
-                    v.CMV8,
-                    v.CMV9,
-                    v.CMVA1,
-                    v.GrabarHistorico,
-                    v.CCCI,
-                    v.CCCIc,
-                    v.ICF,
-                    v.ICFc,
-                    v.IPV,
-                    v.IPVc,
-                    v.ICE,
-                    v.RAI,
-                    v.RPAI,
-                    v.MO,
-                    v.ET,
-                    v.HST,
-                    v.AN,
-                    v.ICW,
-                    v.ICWv,
-                    v.ICWc,
-                    v.VAN,
-                    v.ICT,
-                    v.ICTc,
-                    v.ANET,
-                    v.ANETV,
-                    v.HSMA,
-                    v.CMVA4,
-                    v.HSTA,
-                    v.ES,
-                    v.HST,
-                    v.ANDT,
-                    v.ICD,
-                    v.ICPD,
-                    v.ASTP,
-                    v.ASTPc,
-                    v.ASTPcx,
-                    v.ASTS,
-                    v.ASTSc,
-                    v.ASTScx,
-                    v.ASBP,
-                    v.ASBPc,
-                    v.ASBPcx,
-                    v.ASBS,
-                    v.ASBSc,
-                    v.ASBSc,
-                    v.CMV10,
-                    v.CMV11,
-                    v.CMV12,
-                    v.CMV13,
-                    v.CMV14,
-                    v.CMV15,
-                    v.CMV16,
-                    v.TFC,
-                    v.TFCc,
-                    v.DCT
-                    )).ToList();
+                // This builds the whole charge rule set from the service rows in one pass.
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -253,7 +159,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     
-                    b.InputedChargeExplosive = this.Main.AllExplosives.Any(v=>v.ExplosiveName==MainPHP.boreholes[i].RAI) ? this.Main.AllExplosives.First(v => v.ExplosiveName == MainPHP.boreholes[i].RAI) : this.Main.AllExplosives.Where(v => false).First();
+                    b.InputedChargeExplosive = this.Main.AllExplosives.Any(v=>v.ExplosiveName==MainPHP.boreholes[i].ICE) ? this.Main.AllExplosives.First(v => v.ExplosiveName == MainPHP.boreholes[i].ICE) : this.Main.AllExplosives.Where(v => false).First();
 
                     b.Label = MainPHP.boreholes[i].La;
 
@@ -263,12 +169,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         (float)MainPHP.boreholes[i].PY,
                          (float)MainPHP.boreholes[i].PZ);
                     
-                    // Each deck row for this borehole number becomes one charge. Its charged
-                    // height is H minus S, and S is passed as its own value.
-                    b.CylindricalChargeList = MainPHP.decks.Where(v=>v.BN==MainPHP.boreholes[i].Nu).Select(v => new CylindricalCharge(WinFormsGraphicsDevice.Class.General_Class.generalFunctions.stringToColorXNA(v.C), 0.03f * 0.02f, v.DPC, v.E, (float)v.H - (float)v.S, (float)v.S)).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    // The void uses half of Dr as both radii, so Dr is treated as a diameter.
-                    b.CylindricalVoidList = MainPHP.decks.Where(v => v.BN == MainPHP.boreholes[i].Nu).Select(v => new CylindricalVoid((float)v.Dr / 2f, (float)v.Dr / 2f, v.St, (float)v.Le, v.dto)).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     b.FirstBorehole = MainPHP.boreholes[i].Fi==1;
                     
@@ -279,7 +183,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     
                     // Type matching ignores case, and any unknown type becomes a help hole.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.HelpHole;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     List<PHPVector3> BackTrackPHP_1 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     b.BoretrackMeasure = BackTrackPHP_1.Count == 0 ? new List<Vector3>() : BackTrackPHP_1.Select(v => new Vector3(
@@ -328,8 +232,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck() 
                             { 
-                                Connector = Main.AllDetonators.Any(v=>v.Name== HoleDeckData[j].conID) ? Main.AllDetonators.First(v => v.Name == HoleDeckData[j].conID).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(v => v.Name == HoleDeckData[j].detID) ? Main.AllDetonators.First(v => v.Name == HoleDeckData[j].detID).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(v=>v.Name== HoleDeckData[j].con) ? Main.AllDetonators.First(v => v.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(v => v.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(v => v.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem=HoleDeckData[j].or
@@ -342,47 +246,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if (HoleDeckAuxiliarData.Count > 0)
                     {
-                        b.DecksAux = HoleDeckAuxiliarData.Select(v => new deckAux() 
-                        {
-                            middleExplosive = new ExplosiveData(WinFormsGraphicsDevice.Class.General_Class.generalFunctions.stringToColorXNA(v.explosive.middleExplosive.color),
-                            (float)v.explosive.middleExplosive.percCharge,
-                            v.explosive.middleExplosive.explosiveType,
-                            (float)v.explosive.middleExplosive.height,
-                            (float)v.explosive.middleExplosive.steamming, v.explosive.middleExplosive.name, v.explosive.middleExplosive.ordem),
-                            topExplosive = v.explosive.topExplosive == null ? null : new ExplosiveData(WinFormsGraphicsDevice.Class.General_Class.generalFunctions.stringToColorXNA(v.explosive.topExplosive.color),
-                            (float)v.explosive.topExplosive.percCharge,
-                            v.explosive.topExplosive.explosiveType,
-                            (float)v.explosive.topExplosive.height,
-                            (float)v.explosive.topExplosive.steamming, v.explosive.topExplosive.name, v.explosive.topExplosive.ordem),
-                            downExplosive = v.explosive.downExplosive == null ? null : new ExplosiveData(WinFormsGraphicsDevice.Class.General_Class.generalFunctions.stringToColorXNA(v.explosive.downExplosive.color),
-                            (float)v.explosive.downExplosive.percCharge,
-                            v.explosive.downExplosive.explosiveType,
-                            (float)v.explosive.downExplosive.height,
-                            (float)v.explosive.downExplosive.steamming,
-                            v.explosive.downExplosive.name,
-                            v.explosive.downExplosive.ordem),
-                            deckAuxName = v.deckAuxName,
-                            Price = v.Price,
-                            typeOfAuxDeck = v.typeOfAuxDeck
-                        }).ToList();
+                        b.DecksAux = HoleDeckAuxiliarData.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> ExtraDetonatorsPHPCLASS = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (ExtraDetonatorsPHPCLASS.Count > 0)
                     {
-                        // Extra detonators look up the detonator and explosive by exact name.
-                        // First throws if either name is not in the library.
-                        b.ExtraDetonators = ExtraDetonatorsPHPCLASS.Select(v => new ExtraDetonator()
-                        {
-                            Color = generalFunctions.stringToColorXNA(v.color),
-                            Det = Main.AllDetonators.First(v2 => v2.Name == v.det),
-                            Exp = Main.AllExplosives.First(v2 => v2.ExplosiveName == v.exp),
-                            Size = (float)v.size,
-                            Position = -((float)v.position + (float)v.size / 2f),
-                            Cos = (float)v.Co,
-                            Cs = (float)v.Cs,
-                            Price = (float)v.pr
-                        }).ToList();
+                        // Extra detonators look up the detonator by exact name. First throws if
+                        // the name is not in the library.
+                        b.ExtraDetonators = ExtraDetonatorsPHPCLASS.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     
@@ -436,10 +308,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Connection connection;
                     connection = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(v => v.getNumber() == MainPHP.connections[i].bdID),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(v => v.getNumber() == MainPHP.connections[i].bdIDNext),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(v => v.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(v => v.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(v => v.Name == MainPHP.connections[i].type)
+                        Detonator = Main.AllDetonators.First(v => v.Name == MainPHP.connections[i].DN)
                     };
                     if (replacedDetonatorNames.Any(v=>v.originalName== MainPHP.connections[i].DN))
                     {

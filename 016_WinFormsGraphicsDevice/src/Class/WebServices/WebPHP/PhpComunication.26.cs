@@ -92,7 +92,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = replace.Scatter,
                             TimeInhole = replace.TimeInhole,
                             TimeSurface = replace.TimerSurface,
-                            TypeDetonator = replace.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : (replace.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : (replace.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : (replace.Type == "Electronic" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.NonElectricalRelay))),
+                            TypeDetonator = replace.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : (replace.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : (replace.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : (replace.Type == "Electronic" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Cord))),
                             Gramature = replace.gramature
                         });
                     }
@@ -106,14 +106,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Main.getProgressBarItem().Value = 20 + (int)((20) * (double)i / ((double)MainPHP.explosives.Count));
                     PHPExplosive replace = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(x => x.Name == replace.Name))
+                    if (!Main.AllExplosives.Any(x => x.ExplosiveName == replace.Name))
                     {
                         bool failed = true;
                         int val = 2;
                         string original = replace.Name;
                         while (failed)
                         {
-                            if (Main.AllExplosives.Any(x => x.Name == replace.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == replace.Name))
                             {
                                 replace.Name = original + "(" + val + ")";
                                 val++;
@@ -139,7 +139,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = replace.Length,
                             Price = replace.Price,
                             Rws = replace.Rws,
-                            TypeExplosive = replace.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (replace.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.plug),
+                            TypeExplosive = replace.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (replace.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.booster),
                             Weight = replace.Weight,
                             Width = replace.Width,
                             Crushing = replace.Crushing,
@@ -150,7 +150,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // The default explosive is never imported from the design, so the catalogue keeps
                 // its own entry.
-                alexplo = alexplo.Where(x => x.Name != "Explosive(Default)").ToList();
+                alexplo = alexplo.Where(x => x.ExplosiveName != "Explosive(Default)").ToList();
                 Main.AllExplosives.AddRange(alexplo);
                 
 
@@ -181,14 +181,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 // Built after the remapping above, which edits MainPHP.chargeRules in place.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new Elements_Class.Borehole.ChargeRule()
-                {
-                    Code = x.Code,
-                    ExplosiveName = x.ExplosiveName,
-                    MaxCharge = x.MaxCharge,
-                    MaxWaterCharge = x.MaxWaterCharge,
-                    XFactor = x.XFactor
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -211,36 +204,23 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // If the named explosive is not found, the first non-default explosive is
                     // used. First throws when the catalogue holds only default entries, and that
                     // aborts the whole load through the catch.
-                    adasd.InputedChargeExplosive = Main.AllExplosives.Any(x => x.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => !x.Name.Contains("Explosive(Default)")).First();
+                    adasd.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => !x.ExplosiveName.Contains("Explosive(Default)")).First();
 
                     adasd.Label = MainPHP.boreholes[i].La;
                     adasd.Comment = MainPHP.boreholes[i].Co;
                     adasd.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
 
-                    // Every deck in MainPHP.decks is given to every borehole. The list is not
-                    // filtered by borehole. Solid and inert decks become charges, and "apagar"
-                    // decks become voids. Deck types not listed are dropped.
-                    adasd.CylindricalChargeList = MainPHP.decks.Where(x => x.ChargeType == "solid" || x.ChargeType == "inert").Select(x => new Elements_Class.Borehole.CylindricalCharge()
-                    {
-                        Code = x.Code,
-                        Cylinder = new Elements_Class.DrawingElements.Cylinder(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd), (float)x.Diam, 0, 0, Main.getXNA().GraphicsDevice, x.ChargeType == "solid" ? new Microsoft.Xna.Framework.Color(60, 0, 200) : new Microsoft.Xna.Framework.Color(235, 50, 90)),
-                        Inert = x.ChargeType == "inert",
-                        Length = Microsoft.Xna.Framework.Vector3.Distance(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd))
-                    }).ToList();
+                    // Each borehole gets the decks of its number (BN), in deck order.
+                    adasd.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    adasd.CylindricalVoidList = MainPHP.decks.Where(x => x.ChargeType == "apagar").Select(x => new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.CylindricalVoid()
-                    {
-                        Code = x.Code,
-                        voidValue = new Elements_Class.DrawingElements.Cylinder(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd), (float)x.Diam, 0, 0, Main.getXNA().GraphicsDevice, new Microsoft.Xna.Framework.Color(0, 150, 100)),
-                        Length = Microsoft.Xna.Framework.Vector3.Distance(new Microsoft.Xna.Framework.Vector3((float)x.PXInicio, (float)x.PYInicio, (float)x.PZInicio), new Microsoft.Xna.Framework.Vector3((float)x.PXEnd, (float)x.PYEnd, (float)x.PZEnd))
-                    }).ToList();
+                    adasd.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     adasd.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     adasd.Number = MainPHP.boreholes[i].Nu;
                     adasd.LineNumber = MainPHP.boreholes[i].RN;
                     adasd.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // Ty is compared case-insensitively, and any value not listed becomes
                     // trim_Drilling. A null Ty throws.
-                    adasd.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.contour : Elements_Class.Borehole.Borehole.typeOfBorehole.trim_Drilling)));
+                    adasd.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Contour : Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost)));
 
                     System.Collections.Generic.List<PHPVector3> ToeAsdAdtadata = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     // BD holds a JSON list of points. A JSON "null" makes the deserialized list
@@ -281,8 +261,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             adasd.Deck.Add(new Elements_Class.Borehole.deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].co) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].co).getCopy()) : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].de) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].de).getCopy()) : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy()) : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy()) : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -298,15 +278,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     adasd.DecksAux = new System.Collections.Generic.List<Elements_Class.Borehole.deckAux>();
                     if (aux.Count > 0)
                     {
-                        adasd.DecksAux = aux.Select(x => new Elements_Class.Borehole.deckAux()
-                        {
-                            Type = x.Type,
-                            Burden = x.Burden,
-                            Distance = x.Distance,
-                            Id = x.Id,
-                            location = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>()
-                            { new Microsoft.Xna.Framework.Vector3(x.location1.X,x.location1.Y,x.location1.Z),new Microsoft.Xna.Framework.Vector3(x.location2.X, x.location2.Y, x.location2.Z) }
-                        }).ToList();
+                        adasd.DecksAux = aux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
 
@@ -315,12 +287,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // constructor gave it.
                     if (aux1.Count > 0)
                     {
-                        adasd.ExtraDetonators = aux1.Select(x => new Elements_Class.Borehole.ExtraDetonator()
-                        {
-                            timeOfDetonation = x.timeOfDetonation,
-                            DetonatorName = x.name,
-                            Position = new Microsoft.Xna.Framework.Vector3(x.Posicao.X, x.Posicao.Y, x.Posicao.Z)
-                        }).ToList();
+                        adasd.ExtraDetonators = aux1.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
 

@@ -91,7 +91,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                             mainDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
                                            (mainDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay :
                                            (mainDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic :
-                                            Detonator.typeOfDetonator.None)),
+                                            Detonator.typeOfDetonator.Cord)),
                             Gramature = mainDetonator.gramature
                         });
                     }
@@ -132,9 +132,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             Density = mainExplosive.Density, ExplosiveName = mainExplosive.Name, Length = mainExplosive.Length,
                             Price = mainExplosive.Price, Rws = mainExplosive.Rws,
-                            TypeExplosive = mainExplosive.Type == "bulk" ? Explosives.typeOfExplosive.Bulk :
-                                            mainExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge :
-                                            Explosives.typeOfExplosive.Cord,
+                            TypeExplosive = mainExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
+                                            mainExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge :
+                                            Explosives.typeOfExplosive.booster,
                             Weight = mainExplosive.Weight, Width = mainExplosive.Width,
                             Crushing = mainExplosive.Crushing, EffectiveEnergy = mainExplosive.EfEnergy, VoD = mainExplosive.VoD
                         });
@@ -170,7 +170,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 // Replaces the charge rules cleared at the top with the rules from the payload.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(q => new Elements_Class.Borehole.ChargeRule(q)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -189,16 +189,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Falls back to the first bulk explosive when the named one is missing.
                     // First() throws if the library has no bulk explosive, and that aborts the
                     // rest of the load.
-                    myBorehole.InputedChargeExplosive = Main.AllExplosives.Any(q => q.ExplosiveName == MainPHP.boreholes[i].IEE) ?
-                                                            Main.AllExplosives.First(q => q.ExplosiveName == MainPHP.boreholes[i].IEE) :
-                                                            Main.AllExplosives.Where(q => q.TypeExplosive == Explosives.typeOfExplosive.Bulk).First();
+                    myBorehole.InputedChargeExplosive = Main.AllExplosives.Any(q => q.ExplosiveName == MainPHP.boreholes[i].ICE) ?
+                                                            Main.AllExplosives.First(q => q.ExplosiveName == MainPHP.boreholes[i].ICE) :
+                                                            Main.AllExplosives.Where(q => q.TypeExplosive == Explosives.typeOfExplosive.bulk).First();
                     myBorehole.Label = MainPHP.boreholes[i].La;
                     myBorehole.Comment = MainPHP.boreholes[i].Co;
                     myBorehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Charges and voids are both built from every deck whose iDBo matches this
-                    // borehole's ID, so each deck record produces one of each.
-                    myBorehole.CylindricalChargeList = MainPHP.decks.Where(q => q.iDBo == MainPHP.boreholes[i].ID).Select(q => new CylindricalCharge(q)).ToList();
-                    myBorehole.CylindricalVoidList = MainPHP.decks.Where(q => q.iDBo == MainPHP.boreholes[i].ID).Select(q => new CylindricalVoid(q)).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    myBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    myBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     myBorehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     myBorehole.Number = MainPHP.boreholes[i].Nu;
                     myBorehole.LineNumber = MainPHP.boreholes[i].RN;
@@ -208,7 +207,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     myBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Production :
                                       MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Buffer :
                                       MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Contour :
-                                      Elements_Class.Borehole.Borehole.typeOfBorehole.Unknown;
+                                      Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost;
 
                     // BD is a JSON list of boretrack points; a null result would throw on Count.
                     List<PHPVector3> myVector3List = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -246,7 +245,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // Each deck gets its own copy of the connector and the detonator, so
                             // the in-hole time set just below changes only this deck and not the
                             // shared library entry.
-                            myBorehole.Deck.Add(new Elements_Class.Borehole.deck() { Connector = Main.AllDetonators.Any(q => q.Name == holeDeckData[j].co) ? Main.AllDetonators.First(q => q.Name == holeDeckData[j].co).getCopy() : null, CylinderPos = null, Detonator = Main.AllDetonators.Any(q => q.Name == holeDeckData[j].dtr) ? Main.AllDetonators.First(q => q.Name == holeDeckData[j].dtr).getCopy() : null, detonatingTime = holeDeckData[j].dt, Mode = holeDeckData[j].mo, Ordem = holeDeckData[j].or });
+                            myBorehole.Deck.Add(new Elements_Class.Borehole.deck() { Connector = Main.AllDetonators.Any(q => q.Name == holeDeckData[j].con) ? Main.AllDetonators.First(q => q.Name == holeDeckData[j].con).getCopy() : null, Detonator = Main.AllDetonators.Any(q => q.Name == holeDeckData[j].det) ? Main.AllDetonators.First(q => q.Name == holeDeckData[j].det).getCopy() : null, detonatingTime = holeDeckData[j].dt, Mode = holeDeckData[j].mo, Ordem = holeDeckData[j].or });
                             if (myBorehole.Deck.Last().Detonator != null)
                             {
                                 myBorehole.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
@@ -258,18 +257,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     myBorehole.DecksAux = new List<deckAux>();
                     if (HoleDeckDataAux.Count > 0)
                     {
-                        myBorehole.DecksAux = HoleDeckDataAux.Select(q => new deckAux() { charge = q.charge, emptyspace = q.emptyspace, mode = q.mode, order = q.order }).ToList();
+                        myBorehole.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> ExtraDetonatorData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (ExtraDetonatorData.Count > 0)
                     {
-                        myBorehole.ExtraDetonators = ExtraDetonatorData.Select(q => new ExtraDetonator()
-                        {
-                            ExtraDetonatorDetonatingTime = q.extraDetonatorDetonatingTime,
-                            ExtraDetonatorExtraLength = q.extraDetonatorExtraLength,
-                            ExtraDetonatorName = q.extraDetonatorName
-                        }).ToList();
+                        myBorehole.ExtraDetonators = ExtraDetonatorData.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
 
@@ -329,12 +323,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Connection myConnection = new Connection(Main);
                     // Connection endpoints are matched on ChargeRuleCode, taking the first match.
                     // If no borehole matches, First throws and the remaining steps are skipped.
-                    myConnection.Borehole1 = Main.getTerrain().BoreholesList.First(q => q.ChargeRuleCode == MainPHP.connections[i].BoI);
-                    myConnection.Borehole2 = Main.getTerrain().BoreholesList.First(q => q.ChargeRuleCode == MainPHP.connections[i].BoP);
+                    myConnection.Borehole1 = Main.getTerrain().BoreholesList.First(q => q.Number == MainPHP.connections[i].B1);
+                    myConnection.Borehole2 = Main.getTerrain().BoreholesList.First(q => q.Number == MainPHP.connections[i].B2);
                     myConnection.Main = Main;
                     // The detonator is looked up by NA before the DN rename below, so that rename
                     // only changes the payload and not this connection.
-                    myConnection.Detonator = Main.AllDetonators.First(q => q.Name == MainPHP.connections[i].NA);
+                    myConnection.Detonator = Main.AllDetonators.First(q => q.Name == MainPHP.connections[i].DN);
                     if (detoList.Any(q => q.originalName == MainPHP.connections[i].DN))
                     {
                         PHPConnection nvc = MainPHP.connections[i];

@@ -1,9 +1,5 @@
 using ClosedXML.Excel;
-using TeldaRia_API;
-using TeldaRia_API.System.Blasting_Torch.SDK.Interface;
 using dllWeldetixFileServer;
-using GeologyModelStructures;
-using Hanwha_XND_Talon1.Class;
 using iRedes_dll;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
@@ -17,13 +13,15 @@ using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
 using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
-using WinFormsGraphicsDevice.Class.Elements_Class.Terrain;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.WebServices;
-using WinFormsGraphicsDevice.Class.WebServices.Configurations;
 using WinFormsGraphicsDevice.Controles;
+using Vector3 = Microsoft.Xna.Framework.Vector3;
+using Connection = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Connection;
+using ChargeRule = WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -101,7 +99,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                     (finalDet.Type == "DualDelay") ? Detonator.typeOfDetonator.DualDelay :
                                     (finalDet.Type == "SurfaceConnector") ? Detonator.typeOfDetonator.SurfaceConnector :
                                     (finalDet.Type == "InHoleDelay") ? Detonator.typeOfDetonator.InHoleDelay :
-                                    (finalDet.Type == "Electronic") ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.NONEDELAY,
+                                    (finalDet.Type == "Electronic") ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                                     Gramature = finalDet.gramature
                                 });
                     }
@@ -142,7 +140,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Rws = finalExp.Rws,
                             TypeExplosive =
                             (finalExp.Type == "bulk") ? Explosives.typeOfExplosive.bulk :
-                            (finalExp.Type == "cartridge") ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.grain,
+                            (finalExp.Type == "cartridge") ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = finalExp.Weight,
                             Width = finalExp.Width,
                             Crushing = finalExp.Crushing,
@@ -179,14 +177,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // Charge rules are rebuilt from the already-renamed data. They must exist before
                 // calculateChargeCylinder runs for each borehole.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule
-                {
-                    ExplosiveName = x.ExplosiveName,
-                    Angle = x.Angle,
-                    Code = x.Code,
-                    End = x.End,
-                    Name = x.Name
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     // Borehole construction advances the progress bar from 60 toward 80.
@@ -207,35 +198,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.Label = MainPHP.boreholes[i].La;
                     borehole.Comment = MainPHP.boreholes[i].Co;
                     borehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks belong to a borehole when their Or matches the borehole's Or. The
-                    // sType value "charge" or "void" decides which list a deck goes to.
-                    borehole.CylindricalChargeList = MainPHP.decks.Where(x => (x.Or == MainPHP.boreholes[i].Or && x.sType == "charge")).Select(x => new CylindricalCharge()
-                    {
-                        ExplosiveName = Main.AllExplosives.Any(y => x.expName == y.ExplosiveName) ? Main.AllExplosives.First(y => x.expName == y.ExplosiveName).ExplosiveName : Main.AllExplosives.First(y => y.ExplosiveName == "None").ExplosiveName,
-                        Crushing = Main.AllExplosives.Any(y => x.expName == y.ExplosiveName) ? Main.AllExplosives.First(y => x.expName == y.ExplosiveName).Crushing : 0,
-                        Length = x.sLength,
-                        Ordem = x.pOrder,
-                        Initial = x.InitCord,
-                        Final = x.Cord,
-                        TopStart = x.TopStart
-                    }).ToList();
-                    borehole.CylindricalVoidList = MainPHP.decks.Where(x => (x.Or == MainPHP.boreholes[i].Or && x.sType == "void")).Select(x => new CylindricalVoid()
-                    {
-                        Initial = x.InitCord,
-                        Final = x.Cord,
-                        Length = x.sLength,
-                        Ordem = x.pOrder,
-                        VoidType = x.type
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     borehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     borehole.Number = MainPHP.boreholes[i].Nu;
                     borehole.LineNumber = MainPHP.boreholes[i].RN;
                     borehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // Type matching ignores case. Any value that is not production, buffer or
                     // contour becomes pre_split.
-                    borehole.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.production :
-                    (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.buffer :
-                    (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.pre_split;
+                    borehole.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production :
+                    (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer :
+                    (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     // The boretrack survey is stored as JSON inside the borehole record. An empty
                     // list leaves the measure empty.
                     var bdMeasures = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -271,8 +245,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             borehole.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].connectorName) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].connectorName).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].detonatorName) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].detonatorName).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -286,16 +260,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.DecksAux = new List<deckAux>();
                     if (decksAux.Count > 0)
                     {
-                        // Auxiliary decks copy their detonator with getCopy, so each hole gets its
-                        // own instance and editing one hole does not change the catalogue or other
-                        // holes. A missing name gives a null detonator.
-                        borehole.DecksAux = decksAux.Select(x => new deckAux
-                        {
-                            Detonator = Main.AllDetonators.Any(y => x.detonatorName == y.Name) ? Main.AllDetonators.First(y => x.detonatorName == y.Name).getCopy() : null,
-                            detonatingTime = x.dt,
-                            meterPosition = x.mp,
-                            Ordem = x.or
-                        }).ToList();
+                        borehole.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                     var extraDetonator = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
 
@@ -303,12 +268,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // borehole keeps its constructor default.
                     if (extraDetonator.Count > 0)
                     {
-                        borehole.ExtraDetonators = extraDetonator.Select(x => new ExtraDetonator()
-                        {
-                            SetUpNumber = x.setup,
-                            PositionM = x.m,
-                            PositionZ = x.z
-                        }).ToList();
+                        borehole.ExtraDetonators = extraDetonator.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     if (MainPHP.boreholes[i].DN != "")
                     {
@@ -362,10 +322,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + Convert.ToInt32((10 * i) / MainPHP.connections.Count);
                     Connection connection = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.GlobalId == MainPHP.connections[i].B1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.GlobalId == MainPHP.connections[i].B2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DetName)
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
                     if (replacedNameList1.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {

@@ -17,7 +17,6 @@ using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
 using WinFormsGraphicsDevice.Controles.FragmentationAndVibration;
-using WinFormsGraphicsDevice.Forms;
 using static WinFormsGraphicsDevice.Class.SaveFiles.boreholesOffSetToSave;
 using static WinFormsGraphicsDevice.Class.SaveFiles.createPDF;
 
@@ -109,7 +108,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // server therefore receives a JSON array even though there is only one value.
                 postParas["blastVolume"] =
                     JsonConvert.SerializeObject(new List<double>() { CalculateSurfaceAreaVolume.getBlastVolume(Main) }.Select(
-                        x => new ar<String, String>(x.ToString().Replace(",", "."), Main.getConfiguration().VolumeMet.ToString())));
+                        x => new { val0 = x.ToString().Replace(",", "."), val1 = Main.getConfiguration().VolumeMet.ToString() }));
                 postParas["electronicPolyTool"] = JsonConvert.SerializeObject(Main.getTerrain().PolyLinesToolElectronic.ListLines);
                 postParas["dragConnectionScheme"] = JsonConvert.SerializeObject(new AuxDragConnectionScheme()
                 {
@@ -269,7 +268,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 explosiveName = inputed.Explosive.ExplosiveName,
                                 index = b.CompleteChargeDescription.Count,
                                 kilos = Math.Round(inputed.Quantity, 3),
-                                type = inputed.Explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.boosters
+                                type = inputed.Explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.booster
 
                                 && inputed.Explosive.ExplosiveName == "DECK" ? "deck" : inputed.Explosive.TypeExplosive.ToString(),
                                 kilosPerCartridge = inputed.Explosive.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.cartridge ? inputed.Explosive.Weight : 1.0
@@ -377,7 +376,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             ignition = "cord";
                         }
-                        else if (bointhe.InholeDetonator.TypeDetonator == Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay || bointhe.InholeDetonator.TypeDetonator == Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.inholeDelay)
+                        else if (bointhe.InholeDetonator.TypeDetonator == Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay || bointhe.InholeDetonator.TypeDetonator == Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay)
                         {
                             ignition = "nonel";
                         }
@@ -391,7 +390,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // The diameter sent is the most common one, in millimetres. Diameters within 0.001
                 // m count as the same. Ties go to the first hole in list order because
                 // OrderByDescending is stable.
-                postParas["HoleDiameterMM"] = boreholes.Any(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost) ? string.Format("{0:0.00}", boreholes.Where(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost).Select(x => new at<Elements_Class.Borehole.Borehole, int>(x, boreholes.Where(p => p.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost && Math.Abs(p.Diameter - x.Diameter) < 0.001).Count())).OrderByDescending(x => x.counter).First().x.Diameter * 1000).Replace(",", ".") : "";
+                postParas["HoleDiameterMM"] = boreholes.Any(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost) ? string.Format("{0:0.00}", boreholes.Where(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost).Select(x => new { x = x, counter = boreholes.Where(p => p.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost && Math.Abs(p.Diameter - x.Diameter) < 0.001).Count() }).OrderByDescending(x => x.counter).First().x.Diameter * 1000).Replace(",", ".") : "";
                 postParas["ContinuedM"] = boreholes.Any(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost) ? string.Format("{0:0.00}", (boreholes.Where(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost).Average(x => x.Burden))).Replace(",", ".") : "0";
                 postParas["HoleIntervalM"] = boreholes.Any(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost) ? string.Format("{0:0.00}", (boreholes.Where(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost).Average(x => x.Spacing))).Replace(",", ".") : "0";
                 postParas["HoleDepthM"] = boreholes.Any(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost) ? string.Format("{0:0.00}", (boreholes.Where(x => x.Type != Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost).Average(x => x.realLength()))).Replace(",", ".") : "0";

@@ -90,7 +90,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = auxD.Scatter,
                             TimeInhole = auxD.TimeInhole,
                             TimeSurface = auxD.TimerSurface,
-                            TypeDetonator = auxD.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : auxD.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : auxD.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : auxD.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Other,
+                            TypeDetonator = auxD.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : auxD.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : auxD.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : auxD.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = auxD.gramature
                         });
                     }
@@ -130,7 +130,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = auxE.Length,
                             Price = auxE.Price,
                             Rws = auxE.Rws,
-                            TypeExplosive = auxE.Type == "bulk" ? Explosives.typeOfExplosive.granel : auxE.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.emulsion,
+                            TypeExplosive = auxE.Type == "bulk" ? Explosives.typeOfExplosive.bulk : auxE.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = auxE.Weight,
                             Width = auxE.Width,
                             Crushing = auxE.Crushing,
@@ -165,16 +165,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(c => new ChargeRule
-                {
-                    ICE = c.ICE,
-                    ID = c.ID,
-                    Length = c.Length,
-                    Name = c.Name,
-                    ExplosiveName = c.ExplosiveName,
-                    Stemming = c.Stemming,
-                    Subdrilling = c.Subdrilling
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -191,30 +182,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // If the name is not found, the first bulk (granel) explosive is used instead.
                     // This throws if there is no bulk explosive at all, and the outer catch then
                     // ends the load.
-                    b.InputedChargeExplosive =  Main.AllExplosives.Any(e=> e.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(e => e.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(e => e.TypeExplosive == Explosives.typeOfExplosive.granel).First();
+                    b.InputedChargeExplosive =  Main.AllExplosives.Any(e=> e.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(e => e.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(e => e.TypeExplosive == Explosives.typeOfExplosive.booster).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
 
-                    // Deck records are matched to this borehole by number. Type "c" becomes a
-                    // charge cylinder and type "s" becomes a void, and any other type is ignored.
-                    b.CylindricalChargeList = MainPHP.decks.Where(d => d.BC == MainPHP.boreholes[i].Nu && d.T == "c").Select(d => new CylindricalCharge
-                    {
-                        End = new Vector3((float)d.EX, (float)d.EY, (float)d.EZ),
-                        Diameter = (float)d.Di,
-                        EndAux = new Vector3((float)d.EXA, (float)d.EYA, (float)d.EZA),
-                        Start = new Vector3((float)d.SX, (float)d.SY, (float)d.SZ),
-                        StartAux = new Vector3((float)d.SXA, (float)d.SYA, (float)d.SZA)
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    b.CylindricalVoidList = MainPHP.decks.Where(d => d.BC == MainPHP.boreholes[i].Nu && d.T == "s").Select(d => new CylindricalVoid
-                    {
-                        End = new Vector3((float)d.EX, (float)d.EY, (float)d.EZ),
-                        Diameter = (float)d.Di,
-                        EndAux = new Vector3((float)d.EXA, (float)d.EYA, (float)d.EZA),
-                        Start = new Vector3((float)d.SX, (float)d.SY, (float)d.SZ),
-                        StartAux = new Vector3((float)d.SXA, (float)d.SYA, (float)d.SZA)
-                    }).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
 
@@ -224,7 +200,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The comparison ignores case, and any unrecognised type becomes Pioneer.
                     b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
                         MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
-                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Pioneer;
+                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     
                     var vs = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -258,8 +234,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.deck()
                             {
-                                Connector = Main.AllDetonators.Any(d => d.Name == HoleDeckData[j].dn) ? Main.AllDetonators.First(d => d.Name == HoleDeckData[j].dn).getCopy() : null,
-                                Detonator =Main.AllDetonators.Any(d => d.Name == HoleDeckData[j].dc) ? Main.AllDetonators.First(d => d.Name == HoleDeckData[j].dc).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(d => d.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(d => d.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator =Main.AllDetonators.Any(d => d.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(d => d.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -272,19 +248,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if(HoleDeckDataAux.Count > 0)
                     {
-                        b.DecksAux = HoleDeckDataAux.Select(d =>new deckAux
-                        {
-                            Axis = d.Axis,
-                            Inverted = d.Inverted,
-                            length = d.length,
-                            minimumDistance = d.minimumDistance,
-                            MinimumDistFromBottom = d.MinimumDistFromBottom,
-                            Order = d.Order,
-                            Position = new Vector3((float)d.Position.X, (float)d.Position.Y, (float)d.Position.Z)
-                        }).ToList();
+                        b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                     List<PHPExtraDetonator> extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
-                    if (extraDetonators.Count > 0) b.ExtraDetonators = extraDetonators.Select(e => new ExtraDetonator { barra = e.barra, delayMilissegundos = e.delayMilissegundos, deckNumber = e.deckNumber, milimetragem = e.milimetragem, NomeDetonator = e.NomeDetonator }).ToList();
+                    if (extraDetonators.Count > 0) b.ExtraDetonators = extraDetonators.Select(e => e.toExtraDetonator()).ToList();
                     // An empty DN leaves InholeDetonator unset, so the nominal time below equals
                     // DetonatingTime.
                     if(MainPHP.boreholes[i].DN != "")
@@ -335,8 +302,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / MainPHP.connections.Count);
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B1N),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B2N),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B2),
                         Main = Main,
                         Detonator = Main.AllDetonators.First(d => d.Name == MainPHP.connections[i].DN)
                     };

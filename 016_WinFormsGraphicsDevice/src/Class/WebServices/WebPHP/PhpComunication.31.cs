@@ -1,5 +1,3 @@
-using Calvobex.GoogleMap.Core;
-using Calvobex.GoogleMap.WinForms.Routes;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -95,11 +93,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = det.Scatter,
                             TimeInhole = det.TimeInhole,
                             TimeSurface = det.TimerSurface,
-                            TypeDetonator = det.Type == "DualDelay" ? Detonator.typeOfDetonator.dualDelay
-                            : det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.connector
-                            : det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.inHoleDelay
+                            TypeDetonator = det.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay
+                            : det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector
+                            : det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay
                             : det.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic :
-                            Detonator.typeOfDetonator.relay,
+                            Detonator.typeOfDetonator.Cord,
                             Gramature = det.gramature
                         });
                     }
@@ -114,14 +112,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 20 + (int)(20.0 * exNUm / MainPHP.explosives.Count);
 
                     var ex = MainPHP.explosives[exNUm];
-                    if (!Main.AllExplosives.Any(at => at.Name == ex.Name))
+                    if (!Main.AllExplosives.Any(at => at.ExplosiveName == ex.Name))
                     {
                         bool next = true;
                         int val = 2;
                         var name = ex.Name;
                         while (next)
                         {
-                            if (Main.AllExplosives.Any(at => at.Name == ex.Name))
+                            if (Main.AllExplosives.Any(at => at.ExplosiveName == ex.Name))
                             {
                                 ex.Name = name + "(" + val + ")";
                                 val++;
@@ -145,7 +143,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Price = ex.Price,
                             Rws = ex.Rws,
                             TypeExplosive = ex.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
-                            ex.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.mix,
+                            ex.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = ex.Weight,
                             Width = ex.Width,
                             Crushing = ex.Crushing,
@@ -201,31 +199,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 //Gerar os chargeRules
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(PHPcr => new ChargeRule()
-                {
-                    code = PHPcr.Code,
-                    BurdenReduction = PHPcr.backwardReduction,
-                    ChargeCylinder = PHPcr.chargeHeight,
-                    StandardDeviation = PHPcr.deviation,
-                    DetonatingSpeed = PHPcr.MaxCarga,
-                    ExplosiveMass = PHPcr.MassaExplosive,
-                    MaxDrillLength = PHPcr.MaxFuro,
-                    MinHolePresureon = PHPcr.MinHPon,
-                    MinHolePressureOff = PHPcr.MinHPoff,
-                    Degree = PHPcr.povo,
-                    HandLoadDegree = PHPcr.povoSeco,
-                    RockM = (float)PHPcr.RockM,
-                    ChargeRuleName = PHPcr.NomeCR,
-                    LowBurdenReduction = PHPcr.LowBurdenReduction,
-                    RockS = (float)PHPcr.RockS,
-                    MaxLoad = PHPcr.Autoload,
-                    Hardness = PHPcr.Hardness,
-                    DesignMode = PHPcr.RockDataToUse,
-                    InitialBurden = PHPcr.InitialBurden,
-                    DistanciaToe = PHPcr.DistanciaToe,
-                    velocityDetonation = PHPcr.velocityDetonation,
-                    emulsionDensity = PHPcr.emulsionDensity
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
 
 
@@ -252,27 +226,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // A name that matches no known explosive falls back to the first bulk
                     // explosive; this throws if the catalogue holds no bulk explosive.
-                    b.InputedChargeExplosive = Main.AllExplosives.Any(at => at.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(at => at.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(atx => atx.TypeExplosive == Explosives.typeOfExplosive.bulk).First();
+                    b.InputedChargeExplosive = Main.AllExplosives.Any(at => at.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(at => at.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(atx => atx.TypeExplosive == Explosives.typeOfExplosive.bulk).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX,(float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
 
-                    // Every borehole receives charge and void decks built from the whole deck
-                    // list; no filter by borehole is applied here.
-                    b.CylindricalChargeList = MainPHP.decks.Where(qw => qw.TipoDeck == "CHARGE").Select(atx => new CylindricalCharge()
-                    {
-                        Position = new Microsoft.Xna.Framework.Vector3((float)atx.PX, (float)atx.PY, atx.PZ),
-                        Height = atx.Height,
-                        Is_Main_Explosive = atx.IsMain,
-                        Explosive = Main.AllExplosives.Any(axx => axx.Name == atx.Explosive) ? Main.AllExplosives.First(axx => axx.Name == atx.Explosive) : Main.AllExplosives.Where(exp => exp.TypeExplosive == Explosives.typeOfExplosive.bulk).First()
-                    }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(qw => qw.TipoDeck == "VOID").Select(atx => new CylindricalVoid()
-                    {
-                        Position = new Microsoft.Xna.Framework.Vector3((float)atx.PX, (float)atx.PY, atx.PZ),
-                        Height = atx.Height,
-                        IsMainVoid = atx.IsMain,
-                        DrillingDiameter = atx.Diameter
-                    }).ToList();
+                    // Each borehole receives the charge and void decks of its number (BN).
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     // Flags are stored as integers, and only the value 1 counts as true.
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
@@ -280,9 +241,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type text is compared in lower case; any value that is not production,
                     // buffer or contour becomes pre-split.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production :
-                        MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer :
-                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.preSplit;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
+                        MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
+                        MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     // Boretrack points arrive as a JSON string inside the borehole record; an
                     // empty list gives an empty measure list.
@@ -320,7 +281,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(att => att.Name == HoleDeckData[j].conector) ? Main.AllDetonators.First(att => att.Name == HoleDeckData[j].conector).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(att => att.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(att => att.Name == HoleDeckData[j].con).getCopy() : null,
                                 Detonator = Main.AllDetonators.Any(att => att.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(att => att.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
@@ -338,24 +299,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if (dsAux.Count > 0)
                     {
-                        b.DecksAux = dsAux.Select(atx => new deckAux()
-                        {
-                            detonatingTime = atx.dt,
-                            Mode = atx.mo,
-                            Ordem = atx.or,
-                            SurfaceDetonator = Main.AllDetonators.Any(att => att.Name == atx.det) ? Main.AllDetonators.First(att => att.Name == atx.det) : null
-                        }).ToList();
+                        b.DecksAux = dsAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     var detonatAux = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (detonatAux.Count > 0)
                     {
-                        b.ExtraDetonators = detonatAux.Select(atx => new ExtraDetonator()
-                        {
-                            Detonating = atx.Detonating,
-                            TypeOfExtraDetonator = atx.TypeOfExtraDetonator == "customized" ? ExtraDetonator.typeOfExtraDetonator.customized : ExtraDetonator.typeOfExtraDetonator.standard,
-                            Name = atx.Name
-                        }).ToList();
+                        b.ExtraDetonators = detonatAux.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty detonator name means the hole has no in-hole detonator and
@@ -422,10 +372,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // detonator by name; First throws if any of them is missing.
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(attt => attt.GlobalId == MainPHP.connections[i].Bg1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(attt => attt.GlobalId == MainPHP.connections[i].Bg2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(attt => attt.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(attt => attt.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(att => att.Name == MainPHP.connections[i].Ds)
+                        Detonator = Main.AllDetonators.First(att => att.Name == MainPHP.connections[i].DN)
                     };
 
                     if (DetonatorsReplace.Any(att => att.originalName == MainPHP.connections[i].DN))

@@ -1,4 +1,3 @@
-using iRede;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System;
@@ -100,7 +99,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = g.Scatter,
                             TimeInhole = g.TimeInhole,
                             TimeSurface = g.TimerSurface,
-                            TypeDetonator = g.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : g.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : g.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : g.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Exit,
+                            TypeDetonator = g.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : g.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : g.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : g.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = g.gramature
                         });
                     }
@@ -122,7 +121,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Like detonators, an explosive is imported only when no existing one has the
                     // same Name. Note that this checks Name while the borehole lookups further
                     // down match ExplosiveName.
-                    if (!Main.AllExplosives.Any(k => k.Name == element.Name))
+                    if (!Main.AllExplosives.Any(k => k.ExplosiveName == element.Name))
                     {
                         bool tryName = true;
                         int nrExplosive = 2;
@@ -130,7 +129,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         while (tryName)
                         {
-                            if (Main.AllExplosives.Any(k => k.Name == element.Name))
+                            if (Main.AllExplosives.Any(k => k.ExplosiveName == element.Name))
                             {
                                 element.Name = nameToReplace + "(" + nrExplosive.ToString() + ")";
                                 nrExplosive++;
@@ -153,7 +152,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = element.Length,
                             Price = element.Price,
                             Rws = element.Rws,
-                            TypeExplosive = element.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : element.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Pourable,
+                            TypeExplosive = element.Type == "bulk" ? Explosives.typeOfExplosive.bulk : element.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = element.Weight,
                             Width = element.Width,
                             Crushing = element.Crushing,
@@ -193,7 +192,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 //#################################### REFRESH CHARGE RULES WITH REPLACED EXPLOSIVES TYPE
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => getChargeRuleStructure(x)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 //#################################### BOREHOLES LOAD
 
@@ -218,42 +217,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // catch ends the load.
                     b.InputedChargeExplosive = Main.AllExplosives.Any(k => k.ExplosiveName == MainPHP.boreholes[i].ICE)
                     ? Main.AllExplosives.First(k => k.ExplosiveName == MainPHP.boreholes[i].ICE)
-                    : Main.AllExplosives.Where(k => k.Pourable).First();
+                    : Main.AllExplosives.Where(k => k.TypeExplosive == Explosives.typeOfExplosive.bulk).First();
 
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks are matched to this borehole by number. "CC" decks become charges and
-                    // "CV" decks become voids. Both conditional branches for Explosive are the
-                    // same, so an unknown explosive name throws.
-                    b.CylindricalChargeList = MainPHP.decks.Where(k => k.Type == "CC" && k.BoreholeNumber == MainPHP.boreholes[i].Nu).Select(k => new CylindricalCharge()
-                    {
-                        BoreholeNumber = MainPHP.boreholes[i].Nu,
-                        Explosive = Main.AllExplosives.Any(x => x.ExplosiveName == k.Explosive) ? (Main.AllExplosives.First(x => x.ExplosiveName == k.Explosive), k.FirstDensityExplosive, k.SecondDensityExplosive) : (Main.AllExplosives.First(x => x.ExplosiveName == k.Explosive), k.FirstDensityExplosive, k.SecondDensityExplosive),
-                        Length = k.Length,
-                        Number = k.Number,
-                        Position = new Vector3(),
-                        Type = CylindricalCharge.cylinderType.Charge,
-                        idString = k.idString != null ? k.idString : null
-
-                    }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(k => k.Type == "CV" && k.BoreholeNumber == MainPHP.boreholes[i].Nu).Select(k => new CylindricalVoid()
-                    {
-                        BoreholeNumber = MainPHP.boreholes[i].Nu,
-                        Color = Color.White,
-                        Length = (float)k.Length,
-                        Number = (int)k.Length,
-                        Position = new Vector3(),
-                        idString = k.idString != null ? k.idString : null,
-                        Type = CylindricalCharge.cylinderType.Void
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The borehole type is compared case-insensitively. An unknown or empty type
                     // becomes Other, but a null Ty throws.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Other;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     List<PHPVector3> boretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     b.BoretrackMeasure = boretrack.Count == 0 ? new List<Vector3>() : boretrack.Select(var => new Vector3((float)var.X, (float)var.Y, (float)var.Z)).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
@@ -287,8 +265,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].connector) ? Main.AllDetonators.First(det => det.Name == HoleDeckData[j].connector).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].detonator) ? Main.AllDetonators.First(det => det.Name == HoleDeckData[j].detonator).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(det => det.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(det => det.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -308,17 +286,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (HoleDeckDataAux.Count > 0)
                     {
-                        // Aux colours arrive as a vector, and each component is cast to int to
-                        // make an RGB Color.
-                        b.DecksAux = HoleDeckDataAux.Select(o => new deckAux()
-                        {
-                            length = o.length,
-                            depth = o.depth,
-                            ordem = o.order,
-                            elementType = o.type,
-                            Mode = o.mo,
-                            color = new Color((int)o.color.X, (int)o.color.Y, (int)o.color.Z)
-                        }).ToList();
+                        b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                     
 
@@ -328,13 +296,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Borehole keeps whatever default it had.
                     if (ExtraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = ExtraDetonators.Select(o => new ExtraDetonator()
-                        {
-                            depth = o.depth,
-                            Detonator = Main.AllDetonators.Any(det => det.Name == o.Detonator) ? Main.AllDetonators.First(det => det.Name == o.Detonator).getCopy() : null,
-                            detonatingTime = o.detonatingTime,
-                            index = o.index
-                        }).ToList();
+                        b.ExtraDetonators = ExtraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     
                     // The in-hole detonator name goes through the rename list so it matches the
@@ -393,10 +355,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // name, without any renaming. A missing match throws.
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].Connector)
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
 
                     // The renamed DN is written back to the source data only. The Connection built

@@ -82,7 +82,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = forDet.Scatter,
                             TimeInhole = forDet.TimeInhole,
                             TimeSurface = forDet.TimerSurface,
-                            TypeDetonator = forDet.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : forDet.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : forDet.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : forDet.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.NotDefined,
+                            TypeDetonator = forDet.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : forDet.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : forDet.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : forDet.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = forDet.gramature
                         });
                     }
@@ -96,14 +96,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The clash check looks only at explosives already in the project. New ones
                     // are gathered in listExplosives and added in one go, so two equal names
                     // within this batch are not checked against each other.
-                    if (Main.AllExplosives.Any(x => x.Name == explosive.Name) == false)
+                    if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name) == false)
                     {
                         var notrealreplacedame = true;
                         var now = 2;
                         var first = explosive.Name;
                         while (notrealreplacedame)
                         {
-                            if (Main.AllExplosives.Any(x => x.Name == explosive.Name) == true)
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name) == true)
                             {
                                 explosive.Name = first + '(' + now.ToString() + ')';
                                 now++;
@@ -118,7 +118,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = explosive.Length,
                             Price = explosive.Price,
                             Rws = explosive.Rws,
-                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : explosive.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.NotDefined,
+                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = explosive.Weight,
                             Width = explosive.Width,
                             Crushing = explosive.Crushing,
@@ -156,7 +156,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // This is built after the renaming above, so every rule refers to an explosive
                 // name that exists in the project.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(row => new ChargeRule(row.Commentary, row.ExplosiveName, row.Stemming, row.CylindricalRadiusParameter, row.FrontRowStemming, row.FrontRowCylindricalRadiusParameter, row.FrontRowCylindricalRadiusParameterUsed, row.CalculateCylindricalRadiusFrontRow, row.BurdenCylindricalRadiusParameter, row.BoreholesCylindricalRadiusParameter, row.TopDrillingBenchLevel, row.LastBoreholeRowHasSecondaryDensity, row.SecondaryChargeDensity, row.UseSecondaryChargeDensity, row.CalculateCylindricalCharge, row.CalculateReferenceDiameter, row.front_row_configutations, row.mainExplivesFrontRow, row.base_configutations, row.mainExplives)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
              
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -170,19 +170,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Subdrilling = (float)MainPHP.boreholes[i].Sd
                     });
                     bor.InputedCharge = MainPHP.boreholes[i].IC;
-                    bor.InputedChargeExplosive = Main.AllExplosives.Any(x => x.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => false).First();
+                    bor.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => false).First();
                     bor.Label = MainPHP.boreholes[i].La;
                     bor.Comment = MainPHP.boreholes[i].Co;
                     bor.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Every borehole gets deck lists built from all decks of the design.
-                    // ChargeType 1 becomes a charge column and 0 becomes a void.
-                    bor.CylindricalChargeList = MainPHP.decks.Where(decks => decks.ChargeType == 1).Select(decks => new CylindricalCharge() { LenghtColumn = decks.Height, Diameter = decks.CylindricalDiameter, eg = decks.eg }).ToList();
-                    bor.CylindricalVoidList = MainPHP.decks.Where(decks => decks.ChargeType == 0).Select(decks => new CylindricalVoid() { LenghtColumn = decks.Height }).ToList();                    bor.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
+                    // Each borehole gets the decks of its number (BN), in deck order.
+                    bor.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    bor.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();                    bor.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
                     bor.Number = MainPHP.boreholes[i].Nu;
                     bor.LineNumber = MainPHP.boreholes[i].RN;
                     bor.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type match ignores case. Any other text becomes NotDefined.
-                    bor.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.NotDefined;
+                    bor.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     var boretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     // An empty boretrack array gives an empty list of measures.
                     bor.BoretrackMeasure = boretrack.Count == 0 ? new List<Vector3>() : boretrack.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
@@ -213,8 +212,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             bor.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == _deckDataArray[j].conector) ? Main.AllDetonators.First(x => x.Name == _deckDataArray[j].conector).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == _deckDataArray[j].dtenator) ? Main.AllDetonators.First(x => x.Name == _deckDataArray[j].dtenator).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == _deckDataArray[j].con) ? Main.AllDetonators.First(x => x.Name == _deckDataArray[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == _deckDataArray[j].det) ? Main.AllDetonators.First(x => x.Name == _deckDataArray[j].det).getCopy() : null,
                                 detonatingTime = _deckDataArray[j].dt,
                                 Mode = _deckDataArray[j].mo,
                                 Ordem = _deckDataArray[j].or
@@ -229,29 +228,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bor.DecksAux = new List<deckAux>();
                     if (_decksAuxDataArray.Count > 0)
                     {
-                        bor.DecksAux = _decksAuxDataArray.Select(x => new deckAux()
-                        {
-                            LargureCharge = x.lc,
-                            LargureStemming = x.ls
-                        }).ToList();
+                        bor.DecksAux = _decksAuxDataArray.Select(dk => dk.toDeckAux()).ToList();
                     }
                     var _extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (_extraDetonators.Count > 0)
                     {
-                        bor.ExtraDetonators = _extraDetonators.Select(x => new ExtraDetonator()
-                        {
-                            Depth = x.depth,
-                            Det1 = x.det1,
-                            Det2 = x.det2,
-                            Det3 = x.det3,
-                            Det4 = x.det4,
-                            Det5 = x.det5,
-                            Det6 = x.det6,
-                            Det7 = x.det7,
-                            Det8 = x.det8,
-                            Det9 = x.det9,
-                            Det10 = x.det10
-                        }).ToList();
+                        bor.ExtraDetonators = _extraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     // An empty DN means the borehole has no in-hole detonator. In that case
                     // InholeDetonator keeps its default value.
@@ -299,8 +281,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // connections. First throws when no borehole or detonator matches.
                     Connection connection = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.GlobalId == MainPHP.connections[i].Bor1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.GlobalId == MainPHP.connections[i].Bor2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };

@@ -22,19 +22,6 @@ using WinFormsGraphicsDevice.Class.SaveFiles;
 using static WinFormsGraphicsDevice.Class.TerrainClass.Drilling;
 using Microsoft.Xna.Framework.Graphics;
 using System.Xml.Linq;
-using ChargingHole.Core.Models.Block;
-using ChargingHole.Core.Models.Borehole;
-using ChargingHole.Core.Models.Path;
-using ChargingHole.Core.Models.Shape;
-using ChargingHole.Wrapper.Models.Block;
-using ChargingHole.Wrapper.Blast;
-using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.micro;
-using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.macro;
-using WinFormsGraphicsDevice.Class.General_Class.generalFunctions;
-using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.MultiConnector;
-using static WinFormsGraphicsDevice.Class.Elements_Class.macroAndMicroDelay.MultiConnector.macroAndMicroDelayMultiConnector;
-using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.multiConnector;
-using static WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.multiConnector.delayCC;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -130,7 +117,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = auxDetonator.Scatter,
                             TimeInhole = auxDetonator.TimeInhole,
                             TimeSurface = auxDetonator.TimerSurface,
-                            TypeDetonator = auxDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : auxDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : auxDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : auxDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.macro,
+                            TypeDetonator = auxDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : auxDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : auxDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : auxDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = auxDetonator.gramature,
                         });
                     }
@@ -151,7 +138,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     //tem de ter valores diferentes no nome,isto vai alterar se isto não for verdade
 
-                    if (!this.Main.AllExplosives.Any(exp => exp.Name == auxExplosive.Name))
+                    if (!this.Main.AllExplosives.Any(exp => exp.ExplosiveName == auxExplosive.Name))
                     {
                         bool doWhileLoop = true;
                         int fn = 2;
@@ -159,7 +146,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         while (doWhileLoop)
                         {
-                            if (this.Main.AllExplosives.Any(exp => exp.Name == auxExplosive.Name))
+                            if (this.Main.AllExplosives.Any(exp => exp.ExplosiveName == auxExplosive.Name))
                             {
                                 auxExplosive.Name = originalName + "(" + fn + ")";
                                 fn++;
@@ -181,7 +168,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = auxExplosive.Length,
                             Price = auxExplosive.Price,
                             Rws = auxExplosive.Rws,
-                            TypeExplosive = auxExplosive.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : auxExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Mixed,
+                            TypeExplosive = auxExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : auxExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = auxExplosive.Weight,
                             Width = auxExplosive.Width,
                             Crushing = auxExplosive.Crushing,
@@ -222,19 +209,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                // A missing or empty OffSet list becomes a single 0. Every rule therefore has at
-                // least one offset.
-                this.Main.AllChargeRules = MainPHP.chargeRules.Select(crl =>
-                    new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule()
-                    {
-                        Code = crl.Code,
-                        D = crl.D,
-                        ExplosiveName = crl.ExplosiveName,
-                        ChargeName = crl.Name,
-                        St = crl.St,
-                        OffSet = crl.OffSet == null ? new List<double>() { 0 } : (crl.OffSet.Count == 0 ? new List<double>() { 0 } : crl.OffSet),
-                        Simultaneous = crl.Simultaneous,
-                    }).ToList();
+                this.Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 //Bulk of information about single configurations
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -255,13 +230,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
                         Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
-                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.BoreholeNumber == MainPHP.boreholes[i].Nu).Select(dk => new Elements_Class.Borehole.CylindricalCharge() { ExplosiveName = dk.ExplosiveName, Height = dk.Height, Name = dk.DeckName, Radio = dk.Radio, Weight = dk.Weight ,Dmcp = dk.Dmcp ?? new List<double>()}).ToList(),
-                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.BoreholeNumber == MainPHP.boreholes[i].Nu).Select(dk => new Elements_Class.Borehole.CylindricalVoid() { Height = dk.VoidSize.Height, Name = dk.VoidSize.Name, Radio = dk.VoidSize.Radio }).ToList(),
+                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
+                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1,
                         Number = MainPHP.boreholes[i].Nu,
                         LineNumber = MainPHP.boreholes[i].RN,
                         ChargeRuleCode = MainPHP.boreholes[i].CR,
-                        Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Undefined,
+                        Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost,
                         BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(v3 => new Vector3((float)v3.X, (float)v3.Y, (float)v3.Z)).ToList(),
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth= MainPHP.boreholes[i].BA,
@@ -294,8 +269,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             this.Main.getTerrain().BoreholesList.Last().Deck.Add(new Elements_Class.Borehole.deck()
                             {
-                                Connector = this.Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].dc) ? this.Main.AllDetonators.First(det => det.Name == HoleDeckData[j].dc).getCopy() : null,
-                                Detonator = this.Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].dn) ? this.Main.AllDetonators.First(det => det.Name == HoleDeckData[j].dn).getCopy() : null,
+                                Connector = this.Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].con) ? this.Main.AllDetonators.First(det => det.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = this.Main.AllDetonators.Any(det => det.Name == HoleDeckData[j].det) ? this.Main.AllDetonators.First(det => det.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
 
                                 Mode = HoleDeckData[j].mo,
@@ -316,14 +291,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (HoleDeckAuxData.Count > 0)
                     {
-                        this.Main.getTerrain().BoreholesList.Last().DecksAux = HoleDeckAuxData.Select(php => new Elements_Class.Borehole.deckAux()
-                        {
-                            detonatingTime = php.dt,
-
-                            Mode = php.mo,
-
-                            loaded = php.to
-                        }).ToList();
+                        this.Main.getTerrain().BoreholesList.Last().DecksAux = HoleDeckAuxData.Select(php => php.toDeckAux()).ToList();
                     }
 
                     //extra detonator
@@ -331,12 +299,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (ExtraDetonatorData.Count > 0)
                     {
-                        this.Main.getTerrain().BoreholesList.Last().ExtraDetonators = ExtraDetonatorData.Select(ed => new Elements_Class.Borehole.ExtraDetonator()
-                        {
-                            Name = ed.Name,
-                            Length = ed.Length
-
-                        }).ToList();
+                        this.Main.getTerrain().BoreholesList.Last().ExtraDetonators = ExtraDetonatorData.Select(ed => ed.toExtraDetonator()).ToList();
                     }
 
                     // DN is compared with "" only. A null DN goes into the block, and the lookups
@@ -399,8 +362,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // so it resolves to the library entry that had that name beforehand.
                     Connection newCon = new Connection(this.Main)
                     {
-                        Borehole1 = this.Main.getTerrain().BoreholesList.First(brq => brq.Number == MainPHP.connections[i].Bh1),
-                        Borehole2 = this.Main.getTerrain().BoreholesList.First(brq => brq.Number == MainPHP.connections[i].Bh2),
+                        Borehole1 = this.Main.getTerrain().BoreholesList.First(brq => brq.Number == MainPHP.connections[i].B1),
+                        Borehole2 = this.Main.getTerrain().BoreholesList.First(brq => brq.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
                         Detonator = this.Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                     };
@@ -521,8 +484,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         // Line ends are matched to the points loaded above by distance under
                         // EPSILON. First() throws if a line end has no matching point.
-                        DrawPoint dp1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(a => Vector3.Distance(v1, a.Position) < Class.TalroFen.Misc.EPSILON);
-                        DrawPoint dp2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(a => Vector3.Distance(v2, a.Position) < Class.TalroFen.Misc.EPSILON);
+                        DrawPoint dp1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(a => Vector3.Distance(v1, a.sphere.Position) < Class.TalroFen.Misc.EPSILON);
+                        DrawPoint dp2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(a => Vector3.Distance(v2, a.sphere.Position) < Class.TalroFen.Misc.EPSILON);
 
                         this.Main.backupsForCutAndExpand.geometricalLines.Add(new Line(dp1, dp2, this.Main, useArrow));
                     }
@@ -557,7 +520,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         // The color is stored as X, Y, Z components, which are cast to int for the
                         // RGB channels.
-                        this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(dpListAux.Select(VectorElement=>VectorElement.Position).ToList(), this.Main, dpListAux, GeometricZoneList[i].label, new Microsoft.Xna.Framework.Color((int)GeometricZoneList[i].color.X, (int)GeometricZoneList[i].color.Y, (int)GeometricZoneList[i].color.Z))
+                        this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(dpListAux.Select(VectorElement=>VectorElement.sphere.Position).ToList(), this.Main, dpListAux, GeometricZoneList[i].label, new Microsoft.Xna.Framework.Color((int)GeometricZoneList[i].color.X, (int)GeometricZoneList[i].color.Y, (int)GeometricZoneList[i].color.Z))
                         {
                             IsBlastVolume = GeometricZoneList[i].isBlastVolume,
                             IsBlastVolumeExcluded = GeometricZoneList[i].isBlastVolumeExcluded,

@@ -1,10 +1,4 @@
 using Calvobex.GoogleMap.Data;
-using global::axesWebservice;
-using global::axesWebservice.Models;
-using global::axesWebservice.Models.BoreholesModel;
-using global::axesWebservice.Models.BoreholesModel.Deck;
-using global::axesWebservice.Models.BoreholesModel.ExtraDetonator;
-using global::axesWebservice.Models.RockProperties;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System;
@@ -22,10 +16,8 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
-using WinFormsGraphicsDevice.Class.SaveFiles.Measures;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
-using Border = WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Border;
 using Line = WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
@@ -109,7 +101,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = tmpDtnr.Scatter,
                             TimeInhole = tmpDtnr.TimeInhole,
                             TimeSurface = tmpDtnr.TimerSurface,
-                            TypeDetonator = tmpDtnr.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : (tmpDtnr.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : (tmpDtnr.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : (tmpDtnr.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Smart))),
+                            TypeDetonator = tmpDtnr.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : (tmpDtnr.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : (tmpDtnr.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : (tmpDtnr.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord))),
                             Gramature = tmpDtnr.gramature,
                         });
                     }
@@ -153,7 +145,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = tmpEpl.Length,
                             Price = tmpEpl.Price,
                             Rws = tmpEpl.Rws,
-                            TypeExplosive = tmpEpl.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : (tmpEpl.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Package),
+                            TypeExplosive = tmpEpl.Type == "bulk" ? Explosives.typeOfExplosive.bulk : (tmpEpl.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster),
                             Weight = tmpEpl.Weight,
                             Width = tmpEpl.Width,
                             Crushing = tmpEpl.Crushing,
@@ -188,7 +180,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(PHPChargeRule.convertToOriginalChargeRule).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -210,35 +202,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     nBorehole.Label = MainPHP.boreholes[i].La;
                     nBorehole.Comment = MainPHP.boreholes[i].Co;
                     nBorehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks are linked to their hole by the hole number. T of 1 marks a charge
-                    // deck and T of 0 a void deck.
-                    nBorehole.CylindricalChargeList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu && x.T == 1).Select(x => new CylindricalCharge
-                    {
-                        Top = x.Top,
-                        Lenght = x.Len,
-                        Cylinders = x.Cyl,
-                        DontInclude = x.DoI == 1,
-                    }).ToList();
-                    // Void material falls back in the same way as the input charge: the first
-                    // explosive with Rws 1.
-                    nBorehole.CylindricalVoidList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu && x.T == 0).Select(x => new CylindricalVoid
-                    {
-                        Top = x.Top,
-                        Lenght = x.Len,
-                        Cylinders = x.Cyl,
-                        VoidMaterial = Main.AllExplosives.Any(xx => xx.ExplosiveName == x.EN) ? Main.AllExplosives.First(xx => xx.ExplosiveName == x.EN) : Main.AllExplosives.Where(y => y.Rws == 1).First(),
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    nBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    nBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     nBorehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     nBorehole.Number = MainPHP.boreholes[i].Nu;
                     nBorehole.LineNumber = MainPHP.boreholes[i].RN;
                     nBorehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type is compared case-insensitively. Any unrecognised text becomes
                     // Relief.
-                    nBorehole.Type = ((MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Relief)));
+                    nBorehole.Type = ((MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost)));
                     // BD holds a JSON list of boretrack points. An empty list gives an empty
                     // measure list.
                     var objVector3 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    nBorehole.BoretrackMeasure = objVector3.Count == 0 ? new List<Vector3>() : objVector3.Select(f => f.ToVector3()).ToList();
+                    nBorehole.BoretrackMeasure = objVector3.Count == 0 ? new List<Vector3>() : objVector3.Select(f => f.toVector3()).ToList();
                     nBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     nBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     nBorehole.GlobalId = MainPHP.boreholes[i].GId;
@@ -271,8 +248,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             nBorehole.Deck.Add(new deck
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].cn) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].cn).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].bn) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].bn).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
                                 detonatingTime = holeDeckData[j].dt,
                                 Mode = holeDeckData[j].mo,
                                 Ordem = holeDeckData[j].or
@@ -289,13 +266,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (decksAux.Count > 0)
                     {
-                        nBorehole.DecksAux = decksAux.Select(f => f.toDeckAux()).ToList();
+                        nBorehole.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     var extraDetonator = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (extraDetonator.Count > 0)
                     {
-                        nBorehole.ExtraDetonators = extraDetonator.Select(f => f.toExtraDetonator()).ToList();
+                        nBorehole.ExtraDetonators = extraDetonator.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // The detonator name is remapped to its renamed form before it is looked up in
@@ -352,8 +329,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)((double)(10 * i) / MainPHP.connections.Count);
                     Connection nConnection = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].BN1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].BN2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
@@ -459,8 +436,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Lines attach to the points loaded just above by exact position equality.
                     // Points must therefore be loaded first, and a line endpoint with no matching
                     // point throws.
-                    DrawPoint d1 = Main.backupsForCutAndExpand.geometricalPoints.First(p => p.position == v1);
-                    DrawPoint d2 = Main.backupsForCutAndExpand.geometricalPoints.First(p => p.position == v2);
+                    DrawPoint d1 = Main.backupsForCutAndExpand.geometricalPoints.First(p => p.sphere.Position == v1);
+                    DrawPoint d2 = Main.backupsForCutAndExpand.geometricalPoints.First(p => p.sphere.Position == v2);
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(d1, d2, Main, useArrow));
                 }
                 List<GeometricalZoneStructure> j_z = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
@@ -479,7 +456,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
                     }
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(dps.Select(pt => pt.position).ToList(), Main, dps, j_z[j].label, new Color((int)j_z[j].color.X, (int)j_z[j].color.Y, (int)j_z[j].color.Z))
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(dps.Select(pt => pt.sphere.Position).ToList(), Main, dps, j_z[j].label, new Color((int)j_z[j].color.X, (int)j_z[j].color.Y, (int)j_z[j].color.Z))
                     {
                         IsBlastVolume = j_z[j].isBlastVolume,
                         IsBlastVolumeExcluded = j_z[j].isBlastVolumeExcluded,

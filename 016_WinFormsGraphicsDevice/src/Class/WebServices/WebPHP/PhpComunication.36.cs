@@ -111,7 +111,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             TypeDetonator = d.Type == Detonator.typeOfDetonator.DualDelay.ToString() ? Detonator.typeOfDetonator.DualDelay :
                             d.Type == Detonator.typeOfDetonator.SurfaceConnector.ToString() ? Detonator.typeOfDetonator.SurfaceConnector :
                             d.Type == Detonator.typeOfDetonator.InHoleDelay.ToString() ? Detonator.typeOfDetonator.InHoleDelay :
-                            d.Type == Detonator.typeOfDetonator.Electronic.ToString() ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Others,
+                            d.Type == Detonator.typeOfDetonator.Electronic.ToString() ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
                     }
@@ -124,18 +124,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value = 20+(int)(20 * ((double)i / (double)MainPHP.explosives.Count));
-                    PHPExplosives e = MainPHP.explosives[i];
+                    PHPExplosive e = MainPHP.explosives[i];
                     // New explosives are collected in expTMP and only appended after the loop.
                     // This check therefore compares against the explosives that existed before
                     // this load.
-                    if (!this.Main.AllExplosives.Any(x => x.Name == e.Name))
+                    if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
                         bool simp = true;
                         int name = 2;
                         string namesemnum = e.Name;
                         while (simp)
                         {
-                            if (this.Main.AllExplosives.Any(x => x.Name == e.Name))
+                            if (this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
                                 e.Name = namesemnum + '(' + name.ToString() + ')';
                                 name++;
@@ -159,7 +159,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Price = e.Price,
                             Rws = e.Rws,
                             TypeExplosive = e.Type == Elements_Class.Explosives.typeOfExplosive.bulk.ToString() ? Elements_Class.Explosives.typeOfExplosive.bulk :
-                            e.Type == Elements_Class.Explosives.typeOfExplosive.cartridge.ToString() ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.other,
+                            e.Type == Elements_Class.Explosives.typeOfExplosive.cartridge.ToString() ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing,
@@ -199,7 +199,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // Built after the renaming passes and before the boreholes. Each borehole computes
                 // its charge cylinder from this list.
-                this.Main.AllChargeRules = MainPHP.chargeRules.Select(x => ChargeRule.fromPhp(x, Main)).ToList();
+                this.Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     // Borehole construction uses progress values 60-80.
@@ -216,30 +216,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // If the named explosive is missing, the first explosive whose name contains
                     // "ANFO" (any case) is used. If there is none, First throws and the outer
                     // catch ends the load.
-                    b.InputedChargeExplosive = this.Main.AllExplosives.Any(x => x.Name == MainPHP.boreholes[i].ICE) ? this.Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].ICE) : this.Main.AllExplosives.Where(x=> x.Name.IndexOf("ANFO", StringComparison.CurrentCultureIgnoreCase)>=0).First();
+                    b.InputedChargeExplosive = this.Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? this.Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : this.Main.AllExplosives.Where(x=> x.ExplosiveName.IndexOf("ANFO", StringComparison.CurrentCultureIgnoreCase)>=0).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
 
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks belong to a borehole by matching number. Only Type exactly "Charge"
-                    // becomes a charge, and every other type, including a different letter case,
-                    // becomes a void.
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.BoreholeNumber == MainPHP.boreholes[i].Nu && x.Type == "Charge").Select(d => new CylindricalCharge()
-                    {
-                        Diameter = d.Diameter,
-                        Length = d.Length,
-                        Lenght = d.Length,
-                        RelativePoint = d.RelativePoint
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.BoreholeNumber == MainPHP.boreholes[i].Nu && x.Type != "Charge").Select(d => new CylindricalVoid()
-                    {
-                        Diameter = d.Diameter,
-                        Length = d.Length,
-                        Lenght = d.Length,
-                        RelativePoint = d.RelativePoint,
-                        Type = d.Type
-                    }).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
@@ -247,9 +232,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // The type is compared case-insensitively against the enum names. Anything
                     // else becomes other.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == Borehole.typeOfBorehole.production.ToString().ToLower() ? Borehole.typeOfBorehole.production :
-                        MainPHP.boreholes[i].Ty.ToLower() == Borehole.typeOfBorehole.buffer.ToString().ToLower() ? Borehole.typeOfBorehole.buffer :
-                        MainPHP.boreholes[i].Ty.ToLower() == Borehole.typeOfBorehole.contour.ToString().ToLower() ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.other;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == Borehole.typeOfBorehole.Production.ToString().ToLower() ? Borehole.typeOfBorehole.Production :
+                        MainPHP.boreholes[i].Ty.ToLower() == Borehole.typeOfBorehole.Buffer.ToString().ToLower() ? Borehole.typeOfBorehole.Buffer :
+                        MainPHP.boreholes[i].Ty.ToLower() == Borehole.typeOfBorehole.Contour.ToString().ToLower() ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     // BD is a JSON list of bore-track points. A null or malformed string throws
                     // here.
                     List<PHPVector3> BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -291,8 +276,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // or null when the name is unknown.
                             b.Deck.Add(new deck()
                             {
-                                Connector = this.Main.AllDetonators.Any(x => x.Name == (HoleDeckData[j].co)) ? this.Main.AllDetonators.First(x => x.Name == (HoleDeckData[j].co)).getCopy() : null,
-                                Detonator = this.Main.AllDetonators.Any(x => x.Name == (HoleDeckData[j].de)) ? this.Main.AllDetonators.First(x => x.Name == (HoleDeckData[j].de)).getCopy() : null,
+                                Connector = this.Main.AllDetonators.Any(x => x.Name == (HoleDeckData[j].con)) ? this.Main.AllDetonators.First(x => x.Name == (HoleDeckData[j].con)).getCopy() : null,
+                                Detonator = this.Main.AllDetonators.Any(x => x.Name == (HoleDeckData[j].det)) ? this.Main.AllDetonators.First(x => x.Name == (HoleDeckData[j].det)).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or,
@@ -310,18 +295,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if(HoleDeckAux.Count>0)
                     {
-                        // Colour components are read as 0-255 integers. A type other than
-                        // Horizontal or Vertical is treated as RadialMaterial.
-                        b.DecksAux = HoleDeckAux.Select(x => new deckAux()
-                        {
-                            Color = new Color((int)x.color.X, (int)x.color.Y, (int)x.color.Z),
-                            Label = x.label,
-                            BottomHeight = x.bottomHeight,
-                            HorizontalMaterial = x.horizontalMaterial,
-                            Type = x.type == "Horizontal" ? deckAux.typeOfDeckAux.Horizontal : x.type == "Vertical" ? deckAux.typeOfDeckAux.Vertical : deckAux.typeOfDeckAux.RadialMaterial,
-                            RadialMaterial = x.radialMaterial,
-                            VerticalMaterial = x.verticalMaterial
-                        }).ToList();
+                        b.DecksAux = HoleDeckAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                         
                     List<PHPExtraDetonator> ExtraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
@@ -329,14 +303,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // constructor gave it.
                     if(ExtraDetonators.Count>0)
                     {
-                        b.ExtraDetonators = ExtraDetonators.Select(x => new ExtraDetonator()
-                        {
-                            Detonator = this.Main.AllDetonators.Any(y => y.Name == (x.Name)) ? this.Main.AllDetonators.First(y => y.Name == (x.Name)).getCopy() : null,
-                            TimeInstant = x.Time,
-                            Type = x.Type == ExtraDetonator.typeOfExtraDetonator.innerHole.ToString() ? ExtraDetonator.typeOfExtraDetonator.innerHole :
-                                   x.Type == ExtraDetonator.typeOfExtraDetonator.initiator.ToString() ? ExtraDetonator.typeOfExtraDetonator.initiator :
-                                   x.Type == ExtraDetonator.typeOfExtraDetonator.surface.ToString() ? ExtraDetonator.typeOfExtraDetonator.surface : ExtraDetonator.typeOfExtraDetonator.other
-                        }).ToList();
+                        b.ExtraDetonators = ExtraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                         
                         
@@ -402,7 +369,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Borehole1 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                         Borehole2 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
-                        Detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].Det)
+                        Detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
                     // The connection's detonator has already been resolved from Det above, so this
                     // rename only updates the incoming record.
@@ -526,7 +493,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bool useArrow = geometricalDrawlines[i].UseArrow;
                     // A line's ends are matched to draw points by exact vector equality. A line
                     // end that matches no point throws.
-                    DrawPoint Point1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.myVector == v1), Point2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.myVector == v2);
+                    DrawPoint Point1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v1), Point2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v2);
                     this.Main.backupsForCutAndExpand.geometricalLines.Add(new Line(Point1, Point2, this.Main, useArrow));
                 }
 
@@ -547,7 +514,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
                     }
-                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(auxDrawPoints.Select(x => x.myVector).ToList(), this.Main, auxDrawPoints, zi[i].label, new Color((int)zi[i].color.X, (int)zi[i].color.Y, (int)zi[i].color.Z))
+                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(auxDrawPoints.Select(x => x.sphere.Position).ToList(), this.Main, auxDrawPoints, zi[i].label, new Color((int)zi[i].color.X, (int)zi[i].color.Y, (int)zi[i].color.Z))
                     {
                         IsBlastVolume = zi[i].isBlastVolume,
                         IsBlastVolumeExcluded = zi[i].isBlastVolumeExcluded,

@@ -116,9 +116,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             TimeInhole = dt.TimeInhole,
                             TimeSurface = dt.TimerSurface,
                             TypeDetonator = dt.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
-                                     dt.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurroundConector :
+                                     dt.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
                                      dt.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay :
-                                     dt.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Generic,
+                                     dt.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = dt.gramature
 
                         }
@@ -133,7 +133,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Main.getProgressBarItem().Value = 20 + (int)(((double)20) * i / MainPHP.explosives.Count);
                     var ex = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(exl => exl.Name == ex.Name))
+                    if (!Main.AllExplosives.Any(exl => exl.ExplosiveName == ex.Name))
                     {
                         bool checkLoop = true;
                         int nm = 2;
@@ -141,7 +141,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         while (checkLoop)
                         {
 
-                            if (Main.AllExplosives.Any(exsl => exsl.Name == ex.Name))
+                            if (Main.AllExplosives.Any(exsl => exsl.ExplosiveName == ex.Name))
                             {
                                 ex.Name = baseName + "(" + nm.ToString() + ")";
                                 nm++;
@@ -166,7 +166,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = ex.Length,
                             Price = ex.Price,
                             Rws = ex.Rws,
-                            TypeExplosive = ex.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : ex.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Gel,
+                            TypeExplosive = ex.Type == "bulk" ? Explosives.typeOfExplosive.bulk : ex.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = ex.Weight,
                             Width = ex.Width,
                             Crushing = ex.Crushing,
@@ -204,22 +204,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(rl => new ChargeRule(new ChargeRule.deafaultChargeRuleConfig() { code = rl.Code, seconddefinitionColumnLenght = rl.FinalLayer })
-                {
-                    // A layer whose explosive name is not found falls back to the first explosive
-                    // in the project list. The layer number is the layer's index in the saved
-                    // list.
-                    layersProperties = rl.layers.Select(lay => new ChargeRule.layersProperty()
-                    {
-                        explosive = Main.AllExplosives.Any(el => el.Name == lay.Explosive) == true ? Main.AllExplosives.First(el => el.Name == lay.Explosive) : Main.AllExplosives.First(),
-                        layerName = lay.Name,
-                        length = lay.length,
-                        layerValue = lay.Value,
-                        layerNumber = rl.layers.IndexOf(lay)
-
-                    }).ToList()
-
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -235,19 +220,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         InputedCharge = MainPHP.boreholes[i].IC,
 
 
-                        InputedChargeExplosive = Main.AllExplosives.Any(exsl => exsl.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(exsl => exsl.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(ex => ex.TypeExplosive != Explosives.typeOfExplosive.Cartridge).First(),
+                        InputedChargeExplosive = Main.AllExplosives.Any(exsl => exsl.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(exsl => exsl.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(ex => ex.TypeExplosive != Explosives.typeOfExplosive.cartridge).First(),
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
                         Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
 
-                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.nu == MainPHP.boreholes[i].Nu && dk.rt == MainPHP.boreholes[i].RN && dk.vt == 1).Select(dk => new CylindricalCharge() { CylindricalHeight = dk.H, PrimerVector = new Vector3((float)dk.PX, (float)dk.PY, (float)dk.PZ) }).ToList(),
+                        CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
 
-                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.nu == MainPHP.boreholes[i].Nu && dk.rt == MainPHP.boreholes[i].RN && dk.vt == 0).Select(dk => new CylindricalVoid() { CylindricalHeight = dk.H, PrimerVector = new Vector3((float)dk.PX, (float)dk.PY, (float)dk.PZ) }).ToList(),
+                        CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false,
                         Number = MainPHP.boreholes[i].Nu,
                         LineNumber = MainPHP.boreholes[i].RN,
                         ChargeRuleCode = MainPHP.boreholes[i].CR,
-                        Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Auxiliary,
+                        Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost,
                         BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(el => new Vector3((float)el.X, (float)el.Y, (float)el.Z)).ToList(),
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
@@ -277,8 +262,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             borehole.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(dt => dt.Name == _holeDeckData[j].co) ? Main.AllDetonators.First(dt => dt.Name == _holeDeckData[j].co).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(dt => dt.Name == _holeDeckData[j].de) ? Main.AllDetonators.First(dt => dt.Name == _holeDeckData[j].de).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(dt => dt.Name == _holeDeckData[j].con) ? Main.AllDetonators.First(dt => dt.Name == _holeDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(dt => dt.Name == _holeDeckData[j].det) ? Main.AllDetonators.First(dt => dt.Name == _holeDeckData[j].det).getCopy() : null,
                                 detonatingTime = _holeDeckData[j].dt,
                                 Mode = _holeDeckData[j].mo,
                                 Ordem = _holeDeckData[j].or
@@ -296,36 +281,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.DecksAux = new List<deckAux>();
                     if (_holeDeckAux.Count > 0)
                     {
-                        borehole.DecksAux = _holeDeckAux.Select(dt => new deckAux()
-                        {
-                            HoleDeckAuxMeasure = dt.HoleDeckAuxMeasure,
-                            timeInhole = dt.timeInhole,
-                            timeSurface = dt.timeSurface,
-                            hasDetonator = dt.hasDetonator,
-                            voidColumLength = dt.voidColumLength,
-                            WaterColumLen = dt.WaterColumLen,
-                            maxDimension = dt.maxDimension,
-                            Priming = dt.Priming,
-                            totalCharge = dt.totalCharge
-
-                        }
-                        ).ToList();
+                        borehole.DecksAux = _holeDeckAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> _extraDetonatorData = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
 
                     if (_extraDetonatorData.Count > 0)
                     {
-                        borehole.ExtraDetonators = _extraDetonatorData.Select(el => new ExtraDetonator()
-                        {
-                            checkDirectionPosition = el.checkDirectionPosition,
-                            directionPosition = el.directionPosition == 1 ? ExtraDetonator.directionOption.position2 : el.directionPosition == 2 ? ExtraDetonator.directionOption.central : ExtraDetonator.directionOption.position1,
-                            distanceFromScreenPosition = el.distanceFromScreenPosition,
-                            distanceFromTheBottom = el.distanceFromTheBottom,
-                            position = new Vector3((float)el.positionX, (float)el.positionY, (float)el.positionZ),
-                            timeFromTheHole = el.timeFromTheHole
-
-                        }).ToList();
+                        borehole.ExtraDetonators = _extraDetonatorData.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
 
@@ -379,10 +342,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(((double)10) * i / MainPHP.connections.Count);
                     Connection connectionAux = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].bh1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].bh2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(bor => bor.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(dt => dt.Name == MainPHP.connections[i].Name),
+                        Detonator = Main.AllDetonators.First(dt => dt.Name == MainPHP.connections[i].DN),
                     };
 
                     if (_dtNameReplaced.Any(dtl => dtl.originalName == MainPHP.connections[i].DN))

@@ -11,6 +11,9 @@ using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Controles;
+using Borehole = WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
+using DetonatorAndConnections = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
+using Detonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
@@ -19,7 +22,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Rebuilds the open project from a design received through the web service. Steps run in a
         /// fixed order: detonators and explosives first, then charge rules, boreholes, connections,
-        /// geometry and blast details. Later steps look items up by name, number or hash among
+        /// geometry and blast details. Later steps look items up by name, number or position among
         /// those already loaded.
         /// </summary>
         private void load_1_5_37(PHPMainClass MainPHP)
@@ -114,7 +117,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
                                 d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay :
                                 d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic :
-                                Detonator.typeOfDetonator.NonElectric,
+                                Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
 
@@ -168,7 +171,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             TypeExplosive = e.Type == "bulk" ?
                             Explosives.typeOfExplosive.bulk :
                             e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge :
-                            Explosives.typeOfExplosive.pumpable,
+                            Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing,
@@ -209,7 +212,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // Converted only after renaming, so each rule carries the library names. Charge
                 // cylinders read this list further down.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => x.getData()).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 //Add boreholes
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -231,7 +234,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // the project is left partly filled.
                     b.InputedChargeExplosive = Main.AllExplosives.Any(y => y.ExplosiveName == MainPHP.boreholes[i].ICE) ?
                           Main.AllExplosives.First(y => y.ExplosiveName == MainPHP.boreholes[i].ICE) :
-                          Main.AllExplosives.First(x => x.TypeExplosive == Explosives.typeOfExplosive.pumpable);
+                          Main.AllExplosives.First(x => x.TypeExplosive == Explosives.typeOfExplosive.booster);
 
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     b.Label = MainPHP.boreholes[i].La;
@@ -241,30 +244,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                                                         (float)MainPHP.boreholes[i].PY,
                                                                         (float)MainPHP.boreholes[i].PZ);
 
-                    // Deck entries with St 0 become charges and entries with St 1 become voids. An
-                    // empty IE gives a charge with no explosive. An unknown name also gives null.
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.St == 0).Select(j => new Borehole.CylindricalCharge()
-                    {
-                        position = new Microsoft.Xna.Framework.Vector3((float)j.PX,
-                                                                        (float)j.PY,
-                                                                        (float)j.PZ),
+                    // The deck rows of this hole (BN) give its charges and the voids above them.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                        height = (float)j.He,
-
-                        explosive = j.IE == "" ? null :
-                        Main.AllExplosives.FirstOrDefault(x => x.ExplosiveName == j.IE),
-
-                        mass = (float)j.Ma,
-
-                    }).ToList();
-
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.St == 1).Select(Convert => new Borehole.CylindricalVoid()
-                    {
-                        position = new Microsoft.Xna.Framework.Vector3((float)Convert.PX,
-                                                                       (float)Convert.PY,
-                                                                       (float)Convert.PZ),
-                        height = (float)Convert.He
-                    }).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                     // Flags arrive as integers. Only 1 means true.
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
@@ -274,9 +257,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // The type is compared without regard to case. Any value that is not
                     // production, buffer or contour becomes presplit.
-                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.Borehole.typeOfBorehole.production :
-                             MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.Borehole.typeOfBorehole.buffer :
-                             MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.Borehole.typeOfBorehole.contour : Borehole.Borehole.typeOfBorehole.presplit;
+                    b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.Borehole.typeOfBorehole.Production :
+                             MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.Borehole.typeOfBorehole.Buffer :
+                             MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.Borehole.typeOfBorehole.Contour : Borehole.Borehole.typeOfBorehole.Ghost;
 
                     // BD is a JSON list of points. An empty list leaves the boretrack measures
                     // empty.
@@ -322,8 +305,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // gives null.
                             b.Deck.Add(new Borehole.deck()
                             {
-                                Connector = Main.AllDetonators.Any(xMain => xMain.Name == HoleDeckData[j].Con) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].Con).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(xMain => xMain.Name == HoleDeckData[j].Inh) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].Inh).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(xMain => xMain.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(xMain => xMain.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -341,12 +324,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (HoleDeckDataAux.Count > 0)
                     {
-                        b.DecksAux = HoleDeckDataAux.Select(xPhp => new Borehole.deckAux()
-                        {
-                            dt = xPhp.dt,
-                            pos = new Microsoft.Xna.Framework.Vector3((float)xPhp.pX, (float)xPhp.pY, (float)xPhp.pZ)
-
-                        }).ToList();
+                        b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     var listExtraDetonator = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
@@ -355,15 +333,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // already had.
                     if (listExtraDetonator.Count > 0)
                     {
-                        b.ExtraDetonators = listExtraDetonator.Select(xPhp => new Borehole.ExtraDetonator()
-                        {
-                            Detonator = Main.AllDetonators.Any(xMain => xMain.Name == xPhp.DetonatorName) ?
-                            Main.AllDetonators.First(xMain => xMain.Name == xPhp.DetonatorName).getCopy() : null,
-
-                            MaxDepth = xPhp.maxDeph,
-                            MinDepth = xPhp.minDeph,
-                            NumberOfDetonatorThisLine = xPhp.numberOfDetonatorThisLine
-                        }).ToList();
+                        b.ExtraDetonators = listExtraDetonator.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN leaves the in-hole detonator unset.
@@ -425,10 +395,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // either is missing, which ends the load through the outer catch.
                     var cn = new DetonatorAndConnections.Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Fr),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].To),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].Det),
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN),
                     };
 
                     // Only DN of the received connection is renamed. The connection already took
@@ -554,10 +524,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     var useArrow = DrawLines[i].UseArrow;
 
-                    // Lines link to points by hash, so all points must be loaded first. A hash
+                    // Lines link to points by position, so all points must be loaded first. An end
                     // that matches no point makes First throw.
-                    var p1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => x.hash == DrawLines[i].Point1);
-                    var p2 = Main.backupsForCutAndExpand.geometricalPoints.First(x => x.hash == DrawLines[i].Point2);
+                    var p1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => Microsoft.Xna.Framework.Vector3.Distance(x.sphere.Position, v1) < 0.1f);
+                    var p2 = Main.backupsForCutAndExpand.geometricalPoints.First(x => Microsoft.Xna.Framework.Vector3.Distance(x.sphere.Position, v2) < 0.1f);
 
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArrow));
                 }

@@ -115,7 +115,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = detonator.Scatter,
                             TimeInhole = detonator.TimeInhole,
                             TimeSurface = detonator.TimerSurface,
-                            TypeDetonator = detonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : detonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : detonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : detonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Surface,
+                            TypeDetonator = detonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : detonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : detonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : detonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = detonator.gramature
                         });
                     }
@@ -158,7 +158,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = Explosive.Length,
                             Price = Explosive.Price,
                             Rws = Explosive.Rws,
-                            TypeExplosive = Explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : Explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.emulsion,
+                            TypeExplosive = Explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : Explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = Explosive.Weight,
                             Width = Explosive.Width,
                             Crushing = Explosive.Crushing,
@@ -200,16 +200,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Charge rules are replaced as a whole by the received set. This has to happen
                 // before the borehole loop, because each hole's charge cylinders are computed from
                 // this list.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule()
-                {
-                    BottomDeckMeters = x.BottomDeckMeters,
-                    Confinement = x.Confinement,
-                    Diameter = x.Diameter,
-                    ExplosiveName = x.ExplosiveName,
-                    Number = x.Number,
-                    TopDeckMeters = x.TopDeckMeters,
-                    UnderDrilling = x.UnderDrilling
-                }).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -231,32 +222,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.Label2 = MainPHP.boreholes[i].La2;
                     newBorehole.Comment = MainPHP.boreholes[i].Co;
                     newBorehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Charge and void decks are matched to a hole by its hole number, so both
-                    // lists get one entry per matching deck row, and the two entries share the
-                    // same Uuid.
-                    newBorehole.CylindricalChargeList = MainPHP.decks.Where(x => x.HoleNumberRule == MainPHP.boreholes[i].Nu).Select(y => new CylindricalCharge()
-                    {
-                        _bottomData = y.Bottom,
-                        _chargeRuleCode = y.HoleNumberRule,
-                        _topData = y.Top,
-                        _isLenghtRatio = y.IL == 1,
-                        Uuid = y.Ou
-                    }).ToList();
-                    newBorehole.CylindricalVoidList = MainPHP.decks.Where(x => x.HoleNumberRule == MainPHP.boreholes[i].Nu).Select(y => new CylindricalVoid()
-                    {
-                        _bottomData = y.BottomV,
-                        _topData = y.TopV,
-                        _isLenghtRatio = y.ILs == 1,
-                        Uuid = y.Ou
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    newBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    newBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     newBorehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     newBorehole.Number = MainPHP.boreholes[i].Nu;
                     newBorehole.LineNumber = MainPHP.boreholes[i].RN;
                     newBorehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // The type comparison ignores case, and any unknown text becomes burden.
-                    newBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production :
-                                       MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer :
-                                       MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.burden;
+                    newBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
+                                       MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
+                                       MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     // BD, De, DeA and ED hold JSON arrays inside the record. A null result from
                     // any of them makes the following Count throw, which stops the load.
@@ -295,8 +271,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             newBorehole.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].cn) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].cn).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].dn) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].dn).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -308,25 +284,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.DecksAux = new List<deckAux>();
                     if (dataAux.Count > 0)
                     {
-                        newBorehole.DecksAux = dataAux.Select(x => new deckAux()
-                        {
-                            bottom = x.bottom,
-                            uuid = x.uuid,
-                        }).ToList();
+                        newBorehole.DecksAux = dataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     List<PHPExtraDetonator> extraDetonatorsData = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (extraDetonatorsData.Count > 0)
                     {
-                        newBorehole.ExtraDetonators = extraDetonatorsData.Select(x => new ExtraDetonator()
-                        {
-                            Depth = x.Depth,
-                            DetonatingTime = x.DetonatingTime,
-                            DetonatorName = x.DetonatorName,
-                            Enable = x.Enable == 1,
-                            Identification = x.Identification,
-                            RelativeToBottomOfHole = x.RelativeToBottomOfHole == 1
-                        }).ToList();
+                        newBorehole.ExtraDetonators = extraDetonatorsData.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     if (MainPHP.boreholes[i].DN != "")
@@ -385,8 +349,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10.00 * (i) / (MainPHP.connections.Count));
                     Connection newConnection = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].No1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].No2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };

@@ -21,17 +21,8 @@ using WinFormsGraphicsDevice.Class.WebServices.WebPHP;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
-    public class PhpComunication
+    public partial class PhpComunication
     {
-        private Main Main;
-        private WebServices WebServices;
-        public List<Vector3> PointsTerrain;
-        public List<double> initialPosition;
-        public List<List<int>> index;
-        private PHPMainClass MainPHP;
-        private List<LayerConfiguration> LayerConfiguration;
-        private List<List<Vector3>> layerPoints;
-        private List<List<int>> layerIndex;
 
         /// <summary>
         /// function to get the version of a blast saved on the server

@@ -101,7 +101,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = d.Scatter,
                             TimeInhole = d.TimeInhole,
                             TimeSurface = d.TimerSurface,
-                            TypeDetonator = (d.Type == "DualDelay") ? Detonator.typeOfDetonator.DualDelay : (d.Type == "SurfaceConnector") ? Detonator.typeOfDetonator.SurfaceConnector : (d.Type == "InHoleDelay") ? Detonator.typeOfDetonator.InHoleDelay : (d.Type == "Electronic") ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Hub,
+                            TypeDetonator = (d.Type == "DualDelay") ? Detonator.typeOfDetonator.DualDelay : (d.Type == "SurfaceConnector") ? Detonator.typeOfDetonator.SurfaceConnector : (d.Type == "InHoleDelay") ? Detonator.typeOfDetonator.InHoleDelay : (d.Type == "Electronic") ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature,
                         });
                     }
@@ -144,7 +144,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = (e.Type == "bulk") ? Explosives.typeOfExplosive.bulk : (e.Type == "cartridge") ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.others,
+                            TypeExplosive = (e.Type == "bulk") ? Explosives.typeOfExplosive.bulk : (e.Type == "cartridge") ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing,
@@ -186,7 +186,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 // Must run after the explosive catalogue and the name rewrites above.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => x.toChargeRule(Main)).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(x => x.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -212,14 +212,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label2 = MainPHP.boreholes[i].La2;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks belong to a hole only when both the hole number and the rock id match.
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.hole == MainPHP.boreholes[i].Nu && x.IdRock == MainPHP.boreholes[i].IdRock).Select(y => new CylindricalCharge() { D1 = y.D1, D2 = y.D2, L1 = y.L1, L2 = y.L2, explosive = y.name, mda = y.MDA, TypeOfLocation = y.typeOfLocation }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.hole == MainPHP.boreholes[i].Nu && x.IdRock == MainPHP.boreholes[i].IdRock).Select(x => new CylindricalVoid() { d1 = x.D1, d2 = x.D2, depth = x.l1_2, typeOfLocation = Void_Explosives_Columns.HoleRelativeLocation.Overcharge }).ToList();
+                    // Decks belong to a hole by its number (BN), in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
-                    b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.AlignmentLine;
+                    b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     List<PHPVector3> lTemp = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     b.BoretrackMeasure = ((lTemp.Count == 0) ? new List<Vector3>() : lTemp.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList());
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
@@ -257,7 +257,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // alter the shared catalogue entry. An unknown name gives null.
                             b.Deck.Add(new deck()
                             {
-                                Connector = (Main.AllDetonators.Any(x => x.Name == holeDeckData[j].conn)) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].conn).getCopy() : null,
+                                Connector = (Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con)) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
                                 Detonator = (Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det)) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
                                 detonatingTime = holeDeckData[j].dt,
                                 Mode = holeDeckData[j].mo,
@@ -273,12 +273,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if (temp.Count > 0)
                     {
-                        b.DecksAux = temp.Select(x => x.getdeckAux()).ToList();
+                        b.DecksAux = temp.Select(x => x.toDeckAux()).ToList();
                     }
                     List<PHPExtraDetonator> temped = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (temped.Count > 0)
                     {
-                        b.ExtraDetonators = temped.Select(x => x.getExtraDetonator()).ToList();
+                        b.ExtraDetonators = temped.Select(x => x.toExtraDetonator()).ToList();
                     }
                     // An empty DN means the hole has no in-hole detonator, and InholeDetonator
                     // keeps its default.
@@ -334,10 +334,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // ends the load.
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Po[0] && x.IdRock == MainPHP.connections[i].Rock),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Po[1] && x.IdRock == MainPHP.connections[i].Rock),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].De),
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN),
                     };
                     // The rewrite changes only the incoming record; the connection above was
                     // already built from De.

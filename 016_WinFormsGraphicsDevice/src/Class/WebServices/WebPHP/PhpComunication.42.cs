@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
-using NGenerics.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
@@ -94,14 +93,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         this.Main.AllDetonators.Add(new Detonator
                         {
-                            Color = current.Color.stringToColorXNA(),
+                            Color = generalFunctions.stringToColorXNA(current.Color),
                             Length = current.Length,
                             Name = current.Name,
                             Price = current.Price,
                             Scatter = current.Scatter,
                             TimeInhole = current.TimeInhole,
                             TimeSurface = current.TimerSurface,
-                            TypeDetonator = current.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : current.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : current.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InholeDelay : current.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Electronic20m,
+                            TypeDetonator = current.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : current.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : current.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : current.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = current.gramature
                         });
                     }
@@ -140,7 +139,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = current.Length,
                             Price = current.Price,
                             Rws = current.Rws,
-                            TypeExplosive = current.Type == "bulk" ? Explosives.typeOfExplosive.bulk : current.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.other,
+                            TypeExplosive = current.Type == "bulk" ? Explosives.typeOfExplosive.bulk : current.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = current.Weight,
                             Width = current.Width,
                             Crushing = current.Crushing,
@@ -174,27 +173,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                // letter and runame are trimmed because boreholes find their rule by
-                // ChargeRuleCode.
-                this.Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule
-                {
-                    BurstingCharge = x.BoosterEF,
-                    CartridgeDensity = x.CaDe,
-                    CartridgeDiameter = x.CaDi,
-                    CartridgeLength = x.CaLe,
-                    CartridgeWeight = x.CaWe,
-                    ColumnCharge = x.ColuEF,
-                    CoupledCharge = x.CoupEF,
-                    DiameterHole = (float)x.Diameter,
-                    ExplosiveName = x.ExplosiveName,
-                    AllCylinders = new List<Cylinder>()
-                ,
-                    CylinderChargeTypeAuxList = new List<KeyValuePair<double, bool>>()
-                ,
-                    letter = x.letter.Trim()
-                ,
-                    ChargeRuleCode = x.runame.Trim()
-                }).ToList();
+                this.Main.AllChargeRules = MainPHP.chargeRules.Select(x => x.toChargeRule()).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
@@ -222,37 +201,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.Label2 = MainPHP.boreholes[i].La2;
                     newBorehole.Comment = MainPHP.boreholes[i].Co;
                     newBorehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks are matched to their borehole by position: ht is compared with the
-                    // loop index i, not with the borehole Number, so the order of
-                    // MainPHP.boreholes must match the order in which decks were written.
-                    newBorehole.CylindricalChargeList = MainPHP.decks.Where(x => x.ht == i && x.type).Select(x =>
-                    new CylindricalCharge
-                    {
-                        Diameter = x.Di,
-                        MinorDiameter = (float)x.Di2,
-                        Density = x.De,
-                        Length = x.Le,
-                        RockDensity = x.dr,
-                        RockFactor = x.r,
-                        RockYoung = x.ry,
-                        StandOff = x.St,
-                        Type = x.Ty,
-                        Weight = x.We,
-                        Height = x.Hh,
-                        Angle = x.An,
-                        Azimuth = x.Az,
-                        KmSquared = x.ks
-                    }).ToList();
+                    // Decks are matched to their borehole by its Number (BN), in deck order.
+                    newBorehole.CylindricalChargeList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalCharge()).ToList();
 
-                    // The same deck list holds both kinds of deck: type true becomes a charge,
-                    // type false becomes a void. Each deck goes to exactly one of the two lists.
-                    newBorehole.CylindricalVoidList = MainPHP.decks.Where(x => x.ht == i && !x.type).Select(y => new CylindricalVoid
-                    {
-                        Diameter = y.Di,
-                        Height = y.Hh,
-                        Angle = y.An,
-                        Azimuth = y.Az
-                    }).ToList();
+                    // Each deck row holds a charge and the void above it.
+                    newBorehole.CylindricalVoidList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalVoid()).ToList();
 
                     newBorehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
                     newBorehole.Number = MainPHP.boreholes[i].Nu;
@@ -260,8 +213,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
 
                     // Type is compared case-insensitively. Any value other than production, buffer
-                    // or contour becomes presplit.
-                    newBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.presplit;
+                    // or contour becomes Ghost.
+                    newBorehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     var myBoretrackMeasures = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     newBorehole.BoretrackMeasure = myBoretrackMeasures.Count == 0 ? new List<Vector3>() : myBoretrackMeasures.Select(y => new Vector3((float)y.X, (float)y.Y, (float)y.Z)).ToList();
                     newBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
@@ -315,17 +268,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (auxDecks.Count > 0)
                     {
-                        newBorehole.DecksAux = auxDecks.Select(x => new deckAux
-                        {
-                            AirGap = x.ga,
-                            type = x.ty == 0 ? deckAux.typeOfDeck.Confinning : x.ty == 1 ? deckAux.typeOfDeck.AirGap : x.ty == 2 ? deckAux.typeOfDeck.EmulsionAsStemming : x.ty == 3 ? deckAux.typeOfDeck.SandAsStemming : deckAux.typeOfDeck.Wadding,
-                            ActiveCharge = x.ac,
-                            ActiveChargeRock = x.co,
-                            ActiveChargeRockPlastic = x.cp,
-                            ActiveChargeWater = x.cw,
-                            From = x.fr,
-                            Layer = x.la
-                        }).ToList();
+                        newBorehole.DecksAux = auxDecks.Select(x => x.toDeckAux()).ToList();
                     }
 
                     var tempEDs = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
@@ -334,7 +277,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // borehole keeps whatever its constructor set.
                     if (tempEDs.Count > 0)
                     {
-                        newBorehole.ExtraDetonators = tempEDs.Select(x => new ExtraDetonator { rd = x.rd, rh = x.rh }).ToList();
+                        newBorehole.ExtraDetonators = tempEDs.Select(x => x.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN means the hole has no in-hole detonator. A name not found in the
@@ -390,7 +333,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Borehole1 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                         Borehole2 = this.Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
-                        Detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].Detonator)
+                        Detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
 
                     if (detonatorsReplacedNames.Any(x => x.originalName == MainPHP.connections[i].DN))
@@ -512,8 +455,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // match uses an exact Vector3 equality plus drawCircuference, so line end
                     // positions must be stored with the same floats as the points.
                     this.Main.backupsForCutAndExpand.geometricalLines.Add(
-                        new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(this.Main.backupsForCutAndExpand.geometricalPoints.First(x => (x.sphere.Position == v1) && x.drawCircuference),
-                        this.Main.backupsForCutAndExpand.geometricalPoints.First(x => (x.sphere.Position == v2) && x.drawCircuference),
+                        new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v1),
+                        this.Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v2),
                         this.Main,
                         useArrow)
                         );

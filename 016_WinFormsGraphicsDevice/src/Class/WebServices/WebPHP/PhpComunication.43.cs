@@ -58,7 +58,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // and is not added again. Otherwise the detonator is added under a unique
                     // name. Unlike explosives, it is added right away, so later detonators in this
                     // loop are checked against it.
-                    if (!Main.AllDetonators.Any(d1 => d.originalName == d1.Name))
+                    if (!Main.AllDetonators.Any(d1 => d.Name == d1.Name))
                     {
                         bool bol = true;
                         int inttt = 2;
@@ -87,7 +87,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Scatter = d.Scatter,
                             TimeInhole = d.TimeInhole,
                             TimeSurface = d.TimerSurface,
-                            TypeDetonator = d.Type == "DualDelay" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : d.Type == "SurfaceConnector" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : d.Type == "InHoleDelay" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHole : d.Type == "Electronic" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.NotElectronic,
+                            TypeDetonator = d.Type == "DualDelay" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : d.Type == "SurfaceConnector" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : d.Type == "InHoleDelay" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature
                         });
                     }
@@ -103,7 +103,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // A library explosive whose name equals the incoming originalName is reused as
                     // is, with no copy and no entry in the replacement list. References to it keep
                     // pointing at the existing library entry.
-                    if (!Main.AllExplosives.Any(e1 => e.originalName == e1.ExplosiveName))
+                    if (!Main.AllExplosives.Any(e1 => e.Name == e1.ExplosiveName))
                     {
                         bool bol = true;
                         int inttt = 2;
@@ -131,7 +131,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Class.Elements_Class.Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Class.Elements_Class.Explosives.typeOfExplosive.cartridge : Class.Elements_Class.Explosives.typeOfExplosive.emulsion,
+                            TypeExplosive = e.Type == "bulk" ? Class.Elements_Class.Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Class.Elements_Class.Explosives.typeOfExplosive.cartridge : Class.Elements_Class.Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing,
@@ -172,7 +172,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // The rules are copied, so later edits in the application do not change the
                 // objects held by MainPHP.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.getCopy()).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 #endregion
 
                 #region Borehole
@@ -196,55 +196,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Label2 = MainPHP.boreholes[ii].La2,
                         Comment = MainPHP.boreholes[ii].Co,
                         Position = new Vector3((float)MainPHP.boreholes[ii].PX, (float)MainPHP.boreholes[ii].PY, (float)MainPHP.boreholes[ii].PZ),
-                        CylindricalChargeList =
-                                    MainPHP.decks.Where(d => d.boreholeNumber == MainPHP.boreholes[ii].Nu).Select(d =>
-                                            new CylindricalCharge(
-                                                    d.px,
-                                                    d.py,
-                                                    d.pz,
-                                                    d.ax,
-                                                    d.ay,
-                                                    d.az,
-                                                    d.di,
-                                                    d.ezType,
-                                                    d.ezLength,
-                                                    d.ezDensity,
-                                                    d.coupling,
-                                                    d.chargeLength,
-                                                    d.chargeMass,
-                                                    d.chargeMassTotal,
-                                                    d.totalChargeMass,
-                                                    d.waterLength,
-                                                    d.ezWeight,
-                                                    d.chargeRuleCode,
-                                                    d.boreholeDi,
-                                                    d.density,
-                                                    d.totalLength,
-                                                    d.isVoid,
-                                                    d.isWater,
-                                                    d.chargerType,
-                                                    d.deckType,
-                                                    d.ezDeckType,
-                                                    d.extraCoupling
-                                                )).ToList(),
-                        CylindricalVoidList =
-                                    MainPHP.decks.Where(d => d.boreholeNumber == MainPHP.boreholes[ii].Nu).Select(d =>
-                                            new CylindricalVoid(
-                                                d.px,
-                                                d.py,
-                                                d.pz,
-                                                d.ax,
-                                                d.ay,
-                                                d.az,
-                                                d.di,
-                                                d.totalLength,
-                                                d.chargeType
-                                                )).ToList(),
+                        CylindricalChargeList = MainPHP.decks.Where(d => d.BN == MainPHP.boreholes[ii].Nu).OrderBy(d => d.DP).Select(d => d.toCylindricalCharge()).ToList(),
+                        CylindricalVoidList = MainPHP.decks.Where(d => d.BN == MainPHP.boreholes[ii].Nu).OrderBy(d => d.DP).Select(d => d.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[ii].Fi == 1 ? true : false,
                         Number = MainPHP.boreholes[ii].Nu,
                         LineNumber = MainPHP.boreholes[ii].RN,
                         ChargeRuleCode = MainPHP.boreholes[ii].CR,
-                        Type = MainPHP.boreholes[ii].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[ii].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[ii].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Rimpull,
+                        Type = MainPHP.boreholes[ii].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[ii].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[ii].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost,
                         BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[ii].BD).Count == 0 ? new List<Vector3>() :
                                     JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[ii].BD).Select(v => v.toVector3()).ToList(),
                         BoretrackNumber = MainPHP.boreholes[ii].BN,
@@ -309,7 +267,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     var extraDets = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[ii].ED);
                     if (extraDets.Count > 0)
                     {
-                        b.ExtraDetonators = extraDets.Select(ed => new Class.Elements_Class.Borehole.ExtraDetonator { HeightFromBottom = ed.hb, Position = ed.po }).ToList();
+                        b.ExtraDetonators = extraDets.Select(ed => ed.toExtraDetonator()).ToList();
                     }
 
                     if (MainPHP.boreholes[ii].DN != "")
@@ -367,10 +325,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // restored.
                     Class.Elements_Class.DetonatorAndConnections.Connection c = new Class.Elements_Class.DetonatorAndConnections.Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[ii].Bo1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[ii].Bo2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[ii].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[ii].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(d => d.Name == MainPHP.connections[ii].Type)
+                        Detonator = Main.AllDetonators.First(d => d.Name == MainPHP.connections[ii].DN)
                     };
                     if (detonatorNameReplaced.Any(d => d.originalName == MainPHP.connections[ii].DN))
                     {

@@ -1,5 +1,3 @@
-using FileServer.Structures;
-using FileServer.Structures.XMLs;
 using Microsoft.Win32;
 using Microsoft.Xna.Framework;
 using NGenerics;
@@ -71,7 +69,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // the bar to 10. This step is skipped when the list is empty, so there is no
                     // division by zero.
                     Main.getProgressBarItem().Value = (int)(20.0 * (double)i / (double)MainPHP.detonators.Count);
-                    PHPDetonators d = MainPHP.detonators[i];
+                    PHPDetonator d = MainPHP.detonators[i];
       
                     // A detonator is added only when no detonator of that name exists yet. Its
                     // original and stored names are recorded in usedName, which later lookups for
@@ -189,24 +187,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         d.ICE = ax.replaced;
                     }
                 }
-                // Enum.Parse throws on a TypeR that does not match a typeOfChacingRule name. That
+                // First throws when a rule names an explosive that is not in the catalogue. That
                 // aborts the whole load through the outer catch.
                 Main.AllChargeRules = MainPHP.chargeRules.Select(dt => new ChargeRule()
                 {
-                    Coupling = dt.Coupling,
-                    Density = dt.Density,
-                    ExplosiveName = dt.ExplosiveName,
-                    mRatio = dt.mRatio,
-                    maxTamp = dt.maxTamp,
-                    Name = dt.Name,
-                    PriceOfEnergyKCal = dt.PriceOfEnergyKCal,
-                    RWS = dt.RWS,
-                    TempLenString = dt.TempLenString,
-                    TypeR = (ChargeRule.typeOfChacingRule)System.Enum.Parse(typeof(ChargeRule.typeOfChacingRule), dt.TypeR)
-                    ,Brushing =  dt.Brushing
-                    ,EffectiveEnergy = dt.EfEnergy
-                    ,Propagation = dt.Propagation
-                    ,VoD = dt.VoD
+                    Code = dt.Code,
+                    DeckNumber = dt.DeckPosition,
+                    Explosive = Main.AllExplosives.First(x => x.ExplosiveName == dt.ExplosiveName),
+                    Metric = dt.Metric == 1,
+                    RuleName = dt.Name,
+                    Qty = dt.Qty,
+                    GalrevelAccessories = string.IsNullOrEmpty(dt.accessories) ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<GalrevelAccessories.GalrevelAccessories>(dt.accessories)
                 }).ToList();
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -233,31 +224,28 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label2 = MainPHP.boreholes[i].La2;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Charge and void decks are split by the Type text; a deck whose Type is
-                    // neither "charge" nor "void" is dropped.
-                    b.CylindricalChargeList = MainPHP.decks.Where(dt => dt.Type == "charge").Select(dt => new CylindricalCharge()
+                    // Each deck row of this hole (BN) holds the charge at DP and the stemming
+                    // above it, in deck order.
+                    int holeNumber = MainPHP.boreholes[i].Nu;
+                    List<PHPDecks> holeDecks = MainPHP.decks.Where(dt => dt.BN == holeNumber).OrderBy(dt => dt.DP).ToList();
+                    b.CylindricalChargeList = holeDecks.Select(dt => new CylindricalCharge()
                     {
-                        COV = (float)dt.COV,
-                        Coupling = (float)dt.Coupling,
-                        Density = (float)dt.Density,
-                        detonatingVelocity = (float)dt.DetonatingVelocity,
-                        height = (float)dt.height,
-                        ICE = dt.ICE,
-                        MassToInseted = dt.myDeckMass,
-                        Point1 = new Vector3((float)dt.Point1.X, (float)dt.Point1.Y, (float)dt.Point1.Z),
-                        Point2 = new Vector3((float)dt.Point2.X, (float)dt.Point2.Y, (float)dt.Point2.Z),
-                        UseMass = dt.UseMass,
-                        VolumeToInsert = dt.myDeckVolume,
-                        RWS = (float)dt.RWS
-
+                        Charge = dt.Ch,
+                        ChargeBulk = dt.CB,
+                        ChargeCartridge = dt.CC,
+                        Color = generalFunctions.stringToColorXNA(dt.CCo),
+                        Length = dt.CL,
+                        IsFirstBorehole = dt.Fi == 1
                     }).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(dt => dt.Type == "void").Select(dt => new CylindricalVoid()
+                    b.CylindricalVoidList = holeDecks.Select(dt => new CylindricalVoid()
                     {
-                        height = (float)dt.height,
-                        Point1 = new Vector3((float)dt.Point1.X, (float)dt.Point1.Y, (float)dt.Point1.Z),
-                        Point2 = new Vector3((float)dt.Point2.X, (float)dt.Point2.Y, (float)dt.Point2.Z)
-
+                        Length = dt.St,
+                        Detonator = Main.AllDetonators.FirstOrDefault(x => x.Name == dt.DN)
                     }).ToList();
+                    if (holeDecks.Count > 0)
+                    {
+                        b.IsValidDetonatorAndCharge = Newtonsoft.Json.JsonConvert.DeserializeObject<List<bool>>(holeDecks[0].DC);
+                    }
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     b.Number = MainPHP.boreholes[i].Nu;
                     b.LineNumber = MainPHP.boreholes[i].RN;
@@ -302,8 +290,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck
                             {
-                                Connector = (Main.AllDetonators.Any(t => t.Name == holeDeckData[j].cNName)) ? Main.AllDetonators.First(t => t.Name == holeDeckData[j].cNName).getCopy() : null,
-                                Detonator = (Main.AllDetonators.Any(t => t.Name == holeDeckData[j].dName)) ? Main.AllDetonators.First(t => t.Name == holeDeckData[j].dName).getCopy() : null,
+                                Connector = (Main.AllDetonators.Any(t => t.Name == holeDeckData[j].con)) ? Main.AllDetonators.First(t => t.Name == holeDeckData[j].con).getCopy() : null,
+                                Detonator = (Main.AllDetonators.Any(t => t.Name == holeDeckData[j].det)) ? Main.AllDetonators.First(t => t.Name == holeDeckData[j].det).getCopy() : null,
                                 detonatingTime = holeDeckData[j].dt,
                                 Mode = holeDeckData[j].mo,
                                 Ordem = holeDeckData[j].or
@@ -321,14 +309,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if (litDecksAux.Count > 0)
                     {
-                        b.DecksAux = litDecksAux.Select(dD => new deckAux() { Length = dD.Length, Type = dD.Type }).ToList();
+                        b.DecksAux = litDecksAux.Select(dD => new deckAux() { position = dD.pos, length = dD.len, charge = dD.cha }).ToList();
                     }
                     var litExtraDetonators = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (litExtraDetonators.Count > 0)
                     {
                         // First throws when an extra detonator's name is not in the catalogue, and
                         // that aborts the load.
-                        b.ExtraDetonators = litExtraDetonators.Select(dD => new ExtraDetonator(dD.Time, Main.AllDetonators.First(u => u.Name == dD.DetonatorName) , dD.Length)).ToList();
+                        b.ExtraDetonators = litExtraDetonators.Select(dD => new ExtraDetonator() { detonator = Main.AllDetonators.First(u => u.Name == dD.DetonatorName).getCopy(), positionInsidePercent = dD.positionPercent, position = dD.position }).ToList();
+                        for (int j = 0; j < litExtraDetonators.Count; j++)
+                        {
+                            b.ExtraDetonators[j].detonator.TimeInhole = litExtraDetonators[j].detonatingTime;
+                        }
                     }
                     // An empty DN means the hole has no in-hole detonator, so InholeDetonator
                     // keeps its default.
@@ -390,10 +382,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10.0 * (double)i / (double)MainPHP.connections.Count);
                     Connection s = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].Hole1Number),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].Hole2Number),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].B2),
                         Main = this.Main,
-                        Detonator = Main.AllDetonators.First(r => r.Name == MainPHP.connections[i].DetonatorName)
+                        Detonator = Main.AllDetonators.First(r => r.Name == MainPHP.connections[i].DN)
                     };
                     // DN is remapped only on the incoming data after the Connection has already
                     // been built, so this does not change the Detonator chosen just above.

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Network_WeldeTix_2._0.GUI.PatternEditing;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,14 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using DevComponents.IntelliPrint.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using davey_bigford_xml.Class.ColorHole;
-using WinFormsGraphicsDevice.Class.Blast;
-using WinFormsGraphicsDevice.Class.Blast.Data.Collection;
-using WinFormsGraphicsDevice.Class.Blast.Rules.Other;
 using WinFormsGraphicsDevice.Class.Database;
-using WinFormsGraphicsDevice.Forms.Tools.Lighting;
 using static OpitLogin;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
@@ -808,15 +802,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     load_1_5_79(MainPHP);
                     break;
                 default:
-                    // A version that no case above names is resolved through the stored "online"
-                    // record. If that record is absent, nothing is loaded and readInfo returns
-                    // with MainPHP untouched. The caller gets no sign of this.
-                    if (DatabaseExtraction.getAllJson().Where(a1 => a1.stringKey.Equals("online")).FirstOrDefault() != null)
+                    // A version that no case above names is resolved through the "online" table of
+                    // the stored "compatibilityVersion" record. If that record is absent, nothing
+                    // is loaded and readInfo returns with MainPHP untouched. The caller gets no sign of this.
+                    if (DatabaseExtraction.getAllJson().Where(a1 => a1.configName == "compatibilityVersion").FirstOrDefault() != null)
                     {
                         // The stored record is read a second time through getAllJson. The earlier
                         // FirstOrDefault only proves the record exists. This First call relies on
                         // that check, and it throws if no matching row exists any more.
-                        var h = JsonConvert.DeserializeObject<dynamic>(DatabaseExtraction.getAllJson().Where(a1 => a1.stringKey.Equals("online")).First().stringValue);
+                        var h = JsonConvert.DeserializeObject<dynamic>(DatabaseExtraction.getAllJson().Where(a1 => a1.configName == "compatibilityVersion").First().stringValue);
                         var sa = new List<dynamic>();
                         // The payload must be an object with an "online" array. If that key is
                         // missing or holds something other than an array, the cast throws, and
@@ -865,10 +859,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                             load_1_5_67(MainPHP);
                                             return;
 
-                                        case "load_1_5_74()":
+                                        case "1.5.74":
                                             load_1_5_74(MainPHP);
                                             return;
-                                        case "load_1_5_79()":
+                                        case "1.5.79":
                                             load_1_5_79(MainPHP);
                                             return;
                                     }

@@ -13,22 +13,12 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using WinFormsGraphicsDevice.Class.TerrainClass;
+using Line = WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
-    public class PhpComunication
+    public partial class PhpComunication
     {
-        private Main Main;
-        private PHPMainClass MainPHP;
-        /// <summary>
-        /// Pairs a library name as sent by the database with the name it was stored under locally,
-        /// so later references can be redirected to the stored entry.
-        /// </summary>
-        private class replacedName
-        {
-            public string originalName;
-            public string replaced; 
-        }
         /// <summary>
         /// Replaces the open workspace's boreholes, connections, charge rules and crest/toe lines
         /// with the fetched design. Detonators, explosives and charge rules must load before
@@ -95,7 +85,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 ? Detonator.typeOfDetonator.SurfaceConnector
                                 : d.Type == "InHoleDelay"
                                     ? Detonator.typeOfDetonator.InHoleDelay
-                                    : Detonator.typeOfDetonator.NotDual
+                                    : Detonator.typeOfDetonator.Cord
                     });
                 }
             }
@@ -131,10 +121,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Price = e.Price,
                         Rws = e.Rws,
                         TypeExplosive = e.Type == "bulk"
-                            ? Explosives.typeOfExplosive.Bulk
+                            ? Explosives.typeOfExplosive.bulk
                             : e.Type == "cartridge"
-                                ? Explosives.typeOfExplosive.Cartridge
-                                : Explosives.typeOfExplosive.Package,
+                                ? Explosives.typeOfExplosive.cartridge
+                                : Explosives.typeOfExplosive.booster,
                         Weight = e.Weight,
                         Width = e.Width,
                     });
@@ -149,12 +139,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 if(ExplosiveNamesReplaced.Any(a=>a.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     MainPHP.chargeRules[i].ExplosiveName = ExplosiveNamesReplaced.First(a => a.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
             }
-            Main.AllChargeRules = (MainPHP.chargeRules.Select(a => new ChargeRule
-                {
-                    Code = a.Code,
-                    ExplosiveName = a.ExplosiveName,
-                    InformationSimple = a.InformationSimple
-                })).ToList();
+            Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
             for (int i = 0; i < MainPHP.boreholes.Count; i++)
             {
@@ -172,22 +157,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 bore.Label = MainPHP.boreholes[i].La;
                 bore.Comment = MainPHP.boreholes[i].Co;
                 bore.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                // Charge
-                bore.CylindricalChargeList = MainPHP.decks.Where(a => a.Type == "Charge").Select(a => new CylindricalCharge
-                {
-                    Begin = (float)a.Begin,
-                    End = (float)a.End,
-                    RockName = a.RockName,
-                    
-                    Radius = (float)a.Radius
-                }).ToList();
-                bore.CylindricalVoidList = MainPHP.decks.Where(a => a.Type != "Charge").Select(a => new CylindricalVoid
-                {
-                    Begin = (float)a.Begin,
-                    End = (float)a.End,
-                    RockName = a.RockName,
-                    Radius = (float)a.Radius
-                }).ToList();
+                // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                bore.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                bore.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                 // The database flags are integers: 1 means true and any other value means false.
                 // The same applies to UBP and USP below.
                 bore.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
@@ -202,7 +174,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         ? Borehole.typeOfBorehole.Buffer
                         : MainPHP.boreholes[i].Ty.ToLower() == "contour"
                             ? Borehole.typeOfBorehole.Contour
-                            : Borehole.typeOfBorehole.Presplitting;
+                            : Borehole.typeOfBorehole.Ghost;
                 // BD holds a JSON array of points, so an empty array gives an empty track.
                 List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                 bore.BoretrackMeasure = boretrackMeasure.Count == 0?new List<Vector3>(): boretrackMeasure.Select(a => new Vector3((float)a.X,(float)a.Y,(float)a.Z)).ToList();
@@ -244,10 +216,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // referenced hole and detonator must already be loaded.
                 Connection con = new Connection(Main)
                 {
-                    Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].Borehole1),
-                    Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].Borehole2),
+                    Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),
+                    Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B2),
                     Main = Main,
-                    Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].Detonator)
+                    Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                 };
                 //Change Name In case not save because repeated
                 if (DetonatorNamesReplaced.Any(a => a.originalName == MainPHP.connections[i].DN))
@@ -337,7 +309,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Microsoft.Xna.Framework.Vector3 v2 = new Vector3(Lines[i].Position2.X, Lines[i].Position2.Y, Lines[i].Position2.Z);
                 bool UseArrow = Lines[i].UseArrow;
                 // First throws if no loaded point matches an end position exactly.
-                Main.backupsForCutAndExpand.geometricalLines.Add(new Line(Main.backupsForCutAndExpand.geometricalPoints.First(a=>a.Position == v1),Main.backupsForCutAndExpand.geometricalPoints.First(a=>a.Position == v2),Main,UseArrow));
+                Main.backupsForCutAndExpand.geometricalLines.Add(new Line(Main.backupsForCutAndExpand.geometricalPoints.First(a=>a.sphere.Position == v1),Main.backupsForCutAndExpand.geometricalPoints.First(a=>a.sphere.Position == v2),Main,UseArrow));
             }
 
             RockProperties rockPropertiesTemp = new RockProperties(Main)

@@ -1,6 +1,4 @@
 using Calvobex.GoogleMap.Data;
-using GMap.NET;
-using GMap.NET.WindowsForms;
 using iRedes_dll;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
@@ -98,7 +96,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Scatter = d.Scatter,
                         TimeInhole = d.TimeInhole,
                         TimeSurface = d.TimerSurface,
-                        TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : (d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : (d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Eletronic))
+                        TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : (d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : (d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic))
                     });
                 }
             }
@@ -140,7 +138,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Length = e.Length,
                         Price = e.Price,
                         Rws = e.Rws,
-                        TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : (e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.kinepak),
+                        TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : (e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster),
                         Weight = e.Weight,
                         Width = e.Width,
                     });
@@ -170,7 +168,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
             }
 
-            Main.AllChargeRules = MainPHP.chargeRules.Select(charge => new ChargeRule() { code = charge.Code, explosiveName = charge.ExplosiveName, meanRadio = charge.MeanRadio, stemmingLength = charge.StemmingLength, ucsPercentage = charge.UcsPercentage }).ToList();
+            Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
             #region boreholes
 
@@ -183,10 +181,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 b.Label = MainPHP.boreholes[i].La;
                 b.Comment = MainPHP.boreholes[i].Co;
                 b.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                // Decks are tied to a borehole by its number. A deck whose code matches no
-                // borehole is never attached.
-                b.CylindricalChargeList = MainPHP.decks.Where(deck => deck.BoreholeCode == MainPHP.boreholes[i].Nu && deck.Type == PHPDecks.typeOfChardePHP.Charge).Select(deck => new CylindricalCharge() { chargeRuleCode = deck.ChargeRuleCode, codeOfBorehole = deck.BoreholeCode, height = (float)deck.Height, overinflationNumber = deck.OverinflationNumber, overinflationRadio = (float)deck.OverinflationRadio, position = (float)deck.Position }).ToList();
-                b.CylindricalVoidList = MainPHP.decks.Where(deck => deck.BoreholeCode == MainPHP.boreholes[i].Nu && deck.Type == PHPDecks.typeOfChardePHP.Void).Select(deck=> new CylindricalVoid() { codeOfBorehole = deck.BoreholeCode, height = (float)deck.Height, position = (float)deck.Position }).ToList();
+                // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
 
                 b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                 b.Number = MainPHP.boreholes[i].Nu;
@@ -194,7 +191,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 b.ChargeRuleCode = MainPHP.boreholes[i].CR;
 
                 // The type comparison ignores case. Any other value becomes undefined.
-                b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.undefined));
+                b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost));
               
                 // BD holds the boretrack points as a JSON list.
                 List<PHPVector3> tmpVecBoretrc = JsonConvert.DeserializeObject< List <PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -246,7 +243,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                     Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                     Main = Main,
-                    Detonator = Main.AllDetonators.First(x => x.Name== MainPHP.connections[i].Detonator)
+                    Detonator = Main.AllDetonators.First(x => x.Name== MainPHP.connections[i].DN)
                 };
                 if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
                 {

@@ -43,7 +43,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             for (int i = 0; i < MainPHP.detonators.Count; i++)
             {
                 Main.getProgressBarItem().Value = (int)((20 * i) / (double)MainPHP.detonators.Count);
-                PHPDetonators d = MainPHP.detonators[i];
+                PHPDetonator d = MainPHP.detonators[i];
                 // A detonator whose name is already in the catalogue is not added again. Boreholes
                 // that name it are then linked to the entry already in the catalogue.
                 if (!Main.AllDetonators.Any(h => h.Name == d.Name))
@@ -95,7 +95,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             for (int i = 0; i < MainPHP.explosives.Count; i++)
             {
                 Main.getProgressBarItem().Value = 20 + (int)((20 * i) / (double)MainPHP.explosives.Count);
-                PHPExplosives e = MainPHP.explosives[i];
+                PHPExplosive e = MainPHP.explosives[i];
                 // Explosives follow the same naming rules as detonators above.
                 if (!Main.AllExplosives.Any(h => h.ExplosiveName == e.Name))
                 {
@@ -128,7 +128,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Length = e.Length,
                         Price = e.Price,
                         Rws = e.Rws,
-                        TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.AnfoM800,
+                        TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                         Weight = e.Weight,
                         Width = e.Width
                     }
@@ -147,7 +147,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
             }
 
-            Main.AllChargeRules = MainPHP.chargeRules.Select(a => new ChargeRule(a)).ToList();
+            Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
             double electronicPrice = DatabaseExtraction.getElectronicPrice();
             for (int i = 0; i < MainPHP.boreholes.Count; i++)
             {
@@ -164,21 +164,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 b.Label = MainPHP.boreholes[i].La;
                 b.Comment = MainPHP.boreholes[i].Co;
                 b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                // Decks are linked to their borehole by Bo matching the borehole's Nu. La = 0
-                // marks a charge deck and La = 1 a void deck. Decks with any other La are not
-                // loaded.
-                b.CylindricalChargeList = MainPHP.decks.Where(o => o.Bo == MainPHP.boreholes[i].Nu && o.La == 0).Select(c => new CylindricalCharge()
-                {
-                    DensityConstant = c.De,
-                    ExplosiveName = c.EN,
-                    RestingDensity = c.RD,
-                    RockDensity = (float)c.RR,
-                    Length = c.Le,
-                    Type = CylindricalCharge.typeOfCyli.Charge,
-                    TopHeight = c.Ho
-                }).ToList();
+                // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                b.CylindricalVoidList = MainPHP.decks.Where(o => o.Bo == MainPHP.boreholes[i].Nu && o.La == 1).Select(c => new CylindricalVoid(c)).ToList();
+                b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                 b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                 b.Number = MainPHP.boreholes[i].Nu;
                 b.LineNumber = MainPHP.boreholes[i].RN;
@@ -186,10 +175,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // The type is compared in lower case, so "Production" and "production" both match.
                 // Any unrecognised value becomes virtualBh. A null Ty would throw here.
-                b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production :
-                    MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer :
-                    MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour :
-                    Borehole.typeOfBorehole.virtualBh;
+                b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
+                    MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
+                    MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour :
+                    Borehole.typeOfBorehole.Ghost;
 
                 // BD holds the measured boretrack as a JSON array of points.
                 List<PHPVector3> vectors = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -250,10 +239,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // the detonator name is not found.
                 Connection c = new Connection(Main)
                 {
-                    Borehole1 = Main.getTerrain().BoreholesList.First(k => k.Number == MainPHP.connections[i].Borehole1Id),
-                    Borehole2 = Main.getTerrain().BoreholesList.First(k => k.Number == MainPHP.connections[i].Borehole2Id),
+                    Borehole1 = Main.getTerrain().BoreholesList.First(k => k.Number == MainPHP.connections[i].B1),
+                    Borehole2 = Main.getTerrain().BoreholesList.First(k => k.Number == MainPHP.connections[i].B2),
                     Main = Main,
-                    Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DetonatorName)
+                    Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                 };
                 if (detonatorReplaceds.Any(g => g.originalName == MainPHP.connections[i].DN))
                 {

@@ -9,7 +9,7 @@ using System;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
-    public class PhpComunication
+    public partial class PhpComunication
     {
         private Main Main;
         private WebServices WebServices;
@@ -57,7 +57,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Ordinary connection detonators are skipped here; only cord survives the
                     // filter below anyway.
-                    if (Main.getTerrain().ListConnections[j].Detonator.TypeDetonator != Detonator.typeOfDetonator.Ordinary)
+                    if (Main.getTerrain().ListConnections[j].Detonator.TypeDetonator != Detonator.typeOfDetonator.SurfaceConnector)
                     {
                         det.Add(Main.getTerrain().ListConnections[j].Detonator);
                     }

@@ -120,7 +120,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             TimeSurface = d.TimerSurface,
                             TypeDetonator = d.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
                                             d.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
-                                            d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.AIResistant,
+                                            d.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : d.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                             Gramature = d.gramature// #102 detonador simples
                         });
                     }
@@ -141,14 +141,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     PHPExplosive e = MainPHP.explosives[k];
                     // The check only sees explosives that were in the catalogue before this load,
                     // because the new ones are collected in a local list and added after the loop.
-                    if (!Main.AllExplosives.Any(x => x.Name == e.Name))
+                    if (!Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
                         bool continuar = true;
                         int count = 2;
                         string originalName = e.Name;
                         while (continuar)
                         {
-                            if (Main.AllExplosives.Any(x => x.Name == e.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
                                 // Uses the same "(2)", "(3)" suffix scheme as the detonators.
                                 e.Name = originalName + "(" + count + ")";
@@ -167,7 +167,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = e.Length,
                             Price = e.Price,
                             Rws = e.Rws,
-                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.Bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.Cartridge : Explosives.typeOfExplosive.Both,
+                            TypeExplosive = e.Type == "bulk" ? Explosives.typeOfExplosive.bulk : e.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = e.Weight,
                             Width = e.Width,
                             Crushing = e.Crushing,
@@ -213,12 +213,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // Charge rules must exist before the borehole loop, because
                 // calculateChargeCylinder looks each borehole's rule up in this list.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(x => new ChargeRule(
-                x.ChargeRuleCode, x.RulesName, x.SpecificCharge, x.SmallerComponent, x.BurdenDependant,
-                x.BurdenRelation, x.SpacingDependant, x.SpacingRelation, x.LengthDependant, x.LengthRelation,
-                x.InholeColumn, x.ExplosiveName, Main)
-                { TopStemmingLength = x.StemLength, ColumnLength = x.ColLength }
-                ).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 /// <summary>
                 /// Boreholes
                 /// </summary>
@@ -240,15 +235,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // If no explosive matches IE, the fallback is the first explosive with density
                     // within 0.1 of 0.85 and length within 0.01 of 1.0. If none fits, First throws
                     // and the whole load stops.
-                    b.InputedChargeExplosive = Main.AllExplosives.Any(x => x.Name == MainPHP.boreholes[i].IE) ? Main.AllExplosives.First(x => x.Name == MainPHP.boreholes[i].IE) :
+                    b.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) :
                                                Main.AllExplosives.Where(x => Math.Abs(x.Density - 0.85d) < 0.1 && Math.Abs(x.Length - 1.0d) < 0.01).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
                     b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
-                    // Decks belong to a borehole through a matching BN. Rows with Ch > 0 become
-                    // charges and rows with V > 0 become voids, so one row can produce both.
-                    b.CylindricalChargeList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].BN && x.Ch > 0).Select(x => new CylindricalCharge(x.B, x.T, x.W, x.R, Main, x.WP)).ToList();
-                    b.CylindricalVoidList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].BN && x.V > 0).Select(x => new CylindricalVoid(x.B, x.T, x.W, x.R, Main, x.WP)).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     // Only 1 means true for these integer flags; any other number means false.
                     b.FirstBorehole = (MainPHP.boreholes[i].Fi == 1) ? true : false;
                     b.Number = MainPHP.boreholes[i].Nu;
@@ -258,7 +252,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production :
                              MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer :
                              MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour :
-                             Borehole.typeOfBorehole.Wall;
+                             Borehole.typeOfBorehole.Ghost;
                     var bdJSON = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     // The borehole's Di is multiplied by 1000 below, and the result is used as the
                     // drilling diameter. For example, 0.089 gives 89, and the name defaults to
@@ -294,8 +288,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             b.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].co) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].co).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].de) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].de).getCopy() : null,
+                                Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy() : null,
                                 detonatingTime = HoleDeckData[j].dt,
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
@@ -310,28 +304,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.DecksAux = new List<deckAux>();
                     if (HoleDeckDataAux.Count > 0)
                     {
-                        b.DecksAux = HoleDeckDataAux.Select(x => new deckAux()
-                        {
-                            bottom = x.bo,
-                            length = x.le,
-                            type = x.ty,
-                            top = x.to,
-                            weight = x.we
-                        }).ToList();
+                        b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                     var extracharge = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     // When the list is empty, ExtraDetonators is left as the Borehole constructor
                     // made it.
                     if (extracharge.Count > 0)
                     {
-                        b.ExtraDetonators = extracharge.Select(x => new ExtraDetonator()
-                        {
-                            TIme = x.TIme,
-                            Connector = x.Connector,
-                            Detonator = x.Detonator,
-                            Distance = x.Distance,
-                            Exists = x.Exists == 1 ? true : false
-                        }).ToList();
+                        b.ExtraDetonators = extracharge.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     // An empty DN means no in-hole detonator is assigned, and the saved DT is kept
                     // as it is.
@@ -384,10 +364,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].Borehole2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].Detonator)
+                        Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
                     // The DN remap runs after the connection is built, so it does not change the
                     // Detonator chosen above.

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
-using Calvobex.WinForms.Map.Geodatabase;
 using Microsoft.Xna.Framework.Graphics;
 using DevComponents.DotNetBar;
 using WinFormsGraphicsDevice.Class.Elements_Class;
@@ -109,7 +108,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Scatter = detonator.Scatter,
                         TimeInhole = detonator.TimeInhole,
                         TimeSurface = detonator.TimerSurface,
-                        TypeDetonator = detonator.Type == "DualDelay" ? Detonator.typeOfDetonator.dualDelay : detonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.surfaceConnector : detonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.inholeDelay : detonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.other,
+                        TypeDetonator = detonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : detonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : detonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : detonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
                         Gramature = detonator.gramature
                     });
                 }
@@ -129,7 +128,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Only names not already in the library are added. As with detonators, the
                     // rename loop therefore keeps the base name.
-                    if (!Main.AllExplosives.Any(e => e.Name == explosive.Name))
+                    if (!Main.AllExplosives.Any(e => e.ExplosiveName == explosive.Name))
                     {
 
                         var sair = true;
@@ -137,7 +136,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         var baseName = explosive.Name;
                         while (sair)
                         {
-                            if (Main.AllExplosives.Any(e => e.Name == explosive.Name))
+                            if (Main.AllExplosives.Any(e => e.ExplosiveName == explosive.Name))
                             {
                                 explosive.Name = baseName + "(" + resultado.ToString() + ")";
                                 resultado++;
@@ -161,7 +160,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Length = explosive.Length,
                             Price = explosive.Price,
                             Rws = explosive.Rws,
-                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.emulsion,
+                            TypeExplosive = explosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : explosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
                             Weight = explosive.Weight,
                             Width = explosive.Width,
                             Crushing = explosive.Crushing,
@@ -201,18 +200,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                // This replaces the rule list that was cleared at the top. Any TypeChargeRule
-                // string that is not recognised becomes warmupHole.
-                Main.AllChargeRules = MainPHP.chargeRules.Select(e => new ChargeRule
-                {
-                    Code = e.id,
-                    Density = e.Density,
-                    ExplosiveName = e.ExplosiveName,
-                    Mode = e.Mode,
-                    Name = e.RuleName,
-                    ValueDef = e.ValueDef,
-                    TypeChargeRule = e.TypeChargeRule == "productionChargeRules" ? ChargeRule.typeCharge.production : e.TypeChargeRule == "frontRowChargeRules" ? ChargeRule.typeCharge.frontRow : e.TypeChargeRule == "holeByholeChargeRules" ? ChargeRule.typeCharge.bestOption : e.TypeChargeRule == "contourAndBufferChargeRules" ? ChargeRule.typeCharge.contourAndBuffer : ChargeRule.typeCharge.warmupHole
-                }).ToList();
+                // This replaces the rule list that was cleared at the top.
+                Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
 
                 // This is the main borehole pass, filling progress from 60 to 80.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -232,57 +221,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // If ICE is not found, the first emulsion in the library is used instead.
                     // First throws, and the catch ends the whole load, if the library holds no
                     // emulsion.
-                    borehole.InputedChargeExplosive = Main.AllExplosives.Any(e => e.Name == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(e => e.Name == MainPHP.boreholes[i].ICE) : Main.AllExplosives.First(e => e.TypeExplosive == Explosives.typeOfExplosive.emulsion);
+                    borehole.InputedChargeExplosive = Main.AllExplosives.Any(e => e.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(e => e.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.First(e => e.TypeExplosive == Explosives.typeOfExplosive.booster);
 
                     borehole.Label = MainPHP.boreholes[i].La;
                     borehole.Comment = MainPHP.boreholes[i].Co;
                     borehole.Position = new Vector3((float)((MainPHP.boreholes[i].PX)), (float)((MainPHP.boreholes[i].PY)), (float)((MainPHP.boreholes[i].PZ)));
 
-                    // Every deck row with this borehole's id produces both a charge and a void
-                    // entry, built from the same rows. Deck type codes "0", "1" and "2" map to
-                    // bottom, middle and toe; any other code is automatic.
-                    borehole.CylindricalChargeList = MainPHP.decks.Where(e => e.phoID == MainPHP.boreholes[i].id).Select(e => new CylindricalCharge
-                    {
-                        AboveStemming = e.AboveStemming,
-                        Burden = e.Burden,
-                        BurdenPCharge = e.BurdenPCharge,
-                        BurdenPStemming = e.BurdenPStemming,
-                        ChargingMode = e.Type == "0" ? CylindricalCharge.chargingMode.bottom : e.Type == "1" ? CylindricalCharge.chargingMode.middle : e.Type == "2" ? CylindricalCharge.chargingMode.toe : CylindricalCharge.chargingMode.automatic,
-                        Diameter = e.Diameter,
-                        DrillingPrice = e.DrillingPrice,
-                        Height = e.Height,
-                        Linha = e.LineNumber,
-                        Position = new Vector3((float)((e.PX)), (float)((e.PY)), (float)((e.PZ))),
-                        PositionBurden = new Vector3((float)((e.PBX)), (float)((e.PBY)), (float)((e.PBZ))),
-                        PositionSpacing = new Vector3((float)((e.PSX)), (float)((e.PSY)), (float)((e.PSZ))),
-                        Rot = e.Rotation,
-                        Spacing = e.Spacing,
-                        UseBurdenVectorPosition = e.U_B_P == 1,
-                        UseSpacingVectorPostion = e.U_S_P == 1,
-                        Cilinders = new List<Cylinder>()
-                    }).ToList();
+                    // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
+                    borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    borehole.CylindricalVoidList = MainPHP.decks.Where(e => e.phoID == MainPHP.boreholes[i].id).Select(e => new CylindricalVoid
-                    {
-                        Burden = e.Burden,
-                        BurdenPNoCharge = e.BurdenPNoCharge,
-                        BurdenPStemming = e.BurdenPStemming,
-                        Diameter = e.Diameter,
-                        DrillingPrice = e.DrillingPrice,
-                        Height = e.Height,
-                        Linha = e.LineNumber,
-                        Position = new Vector3((float)((e.PX)), (float)((e.PY)), (float)((e.PZ))),
-                        PositionBurden = new Vector3((float)((e.PBX)), (float)((e.PBY)), (float)((e.PBZ))),
-                        PositionSpacing = new Vector3((float)((e.PSX)), (float)((e.PSY)), (float)((e.PSZ))),
-                        Rot = e.Rotation,
-                        Spacing = e.Spacing
-                    }).ToList();
+                    borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     
                     borehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
                     borehole.Number = MainPHP.boreholes[i].Nu;
                     borehole.LineNumber = MainPHP.boreholes[i].RN;
                     borehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
-                    borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.contour : Borehole.typeOfBorehole.warmup;
+                    borehole.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     // BD, De, DeA and ED are JSON strings stored inside the payload. A literal
                     // "null" string deserialises to null, and the Count that follows then throws.
                     var boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
@@ -341,36 +295,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (HoleDeckAux.Count > 0)
                     {
-                        borehole.DecksAux = HoleDeckAux.Select(e => new deckAux
-                        {
-                            AboveStemming = e.AboveStemming,
-                            Burden = e.Burden,
-                            BurdenPCharge = e.BurdenPCharge,
-                            BurdenPStemming = e.BurdenPStemming,
-                            ChargingMode = e.Type == "0" ? deckAux.chargingMode.bottom : e.Type == "1" ? deckAux.chargingMode.middle : e.Type == "2" ? deckAux.chargingMode.toe : deckAux.chargingMode.automatic,
-                            Diameter = e.Diameter,
-                            DrillingPrice = e.DrillingPrice,
-                            Height = e.Height,
-                            Linha = e.LineNumber,
-                            Position = new Vector3((float)((e.PX)), (float)((e.PY)), (float)((e.PZ))),
-                            PositionBurden = new Vector3((float)((e.PBX)), (float)((e.PBY)), (float)((e.PBZ))),
-                            PositionSpacing = new Vector3((float)((e.PSX)), (float)((e.PSY)), (float)((e.PSZ))),
-                            Rot = e.Rotation,
-                            Spacing = e.Spacing,
-                            Cilinders = new List<Cylinder>()
-                        }).ToList();
+                        borehole.DecksAux = HoleDeckAux.Select(dk => dk.toDeckAux()).ToList();
 
                     }
                     var extraDetonatorsList = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
 
                     if (extraDetonatorsList.Count > 0)
                     {
-                        borehole.ExtraDetonators = extraDetonatorsList.Select(e => new ExtraDetonator
-                        {
-                            Delay = e.delay,
-                            ID = e.id,
-                            Type = e.type
-                        }).ToList();
+                        borehole.ExtraDetonators = extraDetonatorsList.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // The name remap has to happen before the library lookup. Otherwise a renamed
@@ -435,7 +367,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Borehole1 = Main.getTerrain().BoreholesList.First(e => e.Number == MainPHP.connections[i].B1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(e => e.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(e => e.Name == MainPHP.connections[i].Name),
+                        Detonator = Main.AllDetonators.First(e => e.Name == MainPHP.connections[i].DN),
                     };
 
                     if (replacedDetonatorName.Any(e => e.originalName == MainPHP.connections[i].DN))

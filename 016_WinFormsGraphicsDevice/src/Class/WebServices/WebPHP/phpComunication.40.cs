@@ -126,14 +126,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // bar can step back between phases.
                     Main.getProgressBarItem().Value = 20 + (int)(20.00 * i / MainPHP.explosives.Count);
                     var exp = MainPHP.explosives[i];
-                    if (Main.AllExplosives.Any(x => x.Name == exp.Name) == false)
+                    if (Main.AllExplosives.Any(x => x.ExplosiveName == exp.Name) == false)
                     {
                         var canTryAgain = true;
                         var counter = 2;
                         var nameTemp = exp.Name;
                         while (canTryAgain)
                         {
-                            if (Main.AllExplosives.Any(x => x.Name == exp.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == exp.Name))
                             {
                                 exp.Name = nameTemp + "(" + counter + ")";
                                 counter++;
@@ -204,19 +204,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #endregion
 
-                Main.AllChargeRules = MainPHP.chargeRules.Select(a => new ChargeRule
-                {
-                    ChargeRuleCode = a.ChargeRuleCode,
-                    ChargeRuleName = a.ChargeRuleName,
-                    ChargeType = a.ChargeType,
-                    Deficient = a.Deficient,
-                    Excess = a.Excess,
-                    ExplosiveName = a.ExplosiveName,
-                    PrimerLength = a.PrimerLength,
-                    PrimerName = a.PrimerName,
-                    PrimerNumber = a.PrimerNumber
-                }
-                ).ToList();
+                Main.AllChargeRules = MainPHP.chargeRules.Select(a => a.toChargeRule()).ToList();
 
                 #region boreholes
 
@@ -236,8 +224,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // If the saved explosive name is not found, the first explosive whose name
                     // contains "ammon" or "bulk" is used instead. If no name matches either, First
                     // throws and the outer catch ends the whole load part way through.
-                    tempBO.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].XIC) ?
-                        Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].XIC)
+                    tempBO.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ?
+                        Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE)
                         :
                         Main.AllExplosives.Where(x => x.ExplosiveName.ToLower().Contains("ammon") || x.ExplosiveName.ToLower().Contains("bulk")).First();
                     tempBO.Label = MainPHP.boreholes[i].La;
@@ -245,29 +233,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     tempBO.Comment = MainPHP.boreholes[i].Co;
                     tempBO.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
 
-                    // Every saved deck of this hole produces both a charge cylinder and a void
-                    // cylinder with the same top and bottom. Decks are matched to holes by the
-                    // hole number. A deck colour comes from its explosive if that name is in the
-                    // download, otherwise from the hole's own colour.
-                    tempBO.CylindricalChargeList = MainPHP.decks.Where(a => a.b == MainPHP.boreholes[i].Nu).Select(a => new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.CylindricalCharge
-                    {
-                        IDborehole = a.b,
-                        IDnumber = a.n,
-                        IDexplosive = a.xName,
-                        TopPosition = a.tp,
-                        BottomPosition = a.bp,
-                        ExplosiveColor = generalFunctions.stringToColorXNA(MainPHP.explosives.Any(z => z.Name == a.xName) ? MainPHP.explosives.First(z => z.Name == a.xName).Color : MainPHP.boreholes[i].C)
-                    }
-                    ).ToList();
+                    // Every saved deck of this hole produces a charge cylinder and the void above
+                    // it. Decks are matched to holes by the hole number (BN), in deck order.
+                    tempBO.CylindricalChargeList = MainPHP.decks.Where(a => a.BN == MainPHP.boreholes[i].Nu).OrderBy(a => a.DP).Select(a => a.toCylindricalCharge()).ToList();
 
-                    tempBO.CylindricalVoidList = MainPHP.decks.Where(a => a.b == MainPHP.boreholes[i].Nu).Select(a => new WinFormsGraphicsDevice.Class.Elements_Class.Borehole.CylindricalVoid
-                    {
-                        IDborehole = a.b,
-                        IDnumber = a.n,
-                        TopPosition = a.tp,
-                        BottomPosition = a.bp
-                    }
-                    ).ToList();
+                    tempBO.CylindricalVoidList = MainPHP.decks.Where(a => a.BN == MainPHP.boreholes[i].Nu).OrderBy(a => a.DP).Select(a => a.toCylindricalVoid()).ToList();
 
                     tempBO.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
                     tempBO.Number = MainPHP.boreholes[i].Nu;
@@ -333,7 +303,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     tempBO.DecksAux = new List<deckAux>();
                     if (listHoleAux.Count > 0)
                     {
-                        tempBO.DecksAux = listHoleAux.Select(a => new deckAux { con = a.con, det = a.det }).ToList();
+                        tempBO.DecksAux = listHoleAux.Select(a => a.toDeckAux()).ToList();
 
                     }
 
@@ -343,16 +313,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     var listExtraDetonatorAux = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (listExtraDetonatorAux.Count > 0)
                     {
-                        tempBO.ExtraDetonators = listExtraDetonatorAux.Select(a => new ExtraDetonator
-                        {
-                            baseDetonatorName = a.baseDetonatorName,
-                            detonator = Main.AllDetonators.FirstOrDefault(z => string.Compare(z.Name, a.DetonatorName) == 0),
-                            dtInhole = a.dtInhole,
-                            dtSuface = a.dtSuface,
-                            number = a.number,
-                            detonatorSequence = a.detonatorSequence
-                        })
-                            .ToList();
+                        tempBO.ExtraDetonators = listExtraDetonatorAux.Select(a => a.toExtraDetonator()).ToList();
                     }
 
                     #endregion
@@ -426,10 +387,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // which aborts everything after this point.
                     Connection temp2 = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].I),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].F),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].det)
+                        Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                     }
                     ;
                     // Rewrites the source record's DN only after the connection was built from its

@@ -162,7 +162,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex.StemmingControlClass
             }
 
             double volume;
-            if (e.TypeExplosive == WinFormsGraphicsDevice.Class.TypeExplosives.Bulk)
+            if (e.TypeExplosive == WinFormsGraphicsDevice.Class.Elements_Class.Explosives.typeOfExplosive.bulk)
                 volume = Math.PI * Math.Pow((DrillingDiameter / 2000), 2) *
                         (BenchHeight + Subdrilling - Stemming) * e.Density * 1000;
             else

@@ -15,7 +15,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
     using WinFormsGraphicsDevice.Class.General_Class;
     using WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass;
     using WinFormsGraphicsDevice.Class.SaveFiles;
-    using WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
+    using static WinFormsGraphicsDevice.Class.TerrainClass.FindAltitud;
     using WinFormsGraphicsDevice.Class.Triangulation;
     using WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure;
     using WinFormsGraphicsDevice.Controles;

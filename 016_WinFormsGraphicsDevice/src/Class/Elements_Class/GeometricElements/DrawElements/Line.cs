@@ -4,7 +4,7 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using WinFormsGraphicsDevice;
-using XNAControl;
+using static WinFormsGraphicsDevice.XNAControl;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 {

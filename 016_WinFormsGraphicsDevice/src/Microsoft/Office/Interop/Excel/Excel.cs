@@ -28,10 +28,11 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>
         /// DispId 0 is the default member, so range[row, col] reads or writes a cell through the
         /// COM default property; PreserveSig means failing HRESULTs are not turned into exceptions
-        /// here.
+        /// here. The cell comes back dynamic, as embedded interop types give it, so that
+        /// Cells[r, c].Value reaches the cell's Value late-bound.
         /// </summary>
         [DispId(0), IndexerName("_Default")]
-        object this[[In, Optional, MarshalAs(UnmanagedType.Struct)] object RowIndex, [In, Optional, MarshalAs(UnmanagedType.Struct)] object ColumnIndex] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: In, Optional, MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic this[[In, Optional, MarshalAs(UnmanagedType.Struct)] object RowIndex, [In, Optional, MarshalAs(UnmanagedType.Struct)] object ColumnIndex] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: In, Optional, MarshalAs(UnmanagedType.Struct)] set; }
     }
     [ComImport, DefaultMember("_Default"), TypeIdentifier, Guid("000208D7-0000-0000-C000-000000000046")]
     public interface Sheets : IEnumerable
@@ -73,5 +74,28 @@ namespace Microsoft.Office.Interop.Excel
         [LCIDConversion(15), DispId(0x783), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Workbook Open([In, MarshalAs(UnmanagedType.BStr)] string Filename, [In, Optional, MarshalAs(UnmanagedType.Struct)] object UpdateLinks, [In, Optional, MarshalAs(UnmanagedType.Struct)] object ReadOnly, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Format, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Password, [In, Optional, MarshalAs(UnmanagedType.Struct)] object WriteResPassword, [In, Optional, MarshalAs(UnmanagedType.Struct)] object IgnoreReadOnlyRecommended, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Origin, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Delimiter, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Editable, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Notify, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Converter, [Optional, In, MarshalAs(UnmanagedType.Struct)] object AddToMru, [Optional, In, MarshalAs(UnmanagedType.Struct)] object Local, [Optional, In, MarshalAs(UnmanagedType.Struct)] object CorruptLoad);
+    }
+    // Workbook, Worksheet and Application below are added beside the repo's own copy of the
+    // Excel interop types, with Excel's own Guids and DispIds; Excel itself is a host program that
+    // is not on this machine, so creating Application there fails as it would without Excel.
+    [ComImport, TypeIdentifier, Guid("000208DA-0000-0000-C000-000000000046")]
+    public interface Workbook : _Workbook
+    {
+    }
+    [ComImport, TypeIdentifier, Guid("000208D8-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface Worksheet
+    {
+        [DispId(0x6e)]
+        string Name { [DispId(0x6e), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(0xee)]
+        Range Cells { [DispId(0xee), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+    [ComImport, TypeIdentifier, Guid("000208D5-0000-0000-C000-000000000046"), CoClass(typeof(ApplicationClass))]
+    public interface Application : _Application
+    {
+    }
+    [ComImport, Guid("00024500-0000-0000-C000-000000000046"), ClassInterface(ClassInterfaceType.None)]
+    public class ApplicationClass
+    {
     }
 }

@@ -1,0 +1,57 @@
+namespace WinFormsGraphicsDevice.Controles.Import
+{
+    /// <summary>
+    /// One vertex read from a DXF file by ReadDXF: its entity type, position, radius, layer or
+    /// text (label) and entity name with index (label_2). Two rows are equal when type and
+    /// position match, so Distinct drops a vertex shared by several entities.
+    /// </summary>
+    public class dxfElements
+    {
+        public string type { get; set; } = "";
+        public double x { get; set; }
+        public double y { get; set; }
+        public double z { get; set; }
+        public double radio { get; set; }
+        public string label { get; set; } = "";
+        public string label_2 { get; set; } = "";
+
+        public dxfElements getCopy()
+        {
+            return (dxfElements)this.MemberwiseClone();
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is dxfElements other && other.type == type && other.x == x && other.y == y && other.z == z;
+        }
+
+        public override int GetHashCode()
+        {
+            return (type ?? "").GetHashCode() ^ x.GetHashCode() ^ (y.GetHashCode() * 7) ^ (z.GetHashCode() * 13);
+        }
+    }
+
+    /// <summary>
+    /// A segment read from a DXF file with the entity type it came from.
+    /// </summary>
+    public class lineAndType
+    {
+        public string type { get; set; }
+        public Class.Elements_Class.GeometricElements.DrawElements.Line line { get; set; }
+    }
+
+    /// <summary>
+    /// An element paired with its distance, used to find the nearest text to a row.
+    /// </summary>
+    public class bc<T, D>
+    {
+        public T x { get; set; }
+        public D distancia { get; set; }
+
+        public bc(T x, D distancia)
+        {
+            this.x = x;
+            this.distancia = distancia;
+        }
+    }
+}
