@@ -277,7 +277,7 @@ namespace DevComponents.DotNetBar.Charts
         public Alignment Alignment { get; set; }
         public ChartLegendVisualStyles ChartLegendVisualStyles { get; } = new ChartLegendVisualStyles();
         public Direction Direction { get; set; }
-        public int MaxHorizontalPct { get; set; }
+        public double MaxHorizontalPct { get; set; }
         public Placement Placement { get; set; }
         public bool Visible { get; set; } = true;
     }

@@ -112,7 +112,7 @@ namespace DevComponents.DotNetBar
         public ItemStyle StyleMouseDown { get; } = new ItemStyle();
         public ItemStyle StyleMouseOver { get; } = new ItemStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
-        public bool CanvasColor { get; set; }
+        public Color CanvasColor { get; set; }
         public Color DisabledBackColor { get; set; }
     }
 
@@ -141,7 +141,7 @@ namespace DevComponents.DotNetBar
         public ItemStyle Style { get; } = new ItemStyle();
         public ItemStyle TitleStyle { get; } = new ItemStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
-        public bool CanvasColor { get; set; }
+        public Color CanvasColor { get; set; }
         public Color DisabledBackColor { get; set; }
         public bool HideControlsWhenCollapsed { get; set; }
         public bool ExpandOnTitleClick { get; set; }

@@ -317,7 +317,7 @@ namespace DevComponents.DotNetBar
         public ePopupSide PopupSide { get; set; }
         public eHotTrackingStyle HotTrackingStyle { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
-        public bool FixedSize { get; set; }
+        public Size FixedSize { get; set; }
         public ShapeDescriptor Shape { get; set; }
         public bool ShowSubItems { get; set; } = true;
 
@@ -750,7 +750,7 @@ namespace DevComponents.DotNetBar
         public int Maximum { get => maximum; set { maximum = value; UpdateView(); } }
         public int Width { get; set; } = 100;
         public int Height { get; set; }
-        public int ChunkGradientAngle { get; set; }
+        public float ChunkGradientAngle { get; set; }
         public eProgressItemType ProgressType { get; set; }
         public ElementStyle BackStyle { get; } = new ElementStyle();
         public eDotNetBarStyle ColorTable { get; set; }

@@ -241,7 +241,7 @@ namespace DevComponents.DotNetBar
         public ElementStyle Style { get; } = new ElementStyle();
         public ElementStyle StyleMouseDown { get; } = new ElementStyle();
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
-        public bool CanvasColor { get; set; }
+        public Color CanvasColor { get; set; }
     }
 
     /// <summary>A group of items on a ribbon panel, with its title under them.</summary>

@@ -71,19 +71,16 @@ namespace WinFormsGraphicsDevice.Controles.Help
                 MessageBox.Show(this, "Please write a title and a message.");
                 return;
             }
-            buttonSend.Enabled = false;
             labelResult.Text = "Sending...";
             Main.WebServices.sendNewTask(textBoxTitle.Text, textBoxMessage.Text, picture(0), picture(1), picture(2), picture(3), picture(4));
         }
 
         /// <summary>
-        /// The send has ended with this answer (shown to the user by WebServices); the ticket can
-        /// be sent again.
+        /// The send has ended with this answer (also shown to the user by WebServices).
         /// </summary>
         public void finalized(string result)
         {
             labelResult.Text = result;
-            buttonSend.Enabled = true;
         }
     }
 }

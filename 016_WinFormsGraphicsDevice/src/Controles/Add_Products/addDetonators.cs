@@ -66,9 +66,11 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products
                     return;
                 }
 
-                // Only R, G and B are passed, so the alpha of the picked colour is not kept. An
-                // index other than 0 to 3 becomes NonCord. Price is divided by 3.28084 only for
-                // NonCord in imperial, e.g. 10 becomes about 3.048.
+                // Only R, G and B are passed, so the alpha of the picked colour is not kept. The
+                // list's types are this edition's: connector is the surface connector, booster
+                // connector the in-hole delay, HTDD the dual delay, and an index other than 0 to 3
+                // the cord. Price is divided by 3.28084 only for the cord in imperial, e.g. 10
+                // becomes about 3.048.
                 var d = new Detonator
                 {
                     Name = textBoxDetonatorName.Text.Replace("'", ""),
@@ -81,12 +83,12 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products
                     TypeDetonator = comboBoxDetonatorType.SelectedIndex == 0
                         ? Detonator.typeOfDetonator.Electronic
                         : comboBoxDetonatorType.SelectedIndex == 1
-                            ? Detonator.typeOfDetonator.Connector
+                            ? Detonator.typeOfDetonator.SurfaceConnector
                             : comboBoxDetonatorType.SelectedIndex == 2
-                                ? Detonator.typeOfDetonator.BoosterConnector
+                                ? Detonator.typeOfDetonator.InHoleDelay
                                 : comboBoxDetonatorType.SelectedIndex == 3
-                                    ? Detonator.typeOfDetonator.HTDD
-                                    : Detonator.typeOfDetonator.NonCord,
+                                    ? Detonator.typeOfDetonator.DualDelay
+                                    : Detonator.typeOfDetonator.Cord,
                     Price = doubleInputDetonatorPrice.Value /
                             (comboBoxDetonatorType.SelectedIndex == 4 ? Main.getConfiguration().IsMetric ? 1 : 3.28084 : 1),
                     Descount = doubleInputDetonatorDescount.Value

@@ -26,6 +26,13 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
     {
         private enum kind { explosives, detonators, drillers, dynamicPressures, accessories, chargeRules }
 
+        /// <summary>A listed product that has no aux row type of its own.</summary>
+        public class NamedRow
+        {
+            public bool Import { get; set; }
+            public string Name { get; set; }
+        }
+
         private Main Main;
         private kind Kind;
         private Explosives.typeOfExplosive explosiveType;
@@ -145,7 +152,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     case kind.accessories:
                         var accessories = JsonConvert.DeserializeObject<List<Accessory>>(json);
                         cloudItems = accessories.Cast<object>().ToList();
-                        dataGridView.DataSource = accessories.Select(x => new { Import = true, x.Name, x.Length, x.Weight, x.Price }).ToList();
+                        dataGridView.DataSource = accessories.Select(x => new NamedRow { Import = true, Name = x.Name }).ToList();
                         break;
                 }
             }
@@ -175,7 +182,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             {
                 var pressures = JsonConvert.DeserializeObject<List<DynamicPressure>>(json);
                 cloudItems = pressures.Cast<object>().ToList();
-                dataGridView.DataSource = pressures.Select(x => new { Import = true, x.Name, x.HoleLenght, x.ExplosiveLenght, x.Distance }).ToList();
+                dataGridView.DataSource = pressures.Select(x => new NamedRow { Import = true, Name = x.Name }).ToList();
             }
             catch
             {
@@ -192,7 +199,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             {
                 var rules = JsonConvert.DeserializeObject<List<JObject>>(json);
                 cloudItems = rules.Cast<object>().ToList();
-                dataGridView.DataSource = rules.Select(x => new { Import = true, Name = (string)x["Name"] }).ToList();
+                dataGridView.DataSource = rules.Select(x => new NamedRow { Import = true, Name = (string)x["Name"] }).ToList();
             }
             catch
             {

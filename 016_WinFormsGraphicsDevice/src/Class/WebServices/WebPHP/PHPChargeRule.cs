@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using System.Linq;
+using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {

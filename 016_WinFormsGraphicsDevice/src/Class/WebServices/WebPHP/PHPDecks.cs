@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using WinFormsGraphicsDevice.Class.General_Class;
-using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 using System.Linq;
+using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
+using WinFormsGraphicsDevice.Class.General_Class;
 
 namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 {
