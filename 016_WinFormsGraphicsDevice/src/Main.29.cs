@@ -344,7 +344,7 @@ namespace WinFormsGraphicsDevice{
                 var list = Terrain.BoreholesList
                     .Where(x => x.Type != Borehole.typeOfBorehole.Ghost && x.DetonatingTime >= 0)
                     .ToList()
-                    .Select(x => new { x.Number, DetonatingTime = x.DetonatingTime / 1000, charge = x.getCharge })
+                    .Select(x => new { holeNumber = x.Number, time = x.DetonatingTime / 1000, charge = x.getCharge })
                     .ToList();
 
                 var json = JsonConvert.SerializeObject(list);

@@ -132,7 +132,7 @@ namespace WinFormsGraphicsDevice
                 string apiKey2 = "MAP_API_KEY_PLACEHOLDER";
                 string apiMapID = "Your Map ID";
 
-                Map.Initialize(ECultureType.French, apiKey, apiKey2, apiMapID);
+                Map.Initialize(ECultureType.French_France, apiKey, apiKey2, apiMapID);
             }
             catch (Exception ex)
             {

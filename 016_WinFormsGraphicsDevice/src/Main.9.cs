@@ -122,7 +122,7 @@ namespace WinFormsGraphicsDevice
 
                     // The cleaned points plus the borehole positions become the new terrain. The
                     // undo snapshot saved at the start is the way back.
-                    getTriangulationOperations().StartTriangulation(allPoints, Configuration.getInitialCoordinates(), doDoubleTriangulation: false, doConnectionsAndBench: true);
+                    getTriangulationOperations().StartTriangulation(allPoints, Configuration.getInitialCoordinates(), false, true, false);
                 }
             }
             else

@@ -17,7 +17,9 @@ namespace System.Data.SqlServerCe
             string path = source.Groups[1].Value.Trim();
             if (Path.DirectorySeparatorChar != '\\')
                 path = path.Replace('\\', Path.DirectorySeparatorChar);
-            Inner = new SqliteConnection("Data Source=" + path);
+            // Write-ahead logging, so that a write goes through while another connection still holds an
+            // unfinished reader (one left open by an exception), as SQL Server Compact allows.
+            Inner = new SqliteConnection("Data Source=" + path + ";Journal Mode=WAL");
         }
 
         public void Open() => Inner.Open();

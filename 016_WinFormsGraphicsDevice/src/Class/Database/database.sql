@@ -2,9 +2,6 @@
 -- Columns stand in the order the DatabaseExtraction readers read them by position. Text compares
 -- without regard to case, as in SQL Server Compact. The Configurations rows below are the settings
 -- that the program only updates and never inserts, with the values its readers fall back to.
--- Write-ahead logging lets a write go through while another connection still holds an unfinished
--- reader (as a reader left open by an exception), as SQL Server Compact allows.
-PRAGMA journal_mode=WAL;
 CREATE TABLE Configurations (id INTEGER PRIMARY KEY AUTOINCREMENT, configName nvarchar COLLATE NOCASE, stringValue ntext COLLATE NOCASE, floatValue float, intValue int);
 CREATE TABLE json (id INTEGER PRIMARY KEY AUTOINCREMENT, name nvarchar COLLATE NOCASE, json ntext);
 CREATE TABLE printconfig (id INTEGER PRIMARY KEY AUTOINCREMENT, name nvarchar COLLATE NOCASE, json ntext);

@@ -12,6 +12,12 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
         public double Beta { get; set; }
 
         /// <summary>
+        /// Law index passed to Reports.calculatingDistance by Main's structure check; nothing in
+        /// this edition sets it.
+        /// </summary>
+        public int Index { get; set; }
+
+        /// <summary>
         /// True for the law chosen in Main's attenuation-law box (stored as the attenuationLaw
         /// configuration when it changes).
         /// </summary>

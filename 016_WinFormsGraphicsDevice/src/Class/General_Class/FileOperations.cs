@@ -2718,9 +2718,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                             // file.
                             foundAuxDragFlow.fromPosition = new Vector3((float)dragConnection.PositionBoreholeFrom.X, (float)dragConnection.PositionBoreholeFrom.Y, foundAuxDragFlow.fromPosition.Z);
                             foundAuxDragFlow.toPosition = new Vector3((float)dragConnection.PositionBoreholeTo.X, (float)dragConnection.PositionBoreholeTo.Y, foundAuxDragFlow.toPosition.Z);
-                            // A connection whose hole has no timing makes .Value throw, and the
-                            // import is aborted through the caller's catch.
-                            foundAuxDragFlow.starterTime = (int)severalHoleModel.DetonatingTiming.Value;
+                            foundAuxDragFlow.starterTime = (int)(severalHoleModel.DetonatingTiming ?? -1);
                             foundAuxDragFlow.interval = dragConnection.Timing;
                             Console.WriteLine($"auxDragFlow UPDATED, from hole:" + foundAuxDragFlow.from + " to hole:" + foundAuxDragFlow.to +
                                     " starterTime:" + foundAuxDragFlow.starterTime.ToString() + " interval:" + foundAuxDragFlow.interval.ToString());
@@ -2735,7 +2733,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                                 to = dragConnection.IDBoreholeTo,
                                 fromPosition = new Vector3((float)dragConnection.PositionBoreholeFrom.X, (float)dragConnection.PositionBoreholeFrom.Y, (float)dragConnection.PositionBoreholeFrom.Z),
                                 toPosition = new Vector3((float)dragConnection.PositionBoreholeTo.X, (float)dragConnection.PositionBoreholeTo.Y, (float)dragConnection.PositionBoreholeTo.Z),
-                                starterTime = (int)severalHoleModel.DetonatingTiming.Value,
+                                starterTime = (int)(severalHoleModel.DetonatingTiming ?? -1),
                                 interval = dragConnection.Timing
                             };
                             main.ListAuxDragFlow.Add(newAuxDragFlow);
@@ -2783,7 +2781,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                         currentPath.PathLabel = connection.GroupLetter;
                         currentPath.pathNumber = connection.PathNumber;
                         currentPath.order = connection.OrderNumber;
-                        currentPath.color = Microsoft.Xna.Framework.Color.FromNonPremultiplied(connection.Color.R, connection.Color.G, connection.Color.B, 255);
+                        currentPath.color = connection.Color == null ? currentPath.color : Microsoft.Xna.Framework.Color.FromNonPremultiplied(connection.Color.R, connection.Color.G, connection.Color.B, 255);
                         processedConnectionPaths.Add(currentPath);
 
                         b1.OrderPath = connection.OrderNumber;
@@ -2810,7 +2808,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                                     PathLabel = connection.GroupLetter,
                                     pathNumber = connection.PathNumber,
                                     order = connection.OrderNumber,
-                                    color = Microsoft.Xna.Framework.Color.FromNonPremultiplied(connection.Color.R, connection.Color.G, connection.Color.B, 255),
+                                    color = connection.Color == null ? main.EditPath.getColor(connection.PathNumber) : Microsoft.Xna.Framework.Color.FromNonPremultiplied(connection.Color.R, connection.Color.G, connection.Color.B, 255),
                                 };
                                 b1.OrderPath = connection.OrderNumber;
                                 b1.PathOrderString = connection.OrderNumber.ToString();

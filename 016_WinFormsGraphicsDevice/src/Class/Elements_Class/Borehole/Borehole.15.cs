@@ -49,6 +49,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         /// Row a Boretrak/Boraline report groups the hole under; 0 when none is set.
         /// </summary>
         public int RowToID { get; set; }
+
+        /// <summary>
+        /// Row the Boretrak/Boraline report selects holes by (Form1.idBHSelectedRowTo); 0 when none is set.
+        /// </summary>
+        public int Row { get; set; }
     }
 
     [Serializable()]

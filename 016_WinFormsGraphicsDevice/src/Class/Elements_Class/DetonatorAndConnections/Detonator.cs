@@ -35,6 +35,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
         [System.Runtime.Serialization.OptionalField]
         private int model;
         public int Model { get => model; set => model = value; }
+        // Whether an electronic unit is active, read by the same check; nothing in this edition
+        // sets it.
+        [System.Runtime.Serialization.OptionalField]
+        private bool active;
+        public bool Active { get => active; set => active = value; }
 
 
         public Detonator()

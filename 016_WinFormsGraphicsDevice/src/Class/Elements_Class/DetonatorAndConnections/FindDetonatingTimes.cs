@@ -1,4 +1,3 @@
-using DevComponents.Charts.Interior;
 using NGenerics.Algorithms;
 using NGenerics.DataStructures.General;
 using System;
