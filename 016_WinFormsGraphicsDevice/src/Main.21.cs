@@ -163,7 +163,7 @@ namespace WinFormsGraphicsDevice
                         // Skips the structure check when no boreholes contributed to the mic or
                         // the mic is not positive.
                         if (mic.boreholes.Count > 0 && mic.mic > 0) {
-                            centeredPoint = Mathes.getCenterOfPoints(mic.boreholes.Select(hole => { return hole.HolePosition; }).ToList());
+                            centeredPoint = Mathes.getCenterOfPoints(mic.boreholes.Select(hole => { return hole.Position; }).ToList());
                             // Picks the blast centre. With more than two stored coordinates, the
                             // initial coordinates are subtracted. With exactly two, they are used
                             // unchanged. Otherwise the mic boreholes' centre is shifted by the
@@ -172,7 +172,7 @@ namespace WinFormsGraphicsDevice
                                 centeredPoint = new Vector3((float)(Terrain.CenterOfBlast[0] - Configuration.getInitialCoordinates()[0]), (float)(Terrain.CenterOfBlast[1] - Configuration.getInitialCoordinates()[1]), 0); else if (Terrain.CenterOfBlast.Count == 2)
                                 centeredPoint = new Vector3((float)Terrain.CenterOfBlast[0], (float)Terrain.CenterOfBlast[1], 0);
                             else {
-                                centeredPoint = Mathes.getCenterOfPoints(mic.boreholes.Select(hole => { return hole.HolePosition; }).ToList());
+                                centeredPoint = Mathes.getCenterOfPoints(mic.boreholes.Select(hole => { return hole.Position; }).ToList());
                                 centeredPoint += new Vector3((float)(Configuration.getInitialCoordinates()[0] + Configuration.CorrectionX), (float)(Configuration.getInitialCoordinates()[1] + Configuration.CorrectionY), 0);
                             }
 

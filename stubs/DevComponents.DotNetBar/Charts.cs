@@ -231,7 +231,7 @@ namespace DevComponents.DotNetBar.Charts
     {
         public AxisTitle Title { get; set; } = new AxisTitle();
         public bool Visible { get; set; } = true;
-        public int GridSpacing { get; set; }
+        public double GridSpacing { get; set; }
         public int MinGridInterval { get; set; }
         public AxisAlignment AxisAlignment { get; set; }
         public int AxisFarMargin { get; set; }

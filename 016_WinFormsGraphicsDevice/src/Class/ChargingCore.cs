@@ -47,14 +47,15 @@ namespace WinFormsGraphicsDevice.Class
                             // The name "DECK" in a bulk rule marks a deck spacer rather than an
                             // explosive product, so it becomes a Deck row.
                             if( e.ExplosiveName == "DECK")
-                                input.ChargeRuleList.Add(new ChargeRuleRow(new Deck() , c.Qty / (c.Metric ? 1 : 100) , c.Metric ? ChargeRuleRow.Measurement_unit.cm : ChargeRuleRow.Measurement_unit.m, new System.Drawing.Color()));
+                                input.ChargeRuleList.Add(new ChargeRuleRow(new Deck() , c.Qty / (c.Metric ? 1 : 100) , c.Metric ? ChargeRuleRow.Measurement_unit.m : ChargeRuleRow.Measurement_unit.percentage, new System.Drawing.Color()));
                             else
-                                input.ChargeRuleList.Add(new ChargeRuleRow(new Bulk(e.Density, e.Rws, e.VoD, e.ExplosiveName, e.Price), c.Qty / (c.Metric ? 1 : 100), c.Metric ? ChargeRuleRow.Measurement_unit.cm : ChargeRuleRow.Measurement_unit.m, new System.Drawing.Color()));
+                                input.ChargeRuleList.Add(new ChargeRuleRow(new Bulk(e.Density, e.Rws, e.VoD, e.ExplosiveName, e.Price), c.Qty / (c.Metric ? 1 : 100), c.Metric ? ChargeRuleRow.Measurement_unit.m : ChargeRuleRow.Measurement_unit.percentage, new System.Drawing.Color()));
                             break;
                         case Explosives.typeOfExplosive.cartridge:
-                            // Cartridge quantities use kg when Metric is set and m otherwise,
-                            // unlike bulk and decks, which use cm or m.
-                            input.ChargeRuleList.Add(new ChargeRuleRow(new Cartridge(e.Density, e.Rws, e.VoD, e.Width, e.Length, e.Weight, e.ExplosiveName, e.Price, ChargingHole.Core.Explosives.Explosive.priceDefinition.perKilo), c.Qty / (c.Metric ? 1 : 100), c.Metric ? ChargeRuleRow.Measurement_unit.kg : ChargeRuleRow.Measurement_unit.m, new System.Drawing.Color()));
+                            // A metric cartridge quantity is a count, sent as its weight in kg;
+                            // otherwise it is a percentage of the column, as for bulk and decks
+                            // (metres when Metric is set).
+                            input.ChargeRuleList.Add(new ChargeRuleRow(new Cartridge(e.Density, e.Rws, e.VoD, e.Width, e.Length, e.Weight, e.ExplosiveName, e.Price, ChargingHole.Core.Explosives.Explosive.priceDefinition.perKilo), c.Metric ? c.Qty * e.Weight : c.Qty / 100, c.Metric ? ChargeRuleRow.Measurement_unit.kg : ChargeRuleRow.Measurement_unit.percentage, new System.Drawing.Color()));
                             break;
                     }
 
@@ -105,10 +106,10 @@ namespace WinFormsGraphicsDevice.Class
                         chargeRuleDeck.Code = 0;
                         chargeRuleDeck.DeckNumber = 1;
                         chargeRuleDeck.Explosive = allExplosives.First(x => x.ExplosiveName == "DECK" && x.TypeExplosive == Explosives.typeOfExplosive.bulk);
-                        // Metric is recovered from the unit the library returns: cm for decks and
-                        // bulk, kg for cartridges.
-                        chargeRuleDeck.Metric = (ChargingHole.Core.ChargeRule.ChargeRuleRow.Measurement_unit)row.measurement_unit == ChargeRuleRow.Measurement_unit.cm;
-                        chargeRuleDeck.Qty = (double)row.quantity;
+                        // Metric is recovered from the unit the library returns: m for decks and
+                        // bulk, kg for cartridges; a percentage comes back as a 0-1 fraction.
+                        chargeRuleDeck.Metric = (ChargingHole.Core.ChargeRule.ChargeRuleRow.Measurement_unit)row.measurement_unit == ChargeRuleRow.Measurement_unit.m;
+                        chargeRuleDeck.Qty = (double)row.quantity * (chargeRuleDeck.Metric ? 1 : 100);
                         chargeRuleDeck.RuleName = "";
                         newChargeRules.Add(chargeRuleDeck);
                     }
@@ -131,7 +132,7 @@ namespace WinFormsGraphicsDevice.Class
                         chargeRuleCartridge.DeckNumber = 1;
                         chargeRuleCartridge.Explosive = allExplosives.First(x => x.ExplosiveName == ((Cartridge)row.product).Name && x.TypeExplosive == Explosives.typeOfExplosive.cartridge);
                         chargeRuleCartridge.Metric = (ChargingHole.Core.ChargeRule.ChargeRuleRow.Measurement_unit)row.measurement_unit == ChargeRuleRow.Measurement_unit.kg;
-                        chargeRuleCartridge.Qty = (double)row.quantity;
+                        chargeRuleCartridge.Qty = chargeRuleCartridge.Metric ? (double)row.quantity / chargeRuleCartridge.Explosive.Weight : (double)row.quantity * 100;
                         chargeRuleCartridge.RuleName = "";
                         newChargeRules.Add(chargeRuleCartridge);
                     }
@@ -143,8 +144,8 @@ namespace WinFormsGraphicsDevice.Class
                         chargeRuleBulk.Code = 0;
                         chargeRuleBulk.DeckNumber = 1;
                         chargeRuleBulk.Explosive = allExplosives.First(x => x.ExplosiveName == ((Bulk)row.product).Name && x.TypeExplosive == Explosives.typeOfExplosive.bulk);
-                        chargeRuleBulk.Metric = (ChargingHole.Core.ChargeRule.ChargeRuleRow.Measurement_unit)row.measurement_unit == ChargeRuleRow.Measurement_unit.cm;
-                        chargeRuleBulk.Qty = (double)row.quantity;
+                        chargeRuleBulk.Metric = (ChargingHole.Core.ChargeRule.ChargeRuleRow.Measurement_unit)row.measurement_unit == ChargeRuleRow.Measurement_unit.m;
+                        chargeRuleBulk.Qty = (double)row.quantity * (chargeRuleBulk.Metric ? 1 : 100);
                         chargeRuleBulk.RuleName = "";
                         newChargeRules.Add(chargeRuleBulk);
                     }

@@ -601,7 +601,7 @@ namespace WinFormsGraphicsDevice.Controles
             try
             {
                 // Get all boreholes from current terrain
-                var boreholes = Main.getTerrain().BoreholesList.Where(x => x.Type == typeOfBorehole.singlePoint && x.LineNumber >= 0).ToList();
+                var boreholes = Main.getTerrain().BoreholesList.Where(x => x.Type == Borehole.typeOfBorehole.singlePoint && x.LineNumber >= 0).ToList();
                 ApplyBoreholeStatisticsToUI(boreholes);
             }
             catch (Exception)

@@ -13,7 +13,10 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             Production = 0,
             Buffer = 1,
             Contour = 2,
-            Ghost = 3
+            Ghost = 3,
+            // Single-point holes of a larger edition, read only by an Optimization button that
+            // nothing wires; nothing here sets it.
+            singlePoint = 4
         }
 
         /// <summary>
