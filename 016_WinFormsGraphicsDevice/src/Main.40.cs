@@ -54,6 +54,10 @@ namespace WinFormsGraphicsDevice
             Application.ThreadException += new ThreadExceptionEventHandler(GlobalThreadExceptionHandler);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(GlobalExceptionHandler);
             
+            // The database is made from the shipped schema, and pending steps run, before any
+            // configuration is read.
+            DatabaseCommands.prepareDatabase();
+
             // Configuration de la culture en fonction de la configuration utilisateur
             CultureInfo ci;
             string lang = "en-US";
