@@ -26,7 +26,6 @@ using WinFormsGraphicsDevice.Class.TerrainClass;
 using WinFormsGraphicsDevice.Properties;
 using WEF = global::Microsoft.Win32.SafeHandles;
 using TellaRio;
-using logger.zennevia;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
 using FontFamily = System.Drawing.FontFamily;

@@ -33,11 +33,9 @@ using valnofen;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using ClosedXML.Excel;
 using System.Security.Policy;
-using DALDARA.DeviceConnect;
 using System.Net.Http;
 using System.Security.Claims;
 using Newtonsoft.Json;
-using logger;
 using Color = System.Drawing.Color;
 
 namespace WinFormsGraphicsDevice

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.WinForms;
-using logger.zennevia;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using NGenerics.DataStructures.Mathematical;

@@ -8,7 +8,6 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
 using Calvobex.GoogleMap.WinForms;
-using logger;
 using Newtonsoft.Json;
 using WinFormsGraphicsDevice.Properties;
 using WinFormsGraphicsDevice.Class;

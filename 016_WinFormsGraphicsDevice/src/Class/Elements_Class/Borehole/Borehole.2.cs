@@ -1,6 +1,4 @@
-using DALDARA.DeviceConnect;
 
-using logger.zennevia;
 
 using Microsoft.SolverFoundation.Common;
 using Microsoft.Xna.Framework;

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.Rendering;
 using IxMilia.Dxf.Entities;
-using logger.zennevia;
 using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System;
