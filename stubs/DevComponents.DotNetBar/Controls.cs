@@ -324,9 +324,12 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>A tab control whose tabs are super tab items.</summary>
-    public class SuperTabControl : TabControl
+    public class SuperTabControl : TabControl, ISupportInitialize
     {
         SuperTabItem lastSelected;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public SuperTabControl()
         {
@@ -705,6 +708,8 @@ namespace DevComponents.DotNetBar.Controls
     public class Line : Control
     {
         bool vertical;
+
+        public Line() => SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
         public DashStyle DashStyle { get; set; }
         public int Thickness { get; set; } = 1;

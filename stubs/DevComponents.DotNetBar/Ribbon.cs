@@ -378,6 +378,7 @@ namespace DevComponents.DotNetBar
 
         public ItemPanel()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, Margin = new Padding(0) };
             Controls.Add(flow);
             Items = new SubItemsCollection(null) { Changed = Rebuild };
