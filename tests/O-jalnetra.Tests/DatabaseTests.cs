@@ -13,23 +13,9 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    // LocalApplicationData comes from XDG_DATA_HOME under Mono, a process-wide setting: no parallel runs.
-    [CollectionDefinition("database", DisableParallelization = true)]
-    public class DatabaseCollection { }
-
     [Collection("database")]
-    public class DatabaseTests : IDisposable
+    public class DatabaseTests : ProgramData
     {
-        readonly string home = Path.Combine(Path.GetTempPath(), "ojalnetra-" + Guid.NewGuid().ToString("N"));
-
-        public DatabaseTests()
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
-            DatabaseCommands.prepareDatabase();
-        }
-
-        public void Dispose() => Directory.Delete(home, true);
-
         int recordedSteps()
         {
             using (var connection = new SqlCeConnection("Data Source = " + Path.Combine(home, "O-jalnetra", "database.sdf")))
