@@ -8,7 +8,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
     /// </summary>
     public class LaserInformation
     {
-        public string Code { get; set; } = "";
+        public string Code { get; set; }
         public string Type { get; set; } = "";
         public double Radio { get; set; }
         public double Horizontal { get; set; }
