@@ -160,6 +160,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
             chart.ChartAreas.Add(new ChartArea("ChartArea1"));
             chart.Series.Add(new Series("Records") { ChartType = SeriesChartType.Point, MarkerStyle = MarkerStyle.Circle, MarkerSize = 7 });
             chart.Series.Add(new Series("Law") { ChartType = SeriesChartType.Line, BorderWidth = 2 });
+            chart.Titles.Add(new Title());
             return chart;
         }
 
