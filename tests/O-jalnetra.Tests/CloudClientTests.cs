@@ -104,7 +104,7 @@ namespace OJalnetra.Tests
         static string ServerHole(int number, double x, double y, string status) =>
             "{\"status\":\"" + status + "\",\"connectable\":true,\"movable\":false,\"planned\":{\"x\":" + x + ",\"y\":" + y + ",\"holeNumber\":" + number + "}}";
 
-        static readonly string CloudServer = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/CloudServer/bin/Debug/CloudServer.exe"));
+        static readonly string CloudServer = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/CloudServer/bin/Debug/CloudServer.exe"));
 
         /// <summary>Runs only where the stand-in server is built (dotnet build stubs/CloudServer/CloudServer.csproj).</summary>
         public sealed class CloudServerFactAttribute : FactAttribute
