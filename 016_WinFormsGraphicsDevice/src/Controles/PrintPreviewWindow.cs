@@ -229,6 +229,7 @@ namespace WinFormsGraphicsDevice.Controles
 
                 // Saved under the key that setMain checks first.
                 DatabaseUpdate.saveNewJson("newPrintOptions", JsonConvert.SerializeObject(configurations));
+                new printConfiguration(Main).savePrintOptions();
             }
             catch { }
         }
