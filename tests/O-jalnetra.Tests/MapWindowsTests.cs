@@ -20,10 +20,14 @@ namespace OJalnetra.Tests
             DatabaseInserction.addNewUser(user);
             using (Main main = new Main(DatabaseExtraction.getSystemUser(), ""))
             using (var zone = new SafetyZone(main))
+            using (var dashboard = new WinFormsGraphicsDevice.Melbemex.MelbemexDash(main, new WinFormsGraphicsDevice.Melbemex.circularProgressMelbemex(main)))
             {
-                Control[] controls = All(zone);
-                Assert.Contains(controls, x => x is Calvobex.GoogleMap.Map);
-                Assert.Contains(controls, x => x is Button || x is DevComponents.DotNetBar.ButtonX);
+                foreach (Control window in new Control[] { zone, dashboard })
+                {
+                    Control[] controls = All(window);
+                    Assert.Contains(controls, x => x is Calvobex.GoogleMap.Map);
+                    Assert.Contains(controls, x => x is Button || x is DevComponents.DotNetBar.ButtonX);
+                }
             }
         }
     }
