@@ -14,7 +14,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
     public class arrowChangeCoordinate : UserControl
     {
         private readonly Main Main;
-        private readonly arrow arrow;
+        private readonly Action<Microsoft.Xna.Framework.Vector3> move;
         private readonly TextBox textBoxX = new TextBox();
         private readonly TextBox textBoxY = new TextBox();
         private readonly TextBox textBoxZ = new TextBox();
@@ -24,9 +24,15 @@ namespace WinFormsGraphicsDevice.Class.General_Class
         private Point firstPoint;
 
         public arrowChangeCoordinate(Main Main, arrow arrow)
+            : this(Main, arrow.sphere.Position, position => { arrow.update(position); Main.LineControlBox.update(); })
+        {
+        }
+
+        /// <summary>move gets the typed position in stored coordinates (site less the initial coordinates).</summary>
+        protected arrowChangeCoordinate(Main Main, Microsoft.Xna.Framework.Vector3 position, Action<Microsoft.Xna.Framework.Vector3> move)
         {
             this.Main = Main;
-            this.arrow = arrow;
+            this.move = move;
             BorderStyle = BorderStyle.FixedSingle;
             BackColor = Color.White;
             Size = new Size(190, 145);
@@ -52,9 +58,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             Controls.Add(buttonClose);
 
             var initial = Main.getConfiguration().getInitialCoordinates();
-            textBoxX.Text = (arrow.sphere.Position.X + initial[0]).ToString("0.000", CultureInfo.CurrentCulture);
-            textBoxY.Text = (arrow.sphere.Position.Y + initial[1]).ToString("0.000", CultureInfo.CurrentCulture);
-            textBoxZ.Text = (arrow.sphere.Position.Z + initial[2]).ToString("0.000", CultureInfo.CurrentCulture);
+            textBoxX.Text = (position.X + initial[0]).ToString("0.000", CultureInfo.CurrentCulture);
+            textBoxY.Text = (position.Y + initial[1]).ToString("0.000", CultureInfo.CurrentCulture);
+            textBoxZ.Text = (position.Z + initial[2]).ToString("0.000", CultureInfo.CurrentCulture);
         }
 
         public void setFirstPoint(Point p)
@@ -72,8 +78,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 return;
             }
             var initial = Main.getConfiguration().getInitialCoordinates();
-            arrow.update(new Microsoft.Xna.Framework.Vector3((float)(x - initial[0]), (float)(y - initial[1]), (float)(z - initial[2])));
-            Main.LineControlBox.update();
+            move(new Microsoft.Xna.Framework.Vector3((float)(x - initial[0]), (float)(y - initial[1]), (float)(z - initial[2])));
             Dispose();
         }
     }

@@ -1,97 +1,15 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace WinFormsGraphicsDevice.Controles.Import
 {
     /// <summary>
-    /// Asks how the imported holes without a length end: at a bench bottom level (offered 10 m
-    /// below the lowest collar, shown in real elevation, stored relative to the import's offset)
-    /// or with a fixed hole length. The answer goes to the caller's ResultOfTypeOfLenght.
+    /// The same question as confirmLengthBoreholes, for holes read by the laser importer; the answer
+    /// goes to ImportTerrainLaser's ResultOfTypeOfLenght.
     /// </summary>
-    public class ConfirmLengthBoreholesLaser : Form
+    public class ConfirmLengthBoreholesLaser : confirmLengthBoreholes
     {
-        private ImportTerrainLaser ImportTerrainLaser;
-        private double offsetZ;
-        private RadioButton radioButtonBenchBottom;
-        private RadioButton radioButtonLength;
-        private DevComponents.Editors.DoubleInput doubleInputBenchBottom;
-        private DevComponents.Editors.DoubleInput doubleInputLength;
-        private Button buttonOk;
-
         public ConfirmLengthBoreholesLaser(Main Main, float benchBottom, ImportTerrainLaser ImportTerrainLaser, double offsetZ)
+            : base(benchBottom, offsetZ, (toBenchBottom, value) => ImportTerrainLaser.ResultOfTypeOfLenght = new ImportTerrainLaser.resultOfTypeOfLenght
+            { TypeOfLenght = toBenchBottom ? ImportTerrainLaser.typeOfLenght.benchBottom : ImportTerrainLaser.typeOfLenght.boreholeSize, valueOf = value })
         {
-            this.ImportTerrainLaser = ImportTerrainLaser;
-            this.offsetZ = offsetZ;
-            InitializeComponent();
-            doubleInputBenchBottom.Value = benchBottom + offsetZ;
-            doubleInputLength.Value = 10;
-            radioButtonBenchBottom.Checked = true;
-        }
-
-        private void radioButton_CheckedChanged(object sender, EventArgs e)
-        {
-            doubleInputBenchBottom.Enabled = radioButtonBenchBottom.Checked;
-            doubleInputLength.Enabled = radioButtonLength.Checked;
-        }
-
-        private void buttonOk_Click(object sender, EventArgs e)
-        {
-            ImportTerrainLaser.ResultOfTypeOfLenght = radioButtonBenchBottom.Checked
-                ? new ImportTerrainLaser.resultOfTypeOfLenght { TypeOfLenght = ImportTerrainLaser.typeOfLenght.benchBottom, valueOf = doubleInputBenchBottom.Value - offsetZ }
-                : new ImportTerrainLaser.resultOfTypeOfLenght { TypeOfLenght = ImportTerrainLaser.typeOfLenght.boreholeSize, valueOf = doubleInputLength.Value };
-            Close();
-        }
-
-        private void InitializeComponent()
-        {
-            this.radioButtonBenchBottom = new RadioButton();
-            this.radioButtonLength = new RadioButton();
-            this.doubleInputBenchBottom = new DevComponents.Editors.DoubleInput();
-            this.doubleInputLength = new DevComponents.Editors.DoubleInput();
-            this.buttonOk = new Button();
-            this.SuspendLayout();
-            this.radioButtonBenchBottom.AutoSize = true;
-            this.radioButtonBenchBottom.Location = new System.Drawing.Point(12, 15);
-            this.radioButtonBenchBottom.Name = "radioButtonBenchBottom";
-            this.radioButtonBenchBottom.Text = "Bench bottom level (m):";
-            this.radioButtonBenchBottom.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
-            this.radioButtonLength.AutoSize = true;
-            this.radioButtonLength.Location = new System.Drawing.Point(12, 45);
-            this.radioButtonLength.Name = "radioButtonLength";
-            this.radioButtonLength.Text = "Hole length (m):";
-            this.radioButtonLength.CheckedChanged += new EventHandler(this.radioButton_CheckedChanged);
-            this.doubleInputBenchBottom.Location = new System.Drawing.Point(180, 13);
-            this.doubleInputBenchBottom.MinValue = -1E7D;
-            this.doubleInputBenchBottom.MaxValue = 1E7D;
-            this.doubleInputBenchBottom.Name = "doubleInputBenchBottom";
-            this.doubleInputBenchBottom.Size = new Size(120, 20);
-            this.doubleInputLength.Enabled = false;
-            this.doubleInputLength.Location = new System.Drawing.Point(180, 43);
-            this.doubleInputLength.MinValue = 0.01D;
-            this.doubleInputLength.MaxValue = 1000D;
-            this.doubleInputLength.Name = "doubleInputLength";
-            this.doubleInputLength.Size = new Size(120, 20);
-            this.buttonOk.Location = new System.Drawing.Point(215, 78);
-            this.buttonOk.Name = "buttonOk";
-            this.buttonOk.Size = new Size(85, 26);
-            this.buttonOk.Text = "Ok";
-            this.buttonOk.Click += new EventHandler(this.buttonOk_Click);
-            this.AcceptButton = this.buttonOk;
-            this.ClientSize = new Size(312, 116);
-            this.Controls.Add(this.radioButtonBenchBottom);
-            this.Controls.Add(this.radioButtonLength);
-            this.Controls.Add(this.doubleInputBenchBottom);
-            this.Controls.Add(this.doubleInputLength);
-            this.Controls.Add(this.buttonOk);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "ConfirmLengthBoreholesLaser";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Length of the holes";
-            this.ResumeLayout(false);
-            this.PerformLayout();
         }
     }
 }

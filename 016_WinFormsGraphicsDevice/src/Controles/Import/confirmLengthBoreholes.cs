@@ -11,7 +11,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
     /// </summary>
     public class confirmLengthBoreholes : Form
     {
-        private ImportBoreholes ImportBoreholes;
+        private readonly Action<bool, double> answer;
         private double offsetZ;
         private RadioButton radioButtonBenchBottom;
         private RadioButton radioButtonLength;
@@ -20,8 +20,15 @@ namespace WinFormsGraphicsDevice.Controles.Import
         private Button buttonOk;
 
         public confirmLengthBoreholes(Main Main, float benchBottom, ImportBoreholes ImportBoreholes, double offsetZ)
+            : this(benchBottom, offsetZ, (toBenchBottom, value) => ImportBoreholes.ResultOfTypeOfLenght = new ImportBoreholes.resultOfTypeOfLenght
+            { TypeOfLenght = toBenchBottom ? ImportBoreholes.typeOfLenght.benchBottom : ImportBoreholes.typeOfLenght.boreholeSize, valueOf = value })
         {
-            this.ImportBoreholes = ImportBoreholes;
+        }
+
+        /// <summary>answer gets whether the holes end at the bench bottom, and that level (relative to the offset) or the length.</summary>
+        protected confirmLengthBoreholes(float benchBottom, double offsetZ, Action<bool, double> answer)
+        {
+            this.answer = answer;
             this.offsetZ = offsetZ;
             InitializeComponent();
             doubleInputBenchBottom.Value = benchBottom + offsetZ;
@@ -37,9 +44,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            ImportBoreholes.ResultOfTypeOfLenght = radioButtonBenchBottom.Checked
-                ? new ImportBoreholes.resultOfTypeOfLenght { TypeOfLenght = ImportBoreholes.typeOfLenght.benchBottom, valueOf = doubleInputBenchBottom.Value - offsetZ }
-                : new ImportBoreholes.resultOfTypeOfLenght { TypeOfLenght = ImportBoreholes.typeOfLenght.boreholeSize, valueOf = doubleInputLength.Value };
+            answer(radioButtonBenchBottom.Checked, radioButtonBenchBottom.Checked ? doubleInputBenchBottom.Value - offsetZ : doubleInputLength.Value);
             Close();
         }
 
@@ -87,7 +92,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "confirmLengthBoreholes";
+            this.Name = GetType().Name;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Length of the holes";
             this.ResumeLayout(false);

@@ -1,84 +1,25 @@
-using System;
-using System.Drawing;
-using System.Globalization;
-using System.Windows.Forms;
+using WinFormsGraphicsDevice.Class.General_Class;
 
 namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements
 {
     /// <summary>
-    /// Panel shown over the 3D view by a drawn point's "coordinates" menu item: it shows the point
-    /// in site coordinates (stored position plus the initial coordinates) and moves the point,
-    /// with its lines and zone, to the X, Y, Z typed in. MouseEventsXNA drags it around the view.
+    /// Panel shown over the 3D view by a drawn point's "coordinates" menu item: the coordinates panel
+    /// of the line tool's points, moving the drawn point, with its lines and zone, to the X, Y, Z typed in.
     /// </summary>
-    public class geometricPointChangeCoordinate : UserControl
+    public class geometricPointChangeCoordinate : arrowChangeCoordinate
     {
-        private readonly Main Main;
-        private readonly DrawPoint drawPoint;
-        private readonly TextBox textBoxX = new TextBox();
-        private readonly TextBox textBoxY = new TextBox();
-        private readonly TextBox textBoxZ = new TextBox();
-        private readonly Button buttonOk = new Button { Text = "OK" };
-        private readonly Button buttonClose = new Button { Text = "Close" };
-        private readonly Label labelTitle = new Label { Text = "Coordinates", Dock = DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = Color.Gainsboro };
-        private Point firstPoint;
-
         public geometricPointChangeCoordinate(Main Main, DrawPoint drawPoint)
-        {
-            this.Main = Main;
-            this.drawPoint = drawPoint;
-            BorderStyle = BorderStyle.FixedSingle;
-            BackColor = Color.White;
-            Size = new Size(190, 145);
-            // The title bar drags the panel over the 3D view, as the other panels there do.
-            labelTitle.MouseDown += (s, e) => { BringToFront(); firstPoint = Main.getXNA().PointToClient(labelTitle.PointToScreen(new Point(e.X, e.Y))); };
-            labelTitle.MouseMove += (s, e) => WinFormsGraphicsDevice.Class.Mouse_Class.MouseEventsXNA.MoveControlUser(e, s, firstPoint, this, Main.getXNA());
-            Controls.Add(labelTitle);
-            int y = 28;
-            foreach (var (label, box) in new[] { ("X", textBoxX), ("Y", textBoxY), ("Z", textBoxZ) })
+            : base(Main, drawPoint.sphere.Position, position =>
             {
-                Controls.Add(new Label { Text = label, Location = new Point(8, y + 3), AutoSize = true });
-                box.Location = new Point(30, y);
-                box.Width = 150;
-                Controls.Add(box);
-                y += 27;
-            }
-            buttonOk.Location = new Point(30, y);
-            buttonClose.Location = new Point(105, y);
-            buttonOk.Width = buttonClose.Width = 70;
-            buttonOk.Click += buttonOk_Click;
-            buttonClose.Click += (s, e) => Dispose();
-            Controls.Add(buttonOk);
-            Controls.Add(buttonClose);
-
-            var initial = Main.getConfiguration().getInitialCoordinates();
-            textBoxX.Text = (drawPoint.sphere.Position.X + initial[0]).ToString("0.000", CultureInfo.CurrentCulture);
-            textBoxY.Text = (drawPoint.sphere.Position.Y + initial[1]).ToString("0.000", CultureInfo.CurrentCulture);
-            textBoxZ.Text = (drawPoint.sphere.Position.Z + initial[2]).ToString("0.000", CultureInfo.CurrentCulture);
-        }
-
-        public void setFirstPoint(Point p)
+                Main.UndoRedoClass.save();
+                // The same colour and radius the point gets when a move ends (MouseEventsXNA.6).
+                drawPoint.update(position, 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0));
+                if (drawPoint.geometricalZone != null)
+                {
+                    drawPoint.geometricalZone.update(drawPoint.geometricalZone.Drawpoints);
+                }
+            })
         {
-            firstPoint = p;
-        }
-
-        private void buttonOk_Click(object sender, EventArgs e)
-        {
-            if (!double.TryParse(textBoxX.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double x)
-                || !double.TryParse(textBoxY.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double y)
-                || !double.TryParse(textBoxZ.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double z))
-            {
-                MessageBox.Show("Enter a number for X, Y and Z.");
-                return;
-            }
-            var initial = Main.getConfiguration().getInitialCoordinates();
-            Main.UndoRedoClass.save();
-            // The same colour and radius the point gets when a move ends (MouseEventsXNA.6).
-            drawPoint.update(new Microsoft.Xna.Framework.Vector3((float)(x - initial[0]), (float)(y - initial[1]), (float)(z - initial[2])), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0));
-            if (drawPoint.geometricalZone != null)
-            {
-                drawPoint.geometricalZone.update(drawPoint.geometricalZone.Drawpoints);
-            }
-            Dispose();
         }
     }
 }
