@@ -10,6 +10,16 @@ using DevComponents.DotNetBar.Ribbon;
 
 namespace DevComponents.DotNetBar
 {
+    /// <summary>The item that holds the items of a ribbon, bar or item panel, as their Parent; refreshing it repaints the control.</summary>
+    internal class ControlItemContainer : BaseItem
+    {
+        readonly Control owner;
+
+        public ControlItemContainer(Control owner) { this.owner = owner; }
+
+        public override void Refresh() => owner.Invalidate(true);
+    }
+
     /// <summary>The ribbon window: a plain form.</summary>
     public class RibbonForm : Form
     {
@@ -120,8 +130,8 @@ namespace DevComponents.DotNetBar
 
         public RibbonControl()
         {
-            Items = new SubItemsCollection(null) { Changed = Rebuild };
-            QuickToolbarItems = new SubItemsCollection(null) { Changed = Rebuild };
+            Items = new SubItemsCollection(new ControlItemContainer(this)) { Changed = Rebuild };
+            QuickToolbarItems = new SubItemsCollection(new ControlItemContainer(this)) { Changed = Rebuild };
             strip = new FlowLayoutPanel { WrapContents = true, Margin = new Padding(0), Padding = new Padding(2, 0, 2, 0), Height = 28 };
             Controls.Add(strip);
         }
@@ -259,7 +269,7 @@ namespace DevComponents.DotNetBar
             title = new Label { TextAlign = ContentAlignment.MiddleCenter, AutoSize = false, ForeColor = SystemColors.GrayText };
             Controls.Add(flow);
             Controls.Add(title);
-            Items = new SubItemsCollection(null) { Changed = Rebuild };
+            Items = new SubItemsCollection(new ControlItemContainer(this)) { Changed = Rebuild };
         }
 
         public SubItemsCollection Items { get; }
@@ -338,7 +348,7 @@ namespace DevComponents.DotNetBar
         {
             flow = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Margin = new Padding(0), Padding = new Padding(1) };
             Controls.Add(flow);
-            Items = new SubItemsCollection(null) { Changed = Rebuild };
+            Items = new SubItemsCollection(new ControlItemContainer(this)) { Changed = Rebuild };
         }
 
         public Bar(string text) : this() { Text = text; }
@@ -381,7 +391,7 @@ namespace DevComponents.DotNetBar
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, Margin = new Padding(0) };
             Controls.Add(flow);
-            Items = new SubItemsCollection(null) { Changed = Rebuild };
+            Items = new SubItemsCollection(new ControlItemContainer(this)) { Changed = Rebuild };
         }
 
         public SubItemsCollection Items { get; }
