@@ -387,7 +387,7 @@ namespace WinFormsGraphicsDevice{
 
                 var proc = new Process();
                 var processInfo = new ProcessStartInfo();
-                processInfo.FileName = Application.StartupPath + "\\WaveAnalysis\\WaveAnalysis.exe";
+                processInfo.FileName = Path.Combine(Application.StartupPath, "WaveAnalysis", "WaveAnalysis.exe");
                 // The argument order is file name stem, then key, then mode letter, separated by
                 // spaces.
                 processInfo.Arguments = epochTime + " " + "WAVE_ANALYSIS_KEY_PLACEHOLDER" + " " + "A";

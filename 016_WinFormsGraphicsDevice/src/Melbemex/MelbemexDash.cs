@@ -1377,7 +1377,7 @@ namespace WinFormsGraphicsDevice.Melbemex
                             File.WriteAllText(Application.StartupPath + "\\WaveAnalysis\\tempFolder\\" + timestamp + ".txt", jsonData + ";" + boreholesData);
                             Process p = new Process();
                             ProcessStartInfo info = new ProcessStartInfo();
-                            info.FileName = Application.StartupPath + "\\WaveAnalysis\\WaveAnalysis.exe";
+                            info.FileName = System.IO.Path.Combine(Application.StartupPath, "WaveAnalysis", "WaveAnalysis.exe");
                             // Arguments are positional and separated by spaces: the timestamp, a
                             // fixed token, the layout letter 'B', then the file name stem.
                             // Changing the order or putting spaces inside a value shifts every
@@ -1460,7 +1460,7 @@ namespace WinFormsGraphicsDevice.Melbemex
 
                             Process p = new Process();
                             ProcessStartInfo info = new ProcessStartInfo();
-                            info.FileName = Application.StartupPath + "\\WaveAnalysis\\WaveAnalysis.exe";
+                            info.FileName = System.IO.Path.Combine(Application.StartupPath, "WaveAnalysis", "WaveAnalysis.exe");
                             // In layout 'C' the first argument is the space-free borehole JSON
                             // instead of the timestamp. The file name stem is still last.
                             info.Arguments = boreholesData + " " + "<WAVE_ANALYSIS_KEY>" + " " + "C" + " " + timestamp;
