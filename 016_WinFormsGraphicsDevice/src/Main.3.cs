@@ -362,7 +362,7 @@ namespace WinFormsGraphicsDevice
         {
             try
             {
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\O-jalnetra.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "O-jalnetra.exe"));
             }
             catch
             {

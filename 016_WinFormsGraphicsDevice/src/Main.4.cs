@@ -192,7 +192,8 @@ namespace WinFormsGraphicsDevice
                     benchWidth = 20f
                 };
 
-
+                // The default terrain clears the file address, so a design passed on the command line is kept here.
+                string designToOpen = AddressFileToOpen;
                 Controles.Import.DefaultTerrain.startTriangulationUsingDefault(this, defaultTerrainProperties, false);
 
                 fillDetonators();
@@ -662,8 +663,8 @@ namespace WinFormsGraphicsDevice
                 SetAdminVisibility();
 
                 // A design passed on the command line opens once the window is ready.
-                if (!string.IsNullOrEmpty(AddressFileToOpen))
-                    openFileInitial(AddressFileToOpen);
+                if (!string.IsNullOrEmpty(designToOpen))
+                    openFileInitial(designToOpen);
 
             }
             catch (Exception ex)

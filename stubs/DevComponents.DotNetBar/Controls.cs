@@ -336,13 +336,44 @@ namespace DevComponents.DotNetBar
             Tabs = new SubItemsCollection(null) { Changed = OrderPages };
         }
 
+        readonly System.Collections.Generic.Dictionary<TabPage, ButtonItem> buttonPages = new System.Collections.Generic.Dictionary<TabPage, ButtonItem>();
+
+        /// <summary>The page that stands for a button among the tabs: it is never selected, a click on its tab runs the button.</summary>
+        TabPage PageOf(ButtonItem button)
+        {
+            TabPage page = buttonPages.FirstOrDefault(p => p.Value == button).Key;
+            if (page == null)
+            {
+                page = new TabPage(button.Text);
+                button.TextChanged += (s, e) => page.Text = button.Text;
+                buttonPages.Add(page, button);
+                TabPages.Add(page);
+            }
+            return page;
+        }
+
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            if (e.TabPage != null && buttonPages.ContainsKey(e.TabPage)) e.Cancel = true;
+            else base.OnSelecting(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            for (int i = 0; i < TabCount; i++)
+                if (GetTabRect(i).Contains(e.Location) && buttonPages.TryGetValue(TabPages[i], out ButtonItem button))
+                    button.ClickedByUser(null);
+        }
+
         /// <summary>Puts the pages in the order of their tabs.</summary>
         void OrderPages()
         {
             int index = 0;
-            foreach (SuperTabItem tab in Tabs.OfType<SuperTabItem>())
+            foreach (BaseItem item in Tabs)
             {
-                if (!(tab.AttachedControl is TabPage page) || !TabPages.Contains(page)) continue;
+                TabPage page = item is ButtonItem button ? PageOf(button) : (item as SuperTabItem)?.AttachedControl as TabPage;
+                if (page == null || !TabPages.Contains(page)) continue;
                 if (TabPages.IndexOf(page) != index)
                 {
                     TabPages.Remove(page);
