@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice;
@@ -112,21 +114,44 @@ namespace OJalnetra.Tests
         public void ReportToAPathHoldsTheDesignsHoles()
         {
             var context = System.Threading.SynchronizationContext.Current;
+            // Every page header draws the logo shipped beside the program (Application.StartupPath), here the test host's folder.
+            string resources = Path.Combine(Application.StartupPath, "Resources");
+            bool placed = !Directory.Exists(resources);
+            if (placed)
+            {
+                Directory.CreateDirectory(Path.Combine(resources, "Images"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Images", "logoHorizontal.png"), Path.Combine(resources, "Images", "logoHorizontal.png"));
+            }
             try
             {
                 drawDesign();
+                foreach (var hole in main.getTerrain().BoreholesList)
+                    hole.Number += 70;
+                // The File menu, where the cloud upload starts, fills the list of zones to print that the plans read.
+                typeof(Main).GetMethod("buttonFile_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
                 string pdf = Path.Combine(home, "report.pdf");
                 // createPDF.2, the form the cloud upload uses.
                 new createPDF().generatePDF(main, main.getPrintOptions(), pdf, "Bench 12 blast");
                 var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                string text = pdftotext.StandardOutput.ReadToEnd();
+                string[] pages = pdftotext.StandardOutput.ReadToEnd().Split('\f');
                 pdftotext.WaitForExit();
+                string page(string title) => pages.Single(x => Regex.IsMatch(x, title + @"\s"));
+
                 // The summary page counts the holes and names the design's detonator and explosive.
-                Assert.Matches(@"Total of Holes\s+3\s", text);
-                Assert.Contains("Surface 42", text);
-                Assert.Contains("ANFO test", text);
+                Assert.Matches(@"Total of Holes\s+3\s", page("Blast Resume"));
+                Assert.Contains("Surface 42", page("Blast Resume"));
+                Assert.Contains("ANFO test", page("Blast Resume"));
+                // The hole table has a row for each hole; each plan names every hole (a landscape plan turned portrait loses its right side).
+                Assert.Matches(@"\n\s*71\s.*\n\s*72\s.*\n\s*73\s", page("Borehole Information"));
+                foreach (string plan in new[] { "Drilling Plan", "Tie-up Plan", "Tie-up Plan: Isoline Arrows" })
+                    Assert.Matches(@"\b71\b[\s\S]*\b72\b[\s\S]*\b73\b", page(plan));
             }
-            finally { settle(context); }
+            finally
+            {
+                if (placed)
+                    Directory.Delete(resources, true);
+                settle(context);
+            }
         }
     
         [Fact]

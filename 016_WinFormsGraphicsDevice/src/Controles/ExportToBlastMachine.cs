@@ -371,6 +371,7 @@ namespace WinFormsGraphicsDevice.Controles
         /// </summary>
         private void ExportToBlastMachine_FormClosing(object sender, FormClosingEventArgs e)
         {
+            this.timerCheckTag.Enabled = false;
             for (int i = 0; i < this.auxToAssociateSerial.Count; ++i)
             {
                 List<connectionPath> list = this.Main.EditPath.Connections.Where(x => x.PathLabel == this.auxToAssociateSerial[i].Path).ToList<connectionPath>();

@@ -49,7 +49,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             }
             using (Utf8StringWriter writer = new Utf8StringWriter())
             {
-                new XmlSerializer(typeof(DRPPlan)).Serialize(writer, plan);
+                XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+                namespaces.Add("IR", "http://www.iredes.org/xml");
+                new XmlSerializer(typeof(DRPPlan)).Serialize(writer, plan, namespaces);
                 return writer.ToString();
             }
         }

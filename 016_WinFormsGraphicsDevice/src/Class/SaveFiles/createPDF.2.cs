@@ -333,9 +333,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         drawTieUpPlanDoubleOnlyNumber(myPage);
                         drawToeInfo(myPage);
 
-                        // Size is set again after drawing, on the page the draw calls left in
-                        // myPage.
-                        myPage.Size = myPdfSizePlan;
                         if (PrintOptions.tieupPlan4pages)
                         {
                             drawTieUpPlanDoubleOnlyNumber(myPage, "00", false);
@@ -416,24 +413,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     if (PrintOptions.printElectronicDifferences)
                     {
-                        // Plan-type sections switch myPage to the plan size before drawing. Later
-                        // sections that reuse myPage inherit this size.
-                        myPage.Size = myPdfSizePlan;
-
                         drawElectronicDifferencePlan(myPage);
 
                     }
 
                     if (PrintOptions.printChargePlan)
                     {
-                        myPage.Size = myPdfSizePlan;
                         drawChargePlan(myPage);
                     }
                     // This section is printed only when the user's company name matches one fixed
                     // value, compared case-insensitively.
                     if (PrintOptions.printEDZ && Main.getUsuario().Company.ToLower() == "telsaren")
                     {
-                        myPage.Size = myPdfSizePlan;
                         drawEDZPlan(myPage);
                     }
                     if (PrintOptions.printOffset)
@@ -448,7 +439,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                         }
 
-                        myPage.Size = myPdfSizePlan;
                         drawOffsetPlan(myPage);
                     }
                     else
