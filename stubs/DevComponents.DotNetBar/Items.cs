@@ -75,7 +75,9 @@ namespace DevComponents.DotNetBar
             SubItems.Changed = OnSubItemsChanged;
         }
 
-        public string Name { get; set; }
+        string name;
+
+        public string Name { get => name; set { name = value; UpdateView(); } }
         public bool GlobalItem { get; set; }
         public object Tag { get; set; }
         public bool BeginGroup { get; set; }
@@ -200,7 +202,7 @@ namespace DevComponents.DotNetBar
                         break;
                     case ButtonItem button:
                         if (target.Count > 0 && button.BeginGroup) target.Add(new ToolStripSeparator());
-                        var menuItem = new ToolStripMenuItem(button.Text, button.Image)
+                        var menuItem = new ToolStripMenuItem(button.ShownText, button.Image)
                         {
                             Enabled = button.Enabled,
                             Checked = button.Checked,
@@ -327,6 +329,9 @@ namespace DevComponents.DotNetBar
             set { foreColor = value; UpdateView(); }
         }
 
+        /// <summary>The text the item shows: its name when it has no text (an item drawn only by its image).</summary>
+        internal string ShownText => Text.Length > 0 || Name == null ? Text : Name;
+
         public Image Image
         {
             get => image;
@@ -415,7 +420,7 @@ namespace DevComponents.DotNetBar
         protected override void UpdateView()
         {
             if (!(View is Button button)) return;
-            button.Text = Text;
+            button.Text = ShownText;
             button.Image = image;
             button.TextImageRelation = imagePosition == eImagePosition.Top ? TextImageRelation.ImageAboveText
                 : imagePosition == eImagePosition.Bottom ? TextImageRelation.TextAboveImage

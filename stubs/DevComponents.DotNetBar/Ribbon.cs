@@ -232,6 +232,7 @@ namespace DevComponents.DotNetBar
             layingOut = true;
             try
             {
+                base.OnLayout(levent);
                 strip.Bounds = new Rectangle(0, 0, Width, StripHeight());
                 var panelBounds = new Rectangle(0, strip.Height, Width, Math.Max(0, Height - strip.Height));
                 foreach (RibbonTabItem tab in Items.OfType<RibbonTabItem>())
