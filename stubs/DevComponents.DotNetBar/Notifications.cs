@@ -24,20 +24,22 @@ namespace DevComponents.DotNetBar
                 host.BeginInvoke(new Action(() => Show(parent, message, image, timeoutInterval, glowColor, toastPosition)));
                 return;
             }
+            int imageWidth = image != null ? image.Width + 12 : 0;
+            Size textSize = TextRenderer.MeasureText(message ?? "", host.Font, new Size(Math.Max(200, host.ClientSize.Width - 64 - imageWidth), 0), TextFormatFlags.WordBreak);
             var toast = new Label
             {
-                AutoSize = true,
-                MaximumSize = new Size(Math.Max(200, host.ClientSize.Width - 40), 0),
+                AutoSize = false,
+                Size = new Size(textSize.Width + imageWidth + 24, textSize.Height + 20),
                 Text = message ?? "",
                 Image = image,
                 ImageAlign = ContentAlignment.MiddleLeft,
-                Padding = new Padding(image != null ? image.Width + 12 : 12, 10, 12, 10),
+                TextAlign = ContentAlignment.MiddleCenter,
                 BackColor = Color.FromArgb(64, 64, 64),
                 ForeColor = Color.White,
                 BorderStyle = BorderStyle.FixedSingle
             };
             host.Controls.Add(toast);
-            Size size = toast.PreferredSize;
+            Size size = toast.Size;
             Size area = host.ClientSize;
             int column = (int)toastPosition % 3, row = (int)toastPosition / 3;
             int x = column == 0 ? 10 : column == 1 ? (area.Width - size.Width) / 2 : area.Width - size.Width - 10;
