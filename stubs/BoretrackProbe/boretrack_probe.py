@@ -11,8 +11,8 @@
 import argparse, os, pty, signal, sys, time, tty
 
 # cable: reading interval R (m), F, then per hole P<number>, B<inclination*100><heading*100> per
-# station, H<length*100>
-CABLE = "R1.0F1P1B+0000+00000B+0150+04500B+0300+04500H1500W0P2B+0000+00000B+0100+09000B+0200+09000H1200W0:"
+# station, H<part of the last interval not run*100> (the reader makes the last step R - H)
+CABLE = "R1.0F1P1B+0000+00000B+0150+04500B+0300+04500H0050W0P2B+0000+00000B+0100+09000B+0200+09000H0040W0:"
 
 def stop(signum, frame):
     # a kill ends the script like Ctrl-C, so the port name is removed

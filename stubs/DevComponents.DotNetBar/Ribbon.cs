@@ -395,6 +395,13 @@ namespace DevComponents.DotNetBar
             Items = new SubItemsCollection(new ControlItemContainer(this)) { Changed = Rebuild };
         }
 
+        /// <summary>A control put on the panel itself (not an item) lies over the items' flow.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != flow) e.Control.BringToFront();
+        }
+
         public SubItemsCollection Items { get; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool ContainerControlProcessDialogKey { get; set; }

@@ -85,6 +85,30 @@ namespace OJalnetra.Tests
         }
 
         [Fact]
+        public void HolesFileIsReadAgainWhileTheMappingCellIsInEdit()
+        {
+            using (Main main = openMain())
+            using (var import = new ImportBoreholes(main))
+            {
+                var grid = (DataGridView)field(import, "dataGridView");
+                ((Control)field(import, "buttonSelectFile")).Enabled = false;   // no file picker on show
+                import.Show();
+                grid.Focus();
+                set(import, "address", file("holes.txt", "100.5;200;50\n101.5;203;51\n"));
+                set(import, "seperatorChar", ",");
+                call(import, "CargarDataGridView_DoWork", null, null);
+                call(import, "CargarDataGridView_RunWorkerCompleted", null, null);
+                Assert.True(grid.IsCurrentCellInEditMode);
+                // a new separator reads the file again while the mapping cell is in edit
+                set(import, "seperatorChar", ";");
+                call(import, "CargarDataGridView_DoWork", null, null);
+                call(import, "CargarDataGridView_RunWorkerCompleted", null, null);
+                Assert.Equal(3, grid.Columns.Count);
+                Assert.True(import.Enabled);
+            }
+        }
+
+        [Fact]
         public void TerrainObjAndPtsFilesGiveTheirPointsAndTooFewPointsAreRefused()
         {
             string obj = file("terrain.obj", "# made by the test\nv 1.0004 2.0 3.0\nv 4.0 5.0 6.0000\nv 7.0 8.0 9.0000\nf 1/1 2/2 3/3\n");

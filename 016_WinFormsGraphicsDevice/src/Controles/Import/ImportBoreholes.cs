@@ -2151,6 +2151,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
         {
             try
             {
+                // the mapping row's cell is in edit (EditOnEnter): leave it before the grid is cleared
+                this.dataGridView.CurrentCell = null;
                 this.resultIredes = -1;
                 if (DtSet.Length == 0)
                 {
