@@ -220,6 +220,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                             break;
                     }
                 }
+                xmlReader.Close();
             }
             catch
             {
@@ -327,6 +328,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                             break;
                     }
                 }
+                xmlReader.Close();
             }
             catch
             {
@@ -427,6 +429,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                             break;
                     }
                 }
+                xmlReader.Close();
             }
             catch
             {
@@ -540,6 +543,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                             break;
                     }
                 }
+                xmlReader.Close();
                 WebClient serviceCall = new WebClient();
 
                 // Set when the server returns any invitation, whether or not it was already stored
