@@ -123,8 +123,6 @@ namespace OJalnetra.Tests
             for (int k = 0; k < 2; k++) { holes[k].InputedCharge = 100; holes[k].DetonatingTime = 100 * k; holes[k].IsValidDetonatorAndCharge = new List<bool> { true }; }
             object window = typeof(Main).GetField("TextBoxTimeWindow", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
             window.GetType().GetProperty("Text").SetValue(window, "8 ms");
-            // The window slides over the firing times (the histogram's continuous mode).
-            DatabaseUpdate.updateConfiguration("histogramcontinuous", 1);
             string Check(double limit)
             {
                 foreach (var structure in DatabaseExtraction.getAllStructures(main)) DatabaseUpdate.tryDeleteStructure(structure);

@@ -67,7 +67,6 @@ namespace WinFormsGraphicsDevice.Controles
                             dataGridViewExplosives[4, dataGridViewExplosives.Rows.Count - 1].Value = true;
                             metric = true;
                         }
-                        DataGridViewCheckBoxCell metricCell = (DataGridViewCheckBoxCell)dataGridViewExplosives[4, dataGridViewExplosives.Rows.Count - 1];
                         tempChargeRule.Add(
                             new ChargeRule()
                             {

@@ -2100,6 +2100,7 @@ namespace WinFormsGraphicsDevice.Controles
             this.dataGridViewExplosives.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.dataGridViewExplosives.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewExplosives_CellMouseDown);
             this.dataGridViewExplosives.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewExplosives_CurrentCellDirtyStateChanged);
+            this.dataGridViewExplosives.CellValueChanged += (s, e) => updateDataGridExplosives();
             this.dataGridViewExplosives.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridViewExplosives_DataError);
             this.dataGridViewExplosives.Paint += new System.Windows.Forms.PaintEventHandler(this.dataGridViewExplosives_Paint);
             // 

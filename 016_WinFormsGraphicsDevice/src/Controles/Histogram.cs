@@ -836,6 +836,8 @@ namespace WinFormsGraphicsDevice.Controles
                             {
                                 boreholesByHole.Add(Main.getTerrain().BoreholesList.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).ToList());
                                 ansList.Add(ansKg);
+                                boreholesMicByHole.Add(new List<double>() { minTime, minTime + timeWindow, intervalo });
+                                boreholesMicByHoleKg.Add(new List<double>() { minTime, minTime + timeWindow, ansKg });
                             }
                             minTime = minTime + timeWindow;
                         }

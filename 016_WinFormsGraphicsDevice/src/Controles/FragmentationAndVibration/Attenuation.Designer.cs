@@ -25,6 +25,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
             Charge = new DataGridViewTextBoxColumn();
             panel1 = new Panel();
             chartMain = newChart("chartMain");
+            chartMain.Series.Add(new Series("Confidence") { ChartType = SeriesChartType.Line });
             chartTran = newChart("chartTran");
             chartVert = newChart("chartVert");
             chartLong = newChart("chartLong");
