@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using WinFormsGraphicsDevice.Controles.ImportAndExport;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.TerrainClass;
 
@@ -13,26 +13,21 @@ namespace WinFormsGraphicsDevice.Controles.Import
     /// one of nearest diameter is offered). Ok fills ImportBoreholes.diameterListDrilling with one
     /// drilling per imported row; Cancel leaves it empty.
     /// </summary>
-    public class AssociateDiameterToObject : Form
+    public class AssociateDiameterToObject : AssociationDialog
     {
         private ImportBoreholes ImportBoreholes;
         private List<string> diameterString;
         private List<double> diameterList;
         private List<Drilling> drillings;
-        private DataGridView dataGridView;
-        private DataGridViewTextBoxColumn columnValue;
-        private DataGridViewComboBoxColumn columnDrilling;
-        private Button buttonOk;
-        private Button buttonCancelate;
 
         public AssociateDiameterToObject(List<string> diameterString, List<double> diameterList, ImportBoreholes ImportBoreholes)
+            : base("AssociateDiameterToObject", "Associate diameters to drillings", "Diameter in the file", "Drilling")
         {
             this.diameterString = diameterString;
             this.diameterList = diameterList;
             this.ImportBoreholes = ImportBoreholes;
-            InitializeComponent();
             drillings = DatabaseExtraction.getDrillingFromDB(Main.GetInstance());
-            columnDrilling.Items.AddRange(drillings.Select(x => (object)x.Name).ToArray());
+            columnChoice.Items.AddRange(drillings.Select(x => (object)x.Name).ToArray());
             foreach (string value in diameterString.Distinct())
             {
                 // diameters are in metres here, drillings in millimetres
@@ -42,7 +37,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
             }
         }
 
-        private void buttonOk_Click(object sender, EventArgs e)
+        protected override void buttonOk_Click(object sender, EventArgs e)
         {
             Dictionary<string, Drilling> chosen = new Dictionary<string, Drilling>();
             foreach (DataGridViewRow row in dataGridView.Rows)
@@ -58,59 +53,6 @@ namespace WinFormsGraphicsDevice.Controles.Import
             }
             ImportBoreholes.diameterListDrilling = diameterString.Select(x => chosen[x]).ToList();
             Close();
-        }
-
-        private void buttonCancelate_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void InitializeComponent()
-        {
-            this.dataGridView = new DataGridView();
-            this.columnValue = new DataGridViewTextBoxColumn();
-            this.columnDrilling = new DataGridViewComboBoxColumn();
-            this.buttonOk = new Button();
-            this.buttonCancelate = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
-            this.SuspendLayout();
-            this.columnValue.HeaderText = "Diameter in the file";
-            this.columnValue.Name = "columnValue";
-            this.columnValue.ReadOnly = true;
-            this.columnDrilling.HeaderText = "Drilling";
-            this.columnDrilling.Name = "columnDrilling";
-            this.columnDrilling.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.dataGridView.AllowUserToAddRows = false;
-            this.dataGridView.AllowUserToDeleteRows = false;
-            this.dataGridView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.dataGridView.BackgroundColor = System.Drawing.Color.White;
-            this.dataGridView.Columns.AddRange(new DataGridViewColumn[] { this.columnValue, this.columnDrilling });
-            this.dataGridView.Location = new System.Drawing.Point(12, 12);
-            this.dataGridView.Name = "dataGridView";
-            this.dataGridView.RowHeadersVisible = false;
-            this.dataGridView.Size = new Size(360, 200);
-            this.buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.buttonOk.Location = new System.Drawing.Point(287, 220);
-            this.buttonOk.Name = "buttonOk";
-            this.buttonOk.Size = new Size(85, 26);
-            this.buttonOk.Text = "Ok";
-            this.buttonOk.Click += new EventHandler(this.buttonOk_Click);
-            this.buttonCancelate.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.buttonCancelate.Location = new System.Drawing.Point(196, 220);
-            this.buttonCancelate.Name = "buttonCancelate";
-            this.buttonCancelate.Size = new Size(85, 26);
-            this.buttonCancelate.Text = "Cancel";
-            this.buttonCancelate.Click += new EventHandler(this.buttonCancelate_Click);
-            this.CancelButton = this.buttonCancelate;
-            this.ClientSize = new Size(384, 258);
-            this.Controls.Add(this.dataGridView);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancelate);
-            this.Name = "AssociateDiameterToObject";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Associate diameters to drillings";
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
-            this.ResumeLayout(false);
         }
     }
 }

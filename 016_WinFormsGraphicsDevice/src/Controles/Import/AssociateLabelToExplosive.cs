@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using WinFormsGraphicsDevice.Controles.ImportAndExport;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
 
@@ -14,28 +14,23 @@ namespace WinFormsGraphicsDevice.Controles.Import
     /// hole the explosive of its row's description and keeps ImportBoreholes.importingCharge;
     /// Cancel clears it, so the imported charges are dropped.
     /// </summary>
-    public class AssociateLabelToExplosive : Form
+    public class AssociateLabelToExplosive : AssociationDialog
     {
         private List<chargeDescriptionAssociation> associations;
         private ImportBoreholes ImportBoreholes;
         private Main Main;
         private List<Borehole> holes;
         private List<Explosives> explosives;
-        private DataGridView dataGridView;
-        private DataGridViewTextBoxColumn columnLabel;
-        private DataGridViewComboBoxColumn columnExplosive;
-        private Button buttonOk;
-        private Button buttonCancelate;
 
         public AssociateLabelToExplosive(List<chargeDescriptionAssociation> associations, ImportBoreholes ImportBoreholes, Main Main, List<Borehole> holes)
+            : base("AssociateLabelToExplosive", "Associate charge descriptions to explosives", "Charge description", "Explosive")
         {
             this.associations = associations;
             this.ImportBoreholes = ImportBoreholes;
             this.Main = Main;
             this.holes = holes;
-            InitializeComponent();
             explosives = Main.AllExplosives.Where(x => x.ExplosiveName != "DECK" && x.TypeExplosive != Explosives.typeOfExplosive.booster).ToList();
-            columnExplosive.Items.AddRange(explosives.Select(x => (object)x.ExplosiveName).ToArray());
+            columnChoice.Items.AddRange(explosives.Select(x => (object)x.ExplosiveName).ToArray());
             foreach (var label in associations.Select(x => x.label).Distinct())
             {
                 var association = associations.First(x => x.label == label);
@@ -43,7 +38,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
             }
         }
 
-        private void buttonOk_Click(object sender, EventArgs e)
+        protected override void buttonOk_Click(object sender, EventArgs e)
         {
             Dictionary<string, Explosives> chosen = new Dictionary<string, Explosives>();
             foreach (DataGridViewRow row in dataGridView.Rows)
@@ -68,58 +63,10 @@ namespace WinFormsGraphicsDevice.Controles.Import
             Close();
         }
 
-        private void buttonCancelate_Click(object sender, EventArgs e)
+        protected override void buttonCancelate_Click(object sender, EventArgs e)
         {
             ImportBoreholes.importingCharge = false;
             Close();
-        }
-
-        private void InitializeComponent()
-        {
-            this.dataGridView = new DataGridView();
-            this.columnLabel = new DataGridViewTextBoxColumn();
-            this.columnExplosive = new DataGridViewComboBoxColumn();
-            this.buttonOk = new Button();
-            this.buttonCancelate = new Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
-            this.SuspendLayout();
-            this.columnLabel.HeaderText = "Charge description";
-            this.columnLabel.Name = "columnLabel";
-            this.columnLabel.ReadOnly = true;
-            this.columnExplosive.HeaderText = "Explosive";
-            this.columnExplosive.Name = "columnExplosive";
-            this.columnExplosive.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.dataGridView.AllowUserToAddRows = false;
-            this.dataGridView.AllowUserToDeleteRows = false;
-            this.dataGridView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.dataGridView.BackgroundColor = System.Drawing.Color.White;
-            this.dataGridView.Columns.AddRange(new DataGridViewColumn[] { this.columnLabel, this.columnExplosive });
-            this.dataGridView.Location = new System.Drawing.Point(12, 12);
-            this.dataGridView.Name = "dataGridView";
-            this.dataGridView.RowHeadersVisible = false;
-            this.dataGridView.Size = new Size(360, 200);
-            this.buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.buttonOk.Location = new System.Drawing.Point(287, 220);
-            this.buttonOk.Name = "buttonOk";
-            this.buttonOk.Size = new Size(85, 26);
-            this.buttonOk.Text = "Ok";
-            this.buttonOk.Click += new EventHandler(this.buttonOk_Click);
-            this.buttonCancelate.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.buttonCancelate.Location = new System.Drawing.Point(196, 220);
-            this.buttonCancelate.Name = "buttonCancelate";
-            this.buttonCancelate.Size = new Size(85, 26);
-            this.buttonCancelate.Text = "Cancel";
-            this.buttonCancelate.Click += new EventHandler(this.buttonCancelate_Click);
-            this.CancelButton = this.buttonCancelate;
-            this.ClientSize = new Size(384, 258);
-            this.Controls.Add(this.dataGridView);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancelate);
-            this.Name = "AssociateLabelToExplosive";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Associate charge descriptions to explosives";
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
-            this.ResumeLayout(false);
         }
     }
 }
