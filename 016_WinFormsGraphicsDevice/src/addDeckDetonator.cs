@@ -10,19 +10,30 @@ namespace WinFormsGraphicsDevice
     /// <summary>
     /// Chooses, from the detonator catalogue, the in-hole detonators (in-hole delays, cords and
     /// electronics) offered for the decks; OK stores them and refills the ribbon's deck detonator
-    /// list.
+    /// list. addDeckConnector does the same for the deck connectors.
     /// </summary>
     public class addDeckDetonator : Form
     {
         private readonly Main Main;
+        private readonly Action<List<Detonator>> store;
+        private readonly int comboboxIndex;
 
         private CheckedListBox checkedListBoxDetonators;
         private Button buttonOk;
         private Button buttonCancel;
 
         public addDeckDetonator(Main Main)
+            : this(Main, "Deck detonators", new[] { Detonator.typeOfDetonator.InHoleDelay, Detonator.typeOfDetonator.Cord, Detonator.typeOfDetonator.Electronic },
+                   Main.DecksDetonators, chosen => Main.DecksDetonators = chosen, 0)
+        {
+        }
+
+        /// <summary>Offers the catalogue's detonators of the given kinds, those already chosen checked; OK hands the checked ones to store and refills the ribbon's list at comboboxIndex.</summary>
+        protected addDeckDetonator(Main Main, string text, Detonator.typeOfDetonator[] kinds, List<Detonator> chosen, Action<List<Detonator>> store, int comboboxIndex)
         {
             this.Main = Main;
+            this.store = store;
+            this.comboboxIndex = comboboxIndex;
             this.checkedListBoxDetonators = new CheckedListBox();
             this.buttonOk = new Button();
             this.buttonCancel = new Button();
@@ -43,20 +54,19 @@ namespace WinFormsGraphicsDevice
             this.Controls.Add(this.buttonCancel);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Deck detonators";
+            this.Text = text;
             this.ResumeLayout(false);
 
-            foreach (Detonator detonator in Main.AllDetonators.Where(x => x.TypeDetonator == Detonator.typeOfDetonator.InHoleDelay
-                || x.TypeDetonator == Detonator.typeOfDetonator.Cord || x.TypeDetonator == Detonator.typeOfDetonator.Electronic))
+            foreach (Detonator detonator in Main.AllDetonators.Where(x => kinds.Contains(x.TypeDetonator)))
             {
-                checkedListBoxDetonators.Items.Add(detonator, Main.DecksDetonators.Any(x => x.Name == detonator.Name));
+                checkedListBoxDetonators.Items.Add(detonator, chosen.Any(x => x.Name == detonator.Name));
             }
         }
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            Main.DecksDetonators = checkedListBoxDetonators.CheckedItems.Cast<Detonator>().ToList();
-            Main.mountComboboxDecksDetonatorsAndSurface(0);
+            store(checkedListBoxDetonators.CheckedItems.Cast<Detonator>().ToList());
+            Main.mountComboboxDecksDetonatorsAndSurface(comboboxIndex);
             Close();
         }
 
