@@ -1,5 +1,6 @@
 // Stand-in for Ab3d.PowerToys visuals (Ab3d.Visuals) and line caps (Ab3d.Common.Models). Plain: each
-// visual keeps its settings as a ModelVisual3D and draws nothing.
+// visual keeps its settings as a ModelVisual3D and draws nothing; the tube tells when its geometry changes.
+using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
@@ -15,16 +16,23 @@ namespace Ab3d.Visuals
     public abstract class BaseVisual3D : ModelVisual3D
     {
         public bool IsVisible { get; set; } = true;
+
+        /// <summary>Raised when a position or size of the visual's geometry changes.</summary>
+        public event EventHandler GeometryChanged;
+
+        protected void OnGeometryChanged() => GeometryChanged?.Invoke(this, EventArgs.Empty);
     }
 
     public class TubeLineVisual3D : BaseVisual3D
     {
         public static readonly DependencyProperty RadiusProperty =
-            DependencyProperty.Register(nameof(Radius), typeof(double), typeof(TubeLineVisual3D), new PropertyMetadata(1d));
+            DependencyProperty.Register(nameof(Radius), typeof(double), typeof(TubeLineVisual3D), new PropertyMetadata(1d, (visual, _) => ((TubeLineVisual3D)visual).OnGeometryChanged()));
+
+        private Point3D startPosition, endPosition;
 
         public double Radius { get => (double)GetValue(RadiusProperty); set => SetValue(RadiusProperty, value); }
-        public Point3D StartPosition { get; set; }
-        public Point3D EndPosition { get; set; }
+        public Point3D StartPosition { get => startPosition; set { if (startPosition == value) return; startPosition = value; OnGeometryChanged(); } }
+        public Point3D EndPosition { get => endPosition; set { if (endPosition == value) return; endPosition = value; OnGeometryChanged(); } }
         public int Segments { get; set; } = 30;
         public Material Material { get; set; }
     }

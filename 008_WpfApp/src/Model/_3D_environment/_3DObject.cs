@@ -19,6 +19,7 @@ namespace WpfApp.Model._3D_environment
             this.GetBlast = GetBlast;
             UpdateMaterial();
             UpdateMyShape();
+            if (Ab3dVisual is BaseVisual3D visual) visual.GeometryChanged += Ab3dVisual_GeometryChanged;
             VisualEventSource3D ??= new VisualEventSource3D(Ab3dVisual);
             VisualEventSource3D.MouseDown += VisualEventSource3D_MouseDown;
             VisualEventSource3D.MouseUp += VisualEventSource3D_MouseUp;
