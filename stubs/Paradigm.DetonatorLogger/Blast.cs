@@ -6,6 +6,8 @@ namespace paradigm.Logger
     /// <summary>A blast design held by the host.</summary>
     public interface IBlast
     {
+        string Name { get; }
+        IDetonatorBranch[] Branches { get; }
     }
 
     /// <summary>A branch (wire run) of the blast with its holes.</summary>
@@ -18,6 +20,7 @@ namespace paradigm.Logger
     /// <summary>A hole with the detonators loaded in it.</summary>
     public interface IDetonatorHole
     {
+        string Id { get; }
         IEnumerable<IDetonator> Detonators { get; }
     }
 

@@ -6,7 +6,11 @@ namespace paradigm.Logger
 {
     public enum LoggerWriterState
     {
-        Initial
+        Initial,
+        Invalid,
+        Transferring,
+        Cancelled,
+        Transferred
     }
 
     public class StateEventArgs : EventArgs
@@ -22,6 +26,7 @@ namespace paradigm.Logger
     /// <summary>Writes a blast to a device.</summary>
     public interface ILoggerWriter
     {
+        void Write();
     }
 
     /// <summary>The plug-in the host lists under DisplayName and whose UI it shows.</summary>
@@ -29,6 +34,7 @@ namespace paradigm.Logger
     {
         string DisplayName { get; }
         LoggerWriterState State { get; }
+        ILoggerWriter Writer { get; }
         event EventHandler<StateEventArgs> StateChanged;
         Control CreateUI();
     }
@@ -40,15 +46,19 @@ namespace paradigm.Logger
     }
 
     /// <summary>
-    /// The host's panel for a plug-in: shows the plug-in's name and its current state.
+    /// The host's panel for a plug-in: shows the plug-in's name and its current state, and its
+    /// Write button starts the plug-in's writer.
     /// </summary>
     public class LoggerWriterPanel : UserControl
     {
         readonly Label _name = new Label { Dock = DockStyle.Top, AutoSize = true };
         readonly Label _state = new Label { Dock = DockStyle.Top, AutoSize = true };
+        readonly Button _write = new Button { Dock = DockStyle.Top, Text = "Write" };
 
         public LoggerWriterPanel()
         {
+            _write.Click += (sender, e) => Provider.Writer.Write();
+            Controls.Add(_write);
             Controls.Add(_state);
             Controls.Add(_name);
         }

@@ -16,6 +16,7 @@ namespace DALDARA.EBR.Tests
 
         class Hole : IDetonatorHole
         {
+            public string Id { get; set; }
             public IEnumerable<IDetonator> Detonators { get; set; }
         }
 

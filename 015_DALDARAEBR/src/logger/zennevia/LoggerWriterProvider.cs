@@ -20,6 +20,11 @@ namespace logger.zennevia
             LoggingContext.LoggerFactory = new LoggerFactory(loggerfile);
         }
 
+        public LoggerWriterProvider()
+        {
+            Writer = new LoggerWriter(this);
+        }
+
         public IBlast Blast
         {
             get; private set;
