@@ -1,4 +1,4 @@
-// Stand-ins for the obfuscator's hidden members (rusmy/rusmr/rusmq.qsmdf, rusit, srfyx, ruski...).
+// Stand-ins for the obfuscator's hidden members (rusmy/rusmr/rusmq.qsmdf, rusit, srfyx, srfyy, ruski...).
 // Their real bodies are encoded in the shipped assembly and are not decoded here: each stand-in
 // decodes nothing and holds no recovered text. It only lets the library build and run: calls
 // that would run an encoded method body return null, encoded numbers and strings come back as
@@ -44,6 +44,15 @@ internal static class srfyx
     {
         return Task.CompletedTask;
     }
+}
+
+/// <summary>
+/// The map runtime's start-up, encoded: InitializationFinished is declared for Map to subscribe
+/// and is never raised.
+/// </summary>
+internal static class srfyy
+{
+    internal static event System.EventHandler InitializationFinished;
 }
 
 /// <summary>The map page's shared resources (the page and its scripts), encoded: nothing is registered or loaded.</summary>

@@ -54,6 +54,8 @@ namespace Calvobex.GoogleMap
                 // number of Map objects created.
                 s_instanceCount++;
             }
+            m_initializeJavaScriptFinished = new InitializeJavaScriptFinishedNotifier(OnInitializeJavaScriptFinished);
+            m_interopHost = new InteropHost(this);
             // One script evaluator wraps the WebView2 control and is shared by the feature layers,
             // KML layers and all services below, so their calls all go to the same browser.
             m_scriptInvoker = new FeatureLayers.DataClient(m_webView);
@@ -73,8 +75,13 @@ namespace Calvobex.GoogleMap
             IsMapInitialized = false;
             Load += OnMapLoad;
             // WebView2 finishes its core initialization asynchronously. This handler, together
-            // with the Load handler, advances the startup sequence.
+            // with the Load and InitializationFinished handlers, advances the startup sequence.
             m_webView.CoreWebView2InitializationCompleted += OnCoreWebView2InitializationCompleted;
+            // GlobalMapEvent is static, so each raise reaches every Map subscribed to it. The
+            // static delegate also holds a reference to this instance until the handler is
+            // removed.
+            GlobalMapEvent += OnGlobalMapEvent;
+            srfyy.InitializationFinished += OnInitializationFinished;
         }
 
         #endregion CONSTRUCTORS

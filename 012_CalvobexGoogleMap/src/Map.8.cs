@@ -18,6 +18,10 @@ namespace Calvobex.GoogleMap
     {
         async void InitializeAsync()
         {
+            if (!srfyx.sdygj)
+            {
+                await srfyx.ae();
+            }
             // The WebView2 language and browser arguments must be set on the environment options
             // before the environment is created; they cannot be changed on an existing
             // environment.

@@ -89,6 +89,8 @@ namespace Calvobex.GoogleMap
             if (disposing)
             {
                 components?.Dispose();
+                GlobalMapEvent -= OnGlobalMapEvent;
+                srfyy.InitializationFinished -= OnInitializationFinished;
                 lock (s_syncRoot)
                 {
                     s_instanceCount--;
@@ -103,13 +105,15 @@ namespace Calvobex.GoogleMap
         }
 
         /// <summary>
-        /// The browser is ready and is shown; the map page itself comes from the encoded resources
-        /// (MapScriptHost), so nothing is loaded into it here.
+        /// The browser is ready and is shown, and its page's messages go to the interop host; the
+        /// map page itself comes from the encoded resources (MapScriptHost), so nothing is loaded
+        /// into it here.
         /// </summary>
         private void OnCoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)
         {
             if (e.IsSuccess)
             {
+                m_webView.CoreWebView2.WebMessageReceived += m_interopHost.OnWebMessageReceived;
                 m_webView.Visible = true;
             }
         }
@@ -143,7 +147,7 @@ namespace Calvobex.GoogleMap
         public async Task SetMapTypeIdAsync(EMapTypeId mapTypeId)
         {
             EnsureMapReady();
-            await m_scriptInvoker.FeatureLayerAsync("setMapTypeId", mapTypeId.ToString().ToLowerInvariant());
+            await m_scriptInvoker.FeatureLayerAsync("<unreadable script>", mapTypeId.ToString().ToLowerInvariant());
         }
 
         public async Task SetMapZoomAsync(int zoom)
@@ -154,13 +158,13 @@ namespace Calvobex.GoogleMap
         public async Task SetMapCenterAsync(double latitude, double longitude)
         {
             EnsureMapReady();
-            await m_scriptInvoker.FeatureLayerAsync("setCenter", latitude, longitude);
+            await m_scriptInvoker.FeatureLayerAsync("<unreadable script>", latitude, longitude);
         }
 
         public async Task PanToAsync(LatLng location)
         {
             EnsureMapReady();
-            await m_scriptInvoker.FeatureLayerAsync("panTo", location.Lat, location.Lng);
+            await m_scriptInvoker.FeatureLayerAsync("<unreadable script>", location.Lat, location.Lng);
         }
     }
 

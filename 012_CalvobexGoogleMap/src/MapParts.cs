@@ -19,10 +19,6 @@ namespace Calvobex.GoogleMap
     {
     }
 
-    internal sealed class InteropHost
-    {
-    }
-
     internal static class ResourceServer
     {
         internal sealed class RequestHandler

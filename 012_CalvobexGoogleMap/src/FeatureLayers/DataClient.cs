@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Calvobex.GoogleMap.FeatureLayers.Collections;
+using Calvobex.GoogleMap.Features.Collections;
 using Microsoft.Web.WebView2.WinForms;
 
 namespace Calvobex.GoogleMap.FeatureLayers
@@ -26,16 +28,36 @@ namespace Calvobex.GoogleMap.FeatureLayers
         /// </summary>
         internal Task<string> AddLayerAsync(string layerId, EFeatureLayerType type)
         {
-            return FeatureLayerAsync("FeatureLayerCollection.addLayer", layerId, (int)type);
+            return FeatureLayerAsync("<unreadable script>", layerId, (int)type);
         }
 
         /// <summary>
-        /// Runs a script given as a format string, with the arguments put in with the invariant
-        /// culture.
+        /// Runs a script given as a format string, each argument put in as a JavaScript literal:
+        /// strings quoted and escaped, booleans as true/false, numbers with the invariant culture.
+        /// A placeholder the format quotes itself ("{2}") takes its argument as a string.
         /// </summary>
         internal Task<string> ExecuteAsync(string format, params object[] args)
         {
-            return ExecuteScriptAsync(string.Format(CultureInfo.InvariantCulture, format, args));
+            return ExecuteScriptAsync(Regex.Replace(format, "\"?\\{(\\d+)\\}\"?", match =>
+            {
+                object arg = args[int.Parse(match.Groups[1].Value)];
+                return ToLiteral(match.Value.StartsWith("\"") ? Convert.ToString(arg, CultureInfo.InvariantCulture) : arg);
+            }));
+        }
+
+        private static string ToLiteral(object value)
+        {
+            switch (value)
+            {
+                case null:
+                    return "null";
+                case string text:
+                    return ScriptText.Escape(text);
+                case bool flag:
+                    return flag ? "true" : "false";
+                default:
+                    return Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
         }
     }
 }

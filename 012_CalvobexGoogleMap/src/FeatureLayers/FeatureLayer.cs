@@ -27,7 +27,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             // Index 0 holds the default settings and index 1 the highlight settings;
             // GetDisplaySettings casts EFeatureDisplayMode to an int to index this array, so the
             // enum values must stay in that order.
-            DisplaySettings = new FeatureDisplaySettings[] { defaultDisplaySettings, GetDisplaySettings(EFeatureDisplayMode.Highlight) };
+            DisplaySettings = new FeatureDisplaySettings[] { defaultDisplaySettings, highlightDisplaySettings };
             Tag = tag;
         }
 
