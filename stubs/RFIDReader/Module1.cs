@@ -1,8 +1,9 @@
 // Stand-in for the RFID reader's native DLL (the DBRFIDDLLFUNCTIONS entry points that
 // nDB_DLLFunctionsWrapper calls through Module1). The reader is a device: this stand-in answers
 // the same entry points over an 8 KB tag memory kept in a file. The file is the one named by the
-// environment variable RFID_TAG_FILE, else rfid_tag.bin in the temp folder; Init creates it blank
-// when it is missing, and deleting it plays a tag taken off the antenna.
+// environment variable RFID_TAG_FILE, else rfid_tag.bin in the temp folder. A missing file is no
+// tag on the antenna (deleting it plays a tag taken off); a write to a missing file puts a blank tag
+// on first.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -38,12 +39,6 @@ namespace nDB_DLLFunctionsWrapper
                 tagFile = Environment.GetEnvironmentVariable(TagFileVariable);
                 if (string.IsNullOrEmpty(tagFile))
                     tagFile = Path.Combine(Path.GetTempPath(), "rfid_tag.bin");
-                if (!File.Exists(tagFile))
-                {
-                    string folder = Path.GetDirectoryName(Path.GetFullPath(tagFile));
-                    Directory.CreateDirectory(folder);
-                    File.WriteAllBytes(tagFile, new byte[TagSize]);
-                }
                 readBuffer = new byte[0];
                 writeLength = 0;
                 progress = 0;
@@ -122,6 +117,11 @@ namespace nDB_DLLFunctionsWrapper
             {
                 operationTime.Restart();
                 writeLength = 0;
+                if (tagFile != null && !File.Exists(tagFile))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(tagFile)));
+                    File.WriteAllBytes(tagFile, new byte[TagSize]);
+                }
                 status = Check(WORD_StartAddress, WORD_Length);
                 if (status == StatusOk)
                 {

@@ -14,6 +14,9 @@ namespace RFID_dll.Tests
 
         private static readonly utm[] corners = { new utm(500010, 4600040), new utm(500090, 4600040), new utm(500090, 4600000), new utm(500010, 4600000) };
 
+        // A blank tag is on the reader; a missing file is no tag.
+        public TagTests() => File.WriteAllBytes(tagFile, new byte[8192]);
+
         public void Dispose() => File.Delete(tagFile);
 
         private DB OpenReader()
@@ -78,7 +81,7 @@ namespace RFID_dll.Tests
             Assert.Equal(-1, rfid.ReadPU_Serial());
 
             File.Delete(tagFile);
-            Assert.Equal(-1, rfid.ReadPU_Serial());
+            Assert.Equal(-1, OpenReader().ReadPU_Serial());
         }
     }
 }
