@@ -132,10 +132,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                     allIterations[i] = i;
                 }
 
-                // The iteration index only bounds the loop; the level comes from the shared
-                // minTime, which each body advances by interval.
-                System.Threading.Tasks.Parallel.ForEach(
-                allIterations, (currentIteration, state) =>
+                // The iteration index only bounds the loop; the levels run one after the other,
+                // each taking minTime and advancing it by interval.
+                foreach (int currentIteration in allIterations)
                 {
                     if (minTime <= maxTime && currentIteration < maxIter)
                     {
@@ -152,10 +151,10 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                     }
                     else
                     {
-                        // Stops scheduling further iterations once the time passes maxTime.
-                        state.Stop();
+                        // Stops once the time passes maxTime.
+                        break;
                     }
-                });
+                }
                 Main.getTerrain().MapColorsDetonatingTime.Calculate();
                 Main.getTerrain().MapColorsDetonatingTimeByIsoline.Calculate();
             }
