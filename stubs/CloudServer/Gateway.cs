@@ -78,7 +78,7 @@ namespace CloudServer
             return Reply.NotFound("{\"message\":\"Unknown request\"}");
         }
 
-        /// <summary>Adds holes to a field as the gateway does: each gets its own id, an active status and may be moved.</summary>
+        /// <summary>Adds holes to a field as the gateway does: each gets its own id, an active status and may be moved and connected.</summary>
         static void AddGatewayHoles(JObject field, JArray holes)
         {
             JArray list = (JArray)field["holes"];
@@ -87,6 +87,7 @@ namespace CloudServer
                 hole["jalbeRenHoleId"] = Guid.NewGuid().ToString();
                 if (hole["status"] == null) hole["status"] = "active";
                 if (hole["movable"] == null) hole["movable"] = true;
+                if (hole["connectable"] == null) hole["connectable"] = true;
                 list.Add(hole);
             }
         }

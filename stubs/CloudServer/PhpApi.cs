@@ -112,7 +112,8 @@ namespace CloudServer
                     {
                         ProjectRecord project = S.Projects.FirstOrDefault(x => x.Id.ToString() == call.F("projectId") && CanSee(x, call.F("user")));
                         if (project == null) return Reply.Text("Project not found...");
-                        project.Seismographs = call.F("json");
+                        // The list kept on the server: what getVibrationData gives back.
+                        project.Vibrations = JArray.Parse(call.F("json")).ToList();
                         return Reply.Text("ok");
                     }
                 case "uploadVibration":

@@ -194,6 +194,7 @@ namespace CloudServer
                 case "jalberen-add-if-new.php": return GatewayAddIfNew(call);
                 case "post": if (path.EndsWith("/melbemex/post")) return MelbemexPost(call); break;
                 case "genericpost": return VibrationMonitor(call);
+                case "opitreport2.xlsx": return ReportTemplate();
             }
             if (!file.Contains("."))
             {

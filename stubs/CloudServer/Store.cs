@@ -61,7 +61,6 @@ namespace CloudServer
         public List<string> Members = new List<string>();
         public List<string> MelbemexEmails = new List<string>();
         public List<JToken> Vibrations = new List<JToken>();
-        public string Seismographs = "";
     }
 
     public class BlastRecord

@@ -5,8 +5,11 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
@@ -62,7 +65,7 @@ namespace OJalnetra.Tests
             "<EndPoint><IR:PointX>" + endX + "</IR:PointX><IR:PointY>" + endY + "</IR:PointY><IR:PointZ>" + endZ + "</IR:PointZ></EndPoint>" +
             "<TypeOfHole>Production</TypeOfHole></Hole>";
 
-        static Main OpenMain()
+        internal static Main OpenMain()
         {
             var user = new Usuario { Id = 7, Login = "cloud.user@mail.example", Name = "Cloud User", OriginalPassword = "cloud-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" };
             DatabaseInserction.addNewUser(user);
@@ -124,19 +127,27 @@ namespace OJalnetra.Tests
             return port;
         }
 
+        /// <summary>The stand-in on free ports, its data in folder; address is where it answers over http.</summary>
+        internal static Process StartCloudServer(string folder, out string address)
+        {
+            int port = FreePort();
+            address = "http://127.0.0.1:" + port;
+            var server = Process.Start(new ProcessStartInfo("mono", "\"" + CloudServer + "\" --data \"" + folder + "\" --https-port " + FreePort() + " --http-port " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            var web = new WebClient();
+            for (int i = 0; i < 50; i++)
+            {
+                try { web.DownloadString(address + "/compatibilityVersions.php"); break; } catch (WebException) { System.Threading.Thread.Sleep(200); }
+            }
+            return server;
+        }
+
         [CloudServerFact]
         public void BlastUploadedWithTheWritersComesBackThroughReadInfoWithTheSameHoles()
         {
-            int port = FreePort();
-            string address = "http://127.0.0.1:" + port;
-            var server = Process.Start(new ProcessStartInfo("mono", "\"" + CloudServer + "\" --data \"" + Path.Combine(home, "server") + "\" --https-port " + FreePort() + " --http-port " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            var server = StartCloudServer(Path.Combine(home, "server"), out string address);
             try
             {
                 var web = new WebClient();
-                for (int i = 0; i < 50; i++)
-                {
-                    try { web.DownloadString(address + "/compatibilityVersions.php"); break; } catch (WebException) { System.Threading.Thread.Sleep(200); }
-                }
                 Assert.Equal("ok", web.DownloadString(address + "/APIProjects.php?p=insert&projectsName=Pit&login=cloud.user@mail.example"));
                 DatabaseUpdate.updateConfiguration("serverAddress", 0, address, 0f);
 
@@ -169,6 +180,43 @@ namespace OJalnetra.Tests
                     download.readInfo();
 
                     Assert.Equal(sent, main.getTerrain().BoreholesList.Select(b => new { b.Number, b.Position }).ToList());
+                }
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+
+        [CloudServerFact]
+        public void SeismographRowsSentToTheServerComeBackOnTheReload()
+        {
+            var server = StartCloudServer(Path.Combine(home, "server"), out string address);
+            try
+            {
+                var web = new WebClient();
+                Assert.Equal("ok", web.DownloadString(address + "/APIProjects.php?p=insert&projectsName=Pit&login=cloud.user@mail.example"));
+                int id = (int)JArray.Parse(web.DownloadString(address + "/APIProjects.php?p=listall&login=cloud.user@mail.example"))[0]["ServerId"];
+                DatabaseUpdate.updateConfiguration("serverAddress", 0, address, 0f);
+                using (Main main = OpenMain())
+                {
+                    var services = new WebServices(main);
+                    void set(string name, object value) => typeof(WebServices).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(services, value);
+                    object get(string name) => typeof(WebServices).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(services);
+                    void run(string worker) => typeof(WebServices).GetMethod(worker, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(services, new object[] { null, null });
+
+                    // What setSeismographData hands its worker for "Update information on server": the rows kept.
+                    set("tempWebProject", new WebProject { Name = "Pit", Owner = "cloud.user@mail.example", ServerId = id });
+                    set("json", JsonConvert.SerializeObject(new[] { new vibrationData { labelName = "S1", sum = 2.5 }, new vibrationData { labelName = "S2", sum = 4 } }));
+                    run("BackgroundWorkersetSeismographData_DoWork");
+                    Assert.Equal("ok", get("resultUploadVibrationData"));
+
+                    // "Reload from server".
+                    run("BackgroundWorkergetSeismographData_DoWork");
+                    Assert.Equal("ok", get("resultUploadVibrationData"));
+                    var rows = (List<vibrationData>)get("vibrationData");
+                    Assert.Equal(new[] { "S1", "S2" }, rows.Select(x => x.labelName));
+                    Assert.Equal(new[] { 2.5, 4 }, rows.Select(x => x.sum));
                 }
             }
             finally
