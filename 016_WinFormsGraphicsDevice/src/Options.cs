@@ -10,8 +10,9 @@ namespace WinFormsGraphicsDevice
     /// <summary>
     /// The file menu's Options item (shown to the program's own staff only): every stored
     /// configuration row with its integer, text and number value. Rows changed in the grid are
-    /// written back with DatabaseUpdate.updateConfiguration when OK is pressed; most of them take
-    /// effect the next time the program starts.
+    /// written back in place with DatabaseUpdate.updateConfigurationById when OK is pressed (the
+    /// colour getters read G and B from the rows after R); most of them take effect the next time
+    /// the program starts.
     /// </summary>
     public class Options : Form
     {
@@ -42,8 +43,10 @@ namespace WinFormsGraphicsDevice
             this.dataGridViewConfigurations.Columns.Add("stringValue", "Text");
             this.dataGridViewConfigurations.Columns.Add("floatValue", "Number");
             this.dataGridViewConfigurations.Columns[0].ReadOnly = true;
+            // The numbers go in as text: the grid parses an edit into the type of the cell's value
+            // and, when that fails, quietly keeps the old one, so OK would never see the bad entry.
             foreach (DatabaseDefaultConfiguration c in configurations)
-                this.dataGridViewConfigurations.Rows.Add(c.configName, c.intValue, c.stringValue, c.floatValue);
+                this.dataGridViewConfigurations.Rows.Add(c.configName, c.intValue.ToString(), c.stringValue, c.floatValue.ToString());
             this.buttonOk = new Button { Text = "OK", Location = new Point(410, 400), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             this.buttonOk.Click += new EventHandler(this.buttonOk_Click);
             this.buttonCancel = new Button { Text = "Cancel", Location = new Point(495, 400), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
@@ -71,7 +74,7 @@ namespace WinFormsGraphicsDevice
                 }
                 string stringValue = Convert.ToString(row.Cells[2].Value) ?? "";
                 if (intValue != configurations[i].intValue || stringValue != (configurations[i].stringValue ?? "") || Math.Abs(floatValue - configurations[i].floatValue) > 0.0005)
-                    DatabaseUpdate.updateConfiguration(configurations[i].configName, intValue, stringValue, floatValue);
+                    DatabaseUpdate.updateConfigurationById(configurations[i].id, intValue, stringValue, floatValue);
             }
             Close();
         }

@@ -164,7 +164,7 @@ namespace DevComponents.DotNetBar
                 var args = new ExpandedChangeEventArgs(value);
                 expanded = value;
                 if (!value) { expandedBounds = Bounds; Height = title.Height; }
-                else if (!expandedBounds.IsEmpty) Height = expandedBounds.Height;
+                else if (!expandedBounds.IsEmpty) Height = Math.Max(expandedBounds.Height, contentBottom());
                 foreach (Control control in Controls)
                     if (control != title && HideControlsWhenCollapsed) control.Visible = value;
                 ExpandedChanged?.Invoke(this, args);
@@ -172,6 +172,15 @@ namespace DevComponents.DotNetBar
         }
 
         public event ExpandChangeEventHandler ExpandedChanged;
+
+        /// <summary>The bottom of the lowest child below the title: an expanded panel opens at least that far, so each of its controls can be reached.</summary>
+        int contentBottom()
+        {
+            int bottom = 0;
+            foreach (Control control in Controls)
+                if (control != title) bottom = Math.Max(bottom, control.Bottom + control.Margin.Bottom);
+            return bottom;
+        }
 
         /// <summary>Keeps the title docked first, so that a filling child sits under it.</summary>
         protected override void OnControlAdded(ControlEventArgs e)

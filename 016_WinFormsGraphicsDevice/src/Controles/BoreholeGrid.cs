@@ -6,7 +6,8 @@ namespace WinFormsGraphicsDevice.Controles
 {
     /// <summary>
     /// The hole table shown over the 3D view (ribbon "Borehole table"): one row per hole with
-    /// its geometry, charge and firing time, in the units shown elsewhere (metres, kg, ms).
+    /// its geometry, charge and firing time, in the units shown elsewhere (metres, diameter in mm,
+    /// kg, ms).
     /// Close returns to the view.
     /// </summary>
     public class BoreholeGrid : UserControl
@@ -35,8 +36,8 @@ namespace WinFormsGraphicsDevice.Controles
                 dataGridView.Rows.Add(hole.Number, hole.Label, hole.LineNumber,
                     Math.Round(hole.Position.X + Main.getConfiguration().getInitialCoordinates()[0], 3),
                     Math.Round(hole.Position.Y + Main.getConfiguration().getInitialCoordinates()[1], 3),
-                    Math.Round(hole.Position.Z, 3),
-                    Math.Round(hole.Length, 2), Math.Round(hole.Diameter, 1), Math.Round(hole.Angle, 1), Math.Round(hole.Azimuth, 1),
+                    Math.Round(hole.Position.Z + Main.getConfiguration().getInitialCoordinates()[2], 3),
+                    Math.Round(hole.Length, 2), Math.Round(hole.Diameter * 1000, 0), Math.Round(hole.Angle, 1), Math.Round(hole.Azimuth, 1),
                     Math.Round(hole.Stemming, 2), Math.Round(hole.Subdrilling, 2), Math.Round(hole.Burden, 2), Math.Round(hole.Spacing, 2),
                     Math.Round(hole.getChargeConsideringDeck, 2), hole.DetonatingTime < 0 ? "" : string.Format("{0:0}", hole.DetonatingTime));
             }

@@ -286,6 +286,22 @@ namespace WinFormsGraphicsDevice.Class.Database
         }
 
         /// <summary>
+        /// Writes the values of one stored row in place, found by its id, so it keeps its place
+        /// among the other rows.
+        /// </summary>
+        public static void updateConfigurationById(int id, int intvalue, string stringvalue, float floatvalue)
+        {
+            try
+            {
+                DatabaseUpdate.execute("update Configurations set [intValue] = @p0, [stringValue] = @p1, [floatValue] = @p2 where [id] = @p3", intvalue, stringvalue, (double)floatvalue, id);
+            }
+            catch (Exception e)
+            {
+
+            }
+        }
+
+        /// <summary>
         /// Searches only rows named boreholeInfoConfig, comparing the first ';'-separated field
         /// with stringvalue. At most the first matching row is removed. The delete uses the given
         /// configName together with that row's full stringValue.
