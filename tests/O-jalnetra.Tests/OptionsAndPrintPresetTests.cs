@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
+using WinFormsGraphicsDevice;
+using WinFormsGraphicsDevice.Class.Database;
+using WinFormsGraphicsDevice.Class.Elements_Class;
+using WinFormsGraphicsDevice.Class.SaveFiles;
+using Xunit;
+
+namespace OJalnetra.Tests
+{
+    /// <summary>Issue 25: a colour changed in Options reads back whole; a print preset saved and applied brings back its paper size and options.</summary>
+    [Collection("database")]
+    public class OptionsAndPrintPresetTests : ProgramData
+    {
+        static T field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+
+        static void click(object form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        [Fact]
+        public void ASkyRedChangedInOptionsKeepsGreenAndBlue()
+        {
+            var before = DatabaseExtraction.getSkyColor();
+            using (var options = new Options(null))
+            {
+                var grid = field<DataGridView>(options, "dataGridViewConfigurations");
+                grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "skyColorR").Cells[1].Value = "100";
+                click(options, "buttonOk_Click");
+            }
+            Assert.Equal(new Microsoft.Xna.Framework.Color(100, before.G, before.B), DatabaseExtraction.getSkyColor());
+        }
+
+        [Fact]
+        public void APrintPresetAppliesItsPaperSizeAndOptions()
+        {
+            DatabaseInserction.addNewUser(new Usuario { Id = 7, Login = "print.user@mail.example", Name = "Print User", OriginalPassword = "print-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" });
+            DatabaseUpdate.updateConfiguration("showStepByStep", 1);
+            using (var main = new Main(DatabaseExtraction.getSystemUser(), ""))
+            {
+                main.Show();
+                for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                click(main, "buttonFile_Click");
+                var paper = field<ComboBoxEx>(main, "comboBoxTypeOfPaper");
+                var points = field<CheckBoxX>(main, "checkBoxPrintPoints");
+                paper.SelectedIndex = 1;
+                bool saved = points.Checked = !points.Checked;
+                Assert.True(new printConfiguration(main).save("A3 with points"));
+
+                paper.SelectedIndex = 0;
+                points.Checked = !saved;
+                main.fillComboboxPrintConfigurations("A3 with points");
+                click(main, "buttonPrinConfigurationUse_Click");
+
+                Assert.Equal(saved, points.Checked);
+                Assert.Equal("A3", paper.Text);
+            }
+        }
+    }
+}
