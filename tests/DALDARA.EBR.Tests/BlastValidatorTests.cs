@@ -8,19 +8,19 @@ namespace DALDARA.EBR.Tests
 {
     public class BlastValidatorTests
     {
-        class Detonator : IDetonator
+        internal class Detonator : IDetonator
         {
             public string Id { get; set; }
             public int DetonationTimeInMs { get; set; }
         }
 
-        class Hole : IDetonatorHole
+        internal class Hole : IDetonatorHole
         {
             public string Id { get; set; }
             public IEnumerable<IDetonator> Detonators { get; set; }
         }
 
-        class Branch : IDetonatorBranch
+        internal class Branch : IDetonatorBranch
         {
             public string Id { get; set; }
             public IEnumerable<IDetonatorHole> Holes { get; set; }

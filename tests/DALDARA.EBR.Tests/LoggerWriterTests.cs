@@ -4,6 +4,9 @@ using DALDARA.EBR.EntityModel;
 using logger.zennevia;
 using paradigm.Logger;
 using Xunit;
+using Branch = DALDARA.EBR.Tests.BlastValidatorTests.Branch;
+using Detonator = DALDARA.EBR.Tests.BlastValidatorTests.Detonator;
+using Hole = DALDARA.EBR.Tests.BlastValidatorTests.Hole;
 
 namespace DALDARA.EBR.Tests
 {
@@ -13,24 +16,6 @@ namespace DALDARA.EBR.Tests
     /// </summary>
     public class LoggerWriterTests
     {
-        class Detonator : IDetonator
-        {
-            public string Id { get; set; }
-            public int DetonationTimeInMs { get; set; }
-        }
-
-        class Hole : IDetonatorHole
-        {
-            public string Id { get; set; }
-            public IEnumerable<IDetonator> Detonators { get; set; }
-        }
-
-        class Branch : IDetonatorBranch
-        {
-            public string Id { get; set; }
-            public IEnumerable<IDetonatorHole> Holes { get; set; }
-        }
-
         class Blast : IBlast
         {
             public string Name { get; set; }
