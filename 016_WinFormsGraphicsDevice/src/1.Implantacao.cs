@@ -24,14 +24,14 @@ namespace WinFormsGraphicsDevice {
                 string nameAutoSaveDocument = "AutoSave " + System.DateTime.Now.ToString().Replace("/", "").Replace(":", "-") + ".opit";
 
                 //Obtém a pasta de salvamento do AutoSave
-                string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\O-jalnetra";
+                string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "O-jalnetra");
                 // CreateDirectory also creates the parent application folder when it is missing.
-                if (!System.IO.Directory.Exists(path + "\\autosave")) {
-                    System.IO.Directory.CreateDirectory(path + "\\autosave");
+                if (!System.IO.Directory.Exists(System.IO.Path.Combine(path, "autosave"))) {
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(path, "autosave"));
                 }
 
                 //Salva o arquivo no caminho especificado
-                System.IO.FileStream fs = new System.IO.FileStream(path + "\\autosave\\" + nameAutoSaveDocument, System.IO.FileMode.Create);
+                System.IO.FileStream fs = new System.IO.FileStream(System.IO.Path.Combine(path, "autosave", nameAutoSaveDocument), System.IO.FileMode.Create);
                 Class.SaveFiles.saveFiles sFiles = new Class.SaveFiles.saveFiles(this, false);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serializador = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 serializador.Serialize(fs, sFiles);
@@ -41,7 +41,7 @@ namespace WinFormsGraphicsDevice {
                 fs.Close();
 
                 //Deleta o arquivo mais antigo após 10 arquivos salvos.
-                System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(path + "\\autosave");
+                System.IO.DirectoryInfo d = new System.IO.DirectoryInfo(System.IO.Path.Combine(path, "autosave"));
                 // GetFiles returns every file in the folder, not only .opit files. Any file placed
                 // here counts toward the limit of ten and can be pruned.
                 System.IO.FileInfo[] Files = d.GetFiles();
@@ -61,8 +61,8 @@ namespace WinFormsGraphicsDevice {
                 //Cria o elemento para salvar no banco de dados
                 Class.Database.DatabaseInserction.tryInsertRecentDocument(
                     new Class.General_Class.RecentDocuments {
-                        fileAddress = path + "\\autosave\\" + nameAutoSaveDocument,
-                        fileName = System.IO.Path.GetFileNameWithoutExtension(path + "\\autosave\\" + nameAutoSaveDocument),
+                        fileAddress = System.IO.Path.Combine(path, "autosave", nameAutoSaveDocument),
+                        fileName = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.Combine(path, "autosave", nameAutoSaveDocument)),
                         fileDate = string.Format("{0:dd/MM/yyyy}", System.DateTime.Now),
                         fileHour = string.Format("{0:HH:mm}", System.DateTime.Now)
                     }, this);
@@ -78,9 +78,11 @@ namespace WinFormsGraphicsDevice {
                 // Walking backwards fills ExcludeFiles with indices from highest to lowest. Any is
                 // evaluated for every file, so the cost grows with files times records.
                 for (int i = Files.Count() - 1; i >= 0; i--) {
-                    // This is an exact, case-sensitive match against FileInfo.FullName. A stored
-                    // path that differs only in letter case or separator style counts as missing,
-                    // and that file is deleted.
+                    // This is an exact, case-sensitive match against FileInfo.FullName. The paths
+                    // above are built with Path.Combine, so the recorded address of a save made
+                    // here has the system's own separator and matches; a stored path that differs
+                    // only in letter case or separator style counts as missing, and that file is
+                    // deleted.
                     if (!documentsInAutoSave.Any(x => x.fileAddress == Files[i].FullName)) {
                         ExcludeFiles.Add(i);
                     }

@@ -502,7 +502,8 @@ namespace WinFormsGraphicsDevice
             }
             catch (Exception exception)
             {
-                System.Windows.Forms.MessageBox.Show(exception.Message + "\n" + exception.StackTrace);
+                // Shown on the window's thread: this runs in the download's worker.
+                Invoke(new Action(() => System.Windows.Forms.MessageBox.Show(exception.Message + "\n" + exception.StackTrace)));
             }
         }
 

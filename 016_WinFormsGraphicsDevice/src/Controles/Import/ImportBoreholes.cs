@@ -655,7 +655,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 {
                     String message = "Pattern Import Warning: The pattern you are attempting to import does not match the existing terrain data. Importing patterns that do not align with the terrain may result in inaccuracies or errors\u00A0in\u00A0your\u00A0design.";
                     String title = $"Warning: {holesOffTerrainCount}/{PointsInV3.Count} boreholes not in terrain area.";
-                    MessageBox.Show(message, title);
+                    // Shown on the window's thread: this runs in the import's worker.
+                    Invoke(new Action(() => MessageBox.Show(message, title)));
                 }
             }
             switch (controlCreationBorehole)

@@ -479,7 +479,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                             // count as the points readObj.index is passed along with.
                             if (readObj == null)
                             {
-                                if (MessageBox.Show("O-PitSurface has detected " + outliers.Count.ToString() + " outliers.\nWould you like to eliminate those points?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                // Asked on the window's thread: this runs in the import's worker.
+                                if ((DialogResult)Invoke(new Func<DialogResult>(() => MessageBox.Show("O-PitSurface has detected " + outliers.Count.ToString() + " outliers.\nWould you like to eliminate those points?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question))) == DialogResult.Yes)
                                 {
                                     outliers = outliers.OrderBy((x) => { return x; }).ToList();
                                     // Removal runs from the highest index down so the lower
