@@ -397,9 +397,10 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     if (usingFacesAux)
                     {
                         // Distinct runs over the whole list, including the polyline rows added
-                        // above. It uses the equality that dxfElements defines. Face rows are then
-                        // numbered 1, 2, 3... in list order, so the labels stay consecutive after
-                        // duplicates are removed.
+                        // above. dxfElements keeps the plain equality of a class, so it drops no
+                        // row read here and each face keeps its three corners, which the
+                        // triangulation takes three by three. Face rows are then numbered 1, 2,
+                        // 3... in list order.
                         dxfList = dxfList.Distinct().ToList();
                         int indice = 1;
                         for (int i = 0; i < dxfList.Count; i++)
@@ -675,7 +676,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         }
                     }
 
-                    // This Distinct uses the dxfElements equality, as in the first reader.
+                    // As in the first reader, this Distinct drops no row read here (plain class
+                    // equality), so shared face corners stay with each face.
                     dxfList = dxfList.Distinct().ToList();
                     #region import to terrain data
                     if (ImportTerrainInformation != null)

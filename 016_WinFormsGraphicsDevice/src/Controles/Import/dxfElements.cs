@@ -2,8 +2,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
 {
     /// <summary>
     /// One vertex read from a DXF file by ReadDXF: its entity type, position, radius, layer or
-    /// text (label) and entity name with index (label_2). Two rows are equal when type and
-    /// position match, so Distinct drops a vertex shared by several entities.
+    /// text (label) and entity name with index (label_2). Rows keep the plain equality of a
+    /// class, so Distinct keeps a vertex shared by several entities once for each of them.
     /// </summary>
     public class dxfElements
     {
@@ -18,16 +18,6 @@ namespace WinFormsGraphicsDevice.Controles.Import
         public dxfElements getCopy()
         {
             return (dxfElements)this.MemberwiseClone();
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is dxfElements other && other.type == type && other.x == x && other.y == y && other.z == z;
-        }
-
-        public override int GetHashCode()
-        {
-            return (type ?? "").GetHashCode() ^ x.GetHashCode() ^ (y.GetHashCode() * 7) ^ (z.GetHashCode() * 13);
         }
     }
 
