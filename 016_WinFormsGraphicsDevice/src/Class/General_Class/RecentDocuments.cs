@@ -24,7 +24,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             DatabaseUpdate.tryDeleteRecentDocumentsInexistents(DatabaseExtraction.getAllRecentDocuments());
             foreach (RecentDocuments document in DatabaseExtraction.getAllRecentDocuments())
             {
-                if (!Main.showAutoSaveRecente() && document.fileAddress.Contains("\\autosave\\"))
+                if (!Main.showAutoSaveRecente() && document.fileAddress.Contains(System.IO.Path.DirectorySeparatorChar + "autosave" + System.IO.Path.DirectorySeparatorChar))
                 {
                     continue;
                 }
