@@ -44,7 +44,7 @@ namespace WinFormsGraphicsDevice
                         b1.Selected = false;
                     }
 
-                    listOfSearch = Terrain.BoreholesList.Where(hole => { return hole.Selected; }).ToList();
+                    // The five checks below search every hole: listOfSearch is still Terrain.BoreholesList.
                     if (listOfSearch.Count > 0) {
                         List<int> l = new List<int>();
 
