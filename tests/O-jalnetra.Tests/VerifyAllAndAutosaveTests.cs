@@ -15,9 +15,9 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>The autosave's own copy and Verify All's outlier search.</summary>
+    /// <summary>Verify All's outlier search and the autosave's own copy.</summary>
     [Collection("database")]
-    public class AutosaveAndVerifyAllTests : ProgramData
+    public class VerifyAllAndAutosaveTests : ProgramData
     {
         private static object call(object target, string method, params object[] arguments) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
