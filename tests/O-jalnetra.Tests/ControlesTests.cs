@@ -39,10 +39,10 @@ namespace OJalnetra.Tests
     [Collection("database")]
     public class ControlesTests : ProgramData
     {
-        private static T field<T>(object form, string name) =>
+        internal static T field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 
-        private static Main openMain()
+        internal static Main openMain()
         {
             var user = new Usuario { Id = 7, Login = "cloud.user@mail.example", Name = "Cloud User", OriginalPassword = "cloud-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" };
             DatabaseInserction.addNewUser(user);

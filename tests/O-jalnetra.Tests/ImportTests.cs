@@ -29,7 +29,7 @@ namespace OJalnetra.Tests
             return path;
         }
 
-        private static object call(object form, string method, params object[] arguments) =>
+        internal static object call(object form, string method, params object[] arguments) =>
             form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, arguments);
 
         private static object field(object form, string name) =>

@@ -15,9 +15,6 @@ namespace OJalnetra.Tests
     [Collection("database")]
     public class OptionsAndPrintPresetTests : ProgramData
     {
-        static T field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-
         static void click(object form, string handler) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 
@@ -27,7 +24,7 @@ namespace OJalnetra.Tests
             var before = DatabaseExtraction.getSkyColor();
             using (var options = new Options(null))
             {
-                var grid = field<DataGridView>(options, "dataGridViewConfigurations");
+                var grid = ControlesTests.field<DataGridView>(options, "dataGridViewConfigurations");
                 grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "skyColorR").Cells[1].Value = "100";
                 click(options, "buttonOk_Click");
             }
@@ -44,8 +41,8 @@ namespace OJalnetra.Tests
                 main.Show();
                 for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 click(main, "buttonFile_Click");
-                var paper = field<ComboBoxEx>(main, "comboBoxTypeOfPaper");
-                var points = field<CheckBoxX>(main, "checkBoxPrintPoints");
+                var paper = ControlesTests.field<ComboBoxEx>(main, "comboBoxTypeOfPaper");
+                var points = ControlesTests.field<CheckBoxX>(main, "checkBoxPrintPoints");
                 paper.SelectedIndex = 1;
                 bool saved = points.Checked = !points.Checked;
                 Assert.True(new printConfiguration(main).save("A3 with points"));

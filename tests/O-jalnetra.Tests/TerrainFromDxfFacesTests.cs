@@ -19,25 +19,6 @@ namespace OJalnetra.Tests
     [Collection("database")]
     public class TerrainFromDxfFacesTests : ProgramData
     {
-        private static object call(object target, string method, params object[] arguments) =>
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
-
-        private static T field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-
-        private static Main openMain()
-        {
-            var user = new Usuario { Id = 7, Login = "cloud.user@mail.example", Name = "Cloud User", OriginalPassword = "cloud-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" };
-            DatabaseInserction.addNewUser(user);
-            var main = new Main(DatabaseExtraction.getSystemUser(), "");
-            DefaultTerrain.startTriangulationUsingDefault(main, new DefaultTerrainProperties
-            {
-                startPoint = new List<double> { 0, 0, 0 }, model = 5, altitud = 10, altitud2 = 10, Angle = 5f, Angle2 = 5f,
-                azimuth = -90, Height = 50, widtchToe = 10f, Width = 10f, Width2 = 10f, benchWidth = 20f
-            }, false);
-            return main;
-        }
-
         private static string face(params Vector3[] corners) =>
             "0\n3DFACE\n8\n0\n" + string.Concat(corners.Concat(new[] { corners[2] }).Select((c, k) =>
                 FormattableString.Invariant($"1{k}\n{c.X}\n2{k}\n{c.Y}\n3{k}\n{c.Z}\n")));
@@ -59,23 +40,23 @@ namespace OJalnetra.Tests
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
-                using (Main main = openMain())
+                using (Main main = ControlesTests.openMain())
                 using (var import = new ImportTerrainInformation(main))
                 {
                     import.GetType().GetField("address", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(import, address);
                     using (var read = new ReadDXF(address, main, null, import))
                     {
-                        field<ComboBox>(read, "comboBoxEx1").SelectedIndex = 4;   // Faces
-                        call(read, "buttonOk_Click", null, null);
+                        ControlesTests.field<ComboBox>(read, "comboBoxEx1").SelectedIndex = 4;   // Faces
+                        ImportTests.call(read, "buttonOk_Click", null, null);
                     }
                     // one row per corner of each face, shared corners included
                     Assert.Equal(12, import.DtSet.Length);
 
-                    call(import, "carregarDatagrid");
-                    var grid = field<DataGridView>(import, "dataGridView");
+                    ImportTests.call(import, "carregarDatagrid");
+                    var grid = ControlesTests.field<DataGridView>(import, "dataGridView");
                     grid[0, 0].Value = "X"; grid[1, 0].Value = "Y"; grid[2, 0].Value = "Z";
-                    call(import, "ImportBackgroundWorker_DoWork", null, null);
-                    call(import, "ImportBackgroundWorker_RunWorkerCompleted", null, null);
+                    ImportTests.call(import, "ImportBackgroundWorker_DoWork", null, null);
+                    ImportTests.call(import, "ImportBackgroundWorker_RunWorkerCompleted", null, null);
                     var watch = System.Diagnostics.Stopwatch.StartNew();
                     // The worker's completion (posted back to this thread) ends IsWorking and starts the
                     // terrain's isolines, left to end here too.

@@ -19,28 +19,12 @@ namespace OJalnetra.Tests
     [Collection("database")]
     public class VerifyAllAndAutosaveTests : ProgramData
     {
-        private static object call(object target, string method, params object[] arguments) =>
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
-
-        private static Main openMain()
-        {
-            var user = new Usuario { Id = 7, Login = "cloud.user@mail.example", Name = "Cloud User", OriginalPassword = "cloud-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" };
-            DatabaseInserction.addNewUser(user);
-            var main = new Main(DatabaseExtraction.getSystemUser(), "");
-            DefaultTerrain.startTriangulationUsingDefault(main, new DefaultTerrainProperties
-            {
-                startPoint = new List<double> { 0, 0, 0 }, model = 5, altitud = 10, altitud2 = 10, Angle = 5f, Angle2 = 5f,
-                azimuth = -90, Height = 50, widtchToe = 10f, Width = 10f, Width2 = 10f, benchWidth = 20f
-            }, false);
-            return main;
-        }
-
         [Fact]
         public void AutosaveCopySurvivesItsOwnCleanUpAndIsListedInTheRecentDocuments()
         {
-            using (Main main = openMain())
+            using (Main main = ControlesTests.openMain())
             {
-                call(main, "BackGroundWorkerAutoSave_DoWork", null, null);
+                ImportTests.call(main, "BackGroundWorkerAutoSave_DoWork", null, null);
                 var copy = Assert.Single(new DirectoryInfo(Path.Combine(home, "O-jalnetra", "autosave")).GetFiles());
                 Assert.Equal(".opit", copy.Extension);
                 Assert.Contains(DatabaseExtraction.getAllRecentDocuments(), d => d.fileAddress == copy.FullName);
@@ -50,14 +34,14 @@ namespace OJalnetra.Tests
         [Fact]
         public void VerifyAllNamesTheHoleWhoseLengthStandsOut()
         {
-            using (Main main = openMain())
+            using (Main main = ControlesTests.openMain())
             {
                 var config = DatabaseExtraction.getDefaultBoreholesConfig(main);
                 for (int i = 0; i < 30; i++)
                     main.getTerrain().BoreholesList.Add(new Borehole(new Vector3(4 * (i % 6), 3 * (i / 6), 0), Borehole.typeOfBorehole.Production, config, i == 13 ? 20f : 12f, 0));
                 Borehole longer = main.getTerrain().BoreholesList[13];
 
-                call(main, "buttonItemVerifyAll_Click", null, EventArgs.Empty);
+                ImportTests.call(main, "buttonItemVerifyAll_Click", null, EventArgs.Empty);
                 var alerts = Application.OpenForms.OfType<DesktopAlertWindow>().ToList();
                 try
                 {
