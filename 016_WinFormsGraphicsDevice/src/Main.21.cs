@@ -264,8 +264,9 @@ namespace WinFormsGraphicsDevice
                 try {
                     List<Borehole> bur = Terrain.BoreholesList;
 
-                    // Clears every selection before the stemming/deck check. Line 276 reads back
-                    // exactly the holes selected at 258, so this reset must stay before that loop.
+                    // The outliers selected above are put aside and selected again after the
+                    // read-back below, which must hold only the stemming/deck holes.
+                    List<Borehole> outliers = bur.Where(b => b.Selected).ToList();
                     foreach (Borehole b2 in bur) {
                         b2.Selected = false;
                     }
@@ -305,6 +306,7 @@ namespace WinFormsGraphicsDevice
                     // selection was cleared above. The PATH check and the connection block below
                     // depend on this list.
                     bur = Terrain.BoreholesList.Where(b => { return b.Selected; }).ToList();
+                    outliers.ForEach(b => b.Selected = true);
                     bool allBoreholesAreConnected = true;
 
                     if (Terrain.BoreholesList.Any(bhl => { return bhl.IsConnected; })) {

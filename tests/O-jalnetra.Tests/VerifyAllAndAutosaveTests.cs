@@ -46,6 +46,7 @@ namespace OJalnetra.Tests
                 try
                 {
                     Assert.Contains(alerts, a => a.Text == "Verify the length of boreholes " + longer.Number + "!");
+                    Assert.True(longer.Selected);
                 }
                 finally { alerts.ForEach(a => a.Close()); }
             }
