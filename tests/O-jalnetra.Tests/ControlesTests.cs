@@ -170,6 +170,27 @@ namespace OJalnetra.Tests
         }
 
         [Fact]
+        public void EditAllHolesOpensOneEditorWithTheHolesAverages()
+        {
+            using (Main main = openMain())
+            {
+                var config = DatabaseExtraction.getDefaultBoreholesConfig(main);
+                var drill = DatabaseExtraction.getDrillingFromDB(main)[0];
+                for (int i = 0; i < 3; i++)
+                    main.getTerrain().BoreholesList.Add(new Borehole(new Vector3(4 * i, 0, 0), Borehole.typeOfBorehole.Production, config, 10f, 0) { Stemming = 2.5f, Drilling = drill });
+
+                ImportTests.call(main, "buttonItemEditAllHoles_Click", null, EventArgs.Empty);
+                var info = Application.OpenForms.OfType<BoreholeInfo>().Single();
+                try
+                {
+                    Assert.Equal(10m, Math.Round(field<NumericUpDown>(info, "numericLength").Value, 2));
+                    Assert.Equal(2.5m, Math.Round(field<NumericUpDown>(info, "numericStemming").Value, 2));
+                }
+                finally { info.Close(); }
+            }
+        }
+
+        [Fact]
         public void LengthRefusesNegativeAndAShorterHoleClampsStemmingThenSubdrilling()
         {
             using (Main main = openMain())
