@@ -355,6 +355,7 @@ namespace DevComponents.DotNetBar
             {
                 page = new TabPage(button.Text);
                 button.TextChanged += (s, e) => page.Text = button.Text;
+                button.VisibleChanged += (s, e) => OrderPages();
                 buttonPages.Add(page, button);
                 TabPages.Add(page);
             }
@@ -375,14 +376,15 @@ namespace DevComponents.DotNetBar
                     button.ClickedByUser(null);
         }
 
-        /// <summary>Puts the pages in the order of their tabs.</summary>
+        /// <summary>Puts the pages in the order of their tabs; a button's page stands only while the button is visible.</summary>
         void OrderPages()
         {
             int index = 0;
             foreach (BaseItem item in Tabs)
             {
                 TabPage page = item is ButtonItem button ? PageOf(button) : (item as SuperTabItem)?.AttachedControl as TabPage;
-                if (page == null || !TabPages.Contains(page)) continue;
+                if (item is ButtonItem && !item.Visible) { TabPages.Remove(page); continue; }
+                if (page == null || !(item is ButtonItem || TabPages.Contains(page))) continue;
                 if (TabPages.IndexOf(page) != index)
                 {
                     TabPages.Remove(page);

@@ -146,7 +146,9 @@ namespace DevComponents.DotNetBar
 
         protected virtual void OnTextChanged(EventArgs e) => TextChanged?.Invoke(this, e);
 
-        internal virtual void OnVisibleChanged() { }
+        internal event EventHandler VisibleChanged;
+
+        internal virtual void OnVisibleChanged() => VisibleChanged?.Invoke(this, EventArgs.Empty);
 
         public virtual void Refresh()
         {
