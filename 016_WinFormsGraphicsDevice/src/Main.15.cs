@@ -434,7 +434,7 @@ namespace WinFormsGraphicsDevice
                 if (proc.ExitCode != 0 && !exit)
                 {
                     Console.WriteLine($"Process exited with error code {proc.ExitCode}.");
-                    MessageBox.Show("O-PitUltraDesign exited with errors. Its possible that all changes are not correctly updated back to O-PitSurface. Errorcode:" + proc.ExitCode.ToString(), "Error");
+                    Invoke(new Action(() => MessageBox.Show("O-PitUltraDesign exited with errors. Its possible that all changes are not correctly updated back to O-PitSurface. Errorcode:" + proc.ExitCode.ToString(), "Error")));
                 }
                 else
                 {
