@@ -293,7 +293,7 @@ namespace DevComponents.DotNetBar
         public Control AttachedControl
         {
             get => attachedControl;
-            set { attachedControl = value; if (value is SuperTabControlPanel panel) panel.TabItem = this; if (value != null) value.Text = Text; }
+            set { attachedControl = value; if (value is SuperTabControlPanel panel) panel.TabItem = this; if (value != null) value.Text = Text; OnVisibleChanged(); }
         }
 
         public Image Image { get; set; }
@@ -355,7 +355,6 @@ namespace DevComponents.DotNetBar
             {
                 page = new TabPage(button.Text);
                 button.TextChanged += (s, e) => page.Text = button.Text;
-                button.VisibleChanged += (s, e) => OrderPages();
                 buttonPages.Add(page, button);
                 TabPages.Add(page);
             }
@@ -376,15 +375,23 @@ namespace DevComponents.DotNetBar
                     button.ClickedByUser(null);
         }
 
-        /// <summary>Puts the pages in the order of their tabs; a button's page stands only while the button is visible.</summary>
+        readonly System.Collections.Generic.HashSet<TabPage> hiddenPages = new System.Collections.Generic.HashSet<TabPage>();
+
+        void TabChanged(object sender, EventArgs e) => OrderPages();
+
+        /// <summary>Puts the pages in the order of their tabs; a tab's page stands only while the tab is visible,
+        /// and the order is made again when a tab is shown, hidden or given its page.</summary>
         void OrderPages()
         {
             int index = 0;
             foreach (BaseItem item in Tabs)
             {
+                item.VisibleChanged -= TabChanged;
+                item.VisibleChanged += TabChanged;
                 TabPage page = item is ButtonItem button ? PageOf(button) : (item as SuperTabItem)?.AttachedControl as TabPage;
-                if (item is ButtonItem && !item.Visible) { TabPages.Remove(page); continue; }
-                if (page == null || !(item is ButtonItem || TabPages.Contains(page))) continue;
+                if (page == null || !(TabPages.Contains(page) || hiddenPages.Contains(page))) continue;
+                if (!item.Visible) { TabPages.Remove(page); hiddenPages.Add(page); continue; }
+                hiddenPages.Remove(page);
                 if (TabPages.IndexOf(page) != index)
                 {
                     TabPages.Remove(page);
