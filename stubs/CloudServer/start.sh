@@ -8,6 +8,7 @@
 # 127.0.0.1 in /etc/hosts (only adds missing lines), gives Mono's HttpListener the certificate for
 # port 443 (<ApplicationData>/.mono/httplistener/443.cer/.pvk, ~/.config under Mono) and starts the server. What the server is sent is
 # kept in $DATA (default /var/lib/cloudserver); the sign-in users are in users.json beside this script.
+# A server key with a private value shorter than its full length may not be served by Mono, so it is made again.
 set -e
 HERE="$(cd "$(dirname "$0")" && pwd)"
 DATA="${CLOUDSERVER_DATA:-/var/lib/cloudserver}"
@@ -19,16 +20,22 @@ downloads.example downloads.vendor.example www.google.com"
 
 mkdir -p "$CERTS"
 
+# True when the key's private exponent (256 bytes) and exponent1, exponent2 and coefficient (128 bytes) are full length.
+key_full() {
+    openssl rsa -in "$1" -outform DER -traditional 2>/dev/null | openssl asn1parse -inform DER |
+        awk -F: '/INTEGER/ { n++; l = length($NF) } n == 4 && l < 512 || n >= 7 && l < 256 { short = 1 } END { exit short }'
+}
+
 # Certificate authority and server certificate, made once.
 if [ ! -f "$CERTS/ca.crt" ]; then
     openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=CloudServer local CA" \
         -keyout "$CERTS/ca.key" -out "$CERTS/ca.crt" 2>/dev/null
 fi
-if [ ! -f "$CERTS/server.crt" ]; then
+if [ ! -f "$CERTS/server.crt" ] || ! key_full "$CERTS/server.key"; then
     SAN="DNS:localhost,IP:127.0.0.1"
     for h in $HOSTS; do SAN="$SAN,DNS:$h"; done
-    openssl req -newkey rsa:2048 -nodes -subj "/CN=server.example" \
-        -keyout "$CERTS/server.key" -out "$CERTS/server.csr" 2>/dev/null
+    until openssl req -newkey rsa:2048 -nodes -subj "/CN=server.example" \
+        -keyout "$CERTS/server.key" -out "$CERTS/server.csr" 2>/dev/null && key_full "$CERTS/server.key"; do :; done
     printf 'subjectAltName=%s\nbasicConstraints=CA:FALSE\nkeyUsage=digitalSignature,keyEncipherment\nextendedKeyUsage=serverAuth\n' "$SAN" > "$CERTS/server.ext"
     openssl x509 -req -in "$CERTS/server.csr" -CA "$CERTS/ca.crt" -CAkey "$CERTS/ca.key" -CAcreateserial \
         -days 3650 -extfile "$CERTS/server.ext" -out "$CERTS/server.crt" 2>/dev/null
