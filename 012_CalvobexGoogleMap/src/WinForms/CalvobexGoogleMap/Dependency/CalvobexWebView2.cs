@@ -70,11 +70,15 @@ namespace Calvobex.GoogleMap.WinForms.CalvobexGoogleMap.Dependency
 					return;
 				}
 
-				// The flag is set before the work below runs, so a second caller returns at once
-				// even while the first is still unpacking or reading the registry, and a failure
-				// below is never retried.
+				// The flag is set only after the work below has completed, so other callers wait
+				// for it and a run that throws is tried again on the next call.
+				WebView2CheckInstallCore();
 				_isInstalled = true;
 			}
+		}
+
+		private static void WebView2CheckInstallCore()
+		{
 
 			// Check Google Map AppData
 			string workingPath = CalvobexAppData.GetTemplatePath(Dependency.CalvobexAppData.template.google_map);
