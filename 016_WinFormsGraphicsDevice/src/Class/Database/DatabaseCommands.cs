@@ -277,10 +277,10 @@ namespace WinFormsGraphicsDevice.Class.Database
                                     string s = explosives[i].ExplosiveName;
                                     if (ices.Any(x => x.Explosive.ExplosiveName == s))
                                     {
-                                        // This reassigns ices, so later loop iterations only test
-                                        // against the rules that matched this name.
-                                        ices = ices.Where(x => x.Explosive.ExplosiveName == s).ToList();
-                                        List<string> rulenames = ices.Select(x => x.RuleName).ToList().Distinct().ToList();
+                                        // Only the rules that matched this name are collected here;
+                                        // ices keeps every rule for later loop iterations.
+                                        List<ChargeRule> matched = ices.Where(x => x.Explosive.ExplosiveName == s).ToList();
+                                        List<string> rulenames = matched.Select(x => x.RuleName).ToList().Distinct().ToList();
 
                                         for (int j = 0; j < rulenames.Count; j++)
                                         {
