@@ -148,7 +148,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             // Only new explosives that a charge rule uses, or that a borehole uses with a positive
             // inputed charge, reach the library. The rest are dropped, although their rename
             // entries stay in the list.
-            missingExplosiveInChargeRules = missingExplosiveInChargeRules.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+            missingExplosiveInChargeRules = missingExplosiveInChargeRules.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == toChangeNameOfExplosive[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
             Main.AllExplosives.AddRange(missingExplosiveInChargeRules);
             //Load charge rules
             //Check if has to be replaced and replace name
