@@ -197,13 +197,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 minZoneX = new Vector3(), minZoneY = new Vector3(), maxZoneX = new Vector3(), maxZoneY = new Vector3();
                 if (orderZone != 0)
                 {
-                    // Each extreme is taken in world axes and only then converted to the rotated
-                    // base. With a rotated base these are therefore not the true extremes in the
-                    // new frame.
-                    minZoneX = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    // Each extreme is chosen by its coordinate in the rotated base, and the chosen
+                    // point is then converted to that base.
+                    minZoneX = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[orderZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3> { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3> { baseX, baseY, baseZ });
@@ -237,13 +236,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 #region scale
 
                 // While the scaled height overflows the frame, the width share drops by 1% per
-                // pass from 94%. The loop ends only when the height fits, so a zero-width box
-                // never ends it.
-                while (heigthSquareBox * scaleOption1 > (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2) - page.Height * 0.05 - actualLine)
+                // pass from 94%. If no share above zero fits, as with a zero-width box, the
+                // scale is taken from the available height alone.
+                while (heigthSquareBox * scaleOption1 > (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2) - page.Height * 0.05 - actualLine && scaleOption2 > 0)
                 {
                     double scaleWidthOption2 = page.Width * 0.9 * scaleOption2;
                     scaleOption2 -= 0.01;
                     scaleOption1 = scaleWidthOption2 / widthSquareBox;
+                }
+                if (scaleOption2 <= 0)
+                {
+                    scaleOption1 = ((page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2) - page.Height * 0.05 - actualLine) / heigthSquareBox;
                 }
 
                 #endregion scale
