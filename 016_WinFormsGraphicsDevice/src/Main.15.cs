@@ -321,9 +321,9 @@ namespace WinFormsGraphicsDevice
                     if (MessageBox.Show("Save a copy will not save the jalberen id.\nTo maintain jalberen id you should save the file, not a new copy.\nContinue?", "Message", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel) { return; }
                 }
                 cancelateChangeDefaultTerrain = false;
+                saveFiles saveFile = new saveFiles(this, savingCopy);
                 FileStream stream = new FileStream(saveFileDialogSaveFile.FileName, FileMode.Create);
                 AddressFileToOpen = saveFileDialogSaveFile.FileName;
-                saveFiles saveFile = new saveFiles(this, savingCopy);
                 if (savingCopy)
                 {
                     getConfiguration().JalberenBlastId = "";
@@ -361,8 +361,8 @@ namespace WinFormsGraphicsDevice
             {
                 try
                 {
-                    FileStream stream = new FileStream(this.addressFileToOpen, FileMode.Create);
                     saveFiles saveFile = new saveFiles(this, false);
+                    FileStream stream = new FileStream(this.addressFileToOpen, FileMode.Create);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter =
                         new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     formatter.Serialize(stream, saveFile);

@@ -53,6 +53,9 @@ namespace OJalnetra.Tests
                 startPoint = new List<double> { 0, 0, 0 }, model = 5, altitud = 10, altitud2 = 10, Angle = 5f, Angle2 = 5f,
                 azimuth = -90, Height = 50, widtchToe = 10f, Width = 10f, Width2 = 10f, benchWidth = 20f
             }, false);
+            // The terrain's worker ends on the window's thread and sets the bench bottom that a save records.
+            for (var until = System.DateTime.Now.AddSeconds(30); main.getBenchBottom() == null && System.DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
             return main;
         }
 

@@ -46,6 +46,9 @@ namespace OJalnetra.Tests
                     startPoint = new List<double> { 0, 0, 0 }, model = 5, altitud = 10, altitud2 = 10, Angle = 5f, Angle2 = 5f,
                     azimuth = -90, Height = 50, widtchToe = 10f, Width = 10f, Width2 = 10f, benchWidth = 20f
                 }, false);
+                // The terrain's worker ends on the window's thread and sets the bench bottom that a save records.
+                for (var until = System.DateTime.Now.AddSeconds(30); designer.getBenchBottom() == null && System.DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
                 var config = DatabaseExtraction.getDefaultBoreholesConfig(designer);
                 for (int i = 0; i < 2; i++)
                     designer.getTerrain().BoreholesList.Add(new Borehole(new Vector3(4 * i, 0, 0), Borehole.typeOfBorehole.Production, config, 12f, 0));

@@ -132,9 +132,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Copies the current design out of Main. When isSavingCopy is true, each hole gets a fresh
         /// identifier from getGlobalId and the Jalberen id is blanked, so the copy does not share
-        /// identity with the source project. Any exception is swallowed, so the object may come
-        /// back only partly filled: fields assigned before the failure hold live data, later ones
-        /// keep their defaults.
+        /// identity with the source project. Any exception is passed on to the caller, so a partly
+        /// filled object is never returned.
         /// </summary>
         public saveFiles(Main Main, bool isSavingCopy = false)
         {
@@ -143,7 +142,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 #region ElectronicInitiation
                 // These two lines create empty electronic state on Main itself, so saving has the
                 // side effect of initializing it. Without them the Select calls below would throw
-                // on null and the empty catch would silently drop the rest of the snapshot.
+                // on null and the whole snapshot would fail.
                 if(Main.ElectronicTool==null)Main.ElectronicTool=new ElectronicTool();
                 if (Main.ListAuxELectronicDragConnect == null) Main.ListAuxELectronicDragConnect = new List<auxELectronicDragConnect>();
                 // Connections are stored by hole Number, not by object reference, so on load the
@@ -550,6 +549,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

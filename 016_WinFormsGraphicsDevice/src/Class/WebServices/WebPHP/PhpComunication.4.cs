@@ -316,8 +316,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 try
                 {
                     //get the autosave
-                    FileStream autosaveStreal = new FileStream(TempFolder + @"\" + "autosave.opit", FileMode.Create);
                     saveFiles autosaveFile = new saveFiles(Main, false);
+                    FileStream autosaveStreal = new FileStream(TempFolder + @"\" + "autosave.opit", FileMode.Create);
 
                     //convert this stream to 
                     BinaryFormatter formatter = new BinaryFormatter();
