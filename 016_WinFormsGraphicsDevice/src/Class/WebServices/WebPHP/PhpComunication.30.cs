@@ -407,6 +407,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 var zi = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
                 for(int i = 0; i < zi.Count; i++)
                 {
@@ -426,8 +427,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                     if (Main.backupsForCutAndExpand != null)
                     {
-                        // The electronic path is deserialized once for each zone, and when there
-                        // are no zones it is never loaded.
+                        // The electronic path is deserialized again once for each zone.
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(p=>p.sphere.Position).ToList(), Main, points, 
