@@ -69,7 +69,7 @@ namespace WinFormsGraphicsDevice.Controles
                     // directly, so row i maps to Deck[i-1].
                     if (dataGridViewTiming[0, i].Value.ToString().Substring(0, 4) == "Deck")
                     {
-                        if (this.BoreholeSelected.Deck.Count >= i)
+                        if (this.BoreholeSelected.Deck.Count >= i && dataGridViewTiming[1, i].Value != null)
                         {
                             this.BoreholeSelected.Deck[i - 1].Detonator = Main.AllDetonators.First(x => x.Name == dataGridViewTiming[1, i].Value.ToString()).getCopy();
                             if (this.BoreholeSelected.Deck[i - 1].Detonator.TypeDetonator == Detonator.typeOfDetonator.Electronic)
@@ -247,7 +247,7 @@ namespace WinFormsGraphicsDevice.Controles
                             //away from holes
                             borehole.ExtraDetonators.Add(this.extraDetonators[i].getCopy());
 
-                            if (borehole.DecksAux.Count > 0)
+                            if (borehole.DecksAux.Count > 0 && BoreholeSelected.DecksAux.Count > 0)
                             { //to create a false position for borehole in file when all zones are verified
                                 // Converts the pixel offset on the selected hole into a fraction
                                 // of its charge zone, which runs from the stemming down to the
@@ -359,7 +359,7 @@ namespace WinFormsGraphicsDevice.Controles
                     for (int i = 0; i < borehole.Deck.Count; i++)
                     {
                         // Decks beyond the count of DecksAux are left unchanged.
-                        if (i < borehole.DecksAux.Count)
+                        if (i < borehole.DecksAux.Count && i < decksAuxiliar.Count)
                         {
                             //deck
                             borehole.Deck[i].Detonator = decksAuxiliar[i].getCopy();
@@ -443,6 +443,9 @@ namespace WinFormsGraphicsDevice.Controles
             }
             catch (Exception)
             {
+                panelTiming.Refresh();
+                Main.FindDetonatingTimes.TryFindTimes();
+                ToastNotification.Show(this, "Changes could not be applied...", null, 3000, eToastGlowColor.None);
                 
             }
         }
