@@ -610,7 +610,7 @@ namespace WinFormsGraphicsDevice.Controles
                     addTime(auxFrom[i], 0, dictIdBorehole, det, listAuxDrag);
                 }
                 Main.updateDecksAndExtraDetonators(true);
-                deleteTimeNoConnected();
+                this.Invoke(new MethodInvoker(deleteTimeNoConnected));
             }
             catch (Exception)
             {  }
