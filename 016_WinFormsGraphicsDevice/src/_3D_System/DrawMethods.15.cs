@@ -259,17 +259,22 @@ namespace WinFormsGraphicsDevice._3D_System
 
                     xnaControl.getSpriteBatch().End();
 
-                    // The colour lines pair vector3s[i] with vectorsToe[i] by index. This lines up
-                    // only when every marker uses its toe; if some do not, vectorsToe is shorter
-                    // and the indexing throws into the catch.
+                    // The colour lines pair each collar in vector3s with the next entry of
+                    // vectorsToe, skipping markers that do not use their toe.
                     if (drawLine)
                     {
+                        int toeIndex = 0;
                         for (int i = 0; i < vector3s.Count; i++)
                         {
+                            if (!xnaControl.getMain().getTerrain().Pattern.BoreholeMarkers[i].useToe)
+                            {
+                                continue;
+                            }
                             Color color = generalFunctions.getColor(i);
                             // Each collar-to-toe line takes its palette colour by index with alpha
                             // 200, so it is slightly translucent.
-                            DrawLines(new Vector2(vector3s[i].X, vector3s[i].Y), new Vector2(vectorsToe[i].X, vectorsToe[i].Y), Color.FromNonPremultiplied((int)color.R, (int)color.G, (int)color.B, 200), 1, xnaControl);
+                            DrawLines(new Vector2(vector3s[i].X, vector3s[i].Y), new Vector2(vectorsToe[toeIndex].X, vectorsToe[toeIndex].Y), Color.FromNonPremultiplied((int)color.R, (int)color.G, (int)color.B, 200), 1, xnaControl);
+                            toeIndex++;
                         }
                     }
                 }
