@@ -402,6 +402,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 List<GeometricalZoneStructure> loadedGeometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                this.Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                 for (int i = 0; i < loadedGeometricalZones.Count; i++)
                 {
                     List<DrawPoint> pointsTMP = new List<DrawPoint>();

@@ -472,6 +472,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 
                 System.Collections.Generic.List<GeometricalZoneStructure> gz = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.editPathToSave>>(MainPHP.electronicPath);
 
                 for (int i = 0; i < gz.Count; i++)
                 {
@@ -494,8 +495,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
 
 
-                    // The electronic path is assigned again for every zone, and it is not loaded
-                    // at all when the design has no zones.
+                    // The electronic path is assigned again for every zone.
                     if (Main.backupsForCutAndExpand != null)
                     {
                         Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.editPathToSave>>(MainPHP.electronicPath);

@@ -439,6 +439,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 List<GeometricalZoneStructure> gss = Newtonsoft.Json.JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
                 for (int i = 0; i < gss.Count; i++)
                 {
@@ -459,8 +460,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (Main.backupsForCutAndExpand != null)
                     {
-                        // The electronic path is reassigned on every zone pass, so it is only set
-                        // when at least one zone exists.
+                        // The electronic path is reassigned on every zone pass.
                         Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
                     Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(myListPoints.Select(q => q.sphere.Position).ToList(), Main, myListPoints, gss[i].label, new Microsoft.Xna.Framework.Color((int)gss[i].color.X, (int)gss[i].color.Y, (int)gss[i].color.Z)));

@@ -436,6 +436,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(point1Draw, point2Draw, Main, useArrow));
                 }
                 var zoneInfo = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                 for (int i = 0; i < zoneInfo.Count; i++)
                 {
                     List<DrawPoint> points = new List<DrawPoint>();
@@ -453,8 +454,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                     if (Main.backupsForCutAndExpand != null)
                     {
-                        // The electronic path is read again for every zone. When zoneInfo is
-                        // empty, it is never set here.
+                        // The electronic path is read again for every zone.
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(xx => xx.sphere.Position).ToList(), Main, points, zoneInfo[i].label, new Color((int)zoneInfo[i].color.X, (int)zoneInfo[i].color.Y, (int)zoneInfo[i].color.Z)));

@@ -501,6 +501,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 
                 var zons = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                 for (int i = 0; i < zons.Count; i++)
                 {
                     var gep_points = new List<DrawPoint>();

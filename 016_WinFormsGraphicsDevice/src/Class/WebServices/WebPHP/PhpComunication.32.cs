@@ -484,6 +484,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 //#################################### GEOMETRICAL POLYGONS
 
                 List<GeometricalZoneStructure> polygons = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                 for (int i = 0; i < polygons.Count; i++)
                 {
                     List<DrawPoint> trialPoints = new List<DrawPoint>();
@@ -504,8 +505,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (Main.backupsForCutAndExpand != null)
                     {
-                        // The electronic path is deserialised again on every polygon and is set
-                        // only when at least one polygon exists.
+                        // The electronic path is deserialised again on every polygon.
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
 

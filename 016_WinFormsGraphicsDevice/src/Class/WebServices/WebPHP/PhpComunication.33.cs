@@ -392,6 +392,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(one, two, Main, use));
                 }
                 var _geometricalZoneInfo = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                 for (int w = 0; w < _geometricalZoneInfo.Count; w++)
                 {
                     var points = new List<WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.DrawPoint>();

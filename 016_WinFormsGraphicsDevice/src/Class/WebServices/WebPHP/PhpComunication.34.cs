@@ -491,6 +491,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
 
                     List<GeometricalZoneStructure> GeometricZoneList = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                    this.Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     for (int i = 0; i < GeometricZoneList.Count; i++)
                     {
                         List<DrawPoint> dpListAux = new List<DrawPoint>();
@@ -511,8 +512,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
 
                         // This is always true here, since the backup was created above.
-                        // connectionPath is set again on every zone iteration, and it is not set
-                        // at all when there are no zones.
+                        // connectionPath is set again on every zone iteration.
                         if (this.Main.backupsForCutAndExpand != null)
                         {
                             this.Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);

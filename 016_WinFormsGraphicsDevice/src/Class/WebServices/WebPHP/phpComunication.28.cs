@@ -465,6 +465,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 var mySaveZone = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
                 for (int index = 0; index < mySaveZone.Count; index++)
                 {
@@ -482,8 +483,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
                     }
-                    // The connection path is deserialised again on every zone, and is left unset
-                    // when there are no zones.
+                    // The connection path is deserialised again on every zone.
                     if(Main.backupsForCutAndExpand!=null)
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
