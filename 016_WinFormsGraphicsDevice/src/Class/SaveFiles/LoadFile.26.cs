@@ -153,7 +153,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // Only explosives referenced by a saved charge rule, or by a borehole with a
                 // positive inputed charge, are added to the library.
-                cp_allExplo = cp_allExplo.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                cp_allExplo = cp_allExplo.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == Change_Hands2[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(cp_allExplo);
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {

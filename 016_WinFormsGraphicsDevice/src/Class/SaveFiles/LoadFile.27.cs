@@ -157,7 +157,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 
                 //Filter the explosives that really are usefull
-                expFiltered = expFiltered.Where(x => (file.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || file.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0))).ToList();
+                expFiltered = expFiltered.Where((x, i) => (file.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == originalExplosiveReplaced[i].originalName) || file.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0))).ToList();
                 //Add to all explosives
                 Main.AllExplosives.AddRange(expFiltered);
 

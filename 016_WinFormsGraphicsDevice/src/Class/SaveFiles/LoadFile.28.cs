@@ -197,7 +197,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
                 //we only explives that are in the charge rules and are used
-                explosives = explosives.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                explosives = explosives.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosives[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 // Explosives that no charge rule uses, and that no borehole uses with a positive
                 // inputed charge, are dropped before being added.
                 Main.AllExplosives.AddRange(explosives);

@@ -189,8 +189,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                // Only explosives used by a charge rule, or by a borehole with a positive inputed
                // charge, are kept.
-               expsToBeChecked = expsToBeChecked.Where(x =>
-                file.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName)||
+               expsToBeChecked = expsToBeChecked.Where((x, i) =>
+                file.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosivesNames[i].originalName)||
                 file.Boreholes.Any(p=>p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
 
                 this.Main.AllExplosives.AddRange(expsToBeChecked);

@@ -180,7 +180,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
                 /// removes all the unnecessary explosive
-                aux2 = aux2.Where(x => aux.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || aux.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                aux2 = aux2.Where((x, i) => aux.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == originalExplosiveName[i].originalName) || aux.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 /// Loads the explosives
                 Main.AllExplosives.AddRange(aux2);
                 /// changes the explosive name of the charge rules if it was replaced

@@ -138,9 +138,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // Of the new or renamed explosives, only those named by a charge rule, or by a
                 // borehole with a positive inputed charge, reach the catalogue. The filter runs
-                // after renaming, so it compares the new names against the names still held in the
-                // file.
-                listCopy = listCopy.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) 
+                // after renaming; charge rules still hold the file's names, so they are also
+                // matched by the original name.
+                listCopy = listCopy.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == ExplosiveRepaced[i].originalName) 
                 || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge>0)).ToList();
                 Main.AllExplosives.AddRange(listCopy);
 

@@ -175,9 +175,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
 
-                // Only explosives whose current name is referenced by a file charge rule, or by a
-                // hole with InputedCharge > 0, are kept for import.
-                allExplosiveToImport = allExplosiveToImport.Where(x => fileToOpen.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) ||
+                // Only explosives whose current or original name is referenced by a file charge
+                // rule, or whose current name by a hole with InputedCharge > 0, are kept for import.
+                allExplosiveToImport = allExplosiveToImport.Where((x, i) => fileToOpen.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == explosivesReplaced[i].originalName) ||
                                                               fileToOpen.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
 
                 //Adiciona na máquina apenas os que estão sendo usados

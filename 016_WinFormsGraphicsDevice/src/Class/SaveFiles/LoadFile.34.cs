@@ -137,7 +137,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
                 //Add only the explosives used by the charge rules or by the holes' inputed charge
-                myExplosives = myExplosives.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                myExplosives = myExplosives.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == ReplacedExpNames[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(myExplosives);
                 //Show Charge Rules
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)

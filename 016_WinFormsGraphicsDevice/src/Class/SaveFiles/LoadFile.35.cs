@@ -136,7 +136,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				// inputed charge, refers to are added, so unused file explosives do not enter the
 				// library.
 				newExplosives = (from x in newExplosives
-					where file.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName) || file.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)
+					where file.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName || replacedExplosives.Any((replacedName r) => r.replaced == x.ExplosiveName && r.originalName == p.Explosive.ExplosiveName)) || file.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)
 					select x).ToList();
                 Main.AllExplosives.AddRange(newExplosives);
 				for (int k = 0; k < file.ChargeRules.Count; k++)

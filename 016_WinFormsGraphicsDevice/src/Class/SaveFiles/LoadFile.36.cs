@@ -156,9 +156,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                     // Only new explosives that a charge rule uses, or that a borehole with a
                     // positive inputed charge uses, are kept. This matches on names after
-                    // renaming. A renamed explosive whose references still carry the old name will
-                    // not match here.
-                    newExplosives = newExplosives.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                    // renaming; charge rules still carry the old name, so they are also matched by
+                    // the original name.
+                    newExplosives = newExplosives.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosives[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                     
                     Main.AllExplosives.AddRange(newExplosives);
                     //------charge rule-------

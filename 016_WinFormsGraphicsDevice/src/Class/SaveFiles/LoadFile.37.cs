@@ -134,9 +134,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // Of the new explosives, only those used by a charge rule or by a hole with a
                 // positive inputted charge are kept. The filter compares against the names in the
-                // file, so an explosive that was renamed above matches only if its old name also
-                // equals its new one.
-                newExplosives = newExplosives.Where(x => SaveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) ||
+                // file, so a charge rule is also matched by the old name of an explosive
+                // renamed above.
+                newExplosives = newExplosives.Where((x, i) => SaveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == explosiveReplace[i].originalName) ||
                     SaveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
 
                 Main.AllExplosives.AddRange(newExplosives);

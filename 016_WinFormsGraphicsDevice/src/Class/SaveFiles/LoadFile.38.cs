@@ -155,7 +155,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // Only explosives used by a charge rule, or by a hole with a positive inputed
                 // charge, are kept. Unused explosives from the file are never added.
-                explosivesOld = explosivesOld.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                explosivesOld = explosivesOld.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosives[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(explosivesOld);
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {

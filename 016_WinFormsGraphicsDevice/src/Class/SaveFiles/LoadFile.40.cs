@@ -199,9 +199,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                     // Only new explosives that are used are kept: those referenced by a charge
                     // rule, or by a hole with a positive inputed charge. The filter looks up the
-                    // already renamed names, so a renamed explosive appears to match only if a
-                    // rule or hole was already using the new name.
-                    listExplosives = listExplosives.Where(x => SaveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || SaveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                    // already renamed names; charge rules, which still use the file's names, are
+                    // also matched by the original name.
+                    listExplosives = listExplosives.Where((x, i) => SaveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosives[i].originalName) || SaveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                     Main.AllExplosives.AddRange(listExplosives);
 
                     #endregion

@@ -165,8 +165,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Only explosives named by a charge rule, or by a hole with a positive inputed
                 // charge, are kept. The others were renamed but are never added to Main. The test
                 // compares the renamed name with the names in the rules and holes, which are still
-                // unchanged at this point.
-                foundList = foundList.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                // unchanged at this point, so rules are also matched by the original name.
+                foundList = foundList.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == ListReplacedExplosiveNames[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(foundList);
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {

@@ -139,7 +139,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // A new explosive is kept only if a file charge rule uses it, or a file borehole
                 // uses it with a positive inputed charge.
-                Allexp = Allexp.Where(x => (saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0))).ToList();
+                Allexp = Allexp.Where((x, i) => (saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == auxscalechar[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0))).ToList();
                 Main.AllExplosives.AddRange(Allexp);
 
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)

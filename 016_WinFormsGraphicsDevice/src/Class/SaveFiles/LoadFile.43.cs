@@ -163,8 +163,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Only explosives that some charge rule uses, or that a hole with InputedCharge >
                 // 0 uses, are added to the library. This keeps unused file explosives out of the
                 // user's library. The filter compares against names that have already been
-                // renamed.
-                IEnumerable<Class.Elements_Class.Explosives> newExplosives2 = newExplosives.Where(x => { return saveFile.ChargeRules.Any(p => { return p.Explosive.ExplosiveName == x.ExplosiveName; }) || saveFile.Boreholes.Any(p => { return p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0; }); });
+                // renamed; charge rules, still holding the file's names, also match the old name.
+                IEnumerable<Class.Elements_Class.Explosives> newExplosives2 = newExplosives.Where((x, i) => { return saveFile.ChargeRules.Any(p => { return p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == repExplosivesName[i].originalName; }) || saveFile.Boreholes.Any(p => { return p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0; }); });
                 newExplosives = newExplosives2.ToList();
                 Main.AllExplosives.AddRange(newExplosives);
 

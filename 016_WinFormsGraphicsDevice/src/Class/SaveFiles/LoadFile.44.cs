@@ -217,7 +217,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Only explosives actually used are kept: either a charge rule references them, or
                 // some hole has a positive inputed charge with them. The others are dropped even
                 // though a rename mapping was already recorded for them.
-                list = list.Where((Explosives x) => saveFile.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)).ToList();
+                list = list.Where((Explosives x, int i) => saveFile.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedNamesExp[i].originalName) || saveFile.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)).ToList();
                 this.Main.AllExplosives.AddRange(list);
 
                 #endregion

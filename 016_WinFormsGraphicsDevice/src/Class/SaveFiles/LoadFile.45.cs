@@ -155,7 +155,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // A new explosive is kept only if a charge rule uses its name, or a hole with a
                 // positive inputed charge uses it. Unused explosives from the file never reach the
                 // library.
-                explosives = explosives.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                explosives = explosives.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == explosivesReplaced[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
 
                 Main.AllExplosives.AddRange(explosives);
 

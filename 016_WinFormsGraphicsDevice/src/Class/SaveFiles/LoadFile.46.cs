@@ -171,10 +171,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 }
                 // An explosive is kept only if a charge rule uses it, or a hole with a positive
-                // entered charge uses it. Both checks compare against the renamed name, so an
-                // explosive that was renamed here drops out unless the same instance was changed
-                // in the rules or holes.
-                l = l.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) ||
+                // entered charge uses it. Both checks compare against the renamed name; the rule
+                // check also accepts the original name, which the rules still hold at this point.
+                l = l.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == expls[i].originalName) ||
                                  saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge>0)).ToList();
                 Main.AllExplosives.AddRange(l);
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)

@@ -174,7 +174,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // Only explosives that a charge rule references, or that a hole uses with a
                 // positive inputed charge, are kept.
-                expLoading = expLoading.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || 
+                expLoading = expLoading.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == listReplacedExplosiveProcess[i].originalName) || 
                 saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(expLoading);
                 #endregion

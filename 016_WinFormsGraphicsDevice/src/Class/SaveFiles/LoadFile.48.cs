@@ -190,7 +190,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // An explosive is kept only if a charge rule uses its name, or a hole with
                 // InputedCharge above zero does. Any other new explosive is dropped.
-                backupExp = backupExp.Where(x => me.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) ||
+                backupExp = backupExp.Where((x, i) => me.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replaceListExplosives[i].originalName) ||
                 me.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(backupExp);
 

@@ -166,9 +166,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Candidates are kept only if a saved charge rule uses them, or a saved borehole
                 // uses them with InputedCharge > 0. This stops unused explosives in the file from
                 // growing the library. The filter compares the already-renamed names. Charge-rule
-                // explosive names are remapped only in the next loop, so a renamed explosive used
-                // only by a charge rule fails this test.
-                OnlyUsedExplosives = OnlyUsedExplosives.Where(x => saveFile.ChargeRules.Any(p => (p.Explosive.ExplosiveName == x.ExplosiveName)) || saveFile.Boreholes.Any(p => (p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName) && (p.InputedCharge > 0))).ToList();
+                // explosive names are remapped only in the next loop, so charge rules are also
+                // matched by the explosive's original name.
+                OnlyUsedExplosives = OnlyUsedExplosives.Where((x, i) => saveFile.ChargeRules.Any(p => (p.Explosive.ExplosiveName == x.ExplosiveName) || (p.Explosive.ExplosiveName == ReplacedExplosivesName[i].originalName)) || saveFile.Boreholes.Any(p => (p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName) && (p.InputedCharge > 0))).ToList();
                 Main.AllExplosives.AddRange(OnlyUsedExplosives);
 
                 //verificar as charge rule que tem explosivos repetidos renomer eles no detonador da carga rule

@@ -152,7 +152,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         // Only new explosives that are actually referenced are added to the library. A reference
         // means a charge rule names it, or a hole names it as its inputed explosive with
         // InputedCharge greater than 0. Unused explosives from the file are dropped.
-        List<Explosives> usedExplosives = newExplosives.Where<Explosives>((Func<Explosives, bool>) (x => saveFile.ChargeRules.Any<ChargeRule>((Func<ChargeRule, bool>) (p => p.Explosive.ExplosiveName == x.ExplosiveName)) || saveFile.Boreholes.Any<boreholesFile>((Func<boreholesFile, bool>) (p =>
+        List<Explosives> usedExplosives = newExplosives.Where<Explosives>((Func<Explosives, int, bool>) ((x, i) => saveFile.ChargeRules.Any<ChargeRule>((Func<ChargeRule, bool>) (p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosiveNames[i].originalName)) || saveFile.Boreholes.Any<boreholesFile>((Func<boreholesFile, bool>) (p =>
         {
           if (!(p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName))
             return false;

@@ -172,11 +172,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					}
 				}
 				// An explosive is kept only if a charge rule uses it or a hole carries a positive
-				// inputed charge of it. The filter compares against the renamed name, so an
-				// explosive whose name changed above is dropped here even though it is still
-				// referenced.
+				// inputed charge of it. The filter compares against the renamed name; charge rules,
+				// which still hold the old name, are also matched through the rename list.
 				newExplosives = (from x in newExplosives
-						 where saveFile.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)
+						 where saveFile.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName || explosiveNames.Any((LoadFile.replacedName r) => r.replaced == x.ExplosiveName && r.originalName == p.Explosive.ExplosiveName)) || saveFile.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)
 						 select x).ToList<Explosives>();
 				this.Main.AllExplosives.AddRange(newExplosives);
 				// Charge rules fill 40-60 on the progress bar.

@@ -158,7 +158,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // Only explosives that a charge rule uses, or that a hole uses with a positive
                 // inputed charge, are added. Unused ones from the file are dropped.
-                loadExplosives = loadExplosives.Where(x => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                loadExplosives = loadExplosives.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosives[i].originalName) || saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(loadExplosives);
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
