@@ -279,13 +279,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 minZoneX = new Vector3(), minZoneY = new Vector3(), maxZoneX = new Vector3(), maxZoneY = new Vector3();
                 if (indexOfSelectedZone != 0)
                 {
-                    // The extremes are taken in world coordinates and rotated afterwards. The box
-                    // is therefore spanned by the rotated extreme vertices, not by a true rotated
-                    // bounding box.
-                    minZoneX = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    // Each extreme is chosen by its coordinate in the rotated base, and the chosen
+                    // vertex is then converted to that base.
+                    minZoneX = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[indexOfSelectedZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>() { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3>() { baseX, baseY, baseZ });
@@ -303,8 +302,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 }
 
-                // The width must not be zero, because it divides the page width when the scale
-                // factor is set.
+                // A zero width makes the scale factor infinite, because it divides the page width;
+                // the loop below then falls back to the height.
                 double lenghtX = points.Max(x => x.X) - points.Min(x => x.X);
                 double lenghtY = points.Max(x => x.Y) - points.Min(x => x.Y);
 
@@ -324,10 +323,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // When the scaled height would overflow the frame, the fill ratio drops in 1%
                 // steps from 0.94 until it fits. The first pass at 0.94 already replaces the
                 // initial 0.95.
-                while (lenghtY * factor > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (lenghtY * factor > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && shrinkFactor > 0)
                 {
                     factor = (page.Width * 0.90 * shrinkFactor) / lenghtX; //factor in meters
                     shrinkFactor -= 0.01;
+                }
+                if (shrinkFactor <= 0)
+                {
+                    factor = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / lenghtY;
                 }
 
                 #region prints contour lines (isolines)

@@ -250,12 +250,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // the new basis.
                 if (comboBoxExZonesToBePrinted != 0)
                 {
-                    // The extremes are picked in world axes and only then transformed. In a
-                    // rotated basis they may not be the true min/max of the zone in page axes.
-                    minZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    // The extremes are picked by their rotated coordinates and only then transformed,
+                    // so they are the true min/max of the zone in page axes.
+                    minZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>() { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3>() { baseX, baseY, baseZ });
@@ -295,14 +295,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The width fill is shrunk by 1% per step until the height also fits between the
                 // frame bottom, a 0.05·page.Height margin and actualLine. For example, a 200 m
                 // wide area on a 595-point page starts at about 2.54 points/m. If factorMaid
-                // reaches 0 or below, the ratio stops shrinking.
-                while (sizeYTerrain * aspect_ratio > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                // reaches 0 or below, the ratio is taken from the available height alone.
+                while (sizeYTerrain * aspect_ratio > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && factorMaid > 0)
                 {
                     double factorX2 = page.Width * 0.9 * factorMaid;
 
                     factorMaid -= 0.01;
 
                     aspect_ratio = factorX2 / sizeXTerrain;
+                }
+                if (factorMaid <= 0)
+                {
+                    aspect_ratio = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / sizeYTerrain;
                 }
 
                 //Draw ContourLines:

@@ -241,13 +241,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				Vector3 maxZoneY = default(Vector3);
 				if (comboBoxExZonesToBePrinted != 0)
 				{
-					// These are the extreme zone vertices in world X and Y, chosen before
-					// projection. After rotation they may no longer be the extremes in the new
+					// These are the extreme zone vertices in the new base's X and Y, chosen by
+					// their projected coordinates. After rotation they remain the extremes in the new
 					// base.
-					minZoneX = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderBy((Vector3 x) => x.X).First<Vector3>();
-					minZoneY = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderBy((Vector3 x) => x.Y).First<Vector3>();
-					maxZoneX = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderByDescending((Vector3 x) => x.X).First<Vector3>();
-					maxZoneY = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderByDescending((Vector3 x) => x.Y).First<Vector3>();
+					minZoneX = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderBy((Vector3 x) => Mathes.getPointInNewBase(x, new List<Vector3> { unitX, unitY, unitZ }).X).First<Vector3>();
+					minZoneY = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderBy((Vector3 x) => Mathes.getPointInNewBase(x, new List<Vector3> { unitX, unitY, unitZ }).Y).First<Vector3>();
+					maxZoneX = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderByDescending((Vector3 x) => Mathes.getPointInNewBase(x, new List<Vector3> { unitX, unitY, unitZ }).X).First<Vector3>();
+					maxZoneY = this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select((DrawPoint x) => x.sphere.Position).OrderByDescending((Vector3 x) => Mathes.getPointInNewBase(x, new List<Vector3> { unitX, unitY, unitZ }).Y).First<Vector3>();
 					minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>
 					{
 						unitX,
@@ -304,12 +304,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				double widthFactor = 0.94;
 				// If the height does not fit, the width fraction shrinks in steps of 0.01 until
 				// the scaled height fits. The first pass uses 0.94*0.9, which can be larger than
-				// the initial 0.855. The loop relies on rangeX being positive.
-				while (rangeY * drawScale > (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine)
+				// the initial 0.855. If widthFactor reaches zero, the height alone sets the scale.
+				while (rangeY * drawScale > (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine && widthFactor > 0)
 				{
 					double availableWidth = ((double)page.Width * widthFactor) * 0.9;
 					widthFactor -= 0.01;
 					drawScale = availableWidth / rangeX;
+				}
+				if (widthFactor <= 0)
+				{
+					drawScale = ((double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine) / rangeY;
 				}
 				if (this.PrintOptions.contourLines)
 				{

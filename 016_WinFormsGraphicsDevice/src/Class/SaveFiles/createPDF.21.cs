@@ -255,11 +255,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // index is 1-based into GeometricalZone.
                 if (selectedZoneIndex != 0)
                 {
-                    minZoneX = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
+                    minZoneX = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { uX, uY, uZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { uX, uY, uZ }).Y).First();
 
-                    maxZoneX = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { uX, uY, uZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[selectedZoneIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { uX, uY, uZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>() { uX, uY, uZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3>() { uX, uY, uZ });
@@ -267,9 +267,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     maxZoneY = Mathes.getPointInNewBase(maxZoneY, new List<Vector3>() { uX, uY, uZ });
 
                     // Keeps only the points inside the zone's bounding box in the rotated base.
-                    // The box corners come from the zone points that are extreme in the original X
-                    // and Y, converted afterwards, so after a rotation the box can differ from the
-                    // zone's true extent.
+                    // The box corners come from the zone points that are extreme in the rotated X
+                    // and Y, converted afterwards, so the box matches the zone's true extent.
                     normalPointList = normalPointList.Where(x => x.X >= minZoneX.X & x.X <= maxZoneX.X & x.Y >= minZoneY.Y & x.Y <= maxZoneY.Y).ToList();
 
                     // With fewer than three points left, the four zone extremes are added so that
@@ -313,7 +312,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // 0.93, ...) and rescales from the width. Only factor changes inside the loop. For
                 // example, with amplitudeX = 100 and a 600-point wide page, the first pass gives
                 // 600*0.9*0.94/100 = 5.076 points per unit.
-                while (amplitudeY * factor > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (amplitudeY * factor > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && pixelAdjustFormat > 0)
                 {
                     double sheetWidth2 = page.Width * 0.9 * pixelAdjustFormat;
                     double sheetHeight2 = page.Height;
@@ -323,6 +322,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     pixelAdjustFormat -= 0.01;
                     factor = sheetWidth2 / amplitudeX;
 
+                }
+                if (pixelAdjustFormat <= 0)
+                {
+                    factor = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / amplitudeY;
                 }
 
                 if (PrintOptions.contourLines)

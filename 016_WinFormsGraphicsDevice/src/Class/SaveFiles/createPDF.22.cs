@@ -302,11 +302,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The scale starts from the horizontal fit to 85.5% of page width, then shrinks by
                 // 1% steps until the height also fits, less a 5% top margin. The last extra 1%
                 // leaves a slight gap. If diagonalX is 0 (all points share one X), the division
-                // gives infinity and the loop never ends.
+                // gives infinity and the scale is then taken from the height alone.
                 double scaleFactor = lengthX / diagonalX;
-                while (diagonalY * scaleFactor > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (diagonalY * scaleFactor > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && !double.IsInfinity(scaleFactor))
                 {
                     scaleFactor = scaleFactor * 0.99;
+                }
+                if (double.IsInfinity(scaleFactor))
+                {
+                    scaleFactor = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / diagonalY;
                 }
                 scaleFactor = scaleFactor * 0.99;
 

@@ -394,9 +394,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // Shrinking by 1% each step until the height fits keeps the width-driven scale
                 // whenever possible. The extra 0.99 afterward leaves a margin.
-                while (deltaY * scale > page.Height * 0.96 - (this.fontCalibri8Regular.GetHeight() * 2) - (page.Height * 0.05) - actualLine)
+                while (deltaY * scale > page.Height * 0.96 - (this.fontCalibri8Regular.GetHeight() * 2) - (page.Height * 0.05) - actualLine && !double.IsInfinity(scale))
                 {
                     scale = scale * 0.99;
+                }
+                if (double.IsInfinity(scale))
+                {
+                    scale = (page.Height * 0.96 - (this.fontCalibri8Regular.GetHeight() * 2) - (page.Height * 0.05) - actualLine) / deltaY;
                 }
                 scale = scale * 0.99;
 

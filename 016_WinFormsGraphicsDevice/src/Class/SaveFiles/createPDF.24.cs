@@ -296,13 +296,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Index 0 means the whole pattern. Any other value n selects zone n-1.
                     if (filterZone != 0)
                     {
-                        // The extremes are picked along world X and Y and only then moved into the
-                        // plan base. When the plan is rotated, the box uses those four transformed
+                        // The extremes are picked along the plan base's X and Y and then moved into
+                        // that base. When the plan is rotated, the box uses those four transformed
                         // points.
-                        minZoneX = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                        minZoneY = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                        maxZoneX = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                        maxZoneY = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                        minZoneX = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                        minZoneY = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
+                        maxZoneX = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                        maxZoneY = Main.getTerrain().GeometricalZone[filterZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
 
                         minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3> { baseX, baseY, baseZ });
                         minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3> { baseX, baseY, baseZ });
@@ -346,11 +346,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // If the height does not fit below the arrow area, the usable share of the
                     // width is cut one percent at a time until it does. X and Y keep one shared
                     // scale.
-                    while (maxPointY * size1 > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                    while (maxPointY * size1 > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && size2 > 0)
                     {
                         double auxSizeX = page.Width * 0.9 * size2;
                         size2 -= 0.01;
                         size1 = auxSizeX / maxPointX;
+                    }
+                    if (size2 <= 0)
+                    {
+                        size1 = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / maxPointY;
                     }
 
                     if (PrintOptions.contourLines)

@@ -263,13 +263,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 maxZoneY = new Vector3();
                 if (exzone != 0)
                 {
-                    // The extreme vertices are picked in world coordinates and only then
-                    // projected, so with a rotated base they need not be the extremes in page
+                    // The extreme vertices are picked by their page coordinates and only then
+                    // projected, so with a rotated base they are still the extremes in page
                     // coordinates.
-                    minZoneX = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    minZoneX = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[exzone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3> { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3> { baseX, baseY, baseZ });
                     maxZoneX = Mathes.getPointInNewBase(maxZoneX, new List<Vector3> { baseX, baseY, baseZ });
@@ -310,12 +310,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // If the height would overflow the frame, the width share is reduced in 1 % steps
                 // until the scaled height fits. The first pass uses 0.94, so the factor only drops
                 // below the initial 0.95 from there; a zero diffy never enters the loop.
-                while (diffy * multiplier > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (diffy * multiplier > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && zoom > 0)
                 {
                     var ddd = (double)page.Width * 0.9 * zoom;
 
                     zoom -= 0.01;
                     multiplier = ddd / diffx;
+                }
+                if (zoom <= 0)
+                {
+                    multiplier = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / diffy;
                 }
 
                 //draw contour lines  

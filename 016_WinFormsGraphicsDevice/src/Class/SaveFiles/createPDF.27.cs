@@ -358,9 +358,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // zero (every point shares the same X), the scale becomes infinite.
                 double scale = hDistanceToscale / factorLDistance;
 
-                while (factorHDistance * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (factorHDistance * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && !double.IsInfinity(scale))
                 {
                     scale *= 0.99;
+                }
+                if (double.IsInfinity(scale))
+                {
+                    scale = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / factorHDistance;
                 }
                 scale *= 0.99;
 

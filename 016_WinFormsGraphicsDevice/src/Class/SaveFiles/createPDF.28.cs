@@ -370,9 +370,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // a margin. Example: a width of 842 and maxX 100 start at about 7.2 points per
                 // model unit.
                 double zoomAll = maxWidthPoint / maxX;
-                while ((double)maxY * zoomAll > (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine)
+                while ((double)maxY * zoomAll > (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine && !double.IsInfinity(zoomAll))
                 {
                     zoomAll *= 0.99;
+                }
+                if (double.IsInfinity(zoomAll))
+                {
+                    zoomAll = ((double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine) / maxY;
                 }
                 zoomAll *= 0.99;
                 // These bounds make up the plot box. Items mapped outside it are skipped so that

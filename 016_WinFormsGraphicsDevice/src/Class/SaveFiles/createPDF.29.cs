@@ -421,9 +421,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // further 1% margin. If deltaX is zero the scale becomes infinite, and if deltaY
                 // is zero the loop never runs.
                 double scale = (xlenPx) / (deltaX);
-                while (((deltaY) * scale) > ((page.Height * 0.96) - fontCalibri8Regular.GetHeight() * 2) - (page.Height * 0.05) - actualLine)
+                while (((deltaY) * scale) > ((page.Height * 0.96) - fontCalibri8Regular.GetHeight() * 2) - (page.Height * 0.05) - actualLine && !double.IsInfinity(scale))
                 {
                     scale *= 0.99;
+                }
+                if (double.IsInfinity(scale))
+                {
+                    scale = (((page.Height * 0.96) - fontCalibri8Regular.GetHeight() * 2) - (page.Height * 0.05) - actualLine) / (deltaY);
                 }
                 scale *= 0.99;
                 // This is the plot box in page units. Contour, crest and toe segments are drawn

@@ -258,13 +258,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 maxZoneY = new Vector3();
                 if (comboZonesIndex != 0)
                 {
-                    // Each of these is the extreme zone vertex along one axis, taken in world
-                    // coordinates before rotation. After rotation they only approximate the zone's
+                    // Each of these is the extreme zone vertex along one axis, taken in rotated
+                    // coordinates and then rotated. After rotation they span the zone's
                     // box in the new base.
-                    minZoneX = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    minZoneX = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[comboZonesIndex - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3> { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3> { baseX, baseY, baseZ });
@@ -301,11 +301,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 double equivalentWidth = (widthD) / (rangeX);
                 double ratio = 0.94;
                 // If the fitted height overflows the frame, with a 5% page-height margin, the
-                // width fraction is shrunk one percent at a time until it fits. This loop only
-                // ends when rangeX is nonzero; if rangeY is huge compared with rangeX, the ratio
-                // keeps falling below zero. The other assignments inside the loop have no effect
+                // width fraction is shrunk one percent at a time until it fits. If the ratio
+                // reaches zero first, as with a zero rangeX, the scale is taken from the height
+                // alone. The other assignments inside the loop have no effect
                 // on the result.
-                while (rangeY * (equivalentWidth) > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (rangeY * (equivalentWidth) > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && ratio > 0)
                 {
                     double widthDAux = (page.Width * 0.9) * ratio;
                     height = (page.Height);
@@ -314,6 +314,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     drillingPlanY = actualLine;
                     ratio -= 0.01;
                     equivalentWidth = (widthDAux) / (rangeX);
+                }
+                if (ratio <= 0)
+                {
+                    equivalentWidth = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / (rangeY);
                 }
 
                 #endregion

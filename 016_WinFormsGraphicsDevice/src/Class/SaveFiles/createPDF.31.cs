@@ -229,13 +229,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 if (masterCombobox != 0)
                 {
-                    // The extremes are taken in world coordinates and only then moved to the
+                    // The extremes are taken in rotated coordinates and only then moved to the
                     // rotated base. The filter box built from them is therefore the zone's
-                    // world-axis extremes seen in the rotated frame.
-                    minZoneX = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    // extremes in the rotated frame.
+                    minZoneX = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[masterCombobox - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3> { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3> { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3> { baseX, baseY, baseZ });
@@ -270,10 +270,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // While the height overflows the frame minus a 5% page-height margin, the width
                 // factor steps down from 0.94 by 0.01. Example: 595·0.9·0.94/100 ≈ 5.03, then 0.93
                 // → 4.98.
-                while (ysize * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (ysize * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && scalechanger > 0)
                 {
                     scale = (page.Width * 0.9) * scalechanger / xsize;
                     scalechanger -= 0.01;
+                }
+                if (scalechanger <= 0)
+                {
+                    scale = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / ysize;
                 }
 
 

@@ -230,13 +230,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // and the view is cropped to that zone's bounding box in the rotated base.
                 if (indexcomboBoxExZone != 0)
                 {
-                    // The extreme vertices are picked in world coordinates and then transformed.
-                    // After a rotation they may not be the extremes in the new base, so the crop
-                    // box is approximate.
-                    minZoneX = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    // The extreme vertices are picked in rotated coordinates and then transformed.
+                    // After a rotation they are still the extremes in the new base, so the crop
+                    // box is exact.
+                    minZoneX = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    minZoneY = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = this.Main.getTerrain().GeometricalZone[indexcomboBoxExZone - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>() { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3>() { baseX, baseY, baseZ });
                     maxZoneX = Mathes.getPointInNewBase(maxZoneX, new List<Vector3>() { baseX, baseY, baseZ });
@@ -267,13 +267,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 double Q = 0.94;
                 // If the height does not fit, the width share drops by 1% per step until it does.
                 // Example: with a page width of 595, xmax = 100 and a tall ymax, T goes from 5.09
-                // to 5.03, then 4.98, and so on. If ymax is very large, Q can fall below zero and
-                // the loop ends only on a negative T.
-                while (ymax * T > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                // to 5.03, then 4.98, and so on. If ymax is very large, Q can fall to zero and
+                // T is then taken from the available height alone.
+                while (ymax * T > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && Q > 0)
                 {
                     double maxpageHeight2 = page.Width * 0.90 * Q;
                     Q -= 0.01;
                     T = maxpageHeight2 / xmax;
+                }
+                if (Q <= 0)
+                {
+                    T = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / ymax;
                 }
 
                 if (PrintOptions.contourLines)

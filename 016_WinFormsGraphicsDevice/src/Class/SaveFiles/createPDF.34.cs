@@ -227,13 +227,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 if (comboBoxExZonesToBePrinted != 0)
                 {
-                    // These are the zone vertices with the extreme world X and Y. They are
-                    // converted to page axes afterwards, so under a rotated base they only
-                    // approximate the zone's rotated bounding box.
-                    minZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted-1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x=>x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
-                    maxZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    // These are the zone vertices with the extreme page-axis X and Y. They are
+                    // converted to page axes afterwards, so under a rotated base they span
+                    // the zone's rotated bounding box.
+                    minZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted-1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x=>Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>() { baseX, baseY, baseZ });
                     minZoneY = Mathes.getPointInNewBase(minZoneY, new List<Vector3>() { baseX, baseY, baseZ });
@@ -264,15 +264,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 double percentToUse = 0.94f;
                 // If the scaled height overflows the frame (less a 5% top margin), the width share
-                // is cut in steps of 1%, starting from 94%, until it fits. A zero or negative
-                // width would make this loop run forever.
+                // is cut in steps of 1%, starting from 94%, until it fits. If no share above zero
+                // fits, as with a zero width, the scale is taken from the available height alone.
                 if(height * relationPageToBorehole > (page.Height*0.96 - fontCalibri8Regular.GetHeight()*2 - page.Height * 0.05 - actualLine))
                 {
-                    while(height * relationPageToBorehole > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                    while(height * relationPageToBorehole > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && percentToUse > 0)
                     {
                         double widthToPage_ = page.Width * 0.9f * percentToUse;
                         percentToUse -= 0.01f;
                         relationPageToBorehole = widthToPage_ / width;
+                    }
+                    if(percentToUse <= 0)
+                    {
+                        relationPageToBorehole = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / height;
                     }
                 }
 

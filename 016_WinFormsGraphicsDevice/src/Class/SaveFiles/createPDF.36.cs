@@ -354,9 +354,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					double centerY = ((double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0) / 2.0 + this.actualLine / 2.0;
 					double availableWidth = (double)page.Width * 0.9 * 0.95;
 					double scale = availableWidth / extentX;
-					while (extentY * scale > (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine)
+					while (extentY * scale > (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine && !double.IsInfinity(scale))
 					{
 						scale *= 0.99;
+					}
+					if (double.IsInfinity(scale))
+					{
+						scale = ((double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - (double)page.Height * 0.05 - this.actualLine) / extentY;
 					}
 					scale *= 0.99;
 					double minX = centerX - scale * extentX / 2.0 - 3.0;

@@ -383,9 +383,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // all points share one X, the scale starts at infinity.
                 double currentEscale = page.Width * 0.9 * 0.95 / maxDistanceX;
 
-                while (maxDistanceY * currentEscale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (maxDistanceY * currentEscale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && !double.IsInfinity(currentEscale))
                 {
                     currentEscale *= 0.99;
+                }
+                if (double.IsInfinity(currentEscale))
+                {
+                    currentEscale = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / maxDistanceY;
                 }
 
                 currentEscale *= 0.99;

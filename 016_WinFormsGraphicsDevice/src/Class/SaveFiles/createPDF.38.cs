@@ -380,9 +380,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // the frame bottom and actualLine, less a further 5% of page height for the north
                 // arrow; a zero height range leaves the width scale untouched.
                 while (heigthRange * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 -
-                    page.Height * 0.05 - actualLine)
+                    page.Height * 0.05 - actualLine && !double.IsInfinity(scale))
                 {
                     scale *= 0.99;
+                }
+                if (double.IsInfinity(scale))
+                {
+                    scale = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 -
+                        page.Height * 0.05 - actualLine) / heigthRange;
                 }
                 // A last 1% reduction leaves a margin so edge holes do not touch the frame.
                 scale *= 0.99;

@@ -344,12 +344,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The scale first fills 95% of the frame width (90% of the page). It is then
                 // shrunk in 1% steps until the tile height fits under the frame top, leaving room
                 // for 5% of the page height, and reduced once more by 1% as a margin. If xDiff is
-                // 0 (all points share X) the scale is infinite and the loop never ends.
+                // 0 (all points share X) the scale is infinite and is then taken from the height.
                 double totalW = page.Width * 0.9 * 0.95;
                 double scale = totalW / xDiff;
-                while (yDiff * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine)
+                while (yDiff * scale > page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine && !double.IsInfinity(scale))
                 {
                     scale = scale * 0.99;
+                }
+                if (double.IsInfinity(scale))
+                {
+                    scale = (page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - page.Height * 0.05 - actualLine) / yDiff;
                 }
                 scale = scale * 0.99;
 

@@ -308,12 +308,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     // Shrinks until the height fits 90% of the box; each pass shrinks harder
                     // (0.95, then 0.94, and so on).
-                    while (pH * resize > heightLine * 0.9)
+                    while (pH * resize > heightLine * 0.9 && zoomOut > 0)
                     {
                         width2 *= zoomOut;
                         height2 *= zoomOut;
                         zoomOut -= 0.01;
                         resize = width2 / pW;
+                    }
+                    if (zoomOut <= 0)
+                    {
+                        resize = (heightLine * 0.9) / pH;
                     }
 
                     #region Draw Holes

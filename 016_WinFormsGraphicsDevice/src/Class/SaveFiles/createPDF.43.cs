@@ -289,16 +289,20 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Scale starts by fitting diffX to 60% of the page width, then shrinks by a
                     // factor that grows each pass (0.95, 0.94, ...) until the height fits in 90%
                     // of the box. If diffX is zero the scale is infinite. If diffY is also zero
-                    // the loop stops at once; otherwise the radius goes to zero and then negative,
-                    // and the scale grows without end, so the loop may never stop.
+                    // the loop stops at once; otherwise the factor falls to zero and the scale is
+                    // then taken from the available height alone.
                     double scale = radius / diffX;
                     double resolution = 0.95;
-                    while ((diffY * scale) > histogramHeigth * 0.9)
+                    while ((diffY * scale) > histogramHeigth * 0.9 && resolution > 0)
                     {
                         radius = radius * resolution;
                         radi = radi * resolution;
                         resolution -= 0.01;
                         scale = radius / diffX;
+                    }
+                    if (resolution <= 0)
+                    {
+                        scale = (histogramHeigth * 0.9) / diffY;
                     }
 
                     XColor color3 = XBrushes.Black.Color;

@@ -283,12 +283,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // throw, and the whole page is abandoned in the catch below.
                 if (IndexZoneToBePrinted != 0)
                 {
-                    // The extremes are picked in world X/Y and only then moved into the new base.
-                    minZoneX = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.X).First();
-                    minZoneY = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => x.Y).First();
+                    // The extremes are picked in the new base's X/Y and only then moved into it.
+                    minZoneX = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    minZoneY = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderBy(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
 
-                    maxZoneX = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.X).First();
-                    maxZoneY = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => x.Y).First();
+                    maxZoneX = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).X).First();
+                    maxZoneY = Main.getTerrain().GeometricalZone[IndexZoneToBePrinted - 1].Drawpoints.Select(x => x.sphere.Position).OrderByDescending(x => Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }).Y).First();
 
                     minZoneX = Mathes.getPointInNewBase(minZoneX, new List<Vector3>()
                         {
@@ -360,13 +360,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // less 5% of page height, shrink the usable width. It starts at 94% and drops by
                 // 1% each pass until the height fits. X and Y always share one scale, so the plan
                 // is never distorted.
-                while ((maximumDistanceOrdinate * actualScale) > ((double)page.Height * 0.96 - (fontCalibri8Regular.GetHeight() * 2)) - (double)page.Height * 0.05 - actualLine)
+                while ((maximumDistanceOrdinate * actualScale) > ((double)page.Height * 0.96 - (fontCalibri8Regular.GetHeight() * 2)) - (double)page.Height * 0.05 - actualLine && widthFactor > 0)
                 {
                     maxWidth = ((double)page.Width * 0.9) * widthFactor;
                     widthFactor -= 0.01;
 
                     actualScale = (maxWidth) / (maximumDistanceAbscissa);
 
+                }
+                if (widthFactor <= 0)
+                {
+                    actualScale = (((double)page.Height * 0.96 - (fontCalibri8Regular.GetHeight() * 2)) - (double)page.Height * 0.05 - actualLine) / (maximumDistanceOrdinate);
                 }
 
                 if (PrintOptions.contourLines)
