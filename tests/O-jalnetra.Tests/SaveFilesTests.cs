@@ -78,6 +78,8 @@ namespace OJalnetra.Tests
             try
             {
                 drawDesign();
+                // The rule's explosive stands in the library, which the file then carries.
+                main.AllExplosives.Add(new Explosives { ExplosiveName = "ANFO test", Density = 0.8 });
                 var before = main.getTerrain().BoreholesList.Select(x => new { x.Number, x.Position, x.ChargeRuleCode, x.Length }).ToList();
                 string file = Path.Combine(home, "design.opit");
 
@@ -95,6 +97,8 @@ namespace OJalnetra.Tests
                 main.getTerrain().BoreholesList.Clear();
                 main.getTerrain().ListConnections.Clear();
                 main.SaveFilesOpenFile = opened;
+                // Where the library's explosive of that name differs, the file's one comes in renamed, with its rule.
+                main.AllExplosives.Single(x => x.ExplosiveName == "ANFO test").Density = 0.9;
 
                 // A version no reader knows loads nothing.
                 new LoadFile(main).load("0.0.1");
@@ -106,6 +110,7 @@ namespace OJalnetra.Tests
                 Assert.Equal(before.Select(x => x.Position), after.Select(x => x.Position));
                 Assert.Equal(before.Select(x => x.ChargeRuleCode), after.Select(x => x.ChargeRuleCode));
                 Assert.Equal("Bottom ANFO", main.AllChargeRules.Single(x => x.Code == 3).RuleName);
+                Assert.Equal(0.8, main.AllExplosives.Single(x => x.ExplosiveName == main.AllChargeRules.Single(r => r.Code == 3).Explosive.ExplosiveName).Density);
                 Assert.Equal(1, main.getTerrain().ListConnections.Count);
                 var connection = main.getTerrain().ListConnections[0];
                 Assert.Equal(new[] { before[0].Number, before[1].Number, 42 }, new[] { connection.Borehole1.Number, connection.Borehole2.Number, (int)connection.Detonator.TimeSurface });
@@ -148,6 +153,16 @@ namespace OJalnetra.Tests
                 Assert.Matches(@"\n\s*71\s.*\n\s*72\s.*\n\s*73\s", page("Borehole Information"));
                 foreach (string plan in new[] { "Drilling Plan", "Tie-up Plan", "Tie-up Plan: Isoline Arrows" })
                     Assert.Matches(@"\b71\b[\s\S]*\b72\b[\s\S]*\b73\b", page(plan));
+
+                // Holes in one north-south row leave the plans no width: each takes its scale from the height.
+                foreach (var hole in main.getTerrain().BoreholesList)
+                    hole.Position = new Vector3(0, hole.Position.X, 0);
+                new createPDF().generatePDF(main, main.getPrintOptions(), pdf, "Bench 12 blast");
+                pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                pages = pdftotext.StandardOutput.ReadToEnd().Split('\f');
+                pdftotext.WaitForExit();
+                foreach (string plan in new[] { "Drilling Plan", "Tie-up Plan", "Tie-up Plan: Isoline Arrows" })
+                    Assert.Matches(@"\b73\b[\s\S]*\b72\b[\s\S]*\b71\b", page(plan));
             }
             finally
             {
