@@ -14,7 +14,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issue 12: a charge rule edited in BoreholeInfo's grid reaches the hole and comes back on reopening.</summary>
+    /// <summary>A charge rule edited in BoreholeInfo's grid reaches the hole and comes back on reopening.</summary>
     [Collection("database")]
     public class BoreholeInfoChargeRuleTests : ProgramData
     {

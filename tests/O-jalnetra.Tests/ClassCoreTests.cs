@@ -16,7 +16,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issue 7 (Class/ core) and issue 5 (XNA math) through 016's own code.</summary>
+    /// <summary>Class/ core and the XNA math through 016's own code.</summary>
     [Collection("database")]
     public class ClassCoreTests : ProgramData
     {

@@ -26,7 +26,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issues 9 and 10: the cloud client's own writers, readers and checks.</summary>
+    /// <summary>The cloud client's own writers, readers and checks.</summary>
     [Collection("database")]
     public class CloudClientTests : ProgramData
     {

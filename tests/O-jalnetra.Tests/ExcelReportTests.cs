@@ -15,7 +15,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issue 26: "Save To Excel" fills the template the server gives.</summary>
+    /// <summary>"Save To Excel" fills the template the server gives.</summary>
     [Collection("database")]
     public class ExcelReportTests : ProgramData
     {

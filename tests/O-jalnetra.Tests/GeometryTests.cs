@@ -16,7 +16,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issues 5 and 7: picking, rotating holes, volume, PPV and the IREDES round trip through 016's own code.</summary>
+    /// <summary>Picking, rotating holes, volume, PPV and the IREDES round trip through 016's own code.</summary>
     [Collection("database")]
     public class GeometryTests : ProgramData
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issue 35: the firing-time isoline levels of a timed design.</summary>
+    /// <summary>The firing-time isoline levels of a timed design.</summary>
     [Collection("database")]
     public class IsolineLevelsTests : ProgramData
     {

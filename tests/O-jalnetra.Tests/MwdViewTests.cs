@@ -19,7 +19,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issue 11: MWDView opens on the quality holes an IREDES MWD log was joined to.</summary>
+    /// <summary>MWDView opens on the quality holes an IREDES MWD log was joined to.</summary>
     [Collection("database")]
     public class MwdViewTests : ProgramData
     {

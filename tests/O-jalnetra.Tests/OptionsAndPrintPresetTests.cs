@@ -11,7 +11,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Issue 25: a colour changed in Options reads back whole; a print preset saved and applied brings back its paper size and options.</summary>
+    /// <summary>A colour changed in Options reads back whole; a print preset saved and applied brings back its paper size and options.</summary>
     [Collection("database")]
     public class OptionsAndPrintPresetTests : ProgramData
     {
