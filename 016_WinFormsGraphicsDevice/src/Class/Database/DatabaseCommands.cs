@@ -264,22 +264,22 @@ namespace WinFormsGraphicsDevice.Class.Database
                         try
                         {
                             List<Class.Elements_Class.Explosives> explosives = DatabaseExtraction.getExplosivesWithoutChargeRule();
-                            IEnumerable<ChargeRule> ices = DatabaseExtraction.getChargeRules().Where(x => x.Explosive != null);
+                            IEnumerable<ChargeRule> rulesWithExplosive = DatabaseExtraction.getChargeRules().Where(x => x.Explosive != null);
                             // getChargeRules is queried twice, once for rules that have an
                             // explosive and once for rules without one. The Where filters are
                             // lazy, so each Count and Any call below runs its query again.
                             IEnumerable<ChargeRule> rules = DatabaseExtraction.getChargeRules().Where(x => x.Explosive == null);
 
-                            if (ices.Count() > 0)
+                            if (rulesWithExplosive.Count() > 0)
                             {
                                 for (int i = 0; i < explosives.Count; i++)
                                 {
                                     string s = explosives[i].ExplosiveName;
-                                    if (ices.Any(x => x.Explosive.ExplosiveName == s))
+                                    if (rulesWithExplosive.Any(x => x.Explosive.ExplosiveName == s))
                                     {
                                         // Only the rules that matched this name are collected here;
-                                        // ices keeps every rule for later loop iterations.
-                                        List<ChargeRule> matched = ices.Where(x => x.Explosive.ExplosiveName == s).ToList();
+                                        // rulesWithExplosive keeps every rule for later loop iterations.
+                                        List<ChargeRule> matched = rulesWithExplosive.Where(x => x.Explosive.ExplosiveName == s).ToList();
                                         List<string> rulenames = matched.Select(x => x.RuleName).ToList().Distinct().ToList();
 
                                         for (int j = 0; j < rulenames.Count; j++)
