@@ -169,7 +169,7 @@ namespace Calvobex.GoogleMap
     }
 
     /// <summary>
-    /// Names of the page functions that Map.7 reads, in the form Map.6 names its own.
+    /// Names of the page functions that Map.CapturePreview.cs reads, in the form Map.ReadyBoundsCenterZoom.cs names its own.
     /// </summary>
     internal static class Constants
     {

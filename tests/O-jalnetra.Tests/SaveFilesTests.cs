@@ -138,7 +138,7 @@ namespace OJalnetra.Tests
                 // The File menu, where the cloud upload starts, fills the list of zones to print that the plans read.
                 typeof(Main).GetMethod("buttonFile_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
                 string pdf = Path.Combine(home, "report.pdf");
-                // createPDF.2, the form the cloud upload uses.
+                // createPDF.GeneratePDFToAddress, the form the cloud upload uses.
                 new createPDF().generatePDF(main, main.getPrintOptions(), pdf, "Bench 12 blast");
                 var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
                 string[] pages = pdftotext.StandardOutput.ReadToEnd().Split('\f');

@@ -1003,7 +1003,7 @@ namespace DALDARA.EBR.Localization.Static {
 								}
 								/// <summary>
 								/// Text for the timing editor. DelayBetweenHoles is declared in the
-								/// chunk in Strings.7.cs; order has no effect on lookup.
+								/// chunk in Strings.TimingEditorAndOSF.cs; order has no effect on lookup.
 								/// </summary>
 								public static partial class TimingEditor {
 									public static string TitleWithColon {

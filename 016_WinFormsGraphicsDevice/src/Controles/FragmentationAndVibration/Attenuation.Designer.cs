@@ -5,8 +5,9 @@ using DevComponents.DotNetBar;
 
 namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 {
-    // Written for this build: the first commit declares Attenuation's controls (Attenuation.4.cs)
-    // and handlers (Attenuation.2.cs, .3.cs) but not the code that builds them.
+    // Written for this build: the first commit declares Attenuation's controls
+    // (Attenuation.FieldsAndConstructor.cs) and handlers (Attenuation.ToolStripMenuItems.cs,
+    // Attenuation.ConfidenceLevelAndMap.cs) but not the code that builds them.
     public partial class Attenuation
     {
         /// <summary>

@@ -12,7 +12,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
             : base(Main, drawPoint.sphere.Position, position =>
             {
                 Main.UndoRedoClass.save();
-                // The same colour and radius the point gets when a move ends (MouseEventsXNA.6).
+                // The same colour and radius the point gets when a move ends (MouseEventsXNA.MouseUpLeft.cs).
                 drawPoint.update(position, 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0));
                 if (drawPoint.geometricalZone != null)
                 {
