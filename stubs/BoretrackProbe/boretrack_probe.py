@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Stands in for the Boretrak deviation probe (a serial device, 9600 8N1) that 016's
+# Stands in for the Boretrak deviation probe (a serial device, 9600 8N1) that the program's
 # ConnectFromDevice reads. It opens a pseudo-terminal pair, links the program's end as a serial
 # port name the program lists (/dev/ttyUSB99 by default; Mono lists /dev/ttyS*, ttyUSB*, ttyACM*),
 # and, when Enter is pressed (or after --delay seconds), sends the probe's record: the cable

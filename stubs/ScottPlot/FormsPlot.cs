@@ -1,6 +1,6 @@
 // Stands in for ScottPlot 4 (ScottPlot.FormsPlot, ScottPlot.Plot, ScottPlot.Renderable.Axis,
 // ScottPlot.Plottable.BarPlot): a Windows Forms control that draws bar plots with tick labels,
-// axis labels and axis limits through GDI+. Only the members 016's MWDView calls.
+// axis labels and axis limits through GDI+. Only the members the program's MWDView calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -13,7 +13,7 @@ namespace DALDARA.EBR.Tests
 {
     /// <summary>
     /// The view model's state setters call WPF's CommandManager (PresentationCore), which Mono
-    /// lacks, so its timer-driven flow cannot run here. These tests receive through 001's file
+    /// lacks, so its timer-driven flow cannot run here. These tests receive through DALDARA.DeviceConnect's file
     /// channel as the flow does and hand the data to the view model's own parsing step.
     /// </summary>
     public class TransferDataFromLoggerDialogViewModelTests : IDisposable

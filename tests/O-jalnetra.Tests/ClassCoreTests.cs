@@ -16,7 +16,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Class/ core and the XNA math through 016's own code.</summary>
+    /// <summary>Class/ core and the XNA math through the program's own code.</summary>
     [Collection("database")]
     public class ClassCoreTests : ProgramData
     {

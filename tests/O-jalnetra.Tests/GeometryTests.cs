@@ -16,7 +16,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>Picking, rotating holes, volume, PPV and the IREDES round trip through 016's own code.</summary>
+    /// <summary>Picking, rotating holes, volume, PPV and the IREDES round trip through the program's own code.</summary>
     [Collection("database")]
     public class GeometryTests : ProgramData
     {

@@ -54,7 +54,7 @@ namespace OJalnetra.Tests
                 Assert.Equal(new[] { (3, 0.042, 30.0), (1, 0, 25), (2, 0.017, 25) },
                     JsonConvert.DeserializeObject<List<WaveAnalysis.holeAndTime>>(written).Select(h => (h.holeNumber, h.time, h.charge)));
 
-                // 019 runs in the WaveAnalysis folder: its Program.Main finds tempFolder\<first argument>.txt there.
+                // WaveAnalysis runs in its own folder: its Program.Main finds tempFolder\<first argument>.txt there.
                 Directory.CreateDirectory(Path.Combine(Application.StartupPath, "tempFolder"));
                 File.WriteAllText(Path.Combine(Application.StartupPath, "tempFolder", passed[0] + ".txt"), written);
                 List<List<double>> chargePoints = null;

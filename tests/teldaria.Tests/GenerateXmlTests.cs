@@ -6,7 +6,7 @@ namespace teldaria.Tests
 {
     public class GenerateXmlTests
     {
-        // The blasting-machine export as 016 serialises it: one path of two holes.
+        // The blasting-machine export as the program serialises it: one path of two holes.
         private const string Json = @"{""BLASTNAME"":""BENCH_4_"",""FULLNAME"":""Bench 4"",""LISTPATH"":[{""ID"":""A"",""SN"":""37"",""MINTIME"":0,""MAXTIME"":42,
 ""HOLES"":[{""HOLEID"":""1"",""DETONATORS"":[{""LEVEL"":1,""DELAY"":0},{""LEVEL"":2,""DELAY"":17}]},{""HOLEID"":""2"",""DETONATORS"":[{""LEVEL"":1,""DELAY"":42}]}],
 ""DET_ZONE"":{""UTM_ZONE_NUMBER"":29,""LOWER_LEFT_CORNER_NORTHING"":4600005}}]}";

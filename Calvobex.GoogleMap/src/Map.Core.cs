@@ -16,7 +16,7 @@ namespace Calvobex.GoogleMap
 {
     /// <summary>
     /// The parts of Map its chunks call and none defines: the designer part, the settings every map
-    /// shares, the readiness check, the start of the browser, and the view calls 016 makes.
+    /// shares, the readiness check, the start of the browser, and the view calls the program makes.
     /// </summary>
     public partial class Map : UserControl
     {
