@@ -1,9 +1,0 @@
-using System.Windows.Forms;
-
-namespace WinFormsGraphicsDevice
-{
-    public partial class Main
-    {
-    }
-        
-}
