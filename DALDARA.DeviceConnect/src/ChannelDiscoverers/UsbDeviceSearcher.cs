@@ -29,9 +29,9 @@ namespace DALDARA.DeviceConnect.ChannelDiscoverers
 					if (!(hardwareIdList?.Length > 0) || pos <= -1) continue;
 					var portName = caption.Substring(pos + 1).TrimEnd(')');
 					if (portName != port) continue;
-					// SingleOrDefault throws if more than one hardware ID of the entity contains
-					// both VID_ and PID_.
-					var hardwareId = hardwareIdList.SingleOrDefault(x => x.Contains("VID_") && x.Contains("PID_"));
+					// The first hardware ID of the entity that contains both VID_ and PID_ is
+					// taken.
+					var hardwareId = hardwareIdList.FirstOrDefault(x => x.Contains("VID_") && x.Contains("PID_"));
 					if (hardwareId != null)
 						return hardwareId;
 				}
