@@ -34,5 +34,29 @@ namespace ChargingHole.Core.Tests
             Assert.Equal(75, rule.ChargeRuleList[1].Quantity);
             Assert.Equal(ChargeRuleRow.Measurement_unit.percentage, rule.ChargeRuleList[1].Unit);
         }
+
+        [Fact]
+        public void SamplesKeyedFromTheDeepestUpGiveOneGroupPerInterval()
+        {
+            var soft = new Bulk(0.8, 100, 3000, "ANFO", 1);
+            var hard = new Bulk(1.2, 110, 5000, "Emulsion", 2);
+            var selective = new SelectiveChargeRule.SelectiveChargeRule();
+            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = soft, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.greatherThan });
+            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = hard, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.lastThanEquals });
+
+            // The same hole keyed from 10 m down to 0: each 2 m interval below the stemming
+            // holds as many hard samples as soft ones or more, and ties go to the denser product.
+            var samples = new Dictionary<decimal, double>
+            {
+                { 10, 10 }, { 9, 70 }, { 8, 60 }, { 7, 40 }, { 6, 60 }, { 5, 30 },
+                { 4, 40 }, { 3, 45 }, { 2, 40 }, { 1, 10 }, { 0, 10 }
+            };
+
+            ChargeRule.ChargeRule rule = selective.CalculateDistribution(samples, 2, 2);
+
+            var row = Assert.Single(rule.ChargeRuleList);
+            Assert.Same(hard, row.Product);
+            Assert.Equal(100, row.Quantity);
+        }
     }
 }

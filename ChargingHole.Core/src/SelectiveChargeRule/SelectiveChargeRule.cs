@@ -41,7 +41,7 @@ namespace ChargingHole.Core.SelectiveChargeRule
 
             foreach (var data in ParametersbyLength)
             {
-                if (Convert.ToDouble(data.Key) >= currentLength)
+                if (isInvert == true ? (Convert.ToDouble(data.Key) >= stemming && (lengthByInterval.Count == 0 || Convert.ToDouble(data.Key) <= currentLength)) : Convert.ToDouble(data.Key) >= currentLength)
                 {
                     lengthByInterval.Add(data.Key);
                     currentLength = Convert.ToDouble(data.Key);
@@ -50,9 +50,8 @@ namespace ChargingHole.Core.SelectiveChargeRule
                 }
             }
 
-            // Boundaries must end up from deepest to shallowest. CreateGroupData takes the index
-            // of the first boundary minus the second as a count, and the count must not be
-            // negative.
+            // Boundaries must end up from deepest to shallowest. CreateGroupData takes the distance
+            // between the indexes of two adjacent boundaries as a count.
             if (isInvert == false)
             {
                 lengthByInterval.Reverse();
@@ -214,9 +213,13 @@ namespace ChargingHole.Core.SelectiveChargeRule
                                 densities.Add(((Bulk)produto).Density);
                             }
 
-                            if (produto is Cartridge)
+                            else if (produto is Cartridge)
                             {
                                 densities.Add(((Cartridge)produto).Density);
+                            }
+                            else
+                            {
+                                densities.Add(double.NegativeInfinity);
                             }
 
                         });
@@ -246,7 +249,7 @@ namespace ChargingHole.Core.SelectiveChargeRule
 
         /// <summary>
         /// Splits the samples into one group per pair of adjacent boundaries. Each group starts at
-        /// the second boundary's index and stops before the first boundary's index. With n
+        /// the lower of the two boundary indexes and stops before the higher one. With n
         /// boundaries there are n-1 groups.
         /// </summary>
         private List<List<double>> CreateGroupData(List<decimal> lengthByInterval, Dictionary<decimal, double> ParametersbyLength)
@@ -262,9 +265,9 @@ namespace ChargingHole.Core.SelectiveChargeRule
                 var index1 = lenghtByData.IndexOf(lengthByInterval[i]);
                 var index2 = lenghtByData.IndexOf(lengthByInterval[i + 1]);
 
-                var diferenceIndex = index1 - index2;
+                var diferenceIndex = Math.Abs(index1 - index2);
 
-                var MWDDataGroup = parameterValueByData.GetRange(index2, diferenceIndex);
+                var MWDDataGroup = parameterValueByData.GetRange(Math.Min(index1, index2), diferenceIndex);
 
                 groupsMWDData.Add(MWDDataGroup);
             }
