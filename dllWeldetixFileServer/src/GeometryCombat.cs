@@ -30,7 +30,7 @@ namespace dllWeldetixFileServer
         {
             // The result is in degrees, from 0 to 180, because Acos returns 0 to pi. A zero-length
             // vector divides by zero and gives NaN. Example: (1,0,0) and (0,1,0) give 90.
-            return (float)(Math.Acos(Vector3.Dot(v1, v2) / (v1.Length() * v2.Length())) * 180 / Math.PI);
+            return (float)(Math.Acos(Math.Max(-1.0, Math.Min(1.0, Vector3.Dot(v1, v2) / (v1.Length() * v2.Length())))) * 180 / Math.PI);
         }
 
         /// <summary>
