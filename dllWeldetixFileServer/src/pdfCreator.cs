@@ -338,7 +338,7 @@ namespace dllWeldetixFileServer
                 // ratio is page units per plan metre, first fitted to 95% of the frame width.
                 // Example: a landscape A4 width of 842 gives 842 × 0.9 × 0.95 ≈ 719.9, so a 100 m
                 // span gives about 7.2 units per metre.
-                double ratio = anchoPlan / deltaX;
+                double ratio = deltaX > 0 ? anchoPlan / deltaX : altoPlan / deltaY;
                 double multi = 0.94;
 
                 // If the height would overflow the frame, the width budget shrinks by 1% per pass
@@ -699,7 +699,7 @@ namespace dllWeldetixFileServer
                 double anchoPlan = (double)page.Width * 0.9 * 0.95;
                 double altoPlan = ((double)page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - (double)page.Height * 0.05 - actualLine) * 0.95;
 
-                double ratio = anchoPlan / deltaX;
+                double ratio = deltaX > 0 ? anchoPlan / deltaX : altoPlan / deltaY;
                 double multi = 0.94;
 
                 while ((deltaY * ratio) > ((double)page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - (double)page.Height * 0.05 - actualLine))

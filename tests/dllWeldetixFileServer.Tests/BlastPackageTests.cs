@@ -70,6 +70,23 @@ namespace dllWeldetixFileServer.Tests
         }
 
         [Fact]
+        public void GeneratePdfDrawsHolesInOneNorthSouthRowOnThePlans()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+            MainClass blast = twoHoleBlast();
+            blast.BoreholesList[1].Position = new MyVector3 { X = 500, Y = 25, Z = 100 };
+            pdfCreator.printOptions options = new pdfCreator.printOptions { drillingPlan = true, tieupPlan = true, scale = true };
+
+            var generation = System.Threading.Tasks.Task.Run(() => new pdfCreator().generatePDF(blast, options, path, logo(), ""));
+
+            Assert.True(generation.Wait(TimeSpan.FromSeconds(30)), "the report did not finish");
+            Assert.Null(generation.Result);
+            string text = pdfText(path);
+            Assert.Matches(@"Drilling Plan\s+8\b[\s\S]*\b7\b[\s\S]*Tie-up Plan\s+8\b[\s\S]*\b7\b", text);
+            System.IO.File.Delete(path);
+        }
+
+        [Fact]
         public void GeneratePdfReturnsTheErrorForAnUnwritablePath()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "missing", "blast.pdf");
