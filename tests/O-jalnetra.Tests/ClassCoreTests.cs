@@ -65,6 +65,10 @@ namespace OJalnetra.Tests
                 var vertical = new Borehole(new Vector3(30, 30, 100), Borehole.typeOfBorehole.Production, new DefaultBoreholeConfig { Angle = 0, Azimuth = 0, Stemming = 3, Subdrilling = 1, Diameter = 0.1f });
                 Assert.Equal(13, vertical.Length, 3);
                 AssertNear(new Vector3(30, 30, 87), vertical.getToePosition());
+                // Its 3 x 4 m block holds the 1 m of subdrilling once, or not at all.
+                vertical.Burden = 3; vertical.Spacing = 4; vertical.LineNumber = 2;
+                Assert.Equal(3 * 4 * 13, vertical.getVolume3(true), 3);
+                Assert.Equal(3 * 4 * 12, vertical.getVolume3(false), 3);
 
                 // Turning the inclined hole to azimuth 0 (north, +Y) and recomputing swings the toe
                 // round the collar: (10, 20 + 7.4282, 87.1340).

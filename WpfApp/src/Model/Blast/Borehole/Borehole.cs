@@ -102,7 +102,7 @@ namespace WpfApp.Model.Blast.Borehole
             }
         }
 
-        private double diameterVisual;
+        private double diameterVisual = 0.102;
 
         public double DiameterVisual
         {
