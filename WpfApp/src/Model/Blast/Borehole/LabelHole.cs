@@ -197,6 +197,7 @@ namespace WpfApp.Model.Blast.Borehole
             Vector3D visionCameraNormalVectorX = new Vector3D();
             Vector3D visionCameraNormalVectorY = new Vector3D();
             Vector3D visionCameraNormalVectorZ = new Vector3D();
+            bool isNewNumberText = false;
 
             if (getBorehole?.Invoke() is Borehole borehole)
             {
@@ -212,17 +213,19 @@ namespace WpfApp.Model.Blast.Borehole
 
                     blast.GetXaml().Camera1.GetCameraPlaneOrientation(out visionCameraNormalVectorX, out visionCameraNormalVectorY, out visionCameraNormalVectorZ);
 
-                    // Only the first call adds text; later calls only recentre and reorient the
-                    // existing one.
+                    // Only the first call adds text; later calls only reorient the existing one.
                     if (NumberBoreholeInstanceTextUp == null)
+                    {
                         NumberBoreholeInstanceTextUp = blast?.GetXaml()?.InstancedTextNode?.AddText(TextNumberHole, Colors.Black, positionNumber.ToAb4dBase(), viewSize);
+                        isNewNumberText = true;
+                    }
                 }
             }
 
-            if (NumberBoreholeInstanceTextUp != null)
+            if (NumberBoreholeInstanceTextUp != null && isNewNumberText)
             {
-                // Centring moves the text by half its width each call, so repeated calls shift it
-                // again.
+                // Centring moves the text by half its width, so it is done only when the text is
+                // created.
                 CentrilezeTextPosition(NumberBoreholeInstanceTextUp);
             }
             NumberBoreholeInstanceTextUp?.SetOrientation(ref visionCameraNormalVectorY, ref visionCameraNormalVectorZ, ref visionCameraNormalVectorX, NumberBoreholeInstanceTextUp.GetTextSize());
@@ -239,6 +242,7 @@ namespace WpfApp.Model.Blast.Borehole
             Vector3D visionCameraNormalVectorX = new Vector3D();
             Vector3D visionCameraNormalVectorY = new Vector3D();
             Vector3D visionCameraNormalVectorZ = new Vector3D();
+            bool isNewLabelText = false;
 
             if (getBorehole?.Invoke() is Borehole borehole)
             {
@@ -253,15 +257,18 @@ namespace WpfApp.Model.Blast.Borehole
                     blast.GetXaml().Camera1.GetCameraPlaneOrientation(out visionCameraNormalVectorX, out visionCameraNormalVectorY, out visionCameraNormalVectorZ);
 
                     if (LabelBoreholeInstanceTextUp == null)
+                    {
                         LabelBoreholeInstanceTextUp = blast?.GetXaml()?.InstancedTextNode?.AddText(borehole.Label, Colors.Black, positionLabel.ToAb4dBase(), viewSize);
+                        isNewLabelText = true;
+                    }
                 }
             }
 
-            if (NumberBoreholeInstanceTextUp != null)
+            if (LabelBoreholeInstanceTextUp != null && isNewLabelText)
             {
                 CentrilezeTextPosition(LabelBoreholeInstanceTextUp);
             }
-            LabelBoreholeInstanceTextUp?.SetOrientation(ref visionCameraNormalVectorY, ref visionCameraNormalVectorZ, ref visionCameraNormalVectorX, NumberBoreholeInstanceTextUp.GetTextSize());
+            LabelBoreholeInstanceTextUp?.SetOrientation(ref visionCameraNormalVectorY, ref visionCameraNormalVectorZ, ref visionCameraNormalVectorX, LabelBoreholeInstanceTextUp.GetTextSize());
 
 
             positionLabelBackup = positionLabel;
