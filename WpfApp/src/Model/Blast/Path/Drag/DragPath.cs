@@ -149,7 +149,7 @@ namespace WpfApp.Model.Blast.Path.Drag
 
             // Moves the marker only when the path's first borehole has changed since the circle
             // was placed.
-            if(FirstConnectionPoint != null && Connections.First().BoreholeFrom.Item2 != FirstConnectionPoint.CircleCenterPosition)
+            if(FirstConnectionPoint != null && Connections.Count > 0 && Connections.First().BoreholeFrom.Item2 != FirstConnectionPoint.CircleCenterPosition)
             {
                 UpdateFirstPosition();
             }
