@@ -149,13 +149,17 @@ namespace WpfApp.Model.Blast.Status
             });
             // The backups must be taken before the flags are overwritten below, or leaving the
             // status would restore the forced values.
-            showDragconnectionsConfigBakup = blast.Configuration.ShowDragConnection;
-            showIsolinesConfigBakup = blast.Configuration.ShowIsolines;
-            blast.Configuration.ShowDragConnection = true;
+            if (blast.Configuration != null)
+            {
+                showDragconnectionsConfigBakup = blast.Configuration.ShowDragConnection;
+                showIsolinesConfigBakup = blast.Configuration.ShowIsolines;
+                blast.Configuration.ShowDragConnection = true;
+            }
             // Triangle connections are refreshed only after ShowDragConnection is set to true, so
             // they reflect that setting.
             blast.Boreholes.ForEach(borehole => borehole.UpdateTriangleConnection());
-            blast.Configuration.ShowDragConnection = true;
+            if (blast.Configuration != null)
+                blast.Configuration.ShowDragConnection = true;
             // Path colours are recomputed here only when there is more than one path.
             if (DragPaths.Count > 1)
             {
