@@ -31,7 +31,7 @@ public class AddPath : GhostLine
         if (pathCalculation?.GetCopy() is ValueTuple<int[,], Dictionary<string, int>, Dictionary<int, string>> copy)
         {
             (int[,] tab, Dictionary<string, int> delayDict, Dictionary<int, string> layerDict) beforeChanges = 
-                (new int[blast.Boreholes.Count, blast.Boreholes.Count], copy.Item2, copy.Item3);
+                (copy.Item1, copy.Item2, copy.Item3);
 
             blast.Caretaker.Backup(blast, BackupActions: new() 
             { 
