@@ -27,17 +27,19 @@ namespace WpfApp.Tests
         }
 
         [Fact]
-        public void Segments_sharing_points_become_one_polyline_and_a_closed_loop_is_left_out()
+        public void Segments_sharing_points_become_one_polyline_and_a_closed_loop_is_walked_back_to_its_start()
         {
             Vector3 a = new(0, 0, 0), b = new(1, 0, 0), c = new(2, 1, 0), p = new(5, 5, 0), q = new(6, 5, 0), r = new(5, 6, 0);
 
             var polylines = Isolines.SeparateSegments(new List<(Vector3, Vector3)> { (b, c), (p, q), (a, b), (q, r), (r, p) });
 
-            var polyline = Assert.Single(polylines);
+            Assert.Equal(2, polylines.Count);
+            var polyline = polylines[0];
             Assert.Equal(3, polyline.Count);
             Assert.Equal(b, polyline[1]);
             Assert.Contains(a, polyline);
             Assert.Contains(c, polyline);
+            Assert.Equal(new[] { p, q, r, p }, polylines[1]);
         }
     }
 }

@@ -168,7 +168,7 @@ namespace WpfApp.Util.Mathes
         }
         /// <summary>
         /// Chains point pairs into polylines by walking an adjacency matrix, starting each walk at
-        /// a point with one neighbour, that is an open end.
+        /// a point with one neighbour, that is an open end, or else at any point of a closed loop.
         /// </summary>
         public static List<List<Vector3>> SeparateSegments(List<(Vector3 vector1,Vector3 vector2)> coupleOfVectors) {
             //the coupleOfVectors is supposed to be a gaveneral list, where every cell has only two be equal in at least another element of another cell.
@@ -192,7 +192,7 @@ namespace WpfApp.Util.Mathes
                 incidenceMatrix[index2, index1] = 1;
             }
             var (sumByRows, sumByColumns) = PrepareSumColumnsAndRows2(incidenceMatrix);
-            int? pivot = GetPivot(sumByRows);
+            int? pivot = GetPivot(sumByRows) ?? (sumByRows.Any(s => s > 0) ? Array.FindIndex(sumByRows, s => s > 0) : (int?)null);
             List<List<Vector3>> lisofsegments = new List<List<Vector3>>();
             while (pivot != null) {
                 List<Vector3> segment = new List<Vector3>();
@@ -215,9 +215,9 @@ namespace WpfApp.Util.Mathes
                     lisofsegments.Add(segment);
                 }
                 (sumByRows, sumByColumns) = PrepareSumColumnsAndRows(incidenceMatrix);
-                // Closed loops have no point with one neighbour, so they are never picked as a
-                // start and are left out.
-                pivot = GetPivot(sumByRows);
+                // Closed loops have no point with one neighbour, so once no open end is left any
+                // point still linked is taken as the start and the walk returns to it.
+                pivot = GetPivot(sumByRows) ?? (sumByRows.Any(s => s > 0) ? Array.FindIndex(sumByRows, s => s > 0) : (int?)null);
             }
             
             return lisofsegments;
