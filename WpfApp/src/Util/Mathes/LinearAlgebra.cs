@@ -44,7 +44,7 @@ namespace WpfApp.Util.Mathes
         /// </summary>
         public static double AngleBetweenVectors(Vector3 v1, Vector3 v2)
         {
-            return (float)(Math.Acos(Vector3.Dot(v1, v2) / (v1.Length() * v2.Length())) * 180.0 / Math.PI);
+            return (float)(Math.Acos(Math.Max(-1.0, Math.Min(1.0, Vector3.Dot(v1, v2) / (v1.Length() * v2.Length())))) * 180.0 / Math.PI);
         }
 
 
