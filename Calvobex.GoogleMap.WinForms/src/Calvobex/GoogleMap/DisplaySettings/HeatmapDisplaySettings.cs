@@ -85,7 +85,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
             return Opacity == heatmapSettings.Opacity;
         }
 
-        public override int GetHashCode() => base.GetHashCode() ^ Gradient.GetHashCode() ^ Radius.GetHashCode() ^ Opacity.GetHashCode();
+        public override int GetHashCode() => base.GetHashCode() ^ Gradient.Aggregate(0, (h, c) => h * 31 + (c?.GetHashCode() ?? 0)) ^ Radius.GetHashCode() ^ Opacity.GetHashCode();
 
         #endregion
 
