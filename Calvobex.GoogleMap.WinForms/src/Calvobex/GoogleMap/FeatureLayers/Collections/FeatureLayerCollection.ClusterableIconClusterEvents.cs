@@ -31,7 +31,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // means another thread changed the list in between.
                     current = Interlocked.CompareExchange(ref clusterMouseClickHandler42, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // being lost.
                     current = Interlocked.CompareExchange(ref clusterMouseClickHandler42, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> combined = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler43, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> reduced = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler43, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -100,7 +100,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> combined = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler44, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> reduced = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler44, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -132,7 +132,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterableIconMouseOverHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -144,7 +144,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterableIconMouseOverHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterableIconClusteringEndHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -176,7 +176,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterableIconClusteringEndHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }
