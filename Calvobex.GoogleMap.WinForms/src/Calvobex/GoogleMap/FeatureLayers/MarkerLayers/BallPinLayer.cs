@@ -107,11 +107,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public int ZIndex
         {
-            // Only the current value is tested here, not the incoming one. Once the stored index
-            // is negative, later assignments are ignored and no pin is updated.
+            // Only the incoming value is tested here. A negative value is ignored, so the stored
+            // index and the pins keep their current value.
             set
             {
-                if (m_ZIndex < 0)
+                if (value < 0)
                     return;
 
                 m_ZIndex = value;
