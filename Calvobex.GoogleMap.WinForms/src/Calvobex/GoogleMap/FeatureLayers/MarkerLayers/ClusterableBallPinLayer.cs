@@ -170,7 +170,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
             set
             {
-                if (zIndex < 0)
+                if (value < 0)
                 {
                     return;
                 }
