@@ -155,7 +155,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return zIndex; }
             // Setting a new index with no pins only stores the value. When pins exist, the stored
             // index is passed to Collection.SelectIndex.
-            set { if (zIndex < 0) { return; } zIndex = value; if (Collection.Count == 0) { return; } Collection.SelectIndex(zIndex); }
+            set { if (value < 0) { return; } zIndex = value; if (Collection.Count == 0) { return; } Collection.SelectIndex(zIndex); }
         }
 
         /// <summary>
