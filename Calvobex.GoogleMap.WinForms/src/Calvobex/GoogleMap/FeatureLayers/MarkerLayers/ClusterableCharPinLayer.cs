@@ -168,7 +168,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return zIndex; }
             set
             {
-                if (zIndex < 0) return;
+                if (value < 0) return;
                 zIndex = value;
                 if (Collection.Count <= 0) return;
                 Collection.RedrawPin(zIndex);
