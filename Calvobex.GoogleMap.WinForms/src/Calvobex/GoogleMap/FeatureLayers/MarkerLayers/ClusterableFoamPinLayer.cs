@@ -135,13 +135,12 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return this.frg; }
             set
             {
-                // With no pins this returns before storing the value, so the field keeps its
-                // previous value.
+                // The value is stored first; with no pins this then returns at once.
+                this.frg = value;
                 if (this.Collection.Count == 0)
                 {
                     return;
                 }
-                this.frg = value;
                 this.Collection.SetHighlighted(value);
             }
         }
@@ -151,7 +150,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return this.frh; }
             set
             {
-                if (this.frh < 0)
+                if (value < 0)
                 {
                     return;
                 }
