@@ -86,7 +86,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         /// <remarks>Input an item index, if all items have the same z index.</remarks>
         public int ZIndex
-        { get => zIndex; set { if (zIndex < 0) { return; } zIndex = value; if (Collection.Count == 0) { return; } Collection.ResetIcon(zIndex); } }
+        { get => zIndex; set { if (value < 0) { return; } zIndex = value; if (Collection.Count == 0) { return; } Collection.ResetIcon(zIndex); } }
 
         /// <summary>
         /// Indicates wheter a layer can be dragged by a user.
