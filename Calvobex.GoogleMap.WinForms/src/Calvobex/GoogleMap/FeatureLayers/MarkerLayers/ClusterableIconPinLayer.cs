@@ -150,14 +150,14 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             set
             {
-                // With no pins in the collection the call returns at once, so pbWVisible is not
-                // updated and Visible keeps reporting its previous value.
+                // pbWVisible is stored first; with no pins in the collection the call then returns
+                // at once.
+                pbWVisible = value;
+
                 if ( Collection.Count <= 0 )
                 {
                     return;
                 }
-
-                pbWVisible = value;
 
                 Collection.SetCollectionEnabled ( value );
             }
@@ -173,9 +173,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return pbDZIndex; }
             set
             {
-                // The guard tests the stored value, not the incoming one; the value is stored
+                // The guard rejects a negative incoming value; the value is stored
                 // before the empty check below, so a later add still sees the new index.
-                if ( pbDZIndex < 0 )
+                if ( value < 0 )
                 {
                     return;
                 }
