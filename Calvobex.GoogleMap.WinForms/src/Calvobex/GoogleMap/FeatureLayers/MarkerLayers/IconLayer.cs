@@ -145,10 +145,9 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get => zIndex;
             set
             {
-                // The test checks the stored zIndex, not the incoming value. The constructor sets
-                // the stored value to 0, and while it stays at 0 or above, any value, including a
-                // negative one, is accepted and pushed to every marker.
-                if (zIndex < 0) return;
+                // The test checks the incoming value. A negative value is ignored, and the stored
+                // zIndex and the markers keep their current value.
+                if (value < 0) return;
                 zIndex = value;
                 //Notify changes
                 for (int i = 0; i < Collection.Count; i++)
