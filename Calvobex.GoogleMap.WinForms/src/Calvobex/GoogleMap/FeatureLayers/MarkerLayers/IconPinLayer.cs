@@ -56,7 +56,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         public int ZIndex
         {
             get { return zIndex; }
-            set { if (zIndex < 0) return; zIndex = value; for (int i = 0; i < Collection.Count; i++) Collection.SetZIndex(i, value); }
+            set { if (value < 0) return; zIndex = value; for (int i = 0; i < Collection.Count; i++) Collection.SetZIndex(i, value); }
         }
 
         /// <summary>現在の図形のスタイルの設定オブジェクトを取得または設定します。</summary>
