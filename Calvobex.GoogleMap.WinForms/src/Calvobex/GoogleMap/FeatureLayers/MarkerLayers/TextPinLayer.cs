@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get => _zIndex;
             set
             {
-                if (_zIndex < 0)
+                if (value < 0)
                 { return; }
 
                 // The new value goes to every pin in the collection.
