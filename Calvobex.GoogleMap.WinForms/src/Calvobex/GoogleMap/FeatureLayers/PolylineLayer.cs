@@ -115,7 +115,7 @@ public sealed class PolylineLayer : FeatureLayer
         }
         set
         {
-            if (zIndex < 0)
+            if (value < 0)
             {
                 return;
             }
