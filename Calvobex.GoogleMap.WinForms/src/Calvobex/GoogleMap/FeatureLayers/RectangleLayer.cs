@@ -97,7 +97,7 @@ namespace Calvobex.GoogleMap.FeatureLayers
             get { return this.zIndex; }
             set
             {
-                if (0 > this.zIndex)
+                if (0 > value)
                     return;
                 this.zIndex = value;
                 var i = 0;
