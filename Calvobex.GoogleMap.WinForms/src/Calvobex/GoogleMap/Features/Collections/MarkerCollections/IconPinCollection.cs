@@ -183,6 +183,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             }
 
             IconPinExtensions.SetIconPinZIndex(this, index, zIndex);
+
+            this.Layer.Host.OnFeatureCollectionUpdateRequiredEvent();
         }
 
         /// <summary>Sets the is draggable to the <see cref="IconPin"/> at the specified zero-based in the index collection.</summary>
