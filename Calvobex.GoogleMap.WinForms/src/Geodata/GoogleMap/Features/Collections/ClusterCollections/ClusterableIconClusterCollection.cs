@@ -2,6 +2,7 @@ using Calvobex.GoogleMap.DisplaySettings;
 using Calvobex.GoogleMap.DisplaySettings.Clusters;
 using Calvobex.GoogleMap.Features.Clusters;
 using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
@@ -102,32 +103,45 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
             // Only a visible cluster is redrawn. For a hidden cluster the call does nothing at
             // all, and even DisplayMode is left unchanged, so a later GetDisplayMode returns the
             // old mode.
-            if ( Clusters[ clusterIndex ].Visible )
+            Cluster cluster = Clusters[ clusterIndex ];
+            if ( cluster.Visible )
             {
-                // The cluster's current size is fetched first because both the icon dimensions and
-                // the mode's color depend on it.
-                ClusterSizeOption clusterSize = await this.GetClusterSizeAsync( clusterIndex );
-
                 ClusterDisplaySettings settings = Layer.GetClusterDisplaySettings( displayMode );
 
-                // The mode is stored only after the awaited size lookup returns. An exception
-                // thrown before this line leaves the cluster's mode as it was. Because the method
-                // is async void, that exception is not seen by the caller.
-                Clusters[ clusterIndex ].DisplayMode = displayMode;
+                // The mode is stored before the awaited size lookup, so a following
+                // GetDisplayMode returns the new mode.
+                cluster.DisplayMode = displayMode;
 
-                // The same value is used for width and height, so the icon is square. The cast to
-                // int truncates; for example, 37.8 becomes 37.
-                double clusterIconSize = ColorPalette.GetClusterIconSize( clusterSize );
-
-                ClusterStyleInfo styleInfo = new ClusterStyleInfo
+                try
                 {
-                    Size = clusterSize,
-                    Color = settings.GetClusterColor( clusterSize )
-                };
+                    // The cluster's current size is fetched because both the icon dimensions and
+                    // the mode's color depend on it.
+                    ClusterSizeOption clusterSize = await this.GetClusterSizeAsync( clusterIndex );
 
-                string iconPath = MarkerImageCache.RenderCircleMarker( styleInfo );
+                    int currentIndex = Clusters.IndexOf( cluster );
+                    if ( currentIndex < 0 )
+                    {
+                        return;
+                    }
 
-                this.SendIconClusterUpdate( clusterIndex, iconPath, ( int )clusterIconSize, ( int )clusterIconSize );
+                    // The same value is used for width and height, so the icon is square. The cast to
+                    // int truncates; for example, 37.8 becomes 37.
+                    double clusterIconSize = ColorPalette.GetClusterIconSize( clusterSize );
+
+                    ClusterStyleInfo styleInfo = new ClusterStyleInfo
+                    {
+                        Size = clusterSize,
+                        Color = settings.GetClusterColor( clusterSize )
+                    };
+
+                    string iconPath = MarkerImageCache.RenderCircleMarker( styleInfo );
+
+                    this.SendIconClusterUpdate( currentIndex, iconPath, ( int )clusterIconSize, ( int )clusterIconSize );
+                }
+                catch ( Exception ex )
+                {
+                    Debug.WriteLine( ex );
+                }
             }
         }
 
