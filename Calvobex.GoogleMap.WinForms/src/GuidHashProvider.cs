@@ -14,7 +14,7 @@ internal class GuidHashProvider
         // Moves the first hash into the upper 32 bits.
         hashCode = hashCode << 32;
         myGuid = Guid.NewGuid();
-        hashCode = hashCode | myGuid.GetHashCode();
+        hashCode = hashCode | (long)(uint)myGuid.GetHashCode();
         return hashCode;
     }
 }
