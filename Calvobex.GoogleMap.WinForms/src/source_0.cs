@@ -55,9 +55,10 @@ internal class MapBridge2
         FlagStore.FlagChanged += OnFlagChanged;
         handler = new StringFlagHandler(ApplyFlagChange);
         this.map = map;
+        map.Disposed += (sender, e) => FlagStore.FlagChanged -= OnFlagChanged;
     }
     /// <summary>
-    /// The finalizer is the only place the static FlagChanged subscription is dropped, but a static
+    /// The static FlagChanged subscription is dropped when the map is disposed; the finalizer also drops it, but a static
     /// event keeps this instance reachable, so this usually won't run while the subscription
     /// stands.
     /// </summary>
