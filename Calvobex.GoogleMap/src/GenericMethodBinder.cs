@@ -32,7 +32,7 @@ internal sealed class GenericMethodBinder : Binder
 		for (int i = 0; i < fields.Length; i++)
 		{
 			FieldInfo fieldInfo = fields[i];
-			if (fieldInfo.GetType().Equals(value.GetType()))
+			if (fieldInfo.FieldType.Equals(value.GetType()))
 			{
 				return fieldInfo;
 			}
@@ -151,7 +151,7 @@ internal sealed class GenericMethodBinder : Binder
 		for (int i = 0; i < properties.Length; i++)
 		{
 			PropertyInfo propertyInfo = properties[i];
-			if (propertyInfo.GetType().Equals(returnType) && ParametersMatch(propertyInfo.GetIndexParameters(), indexes))
+			if (propertyInfo.PropertyType.Equals(returnType) && ParametersMatch(propertyInfo.GetIndexParameters(), indexes))
 			{
 				return propertyInfo;
 			}
