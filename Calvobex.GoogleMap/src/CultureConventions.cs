@@ -32,14 +32,14 @@ namespace Calvobex.GoogleMap
         }
 
         /// <summary>
-        /// Returns a code different from GetCultureName for the same culture.
+        /// Returns the language code, with the region in capitals, for the culture.
         /// </summary>
         internal static string GetLanguageCode(ECultureType cultureType)
         {
             switch (cultureType)
             {
                 case ECultureType.Portuguese_Brazil:
-                    return "en-gb";
+                    return "pt-BR";
             }
             Debug.Assert(false, "You have to implement code for culture " + cultureType);
             return null;
