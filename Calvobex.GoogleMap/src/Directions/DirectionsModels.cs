@@ -456,9 +456,9 @@ namespace Calvobex.GoogleMap.Directions
         internal override string ToJson(uint tabIndex)
         {
             // When TrafficModel is null the key is left out entirely, so the map applies its own
-            // default; otherwise the enum name is written unquoted, as a bare identifier, into the
-            // script.
-            string modelString = TrafficModel == null ? string.Empty : $",trafficModel:{TrafficModel}";
+            // default; otherwise the enum name is written in lowercase as a quoted string literal
+            // into the script.
+            string modelString = TrafficModel == null ? string.Empty : $",trafficModel:'{TrafficModel.Value.ToString().ToLowerInvariant()}'";
             // The format builds JavaScript's Date(year, monthIndex, day, hours, minutes, seconds,
             // ms) arguments; "M-1" prints the month followed by a literal "-1", so the script
             // itself subtracts one to get JavaScript's zero-based month. For example, 5 March 2024
