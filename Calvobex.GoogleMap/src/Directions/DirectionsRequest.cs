@@ -221,19 +221,23 @@ namespace Calvobex.GoogleMap.Directions
                 this.TravelMode.ToString().ToLower()
             );
             // optional parameters
+            var avoid = new List<string>();
             if (this.AvoidHighways.HasValue && this.AvoidHighways.Value)
             {
-                // Each active avoid flag adds its own "avoid" parameter, so with all three set the
-                // string holds three separate avoid entries and not a single joined value.
-                stringBuilder.Append("&avoid=highway");
+                // The active avoid flags are joined by pipes into a single "avoid" parameter.
+                avoid.Add("highways");
             }
             if (this.AvoidTolls.HasValue && this.AvoidTolls.Value)
             {
-                stringBuilder.Append("&avoid=toll");
+                avoid.Add("tolls");
             }
             if (this.AvoidFerries.HasValue && this.AvoidFerries.Value)
             {
-                stringBuilder.Append("&avoid=ferry");
+                avoid.Add("ferries");
+            }
+            if (avoid.Count > 0)
+            {
+                stringBuilder.Append("&avoid=" + string.Join("|", avoid));
             }
             // A non-null DrivingOptions always writes the "drivingOptions=" key, even when both
             // the departure time and the traffic model are missing, in which case the value is
