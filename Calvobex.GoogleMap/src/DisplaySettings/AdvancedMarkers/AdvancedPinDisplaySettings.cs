@@ -74,11 +74,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers
         /// <inheritdoc/>
         public override int GetHashCode()
         {
-            // The hash also takes IsVisible, which Equals does not compare, so two equal profiles
-            // that differ in visibility hash differently.
+            // The hash takes only the values that Equals compares, so equal profiles hash alike.
             return BackgroundColor.GetHashCode() ^ BorderColor.GetHashCode()
-                ^ ShowGlyph.GetHashCode() ^ GlyphColor.GetHashCode() ^ Scale.GetHashCode()
-                ^ IsVisible.GetHashCode();
+                ^ ShowGlyph.GetHashCode() ^ GlyphColor.GetHashCode() ^ Scale.GetHashCode();
         }
 
         /// <inheritdoc/>
