@@ -68,9 +68,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.AdvancedMarkers
         /// <inheritdoc/>
         public override int GetHashCode()
         {
-            // IsVisible is folded in here though Equals does not compare it.
+            // Only the values that Equals compares are folded in here.
             return BackgroundColor.GetHashCode() ^ BorderColor.GetHashCode()
-                ^ GlyphPath.GetHashCode() ^ Scale.GetHashCode() ^ IsVisible.GetHashCode();
+                ^ GlyphPath.GetHashCode() ^ Scale.GetHashCode();
         }
 
         /// <inheritdoc/>
