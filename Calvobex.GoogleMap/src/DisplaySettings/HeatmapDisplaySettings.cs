@@ -1,6 +1,7 @@
 using Calvobex.GoogleMap.Features;
 using Calvobex.GoogleMap.GoogleData;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Calvobex.GoogleMap.DisplaySettings
 {
@@ -90,9 +91,9 @@ namespace Calvobex.GoogleMap.DisplaySettings
             bool result = false;
             HeatmapDisplaySettings settings = obj as HeatmapDisplaySettings;
 
-            // Equality looks at the radius alone, so two heatmaps with different opacity or
-            // gradients still compare equal.
-            if (settings != null && settings.Radius == Radius)
+            // Equality looks at the radius, the opacity and the gradient entries.
+            if (settings != null && settings.Radius == Radius && settings.Opacity == Opacity &&
+                settings.Gradients.SequenceEqual(Gradients))
             {
                 result = true;
             }
