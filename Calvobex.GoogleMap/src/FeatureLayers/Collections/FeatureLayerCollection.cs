@@ -120,7 +120,7 @@ public sealed class FeatureLayerCollection
     {
         // Every add method checks readiness first and then passes the same callback and client to
         // the new layer.
-        CheckReadiness();
+        await CheckReadiness();
 
         // The layer is built with this collection's client, so its features go to the same map.
         var heatmapLayer = new HeatmapLayer(CheckReadiness, Collection, layerId);
@@ -135,7 +135,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<PolylineLayer> AddPolylineLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var polylineLayer = new PolylineLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(polylineLayer);
@@ -149,7 +149,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<PolygonLayer> AddPolygonLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var polygonLayer = new PolygonLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(polygonLayer);
@@ -163,7 +163,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<CircleLayer> AddCircleLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var circleLayer = new CircleLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(circleLayer);
@@ -177,7 +177,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<RectangleLayer> AddRectangleLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var rectangleLayer = new RectangleLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(rectangleLayer);
@@ -191,7 +191,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<MarkerLayers.IconLayer> AddIconLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var iconLayer = new MarkerLayers.IconLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(iconLayer);
@@ -205,7 +205,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<MarkerLayers.BubblePinLayer> AddBubblePinLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var pinLayer = new MarkerLayers.BubblePinLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(pinLayer);
@@ -219,7 +219,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<MarkerLayers.FoamPinLayer> AddFoamPinLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var pinLayer = new MarkerLayers.FoamPinLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(pinLayer);
@@ -233,7 +233,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<MarkerLayers.BallPinLayer> AddBallPinLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var pinLayer = new MarkerLayers.BallPinLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(pinLayer);
@@ -247,7 +247,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<AdvancedMarkerLayers.AdvancedPinLayer> AddAdvancedPinLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var pinLayer = new AdvancedMarkerLayers.AdvancedPinLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(pinLayer);
@@ -261,7 +261,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<AdvancedMarkerLayers.SvgPinLayer> AddSvgPinLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var pinLayer = new AdvancedMarkerLayers.SvgPinLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(pinLayer);
@@ -275,7 +275,7 @@ public sealed class FeatureLayerCollection
     /// </summary>
     public async Task<AdvancedMarkerLayers.GlyphPinLayer> AddGlyphPinLayerAsync(string layerId)
     {
-        CheckReadiness();
+        await CheckReadiness();
 
         var pinLayer = new AdvancedMarkerLayers.GlyphPinLayer(CheckReadiness, Collection, layerId);
         await AddLayerAsync(pinLayer);
@@ -419,7 +419,7 @@ public sealed class FeatureLayerCollection
     {
         // Readiness is checked only here. RemoveAsyncImpl skips the check so internal callers such
         // as RemoveAllAsync can loop without repeating it.
-        CheckReadiness();
+        await CheckReadiness();
 
         await RemoveAsyncImpl(layerId);
     }
@@ -500,7 +500,7 @@ public sealed class FeatureLayerCollection
     public async Task RemoveAllAsync()
     {
         // Checked once for the whole batch, not once per layer.
-        CheckReadiness();
+        await CheckReadiness();
 
         // The keys are copied to a list first because RemoveAsyncImpl removes entries from
         // _layerDic. Enumerating Keys directly while it changes would throw
