@@ -333,6 +333,8 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             {
                 _layer.Id, index, inspectable
             });
+
+            _values[index].Inspectable = inspectable;
         }
 
         internal async Task SetClickableCoreAsync(int index, bool clickable)
@@ -351,6 +353,8 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
             {
                 _layer.Id, index, doubleClickable
             });
+
+            _values[index].DoubleClickable = doubleClickable;
         }
 
         internal async Task SetVisibleCoreAsync(int index, bool visible)
