@@ -269,7 +269,7 @@ namespace Calvobex.GoogleMap.Features.Collections
             // Only the settings for the mode the rectangle is in now are sent. Changing the
             // settings of the mode it is not in still sends the settings of the mode it is in.
             await ParentLayer.Client.FeatureLayerAsync("rectangle.setRectangleDisplaySettings RectangleIndex displayMode strokeColor strokeOpacity strokeWeight fillColor fillOpacity",
-                ParentLayer.Id, rectangleIndex, strokeColor.ToCssColorString(), displaySettings.StrokeOpacity,
+                ParentLayer.Id, rectangleIndex, rectangle.DisplayMode, strokeColor.ToCssColorString(), displaySettings.StrokeOpacity,
                 displaySettings.StrokeWeight, fillColor.ToCssColorString(), displaySettings.FillOpacity);
         }
 
