@@ -91,7 +91,7 @@ namespace Calvobex.GoogleMap.Features
     /// <inheritdoc />
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      return this.Type.GetHashCode();
     }
 
     /// <inheritdoc />
