@@ -35,7 +35,7 @@ namespace Calvobex.GoogleMap.Features.Markers
             Marker marker = obj as Marker;
             // The && short-circuits, so the fields of marker are read only after base.Equals(obj)
             // has returned true.
-            return base.Equals(obj) && this.Lat == marker.Lat &&
+            return marker != null && base.Equals(obj) && this.Type == marker.Type && this.Lat == marker.Lat &&
                 this.Lng == marker.Lng && this.Description == marker.Description
                 && this.ShowDescription == marker.ShowDescription;
         }
@@ -47,7 +47,7 @@ namespace Calvobex.GoogleMap.Features.Markers
             id.Append(this.Lng);
             id.Append(this.Description);
             id.Append(this.ShowDescription);
-            // The hash is built from the same fields that Equals compares, with Type added, so
+            // The hash is built from the same fields that Equals compares, Type included, so
             // markers that are equal by content give matching hashes.
             return id.ToString().GetHashCode();
         }
