@@ -23,7 +23,7 @@ namespace Calvobex.GoogleMap.Features.Markers
         {
             TextMarker marker = obj as TextMarker;
             // Text is compared only after every Marker field has matched.
-            return base.Equals(obj) && this.Text == marker.Text;
+            return base.Equals(obj) && marker != null && this.Text == marker.Text;
         }
         public override int GetHashCode()
         {
