@@ -28,8 +28,12 @@ namespace Calvobex.GoogleMap
 					// The bitmap is built while the stream is still open, since GDI+ can keep
 					// reading from its source stream after construction; the caller owns the
 					// returned bitmap and must dispose it.
-					var screenshot = new Bitmap(memory);
-					return screenshot;
+					memory.Position = 0;
+					using (var image = new Bitmap(memory))
+					{
+						var screenshot = new Bitmap(image);
+						return screenshot;
+					}
 				}
 			}
 			catch (Exception)
