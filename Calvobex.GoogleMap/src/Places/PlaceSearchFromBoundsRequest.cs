@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.Exceptions;
 using System.Net.Http;
@@ -40,9 +41,9 @@ namespace Calvobex.GoogleMap.Places
             // Null format arguments render as empty text, so unset price and open-now filters drop
             // out. The key argument is text concatenation, not addition: 123 gives "123123".
             // Language defaults to "en"; a culture name such as es_ES is sent as es-ES.
-            return string.Format("https://maps.googleapis.com/maps/api/place/search/json?" +
+            return string.Format(CultureInfo.InvariantCulture, "https://maps.googleapis.com/maps/api/place/search/json?" +
                 "location={0},{1}&rankby=distance&bounds={2}&type={3}&language={4}{5}{6}{7}&sensor=false&key={8}",
-            (Bounds.South + Bounds.North) / 2, (Bounds.West + Bounds.East) / 2, Bounds.ToString(), Type,
+            (Bounds.South + Bounds.North) / 2, (Bounds.West + Bounds.East) / 2, Bounds.ToString(), Type != null ? Uri.EscapeDataString(Type) : null,
             Language != null ? Language : "en", 
             MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null,
             MinPriceLevel.HasValue ? "&minpricelevel=" + (int)MinPriceLevel : null,
