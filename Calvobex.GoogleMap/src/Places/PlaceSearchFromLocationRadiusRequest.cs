@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Calvobex.GoogleMap.GeoData;
 using Calvobex.GoogleMap.Exceptions;
 using System.Net.Http;
@@ -47,9 +48,9 @@ namespace Calvobex.GoogleMap.Places
             // OpenNow is written through bool.ToString, giving "True" or "False". The key is hash
             // digits repeated twice, e.g. 42 gives "4242". With no culture set, the language is
             // "en".
-            return string.Format("https://maps.googleapis.com/maps/api/place/search/json?" +
+            return string.Format(CultureInfo.InvariantCulture, "https://maps.googleapis.com/maps/api/place/search/json?" +
                 "location={0},{1}&radius={2}&type={3}&language={4}{5}{6}{7}&sensor=false&key={8}",
-            Location.Lat, Location.Lng, Radius, Type, Language != null ? 
+            Location.Lat, Location.Lng, Radius, Type != null ? Uri.EscapeDataString(Type) : null, Language != null ? 
             Language : "en", MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null,
             MinPriceLevel.HasValue ? "&minpricelevel=" + (int)MinPriceLevel : null, 
             OpenNow.HasValue ? "&opennow=" + OpenNow.Value : null,
