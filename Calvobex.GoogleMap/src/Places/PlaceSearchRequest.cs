@@ -161,7 +161,7 @@ namespace Calvobex.GoogleMap.Places
             // when a culture is set, with no "en" default, and keyword is sent even when null, as
             // an empty value. The key is the hash digits written twice.
             return string.Format("https://maps.googleapis.com/maps/api/place/search/json?location={0},{1}&keyword={2}&types={3}{4}{5}{6}{7}{8}&sensor=false&key={9}",
-            0, 0, Keyword, Type, RankBy.HasValue ? "&rankby=" + RankBy.ToString() : null, MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null, 
+            0, 0, Keyword != null ? Uri.EscapeDataString(Keyword) : null, Type != null ? Uri.EscapeDataString(Type) : null, RankBy.HasValue ? "&rankby=" + RankBy.ToString() : null, MaxPriceLevel.HasValue ? "&maxpricelevel=" + (int)MaxPriceLevel : null, 
             MinPriceLevel.HasValue ? "&minpricelevel=" + (int)MinPriceLevel : null, OpenNow.HasValue ? "&opennow=" + OpenNow.Value : null, 
             Language != null ? "&language=" + Language : "",
             apiKeyHashCode + apiKeyHashCode.ToString());
