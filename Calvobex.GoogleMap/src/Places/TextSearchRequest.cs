@@ -39,13 +39,13 @@ public abstract class TextSearchRequest : PlaceRequest
     {
         string url = base.ToJson(version);
 
-        // Query is appended as given, without escaping.
-        url += $"&query={Query}";
+        // Query is escaped before it is appended.
+        url += $"&query={Uri.EscapeDataString(Query)}";
 
         // AppendIfNotEmpty yields the prefix and value only when set, so unset options add
         // nothing.
         url += Region.AppendIfNotEmpty("&region=");
-        url += Type.AppendIfNotEmpty("&type=");
+        url += (Type != null ? Uri.EscapeDataString(Type) : null).AppendIfNotEmpty("&type=");
 
         return url;
     }
