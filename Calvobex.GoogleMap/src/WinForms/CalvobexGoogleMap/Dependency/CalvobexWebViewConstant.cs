@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using Calvobex.GoogleMap.Data;
 using Calvobex.GoogleMap.CalvobexData;
@@ -68,7 +69,7 @@ namespace Calvobex.GoogleMap.WinForms.CalvobexGoogleMap.Dependency
 	{
 		/// <summary>
 		/// Expects text like "(12.5, 100.25)". Text without ")" gives a default point. Parsing uses
-		/// the current culture.
+		/// the invariant culture.
 		/// </summary>
 		internal static CalvobexPoint GeoPoint2CalvobexPoint(string geoPoint)
 		{
@@ -83,7 +84,7 @@ namespace Calvobex.GoogleMap.WinForms.CalvobexGoogleMap.Dependency
 
 			string[] pureData = geoPoint.Split(',');
 
-			return new CalvobexPoint(double.Parse(pureData[0]), double.Parse(pureData[1]));
+			return new CalvobexPoint(double.Parse(pureData[0], CultureInfo.InvariantCulture), double.Parse(pureData[1], CultureInfo.InvariantCulture));
 		}
 	}
 }
