@@ -148,7 +148,7 @@ namespace Calvobex.GoogleMap.WinForms
             }
 
             StringBuilder key = new StringBuilder();
-            key.Append(returnType.FullName);
+            key.Append(returnType == null ? string.Empty : returnType.FullName);
             key.Append("@");
             for (int i = 0; i < parameterTypes.Length; i++)
             {
