@@ -36,6 +36,7 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
         private void PaginateItems()
         {
             _pageCount = 0;
+            _pagination.Clear();
             _pageCount += PaginateFrontPage(_pageCount);
         }
 
@@ -302,6 +303,8 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
             var dynamicGrid = new Grid { VerticalAlignment = VerticalAlignment.Stretch, HorizontalAlignment = HorizontalAlignment.Stretch, Margin = new Thickness(0, 0, 0, 25) };
             // The bottom margin of 25 reserves the strip the footer sits in, since the footer
             // shares this grid's cell.
+            var previousHolder = VisualTreeHelper.GetParent(element) as Panel;
+            if (previousHolder != null) previousHolder.Children.Remove(element);
             dynamicGrid.Children.Add(element);
 
             pageGrid.Children.Add(dynamicGrid);
