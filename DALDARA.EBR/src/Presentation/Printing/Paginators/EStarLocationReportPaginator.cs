@@ -283,6 +283,8 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
                 Margin = new Thickness(0, 0, 0, 25),
             };
 
+            var previousHolder = VisualTreeHelper.GetParent(element) as Panel;
+            if (previousHolder != null) previousHolder.Children.Remove(element);
             contentHolder.Children.Add(element);
 
             measureArrangeContent.Children.Add(contentHolder);
