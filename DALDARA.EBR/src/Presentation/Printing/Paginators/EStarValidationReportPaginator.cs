@@ -128,6 +128,7 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
         {
             // Page keys are zero-based, while the printed page numbers are one-based.
             _pageCount = 0;
+            _pagination.Clear();
             int count = 0;
             var validationVm = GetValidationVm(_printVm, _includeDeleted);
 
@@ -151,12 +152,13 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
             var sizePerPage1 = (_pageSizeDIPs.Height - (_marginDIPs * 2));
             var sizePerPage = (_pageSizeDIPs.Height - (_marginDIPs * 2));
             var secondaryHeaderSize = 120;
-            var itemsPerFrontPage = (int)Math.Floor((sizePerPage1 - secondaryHeaderSize) / LINE_HEIGHT);
-            var itemsPerSecondaryPage = (int)Math.Floor((sizePerPage) / LINE_HEIGHT);
+            var itemsPerFrontPage = (int)Math.Floor((sizePerPage1 - secondaryHeaderSize - 25) / LINE_HEIGHT);//25 is the size of the footer
+            var itemsPerSecondaryPage = (int)Math.Floor((sizePerPage - 25) / LINE_HEIGHT);
 
             // This counts pages, not lines. Worked example with a 1056 DIP page and a 48 DIP
-            // margin: usable height 960, front page (960-120)/19.5 floored gives 43 rows, later
-            // pages 960/19.5 gives 49. 100 discrepancies give 1 + ceil(57/49) = 2 pages.
+            // margin: usable height 960, less the 25 DIP footer, front page (960-120-25)/19.5
+            // floored gives 41 rows, later pages (960-25)/19.5 gives 47. 100 discrepancies give
+            // 1 + ceil(59/47) = 3 pages.
             int totalLines = vm.Discrepancies.Count() <= itemsPerFrontPage ? 1 : 1 + (int)Math.Ceiling((vm.Discrepancies.Count() - (1.0d * itemsPerFrontPage)) / (1.0d * itemsPerSecondaryPage));
             totalLines = totalLines > 0 ? totalLines : 1;
             for (int i = 0; i < totalLines; i++)
@@ -186,12 +188,12 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
             var sizePerPage1 = (_pageSizeDIPs.Height - (_marginDIPs * 2));
             var sizePerPage = (_pageSizeDIPs.Height - (_marginDIPs * 2));
             var secondaryHeaderSize = 100;
-            var itemsPerFrontPage = (int)Math.Floor((sizePerPage1 - secondaryHeaderSize) / LINE_HEIGHT);
-            var itemsPerSecondaryPage = (int)Math.Floor((sizePerPage) / LINE_HEIGHT);
+            var itemsPerFrontPage = (int)Math.Floor((sizePerPage1 - secondaryHeaderSize - 25) / LINE_HEIGHT);//25 is the size of the footer
+            var itemsPerSecondaryPage = (int)Math.Floor((sizePerPage - 25) / LINE_HEIGHT);
 
 
 
-            // The same formula with a 100 DIP header, so the front page holds 44 rows in the
+            // The same formula with a 100 DIP header, so the front page holds 42 rows in the
             // example above. With no items the result is still one page, holding the header and an
             // empty table.
             int totalLines = vm.AllItems.Count() <= itemsPerFrontPage ? 1 : 1 + (int)Math.Ceiling((vm.AllItems.Count() - (1.0d * itemsPerFrontPage)) / (1.0d * itemsPerSecondaryPage));
@@ -223,7 +225,7 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
                 var pageNumber = delStartingPageIndex + 1 + i;
                 var isFirstPage = i == 0;
                 var startIndex = isFirstPage ? 0 : itemsPerFrontPage + ((i - 1) * itemsPerSecondaryPage);
-                _pagination.Add(delStartingPageIndex + i, () => GenerateDetailsPage(vm.GetDeletedDetailsPageVM(startIndex, itemsPerSecondaryPage), new PrintPageInfo()
+                _pagination.Add(delStartingPageIndex + i, () => GenerateDetailsPage(vm.GetDeletedDetailsPageVM(startIndex, isFirstPage ? itemsPerFrontPage : itemsPerSecondaryPage), new PrintPageInfo()
                 {
                     DataContext = this._printVm,
                     PageSize = this._pageSizeDIPs,
