@@ -92,10 +92,15 @@ namespace DALDARA.EBR.ViewModel.Converters
 					if (ContainsPMorAM(timeString))
 						strResult = timeString.Substring(0, 2) + ":" + timeString.Substring(2, 2) + " " + timeString.Substring(timeString.Length - 2, 2).ToUpper(CultureInfo.CurrentCulture);
 				}
-				// Unlike the first parse, this always returns a TimeSpan, even when the target is
-				// a DateTime.
+				// As with the first parse, a DateTime target gets a DateTime and any other target
+				// gets a TimeSpan.
 				if (!string.IsNullOrEmpty(strResult) && DateTime.TryParse(strResult, out result))
-					return result.TimeOfDay;
+				{
+					if ((targetType == typeof(DateTime)) || (targetType == typeof(DateTime?)))
+						return new DateTime(1900, 1, 1).Add(result.TimeOfDay);
+					else
+						return result.TimeOfDay;
+				}
 				else
 					return null;
 			}
@@ -106,10 +111,12 @@ namespace DALDARA.EBR.ViewModel.Converters
 			string result = "";
 			if (int.TryParse(input, out i))
 			{
-				// An hour from 12 to 24 gets PM and 0 to 11 gets AM; anything else yields empty
-				// text, so the result is null.
-				if (i >= 12 && i <= 24)
+				// An hour of 12 gets PM, 13 to 24 are read as 24-hour time and 0 to 11 gets AM;
+				// anything else yields empty text, so the result is null.
+				if (i == 12)
 					result = input + " PM";
+				else if (i > 12 && i <= 24)
+					result = (i % 24).ToString(CultureInfo.InvariantCulture) + ":00";
 				else if (i >= 0 && i < 12)
 					result = input + " AM";
 			}
