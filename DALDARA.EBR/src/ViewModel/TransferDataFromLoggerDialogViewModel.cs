@@ -35,6 +35,7 @@ namespace DALDARA.EBR.ViewModel
         private Logger logger;                        
         private BlastingMachine bm;                        
         private CancellationTokenSource cts;
+        private readonly object portCheckLock = new object();
 
         public TransferDataFromLoggerDialogViewModel(List<srEDetLogger> loggerDets, List<srEDetBM> bmDets)
         {
@@ -307,26 +308,36 @@ namespace DALDARA.EBR.ViewModel
         /// </summary>
         private void CheckPort(object state)
         {
-            if (Device == DeviceType.Logger) logger = _loggerDiscoverer.GetDevice();
-            if (Device == DeviceType.BlastingMachine) bm = _bmDiscoverer.GetDevice();
-
-            if (logger != null || bm != null)
+            if (!Monitor.TryEnter(portCheckLock)) return;
+            try
             {
-                TransferState = TransferState.WaitingForUserToInitiateDataTransfer;
-                comPortDetectionTimer?.Dispose();
+                if (TransferState != TransferState.DetectingComPort) return;
 
-                HeaderMessage = string.Format(System.Globalization.CultureInfo.CurrentCulture, Strings.Blast.Screens.Layout.Summary.EDets.Import.DeviceDetected, logger?.Channel.Name ?? bm?.Channel.Name);
+                if (Device == DeviceType.Logger) logger = _loggerDiscoverer.GetDevice();
+                if (Device == DeviceType.BlastingMachine) bm = _bmDiscoverer.GetDevice();
 
-                // A retry shows "Go back to", because the device is already past its start menu.
-                if (Device == DeviceType.Logger) if (IsStartingOver) GeneralMessage = "Go back to the logger's menu, then select" + Environment.NewLine + Environment.NewLine + "\"DATA I/O\", then \"DATA TO PC\"" + Environment.NewLine + "- or -" + Environment.NewLine + "\"DATA TRANSFER\", then \"DATA TO PC\"";
-                else GeneralMessage = "From the logger's menu, select" + Environment.NewLine + Environment.NewLine + "\"DATA I/O\", then \"DATA TO PC\"" + Environment.NewLine + "- or -" + Environment.NewLine + "\"DATA TRANSFER\", then \"DATA TO PC\"";
+                if (logger != null || bm != null)
+                {
+                    TransferState = TransferState.WaitingForUserToInitiateDataTransfer;
+                    comPortDetectionTimer?.Dispose();
 
-                if (Device == DeviceType.BlastingMachine) if (IsStartingOver) GeneralMessage = "Go back to BM's menu, then select \"DATA TRANSFER\", then \"DATA TO PC\".";
-                    else GeneralMessage = "From BM's menu, select blaster mode \"NORMAL\", then \"DATA TRANSFER\", then \"DATA TO PC\".";
+                    HeaderMessage = string.Format(System.Globalization.CultureInfo.CurrentCulture, Strings.Blast.Screens.Layout.Summary.EDets.Import.DeviceDetected, logger?.Channel.Name ?? bm?.Channel.Name);
 
-                RunBackgroundTask(null, BgTask);
+                    // A retry shows "Go back to", because the device is already past its start menu.
+                    if (Device == DeviceType.Logger) if (IsStartingOver) GeneralMessage = "Go back to the logger's menu, then select" + Environment.NewLine + Environment.NewLine + "\"DATA I/O\", then \"DATA TO PC\"" + Environment.NewLine + "- or -" + Environment.NewLine + "\"DATA TRANSFER\", then \"DATA TO PC\"";
+                    else GeneralMessage = "From the logger's menu, select" + Environment.NewLine + Environment.NewLine + "\"DATA I/O\", then \"DATA TO PC\"" + Environment.NewLine + "- or -" + Environment.NewLine + "\"DATA TRANSFER\", then \"DATA TO PC\"";
+
+                    if (Device == DeviceType.BlastingMachine) if (IsStartingOver) GeneralMessage = "Go back to BM's menu, then select \"DATA TRANSFER\", then \"DATA TO PC\".";
+                        else GeneralMessage = "From BM's menu, select blaster mode \"NORMAL\", then \"DATA TRANSFER\", then \"DATA TO PC\".";
+
+                    RunBackgroundTask(null, BgTask);
+                }
+                DoEvents();
             }
-            DoEvents();
+            finally
+            {
+                Monitor.Exit(portCheckLock);
+            }
         }
 
         /// <summary>
@@ -369,6 +380,7 @@ namespace DALDARA.EBR.ViewModel
             catch (Exception ex)
             {
                 // The Error state makes CanRetry true, so the operator can start over.
+                if (isClosed) return;
                 GeneralMessage = ex.Message;
                 TransferState = TransferState.Error;
             }
