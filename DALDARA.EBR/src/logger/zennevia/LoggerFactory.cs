@@ -49,8 +49,8 @@ namespace logger.zennevia
 
             hierarchy.Root.AddAppender(roller);
 
-            // Keeps every logged event in memory as well, next to the file.
-            MemoryAppender memory = new MemoryAppender();
+            // A memory appender sits next to the file, but its threshold is off so it holds no events.
+            MemoryAppender memory = new MemoryAppender { Threshold = log4net.Core.Level.Off };
             memory.ActivateOptions();
             hierarchy.Root.AddAppender(memory);
 
