@@ -621,7 +621,7 @@ namespace WinFormsGraphicsDevice.Class.Database
                             VoD = reader.GetDouble(14),
                             EffectiveEnergy = reader.GetDouble(15)
                         },
-                        GalrevelAccessories = reader.GetString(17) == null || reader.GetString(17) == "" ? null : JsonConvert.DeserializeObject<GalrevelAccessories.GalrevelAccessories>(reader.GetString(17))
+                        GalrevelAccessories = reader.IsDBNull(17) || reader.GetString(17) == "" ? null : JsonConvert.DeserializeObject<GalrevelAccessories.GalrevelAccessories>(reader.GetString(17))
                     });
 
                     // This loop sits inside the row loop, so each new row triggers a pass over
@@ -1147,11 +1147,11 @@ namespace WinFormsGraphicsDevice.Class.Database
                     else if(borehole.Drilling.Name == "0")
                     {
                         // Reuses the first database type with a matching diameter. The comparison
-                        // uses borehole.Diameter as stored, while the new-type branch below scales
-                        // it by 1000, so the two branches treat Diameter in different units.
-                        if(drillings.Any( x => x.Diameter == borehole.Diameter))
+                        // scales borehole.Diameter by 1000 and truncates it, as the new-type branch
+                        // below does, so both branches treat Diameter in the same units.
+                        if(drillings.Any( x => x.Diameter == (int)(borehole.Diameter * 1000)))
                         {
-                            borehole.Drilling = drillings.First( x => x.Diameter == borehole.Diameter);
+                            borehole.Drilling = drillings.First( x => x.Diameter == (int)(borehole.Diameter * 1000));
                         }
                         else
                         {
