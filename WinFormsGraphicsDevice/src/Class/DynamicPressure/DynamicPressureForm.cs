@@ -226,6 +226,8 @@ namespace WinFormsGraphicsDevice.Class.DynamicPressure
         {
             try
             {
+                // The lists belong to the Fix All worker while it runs.
+                if (circularProgress1.IsRunning) return;
                 // Fix only acts on rows in the invalid block. Row r there is invalidHoles[r].
                 // Problem 5 has no case below, so Fix does nothing for it.
                 if (e.ColumnIndex == 9 && e.RowIndex >= 0)
@@ -342,7 +344,7 @@ namespace WinFormsGraphicsDevice.Class.DynamicPressure
                                 }
                                 hole.Drilling = newDriller;
                                 // The database diameter is 1000 times the scale of hole.Diameter.
-                                hole.Diameter = newDriller.Diameter/1000;
+                                hole.Diameter = (float)newDriller.Diameter/1000;
                                 hole.update();
                                 var resultOkSupe = DynamicPressureClass.TryApplyDPToIndividualHole(hole, dp);
                                 var invalidHolesSupe = (List<dynamic>)resultOkSupe.invalidHoles;
@@ -720,6 +722,7 @@ namespace WinFormsGraphicsDevice.Class.DynamicPressure
         {
             // Marks every valid hole as checked, whether or not it has neighbours, without opening
             // the timing dialog.
+            if (circularProgress1.IsRunning) return;
             validHoles.ForEach(x=>x.DynamicPressureChecked=true);
             start();
         }
