@@ -114,7 +114,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 else
                 {
                     bgCriticalBurden.WorkerReportsProgress = false;
-                    bgCriticalBurden.RunWorkerAsync();
+                    bgCriticalBurden.RunWorkerAsync(System.Threading.SynchronizationContext.Current);
                 }
             }
             catch
@@ -139,9 +139,19 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             {
                 // Each hole starts its own worker; this loop only starts them and does not wait
                 // for them to finish.
+                // Each per-hole worker is started on the caller's context, when there is one, so
+                // its completed handler runs there.
+                System.Threading.SynchronizationContext uiContext = e.Argument as System.Threading.SynchronizationContext;
                 foreach (Borehole c in Main.GetInstance(null).getTerrain().BoreholesList)
                 {
-                    c.calculateCriticalBurden();
+                    if (uiContext != null)
+                    {
+                        uiContext.Send(_ => c.calculateCriticalBurden(), null);
+                    }
+                    else
+                    {
+                        c.calculateCriticalBurden();
+                    }
                 }
             }
             catch
