@@ -21,8 +21,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             try
             {
                 // Isoline recalculation is off while properties are set, so setting FirstBorehole
-                // on the copy does not trigger it. An exception skips the re-enable on 137 and
-                // returns an empty hole instead.
+                // on the copy does not trigger it. An exception re-enables it and is passed on
+                // to the caller.
                 Main.GetInstance().CalculateIsolinesOnChangeFirstBorehole = false;
 
                 // Config is built from this hole's values and then replaced by Config =
@@ -145,7 +145,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             }
             catch (Exception)
             {
-                return new Borehole();
+                Main.GetInstance().CalculateIsolinesOnChangeFirstBorehole = true;
+                throw;
             }
         }
         /// <summary>
