@@ -409,7 +409,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                                         break;
                                                     case Explosives.typeOfExplosive.booster:
                                                         {
-                                                            chargeLoad[i].Qty -= chargeLoad[i].Explosive.Length* diffKilos;
+                                                            chargeLoad[i].Qty -= diffKilos / (chargeLoad[i].Explosive.Length * (chargeLoad[i].Metric ? 1 : 0.01 * stemmg));
                                                             // Unit counts are rounded down to whole units, and a
                                                             // negative result is clamped to zero. The 0.01
                                                             // filter later removes zero-unit entries.
@@ -424,7 +424,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                                         {
                                                             if (chargeLoad[i].Metric)
                                                             {
-                                                                chargeLoad[i].Qty -= diffKilos * chargeLoad[i].Explosive.Length;
+                                                                chargeLoad[i].Qty -= diffKilos / chargeLoad[i].Explosive.Length;
                                                                 chargeLoad[i].Qty = Math.Floor(chargeLoad[i].Qty);
                                                                 if (chargeLoad[i].Qty < 0)
                                                                 {
@@ -433,7 +433,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                                             }
                                                             else
                                                             {
-                                                                chargeLoad[i].Qty -= (diffKilos / stemmg * 100) ;
+                                                                chargeLoad[i].Qty -= (diffKilos / stemmg * 100 / chargeLoad[i].Explosive.Length) ;
                                                                 chargeLoad[i].Qty = Math.Floor(chargeLoad[i].Qty);
                                                                 if (chargeLoad[i].Qty < 0)
                                                                 {
@@ -775,7 +775,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                                         break;
                                                     case Explosives.typeOfExplosive.booster:
                                                         {
-                                                            chargeLoad[i].Qty -= chargeLoad[i].Explosive.Length * diffKilos;
+                                                            chargeLoad[i].Qty -= diffKilos / (chargeLoad[i].Explosive.Length * (chargeLoad[i].Metric ? 1 : 0.01 * stemmg));
                                                             // Booster counts are whole units, never negative.
                                                             chargeLoad[i].Qty = Math.Floor(chargeLoad[i].Qty);
                                                             if (chargeLoad[i].Qty < 0)
@@ -788,7 +788,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                                         {
                                                             if (chargeLoad[i].Metric)
                                                             {
-                                                                chargeLoad[i].Qty -= diffKilos * chargeLoad[i].Explosive.Length;
+                                                                chargeLoad[i].Qty -= diffKilos / chargeLoad[i].Explosive.Length;
                                                                 chargeLoad[i].Qty = Math.Floor(chargeLoad[i].Qty);
                                                                 if (chargeLoad[i].Qty < 0)
                                                                 {
@@ -797,7 +797,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                                             }
                                                             else
                                                             {
-                                                                chargeLoad[i].Qty -= (diffKilos / stemmg * 100);
+                                                                chargeLoad[i].Qty -= (diffKilos / stemmg * 100 / chargeLoad[i].Explosive.Length);
                                                                 chargeLoad[i].Qty = Math.Floor(chargeLoad[i].Qty);
                                                                 if (chargeLoad[i].Qty < 0)
                                                                 {
