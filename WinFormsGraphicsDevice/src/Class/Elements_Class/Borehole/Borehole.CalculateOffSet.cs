@@ -141,8 +141,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                             }
                             // Accepts the candidate only if it lies within the segment's Z range
                             // and the segment is not flat, meaning its Z span is more than 0.001.
-                            // In the singular branch, the first segment that fails this test ends
-                            // the search.
+                            // A segment that fails this test is skipped and the search goes on.
                             if (((listPointsCB[index + 1].Z >= project1.Z && listPointsCB[index].Z <= project1.Z) || (listPointsCB[index + 1].Z <= project1.Z && listPointsCB[index].Z >= project1.Z)) && Math.Abs(listPointsCB[index + 1].Z - listPointsCB[index].Z) > 0.001)
                             {
                                 if (BoretrackMeasure.Count > 0)
@@ -172,7 +171,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 }
                                 break;
                             }
-                            else break;
+                            else continue;
                         }
                         else
                         {
@@ -252,7 +251,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 }
                                 break;
                             }
-                            else break;
+                            else continue;
                         }
                         else
                         {
@@ -336,7 +335,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 }
                                 break;
                             }
-                            else break;
+                            else continue;
                         }
                         else
                         {
@@ -468,7 +467,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 }
                                 break;
                             }
-                            else break;
+                            else continue;
                         }
                         else
                         {
