@@ -204,7 +204,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 
         /// <summary>
         /// Returns the world Z where subdrilling begins. With a survey this is the last point's Z
-        /// minus the subdrilling, measured straight down rather than along the path.
+        /// plus the subdrilling, measured straight up rather than along the path.
         /// </summary>
         public double RealStartSubdrilling()
         {
@@ -223,7 +223,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                         if (realLength() < subdrilling)
                             return Position.Z + boretrackMeasure.Last().Z;
 
-                        return Position.Z + boretrackMeasure.Last().Z - (Main.GetInstance().getConfiguration().CalculateVolumeUseSubdrilling ? 0 : subdrilling);
+                        return Position.Z + boretrackMeasure.Last().Z + (Main.GetInstance().getConfiguration().CalculateVolumeUseSubdrilling ? 0 : subdrilling);
 
                     }
                     return 0;
