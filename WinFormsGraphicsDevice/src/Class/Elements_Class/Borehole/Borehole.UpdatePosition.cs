@@ -183,8 +183,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             }
             else
             {
-                // For holes steeper than 50° this uses the current Position, not newPosition.
-                b = Position + directionBorehole * Length;
+                // For holes steeper than 50° the toe is Length along the axis from newPosition.
+                b = newPosition + directionBorehole * Length;
             }
      
 
