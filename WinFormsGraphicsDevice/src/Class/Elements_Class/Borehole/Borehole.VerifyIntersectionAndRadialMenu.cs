@@ -402,7 +402,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 bool allowPosition = true;
                 for (int i = 0; i < Main.GetInstance().getTerrain().BoreholesList.Count; i++)
                 {
-                    Vector3 ponto = Main.GetInstance().getXNA().getProjectedPointFromRealToScreen(Main.GetInstance().getTerrain().BoreholesList[i].Position);
+                    Vector3 ponto = z.position;
                     if ((object)Main.GetInstance().getTerrain().BoreholesList[i] != this && Main.GetInstance().getTerrain().BoreholesList[i].verifyIntersection(ponto))
                     {
                         allowPosition = false;
