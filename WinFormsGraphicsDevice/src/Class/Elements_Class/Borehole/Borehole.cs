@@ -947,15 +947,15 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             var burden = ((this.LineNumber == 1 && (Main.GetInstance()?.getConfiguration().FirstRowUseAverageBurden ?? true))) ? this.BurdenToe / 2 + this.Burden / 2 : this.Burden;
 
             // With fewer than two boretrack points the design length is used, and subdrilling is
-            // added by hand. Otherwise the measured length is used.
+            // taken off by hand when excluded. Otherwise the measured length is used.
             if (!(boretrackMeasure.Count > 1))
             {
                 if (includeSubdrilling)
                 {
-                    return (burden * this.Spacing) * (this.Length + this.Subdrilling);
+                    return (burden * this.Spacing) * (this.Length);
                 }
                 else
-                    return (burden * this.Spacing) * (this.Length) ;
+                    return (burden * this.Spacing) * (this.Length - this.Subdrilling);
             }
             else
             {
