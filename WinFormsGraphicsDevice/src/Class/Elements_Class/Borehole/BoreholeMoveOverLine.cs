@@ -63,7 +63,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 //cria uma reta baseada na regressao e distancia dos pontos da malha para ela
                 //ordena as distancias e acha as retas resultantes
                 //faz a conversão dos pontos pela base da reta
-                Microsoft.Xna.Framework.Vector3 coefs = Mathes.RegresionMMQ2D(Borehs.Select(x => x.Position).ToList());//escolhe apenas os coeficientes
+                bool verticalRow = Borehs.All(x => x.Position.X == Borehs[0].Position.X);
+                Microsoft.Xna.Framework.Vector3 coefs = verticalRow ? Microsoft.Xna.Framework.Vector3.Zero : Mathes.RegresionMMQ2D(Borehs.Select(x => x.Position).ToList());//escolhe apenas os coeficientes
 
                 //acha a posicao de x = 1 com as coordenadas x do boreholes e dai constroi a reta pegando o valor inteiro da posicao para formar a reta
                 float x_1 = h.Position.X;
@@ -76,7 +77,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 float y_2 = coefs.X + coefs.Y * x_2;
                 Microsoft.Xna.Framework.Vector3 p_2 = new Microsoft.Xna.Framework.Vector3(x_2, y_2, 0);
 
-                Microsoft.Xna.Framework.Vector3 baseX = (p_2 - p_1);
+                Microsoft.Xna.Framework.Vector3 baseX = verticalRow ? Microsoft.Xna.Framework.Vector3.UnitY : (p_2 - p_1);
                 baseX.Normalize();
                 Microsoft.Xna.Framework.Vector3 baseZ = new Microsoft.Xna.Framework.Vector3(0, 0, 1);
                 // Row direction crossed with vertical gives the in-plane perpendicular, completing
