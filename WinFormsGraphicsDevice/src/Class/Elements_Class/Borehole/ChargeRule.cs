@@ -61,6 +61,10 @@
                   // With no rules for this code, the charge is zeroed and every per-hole list
                   // stays empty, because the lists were already reset above.
                   b.CylindricalChargeList[0].Charge = 0;
+                  b.CylindricalChargeList[0].ChargeBulk = 0;
+                  b.CylindricalChargeList[0].ChargeCartridge = 0;
+                  b.ChargeColumn = 0;
+                  b.CompleteChargeDescription = new List<completeChargeDescription>();
                   return;
               }
 
@@ -222,7 +226,7 @@
 
               //Modification on Booster Per Deck
 
-              int maxDecks = b.BoosterPerDeck.Select(x => x.deckPosition).Distinct().Count() - 1;
+              int maxDecks = contDeck;
 
               for (int i = 0; i < b.BoosterPerDeck.Count; i++)
               {
