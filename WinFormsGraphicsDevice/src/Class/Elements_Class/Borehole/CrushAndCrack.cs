@@ -40,6 +40,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         private double azimuthBackup;
         private double angleBackup;
         private double explosiveBackup;
+        private bool diameterFailed;
         Vector3 positionBackup;
         public BackgroundWorker BackgroundWorker;
 
@@ -136,7 +137,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             indicesBuffer.SetData(indices.Select(x => x).ToArray());
             IndexBuffer = indicesBuffer;
             // Backups are saved only after both buffers are set, so a build that throws partway is
-            // retried on the next call.
+            // retried on the next call. A failed radius calculation also leaves them unsaved.
+            if (diameterFailed)
+            {
+                return;
+            }
             positionBackup = borehole.Position;
             angleBackup = borehole.Angle;
             azimuthBackup = borehole.Azimuth;
@@ -146,11 +151,12 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         }
 
         /// <summary>
-        /// Works in metres for radii. Any exception leaves CrackRadius and CrushingZone at whatever
-        /// they held before, because the catch discards it.
+        /// Works in metres for radii. Any exception sets CrackRadius and CrushingZone to 0 and
+        /// marks the calculation as failed so it is retried on the next build.
         /// </summary>
         private void setDiameter()
         {
+            diameterFailed = false;
             try
             {
                 // No charge means no crack zone; CrushingZone is not reset on this path.
@@ -240,7 +246,9 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             }
             catch
             {
-
+                CrackRadius = 0;
+                CrushingZone = 0;
+                diameterFailed = true;
             }
         }
 
