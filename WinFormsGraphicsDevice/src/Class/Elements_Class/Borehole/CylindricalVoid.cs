@@ -659,7 +659,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 {
                     Color = Microsoft.Xna.Framework.Color.Black;
                 }
-                if (lineNumber == 1 && type != Borehole.typeOfBorehole.Ghost)
+                if (lineNumber == 1 && typeOfBorehole != Borehole.typeOfBorehole.Ghost)
                 {
                     try
                     {
@@ -732,17 +732,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 }
                 var Points = new List<VertexPositionColorNormal>();
 
-                // The vertices are coloured from the stemming colour table by the stored type, and
-                // this.color is updated to match. The colour chosen in the switch above only
-                // decides whether a rebuild happens.
-                var stemmingColor = Main.GetInstance().getConfiguration().getDefaultBoreholesStemmingColor().
-                    First(x => x.type == type).color;
+                // The vertices are coloured with the colour chosen above, and the stored type and
+                // this.color are updated to match.
+                this.type = typeOfBorehole;
+                var stemmingColor = Color;
                 this.color = stemmingColor;
-                if (lineNumber == 1 && type != Borehole.typeOfBorehole.Ghost)
-                {
-                    this.color = Main.GetInstance().getConfiguration().FirstRowBlastholeColor;
-                    stemmingColor = Main.GetInstance().getConfiguration().FirstRowBlastholeColor;
-                }
 
 
                 var center = Mathes.getCenterOfPoints(points);
