@@ -47,6 +47,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         private DrawPoint marker2;
         private Line line;
         private BackgroundWorker BackgroundWorkerMountBoreholes = new BackgroundWorker();
+        private readonly object mountBoreholesLock = new object();
         public List<Controles.Pattern.patternStructureVector> listPatternStructureVector = new List<Controles.Pattern.patternStructureVector>();
         #endregion
         #region GettersAndSetters
@@ -290,9 +291,12 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 
         private void mountBoreholes()
         {
-                // A new worker is created on each call, and the old one is not cancelled here, so
-                // earlier layouts may still finish and overwrite BoreholeMarkers. Every handler
-                // uses BackgroundWorkerMountBoreholes1, which at that point is the newest worker.
+                // A new worker is created on each call, and the old one is cancelled here. Layouts
+                // run one at a time, and each worker checks its own cancellation flag.
+                if (BackgroundWorkerMountBoreholes1.IsBusy)
+                {
+                    BackgroundWorkerMountBoreholes1.CancelAsync();
+                }
                 BackgroundWorkerMountBoreholes1 = new BackgroundWorker();
                 BackgroundWorkerMountBoreholes1.WorkerReportsProgress = true;
                 BackgroundWorkerMountBoreholes1.WorkerSupportsCancellation = true;
@@ -311,6 +315,13 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
         /// </summary>
         private void BackgroundWorkerMountBoreholes_DoWork(object sender, DoWorkEventArgs e)
         {
+            BackgroundWorker worker = (BackgroundWorker)sender;
+            lock (mountBoreholesLock)
+            {
+            if (worker.CancellationPending)
+            {
+                return;
+            }
             try
             {
                 // Projecting the world origin and one unit along X gives how many screen pixels
@@ -352,7 +363,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 List<boreholePositionAndLineNumber> boreholeMarkers = new List<boreholePositionAndLineNumber>();
                 // Progress jumps to 50 before the layout starts and is never set to 100 here;
                 // RunWorkerCompleted resets the bar to 0.
-                BackgroundWorkerMountBoreholes1.ReportProgress(50);
+                worker.ReportProgress(50);
                
                 if (polygon.Count == 0)
                 {
@@ -433,7 +444,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                             listPatternStructureVector.Add(new Controles.Pattern.patternStructureVector());
                             for (int j = 0; j < localHolesPerRow; j++)
                             {
-                                if (BackgroundWorkerMountBoreholes1.CancellationPending)
+                                if (worker.CancellationPending)
                                 {
                                     return;
                                 }
@@ -564,7 +575,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                             listPatternStructureVector.Add(new Controles.Pattern.patternStructureVector());
                             for (int j = 0; j < localHolesPerRow; j++)
                             {
-                                if (BackgroundWorkerMountBoreholes1.CancellationPending)
+                                if (worker.CancellationPending)
                                 {
                                     return;
                                 }
@@ -718,7 +729,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                             listPatternStructureVector.Add(new Controles.Pattern.patternStructureVector());
                             for (int j = 0; j < localHolesPerRow; j++)
                             {
-                                if (BackgroundWorkerMountBoreholes1.CancellationPending)
+                                if (worker.CancellationPending)
                                 {
                                     return;
                                 }
@@ -861,6 +872,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             catch (Exception)
             {
 
+            }
             }
 
 
