@@ -145,6 +145,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
             {
                 // The undo state is saved before the old link is removed. Outside line-connection
                 // mode a second save follows after the removal.
+                if (Main.getSelecterDetonators().Count == 0)
+                    return;
                 Main.UndoRedoClass.save();
                 for (int i = 0; i < Main.getTerrain().ListConnections.Count; i++)
                 {
@@ -223,6 +225,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
         {
             try
             {
+                if (Main.getSelecterDetonators().Count == 0)
+                    return;
                 if (Main.getTerrain().BoreholesList.Count <= 200)
                 {
                     Main.UndoRedoClass.save();
@@ -270,6 +274,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
         {
             try
             {
+                if (Main.getSelecterDetonators().Count == 0)
+                    return;
 
 
 
