@@ -384,7 +384,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                     if (Main.getTerrain().BoreholesList.Any(x => x.Number >= borehole.Number && x.Type != Borehole.Borehole.typeOfBorehole.Ghost))
                     {
                         // The remaining holes are linked in terrain list order, each to the next.
-                        List<Borehole.Borehole> paraConectar = Main.getTerrain().BoreholesList.Where(x => x.Number >= borehole.Number).ToList();
+                        List<Borehole.Borehole> paraConectar = Main.getTerrain().BoreholesList.Where(x => x.Number >= borehole.Number && x.Type != Borehole.Borehole.typeOfBorehole.Ghost).ToList();
                         for (int i = 0; i < paraConectar.Count - 1; i++)
                         {
                             connections.Add(new connectionPath { b1 = paraConectar[i], b2 = paraConectar[i + 1] });
