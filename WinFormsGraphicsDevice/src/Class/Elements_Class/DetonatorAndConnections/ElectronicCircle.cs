@@ -125,7 +125,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                 }
 
                 // With the centre outside all zones, every hole is taken first; the filter below
-                // cannot remove any, since it only runs for zones that contain the centre.
+                // then removes the holes that lie inside any zone.
                 if (!insideBound)
                 {
                     HolesRange.AddRange(Main.getTerrain().BoreholesList);
@@ -133,7 +133,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 
                     for (int i = 0; i < Main.getTerrain().GeometricalZone.Count; i++)
                     {
-                        if (Mathes.VerifyIfPointIsInsidePolygon(Main.getTerrain().GeometricalZone[i].points, TransformedCenter))
+                        if (!Mathes.VerifyIfPointIsInsidePolygon(Main.getTerrain().GeometricalZone[i].points, TransformedCenter))
 
                         {
                             HolesRange = HolesRange.Where(x => !Mathes.VerifyIfPointIsInsidePolygon(Main.getTerrain().GeometricalZone[i].points, x.Position)).ToList();
