@@ -334,13 +334,13 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 
                 Main.getTerrain().ElectronicDifference = new ElectronicDifference(Main);
 
-                // The view is re-enabled here even if contouring failed, since exceptions above
-                // are swallowed.
+                // The view is re-enabled here, and in the catch below if contouring failed.
                 Main.GetInstance().getXNA().Enabled = true;
                 Main.GetInstance().getXNA().Focus();
             }
             catch
             {
+                Main.GetInstance().getXNA().Enabled = true;
             }
         }
 
