@@ -430,7 +430,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
             {
                 BackgroundWorker = new BackgroundWorker();
                 BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);
+                BackgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWorker_RunWorkerCompleted);
             }
+
+            if (!BackgroundWorker.IsBusy)
+                BackgroundWorker.RunWorkerAsync();
         }
 
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -491,20 +495,20 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                             // Shown with one decimal place. The imperial branch multiplies the
                             // value by 0.3048.
                             if (Main.getConfiguration().IsMetric)
-                                Main.getLabelInfo().Text = "Relief (ms/m): " + string.Format("{0:0.0}", velocityF);
+                                e.Result = "Relief (ms/m): " + string.Format("{0:0.0}", velocityF);
                             else
-                                Main.getLabelInfo().Text = "Relief (ft/m): " + string.Format("{0:0.0}", velocityF * 0.3048);
+                                e.Result = "Relief (ft/m): " + string.Format("{0:0.0}", velocityF * 0.3048);
                         }
                         else
                         {
-                            Main.getLabelInfo().Text = "Info:";
+                            e.Result = "Info:";
                         }
 
 
                     }
                     else
                     {
-                        Main.getLabelInfo().Text = "Info:";
+                        e.Result = "Info:";
                     }
 
 
@@ -515,10 +519,17 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                 }
                 else
                 {
-                    Main.getLabelInfo().Text = "Info:";
+                    e.Result = "Info:";
                 }
             }
             catch { }
+        }
+
+        private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Runs on the window's thread, so the label is only written here.
+            if (e.Error == null && e.Result != null)
+                Main.getLabelInfo().Text = (string)e.Result;
         }
 
         #endregion
