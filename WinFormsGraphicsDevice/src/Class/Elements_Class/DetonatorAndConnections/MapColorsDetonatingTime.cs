@@ -354,7 +354,10 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
             {
                 BackgroundWorker = new BackgroundWorker();
                 BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);
+                BackgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWorker_RunWorkerCompleted);
             }
+            if (!BackgroundWorker.IsBusy)
+                BackgroundWorker.RunWorkerAsync();
         }
 
 
@@ -404,27 +407,34 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                             // The imperial branch multiplies by 0.30479999, the metres in one
                             // foot, turning a per-metre value into a per-foot one.
                             if (Main.getConfiguration().IsMetric)
-                                Main.getLabelInfo().Text = "Relief (ms/m): " + String.Format("{0:0.0}", velocity);
+                                e.Result = "Relief (ms/m): " + String.Format("{0:0.0}", velocity);
                             else
-                                Main.getLabelInfo().Text = "Relief (ft/m): " + String.Format("{0:0.0}", velocity * 0.30479999);
+                                e.Result = "Relief (ft/m): " + String.Format("{0:0.0}", velocity * 0.30479999);
                         }
                         else
                         {
-                            Main.getLabelInfo().Text = "Info:";
+                            e.Result = "Info:";
                         }
                     }
                     else
                     {
-                        Main.getLabelInfo().Text = "Info:";
+                        e.Result = "Info:";
                     }
                 else
                 {
-                    Main.getLabelInfo().Text = "Info:";
+                    e.Result = "Info:";
                 }
             }
             catch
             {
             }
+        }
+
+        private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Runs on the window's thread, so the label is only written here.
+            if (e.Error == null && e.Result != null)
+                Main.getLabelInfo().Text = (string)e.Result;
         }
 
 
