@@ -861,12 +861,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                 {
                     var allZones = Main.getTerrain().GeometricalZone;
 
-                    // For a hole outside every zone, a line qualifies if its start lies outside at
-                    // least one zone. With two or more disjoint zones this means every line
-                    // qualifies, including lines that start inside a zone.
-                    if (lines.Any(x => allZones.Any(p => !Mathes.VerifyIfPointIsInsidePolygon(p.Drawpoints.Select(k => k.sphere.Position).ToList(), x.from))))
+                    // For a hole outside every zone, a line qualifies only if its start lies
+                    // outside every zone.
+                    if (lines.Any(x => allZones.All(p => !Mathes.VerifyIfPointIsInsidePolygon(p.Drawpoints.Select(k => k.sphere.Position).ToList(), x.from))))
                     {
-                        return lines.ToList().Where(x => allZones.Any(p => !Mathes.VerifyIfPointIsInsidePolygon(p.Drawpoints.Select(k => k.sphere.Position).ToList(), x.from))).Select(x => new { x = x, distance = x.getDistance(b.Position) }).OrderBy(x => x.distance).First().x;
+                        return lines.ToList().Where(x => allZones.All(p => !Mathes.VerifyIfPointIsInsidePolygon(p.Drawpoints.Select(k => k.sphere.Position).ToList(), x.from))).Select(x => new { x = x, distance = x.getDistance(b.Position) }).OrderBy(x => x.distance).First().x;
                     }
 
 
