@@ -340,6 +340,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
 
 
                     case "delete":
+                        this.Main.UndoRedoClass.save();
                         Main.getTerrain().GeometricalPoints = Main.getTerrain().GeometricalPoints.Where(x => x != this).ToList();
                         Main.getTerrain().GeometricalLines = Main.getTerrain().GeometricalLines.Where(x => x.p1 != this && x.p2 != this).ToList();
                         if (geometricalZone != null)
