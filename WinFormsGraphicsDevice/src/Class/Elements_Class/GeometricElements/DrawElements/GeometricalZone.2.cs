@@ -868,7 +868,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                                 {
                                     if (this.Main.getTerrain().BoreholesList[j].InholeDetonator.TypeDetonator != WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
                                     {
-                                        break;
+                                        continue;
                                     }
                                     if (Mathes.VerifyIfPointIsInsidePolygon(points, this.Main.getTerrain().BoreholesList[j].Position))
                                     {
