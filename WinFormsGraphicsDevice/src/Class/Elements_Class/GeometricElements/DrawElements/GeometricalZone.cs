@@ -918,7 +918,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                                 {
                                     if (Main.getTerrain().BoreholesList[i].InholeDetonator.TypeDetonator !=
                                         WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
-                                        break;
+                                        continue;
                                     if (Mathes.VerifyIfPointIsInsidePolygon(points, Main.getTerrain().BoreholesList[i].Position))
                                     {
                                         holes.Add(Main.getTerrain().BoreholesList[i]);
