@@ -84,7 +84,6 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     indexBuffer = null;
                     return;
                 }
-                this.allHoles = aux;
                 // A second run is not started while one is active. It is queued through repeat and
                 // picked up in the completed handler.
                 if (BackgroundWorkerCalculate.IsBusy)
@@ -93,6 +92,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                 }
                 else
                 {
+                    this.allHoles = aux;
                     BackgroundWorkerCalculate.RunWorkerAsync();
                 }
             }
@@ -263,7 +263,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     // each with the average of its endpoint values, then retriangulates all
                     // points. It repeats until there are at least 1000 points. The new indices
                     // refer to Points, so Velocity must grow in the same order as Points. Shared
-                    // edges add the same midpoint twice.
+                    // edges give the same midpoint twice; it is added only once.
                     while (Points.Count < 1000 && isInsideDisabled)
                     {
                         for (int i = 0; i < tri.indices.Count; i += 3)
@@ -272,15 +272,15 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
 
                             Vector3 p12 = (Points[tri.indices[i]] / 2) + (Points[tri.indices[i + 1]] / 2);
 
-                            Velocity.Add((Velocity[tri.indices[i]] / 2) + (Velocity[tri.indices[i + 1]] / 2));
+                            double v12 = (Velocity[tri.indices[i]] / 2) + (Velocity[tri.indices[i + 1]] / 2);
                             Vector3 p13 = (Points[tri.indices[i]] / 2) + (Points[tri.indices[i + 2]] / 2);
 
-                            Velocity.Add((Velocity[tri.indices[i]] / 2) + (Velocity[tri.indices[i + 2]] / 2));
+                            double v13 = (Velocity[tri.indices[i]] / 2) + (Velocity[tri.indices[i + 2]] / 2);
                             Vector3 p23 = (Points[tri.indices[i + 2]] / 2) + (Points[tri.indices[i + 1]] / 2);
-                            Velocity.Add((Velocity[tri.indices[i + 2]] / 2) + (Velocity[tri.indices[i + 1]] / 2));
-                            this.Points.Add(p12);
-                            this.Points.Add(p13);
-                            this.Points.Add(p23);
+                            double v23 = (Velocity[tri.indices[i + 2]] / 2) + (Velocity[tri.indices[i + 1]] / 2);
+                            if (!this.Points.Contains(p12)) { this.Points.Add(p12); Velocity.Add(v12); }
+                            if (!this.Points.Contains(p13)) { this.Points.Add(p13); Velocity.Add(v13); }
+                            if (!this.Points.Contains(p23)) { this.Points.Add(p23); Velocity.Add(v23); }
                         }
                         try
                         {
@@ -450,22 +450,22 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     IndexBuffer aux = new IndexBuffer(Main.getXNA().getDevice(), typeof(int), this.IndexFinal.Count, BufferUsage.WriteOnly);
                     aux.SetData(this.IndexFinal.Select(x => x).ToList().ToArray());
                     indexBuffer = aux;
-                    // If Calculate was called while the worker was busy, the run is started again
-                    // here so the surface reflects the latest holes. This is only checked when the
-                    // last run produced vertices.
-                    if (repeat)
-                    {
-                        repeat = false;
-                        if (BackgroundWorkerCalculate.IsBusy)
-                        {
-                            repeat = true;
-                        }
-                        else
-                        {
-                            BackgroundWorkerCalculate.RunWorkerAsync();
-                        }
-                    }
                     Main.IsolineGenericToTerrain.prepareIsolinesRelief(Main);
+                }
+                // If Calculate was called while the worker was busy, the run is started again
+                // here so the surface reflects the latest holes, also when the last run produced
+                // no vertices.
+                if (repeat)
+                {
+                    repeat = false;
+                    if (BackgroundWorkerCalculate.IsBusy)
+                    {
+                        repeat = true;
+                    }
+                    else
+                    {
+                        this.Calculate();
+                    }
                 }
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
@@ -627,17 +627,17 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                                 }
                         }
 
-                        this.Main.getLabelInfo().Text = text;
+                        this.Main.BeginInvoke((Action)(() => this.Main.getLabelInfo().Text = text));
                     }
                     else
                     {
 
-                        this.Main.getLabelInfo().Text = "Info:";
+                        this.Main.BeginInvoke((Action)(() => this.Main.getLabelInfo().Text = "Info:"));
                     }
                 }
                 else
                 {
-                    this.Main.getLabelInfo().Text = "Info:";
+                    this.Main.BeginInvoke((Action)(() => this.Main.getLabelInfo().Text = "Info:"));
                 }
             }
             catch (System.Exception)
