@@ -328,14 +328,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     {
                         for (int i = 0; i < _listVertices.indices.Count; i = i + 3)
                         {
-                            Points.Add(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 1]] / 2);
-                            Velocity.Add(Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
+                            addMidpoint(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 1]] / 2, Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
 
-                            Points.Add(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 2]] / 2);
-                            Velocity.Add(Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 2]] / 2);
+                            addMidpoint(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 2]] / 2, Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 2]] / 2);
 
-                            Points.Add(Points[_listVertices.indices[i + 2]] / 2 + Points[_listVertices.indices[i + 1]] / 2);
-                            Velocity.Add(Velocity[_listVertices.indices[i + 2]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
+                            addMidpoint(Points[_listVertices.indices[i + 2]] / 2 + Points[_listVertices.indices[i + 1]] / 2, Velocity[_listVertices.indices[i + 2]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
                         }
                         try
                         {
@@ -617,6 +614,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
         {
             try
             {
+                List<Borehole.Borehole> allHoles = this.allHoles;
                 updateAllHoles();
 
                 VertexPositionColorNormal = new List<VertexPositionColorNormal>();
@@ -733,14 +731,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     {
                         for (int i = 0; i < _listVertices.indices.Count; i = i + 3)
                         {
-                            Points.Add(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 1]] / 2);
-                            Velocity.Add(Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
+                            addMidpoint(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 1]] / 2, Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
 
-                            Points.Add(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 2]] / 2);
-                            Velocity.Add(Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 2]] / 2);
+                            addMidpoint(Points[_listVertices.indices[i]] / 2 + Points[_listVertices.indices[i + 2]] / 2, Velocity[_listVertices.indices[i]] / 2 + Velocity[_listVertices.indices[i + 2]] / 2);
 
-                            Points.Add(Points[_listVertices.indices[i + 2]] / 2 + Points[_listVertices.indices[i + 1]] / 2);
-                            Velocity.Add(Velocity[_listVertices.indices[i + 2]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
+                            addMidpoint(Points[_listVertices.indices[i + 2]] / 2 + Points[_listVertices.indices[i + 1]] / 2, Velocity[_listVertices.indices[i + 2]] / 2 + Velocity[_listVertices.indices[i + 1]] / 2);
                         }
                         try
                         {
@@ -957,20 +952,20 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     indexBufferAux.SetData(IndexFinal.Select(x => x).ToList().ToArray());
                     indexBuffer = indexBufferAux;
 
-                    if (repeat)
-                    {
-                        repeat = false;
-                        if (BackgroundWorkerCalculate.IsBusy)
-                        {
-                            repeat = true;
-                        }
-                        else
-                        {
-                            BackgroundWorkerCalculate.RunWorkerAsync();
-                        }
-                    }
-
                     Main.IsolineGenericToTerrain.prepareIsolinesRelief(Main);
+                }
+
+                if (repeat)
+                {
+                    repeat = false;
+                    if (BackgroundWorkerCalculate.IsBusy)
+                    {
+                        repeat = true;
+                    }
+                    else
+                    {
+                        BackgroundWorkerCalculate.RunWorkerAsync();
+                    }
                 }
             } catch
             {
@@ -1030,6 +1025,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
             {
                 BackgroundWorker = new System.ComponentModel.BackgroundWorker();
                 BackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BackgroundWorker_DoWork);
+                BackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.BackgroundWorker_RunWorkerCompleted);
             }
 
             if (!BackgroundWorker.IsBusy)
@@ -1084,32 +1080,49 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
 
                             if (Main.getConfiguration().IsMetric)
                             {
-                                Main.getLabelInfo().Text = "Relief (ms/m): " + string.Format("{0:0.0}", velocityWithIsoline);
+                                e.Result = "Relief (ms/m): " + string.Format("{0:0.0}", velocityWithIsoline);
                             }
                             else
                             {
                                 // Non-metric display multiplies the value by 0.30479999.
-                                Main.getLabelInfo().Text = "Relief (ft/m): " + string.Format("{0:0.0}", velocityWithIsoline * 0.30479999);
+                                e.Result = "Relief (ft/m): " + string.Format("{0:0.0}", velocityWithIsoline * 0.30479999);
                             }
                         }
                         else
                         {
-                            Main.getLabelInfo().Text = "Info:";
+                            e.Result = "Info:";
                         }
                     }
                     else
                     {
-                        Main.getLabelInfo().Text = "Info:";
+                        e.Result = "Info:";
                     }
                 }
                 else
                 {
-                    Main.getLabelInfo().Text = "Info:";
+                    e.Result = "Info:";
                 }
             }
             catch
             {
 
+            }
+        }
+
+        private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null && e.Result != null)
+            {
+                Main.getLabelInfo().Text = (string)e.Result;
+            }
+        }
+
+        private void addMidpoint(Vector3 point, double value)
+        {
+            if (!Points.Contains(point))
+            {
+                Points.Add(point);
+                Velocity.Add(value);
             }
         }
 
