@@ -165,19 +165,19 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     purifiedList = RandomSample.getSampleFixed(purifiedList, 250);
                 }
 
-                // The worker reads this field, so a rerun picks up the newest list.
-                this.allHoles = purifiedList;
-
                 this.repeat = false;
 
                 // A request while the worker is busy is not queued. Setting repeat makes the
-                // completion handler start one more run.
+                // completion handler start one more run, which reads the newest list.
                 if (this.BackgroundWorkerCalculate.IsBusy)
                 {
                     this.repeat = true;
                 }
                 else
                 {
+                    // The worker reads this field, so it is only replaced while no run is active.
+                    this.allHoles = purifiedList;
+
                     this.BackgroundWorkerCalculate.RunWorkerAsync();
                 }
             }
@@ -353,17 +353,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     {
                         for (int g = 0; g < aux.indices.Count; g = g + 3)
                         {
-                            Points.Add((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 1]] / 2));
+                            this.addMidpoint((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 1]] / 2), (this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
 
-                            this.Velocity.Add((this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
+                            this.addMidpoint((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 2]] / 2), (this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 2]] / 2));
 
-                            Points.Add((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 2]] / 2));
-
-                            this.Velocity.Add((this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 2]] / 2));
-
-                            Points.Add((Points[aux.indices[g + 2]] / 2) + (Points[aux.indices[g + 1]] / 2));
-
-                            this.Velocity.Add((this.Velocity[aux.indices[g + 2]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
+                            this.addMidpoint((Points[aux.indices[g + 2]] / 2) + (Points[aux.indices[g + 1]] / 2), (this.Velocity[aux.indices[g + 2]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
                         }
 
                         try
@@ -800,17 +794,11 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                     {
                         for (int g = 0; g < aux.indices.Count; g = g + 3)
                         {
-                            Points.Add((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 1]] / 2));
+                            this.addMidpoint((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 1]] / 2), (this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
 
-                            this.Velocity.Add((this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
+                            this.addMidpoint((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 2]] / 2), (this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 2]] / 2));
 
-                            Points.Add((Points[aux.indices[g]] / 2) + (Points[aux.indices[g + 2]] / 2));
-
-                            this.Velocity.Add((this.Velocity[aux.indices[g]] / 2) + (this.Velocity[aux.indices[g + 2]] / 2));
-
-                            Points.Add((Points[aux.indices[g + 2]] / 2) + (Points[aux.indices[g + 1]] / 2));
-
-                            this.Velocity.Add((this.Velocity[aux.indices[g + 2]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
+                            this.addMidpoint((Points[aux.indices[g + 2]] / 2) + (Points[aux.indices[g + 1]] / 2), (this.Velocity[aux.indices[g + 2]] / 2) + (this.Velocity[aux.indices[g + 1]] / 2));
                         }
 
                         try
@@ -1048,23 +1036,23 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
 
                     this.indexBuffer.SetData(IndexFinal.Select(x => x).ToList().ToArray());
 
-                    // This starts the run requested while the previous one was busy.
-                    if (this.repeat)
-                    {
-                        this.repeat = false;
-
-                        if (this.BackgroundWorkerCalculate.IsBusy)
-                        {
-                            this.repeat = true;
-                        }
-                        else
-                        {
-                            this.BackgroundWorkerCalculate.RunWorkerAsync();
-                        }
-                    }
-
                     // Relief isolines are prepared only once fresh buffers exist.
                     this.Main.IsolineGenericToTerrain.prepareIsolinesRelief(this.Main);
+                }
+
+                // This starts the run requested while the previous one was busy.
+                if (this.repeat)
+                {
+                    this.repeat = false;
+
+                    if (this.BackgroundWorkerCalculate.IsBusy)
+                    {
+                        this.repeat = true;
+                    }
+                    else
+                    {
+                        this.Calculate();
+                    }
                 }
             }
             catch
@@ -1121,6 +1109,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                 this.BackgroundWorker = new System.ComponentModel.BackgroundWorker();
 
                 this.BackgroundWorker.DoWork += new DoWorkEventHandler(this.BackgroundWorker_DoWork);
+
+                this.BackgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorker_RunWorkerCompleted);
             }
 
             if (!this.BackgroundWorker.IsBusy)
@@ -1139,7 +1129,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                 // are read below.
                 if (this.vertexBuffer == null || !(this.allHoles.Count > 2))
                 {
-                    this.Main.getLabelInfo().Text = "Info:";
+                    e.Result = "Info:";
 
                     return;
                 }
@@ -1185,23 +1175,48 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
 
                     if (this.Main.getConfiguration().IsMetric)
                     {
-                        this.Main.getLabelInfo().Text = "Relief (ms/m): " + string.Format("{0:0.0}", velocity);
+                        e.Result = "Relief (ms/m): " + string.Format("{0:0.0}", velocity);
                     }
                     else
                     {
                         // The same value is multiplied by 0.30479999 and shown with one decimal,
                         // so 10 shows as "3.0".
-                        this.Main.getLabelInfo().Text = "Relief (ft/m): " + string.Format("{0:0.0}", velocity * 0.30479999);
+                        e.Result = "Relief (ft/m): " + string.Format("{0:0.0}", velocity * 0.30479999);
                     }
                 }
                 else
                 {
-                    this.Main.getLabelInfo().Text = "Info:";
+                    e.Result = "Info:";
                 }
             }
             catch
             {
 
+            }
+        }
+
+        /// <summary>
+        /// Runs on the window's thread, so the label is only written here, from the text the
+        /// lookup left in Result.
+        /// </summary>
+        private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null && e.Result != null)
+            {
+                this.Main.getLabelInfo().Text = (string)e.Result;
+            }
+        }
+
+        /// <summary>
+        /// Adjacent triangles share edges, so the same midpoint comes up twice in a pass. It is
+        /// added once, keeping Points and Velocity in step with the next triangulation.
+        /// </summary>
+        private void addMidpoint(Vector3 point, double value)
+        {
+            if (!Points.Contains(point))
+            {
+                Points.Add(point);
+                this.Velocity.Add(value);
             }
         }
     }
