@@ -138,16 +138,16 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
 
                 List<double> distanciaCurta = new List<double>() { 1.0, 5.0, 10.0, 20.0, 30.0, 50.0, 100.0, 200.0, 500.0, 1000.0, 2000.0};
                 
-                // Outside the range of 1 to 2000, the end value of the row is returned without the
+                // Outside the range of 1 to 2000, the end value of the row is returned with the
                 // fk factor. Distances of exactly 1 or 2000 fall through to the interpolation,
-                // which does apply fk.
+                // which also applies fk.
                 if(d < 1)
                 {
-                    return velocidade.First();
+                    return velocidade.First() * structure.PpvFinlandCalculator.fk;
                 }
                 if(d > 2000)
                 {
-                    return velocidade.Last();
+                    return velocidade.Last() * structure.PpvFinlandCalculator.fk;
                 }
                 for(int i = 0; i < distanciaCurta.Count-1; i++)
                 {
