@@ -130,7 +130,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                 List<XNAControl.VertexPositionColorNormal> vertexs = new List<XNAControl.VertexPositionColorNormal>();
 
                 //Primitivas
-                vertexs.AddRange(points.Select(x => new XNAControl.VertexPositionColorNormal() { Position = x + posi, Normal = x, Color = color }).ToList());
+                vertexs.AddRange(points.Select((x, i) => new XNAControl.VertexPositionColorNormal() { Position = x + posi, Normal = normal[i], Color = color }).ToList());
 
                 //Crear vertexs
                 VertexBuffer = new VertexBuffer(XNAControl.getDevice(), XNAControl.VertexPositionColorNormal.VertexDeclaration, vertexs.Count, BufferUsage.WriteOnly);
