@@ -32,7 +32,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
         {
             Vector2D v1 = referenceOriginal - centerOriginal;
             Vector2D v2 = referenceNew - centerNew;
-            angleRotations = Math.Acos(v1.DotProduct(v2) / (v1.Magnitude() * v2.Magnitude()));
+            double magnitudes = v1.Magnitude() * v2.Magnitude();
+            double cosAngle = magnitudes == 0 ? 1 : Math.Max(-1.0, Math.Min(1.0, v1.DotProduct(v2) / magnitudes));
+            angleRotations = Math.Acos(cosAngle);
             if (v1.CrossProduct(v2).Z < 0) angleRotations = 2 * Math.PI - angleRotations;
             Matrix M1 = new Matrix(2, 2);
             M1[0, 0] = Math.Cos(angleRotations);
