@@ -730,12 +730,16 @@ namespace WinFormsGraphicsDevice.Class.General_Class
         {
             try{
             this.listRectangle = new List<Rectangle>();
-            this.tempTextAndAngle.Clear();
+            this.tempTextAndAngle = new List<isolineTextAndAngle>();
 
             // The rectangles of labels already placed on every isoline are gathered, so labels of
             // different levels do not overlap.
             for (int i = 0; i < this.Main?.getTerrain().Isolines.Count; i++)
             {
+                if (ReferenceEquals(this.Main.getTerrain().Isolines[i], this))
+                {
+                    continue;
+                }
                 this.listRectangle.AddRange(this.Main.getTerrain().Isolines[i].TextAndAngle.Select(x => x.rectangle).ToList());
             }
 
@@ -796,6 +800,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                     
                 }
             }
+            this.textAndAngle = this.tempTextAndAngle;
             }
             catch
             {
@@ -1092,7 +1097,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 double current = start;
                 while (start <= end)
                 {
-                    if (this.BackgroundWorkerCalculateIsolinesTerrain.CancellationPending == true)
+                    if (((BackgroundWorker)sender).CancellationPending == true)
                     {
                         return;
                     }
@@ -2068,7 +2073,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                     vk3 = b1.t3 - b1.t1;
                     double t_2 = b1.t1 + vit3 * my2.First() + vk3 * my2.Last() ;
 
-                    double dx = ((t_2 - t_1) / 0.2);
+                    double dx = ((t_1 - t_2) / 0.2);
 
 
                     p1 = x.Position + new Vector3(0, (float)0.1, 0);
@@ -2089,7 +2094,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                     vk3 = b1.t3 - b1.t1;
                     t_2 = b1.t1 + vit3 * my2.First() + vk3 * my2.Last() ;
 
-                    double dy = ((t_2 - t_1) / 0.2);
+                    double dy = ((t_1 - t_2) / 0.2);
                     Vector3 teste = new Vector3((float)dx, (float)dy, 0);
                     // Only the direction is kept. IsolineDirection is the hole position plus a
                     // unit vector along increasing time.
