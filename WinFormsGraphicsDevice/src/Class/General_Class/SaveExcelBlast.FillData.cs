@@ -76,9 +76,8 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                                 // the bore number where the same connection ends
                                 ws3.Cell(nRow+1, rowX).Value = conns_with_specific_detonator[j].Borehole2.Number;
 
-                                // The first connection of each group gets borehole numbers only;
-                                // coordinates are written from the second connection onward.
-                                if (nRow > 3)
+                                // Every connection of each group gets borehole numbers and coordinates.
+                                if (nRow >= 3)
                                 {
                                     // the coordinates of the first borehole
                                     ws3.Cell((nRow), (rowX + 1)).Value = (conns_with_specific_detonator[j].Borehole1.Position.X + Main.getConfiguration().getInitialCoordinates()[0]);
@@ -102,9 +101,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                             rowX += 4; // use this factor to leave an empty column between the groups
                         }
 
-                        // Only rows 1 to 10 are cleared in the columns past the last group, so
-                        // data from an earlier export below row 10 in those columns stays.
-                        ws3.Range(1, rowX, 10, 300).Clear(XLClearOptions.All); // just in case if on the previous blasting study, we used multiple detonators and on the new blast, we have less connection numbers, this deletes all excess info remaining from the previous study
+                        // Rows 1 to 100000 are cleared in the columns past the last group, so
+                        // data from an earlier export in those columns is removed.
+                        ws3.Range(1, rowX, 100000, 300).Clear(XLClearOptions.All); // just in case if on the previous blasting study, we used multiple detonators and on the new blast, we have less connection numbers, this deletes all excess info remaining from the previous study
                     }
                 }
 
