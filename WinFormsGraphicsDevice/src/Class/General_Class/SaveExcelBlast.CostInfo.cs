@@ -427,10 +427,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                         ws.Cell(startRowDetonator, 24).Style.NumberFormat.Format = "#,0.00";
 
                         startRowDetonator++;
-                        // The limit check uses the accessory count and not the booster count, so
-                        // the booster notice only appears when there were more than six
-                        // accessories.
-                        if (startRowDetonator >= 322 + addedRows && tempListDetonators.Count > 6)
+                        // The limit check uses the accessory and booster counts together, so the
+                        // booster notice appears when both lists add up to more than six rows.
+                        if (startRowDetonator >= 322 + addedRows && tempListDetonators.Count + tempListBooster.Count > 6)
                         {
                             ws.Cell(startRowDetonator, 2).Value = "------NO ALL DATA WAS USED-------";
                             break;
