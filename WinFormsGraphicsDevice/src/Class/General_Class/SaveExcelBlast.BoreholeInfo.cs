@@ -361,6 +361,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
