@@ -405,6 +405,12 @@ namespace WinFormsGraphicsDevice.Class.General_Class
 
                 for (int i = 0; i < tempListBooster.Count; i++)
                 {
+                    if (line >= 77)
+                    {
+                        ws.Cell(77, 2).Value = "------NO ALL DATA WAS USED-------";
+                        break;
+                    }
+
                     text = tempListBooster[i].ExplosiveName;
                     ws.Cell(line, 2).Value = text;
 
@@ -769,7 +775,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
