@@ -59,7 +59,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
         /// </summary>
         public void saveToExcel()
         {
-            // Any failure, including a missing template file, ends the export with no message.
+            // Any failure, including a missing template file, ends the export with an error message.
             try
             {
                 SaveFileDialog saveFile = new SaveFileDialog();
@@ -116,8 +116,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                     DevComponents.DotNetBar.ToastNotification.Show(Main, "File Exported successfully", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Export failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
