@@ -414,7 +414,12 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 if (ChildReallyVisible(control, form) == false)
                 {
                     has_set = true;
+                    int previousHeight = form.Size.Height;
                     form.Size = new System.Drawing.Size(form.Size.Width, form.Size.Height + 1);
+                    if (form.Size.Height <= previousHeight)
+                    {
+                        break;
+                    }
                 }
                 else
                 {
