@@ -119,14 +119,20 @@ namespace WinFormsGraphicsDevice.Class.Logging
 
         private static async Task ProcessLogQueue()
         {
-            while (LogQueue.TryDequeue(out var logEntry))
+            try
             {
-                using (var writer = new StreamWriter(LogFilePath, true))
+                while (LogQueue.TryDequeue(out var logEntry))
                 {
-                    await writer.WriteLineAsync(logEntry);
+                    using (var writer = new StreamWriter(LogFilePath, true))
+                    {
+                        await writer.WriteLineAsync(logEntry);
+                    }
                 }
             }
-            isProcessing = false;
+            finally
+            {
+                isProcessing = false;
+            }
         }
 
         public static void LogVectorStruct(MyVector3 myVector3, string source = "")
