@@ -616,19 +616,18 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
 
                             double areafinal = getVolumeUsingFixReference(PolygonTwo, Main, PolygonTwo.Min(x => x.Z), true);
 
-                            double initialArea = Mathes.getAreaPolygon(PolygonOne);
-                            double finalArea = Mathes.getAreaPolygon(PolygonTwo);
-                            // The Math.Sqrt term becomes NaN if the two polygon areas have
-                            // opposite signs, for example when the outlines are wound in opposite
-                            // directions.
+                            double initialArea = Math.Abs(Mathes.getAreaPolygon(PolygonOne));
+                            double finalArea = Math.Abs(Mathes.getAreaPolygon(PolygonTwo));
+                            // Absolute areas keep the Math.Sqrt term defined whichever direction
+                            // the outlines are wound in.
                             double Volume = (((Main.useTheoreticalBenchForVolume() ?  Main.TheoreticalBenchHigh : distance) / 3) * (initialArea + Math.Sqrt(initialArea * finalArea) + finalArea)) + areainitial - areafinal;
 
                             toExclude = 0;
                             if (Main.getTerrain().GeometricalZone.Any(x => x.IsBlastVolumeExcluded))
                             {
-                                // Here bench is still 0, because it is only set further down, so
-                                // the excluded zone is measured down to height 0.
-                                toExclude = getVolumeUsingBench(Main.getTerrain().GeometricalZone.First(x => x.IsBlastVolumeExcluded).points, Main, bench);
+                                // The excluded zone is measured down to the lowest point of the
+                                // toe outline on the bench-bottom plane.
+                                toExclude = getVolumeUsingBench(Main.getTerrain().GeometricalZone.First(x => x.IsBlastVolumeExcluded).points, Main, PolygonTwo.Min(x => x.Z));
                             }
                             return Volume - toExclude;
                         }
@@ -640,7 +639,7 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                             toExclude = 0;
                             if (Main.getTerrain().GeometricalZone.Any(x => x.IsBlastVolumeExcluded))
                             {
-                                toExclude = getVolumeUsingBench(Main.getTerrain().GeometricalZone.First(x => x.IsBlastVolumeExcluded).points, Main, bench);
+                                toExclude = getVolume(Main.getTerrain().GeometricalZone.First(x => x.IsBlastVolumeExcluded).points, Main);
                             }
                             return theorycalTotal - toExclude;
                         }
