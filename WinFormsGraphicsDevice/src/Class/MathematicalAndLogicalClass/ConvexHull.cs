@@ -44,6 +44,8 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                             (Orientation(point.getPosition(), endPoint.getPosition(), points[i].getPosition()) == -1))
                             endPoint = points[i];
                     point = endPoint;
+                    if (hull.Count > points.Count)
+                        throw new InvalidOperationException("Hull walk did not close");
                 } while (endPoint != hull[0]);
                 return hull;
             }
@@ -79,6 +81,8 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                             (Orientation(point.getPosition(), endPoint.getPosition(), points[i].getPosition()) == -1))
                             endPoint = points[i];
                     point = endPoint;
+                    if (hull.Count > points.Count)
+                        throw new InvalidOperationException("Hull walk did not close");
                 } while (endPoint != hull[0]);
                 return indexFromHull(hull);
             }
@@ -219,9 +223,8 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                 deletePoints.ForEach(x => { hull.RemoveAt(x); });
                 float meters = 3f;
                 List<Vector3> output = new List<Vector3>();
-                // Runs one step past the end (i == hull.Count), so the closing edge is walked
-                // twice, and the modulo wraps it back to the start.
-                for (int i = 0; i <= hull.Count; i++)
+                // Walks each edge once; the modulo wraps the closing edge back to the start.
+                for (int i = 0; i < hull.Count; i++)
                 {
                     Vector3 speed1 = hull[i % hull.Count];
                     Vector3 speed2 = hull[(i + 1) % hull.Count];
