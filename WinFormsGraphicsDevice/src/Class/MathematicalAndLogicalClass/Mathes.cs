@@ -253,11 +253,15 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                 ptoToChange = T * ptoToChange;
 
                 double dxDifferenceBase, dyDifferenceBase, dzDifferenceBase;
-                // In this single-point form the rotation is about the origin and only the
-                // difference between the two p1 positions is added. Z is only shifted, never
+                // In this single-point form the rotation is about the origin and the offset is
+                // taken after rotating p1Local, as in the list form. Z is only shifted, never
                 // rotated.
-                dxDifferenceBase = p1NewBaseX - p1LocalX;
-                dyDifferenceBase = p1NewBaseY - p1LocalY;
+                Matrix p1Rotated = new Matrix(2, 1);
+                p1Rotated[0, 0] = p1LocalX;
+                p1Rotated[1, 0] = p1LocalY;
+                p1Rotated = T * p1Rotated;
+                dxDifferenceBase = p1NewBaseX - p1Rotated[0, 0];
+                dyDifferenceBase = p1NewBaseY - p1Rotated[1, 0];
                 dzDifferenceBase = p1NewBaseZ - p1LocalZ;
                 return new List<double>() { ptoToChange[0, 0] + dxDifferenceBase, ptoToChange[1, 0] + dyDifferenceBase, pZ + dzDifferenceBase };
             }
@@ -1619,10 +1623,10 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                 // returned unchanged.
                 listNewPoints = points.Select(x => new Vector3(x.X, x.Y, 0) - new Microsoft.Xna.Framework.Vector3(boreholePosition.X, boreholePosition.Y, 0)).ToList();
                 Vector3 average = new Vector3(listNewPoints.Max(x => x.X) / 2 + listNewPoints.Min(x => x.X) / 2, listNewPoints.Max(x => x.Y) / 2 + listNewPoints.Min(x => x.Y) / 2, 0);
-                points = points.Select(x => new
+                points = points.Select((x, i) => new
                 {
                     x = x,
-                    distance = angleBetweenVectors(x, average)
+                    distance = angleBetweenVectors(listNewPoints[i], average)
                 }).OrderByDescending(x => x.distance).Select(x => x.x).ToList();
 
                 int maxPointCount = (int)(0.9 * points.Count);
@@ -2086,7 +2090,7 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                     return new List<Vector3>();
                 }
                 List<Microsoft.Xna.Framework.Vector3> tempResult = new List<Vector3>();
-                for (int i = 0; i < crest.Count; i++)
+                for (int i = 0; i < crest.Count - 1; i++)
                 {
                     var L = crest[i + 1];
                     var E = crest[i];
@@ -2102,6 +2106,7 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                         return tempResult;
                     }
                 }
+                return tempResult;
             }
             catch
             {
