@@ -12,7 +12,8 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
             customCulture.NumberFormat.NumberDecimalSeparator = ",";
             customCulture.NumberFormat.NumberGroupSeparator = ".";
             double Value;
-            if (!double.TryParse(number, System.Globalization.NumberStyles.Any, customCulture, out Value))
+            System.Globalization.NumberStyles firstStyles = number != null && number.Contains(",") ? System.Globalization.NumberStyles.Any : System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands;
+            if (!double.TryParse(number, firstStyles, customCulture, out Value))
             {
                 customCulture.NumberFormat.NumberDecimalSeparator = ".";
                 customCulture.NumberFormat.NumberGroupSeparator = ",";
