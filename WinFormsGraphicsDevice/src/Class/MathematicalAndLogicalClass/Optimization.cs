@@ -4,6 +4,7 @@ using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;  // Referência como Excel
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using System.Linq;
 namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass {
     public class Optimization {
         private Main Main;
@@ -12,9 +13,8 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass {
             double densidadExp, double rws, double numberRows, double volume,
             double porcentagemPassante, double passanteMaximo,double costeSI, double costeBulk, double costePerfuracion, double SpBuInf, double SpBuSup, double StBuInf, double StBuSup, double SdBuInf, double SdBuSup, double StfRatioInf, double nInf, double nSup) {
             try {
-                // Stays with zero values and a null ex if no sheet named hoja1 is found or if the
-                // inner catch is taken, so callers cannot tell that case from a result by ex
-                // alone.
+                // Stays with zero values and a null ex if no sheet named hoja1 is found, so callers
+                // cannot tell that case from a result by ex alone.
                 optimizationResult Result = new optimizationResult() { ex=null};
                 // The workbook is copied once from the program folder to the per-user folder and
                 // reused afterwards; an existing copy is never replaced.
@@ -28,7 +28,10 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass {
                 // Excel is started through its COM class id, so a new Excel process is created for
                 // each call.
                 Type oExcelType = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
+                // The Excel process this call starts is the one not running before it.
+                var excelBefore = Process.GetProcessesByName("Excel").Select(p => p.Id).ToList();
                 oExcelApp = (Excel.Application)System.Activator.CreateInstance(oExcelType);
+                int excelPid = Process.GetProcessesByName("Excel").Select(p => p.Id).FirstOrDefault(id => !excelBefore.Contains(id));
                 // Abrindo a planilha base como "Pasta de trabalho" do Excel
                 oPastaTrabalho = oExcelApp.Workbooks.Open(sXLSPath,
                     Type.Missing, Type.Missing, Type.Missing,
@@ -205,17 +208,17 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass {
                     releaseObject(oPastaTrabalho);
                     
                 }
-                catch (Exception) {
+                catch (Exception innerEx) {
+                    Result = new optimizationResult() { ex = innerEx };
                     try { releaseObject(oExcelApp); } catch { }
                     try { releaseObject(oPastaTrabalho); }catch { }
-                    // Only when the workbook is still locked are Excel processes that started
-                    // within the last minute killed, to remove the instance this call opened;
-                    // access errors on other processes are ignored.
+                    // Only when the workbook is still locked is the Excel process this call
+                    // opened killed; access errors on other processes are ignored.
                     if (General_Class.FileOperations.FileInUse(sXLSPath))
                         foreach (Process proc in Process.GetProcessesByName("Excel")) {
                             if (!(proc.ProcessName == null || proc.ProcessName == "")) {
                                 try {
-                                    if ((DateTime.Now - proc.StartTime).TotalMinutes <= 1) proc.Kill();
+                                    if (excelPid != 0 && proc.Id == excelPid) proc.Kill();
                                 } catch { }
                             }
                         }
@@ -246,7 +249,7 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass {
     }
     /// <summary>
     /// All values are doubles as read from the sheet, including the number of holes; ex is set only
-    /// by the outer catch.
+    /// by the catch blocks.
     /// </summary>
     public class optimizationResult {
         public double spacing { get; set; }
