@@ -318,11 +318,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().CenterOfBlast = saveFile.CenterBlast;
                 Main.MyVibrationOptions.calculateCenter = false;
             }
-            catch
+            catch (Exception ex)
             {
-                // Every failure is swallowed here: drawing is turned back on and whatever was
-                // loaded before the error stays in place.
+                // On any failure drawing is turned back on and the error is shown to the
+                // user; whatever was loaded before the error stays in place.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
