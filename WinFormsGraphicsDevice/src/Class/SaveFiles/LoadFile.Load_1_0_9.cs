@@ -322,11 +322,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 				Main.getTerrain().CenterOfBlast = saveFile.CenterBlast;
 			}
-			catch
+			catch (Exception ex)
 			{
 				// Any exception stops the remaining steps. Whatever was already replaced stays in
-				// place, and drawing is switched back on.
+				// place, drawing is switched back on and the error is shown to the user.
 				Main.canIBeDrawed = true;
+				System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 		}
 	}
