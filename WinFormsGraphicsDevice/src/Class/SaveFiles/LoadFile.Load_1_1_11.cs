@@ -318,12 +318,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(pt.Select(x => x.sphere.Position).ToList(), Main, pt));
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception ends the load at that step, leaving the collections partly filled.
                 // Drawing is re-enabled only here, so on success canIBeDrawed stays false in this
                 // method.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
