@@ -20,8 +20,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Rebuilds the scene from Main.SaveFilesOpenFile. Progress runs 0-20 detonators, 20-40
         /// explosives, 40-60 charge rules, 60-80 boreholes, 80-90 connections. Any exception stops
-        /// the load where it is and only sets canIBeDrawed back to true; anything already replaced
-        /// stays replaced.
+        /// the load where it is, sets canIBeDrawed back to true and shows the error to the user;
+        /// anything already replaced stays replaced.
         /// </summary>
         private void load_1_1_12()
         {
@@ -337,9 +337,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(listPoints.Select(x => x.sphere.Position).ToList(), Main, listPoints));
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
