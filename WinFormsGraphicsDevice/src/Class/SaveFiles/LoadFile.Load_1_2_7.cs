@@ -16,8 +16,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
     public partial class LoadFile
     {
         /// <summary>
-        /// Rebuilds the open design from Main.SaveFilesOpenFile. Any exception is swallowed and
-        /// only re-enables drawing; state already replaced stays partly loaded.
+        /// Rebuilds the open design from Main.SaveFilesOpenFile. Any exception re-enables drawing
+        /// and is shown to the user; state already replaced stays partly loaded.
         /// </summary>
         private void load_1_2_7()
         {
@@ -324,9 +324,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, saveFile.GeometricalZoneLabel[i], new Color(r, g, b)));
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
