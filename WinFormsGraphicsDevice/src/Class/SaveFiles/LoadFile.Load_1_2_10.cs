@@ -371,9 +371,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(drawP.Select(x=>x.sphere.Position).ToList(), Main, drawP, bbdd.GeometricalZoneLabel[i], new Color(R,G,B)));
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
