@@ -350,11 +350,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(pointsToCreateZone.Select(x => x.sphere.Position).ToList(), Main, pointsToCreateZone, saveFile.GeometricalZoneLabel[i], new Color(r, g, b)));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // On any failure drawing is re-enabled, and whatever was loaded before the failure
                 // stays in place.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
