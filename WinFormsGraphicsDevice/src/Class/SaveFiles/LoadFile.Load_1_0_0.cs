@@ -257,11 +257,12 @@ public partial class LoadFile
       //Finalmente se actualizan los elementos afectados de las listas y constantes en el main
       Main.afterOpenFile();
     }
-      catch
+      catch (Exception ex)
       {
         // Drawing is switched back on here only when an error occurs. On success this method
         // leaves the flag false and ends with afterOpenFile.
         Main.canIBeDrawed = true;
+        System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
   }
 }
