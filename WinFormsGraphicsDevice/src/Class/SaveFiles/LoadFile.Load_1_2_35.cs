@@ -468,11 +468,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
                 // On any exception, drawing is turned back on. Whatever was loaded before the
                 // failure stays in place.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
