@@ -393,11 +393,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().RulerList = rulerToSave.toBeLoaded(saveFile.AllRules, Main.getTerrain().BoreholesList);
 
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure during the load turns drawing back on. The lists filled before the
                 // failing step are kept.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
