@@ -459,12 +459,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 //ExtraCosts
                 Main.getTerrain().ExtraCosts = aux.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure ends the load at the step that failed and turns drawing back on.
-                // Whatever was rebuilt up to that point is kept, and the exception is not passed
-                // on.
+                // Whatever was rebuilt up to that point is kept, and the error is shown to the
+                // user.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
