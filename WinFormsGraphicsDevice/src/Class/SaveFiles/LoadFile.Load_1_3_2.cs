@@ -425,11 +425,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Extra costs are copied, so edits do not change the save-file objects.
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception, including a failed First lookup, ends the load here. Everything
-                // built so far stays in place, and drawing is turned back on.
+                // built so far stays in place, drawing is turned back on and the error is shown.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
