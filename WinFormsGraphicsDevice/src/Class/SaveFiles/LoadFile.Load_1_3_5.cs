@@ -17,8 +17,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Loads a project saved in the older format held in Main.SaveFilesOpenFile. Detonators and
         /// explosives from the file are merged into the current catalogues, and the boreholes and
-        /// the rest of the project are rebuilt from them. Any exception is swallowed by the catch,
-        /// which only re-enables drawing, so a failed load can leave a partly rebuilt project.
+        /// the rest of the project are rebuilt from them. Any exception re-enables drawing in the
+        /// catch and is shown to the user, as a failed load can leave a partly rebuilt project.
         /// </summary>
         private void load_1_3_5()
         {
@@ -394,9 +394,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().RulerList = rulerToSave.toBeLoaded(saveFile.AllRules, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }
