@@ -246,10 +246,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.afterOpenFile();
 
             }
-            catch 
+            catch (Exception ex)
             {
-                // On any failure drawing is switched back on, and no error is shown or passed on.
+                // On any failure drawing is switched back on and the error is shown to the user.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
