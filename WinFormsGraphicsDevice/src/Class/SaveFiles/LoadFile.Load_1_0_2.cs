@@ -246,11 +246,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.RockProperties = openFile.RockProperties;
                 Main.BlastInformation = openFile.BlastInformation;
             }
-            catch
+            catch (Exception ex)
             {
                 // canIBeDrawed is set back to true only here, on failure; on success it stays
                 // false unless code called from this method sets it again.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             
         }
