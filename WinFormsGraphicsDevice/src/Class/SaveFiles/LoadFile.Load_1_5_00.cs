@@ -186,10 +186,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 var origName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
 
-                                // Every file borehole sharing the clashing name is renamed too.
+                                // Every later file borehole sharing the clashing name is renamed too.
                                 // Later holes then find the explosive added here by name and do
                                 // not create duplicates.
-                                for (int x = 0; x < saveFile.Boreholes.Count; x++)
+                                for (int x = i; x < saveFile.Boreholes.Count; x++)
                                 {
                                     if (saveFile.Boreholes[x].InputedChargeExplosive.ExplosiveName == origName)
                                         saveFile.Boreholes[x].InputedChargeExplosive.ExplosiveName = newExplosiveName;
@@ -336,6 +336,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     // Connections fill 80–90 of the progress bar.
                     Main.getProgressBarItem().Value = (int)(80 + 10.0 * i / saveFile.Connections.Count);
+                    if (auxscalectron.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
+                    {
+                        var b = auxscalectron.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
+                        saveFile.Connections[i].DetonatorName = b.replaced;
+                    }
                     Connection aux = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole1),
@@ -343,11 +348,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == saveFile.Connections[i].DetonatorName)
                     };
-                    if (auxscalectron.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
-                    {
-                        var b = auxscalectron.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
-                        saveFile.Connections[i].DetonatorName = b.replaced;
-                    }
                     Main.getTerrain().ListConnections.Add(aux);
                     Main.getTerrain().ListConnections.Last().update();
                 }
@@ -561,9 +561,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListAuxDragFlow = saveFile.ListAuxDragFlow;
                 Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
