@@ -16,7 +16,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// Rebuilds the scene from Main.SaveFilesOpenFile: merges the file's detonators and
         /// explosives into the libraries, then recreates holes, charges, timing links, crest and
         /// toe, drawn geometry and zones, and finally asks about adopting the file's volume and
-        /// unit settings. Any exception is swallowed, so a failure leaves a partly loaded scene.
+        /// unit settings. Any exception is reported to the user, and a failure leaves a partly loaded scene.
         /// </summary>
         private void load_1_5_34()
         {
@@ -197,8 +197,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         else
                         {
                             // A name clash with an explosive whose properties differ. A free "(n)"
-                            // suffix is found, and every hole in the file that uses that name is
-                            // renamed, including holes not yet processed, so later iterations find
+                            // suffix is found, and this and every later hole in the file that uses
+                            // that name is renamed, so later iterations find
                             // the new name already present.
                             if (!Elements_Class.Explosives.compareTwoExplosives(saveFile.Boreholes[i].InputedChargeExplosive, Main.AllExplosives.First(x => { return x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName; })))
                             {
@@ -213,7 +213,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 string backupExpNameNew = backupExpName + "(" + backupNumber.ToString() + ")";
                                 string backupExpName2 = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                for (int j = 0; j < saveFile.Boreholes.Count; j++)
+                                for (int j = i; j < saveFile.Boreholes.Count; j++)
                                 {
                                     if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == backupExpName2)
                                     {
@@ -594,7 +594,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListAuxDragFlow = saveFile.ListAuxDragFlow;
                 Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
             }
-            catch (Exception) { Main.canIBeDrawed = true; }
+            catch (Exception ex)
+            {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
     }
 }
