@@ -208,9 +208,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == Data.Connections[i].Borehole1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == Data.Connections[i].Borehole2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == Data.Connections[i].DetonatorName),
+                        Detonator = Main.AllDetonators.First(x => x.Name == (detonatorNames.Any(d => d.originalName == Data.Connections[i].DetonatorName)
+                            ? detonatorNames.First(d => d.originalName == Data.Connections[i].DetonatorName).replaced
+                            : Data.Connections[i].DetonatorName)),
                     };
-                    // The detonator above has already been looked up with the saved name, so this
+                    // The detonator above has already been looked up with the renamed name, so this
                     // rename changes only the saved record.
                     if (detonatorNames.Any(x => x.originalName == Data.Connections[i].DetonatorName))
                     {
@@ -292,9 +294,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.RockProperties = Data.RockProperties;
                 Main.BlastInformation = Data.BlastInformation;
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
