@@ -59,10 +59,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 backupNumber++;
                             string newExpName = backupExpName + "(" + backupNumber.ToString() + ")";
                             string backupExpLoadName = boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            // Renames every hole carrying the old name, including this one. Later
+                            // Renames this hole and every later hole carrying the old name. Later
                             // holes then find the new name already in the catalogue and compare
                             // against it instead of being renamed again.
-                            for (int j = 0; j < boreholes.Count; j++)
+                            for (int j = i; j < boreholes.Count; j++)
                                 if (boreholes[j].InputedChargeExplosive.ExplosiveName == backupExpLoadName)
                                     boreholes[j].InputedChargeExplosive.ExplosiveName = newExpName;
                             // Added after the rename, so the catalogue entry carries the new name.
