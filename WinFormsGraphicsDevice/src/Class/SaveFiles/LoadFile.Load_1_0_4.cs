@@ -279,11 +279,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.RockProperties = saveFile.RockProperties;
                 Main.BlastInformation = saveFile.BlastInformation;
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception in any step lands here, and the plan stays as far as it got. This
                 // is the only place in this method that turns drawing back on.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
