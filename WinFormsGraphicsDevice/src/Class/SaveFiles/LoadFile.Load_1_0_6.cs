@@ -293,7 +293,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListFragmentation = saveFile.ListFragmentation;
                 Main.eliminateListFragmentation = false;
             }
-            catch {Main.canIBeDrawed = true;}
+            catch (Exception ex)
+            {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
         #endregion
