@@ -19,8 +19,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Restores a saved design into the open project, replacing its boreholes, connections,
         /// charge rules, and crest and toe lines. Detonators and explosives are merged, with
-        /// clashing names renamed. Any exception is swallowed, which can leave the project partly
-        /// loaded.
+        /// clashing names renamed. Any exception is shown to the user, and can leave the
+        /// project partly loaded.
         /// </summary>
         private void load_1_0_7()
         {
@@ -282,9 +282,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.eliminateListFragmentation = false;
 
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
