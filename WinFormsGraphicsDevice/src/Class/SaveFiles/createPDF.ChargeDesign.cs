@@ -105,7 +105,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // A preview shows at most nine designs, that is, three full rows.
                     if (isPreview && i == 9)
                     {
-                        return;
+                        break;
                     }
                     // The section title is written only once, above the first row.
                     if (i == 0)
