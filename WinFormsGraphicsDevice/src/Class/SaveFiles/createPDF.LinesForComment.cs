@@ -49,12 +49,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                     }
 
-                    if (b.Label != "")
+                    if (PrintOptions.printUseLabel && b.Label != "")
                     {
                         label = label + " / " + b.Label;
                     }
 
-                    if (b.Label2 != "")
+                    if (PrintOptions.printUseLabel && b.Label2 != "")
                     {
                         label = label + " / " + b.Label2;
                     }
@@ -143,7 +143,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         toChange = newCommnet;
                         newCommnet = newCommnet + (isFirsWord ? "" : " ") + words[i];
                         isFirsWord = false;
-                        size = gfx.MeasureString(newCommnet, fontCalibri8Regular);
+                        size = gfx.MeasureString(newCommnet.Substring(newCommnet.LastIndexOf('\n') + 1), fontCalibri8Regular);
                         if (size.Width > page.Width * 0.22)
                         {
                             // Break before the word that overflowed: keep the text as it stood
