@@ -114,7 +114,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             page = document.AddPage();
                             page.Size = myPdfSize;
                             gfx = XGraphics.FromPdfPage(page);
-                            page.Orientation = PdfSharp.PageOrientation.Landscape;
+                            page.Orientation = PdfSharp.PageOrientation.Portrait;
                         }
                         else
                             return;
