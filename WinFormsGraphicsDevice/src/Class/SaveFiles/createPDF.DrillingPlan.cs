@@ -47,8 +47,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     page = document.AddPage();
                     page.Size = myPdfSizePlan;
-                    gfx = XGraphics.FromPdfPage(page);
                     page.Orientation = PdfSharp.PageOrientation.Landscape;
+                    gfx = XGraphics.FromPdfPage(page);
                 }
 
                 drawHeadInfo(page, false);
@@ -170,8 +170,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // perpendicular, taken from the cross product with world up, so Z stays
                     // vertical.
                     baseX = pointsToFit[bestIndexB] - pointsToFit[bestIndexA];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
@@ -303,9 +304,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
 
                 // A zero width makes the scale factor infinite, because it divides the page width;
-                // the loop below then falls back to the height.
+                // the loop below then falls back to the height. A single point has no height
+                // either, so the longest hole stands in for its width.
                 double lenghtX = points.Max(x => x.X) - points.Min(x => x.X);
                 double lenghtY = points.Max(x => x.Y) - points.Min(x => x.Y);
+                if (lenghtX == 0 && lenghtY == 0)
+                {
+                    lenghtX = Main.getTerrain().BoreholesList.Max(x => x.Length);
+                }
 
                 // The centre is the midpoint of the fitted extent. Every drawn position has this
                 // subtracted before scaling, so the extent ends up centred on (x0, y0).
