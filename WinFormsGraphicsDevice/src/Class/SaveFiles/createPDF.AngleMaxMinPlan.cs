@@ -137,8 +137,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The longest extent becomes the page's horizontal axis. baseY is taken as the
                     // cross product with Z, so it is perpendicular in the XY plane.
                     baseX = lv[p2] - lv[p1];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
@@ -275,6 +276,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 double sizeXTerrain = points3D.Max(x => x.X) - points3D.Min(x => x.X) ;
                 double sizeYTerrain = points3D.Max(x => x.Y) - points3D.Min(x => x.Y);
+                if (sizeXTerrain <= 0 && sizeYTerrain <= 0)
+                {
+                    sizeXTerrain = Main.getTerrain().BoreholesList.Max(x => x.Diameter) * Main.getConfiguration().ZoomBoreholeDiameter;
+                }
 
                 // The midpoint is computed as min/2 + max/2 rather than (min+max)/2, which keeps
                 // large survey coordinates from overflowing float when added.
@@ -288,7 +293,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 double factorX = page.Width * 0.9 * 0.95;
 
                 // Points per metre are chosen first to fill 95% of the frame width. If all points
-                // share the same X, sizeXTerrain is 0 and this ratio becomes infinite.
+                // share the same X, sizeXTerrain is 0 and this ratio becomes infinite; a single
+                // point takes the largest hole diameter as its width.
                 double aspect_ratio = factorX / sizeXTerrain;
                 double factorMaid = 0.94;
 
