@@ -52,8 +52,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         page = document.AddPage();
                         page.Size = myPdfSizePlan;
-                        gfx = XGraphics.FromPdfPage(page);
                         page.Orientation = PdfSharp.PageOrientation.Landscape;
+                        gfx = XGraphics.FromPdfPage(page);
                     }
 
                     drawHeadInfo(page);
@@ -174,12 +174,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                             }
 
-                            baseX = hullPoints[jz] - hullPoints[iz];
+                            baseX = new Vector3(hullPoints[jz].X - hullPoints[iz].X, hullPoints[jz].Y - hullPoints[iz].Y, 0);
                             baseX.Normalize();
 
                             // Crossing with world up gives a horizontal axis at right angles to
                             // base X. Base Z stays vertical, so heights are not changed.
-                            baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                            baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                             baseY.Normalize();
 
                             baseZ = Vector3.UnitZ;
