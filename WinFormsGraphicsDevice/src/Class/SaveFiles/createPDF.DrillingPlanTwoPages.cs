@@ -46,8 +46,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     page = document.AddPage();
                     page.Size = myPdfSize;
-                    gfx = XGraphics.FromPdfPage(page);
                     page.Orientation = PdfSharp.PageOrientation.Landscape;
+                    gfx = XGraphics.FromPdfPage(page);
 
                 }
 
@@ -208,8 +208,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // turned upside down. If idX and idY were never updated (for example, all
                     // points coincide), this is a zero vector and Normalize yields NaN.
                     baseX = points[idY] - points[idX];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
                     if (baseX.X < 0) baseX *= -1;
@@ -302,6 +303,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     factorLDistance = (allPointsXY.Max(x => x.X) - allPointsXY.Min(x => x.X)) / 2;
                     factorHDistance = (allPointsXY.Max(x => x.Y) - allPointsXY.Min(x => x.Y));
+                }
+                if (factorLDistance == 0 && factorHDistance == 0)
+                {
+                    factorLDistance = 1;
                 }
 
                 Vector3 centerPointOfDrawing = new Vector3();
