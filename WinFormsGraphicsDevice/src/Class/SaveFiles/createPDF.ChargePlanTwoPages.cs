@@ -63,10 +63,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     page = document.AddPage();
                     page.Size = myPdfSize;
-                    gfx = XGraphics.FromPdfPage(page);
-                    // Orientation is set after gfx is created from the page, so the drawing code
+                    // Orientation is set before gfx is created from the page, so the drawing code
                     // reads page.Width and page.Height as they stand at that point.
                     page.Orientation = PdfSharp.PageOrientation.Landscape;
+                    gfx = XGraphics.FromPdfPage(page);
                 }
 
                 // The header is drawn only on the first part, so the same header does not repeat
@@ -230,10 +230,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // If every point coincides, p1 and p2 stay at 0, baseX becomes the zero
                     // vector, and normalizing it gives NaN.
                     baseX = convexHullPoints[p2] - convexHullPoints[p1];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    // baseY is X×Z. For a right-handed basis that points to -Y of baseX, and the
-                    // sign check below flips it.
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    // baseY is Z×X, baseX turned +90° in the XY plane, so the basis is
+                    // right-handed; the sign checks below keep it so.
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
@@ -353,6 +354,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     deltaX = (limitsPoints.Max(x => x.X) - limitsPoints.Min(x => x.X)) / 2;
                     deltaY = (limitsPoints.Max(x => x.Y) - limitsPoints.Min(x => x.Y));
+                }
+                if (deltaX == 0 && deltaY == 0)
+                {
+                    deltaX = 1;
                 }
 
                 // center is the plan coordinate that lands at the middle of the plot area. Quarter
