@@ -79,14 +79,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     var hole = BoreholeSelected[h];
 
                     // A new page is added before drawing, so gfx must be replaced before any
-                    // drawing for this hole. Orientation is set after FromPdfPage, so the graphics
-                    // object is created before the page turns landscape.
+                    // drawing for this hole. Orientation is set before FromPdfPage, so the graphics
+                    // object is created for the landscape page.
                     if (!isPreview)
                     {
                         page = document.AddPage();
                         page.Size = myPdfSize;
-                        gfx = XGraphics.FromPdfPage(page);
                         page.Orientation = PdfSharp.PageOrientation.Landscape;
+                        gfx = XGraphics.FromPdfPage(page);
                     }
                     else { if (h > 0) return; }
 
@@ -752,8 +752,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         if (!checkFlat)
                         {
                             // Segments are chained from the centre, each scaled against
-                            // maximaDistancia. A zero-length segment normalizes to NaN, and the
-                            // chain's later points are then NaN.
+                            // maximaDistancia. A zero-length segment adds no offset to the
+                            // chain.
                             var oldPoint = new Microsoft.Xna.Framework.Vector3((float)newX0, (float)newY0, 0);
                             for (int k = 0; k < hole.BoretrackMeasure.Count - 1; k++)
                             {
@@ -761,7 +761,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 vecDir = hole.BoretrackMeasure[k + 1] - actualPoint;
                                 vecDir = new Microsoft.Xna.Framework.Vector3(vecDir.X, -vecDir.Y, 0);
-                                float modulo = vecDir.Length(); vecDir.Normalize();
+                                float modulo = vecDir.Length(); if (modulo > 0) vecDir.Normalize();
                                 var centerPoint2 = oldPoint + vecDir * (float)((modulo / maximaDistancia) * bullEyeRadius);
                                 gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.Red.R, XColors.Red.G, XColors.Red.B), 2),
                                                             oldPoint.X,
