@@ -176,8 +176,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // horizontal plane. If the two chosen points coincide, the difference is zero
                     // and Normalize yields NaN components.
                     baseX = poly[index2] - poly[index1];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
                     // Flip the axes so they point toward positive world X and Y. This stops the
@@ -280,9 +281,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
                 // If rangeX is 0, for example with all holes in one vertical line, equivalentWidth
-                // below divides by zero.
+                // below divides by zero. A single point, with no Y range either, takes one metre
+                // as its width so that equivalentWidth stays finite.
                 double rangeX = listOfPointsTemp.Max(x => x.X) - listOfPointsTemp.Min(x => x.X);
                 double rangeY = listOfPointsTemp.Max(x => x.Y) - listOfPointsTemp.Min(x => x.Y);
+                if (rangeX <= 0 && rangeY <= 0)
+                {
+                    rangeX = 1;
+                }
                 // The midpoint of the bounding box becomes the page centre. Each value is halved
                 // before adding to avoid float overflow with large coordinates.
                 Vector3 center = new Vector3(listOfPointsTemp.Min(x => x.X) / 2 + listOfPointsTemp.Max(x => x.X) / 2, listOfPointsTemp.Min(x => x.Y) / 2 + listOfPointsTemp.Max(x => x.Y) / 2, 0);
@@ -482,7 +488,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // With electronic paths printed, a hole that belongs to any path connection is
                     // filled with the colour of the first such connection instead of its stemming
                     // colour. Ghost holes get an X, not a fill.
-                    if (Main.EditPath.Connections.Any(c => c.b1.Number == aux.Number || c.b2.Number == aux.Number) && PrintOptions.printElectronicPath)
+                    if (Main.EditPath != null && Main.EditPath.Connections.Any(c => c.b1.Number == aux.Number || c.b2.Number == aux.Number) && PrintOptions.printElectronicPath)
                     {
                         Color pathColor = Main.EditPath.Connections.First(c => c.b1.Number == aux.Number || c.b2.Number == aux.Number).color;
                         gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B)), x - r, y - r, 2 * r, 2 * r);
@@ -619,7 +625,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     if (Main.getTerrain().BoreholesList.Where(x => x.InholeDetonator != null).Any(x => x.InholeDetonator.TypeDetonator == Detonator.typeOfDetonator.Electronic))
                     {
-                        if (Main.EditPath.Connections.Count > 0)
+                        if (Main.EditPath != null && Main.EditPath.Connections.Count > 0)
                         {
                             // Paths are grouped by PathLabel. Each label gets one legend entry,
                             // taken from its first connection's colour.
