@@ -183,8 +183,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							}
 						}
 						baseX = outlinePoints[endIndex] - outlinePoints[startIndex];
+						baseX.Z = 0;
 						baseX.Normalize();
-						baseY = Microsoft.Xna.Framework.Vector3.Cross(baseX, Microsoft.Xna.Framework.Vector3.UnitZ);
+						baseY = Microsoft.Xna.Framework.Vector3.Cross(Microsoft.Xna.Framework.Vector3.UnitZ, baseX);
 						baseY.Normalize();
 						baseZ = Microsoft.Xna.Framework.Vector3.UnitZ;
 						bool flipX = baseX.X < 0f;
@@ -299,6 +300,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					{
 						extentX = (double)(planPoints.Max((Microsoft.Xna.Framework.Vector3 x) => x.X) - planPoints.Min((Microsoft.Xna.Framework.Vector3 x) => x.X)) / 2.0;
 						extentY = (double)(planPoints.Max((Microsoft.Xna.Framework.Vector3 x) => x.Y) - planPoints.Min((Microsoft.Xna.Framework.Vector3 x) => x.Y));
+					}
+					if (extentX == 0 && extentY == 0)
+					{
+						extentX = 1;
 					}
 					Microsoft.Xna.Framework.Vector3 center = default(Microsoft.Xna.Framework.Vector3);
 					bool isSinglePageCenter = !isTwoPages;
@@ -513,7 +518,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						bool isInside = (holeX > minX - 1.0 && holeX < maxX + 1.0 && holeY > minY - 1.0 && holeY < maxY + 1.0) || (holeX > minX - 1.0 && holeX < maxX + 1.0 && holeY > minY - 1.0 && holeY < maxY + 1.0);
 						if (isInside)
 						{
-							bool isOnPath = this.Main.EditPath.Connections.Any((connectionPath x) => x.b1.Number == borehole.Number || x.b2.Number == borehole.Number) && this.PrintOptions.printElectronicPath;
+							bool isOnPath = this.PrintOptions.printElectronicPath && this.Main.EditPath.Connections.Any((connectionPath x) => x.b1.Number == borehole.Number || x.b2.Number == borehole.Number);
 							if (isOnPath)
 							{
 								Microsoft.Xna.Framework.Color pathColor = (from x in this.Main.EditPath.Connections
@@ -599,6 +604,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)detonatorColor.R, (int)detonatorColor.G, (int)detonatorColor.B), 0.5), (double)headRight.X, (double)headRight.Y, (double)lineEnd.X, (double)lineEnd.Y);
 						}
 					}
+					double legendNextX = (double)page.Width * 0.2;
+					bool legendFull = false;
 					bool drawDetonatorLegend = this.Main.getTerrain().ListConnections.Count > 0 && position == "11" && this.PrintOptions.printLegend;
 					if (drawDetonatorLegend)
 					{
@@ -613,7 +620,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									   where x.Name == conName[nameIndex]
 									   select x).First<Detonator>());
 						}
-						double legendX = (double)page.Width * 0.2;
+						double legendX = legendNextX;
 						double legendY = (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - 10.0 - this.fontCalibri10Regular.GetHeight();
 						for (int legendIndex = 0; legendIndex < legendDetonators.Count; legendIndex++)
 						{
@@ -628,9 +635,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							this.gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
 							this.gfx.DrawString(this.text, legendFont, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)), legendX + 30.0 + legendRadius - this.size.Width / 2.0, legendY + this.size.Height / 3.5);
 							legendX = legendX + 30.0 + 2.0 * legendRadius + 10.0;
+							legendNextX = legendX;
 							bool isLegendFull = legendX + 30.0 + 4.0 * legendRadius > (double)page.Width * 0.8;
 							if (isLegendFull)
 							{
+								legendFull = true;
 								break;
 							}
 						}
@@ -704,10 +713,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B), 0.5), (double)headRight.X, (double)headRight.Y, (double)lineEnd.X, (double)lineEnd.Y);
 									}
 								}
-								bool drawPathLegend = this.Main.getTerrain().ListConnections.Count > 0 && position == "11" && this.PrintOptions.printLegend;
+								bool drawPathLegend = this.Main.getTerrain().ListConnections.Count > 0 && position == "11" && this.PrintOptions.printLegend && !legendFull;
 								if (drawPathLegend)
 								{
-									double legendX = (double)page.Width * 0.2;
+									double legendX = legendNextX;
 									double legendY = (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - 10.0 - this.fontCalibri10Regular.GetHeight();
 									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), legendX, legendY, legendX + 30.0, legendY);
 									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathConnections.First<connectionPath>().color.R, (int)pathConnections.First<connectionPath>().color.G, (int)pathConnections.First<connectionPath>().color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
@@ -728,10 +737,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 										this.gfx.DrawString("NO PU: ", legendFont, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)), legendX, legendY - 3.0);
 									}
 									legendX = legendX + 30.0 + 2.0 * legendRadius + 10.0;
+									legendNextX = legendX;
 									bool isLegendFull = legendX + 30.0 + 4.0 * legendRadius > (double)page.Width * 0.8;
 									if (isLegendFull)
 									{
-										break;
+										legendFull = true;
 									}
 								}
 							}
