@@ -215,8 +215,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // then flipped to point toward positive world X and Y, so the plan is never
                     // shown mirrored or upside down.
                     baseX = allPoints2[indexB] - allPoints2[indexA];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Microsoft.Xna.Framework.Vector3.Cross(baseX, Microsoft.Xna.Framework.Vector3.UnitZ);
+                    baseY = Microsoft.Xna.Framework.Vector3.Cross(Microsoft.Xna.Framework.Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Microsoft.Xna.Framework.Vector3.UnitZ;
                     if (baseX.X < 0f)
@@ -313,6 +314,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     maxDistanceX = (allPoints.Max(x => x.X) - allPoints.Min(x => x.X)) / 2;
                     maxDistanceY = allPoints.Max(x => x.Y) - allPoints.Min(x => x.Y);
+                }
+                if (maxDistanceX == 0 && maxDistanceY == 0)
+                {
+                    maxDistanceX = 1;
                 }
                 // cornerPoint is the plan-space point that maps to the page centre. Each quadrant
                 // centres on the middle of its share of the bounding box. Example: with X from 0
@@ -535,7 +540,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // A hole on an electronic path is filled with the colour of the first path
                         // connection that touches it, taking priority over its type colour. Ghost
                         // holes that are not on a path get an X instead of a fill.
-                        if (Main.EditPath.Connections.Any(x => x.b1.Number == b.Number || x.b2.Number == b.Number) && PrintOptions.printElectronicPath)
+                        if (Main.EditPath != null && Main.EditPath.Connections.Any(x => x.b1.Number == b.Number || x.b2.Number == b.Number) && PrintOptions.printElectronicPath)
                         {
                             Microsoft.Xna.Framework.Color c2 = Main.EditPath.Connections.First(x => x.b1.Number == b.Number || x.b2.Number == b.Number).color;
                             gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, c2.R, c2.G, c2.B)), boreholeX - larguraCirculo, boreholeY - larguraCirculo, 2 * larguraCirculo, 2 * larguraCirculo);
@@ -658,6 +663,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         List<string> paths = Main.EditPath.Connections.Select(x => x.PathLabel).Distinct().ToList();
                         double pathLegendX = page.Width * 0.2;
+                        bool pathLegendFull = false;
                         // This legend starts at the same spot as the delay legend above, so when
                         // both are drawn they overlap.
                         double pathLegendY = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 10 - fontCalibri10Regular.GetHeight();
@@ -710,7 +716,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             // The path legend condition repeats the delay legend test. The legend
                             // still depends on surface connections, not on path connections.
-                            if (Main.getTerrain().ListConnections.Count > 0 && position == "11" && PrintOptions.printLegend)
+                            if (Main.getTerrain().ListConnections.Count > 0 && position == "11" && PrintOptions.printLegend && !pathLegendFull)
                             {
                                 connectionPath firstConnection = pathConnections.First();
                                 gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), pathLegendX, pathLegendY, pathLegendX + 30, pathLegendY);
@@ -735,10 +741,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 pathLegendX = pathLegendX + 30 + 2 * radius + 10;
                                 if (pathLegendX + 30 + 4 * radius > page.Width * 0.8)
                                 {
-                                    // This break leaves the path loop, so any path past the 80%
-                                    // width limit also loses its connection lines, not only its
-                                    // legend entry.
-                                    break;
+                                    // Paths past the 80% width limit lose only their legend
+                                    // entry; their connection lines are still drawn.
+                                    pathLegendFull = true;
                                 }
                             }
                         }
