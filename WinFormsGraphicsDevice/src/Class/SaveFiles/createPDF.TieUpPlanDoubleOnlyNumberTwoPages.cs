@@ -216,10 +216,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     //baseX is the vectors that go towards the largest direction that passes throught two points
                     //and have the smallest difference between the higher coordinate to the lower coordinate
                     baseX = allPoints[index2] - allPoints[index1];
+                    baseX.Z = 0;
                     baseX.Normalize();
                     // baseY is taken perpendicular to baseX in the horizontal plane, so the new
                     // base stays orthonormal with Z up.
-                    baseY = Microsoft.Xna.Framework.Vector3.Cross(baseX, Microsoft.Xna.Framework.Vector3.UnitZ);
+                    baseY = Microsoft.Xna.Framework.Vector3.Cross(Microsoft.Xna.Framework.Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Microsoft.Xna.Framework.Vector3.UnitZ;
                     // Flipping signs keeps the plan from being mirrored or turned upside down:
@@ -313,6 +314,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     widthRange = (allPointsToDraw.Max(x => x.X) - allPointsToDraw.Min(x => x.X)) / 2;
                     heigthRange = (allPointsToDraw.Max(x => x.Y) - allPointsToDraw.Min(x => x.Y));
+                }
+                if (widthRange == 0 && heigthRange == 0)
+                {
+                    widthRange = 1;
                 }
                 Microsoft.Xna.Framework.Vector3 origin = new Microsoft.Xna.Framework.Vector3();
                 if (!isTwoPages)
@@ -723,6 +728,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // Connections are grouped by path label, and each group is drawn with its
                         // own color taken per connection.
                         List<String> paths = this.Main.EditPath.Connections.Select(x => x.PathLabel).Distinct().ToList();
+                        double xGraphPath = page.Width * 0.2;
+                        bool pathLegendFull = false;
                         for (int j = 0; j < paths.Count; j++)
                         {
                             List<connectionPath> myPath = this.Main.EditPath.Connections.Where(x => x.PathLabel == paths[j]).ToList();
@@ -792,10 +799,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                             }
                             //draw legend
-                            if (this.Main.getTerrain().ListConnections.Count > 0 && position == "11" && PrintOptions.printLegend)
+                            if (this.Main.getTerrain().ListConnections.Count > 0 && position == "11" && PrintOptions.printLegend && !pathLegendFull)
                             {
                                 
-                                double xGraph = page.Width * 0.2;
+                                double xGraph = xGraphPath;
                                 double yGraph = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 10 - fontCalibri10Regular.GetHeight();
                                 
                                 gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), xGraph, yGraph,
@@ -825,9 +832,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     xGraph, yGraph - 3);
                                 }
                                 xGraph = xGraph + 30 + 2 * radius + 10;
+                                xGraphPath = xGraph;
                                 if (xGraph + 30 + 4 * radius > page.Width * 0.8)
                                 {
-                                    break;
+                                    pathLegendFull = true;
                                 }
                             }
                         }
