@@ -425,8 +425,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
 
                             // The smallest burden is the critical value. Any row within 0.01 of it
-                            // is drawn purple, and this overrides the tolerance colour.
-                            double minOff = actualBorehole.MyOffSetCB.Select(x => x.distance).Min(x => x);
+                            // is drawn purple, and this overrides the tolerance colour. An empty
+                            // MyOffSetCB gives 0.
+                            double minOff = actualBorehole.MyOffSetCB.Select(x => (double)x.distance).DefaultIfEmpty(0d).Min();
                             bool bool2column = false;
                             double offHei_Aux = 0;
                             for (int cont4 = 0; cont4 < actualBorehole.MyOffSetCB.Count; cont4++)
@@ -967,9 +968,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             if (actualBorehole.BoretrackMeasure.Count > 0 && totalLength > 0)
                             {
-                                // Imperial units also scale the percentage by meter2feet, so it
-                                // only matches a true percentage in metric.
-                                gfx.DrawString(String.Format("{0:0.00}", (mdss * (isMetric ? 1 : meter2feet))) + " / " + String.Format("{0:0.0}", (100.0 * mdss / totalLength * (isMetric ? 1 : meter2feet))) + "%", fontCalibri10Regular, XBrushes.Red, heiOffShows, muliOffset);
+                                // The percentage is unitless, so it is not scaled by
+                                // meter2feet.
+                                gfx.DrawString(String.Format("{0:0.00}", (mdss * (isMetric ? 1 : meter2feet))) + " / " + String.Format("{0:0.0}", (100.0 * mdss / totalLength)) + "%", fontCalibri10Regular, XBrushes.Red, heiOffShows, muliOffset);
                             }
                             else
                             {
