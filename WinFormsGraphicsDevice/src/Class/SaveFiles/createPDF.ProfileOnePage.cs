@@ -65,8 +65,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // The critical offset is appended and the list is re-sorted by the
                                 // distance of p1 from the collar, so the table and profile read
                                 // top to bottom. MyOffSetCB is changed on the borehole itself, so
-                                // each call adds the critical entry again.
-                                actualBorehole.MyOffSetCB.Add(actualBorehole.criticalOffSetCB);
+                                // the critical entry is only added when it is not already there.
+                                if (!actualBorehole.MyOffSetCB.Contains(actualBorehole.criticalOffSetCB))
+                                    actualBorehole.MyOffSetCB.Add(actualBorehole.criticalOffSetCB);
                                 actualBorehole.MyOffSetCB = actualBorehole.MyOffSetCB.Select(x => new
                                 {
                                     distance = Vector3.Distance(actualBorehole.Position, x.p1),
@@ -561,10 +562,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             List<XPen> allPens = new List<XPen>();
                             List<double> allNumbers = new List<double>();
 
-                            // The smallest offset distance is taken as the critical burden. Min
-                            // throws if MyOffSetCB is empty, and the outer catch then ends the
-                            // whole method.
-                            double criticalBurden = vet[i].MyOffSetCB.Select(x => x.distance).Min(x => x);
+                            // The smallest offset distance is taken as the critical burden. An
+                            // empty MyOffSetCB gives 0.
+                            double criticalBurden = vet[i].MyOffSetCB.Select(x => (double)x.distance).DefaultIfEmpty(0d).Min();
 
                             penBase = new XPen(XColors.Black, 1d);
 
