@@ -33,7 +33,7 @@ namespace Calvobex.GoogleMap
                     // then combines again, so neither subscription is lost.
                     current = Interlocked.CompareExchange(ref mapBoundsChangedHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -53,7 +53,7 @@ namespace Calvobex.GoogleMap
                     // previous and the removal is recomputed against that newer list.
                     current = Interlocked.CompareExchange(ref mapBoundsChangedHandler, removed, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -69,7 +69,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseEventArgs> combined = (EventHandler<MapMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseDownHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseEventArgs> removed = (EventHandler<MapMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseDownHandler, removed, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseEventArgs> combined = (EventHandler<MapMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseDoubleClickHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -109,7 +109,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseEventArgs> removed = (EventHandler<MapMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseDoubleClickHandler, removed, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -125,7 +125,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseEventArgs> combined = (EventHandler<MapMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseMoveHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -137,7 +137,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseEventArgs> removed = (EventHandler<MapMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseMoveHandler, removed, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -157,7 +157,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseClickEventArgs> combined = (EventHandler<MapMouseClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseClickHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -169,7 +169,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapMouseClickEventArgs> removed = (EventHandler<MapMouseClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapMouseClickHandler, removed, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

@@ -41,7 +41,7 @@ namespace Calvobex.GoogleMap
 					// retries against that.
 					current = Interlocked.CompareExchange(ref mapMouseDoubleClickHandler2, combined, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 			remove
 			{
@@ -55,7 +55,7 @@ namespace Calvobex.GoogleMap
 					EventHandler<MapMouseEventArgs> remaining = (EventHandler<MapMouseEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref mapMouseDoubleClickHandler2, remaining, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Calvobex.GoogleMap
 					EventHandler combined = (EventHandler)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref ReadyHandler, combined, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 			remove
 			{
@@ -86,7 +86,7 @@ namespace Calvobex.GoogleMap
 					EventHandler remaining = (EventHandler)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref ReadyHandler, remaining, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 		}
 

@@ -173,7 +173,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapInitializedEventArgs> combined = (EventHandler<MapInitializedEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapInitializedHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -190,7 +190,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapInitializedEventArgs> reduced = (EventHandler<MapInitializedEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapInitializedHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
         /// <summary>
@@ -208,7 +208,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapIdleEventArgs> combined = (EventHandler<MapIdleEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapIdleHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -220,7 +220,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapIdleEventArgs> reduced = (EventHandler<MapIdleEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapIdleHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
         /// <summary>
@@ -238,7 +238,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapCenterChangedEventArgs> combined = (EventHandler<MapCenterChangedEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapCenterChangedHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -250,7 +250,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapCenterChangedEventArgs> reduced = (EventHandler<MapCenterChangedEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapCenterChangedHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
         /// <summary>
@@ -268,7 +268,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapZoomChangedEventArgs> combined = (EventHandler<MapZoomChangedEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mapZoomChangedHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -280,7 +280,7 @@ namespace Calvobex.GoogleMap
                     EventHandler<MapZoomChangedEventArgs> reduced = (EventHandler<MapZoomChangedEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mapZoomChangedHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

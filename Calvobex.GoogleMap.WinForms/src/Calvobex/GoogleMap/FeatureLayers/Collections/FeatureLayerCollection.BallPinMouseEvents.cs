@@ -39,7 +39,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // changed it, so the loop rebuilds from that newer value.
                     current = Interlocked.CompareExchange(ref mouseHandler166, combined, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
             remove
             {
@@ -55,7 +55,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(original, value);
                     current = Interlocked.CompareExchange(ref mouseHandler166, reduced, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(original, value);
                     current = Interlocked.CompareExchange(ref mouseHandler167, combined, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
             remove
             {
@@ -88,7 +88,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(original, value);
                     current = Interlocked.CompareExchange(ref mouseHandler167, reduced, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
         }
 
@@ -109,7 +109,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> combined = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(original, value);
                     current = Interlocked.CompareExchange(ref mouseClickHandler9, combined, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
             remove
             {
@@ -121,7 +121,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> reduced = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(original, value);
                     current = Interlocked.CompareExchange(ref mouseClickHandler9, reduced, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
         }
 
@@ -142,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> combined = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(original, value);
                     current = Interlocked.CompareExchange(ref ballPinDoubleClickHandler, combined, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
             remove
             {
@@ -154,7 +154,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> reduced = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(original, value);
                     current = Interlocked.CompareExchange(ref ballPinDoubleClickHandler, reduced, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
         }
 
@@ -175,7 +175,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(original, value);
                     current = Interlocked.CompareExchange(ref ballPinDragHandler, combined, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
             remove
             {
@@ -187,7 +187,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(original, value);
                     current = Interlocked.CompareExchange(ref ballPinDragHandler, reduced, original);
                 }
-                while (current != original);
+                while ((object)current != (object)original);
             }
         }
     }

@@ -33,7 +33,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // lost.
                     current = Interlocked.CompareExchange(ref bubblePinDoubleClickHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -49,7 +49,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> updated = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref bubblePinDoubleClickHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -69,7 +69,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref bubblePinDragHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref bubblePinDragHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -100,7 +100,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler3, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler3, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragEndHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -143,7 +143,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragEndHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> updated = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref ClusterSplit, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -175,7 +175,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> updated = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref ClusterSplit, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

@@ -38,7 +38,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                // rebuilds on top of it, so a concurrent add is never lost.
                current = Interlocked.CompareExchange(ref clusterableTextPinDragHandlers, combined, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
          remove
          {
@@ -55,7 +55,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                // retries against the newer list instead of overwriting it.
                current = Interlocked.CompareExchange(ref clusterableTextPinDragHandlers, reduced, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
       }
 
@@ -75,7 +75,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                current = Interlocked.CompareExchange(ref clusterableTextPinDragEndHandlers, combined, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
          remove
          {
@@ -87,7 +87,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                current = Interlocked.CompareExchange(ref clusterableTextPinDragEndHandlers, reduced, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
       }
 
@@ -109,7 +109,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                current = Interlocked.CompareExchange(ref bubblePinMouseOverHandlers, combined, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
          remove
          {
@@ -121,7 +121,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                current = Interlocked.CompareExchange(ref bubblePinMouseOverHandlers, reduced, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
       }
 
@@ -137,7 +137,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                current = Interlocked.CompareExchange(ref bubblePinMouseOutHandlers, combined, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
          remove
          {
@@ -149,7 +149,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                current = Interlocked.CompareExchange(ref bubblePinMouseOutHandlers, reduced, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
       }
 
@@ -165,7 +165,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureMouseClickEventArgs> combined = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(previous, value);
                current = Interlocked.CompareExchange(ref bubblePinMouseClickHandlers, combined, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
          remove
          {
@@ -177,7 +177,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                EventHandler<FeatureMouseClickEventArgs> reduced = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(previous, value);
                current = Interlocked.CompareExchange(ref bubblePinMouseClickHandlers, reduced, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
          }
       }
 

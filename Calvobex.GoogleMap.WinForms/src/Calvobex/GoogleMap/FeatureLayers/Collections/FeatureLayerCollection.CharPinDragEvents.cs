@@ -30,7 +30,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // is written, and the loop retries with the newer list.
                     current = Interlocked.CompareExchange(ref charPinDragHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -45,7 +45,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref charPinDragHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -65,7 +65,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref charPinDragHandler2, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -77,7 +77,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref charPinDragHandler2, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref charPinDragEndHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -109,7 +109,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref charPinDragEndHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -129,7 +129,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref ClusteringFinished, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -141,7 +141,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref ClusteringFinished, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -160,7 +160,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterableCharPinClusteringEndHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -172,7 +172,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     var reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterableCharPinClusteringEndHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

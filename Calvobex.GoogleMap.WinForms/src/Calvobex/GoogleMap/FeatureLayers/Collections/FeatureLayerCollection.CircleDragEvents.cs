@@ -25,7 +25,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // that newer list and the loop retries on it, so no concurrent change is lost.
                     eventHandler = Interlocked.CompareExchange(ref DoubleClick, (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
             remove
             {
@@ -39,7 +39,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // handler sets the field to null.
                     eventHandler = Interlocked.CompareExchange(ref DoubleClick, (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
         }
 
@@ -57,7 +57,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // changes nothing. The same handler may be added twice and then runs twice.
                     eventHandler = Interlocked.CompareExchange(ref CircleDrag2, (EventHandler<FeatureDragEventArgs>)Delegate.Combine(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
             remove
             {
@@ -68,7 +68,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref CircleDrag2, (EventHandler<FeatureDragEventArgs>)Delegate.Remove(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
         }
 
@@ -85,7 +85,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref CircleMove, (EventHandler<FeatureDragEventArgs>)Delegate.Combine(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
             remove
             {
@@ -96,7 +96,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref CircleMove, (EventHandler<FeatureDragEventArgs>)Delegate.Remove(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref CircleEdgeDrag, (EventHandler<FeatureDragEventArgs>)Delegate.Combine(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
             remove
             {
@@ -123,7 +123,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref CircleEdgeDrag, (EventHandler<FeatureDragEventArgs>)Delegate.Remove(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
         }
 
@@ -140,7 +140,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref FeatureMouseDown, (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
             remove
             {
@@ -153,7 +153,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     eventHandler2 = eventHandler;
                     eventHandler = Interlocked.CompareExchange(ref FeatureMouseDown, (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(eventHandler2, value), eventHandler);
                 }
-                while (eventHandler != eventHandler2);
+                while ((object)eventHandler != (object)eventHandler2);
             }
         }
     }

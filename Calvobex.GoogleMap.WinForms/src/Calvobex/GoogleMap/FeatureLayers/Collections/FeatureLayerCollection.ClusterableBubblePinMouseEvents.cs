@@ -34,7 +34,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.mouseHandler141,
                         (EventHandler<FeatureMouseEventArgs>) Delegate.Combine(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
             // Mirrors add. Delegate.Remove drops the last occurrence of the handler in the
             // invocation list. Removing a handler that was never added leaves the list unchanged,
@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.mouseHandler141,
                         (EventHandler<FeatureMouseEventArgs>) Delegate.Remove(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
         }
 
@@ -69,7 +69,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.mouseClickHandler7,
                         (EventHandler<FeatureMouseClickEventArgs>) Delegate.Combine(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
             // Only the field read at the start of each attempt is compared. A handler subscribed
             // twice needs two removals before it stops firing.
@@ -82,7 +82,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.mouseClickHandler7,
                         (EventHandler<FeatureMouseClickEventArgs>) Delegate.Remove(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
         }
 
@@ -102,7 +102,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.clusterableBubblePinDoubleClickHandler,
                         (EventHandler<FeatureMouseDoubleClickEventArgs>) Delegate.Combine(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
             // Same compare-and-swap retry as the other removers. The loop always makes at least
             // one attempt and stops only once its own write succeeds.
@@ -115,7 +115,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.clusterableBubblePinDoubleClickHandler,
                         (EventHandler<FeatureMouseDoubleClickEventArgs>) Delegate.Remove(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.clusterableBubblePinDragHandler,
                         (EventHandler<FeatureDragEventArgs>) Delegate.Combine(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
             remove {
                 EventHandler<FeatureDragEventArgs> eventHandler;
@@ -146,7 +146,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.clusterableBubblePinDragHandler,
                         (EventHandler<FeatureDragEventArgs>) Delegate.Remove(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.dragHandler4,
                         (EventHandler<FeatureDragEventArgs>) Delegate.Combine(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
             // Unsubscribing here affects only ClusterableBubblePinDrag. A handler attached to
             // ClusterableBubblePinDragStart must be removed through that event.
@@ -178,7 +178,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
                         ref this.dragHandler4,
                         (EventHandler<FeatureDragEventArgs>) Delegate.Remove(eventHandler, value),
                         eventHandler);
-                } while (eventHandler != currentHandler);
+                } while ((object)eventHandler != (object)currentHandler);
             }
         }
         #endregion

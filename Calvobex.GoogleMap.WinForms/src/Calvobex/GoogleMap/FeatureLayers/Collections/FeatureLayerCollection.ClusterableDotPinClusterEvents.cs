@@ -63,7 +63,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 // subscription is lost.
                 current = Interlocked.CompareExchange(ref field, combined, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 EventHandler<T> reduced = (EventHandler<T>)Delegate.Remove(previous, value);
                 current = Interlocked.CompareExchange(ref field, reduced, previous);
             }
-            while (current != previous);
+            while ((object)current != (object)previous);
         }
     }
 }

@@ -29,7 +29,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureMouseDoubleClickEventArgs> value2 = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDoubleClickHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 		remove
 		{
@@ -44,7 +44,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureMouseDoubleClickEventArgs> value2 = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDoubleClickHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 	}
 
@@ -64,7 +64,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureDragEventArgs> value2 = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDragHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 		remove
 		{
@@ -76,7 +76,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureDragEventArgs> value2 = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDragHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 	}
 
@@ -97,7 +97,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureDragEventArgs> value2 = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDragHandler2, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 		remove
 		{
@@ -109,7 +109,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureDragEventArgs> value2 = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDragHandler2, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 	}
 
@@ -125,7 +125,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureDragEventArgs> value2 = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDragEndHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 		remove
 		{
@@ -137,7 +137,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureDragEventArgs> value2 = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref clusterableDotPinDragEndHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 	}
 
@@ -156,7 +156,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureMouseEventArgs> value2 = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref iconPinMouseOverHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 		remove
 		{
@@ -168,7 +168,7 @@ public sealed partial class FeatureLayerCollection
 				EventHandler<FeatureMouseEventArgs> value2 = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(eventHandler2, value);
 				eventHandler = Interlocked.CompareExchange(ref iconPinMouseOverHandler, value2, eventHandler2);
 			}
-			while (eventHandler != eventHandler2);
+			while ((object)eventHandler != (object)eventHandler2);
 		}
 	}
 }

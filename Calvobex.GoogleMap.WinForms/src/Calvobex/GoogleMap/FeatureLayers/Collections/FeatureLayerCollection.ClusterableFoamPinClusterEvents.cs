@@ -34,7 +34,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           // Publishes the new list only if the field still holds the snapshot; otherwise it
           // returns the newer list, which becomes the next snapshot.
           current = Interlocked.CompareExchange(ref clusterMouseClickHandler4, combined, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
       // Same compare-and-swap loop as add, so an add and a remove racing on other threads cannot
       // lose each other's change.
@@ -51,7 +51,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           // If another thread changed the field meanwhile, the loop retries against the list it
           // returned, so the removal is applied to the latest state.
           current = Interlocked.CompareExchange(ref clusterMouseClickHandler4, reduced, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
     }
     /// <summary>
@@ -70,7 +70,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var combined = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Combine(previous, value);
           current = Interlocked.CompareExchange(ref clusterMouseHandler157, combined, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
       remove
       {
@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var reduced = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Remove(previous, value);
           current = Interlocked.CompareExchange(ref clusterMouseHandler157, reduced, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
     }
     /// <summary>
@@ -100,7 +100,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var combined = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Combine(previous, value);
           current = Interlocked.CompareExchange(ref clusterMouseHandler158, combined, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
       remove
       {
@@ -111,7 +111,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var reduced = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Remove(previous, value);
           current = Interlocked.CompareExchange(ref clusterMouseHandler158, reduced, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
     }
     /// <summary>
@@ -130,7 +130,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
           current = Interlocked.CompareExchange(ref mouseHandler159, combined, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
       remove
       {
@@ -141,7 +141,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
           current = Interlocked.CompareExchange(ref mouseHandler159, reduced, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
     }
     /// <summary>
@@ -158,7 +158,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
           current = Interlocked.CompareExchange(ref mouseHandler160, combined, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
       remove
       {
@@ -169,7 +169,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
           previous = current;
           var reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
           current = Interlocked.CompareExchange(ref mouseHandler160, reduced, previous);
-        } while (current != previous);
+        } while ((object)current != (object)previous);
       }
     }
 

@@ -23,7 +23,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					// was built from; if another thread changed it meanwhile, the loop retries
 					// with the returned value so neither change is lost.
 					current = Interlocked.CompareExchange(ref mouseHandler121, combined, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 			remove {
 				EventHandler<FeatureMouseEventArgs> current = mouseHandler121;
@@ -35,7 +35,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					// unchanged, and removing the last one sets the field to null.
 					EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref mouseHandler121, reduced, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref mouseHandler122, combined, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 			remove {
 				EventHandler<FeatureMouseEventArgs> current = mouseHandler122;
@@ -60,7 +60,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref mouseHandler122, reduced, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureMouseClickEventArgs> combined = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref mouseClickHandler6, combined, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 			remove {
 				EventHandler<FeatureMouseClickEventArgs> current = mouseClickHandler6;
@@ -84,7 +84,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureMouseClickEventArgs> reduced = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref mouseClickHandler6, reduced, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 		}
 
@@ -99,7 +99,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureMouseDoubleClickEventArgs> combined = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref clusterableTextPinDoubleClickHandler, combined, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 			remove {
 				EventHandler<FeatureMouseDoubleClickEventArgs> current = clusterableTextPinDoubleClickHandler;
@@ -108,7 +108,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureMouseDoubleClickEventArgs> reduced = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref clusterableTextPinDoubleClickHandler, reduced, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref clusterableTextPinDragHandler, combined, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 			remove {
 				EventHandler<FeatureDragEventArgs> current = clusterableTextPinDragHandler;
@@ -132,7 +132,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections {
 					previous = current;
 					EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref clusterableTextPinDragHandler, reduced, previous);
-				} while (current != previous);
+				} while ((object)current != (object)previous);
 			}
 		}
 	}

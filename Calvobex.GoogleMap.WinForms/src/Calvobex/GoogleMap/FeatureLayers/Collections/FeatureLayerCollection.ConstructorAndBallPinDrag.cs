@@ -31,7 +31,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					// value.
 					current = Interlocked.CompareExchange(ref this.clusterableBallPinDoubleClickHandler, combined, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 			remove
 			{
@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					// the field and test it for null first.
 					current = Interlocked.CompareExchange(ref this.clusterableBallPinDoubleClickHandler, reduced, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref this.clusterableBallPinDragHandler, combined, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 			remove
 			{
@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref this.clusterableBallPinDragHandler, reduced, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref this.dragHandler5, combined, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 			remove
 			{
@@ -108,7 +108,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref this.dragHandler5, reduced, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 		}
 
@@ -124,7 +124,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
 					current = Interlocked.CompareExchange(ref this.dragEndHandler3, combined, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 			remove
 			{
@@ -136,7 +136,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
 					current = Interlocked.CompareExchange(ref this.dragEndHandler3, reduced, previous);
 				}
-				while (current != previous);
+				while ((object)current != (object)previous);
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // retries from that newer value.
                     current = Interlocked.CompareExchange(ref dragHandler151, combined, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
             remove
             {
@@ -51,7 +51,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(expected, value);
                     current = Interlocked.CompareExchange(ref dragHandler151, reduced, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(expected, value);
                     current = Interlocked.CompareExchange(ref dragHandler152, combined, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
             remove
             {
@@ -82,7 +82,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(expected, value);
                     current = Interlocked.CompareExchange(ref dragHandler152, reduced, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(expected, value);
                     current = Interlocked.CompareExchange(ref dragHandler153, combined, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
             remove
             {
@@ -113,7 +113,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(expected, value);
                     current = Interlocked.CompareExchange(ref dragHandler153, reduced, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(expected, value);
                     current = Interlocked.CompareExchange(ref ClusterHidden, combined, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
             remove
             {
@@ -145,7 +145,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(expected, value);
                     current = Interlocked.CompareExchange(ref ClusterHidden, reduced, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(expected, value);
                     current = Interlocked.CompareExchange(ref clusterableFoamPinClusteringEndHandler, combined, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
             remove
             {
@@ -176,7 +176,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(expected, value);
                     current = Interlocked.CompareExchange(ref clusterableFoamPinClusteringEndHandler, reduced, expected);
                 }
-                while (current != expected);
+                while ((object)current != (object)expected);
             }
         }
     }

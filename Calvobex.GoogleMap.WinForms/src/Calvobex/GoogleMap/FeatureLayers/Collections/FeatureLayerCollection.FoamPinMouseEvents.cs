@@ -40,7 +40,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // retries against the newer list instead of overwriting it.
                     current = Interlocked.CompareExchange(ref dragEndHandler2, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -56,7 +56,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragEndHandler2, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mouseHandler147, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -92,7 +92,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mouseHandler147, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mouseHandler148, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -124,7 +124,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mouseHandler148, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -144,7 +144,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> combined = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mouseClickHandler8, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -156,7 +156,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> reduced = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mouseClickHandler8, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -176,7 +176,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> combined = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref foamPinDoubleClickHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -188,7 +188,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> reduced = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref foamPinDoubleClickHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 

@@ -34,7 +34,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // and the loop retries from it.
                     current = Interlocked.CompareExchange(ref iconDoubleClickHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -50,7 +50,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> reduced = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref iconDoubleClickHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler37, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -82,7 +82,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler37, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -98,7 +98,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler38, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -110,7 +110,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler38, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -126,7 +126,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler39, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -138,7 +138,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler39, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -158,7 +158,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref ClusteringStarted, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -170,7 +170,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref ClusteringStarted, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

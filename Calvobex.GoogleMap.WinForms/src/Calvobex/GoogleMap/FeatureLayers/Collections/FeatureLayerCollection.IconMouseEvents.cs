@@ -42,7 +42,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // previous only when the swap took place, which is the loop's exit condition.
                     current = Interlocked.CompareExchange(ref dragHandler31, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -59,7 +59,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler31, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref FeatureDragEnd, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -93,7 +93,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> updated = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref FeatureDragEnd, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -114,7 +114,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> updated = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref iconMouseOverHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -126,7 +126,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> updated = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref iconMouseOverHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -145,7 +145,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> updated = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref iconMouseOutHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -157,7 +157,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> updated = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref iconMouseOutHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -179,7 +179,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> updated = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref iconMouseClickHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -191,7 +191,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> updated = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref iconMouseClickHandler, updated, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

@@ -31,7 +31,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // another thread got in first.
                     current = Interlocked.CompareExchange(ref mouseHandler91, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -48,7 +48,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mouseHandler91, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> combined = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref mouseClickHandler3, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -80,7 +80,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseClickEventArgs> reduced = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref mouseClickHandler3, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> combined = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref iconPinDoubleClickHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -111,7 +111,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureMouseDoubleClickEventArgs> reduced = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref iconPinDoubleClickHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler94, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -143,7 +143,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler94, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> combined = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler2, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -175,7 +175,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureDragEventArgs> reduced = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref dragHandler2, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
     }

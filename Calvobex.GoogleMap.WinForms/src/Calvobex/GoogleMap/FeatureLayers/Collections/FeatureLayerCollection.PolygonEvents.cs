@@ -30,7 +30,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // CompareExchange returns the value the field held before the call; it differs
                     // from the snapshot only when another thread changed the field in between.
                     current = System.Threading.Interlocked.CompareExchange(ref mouseHandler11, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
             remove
             {
@@ -46,7 +46,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // null.
                     newHandler = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref mouseHandler11, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
         }
 
@@ -66,7 +66,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref mouseClickHandler, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
             // Removal retries until no other thread has swapped the field since it was read.
             remove
@@ -78,7 +78,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref mouseClickHandler, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref MouseDoubleClick, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
             remove
             {
@@ -110,7 +110,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref MouseDoubleClick, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref PolygonDrag2, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
             remove
             {
@@ -142,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref PolygonDrag2, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
         }
 
@@ -162,7 +162,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureDragEventArgs>)Delegate.Combine(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref dragHandler, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
             remove
             {
@@ -173,7 +173,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     handler = current;
                     newHandler = (EventHandler<FeatureDragEventArgs>)Delegate.Remove(handler, value);
                     current = System.Threading.Interlocked.CompareExchange(ref dragHandler, newHandler, handler);
-                } while (current != handler);
+                } while ((object)current != (object)handler);
             }
         }
     }

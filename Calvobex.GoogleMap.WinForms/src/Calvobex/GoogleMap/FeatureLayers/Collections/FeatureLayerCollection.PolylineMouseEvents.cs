@@ -37,7 +37,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					// another thread won the race and the loop retries with the newer delegate.
 					current = Interlocked.CompareExchange(ref mouseHandler1, combined, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 			remove
 			{
@@ -54,7 +54,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					// this event has to copy the field and test for null first.
 					current = Interlocked.CompareExchange(ref mouseHandler1, reduced, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref mouseHandler2, combined, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 			remove
 			{
@@ -86,7 +86,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref mouseHandler2, reduced, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseEventArgs> combined = (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref mouseHandler3, combined, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 			remove
 			{
@@ -118,7 +118,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseEventArgs> reduced = (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref mouseHandler3, reduced, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseClickEventArgs> combined = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref mouseClickHandler4, combined, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 			remove
 			{
@@ -151,7 +151,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseClickEventArgs> reduced = (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref mouseClickHandler4, reduced, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseDoubleClickEventArgs> combined = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref mouseDoubleClickHandler5, combined, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 			remove
 			{
@@ -184,7 +184,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
 					EventHandler<FeatureMouseDoubleClickEventArgs> reduced = (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref mouseDoubleClickHandler5, reduced, original);
 				}
-				while (current != original);
+				while ((object)current != (object)original);
 			}
 		}
 	}

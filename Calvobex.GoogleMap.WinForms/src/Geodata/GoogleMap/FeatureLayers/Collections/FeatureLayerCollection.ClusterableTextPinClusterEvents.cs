@@ -38,7 +38,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // the list, so the loop retries with that newer value.
                     current = Interlocked.CompareExchange(ref ClusterMerged, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             // The remove accessor uses the same retry loop; removing a handler that was never
             // added leaves the list as it was, and removing the last one leaves the field null.
@@ -54,7 +54,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref ClusterMerged, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> combined = (EventHandler<FeatureClusteringEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusteringEndHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -87,7 +87,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusteringEventArgs> reduced = (EventHandler<FeatureClusteringEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusteringEndHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -108,7 +108,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseClickEventArgs> combined = (EventHandler<FeatureClusterMouseClickEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterClickHandler, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -120,7 +120,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseClickEventArgs> reduced = (EventHandler<FeatureClusterMouseClickEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterClickHandler, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -142,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> combined = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler119, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -154,7 +154,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> reduced = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler119, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
 
@@ -175,7 +175,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> combined = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Combine(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler120, combined, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
             remove
             {
@@ -187,7 +187,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     EventHandler<FeatureClusterMouseEventArgs> reduced = (EventHandler<FeatureClusterMouseEventArgs>)Delegate.Remove(previous, value);
                     current = Interlocked.CompareExchange(ref clusterMouseHandler120, reduced, previous);
                 }
-                while (current != previous);
+                while ((object)current != (object)previous);
             }
         }
         #endregion

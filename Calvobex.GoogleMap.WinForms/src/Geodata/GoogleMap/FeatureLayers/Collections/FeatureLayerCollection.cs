@@ -30,7 +30,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // CompareExchange returns the field's value before the swap; the swap took
                     // effect only when that equals previous, which ends the loop.
                     current = Interlocked.CompareExchange(ref clusterableIconDragEndHandler, (EventHandler<FeatureDragEventArgs>)Delegate.Combine(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
             remove
             {
@@ -45,7 +45,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                     // unchanged if value is absent, and returns null once the list becomes empty,
                     // so the field may go back to null.
                     current = Interlocked.CompareExchange(ref clusterableIconDragEndHandler, (EventHandler<FeatureDragEventArgs>)Delegate.Remove(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
         }
         /// <summary>
@@ -62,7 +62,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinMouseOverHandler, (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
             remove
             {
@@ -71,7 +71,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinMouseOverHandler, (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
         }
         /// <summary>
@@ -87,7 +87,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinMouseOutHandler, (EventHandler<FeatureMouseEventArgs>)Delegate.Combine(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
             remove
             {
@@ -96,7 +96,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinMouseOutHandler, (EventHandler<FeatureMouseEventArgs>)Delegate.Remove(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinMouseClickHandler, (EventHandler<FeatureMouseClickEventArgs>)Delegate.Combine(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
             remove
             {
@@ -121,7 +121,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinMouseClickHandler, (EventHandler<FeatureMouseClickEventArgs>)Delegate.Remove(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
         }
 
@@ -140,7 +140,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinDoubleClickHandler, (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Combine(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
             remove
             {
@@ -149,7 +149,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
                 {
                     previous = current;
                     current = Interlocked.CompareExchange(ref charPinDoubleClickHandler, (EventHandler<FeatureMouseDoubleClickEventArgs>)Delegate.Remove(previous, value), previous);
-                } while (current != previous);
+                } while ((object)current != (object)previous);
             }
         }
 
