@@ -92,16 +92,15 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return this.visible; }
             set
             {
-                // With no pins this returns before the field is written, so the getter keeps
-                // reporting the previous value.
-                if (Collection.Count < 1) return;
+                // The field is written first; with no pins this then returns at once.
                 this.visible = value;
+                if (Collection.Count < 1) return;
                 Collection.ApplyLayerVisibility(value);
             }
         }
         public int ZIndex { get => zIndex;
             set {
-                if (zIndex < 0) return;
+                if (value < 0) return;
 
                 this.zIndex = value;
 

@@ -125,7 +125,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             get { return _ZIndex; }
             set
             {
-                if (_ZIndex < 0)
+                if (value < 0)
                 {
                     return;
                 }
