@@ -38,31 +38,45 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
         /// </summary>
         public async void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode)
         {
-            bool visible = Clusters[clusterIndex].Visible;
+            Cluster cluster = Clusters[clusterIndex];
+            bool visible = cluster.Visible;
 
             // For a hidden cluster nothing is rendered or sent, and its DisplayMode keeps its old
             // value.
             if (visible)
             {
-                ClusterSizeOption clusterSize = await BallPinClusterExtensions.GetClusterSizeOptionsAsync(this, clusterIndex);
+                // Stored before the awaited size lookup, so a following GetDisplayMode returns the
+                // new mode.
+                cluster.DisplayMode = displayMode;
 
-                ClusterDisplaySettings clusterSettings = Layer.GetClusterDisplaySettings(displayMode);
-                var clusterStyle = new ClusterStyleInfo
+                try
                 {
-                    igr = clusterSize,
-                    igs = clusterSettings.GetClusterColor(clusterSize)
-                };
+                    ClusterSizeOption clusterSize = await BallPinClusterExtensions.GetClusterSizeOptionsAsync(this, clusterIndex);
 
-                var svgColor = MarkerImageCache.RenderCircleMarker(clusterStyle);
-                double svgSize = ColorPalette.ioc(clusterSize);
+                    int currentIndex = Clusters.IndexOf(cluster);
+                    if (currentIndex < 0)
+                    {
+                        return;
+                    }
 
-                // The same value is passed for width and height, truncated from double to int, so
-                // the icon is always square.
-                BallPinClusterExtensions.NotifyFullUpdate(this, clusterIndex, svgColor, (int)svgSize, (int)svgSize);
+                    ClusterDisplaySettings clusterSettings = Layer.GetClusterDisplaySettings(displayMode);
+                    var clusterStyle = new ClusterStyleInfo
+                    {
+                        igr = clusterSize,
+                        igs = clusterSettings.GetClusterColor(clusterSize)
+                    };
 
-                // Stored last, so GetDisplayMode keeps reporting the previous mode until the
-                // update has been sent.
-                Clusters[clusterIndex].DisplayMode = displayMode;
+                    var svgColor = MarkerImageCache.RenderCircleMarker(clusterStyle);
+                    double svgSize = ColorPalette.ioc(clusterSize);
+
+                    // The same value is passed for width and height, truncated from double to int, so
+                    // the icon is always square.
+                    BallPinClusterExtensions.NotifyFullUpdate(this, currentIndex, svgColor, (int)svgSize, (int)svgSize);
+                }
+                catch (System.Exception ex)
+                {
+                    Debug.WriteLine(ex);
+                }
             }
         }
 

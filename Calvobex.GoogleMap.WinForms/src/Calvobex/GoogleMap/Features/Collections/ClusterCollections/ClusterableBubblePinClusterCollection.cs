@@ -30,23 +30,32 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
         /// </summary>
         public async void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode) {
             PinLayer.Host.VerifyAccess();
-            if (!Clusters[clusterIndex].Visible) {
+            Cluster cluster = Clusters[clusterIndex];
+            if (!cluster.Visible) {
                 return;
             }
-            ClusterSizeOption sizeOption = await BubblePinClusterExtensions.GetClusterSizeAsync(this, clusterIndex);
-            ClusterDisplaySettings settings = PinLayer.GetClusterDisplaySettings(displayMode);
-            ClusterStyleInfo style = new ClusterStyleInfo {
-                SizeOption = sizeOption,
-                Color = settings.GetClusterColor(sizeOption)
-            };
-            string image = MarkerImageCache.RenderCircleMarker(style);
-            double diameter = ColorPalette.GetDiameter(sizeOption);
-            // The mode is stored only after the image has been rendered, so a failure while
-            // rendering leaves the old mode in place.
-            Clusters[clusterIndex].DisplayMode = displayMode;
-            // Width and height both come from the one diameter, truncated to whole pixels, so the
-            // marker is always square.
-            BubblePinClusterExtensions.NotifyFullUpdate(this, clusterIndex, image, (int)diameter, (int)diameter);
+            // The mode is stored before the awaited size lookup, so a following GetDisplayMode
+            // returns the new mode.
+            cluster.DisplayMode = displayMode;
+            try {
+                ClusterSizeOption sizeOption = await BubblePinClusterExtensions.GetClusterSizeAsync(this, clusterIndex);
+                int currentIndex = Clusters.IndexOf(cluster);
+                if (currentIndex < 0) {
+                    return;
+                }
+                ClusterDisplaySettings settings = PinLayer.GetClusterDisplaySettings(displayMode);
+                ClusterStyleInfo style = new ClusterStyleInfo {
+                    SizeOption = sizeOption,
+                    Color = settings.GetClusterColor(sizeOption)
+                };
+                string image = MarkerImageCache.RenderCircleMarker(style);
+                double diameter = ColorPalette.GetDiameter(sizeOption);
+                // Width and height both come from the one diameter, truncated to whole pixels, so the
+                // marker is always square.
+                BubblePinClusterExtensions.NotifyFullUpdate(this, currentIndex, image, (int)diameter, (int)diameter);
+            } catch (System.Exception ex) {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
         }
 
         internal void RefreshCluster(int clusterIndex, bool flag) {

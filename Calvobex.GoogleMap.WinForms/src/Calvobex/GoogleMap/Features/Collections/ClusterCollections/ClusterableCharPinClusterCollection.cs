@@ -38,26 +38,39 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
         /// </summary>
         public async void SetDisplayModeAsync(int clusterIndex, DisplayModeOption displayMode)
         {
-            if (!this.Clusters[clusterIndex].Visible)
+            var cluster = this.Clusters[clusterIndex];
+            if (!cluster.Visible)
             {
                 return;
             }
 
             // Hidden clusters return before any work, so their display mode stays unchanged and no
             // icon is drawn; a later mode change must wait until the cluster is visible.
-            var result = await PinClusterExtensions.dnz(this, clusterIndex);
-            var size = result;
-            var newDisplaySettings = this.PinLayer.GetClusterDisplaySettings(displayMode);
-            var styleInfo = new ClusterStyleInfo();
-            styleInfo.igr = size;
-            styleInfo.igs = newDisplaySettings.GetClusterColor(size);
-            var iconPath = MarkerImageCache.RenderCircleMarker(styleInfo);
-            var scale = ColorPalette.ioc(size);
-            // The new mode is stored only after the icon has been built, just before it is
-            // applied, so a failure while rendering leaves the old mode recorded.
-            this.Clusters[clusterIndex].DisplayMode = displayMode;
-            // The same scale is passed for width and height, so the icon stays square.
-            PinClusterExtensions.SetPinClusterStyle(this, clusterIndex, iconPath, (int)scale, (int)scale);
+            // The mode is stored before the awaited size lookup, so a following GetDisplayMode
+            // returns the new mode.
+            cluster.DisplayMode = displayMode;
+            try
+            {
+                var result = await PinClusterExtensions.dnz(this, clusterIndex);
+                int currentIndex = this.Clusters.IndexOf(cluster);
+                if (currentIndex < 0)
+                {
+                    return;
+                }
+                var size = result;
+                var newDisplaySettings = this.PinLayer.GetClusterDisplaySettings(displayMode);
+                var styleInfo = new ClusterStyleInfo();
+                styleInfo.igr = size;
+                styleInfo.igs = newDisplaySettings.GetClusterColor(size);
+                var iconPath = MarkerImageCache.RenderCircleMarker(styleInfo);
+                var scale = ColorPalette.ioc(size);
+                // The same scale is passed for width and height, so the icon stays square.
+                PinClusterExtensions.SetPinClusterStyle(this, currentIndex, iconPath, (int)scale, (int)scale);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+            }
         }
 
         internal void SetClusterVisibilityAt(int clusterIndex, bool visible)

@@ -40,21 +40,34 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
 		{
 			// A hidden cluster only gets a host refresh: its display mode is left unchanged and no
 			// image is rendered.
-			if (!Clusters[clusterIndex].Visible)
+			Cluster cluster = Clusters[clusterIndex];
+			if (!cluster.Visible)
 			{
 				PinLayer.Host.Refresh();
 				return;
 			}
-			ClusterSizeOption clusterSize = await DotPinClusterExtensions.GetDotPinClusterSizeAsync(this, clusterIndex);
-			ClusterDisplaySettings displaySettings = PinLayer.GetClusterDisplaySettings(displayMode);
-			ClusterStyleInfo styleInfo = new ClusterStyleInfo { Size = clusterSize, Color = displaySettings.GetClusterColor(clusterSize) };
-			// Size is truncated to int for both width and height, so the image is square.
-			double imageSize = ColorPalette.GetClusterImageSize(clusterSize);
-			string str = MarkerImageCache.RenderCircleMarker(styleInfo);
-			// The mode is stored only after the awaited size lookup, so a call that fails there
-			// leaves the old mode in place.
-			Clusters[clusterIndex].DisplayMode = displayMode;
-			DotPinClusterExtensions.SetDotPinClusterStyle(this, clusterIndex, str, (int)imageSize, (int)imageSize);
+			// The mode is stored before the awaited size lookup, so a following GetDisplayMode
+			// returns the new mode.
+			cluster.DisplayMode = displayMode;
+			try
+			{
+				ClusterSizeOption clusterSize = await DotPinClusterExtensions.GetDotPinClusterSizeAsync(this, clusterIndex);
+				int currentIndex = Clusters.IndexOf(cluster);
+				if (currentIndex < 0)
+				{
+					return;
+				}
+				ClusterDisplaySettings displaySettings = PinLayer.GetClusterDisplaySettings(displayMode);
+				ClusterStyleInfo styleInfo = new ClusterStyleInfo { Size = clusterSize, Color = displaySettings.GetClusterColor(clusterSize) };
+				// Size is truncated to int for both width and height, so the image is square.
+				double imageSize = ColorPalette.GetClusterImageSize(clusterSize);
+				string str = MarkerImageCache.RenderCircleMarker(styleInfo);
+				DotPinClusterExtensions.SetDotPinClusterStyle(this, currentIndex, str, (int)imageSize, (int)imageSize);
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Debug.WriteLine(ex);
+			}
 		}
 
 		internal void SetVisibility(bool visible)

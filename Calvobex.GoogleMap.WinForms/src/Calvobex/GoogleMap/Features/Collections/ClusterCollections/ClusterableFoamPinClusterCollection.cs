@@ -35,18 +35,25 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections {
       ((FeatureLayer)Layer).Host.EnsureInitialized();
       // Only a visible cluster is restyled; for a hidden one the call returns without changing
       // anything, so its stored display mode stays as it was.
-      if(Clusters[clusterIndex].Visible){
-        ClusterSizeOption size=await FoamPinClusterExtensions.GetFoamPinClusterSizeAsync(this,clusterIndex);
-        var clusterdisplaySettings=Layer.GetClusterDisplaySettings(displayMode);
-        var style=new ClusterStyleInfo{Size=size,Color=clusterdisplaySettings.GetClusterColor(size)};
-        var pinHtmlPath=MarkerImageCache.RenderCircleMarker(style);
-        double scale=ColorPalette.GetScale(size);
-        // The mode is stored only after the size lookup and icon render succeed, so a failure
-        // there leaves the old mode recorded.
-        Clusters[clusterIndex].DisplayMode=displayMode;
-        // The scale is truncated to int and passed as both width and height, so the icon stays
-        // square.
-        FoamPinClusterExtensions.SendFoamPinClusterUpdate(this,clusterIndex,pinHtmlPath,(int)scale,(int)scale);
+      var cluster=Clusters[clusterIndex];
+      if(cluster.Visible){
+        // The mode is stored before the awaited size lookup, so a following GetDisplayMode
+        // returns the new mode.
+        cluster.DisplayMode=displayMode;
+        try{
+          ClusterSizeOption size=await FoamPinClusterExtensions.GetFoamPinClusterSizeAsync(this,clusterIndex);
+          int currentIndex=Clusters.IndexOf(cluster);
+          if(currentIndex<0) return;
+          var clusterdisplaySettings=Layer.GetClusterDisplaySettings(displayMode);
+          var style=new ClusterStyleInfo{Size=size,Color=clusterdisplaySettings.GetClusterColor(size)};
+          var pinHtmlPath=MarkerImageCache.RenderCircleMarker(style);
+          double scale=ColorPalette.GetScale(size);
+          // The scale is truncated to int and passed as both width and height, so the icon stays
+          // square.
+          FoamPinClusterExtensions.SendFoamPinClusterUpdate(this,currentIndex,pinHtmlPath,(int)scale,(int)scale);
+        }catch(System.Exception ex){
+          System.Diagnostics.Debug.WriteLine(ex);
+        }
       }
     }
 

@@ -108,24 +108,37 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
             ((FeatureLayer)PinLayer).Host.EnsureInitialized();
             // Only a visible cluster is restyled; for a hidden one nothing is requested, its
             // display mode stays unchanged, and no details are sent to the map.
-            if (Clusters[clusterIndex].Visible)
+            Cluster cluster = Clusters[clusterIndex];
+            if (cluster.Visible)
             {
-                // The size option comes back asynchronously from the map view, so the colour and
-                // image below are chosen only once it is known.
-                ClusterSizeOption sizeOption = await IconPinClusterExtensions.RequestIconPinClusterSize(this, clusterIndex);
-                ClusterDisplaySettings settings = PinLayer.GetClusterDisplaySettings(displayMode);
-                // The display mode is stored only after the size is known, so a call that throws
-                // before this point leaves the previous mode in place.
-                Clusters[clusterIndex].DisplayMode = displayMode;
-                ClusterStyleInfo style = new ClusterStyleInfo();
-                style.SizeOption = sizeOption;
-                style.Color = settings.GetClusterColor(sizeOption);
+                // The display mode is stored before the awaited size lookup, so a following
+                // GetDisplayMode returns the new mode.
+                cluster.DisplayMode = displayMode;
+                try
+                {
+                    // The size option comes back asynchronously from the map view, so the colour and
+                    // image below are chosen only once it is known.
+                    ClusterSizeOption sizeOption = await IconPinClusterExtensions.RequestIconPinClusterSize(this, clusterIndex);
+                    int currentIndex = Clusters.IndexOf(cluster);
+                    if (currentIndex < 0)
+                    {
+                        return;
+                    }
+                    ClusterDisplaySettings settings = PinLayer.GetClusterDisplaySettings(displayMode);
+                    ClusterStyleInfo style = new ClusterStyleInfo();
+                    style.SizeOption = sizeOption;
+                    style.Color = settings.GetClusterColor(sizeOption);
 
-                string image = MarkerImageCache.RenderCircleMarker(style);
-                double size = ColorPalette.GetClusterSize(sizeOption);
-                // The same value is passed as width and height, so the marker is always square;
-                // the size is truncated by the casts, so 31.7 becomes 31.
-                IconPinClusterExtensions.NotifyIconPinDetails(this, clusterIndex, image, (int)size, (int)size);
+                    string image = MarkerImageCache.RenderCircleMarker(style);
+                    double size = ColorPalette.GetClusterSize(sizeOption);
+                    // The same value is passed as width and height, so the marker is always square;
+                    // the size is truncated by the casts, so 31.7 becomes 31.
+                    IconPinClusterExtensions.NotifyIconPinDetails(this, currentIndex, image, (int)size, (int)size);
+                }
+                catch (System.Exception ex)
+                {
+                    Debug.WriteLine(ex);
+                }
             }
         }
 

@@ -47,23 +47,40 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
                 return;
             }
 
-            //クラスターのサイズを取得
-            ClusterSizeOption size = await TextPinClusterExtensions.GetTextPinClusterSizeAsync(this, clusterIndex);
+            // The mode is stored before the awaited size lookup, so a following GetDisplayMode
+            // returns the new mode.
+            Cluster cluster = this.Clusters[clusterIndex];
+            cluster.DisplayMode = displayMode;
 
-            //dispay modeによって displays appearance差し替え
-            ClusterDisplaySettings displaySettings = this.PinLayer.GetClusterDisplaySettings(displayMode);
-            ClusterStyleInfo style = new ClusterStyleInfo();
-            style.Size = size;
-            style.Color = displaySettings.GetClusterColor(size);
+            try
+            {
+                //クラスターのサイズを取得
+                ClusterSizeOption size = await TextPinClusterExtensions.GetTextPinClusterSizeAsync(this, clusterIndex);
 
-            //イメージURL作成
-            string url = MarkerImageCache.RenderCircleMarker(style);
-            // Pixel size is cast to int, so any fraction is dropped; the icon is always square.
-            double sizeTmp = ColorPalette.ToPixelSize(size);
+                int currentIndex = this.Clusters.IndexOf(cluster);
+                if (currentIndex < 0)
+                {
+                    return;
+                }
 
-            //アイコンイメージを現在の表示モードの表示設定に合わせて変更
-            this.Clusters[clusterIndex].DisplayMode = displayMode;
-            TextPinClusterExtensions.NotifyTextPinDetails(this, clusterIndex, url, (int)sizeTmp, (int)sizeTmp);
+                //dispay modeによって displays appearance差し替え
+                ClusterDisplaySettings displaySettings = this.PinLayer.GetClusterDisplaySettings(displayMode);
+                ClusterStyleInfo style = new ClusterStyleInfo();
+                style.Size = size;
+                style.Color = displaySettings.GetClusterColor(size);
+
+                //イメージURL作成
+                string url = MarkerImageCache.RenderCircleMarker(style);
+                // Pixel size is cast to int, so any fraction is dropped; the icon is always square.
+                double sizeTmp = ColorPalette.ToPixelSize(size);
+
+                //アイコンイメージを現在の表示モードの表示設定に合わせて変更
+                TextPinClusterExtensions.NotifyTextPinDetails(this, currentIndex, url, (int)sizeTmp, (int)sizeTmp);
+            }
+            catch (System.Exception ex)
+            {
+                Debug.WriteLine(ex);
+            }
         }
         internal void ApplyClusterState(int clusterIndex, bool visible)
         {
