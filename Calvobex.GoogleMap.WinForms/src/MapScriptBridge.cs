@@ -34,7 +34,10 @@ internal partial class MapScriptBridge : Calvobex.GoogleMap.MapRenderer {
     internal override async Task<object> FetchStateAsync() {
         MemoryStream stream = new MemoryStream();
         await map.WebView.CoreWebView2.CapturePreviewAsync(CoreWebView2CapturePreviewImageFormat.Png, stream);
-        Image image = Image.FromStream(stream);
+        stream.Position = 0;
+        Image image;
+        using (Image decoded = Image.FromStream(stream))
+            image = new Bitmap(decoded);
         stream.Dispose();
         return image;
     }
