@@ -350,6 +350,8 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         internal async Task InnerSetInspectable(int index, bool inspectable)
         {
             await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetInspectable", Layer.Id, index, inspectable);
+
+            InnerCollection[index].Inspectable = inspectable;
         }
 
         internal async Task InnerSetClickable(int index, bool clickable)
@@ -362,6 +364,8 @@ namespace Calvobex.GoogleMap.Features.Collections.AdvancedMarkerCollections
         internal async Task InnerSetDoubleClickable(int index, bool doubleClickable)
         {
             await Layer.Client.FeatureLayerAsync("CalvobexGMap_AdvancedPinLayer_SetDoubleClickable", Layer.Id, index, doubleClickable);
+
+            InnerCollection[index].DoubleClickable = doubleClickable;
         }
 
         internal async Task InnerSetVisible(int index, bool visible)
