@@ -121,6 +121,8 @@ namespace DALDARA.EBR.Presentation.Printing.Paginators
             var pageGrid = new Grid();
             border.Child = pageGrid;
             var content = new Grid { Margin = new Thickness(0, 0, 0, 25) };
+            var previousHolder = System.Windows.Media.VisualTreeHelper.GetParent(visual) as Panel;
+            if (previousHolder != null) previousHolder.Children.Remove(visual);
             content.Children.Add(visual);
             pageGrid.Children.Add(content);
             pageGrid.Children.Add(new PrintableBlastReportFooterUC(printPageInfo, _printVm)
