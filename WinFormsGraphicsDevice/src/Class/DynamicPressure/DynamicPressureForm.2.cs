@@ -232,6 +232,8 @@ namespace WinFormsGraphicsDevice.Class.DynamicPressure
         {
             try
             {
+                // The lists belong to the Fix All worker while it runs.
+                if (circularProgress1.IsRunning) return;
                 // Only rows below invalidHoles.Count are invalid holes, so for those the grid row
                 // equals the list index. Every branch below follows the same pattern: change the
                 // hole, re-run the check, then either replace the entry with the new problem or
@@ -802,6 +804,7 @@ namespace WinFormsGraphicsDevice.Class.DynamicPressure
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
+            if (circularProgress1.IsRunning) return;
             validHoles.ForEach(x => {
                 x.DynamicPressureChecked = true;
             });
