@@ -198,6 +198,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 }
                 for(int i = 0; i < SaveFile.Connections.Count; i++) {
                     this.Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)i / (double)SaveFile.Connections.Count));
+                    // A renamed detonator is looked up below by its new library name.
+                    if (replacedDetonators.Any(x => x.originalName == SaveFile.Connections[i].DetonatorName)) {
+                        connectionFile save = SaveFile.Connections[i];
+                        replacedName replaced = replacedDetonators.First(x => x.originalName == SaveFile.Connections[i].DetonatorName);
+                        save.DetonatorName = replaced.replaced;
+                    }
+
                     // Endpoints are resolved by borehole Number, so every number the file
                     // references must exist. First throws otherwise and aborts the load through
                     // the catch.
@@ -207,14 +214,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                         Main = this.Main,
                         Detonator = this.Main.AllDetonators.First(x => x.Name == SaveFile.Connections[i].DetonatorName)
                     };
-
-                    // The detonator was already resolved by its stored name above; this rewrite
-                    // changes only the file record.
-                    if (replacedDetonators.Any(x => x.originalName == SaveFile.Connections[i].DetonatorName)) {
-                        connectionFile save = SaveFile.Connections[i];
-                        replacedName replaced = replacedDetonators.First(x => x.originalName == SaveFile.Connections[i].DetonatorName);
-                        save.DetonatorName = replaced.replaced;
-                    }
 
                     this.Main.getTerrain().ListConnections.Add(connection);
                     this.Main.getTerrain().ListConnections.Last().update();
@@ -328,9 +327,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
 
                 
             }
-            catch
+            catch (Exception ex)
             {
                 this.Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
 

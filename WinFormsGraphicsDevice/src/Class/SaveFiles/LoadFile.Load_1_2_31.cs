@@ -19,7 +19,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Loader for this save layout. It empties the terrain's boreholes, connections, charge
         /// rules and crest/toe lists, then rebuilds them from Main.SaveFilesOpenFile. Any exception
-        /// ends the load where it happens and is swallowed, so a partial design can remain.
+        /// ends the load where it happens and is shown to the user, and a partial design can remain.
         /// </summary>
         private void load_1_2_31()
         {
@@ -344,11 +344,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
                 // On failure drawing is switched back on, with whatever was loaded before the
                 // exception.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -181,7 +181,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         else
                         {
                             // Same name but different properties. The first free "(n)" suffix is
-                            // chosen, and every saved borehole using the old name is renamed.
+                            // chosen, and this and every later saved borehole using the old name is renamed.
                             // Later boreholes then find this newly added explosive by name instead
                             // of clashing again.
                             if (Explosives.compareTwoExplosives(saveFile.Boreholes[i].InputedChargeExplosive, Main.AllExplosives.First(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName)) == false)
@@ -196,7 +196,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 string currentExpName = backupExpName + "(" + backupNumber + ")";
                                 string originalBHExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                for (int j = 0; j < saveFile.Boreholes.Count; j++)
+                                for (int j = i; j < saveFile.Boreholes.Count; j++)
                                 {
                                     if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == originalBHExpName)
                                     {
@@ -440,9 +440,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Extra costs are copied with getCopy rather than shared with the save file.
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -207,7 +207,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             string newString = backupExpName + "(" + backupNumber.ToString() + ")";
                             string originalString = file.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            for (int j = 0; j < file.Boreholes.Count; j++)
+                            for (int j = i; j < file.Boreholes.Count; j++)
                             {
                                 if (file.Boreholes[j].InputedChargeExplosive.ExplosiveName == originalString)
                                 {
@@ -506,11 +506,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Extra costs are copied, so edits do not change the loaded file object.
                 Main.getTerrain().ExtraCosts = file.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure leaves whatever part has already loaded in place and turns drawing
-                // back on. The exception is not reported from here.
+                // back on. The error is shown to the user.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

@@ -243,9 +243,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 string backupExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
                                 // When the same name carries different properties, the first free
-                                // "(n)" suffix from 2 upward is chosen. Every saved borehole using
-                                // that name is then renamed, including ones not processed yet, so
-                                // they all share the new entry.
+                                // "(n)" suffix from 2 upward is chosen. This and every later saved
+                                // borehole using that name is then renamed, so they all share the
+                                // new entry.
                                 int backupNumber = 2;
                                 while (Main.AllExplosives.Any(x => x.ExplosiveName == (backupExpName + "(" + backupNumber + ")")))
                                 {
@@ -253,7 +253,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 string defaultExplosive = backupExpName + "(" + backupNumber + ")";
                                 string replacedBackupName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                for (int c = 0; c < saveFile.Boreholes.Count; c++)
+                                for (int c = i; c < saveFile.Boreholes.Count; c++)
                                 {
                                     if (saveFile.Boreholes[c].InputedChargeExplosive.ExplosiveName == replacedBackupName)
                                     {
@@ -382,8 +382,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / (double)saveFile.Connections.Count);
                         // Endpoints are found by borehole number. The detonator is looked up by
-                        // the name as saved, before the rename below, so First() throws when that
-                        // name was changed and the load is abandoned.
+                        // the name it was given in the library when it was merged.
+                        if (replacedDets.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
+                        {
+                            connectionFile connectionToRename = saveFile.Connections[i];
+                            replacedName det = replacedDets.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
+                            connectionToRename.DetonatorName = det.replaced;
+                        }
                         Connection newConnection = new Connection(Main)
                         {
                             Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole1),
@@ -392,12 +397,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             Detonator = Main.AllDetonators.First(x => x.Name == saveFile.Connections[i].DetonatorName)
                         };
 
-                        if (replacedDets.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
-                        {
-                            connectionFile connectionToRename = saveFile.Connections[i];
-                            replacedName det = replacedDets.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
-                            connectionToRename.DetonatorName = det.replaced;
-                        }
                         Main.getTerrain().ListConnections.Add(newConnection);
                         // update() runs only after both endpoints and the detonator have been set.
                         Main.getTerrain().ListConnections.Last().update();
@@ -550,11 +549,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 //Extra costss
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList().Select(x => x).ToList();
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure leaves whatever was partly loaded in place and only turns drawing
-                // back on.
+                // Any failure leaves whatever was partly loaded in place, turns drawing back on
+                // and shows the error to the user.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
         }

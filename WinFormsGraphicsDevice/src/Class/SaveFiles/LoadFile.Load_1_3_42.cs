@@ -18,8 +18,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         private void load_1_3_42()
         {
             // Any exception aborts the rest of the load and leaves whatever was already rebuilt in
-            // place. The catch only turns drawing back on, so the view does not stay frozen after
-            // a failed load.
+            // place. The catch turns drawing back on, so the view does not stay frozen after
+            // a failed load, and shows the error to the user.
             try
             {
                 ///--------------------------------DECLARE LISTS--------------------------
@@ -194,7 +194,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                         var newExplosiveName = backupExpName + "(" + backupNumber.ToString() + ")";
                         string changeName = saveFile.Boreholes[bor].InputedChargeExplosive.ExplosiveName;
-                        for (int bbb = 0; bbb < saveFile.Boreholes.Count; bbb++)
+                        for (int bbb = bor; bbb < saveFile.Boreholes.Count; bbb++)
                         {
                             if (saveFile.Boreholes[bbb].InputedChargeExplosive.ExplosiveName == changeName)
                             {
@@ -453,9 +453,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // objects.
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

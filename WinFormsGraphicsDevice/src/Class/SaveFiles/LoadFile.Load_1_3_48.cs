@@ -31,7 +31,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// load from the version 1.3.48
         /// </summary>
         private void load_1_3_48() {
-            // Any exception ends the load at that point and only turns drawing back on, so
+            // Any exception ends the load at that point, is shown to the user and turns drawing back on, so
             // whatever was read up to the failure stays in the workspace. On success the drawing
             // flag is not reset here.
             try
@@ -250,10 +250,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             string finalName = backupExpName + "(" + backupNumber.ToString() + ")";
 
                             string backupLastName = file.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            // Every borehole in the file that shares the clashing name is renamed
-                            // together. Later iterations then find the renamed explosive by name
+                            // This and every later borehole in the file that shares the clashing
+                            // name is renamed together. Later iterations then find the renamed explosive by name
                             // and do not rename again.
-                            for (int j = 0; j < file.Boreholes.Count; j++)
+                            for (int j = i; j < file.Boreholes.Count; j++)
                             {
                                 if (file.Boreholes[j].InputedChargeExplosive.ExplosiveName == backupLastName)
                                 {
@@ -542,9 +542,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             this.Main.getTerrain().ExtraCosts = file.AllExtraCosts.Select(x => x.getCopy()).ToList();
             #endregion backupsVariables
             }
-            catch
+            catch (Exception ex)
             {
                 this.Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -230,8 +230,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             string changeName = backupExpName + "(" + backupNumber.ToString() + ")";
                             string oldName = aux.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            /// change all the boreholes.
-                            for (var j = 0; j < aux.Boreholes.Count; j++)
+                            /// change this and all the later boreholes.
+                            for (var j = i; j < aux.Boreholes.Count; j++)
                             {
                                 if (aux.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldName)
                                 {
@@ -347,6 +347,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     /// updates the progressbar
                     Main.getProgressBarItem().Value = (int)(80 + 10 * (double)i / aux.Connections.Count);
+                    // The file's connection entry takes the new detonator name first, so the
+                    // lookup below finds the renamed detonator.
+                    if (originalDetonatorName.Any(x => x.originalName == aux.Connections[i].DetonatorName))
+                    {
+                        var asd = aux.Connections[i];
+                        var aux44 = originalDetonatorName.First(x => x.originalName == aux.Connections[i].DetonatorName);
+                        asd.DetonatorName = aux44.replaced;
+                    }
                     // First throws unless both borehole numbers and the detonator name exist among
                     // the loaded data.
                     Connection add3 = new Connection(Main)
@@ -357,13 +365,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Detonator = Main.AllDetonators.First(x => x.Name == aux.Connections[i].DetonatorName)
                     };
 
-                    // The file's connection entry takes the new detonator name as well.
-                    if (originalDetonatorName.Any(x => x.originalName == aux.Connections[i].DetonatorName))
-                    {
-                        var asd = aux.Connections[i];
-                        var aux44 = originalDetonatorName.First(x => x.originalName == aux.Connections[i].DetonatorName);
-                        asd.DetonatorName = aux44.replaced;
-                    }
                     Main.getTerrain().ListConnections.Add(add3);
                     // update() runs after the connection is in the list, using its two boreholes
                     // and its detonator.
@@ -488,11 +489,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             /// Load extra costs
             Main.getTerrain().ExtraCosts = aux.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure ends the load with whatever was restored up to that point. Drawing
                 // is then switched back on.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -19,7 +19,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Loads a project into the open editor, merging its detonators and explosives into the
         /// shared library and rebuilding holes, charges, connections, crest/toe, geometry, rulers
-        /// and costs. If any step throws, the catch swallows it and only re-enables drawing, so
+        /// and costs. If any step throws, the catch shows it to the user and re-enables drawing, so
         /// whatever was rebuilt before the failure stays in place.
         /// </summary>
         private void load_1_4_13()
@@ -170,8 +170,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         else
                         {
                             // Same name but a different explosive: pick the first free "(n)"
-                            // suffix starting at 2, then rename every hole in the file that uses
-                            // the old name, not only this one. Later holes then look up the
+                            // suffix starting at 2, then rename this and every later hole in the
+                            // file that uses the old name. Later holes then look up the
                             // renamed explosive, which is added just below.
                             if (!Explosives.compareTwoExplosives(saveFile.Boreholes[i].InputedChargeExplosive, Main.AllExplosives.First(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName)))
                             {
@@ -183,10 +183,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 var newExpName = backupExpName + "(" + backupNumber.ToString() + ")";
                                 var replaceExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                // The rename goes through every hole, including ones already
-                                // rebuilt; they already hold a library reference, so only holes
-                                // not yet processed are affected.
-                                for (int j = 0; j < saveFile.Boreholes.Count; j++)
+                                // The rename starts at this hole; earlier holes already hold a
+                                // library reference and keep their name.
+                                for (int j = i; j < saveFile.Boreholes.Count; j++)
                                 {
                                     if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == replaceExpName)
                                     {
@@ -423,9 +422,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -156,8 +156,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					if (file.Boreholes[l].InputedChargeExplosive.ExplosiveName != "")
 					{
 						// The inputed charge explosive is checked against the library by name and,
-						// if it differs in its data, gets the first free "(n)" suffix; every hole
-						// in the file sharing the old name is renamed too, so later holes find it
+						// if it differs in its data, gets the first free "(n)" suffix; every later
+						// hole in the file sharing the old name is renamed too, so later holes find it
 						// by name instead of adding it again.
 						if (!Main.AllExplosives.Any(x => x.ExplosiveName == file.Boreholes[l].InputedChargeExplosive.ExplosiveName))
 						{
@@ -175,7 +175,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							}
                             string newName = expName + "(" + backupNumber + ")";
                             string oldName = file.Boreholes[l].InputedChargeExplosive.ExplosiveName;
-							for (int m = 0; m < file.Boreholes.Count; m++)
+							for (int m = l; m < file.Boreholes.Count; m++)
 							{
 								if (file.Boreholes[m].InputedChargeExplosive.ExplosiveName == oldName)
 								{
@@ -438,11 +438,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					Main.setUseBenchForVolume(file.VolumeCalculationUseBench);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
 				// On any failure the rest of the load is skipped and drawing is re-enabled; the
 				// success path never resets this flag here.
 				Main.canIBeDrawed = true;
+				System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 		}
 	}

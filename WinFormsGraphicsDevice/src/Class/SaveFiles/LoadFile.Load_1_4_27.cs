@@ -15,7 +15,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// <summary>
         /// Restores a project into the open workspace. Detonators go first and explosives second,
         /// because charge rules, boreholes and connections look both up by name. Any exception is
-        /// swallowed, and then drawing is re-enabled, so a failed load leaves whatever was restored
+        /// shown to the user, and then drawing is re-enabled, so a failed load leaves whatever was restored
         /// up to that point.
         /// </summary>
         private void load_1_4_27()
@@ -209,7 +209,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 var newExpName = backupExpName + "(" + backupNumber.ToString() + ")";
                                 var expReplaced = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                for (int p = 0; p < saveFile.Boreholes.Count; p++)
+                                for (int p = i; p < saveFile.Boreholes.Count; p++)
                                 {
                                     if (saveFile.Boreholes[p].InputedChargeExplosive.ExplosiveName == expReplaced)
                                     {
@@ -501,9 +501,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

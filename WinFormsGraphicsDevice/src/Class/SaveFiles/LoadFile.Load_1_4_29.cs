@@ -186,7 +186,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             while (Main.AllExplosives.Any(x => x.ExplosiveName == backupExpName + "(" + backupNumber + ")")) backupNumber++;
                             string changeName = backupExpName + "(" + backupNumber + ")";
                             string backupName = SaveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            for (int j = 0; j < SaveFile.Boreholes.Count; j++)
+                            for (int j = i; j < SaveFile.Boreholes.Count; j++)
                             {
                                 if (SaveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == backupName) SaveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName = changeName;
                             }
@@ -526,9 +526,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 #endregion
 
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

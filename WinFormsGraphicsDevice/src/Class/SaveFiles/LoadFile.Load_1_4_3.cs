@@ -183,7 +183,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             string newName = backupExpName + "(" + backupNumber.ToString() + ")";
                             string oldExplosiveName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            for (int j = 0; j < saveFile.Boreholes.Count; j++)
+                            for (int j = i; j < saveFile.Boreholes.Count; j++)
                             {
                                 if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldExplosiveName)
                                 {
@@ -284,19 +284,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     // Connections fill the progress bar from 80 to 90.
                     Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / saveFile.Connections.Count);
+                    if(DetonatorReplaceds.Any(x=>x.originalName==saveFile.Connections[i].DetonatorName))
+                    {
+                        saveFile.Connections[i].DetonatorName = DetonatorReplaceds.First(x => x.originalName == saveFile.Connections[i].DetonatorName).replaced;
+                    }
                     // The boreholes are found by Number, so borehole numbers must be unique and
-                    // present. The detonator lookup uses the name as stored in the file, before
-                    // the rename below. A missing match throws, and the rest of the load is
-                    // abandoned in the catch.
+                    // present. The detonator lookup uses the name it was given in the library
+                    // above. A missing match throws, and the rest of the load is abandoned in the
+                    // catch.
                     Connection cConnection = new Connection(Main) { 
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole2),
                         Main=Main,
                         Detonator = Main.AllDetonators.First(x =>x.Name == saveFile.Connections[i].DetonatorName) };
-                    if(DetonatorReplaceds.Any(x=>x.originalName==saveFile.Connections[i].DetonatorName))
-                    {
-                        saveFile.Connections[i].DetonatorName = DetonatorReplaceds.First(x => x.originalName == saveFile.Connections[i].DetonatorName).replaced;
-                    }
                     Main.getTerrain().ListConnections.Add(cConnection);
 
                     Main.getTerrain().ListConnections.Last().update();
@@ -418,9 +418,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
 
             }
-            catch
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         #endregion

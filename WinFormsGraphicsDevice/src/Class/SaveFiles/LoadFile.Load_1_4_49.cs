@@ -196,10 +196,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 string newName = backupExpName + "(" + backupNumber + ")";
                                 string oldName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                // Every hole in the file that uses the clashing name is renamed at
-                                // once. Later holes then find the renamed explosive already
+                                // This and every later hole in the file that uses the clashing name
+                                // is renamed at once. Later holes then find the renamed explosive already
                                 // present and skip this branch.
-                                for (int j = 0; j < saveFile.Boreholes.Count; j++)
+                                for (int j = i; j < saveFile.Boreholes.Count; j++)
                                 {
                                     if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldName)
                                     {
@@ -510,11 +510,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception ends the load silently and turns drawing back on. Whatever was
+                // Any exception ends the load, is shown to the user and turns drawing back on. Whatever was
                 // replaced before the failure stays replaced.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }

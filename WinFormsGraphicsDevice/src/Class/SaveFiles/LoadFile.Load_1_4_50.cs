@@ -198,10 +198,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             string newExpName = backupExpName + "(" + backupNumber.ToString() + ")";
                             string auxExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            // Every hole in the file that uses the old name gets the new one,
-                            // including holes not yet processed. Later holes then find the renamed
+                            // This and every later hole in the file that uses the old name gets
+                            // the new one. Later holes then find the renamed
                             // explosive already in the list and add nothing more.
-                            for (int index = 0; index < saveFile.Boreholes.Count; index++)
+                            for (int index = i; index < saveFile.Boreholes.Count; index++)
                             {
                                 if (saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName == auxExpName)
                                 {
@@ -350,8 +350,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
                     Main.getProgressBarItem().Value = (int)(80 + 10.0 * i / saveFile.Connections.Count);
+                    // A renamed detonator is looked up below by its new library name.
+                    if (replacedDetonators.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
+                    {
+                        connectionFile backupConnection = saveFile.Connections[i];
+                        replacedName replace = replacedDetonators.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
+                        backupConnection.DetonatorName = replace.replaced;
+                    }
                     // Both holes and the detonator must exist, otherwise First throws and the load
-                    // stops. The detonator is looked up by the name as stored in the file.
+                    // stops. The detonator is looked up by the name it was given in the library.
                     Class.Elements_Class.DetonatorAndConnections.Connection currentConnection = new Class.Elements_Class.DetonatorAndConnections.Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole1),
@@ -359,14 +366,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == saveFile.Connections[i].DetonatorName)
                     };
-                    // This changes only the file's record of the connection. The connection object
-                    // built above keeps its detonator.
-                    if (replacedDetonators.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
-                    {
-                        connectionFile backupConnection = saveFile.Connections[i];
-                        replacedName replace = replacedDetonators.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
-                        backupConnection.DetonatorName = replace.replaced;
-                    }
                     Main.getTerrain().ListConnections.Add(currentConnection);
                     // Called after the connection is added and both of its holes already exist.
                     Main.getTerrain().ListConnections.Last().update();
@@ -554,11 +553,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure (for example a First() that finds no match) lands here. Drawing is
                 // turned back on so the session keeps rendering the partly loaded design.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -21,7 +21,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
     {
         /// <summary>
         /// Rebuilds the open project from the saved file held in Main.SaveFilesOpenFile. Any
-        /// exception thrown below is swallowed, so a partly loaded project can remain in place.
+        /// exception thrown below is shown to the user, and a partly loaded project can remain in place.
         /// </summary>
         private void load_1_4_53()
         {
@@ -265,8 +265,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 string newName = backupExpName + "(" + backupNumber.ToString() + ")";
                                 string newNameEx = SaveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
 
-                                //change the name of explosive to force all be with the same explosive configs
-                                for (int z = 0; z < SaveFile.Boreholes.Count; z++)
+                                //change the name of explosive to force this and the later holes to be with the same explosive configs
+                                for (int z = i; z < SaveFile.Boreholes.Count; z++)
                                 {
                                     if (SaveFile.Boreholes[z].InputedChargeExplosive.ExplosiveName == newNameEx)
                                     {
@@ -653,10 +653,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                     }
             }
-            catch
+            catch (Exception ex)
             {
 
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

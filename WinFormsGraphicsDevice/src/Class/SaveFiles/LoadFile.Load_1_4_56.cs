@@ -202,7 +202,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 backupNumber++;
                             string newExpName = backupExpName + "(" + backupNumber.ToString() + ")";
                             string previousExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                            for (int k = 0; k < saveFile.Boreholes.Count; k++)
+                            for (int k = i; k < saveFile.Boreholes.Count; k++)
                             {
                                 if (saveFile.Boreholes[k].InputedChargeExplosive.ExplosiveName == previousExpName)
                                     saveFile.Boreholes[k].InputedChargeExplosive.ExplosiveName = newExpName;
@@ -568,9 +568,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

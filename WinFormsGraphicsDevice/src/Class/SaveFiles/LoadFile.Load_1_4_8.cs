@@ -230,7 +230,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             string backupExpNameToVerify = fileToOpen.Boreholes[i].InputedChargeExplosive.ExplosiveName;
 
                             //mudar nas boreholes que estão com esse explosivo
-                            for (int j = 0; j < fileToOpen.Boreholes.Count; j++)
+                            for (int j = i; j < fileToOpen.Boreholes.Count; j++)
                             {
                                 // Holes after i are renamed too, so when the loop reaches them,
                                 // they match the newly added explosive instead of clashing again.
@@ -568,10 +568,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
-                // Drawing is switched back on here, but no error is shown to the user.
+                // Drawing is switched back on here and the error is shown to the user.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// Rebuilds the session from this.Main.SaveFilesOpenFile. Session lists are cleared first,
         /// then catalogs are merged, then holes are built against the merged catalogs, then links
         /// between holes are resolved by hole Number. Any exception stops the load wherever it
-        /// happens and only turns drawing back on, so the session may be left half loaded.
+        /// happens, is shown to the user and turns drawing back on, so the session may be left half loaded.
         /// </summary>
         private void load_1_5_36()
         {
@@ -272,10 +272,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             string newName = backupExpName + "(" + backupNumber + ")";
                             string originalNameId = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
 
-                            // Every hole in the file that uses the clashing name is renamed to the
-                            // new name, including holes not built yet, so later iterations find
+                            // This and every later hole in the file that uses the clashing name is
+                            // renamed to the new name, so later iterations find
                             // the new catalog entry.
-                            for (int x = 0; x < saveFile.Boreholes.Count; x++)
+                            for (int x = i; x < saveFile.Boreholes.Count; x++)
                             {
                                 if (saveFile.Boreholes[x].InputedChargeExplosive.ExplosiveName == originalNameId)
                                 {
@@ -453,6 +453,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value = 80 + (int)(10 * i / (double)(saveFile.Connections.Count));
+
+                    // A renamed detonator is looked up below by its new library name.
+                    if (replacedNames.Any((replacedName x) => x.originalName == saveFile.Connections[i].DetonatorName))
+                    {
+                        connectionFile c = saveFile.Connections[i];
+                        replacedName rName = replacedNames.First((replacedName x) => x.originalName == saveFile.Connections[i].DetonatorName);
+                        c.DetonatorName = rName.replaced;
+                    }
                     Connection connection = new Connection(this.Main)
                     {
                         Borehole1 = this.Main.getTerrain().BoreholesList.First((Borehole x) => x.Number == saveFile.Connections[i].Borehole1),
@@ -460,15 +468,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Main = this.Main,
                         Detonator = this.Main.AllDetonators.First((Detonator x) => x.Name == saveFile.Connections[i].DetonatorName)
                     };
-
-                    // Only the saved record is renamed here. The connection built above keeps the
-                    // detonator it already found.
-                    if (replacedNames.Any((replacedName x) => x.originalName == saveFile.Connections[i].DetonatorName))
-                    {
-                        connectionFile c = saveFile.Connections[i];
-                        replacedName rName = replacedNames.First((replacedName x) => x.originalName == saveFile.Connections[i].DetonatorName);
-                        c.DetonatorName = rName.replaced;
-                    }
 
                     this.Main.getTerrain().ListConnections.Add(connection);
                     this.Main.getTerrain().ListConnections.Last().update();
@@ -725,11 +724,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 #endregion
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure is swallowed. Only drawing is turned back on, with no message and no
+                // Any failure is shown to the user and drawing is turned back on, with no
                 // rollback of what was already replaced.
                 this.Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -543,9 +543,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListAuxDragFlow = saveFile.ListAuxDragFlow;
                 Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -22,8 +22,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         /// Rebuilds the session from Main.SaveFilesOpenFile in order: detonators, explosives,
         /// charge rules, holes, electronic timing, connections, crest and toe, drawings, zones, and
         /// then settings. Later steps look things up by names and hole numbers set by earlier ones,
-        /// so the order matters. If any step throws, the outer catch only sets canIBeDrawed back to
-        /// true and the session keeps whatever was loaded up to that point.
+        /// so the order matters. If any step throws, the outer catch sets canIBeDrawed back to
+        /// true, shows the error to the user and the session keeps whatever was loaded up to that point.
         /// </summary>
         private void load_1_5_41()
         {
@@ -205,8 +205,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         else
                         {
                             // A different explosive with the same name is added under the first
-                            // free "(n)" suffix. Every hole in the file that carries the old name
-                            // is renamed to match, so later holes with that name find this new
+                            // free "(n)" suffix. This and every later hole in the file that carries
+                            // the old name is renamed to match, so later holes with that name find this new
                             // entry and do not add it again.
                             if (!Class.Elements_Class.Explosives.compareTwoExplosives(saveFile.Boreholes[i].InputedChargeExplosive,
                                                                                       Main.AllExplosives.First(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName)))
@@ -219,7 +219,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 string newName = backupExpName + "(" + backupNumber.ToString() + ")";
                                 string oldName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                for (int p = 0; p < saveFile.Boreholes.Count; p++)
+                                for (int p = i; p < saveFile.Boreholes.Count; p++)
                                 {
                                     if (saveFile.Boreholes[p].InputedChargeExplosive.ExplosiveName == oldName)
                                     {
@@ -635,9 +635,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListAuxDragFlow = saveFile.ListAuxDragFlow;
                 Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

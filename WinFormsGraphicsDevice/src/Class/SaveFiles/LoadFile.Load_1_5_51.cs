@@ -214,7 +214,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             // When a hole's explosive has the same name as an existing one but
                             // different data, it is stored under the next free "(n)" suffix. Every
-                            // hole in the file that uses that old name is renamed too, so later
+                            // later hole in the file that uses that old name is renamed too, so later
                             // iterations find the new entry directly.
                             if (!Explosives.compareTwoExplosives(saveFile.Boreholes[i].InputedChargeExplosive,
                                       Main.AllExplosives.First(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName)))
@@ -228,7 +228,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 string newName = backupExpName + "(" + backupNumber.ToString() + ")";
                                 string oldName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                for (int j = 0; j < saveFile.Boreholes.Count; j++)
+                                for (int j = i; j < saveFile.Boreholes.Count; j++)
                                 {
                                     if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldName)
                                     {
@@ -725,11 +725,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListAuxDragFlow = saveFile.ListAuxDragFlow;
                 Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // On failure drawing is enabled again, but no message is shown and the workspace
+                // On failure drawing is enabled again, the error is shown and the workspace
                 // keeps whatever was loaded before the error.
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

@@ -241,10 +241,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 var backBackupExp = backupExpName + "(" + backupNumber + ")";
                                 var oldExpName = me.Boreholes[i].InputedChargeExplosive.ExplosiveName;
-                                // Every saved hole with the old name gets the new name. Later
+                                // This and every later saved hole with the old name gets the new name. Later
                                 // holes that share this explosive then find it in the library and
                                 // are not renamed a second time.
-                                for (int j = 0; j < me.Boreholes.Count; j++)
+                                for (int j = i; j < me.Boreholes.Count; j++)
                                 {
                                     if (me.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldExpName)
                                     {
@@ -719,9 +719,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Each floating hole is mounted on the workspace after the list has been assigned.
                 Main.getTerrain().FloatingHoles.ForEach(x => x.mountIt(Main));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -25,8 +25,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         //version 1.5.56
         private void load_1_5_56()
         {
-            // Any exception anywhere in this loader is swallowed by the outer catch. That catch
-            // only sets canIBeDrawed back to true, so a partly loaded project can remain in Main.
+            // Any exception anywhere in this loader is caught by the outer catch. That catch
+            // sets canIBeDrawed back to true and shows the error, so a partly loaded project can remain in Main.
             try
             {
                 // Drawing stays disabled while the terrain lists are swapped out. Only the outer
@@ -215,7 +215,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // This rewrites the name on later holes in the file too. When the loop
                             // reaches them, the name already exists in the library and matching
                             // holes are not renamed a second time.
-                            for (int u = 0; u < saveFile.Boreholes.Count; u++)
+                            for (int u = i; u < saveFile.Boreholes.Count; u++)
                             {
                                 if (saveFile.Boreholes[u].InputedChargeExplosive.ExplosiveName == backupExpName2)
                                 {
@@ -665,9 +665,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     x.mountIt(Main);
                 });
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -177,8 +177,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         {
           this.Main.getProgressBarItem().Value = 60 + (int) (20.0 * (double) index / (double) saveFile.Boreholes.Count);
           // A hole's inputed explosive may share a name with a library entry but differ in
-          // definition. In that case it is added under the first free "(n)" name. Every hole in
-          // the file using the old name is renamed too, so later holes resolve to this same new
+          // definition. In that case it is added under the first free "(n)" name. Every later hole
+          // in the file using the old name is renamed too, so later holes resolve to this same new
           // entry and do not add duplicates.
           if (saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName != "")
           {
@@ -194,7 +194,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                   ;
                 string newName = backupExpName + "(" + backupNumber.ToString() + ")";
                 string oldName = saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName;
-                for (int otherIndex = 0; otherIndex < saveFile.Boreholes.Count; ++otherIndex)
+                for (int otherIndex = index; otherIndex < saveFile.Boreholes.Count; ++otherIndex)
                 {
                   if (saveFile.Boreholes[otherIndex].InputedChargeExplosive.ExplosiveName == oldName)
                     saveFile.Boreholes[otherIndex].InputedChargeExplosive.ExplosiveName = newName;
@@ -604,6 +604,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
       catch (Exception ex)
       {
         this.Main.canIBeDrawed = true;
+        System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
   }

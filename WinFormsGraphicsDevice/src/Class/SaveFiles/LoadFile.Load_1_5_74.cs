@@ -259,6 +259,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				for (int l = 0; l < saveFile.Connections.Count; l++)
 				{
 					this.Main.getProgressBarItem().Value = 80 + (int)(10.0 * (double)l / (double)saveFile.Connections.Count);
+					// This rewrites the saved connection's name before the detonator is looked
+					// up, so a renamed detonator is found by its new library name.
+					if (detonatorNames.Any((LoadFile.replacedName x) => x.originalName == saveFile.Connections[l].DetonatorName))
+					{
+						connectionFile savedConnection = saveFile.Connections[l];
+						LoadFile.replacedName replacement = detonatorNames.First((LoadFile.replacedName x) => x.originalName == saveFile.Connections[l].DetonatorName);
+						savedConnection.DetonatorName = replacement.replaced;
+					}
 					// First() throws if a hole number or detonator name is missing. That exception
 					// reaches the outer catch and abandons the rest of the load.
 					Connection connection = new Connection(this.Main)
@@ -268,15 +276,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						Main = this.Main,
 						Detonator = this.Main.AllDetonators.First((Detonator x) => x.Name == saveFile.Connections[l].DetonatorName)
 					};
-					// This rewrites the saved connection's name after the detonator has already
-					// been looked up by the old name. The resolved detonator is therefore the one
-					// that already carried the original name.
-					if (detonatorNames.Any((LoadFile.replacedName x) => x.originalName == saveFile.Connections[l].DetonatorName))
-					{
-						connectionFile savedConnection = saveFile.Connections[l];
-						LoadFile.replacedName replacement = detonatorNames.First((LoadFile.replacedName x) => x.originalName == saveFile.Connections[l].DetonatorName);
-						savedConnection.DetonatorName = replacement.replaced;
-					}
 					this.Main.getTerrain().ListConnections.Add(connection);
 					// update() runs after the connection has been added to the list.
 					this.Main.getTerrain().ListConnections.Last<Connection>().update();
@@ -552,11 +551,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					this.Main.WebServices.getJalberenIdByHoleGlobalId(this.Main.getTerrain().BoreholesList.First((Borehole x) => x.GlobalId != "").GlobalId, false);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				// Drawing is re-enabled only on failure. On success this method leaves
 				// canIBeDrawed false.
 				this.Main.canIBeDrawed = true;
+				System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 		}
 	}
