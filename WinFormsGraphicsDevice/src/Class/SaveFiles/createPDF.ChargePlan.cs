@@ -158,10 +158,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The chosen pair fixes the page X axis; if both indices are 0 the difference
                     // is a zero vector and normalising it gives NaN components.
                     base1 = pts[p2] - pts[p1];
+                    base1.Z = 0;
                     base1.Normalize();
                     // Crossing with world Z gives the horizontal axis perpendicular to baseX, so
                     // the new base stays right-handed and level.
-                    baseY = Vector3.Cross(base1, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, base1);
                     baseY.Normalize();
 
                     baseX = base1;
@@ -289,6 +290,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // whose points share one X gives an infinite multiplier.
                 float diffx = ptsList.Max(x => x.X) - ptsList.Min(x => x.X);
                 float diffy = ptsList.Max(x => x.Y) - ptsList.Min(x => x.Y);
+                if (diffx == 0 && diffy == 0) diffx = 1;
 
                 // Midpoint of the bounding box computed as min/2 + max/2; every element is later
                 // drawn relative to this point so the box centre lands on the page centre.

@@ -139,8 +139,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					// the horizontal plane. If the pair is the same point, the difference is zero
 					// and Normalize produces NaN.
 					unitX = hullPoints[bestEnd] - hullPoints[bestStart];
+					unitX.Z = 0;
 					unitX.Normalize();
-					unitY = Vector3.Cross(unitX, Vector3.UnitZ);
+					unitY = Vector3.Cross(Vector3.UnitZ, unitX);
 					unitY.Normalize();
 					unitZ = Vector3.UnitZ;
 					// Each axis is flipped to point toward positive world X or Y, so the plan is
@@ -291,6 +292,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				// infinite.
 				double rangeX = (double)projectedPoints.Max((Vector3 x) => x.X) - (double)projectedPoints.Min((Vector3 x) => x.X);
 				double rangeY = (double)projectedPoints.Max((Vector3 x) => x.Y) - (double)projectedPoints.Min((Vector3 x) => x.Y);
+				if (rangeX == 0 && rangeY == 0)
+				{
+					rangeX = 1;
+				}
 				// The center is computed as min/2 + max/2, the midpoint of the bounding box in the
 				// rotated base. Every point is drawn as centerX + (p - center) * drawScale, with Y
 				// flipped.

@@ -148,14 +148,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 
 
-                    // The new base: uX runs along the chosen pair, and uY = uX x UnitZ is
+                    // The new base: uX runs along the chosen pair, and uY = UnitZ x uX is
                     // horizontal and perpendicular to it. The two flips below keep uX pointing
                     // toward +X and uY toward +Y, so the plan is not mirrored or turned upside
                     // down.
                     uX = temp[i2] - temp[i1];
+                    uX.Z = 0;
                     uX.Normalize();
 
-                    uY = Vector3.Cross(uX, Vector3.UnitZ);
+                    uY = Vector3.Cross(Vector3.UnitZ, uX);
                     uY.Normalize();
 
                     uZ = Vector3.UnitZ;
@@ -287,6 +288,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 float amplitudeX = normalXMax - normalXMin;
                 float amplitudeY = normalYMax - normalYMin;
+                if (amplitudeX == 0 && amplitudeY == 0)
+                {
+                    amplitudeX = 1;
+                }
 
                 // The midpoint of the bounding box. Every plotted point is shifted by it, so the
                 // drawing is centred on the frame.

@@ -234,11 +234,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // If every point is the same point, index1 equals index2, baseX becomes zero
                     // and Normalize gives NaN.
                     baseX = listPoints[index2] - listPoints[index1];
+                    baseX.Z = 0;
                     baseX.Normalize();
                     // baseY is taken in the horizontal plane, perpendicular to baseX. The flips
                     // that follow keep X pointing toward positive world X and Y toward positive
                     // world Y, so the plan is never mirrored or turned upside down.
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
                     if (baseX.X < 0)
@@ -337,6 +338,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     deltaX = (positionList.Max(x => x.X) - positionList.Min(x => x.X)) / 2;
                     deltaY = (positionList.Max(x => x.Y) - positionList.Min(x => x.Y));
+                }
+                if (deltaX == 0 && deltaY == 0)
+                {
+                    deltaX = 1;
                 }
                 Vector3 center2 = new Vector3();
                 if (!isTwoPages)

@@ -257,6 +257,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     diagonalX = (verticesNB.Max(x => x.X) - verticesNB.Min(x => x.X)) / 2;
                     diagonalY = verticesNB.Max(x => x.Y) - verticesNB.Min(x => x.Y);
                 }
+                if (diagonalX == 0 && diagonalY == 0)
+                {
+                    diagonalX = 1;
+                }
 
                 //Finding center of each plan:
                 Vector3 center = new Vector3();

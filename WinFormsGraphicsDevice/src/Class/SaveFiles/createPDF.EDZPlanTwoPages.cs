@@ -192,8 +192,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The chosen pair becomes the new X axis. Y is taken perpendicular to it in
                     // the horizontal plane.
                     baseX = points[indSec] - points[indFirst];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
                     // The signs are flipped so that the new X axis points toward positive X and
@@ -324,6 +325,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     maxX = (double)(newPositions.Max((Vector3 x) => x.X) - newPositions.Min((Vector3 x) => x.X)) / 2.0;
                     maxY = (double)(newPositions.Max((Vector3 x) => x.Y) - newPositions.Min((Vector3 x) => x.Y));
+                }
+                if (maxX == 0 && maxY == 0)
+                {
+                    maxX = 1;
                 }
                 // displaceZero is the model point placed at the page centre, which is the centre
                 // of the quadrant's part of the extent. Example: with X from 0 to 200 and Y from 0

@@ -154,8 +154,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // difference is zero and Normalize yields NaN, which would spread through
                     // every position below.
                     baseX = (poly[indexB] - poly[indexA]);
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
@@ -251,6 +252,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // of that extent and is mapped to the middle of the frame.
                 double width = listPosition.Max(x => x.X) - listPosition.Min(x => x.X);
                 double height = listPosition.Max(x => x.Y) - listPosition.Min(x => x.Y);
+                if (width == 0 && height == 0)
+                {
+                    width = 1;
+                }
                 Vector3 centerDrawX= new Vector3(listPosition.Min(x => x.X)/2 + listPosition.Max(x => x.X) / 2, listPosition.Min(x => x.Y) / 2 + listPosition.Max(x => x.Y) / 2, 0);
                 double center_X = page.Width * 0.5f;
                 // Vertically the centre lies halfway between actualLine and the bottom of the

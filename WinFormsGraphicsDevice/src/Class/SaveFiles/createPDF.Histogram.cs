@@ -241,8 +241,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
 
                         baseX = listOfVector[selectedJ] - listOfVector[selectedI];
+                        baseX.Z = 0;
                         baseX.Normalize();
-                        baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                        baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                         baseY.Normalize();
                         baseZ = Vector3.UnitZ;
                         // Flips keep the new axes pointing roughly along +X and +Y so the plan is
@@ -294,6 +295,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     var pW = listV3.Max(v => v.X) - listV3.Min(v => v.X);
                     var pH = listV3.Max(v => v.Y) - listV3.Min(v => v.Y);
+                    if (pW == 0 && pH == 0)
+                    {
+                        pW = 1;
+                    }
                     // Centre of the extent, halved before adding to avoid large sums.
                     Vector3 medium = new Vector3(listV3.Min(v => v.X) / 2 + listV3.Max(v => v.X) / 2,
                         listV3.Min(v => v.Y) / 2 + listV3.Max(v => v.Y) / 2,

@@ -223,8 +223,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                         }
                         baseX = pos[index2] - pos[index1];
+                        baseX.Z = 0;
                         baseX.Normalize();
-                        baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                        baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                         baseY.Normalize();
                         baseZ = Vector3.UnitZ;
                         // The axes are flipped so they keep pointing toward +X and +Y, which keeps
@@ -278,6 +279,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     double diffX = pos1.Max(x => x.X) - pos1.Min(x => x.X);
                     double diffY = pos1.Max(x => x.Y) - pos1.Min(x => x.Y);
+                    if (diffX == 0 && diffY == 0)
+                    {
+                        diffX = 1;
+                    }
                     // Despite its name, min is the centre of the extents; subtracting it centres
                     // the plan on x_center, y_center.
                     Vector3 min = new Vector3(pos1.Min(x => x.X) / 2 + pos1.Max(x => x.X) / 2, pos1.Min(x => x.Y) / 2 + pos1.Max(x => x.Y) / 2, 0);
@@ -288,9 +293,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     double radi = histogramHeigth;
                     // Scale starts by fitting diffX to 60% of the page width, then shrinks by a
                     // factor that grows each pass (0.95, 0.94, ...) until the height fits in 90%
-                    // of the box. If diffX is zero the scale is infinite. If diffY is also zero
-                    // the loop stops at once; otherwise the factor falls to zero and the scale is
-                    // then taken from the available height alone.
+                    // of the box. If diffX is zero the scale is infinite (a single point, with diffY
+                    // also zero, was given a diffX of 1 above); the factor then falls to zero and
+                    // the scale is taken from the available height alone.
                     double scale = radius / diffX;
                     double resolution = 0.95;
                     while ((diffY * scale) > histogramHeigth * 0.9 && resolution > 0)

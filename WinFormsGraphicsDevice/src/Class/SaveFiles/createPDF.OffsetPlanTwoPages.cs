@@ -189,11 +189,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // If the winning pair has identical XY, baseX is a zero vector and Normalize
                     // yields NaN components.
                     baseX = sentence[index2] - sentence[index1];
+                    baseX.Z = 0;
                     baseX.Normalize();
                     // baseY lies in the horizontal plane, perpendicular to baseX. The sign flips
                     // below keep the axes pointing roughly east and north, so the plan never
                     // appears mirrored or upside down.
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
@@ -298,6 +299,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     xDiff = (l100.Max(x => x.X) - l100.Min(x => x.X)) / 2;
                     yDiff = l100.Max(x => x.Y) - l100.Min(x => x.Y);
+                }
+                if (xDiff == 0 && yDiff == 0)
+                {
+                    xDiff = 1;
                 }
 
                 // Each tile centre is the midpoint of its quarter (or half) of the bounding box.

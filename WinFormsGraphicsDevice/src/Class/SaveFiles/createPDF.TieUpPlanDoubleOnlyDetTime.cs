@@ -146,11 +146,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The best pair sets the page's horizontal axis, so the longest extent of the
                     // blast runs across the page.
                     baseX = basepoints[indexBigest] - basepoints[indexSmallest];
+                    baseX.Z = 0;
                     baseX.Normalize();
 
-                    // Crossing with UnitZ gives baseX turned -90° in the XY plane. Normalising
+                    // Crossing UnitZ with baseX gives baseX turned +90° in the XY plane. Normalising
                     // keeps it a unit vector, so scale stays in map units per point.
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
@@ -254,6 +255,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 double xsize = allvectors.Max(x => x.X) - allvectors.Min(x => x.X);
                 double ysize = allvectors.Max(x => x.Y) - allvectors.Min(x => x.Y);
+                if (xsize == 0 && ysize == 0)
+                {
+                    xsize = 1;
+                }
                 // basePoint is the centre of the extent box. Every drawn element subtracts it, so
                 // the extent centre lands on (px, py).
                 Vector3 basePoint = new Vector3((allvectors.Min(x => x.X) / 2) + (allvectors.Max(x => x.X) / 2), (allvectors.Min(x => x.Y) / 2) + (allvectors.Max(x => x.Y) / 2), 0);
@@ -585,6 +590,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // This legend row starts at 25% of page width, on the same baseline as the
                         // detonator legend.
                         double currentXPosition = page.Width * 0.25;
+                        bool pathLegendFull = false;
 
                         for (int i = 0; i < createdBy.Count; i++)
                         {
@@ -694,8 +700,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
 
 
-                            // The break below ends the whole label loop, so path groups after the
-                            // row fills are neither listed nor drawn.
+                            // Once the row fills, later path groups are still drawn but get no
+                            // legend entry.
+                            if (pathLegendFull)
+                            {
+                                continue;
+                            }
                             double currentYPosition = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 10 - fontCalibri10Regular.GetHeight();
 
                             gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), currentXPosition, currentYPosition, currentXPosition + 30, currentYPosition);
@@ -724,7 +734,7 @@ currentXPosition, currentYPosition - 3);
                             currentXPosition += 30 + 2 * distan + 10;
                             if (currentXPosition + 30 + 4 * distan > page.Width * 0.8)
                             {
-                                break;
+                                pathLegendFull = true;
                             }
                         }
                     }

@@ -140,8 +140,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The new X axis points along the chosen pair. Y is the cross product with
                     // world Z, so the base stays orthonormal in the horizontal plane.
                     baseX = allpoints[indexBestY] - allpoints[indexBestX];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
                     // Flipping keeps X pointing toward increasing world X and Y toward increasing
@@ -253,6 +254,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // zero, T below becomes infinite.
                 var xmax = pointsX.Max(x => x.X) - pointsX.Min(x => x.X);
                 var ymax = pointsX.Max(x => x.Y) - pointsX.Min(x => x.Y);
+                if (xmax == 0 && ymax == 0)
+                {
+                    xmax = 1;
+                }
                 // The midpoint is taken as min/2 + max/2 and not (min+max)/2, which avoids
                 // overflow when adding large float coordinates.
                 var centerX = new Vector3(pointsX.Min(x => x.X) / 2 + pointsX.Max(x => x.X) / 2, pointsX.Min(x => x.Y) / 2 + pointsX.Max(x => x.Y) / 2, 0);
@@ -548,6 +553,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // The path legend starts at 25% of the page width on the same baseline as
                         // the surface delay legend, so the two can overlap when both are printed.
                         double positionX = page.Width * 0.25; double positionY = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 10 - fontCalibri10Regular.GetHeight();
+                        bool pathLegendFull = false;
 
                         for (int p = 0; p < Paths.Count; p++)
                         {
@@ -644,6 +650,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             // One legend entry is drawn for each path label: a line swatch, a disc
                             // with the label, and the PU value above.
+                            if (pathLegendFull)
+                            {
+                                continue;
+                            }
                             positionY = page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 10 - fontCalibri10Regular.GetHeight();
                             gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), positionX, positionY, positionX + 30, positionY);
                             gfx.DrawLine(new XPen(XColor.FromArgb(50, con.First().color.R, con.First().color.G, con.First().color.B), 0.5), positionX, positionY, positionX + 30, positionY);
@@ -677,7 +687,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // are left out of the legend, although their lines are still drawn.
                             if (positionX + 30 + 4 * diameterRelay0 > page.Width * 0.80)
                             {
-                                break;
+                                pathLegendFull = true;
                             }
                         }
                     }

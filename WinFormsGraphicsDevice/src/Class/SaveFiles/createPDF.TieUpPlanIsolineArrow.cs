@@ -119,11 +119,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // If every point coincides, this difference is zero and Normalize gives NaN
                     // components.
                     baseX = myPoints[i2] - myPoints[i1];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    // Cross(X, Z) lies in the XY plane at right angles to the new X axis. The sign
+                    // Cross(Z, X) lies in the XY plane at right angles to the new X axis. The sign
                     // flips below keep X pointing rightwards and Y pointing upwards, so the plan
                     // is not mirrored or upside down.
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
                     if (baseX.X < 0)
@@ -219,6 +220,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // below infinite.
                 float widthSquareBox = Positions.Max(x => x.X) - Positions.Min(x => x.X);
                 float heigthSquareBox = Positions.Max(x => x.Y) - Positions.Min(x => x.Y);
+                if (widthSquareBox == 0 && heigthSquareBox == 0)
+                {
+                    widthSquareBox = 1;
+                }
                 // Half of min plus half of max gives the box centre, and it is subtracted from
                 // every point so the drawing centres on the page.
                 Vector3 middlePosition = new Vector3(Positions.Min(x => x.X) / 2 + Positions.Max(x => x.X) / 2, Positions.Min(x => x.Y) / 2 + Positions.Max(x => x.Y) / 2, 0);

@@ -133,17 +133,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
 
                     baseX = ptosX[indexJ] - ptosX[indexI];
+                    baseX.Z = 0;
                     baseX.Normalize();
-                    // For a horizontal baseX, the cross product with UnitZ is (baseX.Y, -baseX.X,
-                    // 0), perpendicular to baseX in the XY plane. Example: baseX (0.6,0.8,0) gives
-                    // baseY (0.8,-0.6,0).
-                    baseY = Vector3.Cross(baseX, Vector3.UnitZ);
+                    // For a horizontal baseX, the cross product of UnitZ with it is (-baseX.Y,
+                    // baseX.X, 0), perpendicular to baseX in the XY plane. Example: baseX
+                    // (0.6,0.8,0) gives baseY (-0.8,0.6,0).
+                    baseY = Vector3.Cross(Vector3.UnitZ, baseX);
                     baseY.Normalize();
                     baseZ = Vector3.UnitZ;
 
                     // Flipping keeps baseX pointing to positive X and baseY to positive Y, so the
                     // plan is never mirrored or turned upside down whatever order the pair was
-                    // found in. Example: baseY (0.8,-0.6,0) has Y < 0 and becomes (-0.8,0.6,0).
+                    // found in. Example: baseX (-0.6,-0.8,0) gives baseY (0.8,-0.6,0); both are
+                    // flipped, to (0.6,0.8,0) and (-0.8,0.6,0).
                     if (baseX.X < 0)
                         baseX *= -1;
 
@@ -334,6 +336,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 double maximumDistanceAbscissa = ptos.Max(x => x.X) - ptos.Min(x => x.X);
 
                 double maximumDistanceOrdinate = ptos.Max(x => x.Y) - ptos.Min(x => x.Y);
+                if (maximumDistanceAbscissa == 0 && maximumDistanceOrdinate == 0)
+                {
+                    maximumDistanceAbscissa = 1;
+                }
 
                 // The centre of the bounding box. Each bound is halved before adding, which gives
                 // (min+max)/2. Every drawn point is shifted by midPoint so the content is centred
