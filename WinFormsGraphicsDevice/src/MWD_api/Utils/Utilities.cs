@@ -45,7 +45,9 @@ namespace WinFormsGraphicsDevice.MWD_api.Utils
             numberFormatInfo.NumberFormat.NumberGroupSeparator = ".";
 
             double result;
-            if (!double.TryParse(input, NumberStyles.Any, numberFormatInfo, out result))
+            // Without a comma the dot can only be the decimal separator, so it is not read as a group separator.
+            NumberStyles firstStyles = input != null && input.Contains(",") ? NumberStyles.Any : NumberStyles.Any & ~NumberStyles.AllowThousands;
+            if (!double.TryParse(input, firstStyles, numberFormatInfo, out result))
             {
                 // If parsing fails, swap the separators and try again
                 numberFormatInfo.NumberFormat.NumberDecimalSeparator = ".";
