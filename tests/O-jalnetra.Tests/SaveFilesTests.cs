@@ -99,6 +99,8 @@ namespace OJalnetra.Tests
                 main.SaveFilesOpenFile = opened;
                 // Where the library's explosive of that name differs, the file's one comes in renamed, with its rule.
                 main.AllExplosives.Single(x => x.ExplosiveName == "ANFO test").Density = 0.9;
+                // So does the file's detonator, and its connection keeps it.
+                main.AllDetonators.Add(new Detonator { Name = "Surface 42", TimeSurface = 17, Length = 6, Color = Color.Blue });
 
                 // A version no reader knows loads nothing.
                 new LoadFile(main).load("0.0.1");
@@ -135,6 +137,8 @@ namespace OJalnetra.Tests
                 drawDesign();
                 foreach (var hole in main.getTerrain().BoreholesList)
                     hole.Number += 70;
+                // A note longer than its column wraps over several lines.
+                main.getTerrain().BoreholesList[2].Comment = string.Join(" ", Enumerable.Repeat("recheck", 20)) + " collar";
                 // The File menu, where the cloud upload starts, fills the list of zones to print that the plans read.
                 typeof(Main).GetMethod("buttonFile_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
                 string pdf = Path.Combine(home, "report.pdf");
@@ -151,6 +155,7 @@ namespace OJalnetra.Tests
                 Assert.Contains("ANFO test", page("Blast Resume"));
                 // The hole table has a row for each hole; each plan names every hole (a landscape plan turned portrait loses its right side).
                 Assert.Matches(@"\n\s*71\s.*\n\s*72\s.*\n\s*73\s", page("Borehole Information"));
+                Assert.Contains("collar", page("Borehole Information"));
                 foreach (string plan in new[] { "Drilling Plan", "Tie-up Plan", "Tie-up Plan: Isoline Arrows" })
                     Assert.Matches(@"\b71\b[\s\S]*\b72\b[\s\S]*\b73\b", page(plan));
 
