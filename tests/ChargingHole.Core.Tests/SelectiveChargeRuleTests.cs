@@ -8,15 +8,19 @@ namespace ChargingHole.Core.Tests
 {
     public class SelectiveChargeRuleTests
     {
+        readonly Bulk soft = new Bulk(0.8, 100, 3000, "ANFO", 1);
+        readonly Bulk hard = new Bulk(1.2, 110, 5000, "Emulsion", 2);
+        readonly SelectiveChargeRule.SelectiveChargeRule selective = new SelectiveChargeRule.SelectiveChargeRule();
+
+        public SelectiveChargeRuleTests()
+        {
+            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = soft, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.greatherThan });
+            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = hard, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.lastThanEquals });
+        }
+
         [Fact]
         public void MajorityProductPerIntervalAndTiesGoToTheDenserProduct()
         {
-            var soft = new Bulk(0.8, 100, 3000, "ANFO", 1);
-            var hard = new Bulk(1.2, 110, 5000, "Emulsion", 2);
-            var selective = new SelectiveChargeRule.SelectiveChargeRule();
-            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = soft, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.greatherThan });
-            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = hard, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.lastThanEquals });
-
             // Samples every metre; after 2 m of stemming, 2 m intervals. From the deepest:
             // 8-9 m soft, soft; 6-7 m soft, hard (a tie); 4-5 m and 2-3 m hard.
             var samples = new Dictionary<decimal, double>
@@ -38,12 +42,6 @@ namespace ChargingHole.Core.Tests
         [Fact]
         public void SamplesKeyedFromTheDeepestUpGiveOneGroupPerInterval()
         {
-            var soft = new Bulk(0.8, 100, 3000, "ANFO", 1);
-            var hard = new Bulk(1.2, 110, 5000, "Emulsion", 2);
-            var selective = new SelectiveChargeRule.SelectiveChargeRule();
-            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = soft, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.greatherThan });
-            selective.ChargeRuleRowList.Add(new SelectiveChargeRuleRow { ProductType = hard, ParamterValue1 = 50, ConditionRuleRow = SelectiveChargeRuleRow.ConditionRule.lastThanEquals });
-
             // The same hole keyed from 10 m down to 0: each 2 m interval below the stemming
             // holds as many hard samples as soft ones or more, and ties go to the denser product.
             var samples = new Dictionary<decimal, double>
