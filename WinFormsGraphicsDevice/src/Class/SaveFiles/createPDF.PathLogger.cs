@@ -88,7 +88,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Row counter used only for alternate shading. It runs across paths and is reset
                 // on each new page.
                 int j = 0;
-                List<string> allPathes = Main.EditPath.Connections.Select(x => x.PathLabel).Distinct().ToList(); // pathes labels only
+                List<string> allPathes = Main.EditPath != null ? Main.EditPath.Connections.Select(x => x.PathLabel).Distinct().ToList() : new List<string>(); // pathes labels only
                 // Connections with no label belong to no path and would otherwise produce a path
                 // with an empty name.
                 allPathes = allPathes.Where(x => !string.IsNullOrEmpty(x)).ToList(); // remove nulls and "" empty strings
