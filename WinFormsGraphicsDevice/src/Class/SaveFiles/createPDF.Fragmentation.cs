@@ -36,8 +36,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     page = document.AddPage();
                     page.Size = myPdfSize;
-                    gfx = XGraphics.FromPdfPage(page);
                     page.Orientation = PdfSharp.PageOrientation.Landscape;
+                    gfx = XGraphics.FromPdfPage(page);
                 }
 
 
@@ -154,8 +154,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         size = gfx.MeasureString("Subdrilling: " + string.Format("{0:0.00}", fragmentation.subdrilling * (isMetric ? 1 : meter2feet)) + (isMetric ? " m" : " ft"), fontCalibri12Bold);
                         gfx.DrawString("Subdrilling: " + string.Format("{0:0.00}", fragmentation.subdrilling * (isMetric ? 1 : meter2feet)) + (isMetric ? " m" : " ft"), fontCalibri12Bold, XBrushes.Black, (double)page.Width * 0.05 + 5, topPoint - height / 2 + size.Height / 2 - 3);
                         topPoint += height;
-                        size = gfx.MeasureString("Diameter: " + string.Format("{0:0}", fragmentation.diameter * (isMetric ? 1 : mm2in)) + (isMetric ? " mm" : " in"), fontCalibri12Bold);
-                        gfx.DrawString("Diameter: " + string.Format("{0:0}", fragmentation.diameter * (isMetric ? 1 : mm2in)) + (isMetric ? " mm" : " in"), fontCalibri12Bold, XBrushes.Black, (double)page.Width * 0.05 + 5, topPoint - height / 2 + size.Height / 2 - 3);
+                        size = gfx.MeasureString("Diameter: " + string.Format("{0:0}", fragmentation.diameter * 1000 * (isMetric ? 1 : mm2in)) + (isMetric ? " mm" : " in"), fontCalibri12Bold);
+                        gfx.DrawString("Diameter: " + string.Format("{0:0}", fragmentation.diameter * 1000 * (isMetric ? 1 : mm2in)) + (isMetric ? " mm" : " in"), fontCalibri12Bold, XBrushes.Black, (double)page.Width * 0.05 + 5, topPoint - height / 2 + size.Height / 2 - 3);
                         topPoint += height;
                         size = gfx.MeasureString("Powder Factor: " + string.Format("{0:0.000}", fragmentation.powderFactor * (isMetric ? 1 : KgByM3ToLbByYd3)) + (isMetric ? " Kg/m³" : " Lb/yd³"), fontCalibri12Bold);
                         gfx.DrawString("Powder Factor: " + string.Format("{0:0.00}", fragmentation.powderFactor * (isMetric ? 1 : KgByM3ToLbByYd3)) + (isMetric ? " Kg/m³" : " Lb/yd³"), fontCalibri12Bold, XBrushes.Black, (double)page.Width * 0.05 + 5, topPoint - height / 2 + size.Height / 2 - 3);
