@@ -21,8 +21,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         public void mountDecksAndDetonators()
         {
             // Any exception, for example a deck with no Detonator or Connector, stops all further
-            // profile assignment without notice; holes not yet reached keep their previous
-            // ConnectionProfile.
+            // profile assignment and is reported to the user; holes not yet reached keep their
+            // previous ConnectionProfile.
             try
             {
                 this.decksAndExtraDetsSchem = new List<decksAndExtraDetsSchem>();
@@ -107,9 +107,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     hole.ConnectionProfile = WinFormsGraphicsDevice.Class.SaveFiles.decksAndExtraDetsSchem.compareIt(this.decksAndExtraDetsSchem, aux);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                // Shown on the window's thread: the cloud upload builds the report on a worker.
+                if (Main.IsHandleCreated)
+                    Main.BeginInvoke(new Action(() => ToastNotification.Show(Main, "Connection profiles could not be assigned to all holes: " + ex.Message, null, 3000, eToastGlowColor.Red)));
             }
         }
         // Funcoes auxiliares para desenhar o X vermelho na tela
