@@ -116,11 +116,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 // then ends the whole block.
                 while (size.Width > page.Width * 0.295) {
                     text = text.Substring(0, text.Length - 1);
-                    size = gfx.MeasureString(text, fontCalibri10Regular);
+                    size = gfx.MeasureString(Translation.getTranslation("Site name", Main) + ": " + text, fontCalibri10Regular);
                 }
-                text = Translation.getTranslation("Site name", Main) + ": ";
-                size = gfx.MeasureString(text, fontCalibri10Bold);
-                text = " " + Main.BlastInformation.SiteName;
+                size = gfx.MeasureString(Translation.getTranslation("Site name", Main) + ": ", fontCalibri10Bold);
+                text = " " + text;
                 // The value starts right after the bold label's measured width. A leading space
                 // separates it from the colon.
                 gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, marEsq + size.Width, actualLine);
@@ -133,11 +132,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 size = gfx.MeasureString(Translation.getTranslation("Date", Main) + ": " + text, fontCalibri10Regular);
                 while (size.Width > page.Width * 0.295) {
                     text = text.Substring(0, text.Length - 1);
-                    size = gfx.MeasureString(text, fontCalibri10Regular);
+                    size = gfx.MeasureString(Translation.getTranslation("Date", Main) + ": " + text, fontCalibri10Regular);
                 }
-                text = Translation.getTranslation("Date", Main) + ": ";
-                size = gfx.MeasureString(text, fontCalibri10Bold);
-                text = " " + String.Format("{0:dd/MM/yyyy, HH:mm}", Main.BlastInformation.Date);
+                size = gfx.MeasureString(Translation.getTranslation("Date", Main) + ": ", fontCalibri10Bold);
+                text = " " + text;
                 gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, page.Width * 0.35 + size.Width, actualLine);
                 text = Translation.getTranslation("Shotfirer", Main) + ": ";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
@@ -146,11 +144,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 size = gfx.MeasureString(Translation.getTranslation("Shotfirer", Main) + ": " + text, fontCalibri10Regular);
                 while (size.Width > page.Width * 0.295) {
                     text = text.Substring(0, text.Length - 1);
-                    size = gfx.MeasureString(text, fontCalibri10Regular);
+                    size = gfx.MeasureString(Translation.getTranslation("Shotfirer", Main) + ": " + text, fontCalibri10Regular);
                 }
-                text = Translation.getTranslation("Shotfirer", Main) + ": ";
-                size = gfx.MeasureString(text, fontCalibri10Bold);
-                text = " " + Main.BlastInformation.Shotfirer;
+                size = gfx.MeasureString(Translation.getTranslation("Shotfirer", Main) + ": ", fontCalibri10Bold);
+                text = " " + text;
                 gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, page.Width * 0.65 + size.Width, actualLine);
                 // The second row starts one point below the first. It uses the height of the last
                 // measured bold label.
@@ -162,11 +159,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 size = gfx.MeasureString(Translation.getTranslation("Country", Main) + ": " + text, fontCalibri10Regular);
                 while (size.Width > page.Width * 0.295) {
                     text = text.Substring(0, text.Length - 1);
-                    size = gfx.MeasureString(text, fontCalibri10Regular);
+                    size = gfx.MeasureString(Translation.getTranslation("Country", Main) + ": " + text, fontCalibri10Regular);
                 }
-                text = Translation.getTranslation("Country", Main) + ": ";
-                size = gfx.MeasureString(text, fontCalibri10Bold);
-                text = " " + Main.BlastInformation.Country;
+                size = gfx.MeasureString(Translation.getTranslation("Country", Main) + ": ", fontCalibri10Bold);
+                text = " " + text;
                 gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, marEsq + size.Width, actualLine);
                 text = Translation.getTranslation("Location", Main) + ": ";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
@@ -175,11 +171,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 size = gfx.MeasureString(Translation.getTranslation("Location", Main) + ": " + text, fontCalibri10Regular);
                 while (size.Width > page.Width * 0.295) {
                     text = text.Substring(0, text.Length - 1);
-                    size = gfx.MeasureString(text, fontCalibri10Regular);
+                    size = gfx.MeasureString(Translation.getTranslation("Location", Main) + ": " + text, fontCalibri10Regular);
                 }
-                text = Translation.getTranslation("Location", Main) + ": ";
-                size = gfx.MeasureString(text, fontCalibri10Bold);
-                text = " " + Main.BlastInformation.Location;
+                size = gfx.MeasureString(Translation.getTranslation("Location", Main) + ": ", fontCalibri10Bold);
+                text = " " + text;
                 gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, page.Width * 0.35 + size.Width, actualLine);
                 text = Translation.getTranslation("D&B Resp", Main) + ".: ";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
@@ -188,11 +183,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 size = gfx.MeasureString(Translation.getTranslation("D&B Resp", Main) + ".: " + text, fontCalibri10Regular);
                 while (size.Width > page.Width * 0.295) {
                     text = text.Substring(0, text.Length - 1);
-                    size = gfx.MeasureString(text, fontCalibri10Regular);
+                    size = gfx.MeasureString(Translation.getTranslation("D&B Resp", Main) + ".: " + text, fontCalibri10Regular);
                 }
-                text = Translation.getTranslation("D&B Resp", Main) + ".: ";
-                size = gfx.MeasureString(text, fontCalibri10Bold);
-                text = " " + Main.BlastInformation.DbResponsible;
+                size = gfx.MeasureString(Translation.getTranslation("D&B Resp", Main) + ".: ", fontCalibri10Bold);
+                text = " " + text;
                 gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, page.Width * 0.65 + size.Width, actualLine);
                 // Two line heights leave an empty line before whatever is drawn next.
                 actualLine += 1 + size.Height * 2;
