@@ -191,7 +191,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Only detonating cord is a length: metres, or feet after multiplying by
                     // meter2feet in imperial mode. Every other device is a count in units. For
                     // example, 30 of cord in imperial shows as 30 × meter2feet with " ft".
-                    text = ($"{lstInitSys[i].Quantity * (!isMetric && !isCord ? meter2feet : 1):0.0}" + (!isCord ? " ud" : (isMetric ? " m" : " ft")));
+                    text = ($"{lstInitSys[i].Quantity * (!isMetric && isCord ? meter2feet : 1):0.0}" + (!isCord ? " ud" : (isMetric ? " m" : " ft")));
                     size = gfx.MeasureString(text, fontCalibri10Regular);
                     gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, page.Width * 0.85 - size.Width / 2, actualLine - 3);
                     pen1.DashStyle = XDashStyle.Dot;
