@@ -267,7 +267,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             if (boresToUse[j].BoretrackMeasure.Count > 0)
                             {
-                                boresMeasuredDepthPoints.AddRange(boresToUse[j].BoretrackMeasure.Select(x => x).ToList());
+                                boresMeasuredDepthPoints.AddRange(boresToUse[j].BoretrackMeasure.Select(x => allPointsHoleCollar[j] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ })).ToList());
                             }
                         }
 
@@ -412,11 +412,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // leave only the design column visible.
                             if (boresToUse[j].BoretrackMeasure.Count > 2)
                             {
-                                // Measured points are remapped so their Y component becomes the
-                                // drawn height and Z goes to the unused middle slot. They are
-                                // offset by the same centre as the design geometry, so both share
-                                // one paper frame.
-                                List<Vector3> newPos = boresToUse[j].BoretrackMeasure.Select(x => new Vector3(x.X, -x.Z, x.Y) * 1 - center).ToList();
+                                // Measured points, relative to the collar, are turned into the
+                                // row base and placed on the unfolded collar like the toes. They
+                                // are offset by the same centre as the design geometry, so both
+                                // share one paper frame.
+                                List<Vector3> newPos = boresToUse[j].BoretrackMeasure.Select(x => allPointsHoleCollar[j] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ }) - center).ToList();
 
                                 for (int m = 0; m < newPos.Count - 1; m++)
                                 {
@@ -495,7 +495,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 if (upBorehole.BoretrackMeasure.Count > 2)
                                 {
-                                    List<Vector3> newPos = upBorehole.BoretrackMeasure.Select(x => new Vector3(x.X, -x.Z, x.Y) * 1 - center).ToList();
+                                    List<Vector3> newPos = upBorehole.BoretrackMeasure.Select(x => allPointsHoleCollar[j] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ }) - center).ToList();
 
                                     for (int mg = 0; mg < newPos.Count - 1; mg++)
                                     {
@@ -560,7 +560,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 if (downBorehole.BoretrackMeasure.Count > 2)
                                 {
-                                    List<Vector3> newPos2 = downBorehole.BoretrackMeasure.Select(x => new Vector3(x.X, -x.Z, x.Y) * 1 - center).ToList();
+                                    List<Vector3> newPos2 = downBorehole.BoretrackMeasure.Select(x => allPointsHoleCollar[j + 1] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ }) - center).ToList();
 
                                     for (int mg2 = 0; mg2 < newPos2.Count - 1; mg2++)
                                     {
@@ -760,9 +760,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (boresToUse.Count > 1) //se vamos olhar furos diversos temos que escolher um vetor x1 que atravessa todos estes furos
                     {
 
-                        // Only the first prepared row opens its own page here. Later ones get
-                        // their page at the end of the previous iteration.
-                        if (i == 0)
+                        // The first prepared row, or one after a row with fewer than two holes,
+                        // opens its own page here. Others get their page at the end of the
+                        // previous iteration.
+                        if (i == 0 || boreholesToWorkWithRowTo.Count(x => x.Row == prepared[i - 1].number) < 2)
                         {
                             if (!isPreview)
                             {
@@ -835,7 +836,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             if (boresToUse[j].BoretrackMeasure.Count > 0)
                             {
-                                boresMeasuredDepthPoints.AddRange(boresToUse[j].BoretrackMeasure.Select(x => x).ToList());
+                                boresMeasuredDepthPoints.AddRange(boresToUse[j].BoretrackMeasure.Select(x => allPointsHoleCollar[j] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ })).ToList());
                             }
                         }
 
@@ -958,7 +959,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             lineAux = new XPen(XColor.FromArgb(125, 255, 0, 0), 2) { DashStyle = XDashStyle.Dash };
                             if (boresToUse[j].BoretrackMeasure.Count > 2)
                             {
-                                List<Vector3> newPos = boresToUse[j].BoretrackMeasure.Select(x => new Vector3(x.X, -x.Z, x.Y) * 1 - center).ToList();
+                                List<Vector3> newPos = boresToUse[j].BoretrackMeasure.Select(x => allPointsHoleCollar[j] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ }) - center).ToList();
 
                                 for (int m = 0; m < newPos.Count - 1; m++)
                                 {
@@ -1023,7 +1024,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 if (upBorehole.BoretrackMeasure.Count > 2)
                                 {
-                                    List<Vector3> newPos = upBorehole.BoretrackMeasure.Select(x => new Vector3(x.X, -x.Z, x.Y) * 1 - center).ToList();
+                                    List<Vector3> newPos = upBorehole.BoretrackMeasure.Select(x => allPointsHoleCollar[j] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ }) - center).ToList();
 
                                     for (int mg = 0; mg < newPos.Count - 1; mg++)
                                     {
@@ -1072,7 +1073,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                                 if (downBorehole.BoretrackMeasure.Count > 2)
                                 {
-                                    List<Vector3> newPos2 = downBorehole.BoretrackMeasure.Select(x => new Vector3(x.X, -x.Z, x.Y) * 1 - center).ToList();
+                                    List<Vector3> newPos2 = downBorehole.BoretrackMeasure.Select(x => allPointsHoleCollar[j + 1] + Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, -baseZ }) - center).ToList();
 
                                     for (int mg2 = 0; mg2 < newPos2.Count - 1; mg2++)
                                     {
