@@ -162,8 +162,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 		/// <summary>
 		/// Builds the whole report in one pass and saves it to a file the user picks. It returns
-		/// false only when the dialog is cancelled or the chosen file is in use; every other path,
-		/// including one where an exception is swallowed below, returns true. Sections are drawn in
+		/// false when the dialog is cancelled, the chosen file is in use, or building or saving
+		/// fails; every other path returns true. Sections are drawn in
 		/// a fixed order, and several of them keep drawing on whatever page the previous section
 		/// left in pdfPage and gfx, so reordering the blocks changes which page content lands on.
 		/// </summary>
@@ -281,7 +281,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					// The thread culture is switched to the first specific culture whose region
 					// uses the selected currency, so numbers and money in the report use that
 					// culture's formatting. If no culture matches, First throws; the catch below
-					// absorbs it, nothing is saved, and the method still returns true.
+					// handles it, nothing is saved, and the method returns false.
 					CultureInfo myCulture = CultureInfo.GetCultures(CultureTypes.SpecificCultures).Select(x => new { x = x, symbol = new RegionInfo(x.LCID).ISOCurrencySymbol }).Where(x => x.symbol.ToUpper() == mySymbol).First().x;
 					Thread.CurrentThread.CurrentCulture = myCulture;
 					Thread.CurrentThread.CurrentUICulture = myCulture;
@@ -589,18 +589,6 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						drawExtraDetInfo(pdfPage);
 						drawToeInfo(pdfPage);
 					}
-					if (PrintOptions.drawConnectionProfile)
-					{
-						int num3 = actualPage;
-						actualPage = num3 + 1;
-						pdfPage = document.AddPage();
-						pdfPage.Size = myPdfSize;
-						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
-						pdfPage.Orientation = PdfSharp.PageOrientation.Portrait;
-						drawHeadInfo(pdfPage, false);
-						drawConnectionProfile(pdfPage);
-						drawToeInfo(pdfPage);
-					}
 					if (PrintOptions.printPathLogger)
 					{
 						actualPage++;
@@ -778,9 +766,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 			}
 			catch (Exception exception)
 			{
-				// Any exception during building or saving is swallowed, and execution continues to
-				// the culture reset and returns true.
+				// Any exception during building or saving ends the run; the culture is reset, the
+				// error is shown and false is returned.
 				string message = exception.Message;
+				CultureInfo failCulture = CultureInfo.CreateSpecificCulture("en-US");
+				Thread.CurrentThread.CurrentCulture = failCulture;
+				Thread.CurrentThread.CurrentUICulture = failCulture;
+				System.Windows.Forms.MessageBox.Show("The PDF could not be created: " + message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return false;
 			}
 			// The culture is always set back to en-US on the normal path, undoing the
 			// currency-based culture set above.
