@@ -167,14 +167,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     this.BackgroundWorker1 = new BackgroundWorker();
                     BackgroundWorker1.DoWork += BackgroundWorker1_DoWork;
+                    BackgroundWorker1.RunWorkerCompleted += BackgroundWorker1_RunWorkerCompleted;
                 }
 
-                // Spins on the UI thread until any earlier run finishes, because RunWorkerAsync
-                // throws while the worker is busy.
-                do
+                // While an earlier run is busy, the request is kept and run when that run
+                // finishes, because RunWorkerAsync throws while the worker is busy.
+                if (BackgroundWorker1.IsBusy)
                 {
-
-                } while (BackgroundWorker1.IsBusy);
+                    savePrintOptionsPending = true;
+                    return;
+                }
 
                 BackgroundWorker1.RunWorkerAsync();
             }
@@ -185,6 +187,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
         }
         BackgroundWorker BackgroundWorker1;
+        bool savePrintOptionsPending;
+
+        private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (savePrintOptionsPending)
+            {
+                savePrintOptionsPending = false;
+                BackgroundWorker1.RunWorkerAsync();
+            }
+        }
         /// <summary>
         /// Reads the preview window's controls on the worker thread and stores them as the single
         /// "printOptions" JSON record.
@@ -500,10 +512,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 if (cast.Name == printConfigurationInfo.controlName[k])
                                 {
 
-                                    // An out-of-range index, including the -1 saved for "no
-                                    // selection", throws, and the catch below skips every control
-                                    // that follows.
-                                    cast.Text = cast.Items[printConfigurationInfo.selectedIndex[k]].ToString();
+                                    // The -1 saved for "no selection" clears the selection; any
+                                    // other out-of-range index throws, and the catch below skips
+                                    // every control that follows.
+                                    if (printConfigurationInfo.selectedIndex[k] >= 0)
+                                        cast.Text = cast.Items[printConfigurationInfo.selectedIndex[k]].ToString();
                                     cast.SelectedIndex = printConfigurationInfo.selectedIndex[k];
 
                                     break;
