@@ -266,19 +266,23 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
         {
             // The finished list replaces the drawn one only here, so drawing never sees a list
             // being filled.
-            SphereCrest = tempSphereCrest;//lista temporaria sendo igualada a lista original no final na thread para nao travar o desenho de arrows
+            if (e.Error == null)
+            {
+                tempSphereCrest = (List<Sphere>)e.Result;
+                SphereCrest = tempSphereCrest;//lista temporaria sendo igualada a lista original no final na thread para nao travar o desenho de arrows
+            }
         }
 
 
         private void BackgroundWorkerArrow_DoWork(object sender, DoWorkEventArgs e)
         {
-            // This same list object becomes SphereCrest on completion, so clearing it on a later
-            // run also empties the spheres being drawn.
-            tempSphereCrest.Clear();
+            // Each run fills its own new list, which becomes SphereCrest on completion.
+            List<Sphere> list = new List<Sphere>();
             for (int i = 0; i < crest.Count; i++)//geração de arrows para cada ponto de crista.
             {
-                tempSphereCrest.Add(new Sphere(crest[i], Main.getConfiguration().CrestAndToeSize, Main.getXNA(), crestColor));
+                list.Add(new Sphere(crest[i], Main.getConfiguration().CrestAndToeSize, Main.getXNA(), crestColor));
             }
+            e.Result = list;
         }
 
 
@@ -295,19 +299,23 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
 
         private void BackgroundWorkerArrowToe_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            SphereToe = tempSphereToe;//lista temporaria sendo igualada a lista original no final na thread para nao travar o desenho de arrows
+            if (e.Error == null)
+            {
+                tempSphereToe = (List<Sphere>)e.Result;
+                SphereToe = tempSphereToe;//lista temporaria sendo igualada a lista original no final na thread para nao travar o desenho de arrows
+            }
         }
 
 
         private void BackgroundWorkerArrowToe_DoWork(object sender, DoWorkEventArgs e)
         {
-            // This same list object becomes SphereToe on completion, so clearing it on a later run
-            // also empties the spheres being drawn.
-            tempSphereToe.Clear();
+            // Each run fills its own new list, which becomes SphereToe on completion.
+            List<Sphere> list = new List<Sphere>();
             for (int i = 0; i < toe.Count; i++)//geração de arrows para cada ponto de toe.
             {
-                tempSphereToe.Add(new Sphere(toe[i], Main.getConfiguration().CrestAndToeSize, Main.getXNA(), toeColor));
+                list.Add(new Sphere(toe[i], Main.getConfiguration().CrestAndToeSize, Main.getXNA(), toeColor));
             }
+            e.Result = list;
         }
 
         /// <summary>
