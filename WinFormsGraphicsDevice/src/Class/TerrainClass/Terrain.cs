@@ -48,7 +48,7 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
                 paintDash = value;
                 // Runs on every assignment, even when the value does not change. It disposes each
                 // arrowChangeCoordinate control hosted on the XNA control.
-                for (int a = 0; a < Main.getXNA().Controls.Count; a++)
+                for (int a = Main.getXNA().Controls.Count - 1; a >= 0; a--)
                 {
                     if (Main.getXNA().Controls[a].GetType() == typeof(arrowChangeCoordinate))
                     {
@@ -507,9 +507,9 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
                 Terrain terrain = new Terrain(Main)
                 {
                     ArrowList = arrowList.Select(x => new { x }).Select(x => x.x).ToList(),
-                    GeometricalLines = geometricalLines.Select(x => new { x }).Select(x => x.x).ToList(),
-                    GeometricalPoints = geometricalPoints.Select(x => new { x }).Select(x => x.x).ToList(),
-                    GeometricalZone = geometricalZone.Select(x => x.getCopy()).ToList(),
+                    GeometricalLines = this.GeometricalLines.Select(x => new { x }).Select(x => x.x).ToList(),
+                    GeometricalPoints = this.GeometricalPoints.Select(x => new { x }).Select(x => x.x).ToList(),
+                    GeometricalZone = this.GeometricalZone.Select(x => x.getCopy()).ToList(),
                 };
 
                 // Wrapping the value in a one-element list and calling First() returns the same
@@ -573,9 +573,9 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
                 Terrain terrain = new Terrain(Main)
                 {
                     ArrowList = arrowList.Select(x => new { x }).Select(x => x.x).ToList(),
-                    GeometricalLines = geometricalLines.Select(x => new { x }).Select(x => x.x).ToList(),
-                    GeometricalPoints = geometricalPoints.Select(x => new { x }).Select(x => x.x).ToList(),
-                    GeometricalZone = geometricalZone.Select(x => x.getCopy()).ToList(),
+                    GeometricalLines = this.GeometricalLines.Select(x => new { x }).Select(x => x.x).ToList(),
+                    GeometricalPoints = this.GeometricalPoints.Select(x => new { x }).Select(x => x.x).ToList(),
+                    GeometricalZone = this.GeometricalZone.Select(x => x.getCopy()).ToList(),
                 };
 
                 terrain.ArrowMovePoint = new List<arrow> { ArrowMovePoint }.Select(x => new { x }).Select(x => x.x).ToList().First();
