@@ -39,8 +39,8 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
             {
                 if (this.BackgroundWorker.IsBusy)
                 {
-                    // A call while the worker runs does not queue a second run; it only sets this
-                    // flag, which the completion handler clears again.
+                    // A call while the worker runs does not start a second run at once; it sets
+                    // this flag, and the completion handler then starts another run.
                     anulate = true;
                     return;
                 }
@@ -70,6 +70,8 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
                 // Filtering may leave fewer than three points even with three or more holes.
                 if (listOriginalPoints.Count < 3)
                 {
+                    VPCN = new List<VertexPositionColorNormal>();
+                    index = new List<int>();
                     return;
                 }
                 Triangulation.MyTriangulationStructure.ListVector3AndIndex data = TriangulationOperations.getTriangulation(listOriginalPoints);
@@ -99,6 +101,12 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
         {
             try
             {
+                if (anulate)
+                {
+                    anulate = false;
+                    this.BackgroundWorker.RunWorkerAsync();
+                    return;
+                }
                 // An empty vertex list means no surface; both buffers are set to null so nothing
                 // is drawn.
                 if (this.Main.getTerrain().BoreholesList.Count < 3 || VPCN.Count == 0)
