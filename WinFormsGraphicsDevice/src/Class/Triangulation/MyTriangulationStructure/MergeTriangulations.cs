@@ -70,10 +70,10 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                            List<Vertex> vertexAux = (from x in vertexes
                                                                  select x.getCopy()).ToList();
 
-                           // listIndex is read by the original position, but only the seam
-                           // triangles are appended. Pieces that were joined earlier are therefore
+                           // The pieces are read from LIndex, but only the seam triangles are
+                           // appended to listIndex. Pieces that were joined earlier are therefore
                            // not removed from it.
-                           List<int> newIndex = mergeTriangulate(listIndex[IIndex[0]], listIndex[IIndex[1]], Lhull[IIndex[0]], Lhull[IIndex[1]], vertexes);
+                           List<int> newIndex = mergeTriangulate(LIndex[IIndex[0]], LIndex[IIndex[1]], Lhull[IIndex[0]], Lhull[IIndex[1]], vertexes);
 
                             listIndex.Add(newIndex);
 
@@ -240,7 +240,7 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
             List<int> MergeListResult = new List<int>();
 
             // The loop runs until the moving edge matches the end tangent in either orientation.
-            // If no candidate is ever accepted, the edge never moves and the loop never ends.
+            // If no candidate is accepted in a pass, the edge cannot move and the loop stops.
             while ((TangentL[0] != TangentR[0] || TangentL[1] != TangentR[1]) && (TangentL[0] != TangentR[1] || TangentL[1] != TangentR[0]))
             {
                 Vertex L = TangentR[0];
@@ -377,6 +377,11 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                             break;
                         }
                     }
+                }
+
+                if (!achou)
+                {
+                    break;
                 }
             }
 
