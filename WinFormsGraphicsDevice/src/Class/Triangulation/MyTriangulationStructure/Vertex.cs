@@ -46,6 +46,9 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
         public Vertex getCopy()
         {
             Vertex copy = new Vertex(new Microsoft.Xna.Framework.Vector3(this.position.X, this.position.Y, this.position.Z), this.positionInList);
+            copy.normal = this.normal;
+            copy.usecolor = this.usecolor;
+            copy.color = this.color;
 
             copy.adjacentsVector3 = (from x in this.adjacentsVector3
                                                select new Microsoft.Xna.Framework.Vector3(x.X, x.Y, x.Z)).ToList();
