@@ -164,9 +164,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
             return puntos;
         }
         /// <summary>
-        /// Picks the first Sector100 cell, in [i][j] order, whose box the mouse ray hits. Cells
-        /// overlapping on screen are not sorted by depth, so the lowest index wins over the nearest
-        /// cell. Any exception, and a miss, both give founded = false with indices left null.
+        /// Picks the Sector100 cell whose box the mouse ray hits nearest the camera. Any
+        /// exception, and a miss, both give founded = false with indices left null.
         /// </summary>
         public static divisionTerrain.boolPlusPosition getIndexSector100(System.Drawing.Point e, Main Main)
         {
@@ -175,6 +174,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                 var vp = Main.getXNA().getDevice().Viewport;
                 var maxMinZ = Main.getTriangulation().getVertexs().Max(x => x.getPosition().Z) - Main.getTriangulation().getVertexs().Min(x => x.getPosition().Z);
                 maxMinZ /= 2;
+                float? mejorDistancia = null;
+                List<int> mejorIndices = null;
                 for (int i = 0; i < Main.getTriangulation().Sector100.Count; i++)
                 {
                     for (int j = 0; j < Main.getTriangulation().Sector100[i].Count; j++)
@@ -191,16 +192,23 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                         // The Intersects result is a nullable distance; null means a miss.
                         var intersectionLayer = ray.Intersects(Main.getTriangulation().Sector100[i][j].box);
 
-                        if (intersectionLayer != null)
+                        // The ray runs toward the camera, so a larger distance is nearer to it; past 1 it
+                        // is behind the near plane.
+                        if (intersectionLayer != null && intersectionLayer <= 1f && (mejorDistancia == null || intersectionLayer > mejorDistancia))
                         {
-                            return new divisionTerrain.boolPlusPosition()
-                            {
-                                founded = true,
-                                indices = new List<int>() { i, j }
-                            };
+                            mejorDistancia = intersectionLayer;
+                            mejorIndices = new List<int>() { i, j };
                         }
 
                     }
+                }
+                if (mejorIndices != null)
+                {
+                    return new divisionTerrain.boolPlusPosition()
+                    {
+                        founded = true,
+                        indices = mejorIndices
+                    };
                 }
             }
             catch { }
@@ -216,6 +224,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                 var vp = Main.getXNA().getDevice().Viewport;
                 var maxMinZ = Main.getTriangulation().getVertexs().Max(x => x.getPosition().Z) - Main.getTriangulation().getVertexs().Min(x => x.getPosition().Z);
                 maxMinZ /= 2;
+                float? mejorDistancia = null;
+                List<int> mejorIndices = null;
                 for (int i = 0; i < Main.getTriangulation().Sector50.Count; i++)
                 {
                     for (int j = 0; j < Main.getTriangulation().Sector50[i].Count; j++)
@@ -229,15 +239,20 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                         Ray ray = new Ray(farPoint, nearPoint - farPoint);
                         var intersectionLayer = ray.Intersects(Main.getTriangulation().Sector50[i][j].box);
 
-                        if (intersectionLayer != null)
+                        if (intersectionLayer != null && intersectionLayer <= 1f && (mejorDistancia == null || intersectionLayer > mejorDistancia))
                         {
-                            return new divisionTerrain.boolPlusPosition()
-                            {
-                                founded = true,
-                                indices = new List<int>() { i, j }
-                            };
+                            mejorDistancia = intersectionLayer;
+                            mejorIndices = new List<int>() { i, j };
                         }
                     }
+                }
+                if (mejorIndices != null)
+                {
+                    return new divisionTerrain.boolPlusPosition()
+                    {
+                        founded = true,
+                        indices = mejorIndices
+                    };
                 }
             }
             catch (Exception)
@@ -256,6 +271,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                 var vp = Main.getXNA().getDevice().Viewport;
                 var maxMinZ = Main.getTriangulation().getVertexs().Max(x => x.getPosition().Z) - Main.getTriangulation().getVertexs().Min(x => x.getPosition().Z);
                 maxMinZ /= 2;
+                float? mejorDistancia = null;
+                List<int> mejorIndices = null;
                 for (int i = 0; i < Main.getTriangulation().Sector20.Count; i++)
                 {
                     for (int j = 0; j < Main.getTriangulation().Sector20[i].Count; j++)
@@ -269,15 +286,20 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                         Ray ray = new Ray(farPoint, nearPoint - farPoint);
                         var intersectionLayer = ray.Intersects(Main.getTriangulation().Sector20[i][j].box);
 
-                        if (intersectionLayer != null)
+                        if (intersectionLayer != null && intersectionLayer <= 1f && (mejorDistancia == null || intersectionLayer > mejorDistancia))
                         {
-                            return new divisionTerrain.boolPlusPosition()
-                            {
-                                founded = true,
-                                indices = new List<int>() { i, j }
-                            };
+                            mejorDistancia = intersectionLayer;
+                            mejorIndices = new List<int>() { i, j };
                         }
                     }
+                }
+                if (mejorIndices != null)
+                {
+                    return new divisionTerrain.boolPlusPosition()
+                    {
+                        founded = true,
+                        indices = mejorIndices
+                    };
                 }
             }
             catch { }
@@ -293,6 +315,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                 var vp = Main.getXNA().getDevice().Viewport;
                 var maxMinZ = Main.getTriangulation().getVertexs().Max(x => x.getPosition().Z) - Main.getTriangulation().getVertexs().Min(x => x.getPosition().Z);
                 maxMinZ /= 2;
+                float? mejorDistancia = null;
+                List<int> mejorIndices = null;
                 for (int i = 0; i < Main.getTriangulation().Sector10.Count; i++)
                 {
                     for (int j = 0; j < Main.getTriangulation().Sector10[i].Count; j++)
@@ -306,16 +330,21 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                         Ray ray = new Ray(farPoint, nearPoint - farPoint);
                         var intersectionLayer = ray.Intersects(Main.getTriangulation().Sector10[i][j].box);
 
-                        if (intersectionLayer != null)
+                        if (intersectionLayer != null && intersectionLayer <= 1f && (mejorDistancia == null || intersectionLayer > mejorDistancia))
                         {
-                            return new divisionTerrain.boolPlusPosition()
-                            {
-                                founded = true,
-                                indices = new List<int>() { i, j }
-                            };
+                            mejorDistancia = intersectionLayer;
+                            mejorIndices = new List<int>() { i, j };
                         }
 
                     }
+                }
+                if (mejorIndices != null)
+                {
+                    return new divisionTerrain.boolPlusPosition()
+                    {
+                        founded = true,
+                        indices = mejorIndices
+                    };
                 }
             }
             catch { }
@@ -331,6 +360,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                 var vp = Main.getXNA().getDevice().Viewport;
                 var maxMinZ = Main.getTriangulation().getVertexs().Max(x => x.getPosition().Z) - Main.getTriangulation().getVertexs().Min(x => x.getPosition().Z);
                 maxMinZ /= 2;
+                float? mejorDistancia = null;
+                List<int> mejorIndices = null;
                 for (int i = 0; i < Main.getTriangulation().Sector5.Count; i++)
                 {
                     for (int j = 0; j < Main.getTriangulation().Sector5[i].Count; j++)
@@ -344,15 +375,20 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                         Ray ray;
                         ray = new Ray(farPoint, nearPoint - farPoint);
                         var intersectionLayer = ray.Intersects(Main.getTriangulation().Sector5[i][j].box);
-                        if (intersectionLayer != null)
+                        if (intersectionLayer != null && intersectionLayer <= 1f && (mejorDistancia == null || intersectionLayer > mejorDistancia))
                         {
-                            return new divisionTerrain.boolPlusPosition()
-                            {
-                                founded = true,
-                                indices = new List<int>() { i, j }
-                            };
+                            mejorDistancia = intersectionLayer;
+                            mejorIndices = new List<int>() { i, j };
                         }
                     }
+                }
+                if (mejorIndices != null)
+                {
+                    return new divisionTerrain.boolPlusPosition()
+                    {
+                        founded = true,
+                        indices = mejorIndices
+                    };
                 }
             }
             catch { }
@@ -368,6 +404,8 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                 var vp = Main.getXNA().getDevice().Viewport;
                 var maxMinZ = Main.getTriangulation().getVertexs().Max(x => x.getPosition().Z) - Main.getTriangulation().getVertexs().Min(x => x.getPosition().Z);
                 maxMinZ /= 2;
+                float? mejorDistancia = null;
+                List<int> mejorIndices = null;
                 for (int i = 0; i < Main.getTriangulation().Sector1.Count; i++)
                 {
                     for (int j = 0; j < Main.getTriangulation().Sector1[i].Count; j++)
@@ -381,15 +419,20 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
                         Ray ray = new Ray(farPoint, nearPoint - farPoint);
                         var intersectionLayer = ray.Intersects(Main.getTriangulation().Sector1[i][j].box);
 
-                        if (intersectionLayer != null)
+                        if (intersectionLayer != null && intersectionLayer <= 1f && (mejorDistancia == null || intersectionLayer > mejorDistancia))
                         {
-                            return new divisionTerrain.boolPlusPosition()
-                            {
-                                founded = true,
-                                indices = new List<int>() { i, j }
-                            };
+                            mejorDistancia = intersectionLayer;
+                            mejorIndices = new List<int>() { i, j };
                         }
                     }
+                }
+                if (mejorIndices != null)
+                {
+                    return new divisionTerrain.boolPlusPosition()
+                    {
+                        founded = true,
+                        indices = mejorIndices
+                    };
                 }
             }
             catch { }
