@@ -161,16 +161,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.HTTPRequestsAndJson
                 var refYImg = (double)width * 0.5;
                 var refXImg = (double)heigth * 0.5;
 
-                // A pattern whose non-ghost holes all share one rotated X gives widthReal zero and
-                // an infinite scale; the while loop cannot bring that back down, because each step
-                // divides by zero again.
-                var factorScaleImg = ((double)width * 0.95) / widthReal;
+                // A pattern whose non-ghost holes all share one rotated X gives widthReal zero; the
+                // scale then comes from the height instead and the while loop is skipped.
+                var factorScaleImg = widthReal > 0 ? ((double)width * 0.95) / widthReal : ((double)heigth * 0.95) / heightReal;
                 var deltaFactor = 1.0;
                 // This loop only runs when the width-based scale would push the height past 95% of
                 // the image; it cuts the width share by 1% per step until the height fits. For
                 // example, a 100 x 80 pattern in a 1000 x 500 image starts at 9.5 px per unit,
                 // giving 760 px of height, and stops near 5.9 px per unit.
-                while (heightReal * factorScaleImg > heigth * 0.95)
+                while (widthReal > 0 && heightReal * factorScaleImg > heigth * 0.95)
                 {
                     var factorTemp = ((double)width * 0.95) * deltaFactor;
                     deltaFactor -= 0.01;
