@@ -21,9 +21,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Replaces the open project's boreholes, connections, charge rules, crest/toe lines and
         /// cut-and-expand geometry with the data in MainPHP. Detonators and explosives are only
-        /// added to the existing libraries, never cleared. Any exception is swallowed by the empty
-        /// catch, so a failure partway leaves the project holding whatever had been loaded up to
-        /// that point.
+        /// added to the existing libraries, never cleared. Any exception ends the load and is shown
+        /// to the user, so a failure partway leaves the project holding whatever had been loaded up
+        /// to that point.
         /// </summary>
         void load_1_2_31(PHPMainClass MainPHP)
         {
@@ -57,7 +57,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = (int)((double)20 * (double)i / MainPHP.detonators.Count);
                     PHPDetonator d = MainPHP.detonators[i];
 
-                    if (!Main.AllDetonators.Any(a => a.Name == d.Name))
+                    if (!Main.AllDetonators.Any(a => a.Name == d.Name && a.Length == d.Length && a.Scatter == d.Scatter && a.TimeInhole == d.TimeInhole && a.TimeSurface == d.TimerSurface && a.Color == generalFunctions.stringToColorXNA(d.Color)))
                     {
                         bool exist = true;
                         // Suffixes start at 2, so a clash on "X" is tried as "X(2)", then "X(3)",
@@ -105,7 +105,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Progress band 20–40.
                     Main.getProgressBarItem().Value = 20+(int)((double)20 * (double)i / MainPHP.explosives.Count);
                     PHPExplosive e = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(a => a.ExplosiveName == e.Name))
+                    if (!Main.AllExplosives.Any(a => a.ExplosiveName == e.Name && a.Density == e.Density && a.Length == e.Length && a.Weight == e.Weight && a.Width == e.Width))
                     {
                         bool exist = true;
                         int count = 2;
@@ -304,6 +304,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Progress band 80–90. Each connection's holes and detonator must exist, or
                     // First throws and the load ends.
                     Main.getProgressBarItem().Value = 80 + (int)((double)10* (double)i/ MainPHP.connections.Count);
+                    // The rename is written onto the incoming record before the connection's
+                    // detonator is looked up, so a renamed detonator is found by its stored name.
+                    if (replacedDetonatorName.Any(a => a.originalName == MainPHP.connections[i].DN))
+                    {
+                        PHPConnection d = MainPHP.connections[i];
+                        replacedName n = replacedDetonatorName.First(a => a.originalName == d.DN);
+                        d.DN = n.replaced;
+                    }
                     Connection c = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),
@@ -311,15 +319,6 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Main = Main,
                         Detonator = Main.AllDetonators.First(a => a.Name == MainPHP.connections[i].DN)
                     };
-
-                    // The rename is written onto the incoming record only after the connection's
-                    // detonator has already been looked up.
-                    if (replacedDetonatorName.Any(a => a.originalName == MainPHP.connections[i].DN))
-                    {
-                        PHPConnection d = MainPHP.connections[i];
-                        replacedName n = replacedDetonatorName.First(a => a.originalName == d.DN);
-                        d.DN = n.replaced;
-                    }
 
                     Main.getTerrain().ListConnections.Add(c);
                     // Called after the connection is in the terrain list.
@@ -501,8 +500,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Runs last, once holes, connections and offsets are all in place.
                 LineBorehole.updateAll(Main);
             }
-            catch
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }
