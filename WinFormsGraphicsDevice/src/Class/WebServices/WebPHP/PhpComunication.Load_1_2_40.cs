@@ -19,12 +19,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         //Carregar encomenda site
         private void load_1_2_40(PHPMainClass MainPHP)
         {
-            // Any exception thrown while loading is caught and discarded, so a failure partway
-            // through leaves the project holding whatever had been rebuilt up to that point.
+            // Any exception thrown while loading ends the load and is shown to the user, and a failure
+            // partway through leaves the project holding whatever had been rebuilt up to that point.
             try
             {
-                // Drawing is switched off here while the lists it reads are replaced, and nothing
-                // in this method switches it back on.
+                // Drawing is switched off here while the lists it reads are replaced, and only a
+                // failed load switches it back on in this method.
                 Main.canIBeDrawed = false;
                 // The boreholes and connections of the open project are replaced rather than
                 // merged, while detonators and explosives further down are appended to the
@@ -224,7 +224,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 
                     // This JSON is expected to be an array. A value that deserializes to null
-                    // would throw at the Count check, and the exception is swallowed by the catch.
+                    // would throw at the Count check, and the catch then ends the load.
                     List<PHPHoleDeck> hole = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
 
                     // The deck list is always reset, so a hole with an empty array ends up with an
@@ -546,8 +546,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
 
             }
-            catch
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
