@@ -20,16 +20,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
     {
 
         /// <summary>
-        /// Rebuilds the open project from a design received in the PHP format. The whole body sits
-        /// in an empty catch, so any failure stops the load at that step and leaves the project
-        /// partly replaced, with whatever was already assigned kept and nothing reported.
+        /// Rebuilds the open project from a design received in the PHP format. Any failure stops
+        /// the load at that step and leaves the project partly replaced, with whatever was already
+        /// assigned kept; the error is shown to the user and drawing is switched back on.
         /// </summary>
         void load_1_2_42(PHPMainClass MainPHP)
         {
             try
             {
-                // Drawing is switched off before the lists are replaced and is not switched back
-                // on in this method. Boreholes, connections, charge rules and crest and toe points
+                // Drawing is switched off before the lists are replaced and is switched back on in
+                // this method only when the load fails. Boreholes, connections, charge rules and crest and toe points
                 // are cleared here, so anything loaded before is discarded even when the received
                 // lists are empty.
                 Main.canIBeDrawed = false;
@@ -468,7 +468,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Borehole lines are updated last, once all holes and connections are in place.
                 LineBorehole.updateAll(Main);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
 
