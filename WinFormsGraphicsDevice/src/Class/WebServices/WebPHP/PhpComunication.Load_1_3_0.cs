@@ -466,9 +466,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 //actualizar tudo
                 LineBorehole.updateAll(Main);
             }
-            catch
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         #endregion
