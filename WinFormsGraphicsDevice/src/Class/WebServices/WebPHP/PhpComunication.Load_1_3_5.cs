@@ -209,9 +209,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // This overwrites the copied detonator's in-hole time with the deck's
                             // own time. If the deck's detonator name matched nothing, Detonator is
-                            // null, this line throws, and the outer catch silently ends the load
-                            // with only part of the data applied.
-                            borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // null and the time is kept only in the deck's detonatingTime.
+                            if (borehole.Deck.Last().Detonator != null)
+                                borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
                     var aux2 = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
@@ -449,9 +449,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.CanTryFindTimes = false;
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
