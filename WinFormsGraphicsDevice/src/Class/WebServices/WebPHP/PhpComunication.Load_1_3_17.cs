@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -33,12 +34,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// </summary>
         private void load_1_3_17(PHPMainClass MainPHP)
         {
-            // Any exception stops the load where it happened and is swallowed. Whatever was
-            // already rebuilt stays in place, so a failure can leave the design half loaded with
-            // no message shown.
+            // Any exception stops the load where it happened and is shown to the user. Whatever
+            // was already rebuilt stays in place, so a failure can leave the design half loaded.
             try
             {
-                // Drawing stays off for the whole load, and this method never turns it back on.
+                // Drawing stays off for the whole load, and only the catch below turns it back on.
                 Main.canIBeDrawed = false;
                 Main.getTerrain().BoreholesList = new List<Borehole>();
                 Main.getTerrain().ListConnections = new List<Connection>();
@@ -240,9 +240,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Mode = holeDeckData[j].mo,
                                 Ordem = holeDeckData[j].or
                             });
-                            // This line assumes that a detonator matched the name. If it did not,
-                            // Detonator is null, this throws, and the load is abandoned.
-                            b.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
+                            // The in-hole time is set only when a detonator matched the name.
+                            if (b.Deck.Last().Detonator != null)
+                            {
+                                b.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
+                            }
                         }
                     }
                     List<PHPHoleDeckAux> listOfHoleDeckAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
@@ -435,7 +437,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -464,9 +466,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             
         }
