@@ -229,12 +229,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         explosiveandQty = new List<nameAndQty>();
                     }
                     string explosiveAndQty = JsonConvert.SerializeObject(explosiveandQty);
-                    // Every deck must have a detonator, because its Name is read without a null
-                    // check. Only the connector may be null, and it is sent as "".
+                    // A deck's connector or detonator may be null (a mode 3 deck has neither); a
+                    // missing one is sent as "".
                     string deck = JsonConvert.SerializeObject(b.Deck.Select(x => new PHPHoleDeck()
                     {
                         con = x.Connector == null ? "" : x.Connector.Name,
-                        det = x.Detonator.Name,
+                        det = x.Detonator == null ? "" : x.Detonator.Name,
                         dt = x.detonatingTime,
                         mo = x.Mode,
                         or = x.Ordem
@@ -421,8 +421,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             {
                                 case 0:
                                     // In modes 0 and 2 the connector is added even when it is
-                                    // null. The name lookup in the merge below would then fail on
-                                    // the null item.
+                                    // null. The merge below skips null items.
                                     detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[a].Connector); break;
                                 case 1:
                                     detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[a].Detonator); break;
@@ -443,7 +442,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // name is the one whose properties are sent.
                 foreach (Elements_Class.DetonatorAndConnections.Detonator d in detonatorsInTheDecksAUX)
                 {
-                    if (!detonators.Any(x => x.Name == d.Name))
+                    if (d != null && !detonators.Any(x => x.Name == d.Name))
                     {
                         detonators.Add(d);
                     }
