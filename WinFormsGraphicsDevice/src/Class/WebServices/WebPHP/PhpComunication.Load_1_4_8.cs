@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Management;
 using System.Net.Http;
@@ -290,7 +291,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                             // The deck's detonating time is written onto its own detonator copy as
                             // the in-hole time.
-                            b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -518,11 +520,6 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
                     }
 
-                    if (Main.backupsForCutAndExpand != null)
-                    {
-                        Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
-                    }
-
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(
                         gep_points.Select(atx => atx.sphere.Position).ToList()
                     , Main, gep_points, zons[i].label, new Color((int)zons[i].color.X,
@@ -557,7 +554,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = PHPblastInfo.Comments,
                     Country = PHPblastInfo.Country,
-                    Date = Convert.ToDateTime(PHPblastInfo.month + "/" + PHPblastInfo.day + "/" + PHPblastInfo.year + " " + PHPblastInfo.hour),
+                    Date = Convert.ToDateTime(PHPblastInfo.month + "/" + PHPblastInfo.day + "/" + PHPblastInfo.year + " " + PHPblastInfo.hour, CultureInfo.InvariantCulture),
                     DbResponsible = PHPblastInfo.DbResponsible,
                     Location = PHPblastInfo.Location,
                     Shotfirer = PHPblastInfo.Shotfirer,
@@ -595,10 +592,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Automatic search for detonation times stays off for the loaded design.
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }
