@@ -28,7 +28,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Replaces the current design with the one received from the web service. This covers
         /// holes, connections, charge rules and crest/toe, plus the backup drawings, rock, blast
-        /// and measure data. Any exception ends the load silently, so everything assigned before
+        /// and measure data. Any exception ends the load and is shown to the user, so everything assigned before
         /// the failing step stays in place.
         /// </summary>
         private void load_1_4_41(PHPMainClass MainPHP)
@@ -36,7 +36,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             try
             {
                 // Drawing is turned off first so that no frame renders the lists while they are
-                // being replaced. This method does not turn it back on.
+                // being replaced. Only the catch below turns it back on.
                 Main.canIBeDrawed = false;
                 Main.getTerrain().BoreholesList = new List<Borehole>();
                 Main.getTerrain().ListConnections = new List<Connection>();
@@ -257,7 +257,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // The deck's detonator takes the deck's own detonating time as its
                             // in-hole time. If no library detonator matches bn, Detonator is null
                             // at this point.
-                            nBorehole.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
+                            if (nBorehole.Deck.Last().Detonator != null)
+                            {
+                                nBorehole.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
+                            }
                         }
                     }
 
@@ -515,9 +518,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return;
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
