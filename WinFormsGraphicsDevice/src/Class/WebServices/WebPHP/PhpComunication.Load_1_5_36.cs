@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Globalization;
 
 using Newtonsoft.Json;
 using Microsoft.Xna.Framework;
@@ -62,8 +63,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.TheoreticalBurden = NumberComaDotChoose.DotComaSelection(spltDesign[0]);
                     Main.TheoreticalSpacing = NumberComaDotChoose.DotComaSelection(spltDesign[1]);
                     Main.TheoreticalBenchHigh = NumberComaDotChoose.DotComaSelection(spltDesign[2]);
-                    Main.getConfiguration().UseVolumeTheoreticalyInputed = spltDesign[3] == "1" ? true : false;
-                    Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(spltDesign[4]);
+                    if (spltDesign.Count >= 5)
+                    {
+                        Main.getConfiguration().UseVolumeTheoreticalyInputed = spltDesign[3] == "1" ? true : false;
+                        Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(spltDesign[4]);
+                    }
                 }
 
 
@@ -273,7 +277,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // The in-hole time of each deck's detonator is overwritten with the
                             // deck's own detonating time, so the per-deck copy made by getCopy
                             // carries the saved time rather than the catalogue value.
-                            borehole.Deck.Last().Detonator.TimeInhole = _holeDeckData[j].dt;
+                            if (borehole.Deck.Last().Detonator != null)
+                            {
+                                borehole.Deck.Last().Detonator.TimeInhole = _holeDeckData[j].dt;
+                            }
                         }
                     }
 
@@ -528,7 +535,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 { 
                     Comments= MainPHP.blastInformation.Comments,
                     Country= MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year +  " "+ MainPHP.blastInformation.hour ),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year +  " "+ MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible= MainPHP.blastInformation.DbResponsible,
                     Location= MainPHP.blastInformation.Location,
                     Shotfirer= MainPHP.blastInformation.Shotfirer,
@@ -563,9 +570,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // detonating times stay as loaded.
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
