@@ -2,6 +2,7 @@ using DevComponents.DotNetBar;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements;
@@ -314,7 +315,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
 
                             // The deck's stored time overrides the in-hole time of its detonator.
-                            b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -581,12 +583,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 };
 
                 // The date text is built as month/day/year plus the hour. It is parsed with the
-                // current culture.
+                // invariant culture.
                 var blastInformation = new BlastInformation()
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime($"{MainPHP.blastInformation.month}/{MainPHP.blastInformation.day}/{MainPHP.blastInformation.year} {MainPHP.blastInformation.hour}"),
+                    Date = Convert.ToDateTime($"{MainPHP.blastInformation.month}/{MainPHP.blastInformation.day}/{MainPHP.blastInformation.year} {MainPHP.blastInformation.hour}", CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -621,9 +623,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
