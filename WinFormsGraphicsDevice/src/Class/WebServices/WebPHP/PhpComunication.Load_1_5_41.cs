@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class;
@@ -28,7 +29,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <param name="MainPHP">Main PHP class</param>
         private void load_1_5_41(PHPMainClass MainPHP)
         {
-            // Any exception in the load below ends it silently through the final catch, leaving
+            // Any exception in the load below ends it through the final catch, which shows it, leaving
             // whatever was rebuilt up to that point in place.
             try
             {
@@ -277,7 +278,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
                             });
-                            newBorehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (newBorehole.Deck.Last().Detonator != null)
+                            {
+                                newBorehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            }
                         }
                     }
                     List<PHPHoleDeckAux> dataAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
@@ -511,7 +515,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -539,8 +543,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         #endregion Load_1.5.41
