@@ -42,7 +42,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 WebProject.Name = WebProject.Name.Replace("&", "and");
 
                 WebClient client = new WebClient();
-                result = client.DownloadString(new Uri(DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "//APIBlasts.php?p=getOpitVersion&project=" + WebProject.Name + "&owner=" + WebProject.Owner + "&blast=" + blastName + "&blastOwner=" + blastOwner));
+                result = client.DownloadString(new Uri(DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "//APIBlasts.php?p=getOpitVersion&project=" + escapeQueryValue(WebProject.Name) + "&owner=" + escapeQueryValue(WebProject.Owner) + "&blast=" + escapeQueryValue(blastName) + "&blastOwner=" + escapeQueryValue(blastOwner)));
             }
             catch { }
 
@@ -67,8 +67,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 WebProject.Name = WebProject.Name.Replace("&", "and");
 
                 //get the addresses
-                string result = client.DownloadString(new Uri(DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "//APIBlasts.php?p=address&project=" + WebProject.Name + "&owner=" + WebProject.Owner + "&blast=" + blastName));
-                List<string> resultInformation = client.DownloadString(new Uri(DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "//APIBlasts.php?p=getOpitVersion&project=" + WebProject.Name + "&owner=" + WebProject.Owner + "&blast=" + blastName + "&blastOwner=" + blastOwner)).Split('.').ToList();
+                string result = client.DownloadString(new Uri(DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "//APIBlasts.php?p=address&project=" + escapeQueryValue(WebProject.Name) + "&owner=" + escapeQueryValue(WebProject.Owner) + "&blast=" + escapeQueryValue(blastName)));
+                List<string> resultInformation = client.DownloadString(new Uri(DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "//APIBlasts.php?p=getOpitVersion&project=" + escapeQueryValue(WebProject.Name) + "&owner=" + escapeQueryValue(WebProject.Owner) + "&blast=" + escapeQueryValue(blastName) + "&blastOwner=" + escapeQueryValue(blastOwner))).Split('.').ToList();
                 //check if the blast is null (doesn't have any header data)
                 if (result == "This blast was not found...")
                 {
@@ -192,7 +192,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     //***************************************************************
                     // READ THE BLAST
                     //***************************************************************
-                    string link = DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "/APIBlasts.php?p=getBlastJson&project=" + WebProject.Name + "&owner=" + WebProject.Owner + "&blast=" + blastName;
+                    string link = DatabaseExtraction.getAllConfigurations().First(x => x.configName == "serverAddress").stringValue + "/APIBlasts.php?p=getBlastJson&project=" + escapeQueryValue(WebProject.Name) + "&owner=" + escapeQueryValue(WebProject.Owner) + "&blast=" + escapeQueryValue(blastName);
                     WebClient wc = new WebClient();
                     string BlastJSON = wc.DownloadString(link);
 
@@ -650,6 +650,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 WS.resultLogoOnline = Encoding.ASCII.GetString(result);
             }
             catch (Exception ex) { WS.resultLogoOnline = "Error: " + ex.Message; }
+        }
+
+        /// <summary>
+        /// function to encode a value used in a query string
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private static string escapeQueryValue(object value)
+        {
+            return Uri.EscapeDataString(Convert.ToString(value) ?? "");
         }
 
         /// <summary>
