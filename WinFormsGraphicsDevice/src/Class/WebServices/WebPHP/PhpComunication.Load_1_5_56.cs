@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -30,8 +31,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// </summary>
         private void load_1_5_56(PHPMainClass MainPHP)
         {
-            // Any exception ends the load silently. Steps already run stay applied and
-            // canIBeDrawed stays false.
+            // Any exception ends the load and is shown to the user. Steps already run stay
+            // applied and canIBeDrawed is set back to true.
             try
             {
                 // Drawing is held off while the terrain lists are swapped out underneath the
@@ -265,7 +266,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The deck's own time overrides the in-hole time copied from the
                             // catalogue.
-                            b.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
+                            if (b.Deck.Last().Detonator != null) b.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
                         }
                     }
 
@@ -499,7 +500,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -533,8 +534,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         #endregion
