@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO.Compression;
 using System.Linq;
 using System.Net.Http;
@@ -25,7 +26,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
     {
         private void load_1_5_67(PHPMainClass MainPHP)
         {
-            // Any failure while loading ends the load silently. The lists already replaced above
+            // Any failure while loading ends the load and is shown to the user. The lists already replaced above
             // stay in their partly filled state.
             try
             {
@@ -59,8 +60,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.TheoreticalBurden = NumberComaDotChoose.DotComaSelection(designs[0]);
                     this.Main.TheoreticalSpacing = NumberComaDotChoose.DotComaSelection(designs[1]);
                     this.Main.TheoreticalBenchHigh = NumberComaDotChoose.DotComaSelection(designs[2]);
-                    this.Main.getConfiguration().UseVolumeTheoreticalyInputed = designs[3] == "1" ? true : false;
-                    this.Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(designs[4]);
+                    if (designs.Count >= 5)
+                    {
+                        this.Main.getConfiguration().UseVolumeTheoreticalyInputed = designs[3] == "1" ? true : false;
+                        this.Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(designs[4]);
+                    }
                 }
 
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
@@ -259,7 +263,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The deck's own detonating time overrides the in-hole time taken from
                             // the library copy.
-                            newBorehole.Deck.Last().Detonator.TimeInhole = temp[j].dt;
+                            if (newBorehole.Deck.Last().Detonator != null)
+                                newBorehole.Deck.Last().Detonator.TimeInhole = temp[j].dt;
                         }
 
                     var auxDecks = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
@@ -516,7 +521,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -555,8 +560,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 this.Main.getConfiguration().JalberenBlastId = MainPHP.jalberenId;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
