@@ -4,6 +4,7 @@ using NGenerics;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
@@ -22,9 +23,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
     {
         /// <summary>
         /// Replaces the open project's boreholes, connections, charge rules and crest/toe lines
-        /// with the design in MainPHP. Every step runs inside one try whose catch discards the
-        /// exception. A failure partway through therefore leaves the project holding whatever had
-        /// already been loaded, with nothing reported.
+        /// with the design in MainPHP. Every step runs inside one try whose catch turns drawing back
+        /// on and shows the error to the user. A failure partway through therefore leaves the
+        /// project holding whatever had already been loaded.
         /// </summary>
         private void load_1_5_79(PHPMainClass MainPHP)
         {
@@ -552,7 +553,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " "+ MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " "+ MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -586,8 +587,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 this.Main.CanTryFindTimes = false;
                 this.Main.getConfiguration().JalberenBlastId = MainPHP.jalberenId; ;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
