@@ -62,7 +62,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // count, or by 1 when AmtPerimeter is null. Example: X from 10 to 70 with 4
                 // perimeter entries gives 15. An empty AmtPerimeter array divides by zero and
                 // yields infinity.
-                Main.PatternWidth = Main.PatternHeigth = (xs.Max() - xs.Min()) / Main.AmtPerimeter?.Length ?? 1f;
+                Main.PatternWidth = Main.PatternHeigth = (xs.Max() - xs.Min()) / (Main.AmtPerimeter?.Length ?? 1f);
             }
         }
 
@@ -412,11 +412,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // data.
                         MainPHP.connections[i].DN = newi.newName;
                     }
-                    d = Main.AllDetonators.Where(x => x.Name == MainPHP.connections[i].DN).FirstOrDefault();
+                    d = Main.AllDetonators.Where(x => x.Name == newi.originalName).FirstOrDefault();
                     if (d == null)
                     {
                         d = new Detonator();
-                        d.Name = MainPHP.connections[i].DN;
+                        d.Name = newi.originalName;
                         Main.AllDetonators.Add(d);
                     }
                 }
