@@ -358,10 +358,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                       Metric = x.Metric == 1,
                       Qty = x.Qty,
                       RuleName = x.Name,
-                      TotalKilosExplosive = 0,
+                      TotalKilosExplosive = x.Total_Kilos_Explosive,
                       Explosive = Main.AllExplosives.First(p => p.ExplosiveName == x.ExplosiveName),
                   }).ToList();
-            // New rules start with TotalKilosExplosive at 0, not the server total.
+            // New rules take TotalKilosExplosive from the server total.
             return rules;
         }
 
