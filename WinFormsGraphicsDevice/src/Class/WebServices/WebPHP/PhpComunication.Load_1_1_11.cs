@@ -238,6 +238,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             {
                 // Connections fill the 80–90 band of the progress bar.
                 Main.getProgressBarItem().Value = 80 + (int)(10 * i / (double)MainPHP.connections.Count);
+                if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
+                {
+                    MainPHP.connections[i].DN = replacedDetonators.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
+                }
                 Connection c = new Connection(Main)
                 {
                     Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
@@ -245,10 +249,6 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main = Main,
                     Detonator = Main.AllDetonators.First(x => x.Name== MainPHP.connections[i].DN)
                 };
-                if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
-                {
-                    MainPHP.connections[i].DN = replacedDetonators.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
-                }
                 Main.getTerrain().ListConnections.Add(c);
                 // Called once the connection is in the list and both boreholes are set.
                 Main.getTerrain().ListConnections.Last().update();
