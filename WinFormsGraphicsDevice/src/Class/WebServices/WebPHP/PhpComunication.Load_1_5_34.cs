@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -24,11 +25,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <param name="MainPHP"></param>
         private void load_1_5_34(PHPMainClass MainPHP)
         {
-            // Any exception below lands in the empty catch at the end, so the load stops at the
-            // first failure and keeps whatever was already assigned to Main and the terrain.
+            // Any exception below lands in the catch at the end, which shows it, so the load stops at
+            // the first failure and keeps whatever was already assigned to Main and the terrain.
             try
             {
-                // Drawing is switched off before the terrain lists are replaced; this method never
+                // Drawing is switched off before the terrain lists are replaced; only the catch below
                 // switches it back on.
                 Main.canIBeDrawed = false;
 
@@ -296,7 +297,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The deck's in-hole time is overwritten with the saved deck time,
                             // whatever the catalogue detonator holds.
-                            b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -576,7 +578,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -628,8 +630,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Set to false at the end so finding times is not attempted on the loaded design.
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }
