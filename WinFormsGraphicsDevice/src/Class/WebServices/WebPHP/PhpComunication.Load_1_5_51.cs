@@ -6,6 +6,7 @@ using WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes;
 using WinFormsGraphicsDevice.Class.SaveFiles;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
@@ -27,8 +28,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
             try
             {
-                // Drawing stays disabled while the terrain lists are replaced. This method does
-                // not turn it back on.
+                // Drawing stays disabled while the terrain lists are replaced. Only the catch
+                // below turns it back on.
                 Main.canIBeDrawed = false;
                 // Holes, connections, rules and crest/toe are reset so the download replaces the
                 // project's design instead of merging with it. Detonators and explosives are kept
@@ -292,7 +293,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // its in-hole delay, so the shared detonator in the project list keeps
                             // its catalogue delay. A deck saved with no detonator name has no
                             // Detonator here.
-                            tempBO.Deck.Last().Detonator.TimeInhole = listHoleDeck[j].dt;
+                            if (tempBO.Deck.Last().Detonator != null)
+                                tempBO.Deck.Last().Detonator.TimeInhole = listHoleDeck[j].dt;
                         }
                     }
 
@@ -598,7 +600,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -638,8 +640,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.CanTryFindTimes = false;
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }
