@@ -171,9 +171,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             }
             catch (Exception ex)
             {
-                // This toast is raised from the worker thread rather than the UI thread, unlike
-                // the other notifications, which run from the completed handlers.
-                DevComponents.DotNetBar.ToastNotification.Show(uploadSeismographData, resultUploadVibrationData, null, 3000, eToastGlowColor.None);
+                // This toast is marshalled from the worker thread onto the form's UI thread.
+                string toastText = resultUploadVibrationData;
+                uploadSeismographData.BeginInvoke(new Action(() => DevComponents.DotNetBar.ToastNotification.Show(uploadSeismographData, toastText, null, 3000, eToastGlowColor.None)));
             }
         }
         /// <summary>
@@ -291,8 +291,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                 return;
             }
             // The filter is parked in resultGetETRS and used as the address to download; after the
-            // download the same field holds the reply text. If the download fails, the field still
-            // holds the filter, and that is what gets passed to update.
+            // download the same field holds the reply text. If the download fails, the field is
+            // cleared, update is skipped and an error toast is shown.
             resultGetETRS = filter;
             // Let's go...
             BackgroundWorkerGetETRS = new BackgroundWorker();
@@ -320,7 +320,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             }
             catch
             {
-
+                resultGetETRS = null;
             }
 
 
@@ -335,7 +335,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             try
             {
                 // Set data in global class...
-                Main.TransformCoordinates.GetETRS().update(resultGetETRS);
+                if (resultGetETRS != null)
+                    Main.TransformCoordinates.GetETRS().update(resultGetETRS);
+                else
+                    DevComponents.DotNetBar.ToastNotification.Show(Main.TransformCoordinates.GetETRS(), "Error getting data...", null, 3000, eToastGlowColor.None);
             }
             catch
             {
