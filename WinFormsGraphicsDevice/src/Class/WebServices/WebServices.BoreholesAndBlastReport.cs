@@ -123,7 +123,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                                     // null or "null" value gives an empty column. Malformed JSON
                                     // throws, which ends the whole CSV export through the catch
                                     // below, and no file is written.
-                                    var json = JsonConvert.DeserializeObject<List<nameAndQty>>(this.phpBoreholes[i].Charge_Description);
+                                    var json = JsonConvert.DeserializeObject<List<nameAndQty>>(this.phpBoreholes[i].Charge_Description ?? "null");
                                     string jsonString = "";
                                     if (json != null)
                                     {
@@ -317,7 +317,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                                     // The same JSON rules apply as in the CSV branch. Here,
                                     // however, the quantity is printed with the current culture's
                                     // decimal separator, and commas are not replaced.
-                                    var json = JsonConvert.DeserializeObject<List<nameAndQty>>(this.phpBoreholes[i].Charge_Description);
+                                    var json = JsonConvert.DeserializeObject<List<nameAndQty>>(this.phpBoreholes[i].Charge_Description ?? "null");
                                     string jsonString = "";
                                     if (json != null)
                                     {
