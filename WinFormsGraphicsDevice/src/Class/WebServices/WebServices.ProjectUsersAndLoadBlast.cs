@@ -23,7 +23,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             {
                 // RunWorkerCompleted is raised on the UI thread, so the toast can be shown from
                 // here.
-                ToastNotification.Show(this.Main, "The report was saved successfully", null, 3000, eToastGlowColor.Blue);
+                if (e.Error != null)
+                {
+                    ToastNotification.Show(this.Main, "Problems downloading the report...", null, 3000, eToastGlowColor.Blue);
+                }
+                else
+                {
+                    ToastNotification.Show(this.Main, "The report was saved successfully", null, 3000, eToastGlowColor.Blue);
+                }
             }
             catch { }
         }
@@ -39,6 +46,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             }
             catch
             {
+                throw;
             }
         }
 
@@ -328,7 +336,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                 // blast's address and passed to the clone call.
                 if (resultCloneBlast1 == "This blast was not found...")
                 {
-                    ToastNotification.Show(this.Main, resultGetAdrress, null, 3000, eToastGlowColor.Blue);
+                    resultCreateBlast = resultCloneBlast1;
                     return;
                 }
 
@@ -341,12 +349,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices
                 }
                 catch
                 {
-                    ToastNotification.Show(this.Main, "Problems with the server...", null, 3000, eToastGlowColor.Blue);
+                    resultCreateBlast = "Problems with the server...";
                 }
             }
             catch
             {
-                ToastNotification.Show(this.Main, "Problems connecting with the server...", null, 3000, eToastGlowColor.Blue);
+                resultCreateBlast = "Problems connecting with the server...";
             }
         }
 
