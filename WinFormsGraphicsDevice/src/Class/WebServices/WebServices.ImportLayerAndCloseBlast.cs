@@ -125,10 +125,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices
             }
             else
             {
-                // Any reply other than the error text is treated as JSON for an ImportDrillLog, so
-                // a reply without a holes list fails on the Count check.
-                ImportDrillLog importDrillLogValue = JsonConvert.DeserializeObject<ImportDrillLog>(resultImportLayers);
-                if (importDrillLogValue.holes.Count == 0)
+                // Any reply other than the error text is treated as JSON for an ImportDrillLog; a
+                // reply that cannot be read or has no holes list is reported as no data.
+                ImportDrillLog importDrillLogValue = null;
+                try
+                {
+                    importDrillLogValue = JsonConvert.DeserializeObject<ImportDrillLog>(resultImportLayers);
+                }
+                catch (JsonException)
+                {
+                }
+                if (importDrillLogValue == null || importDrillLogValue.holes == null || importDrillLogValue.holes.Count == 0)
                 {
                     //SHOW ERROR IMPORT LAYER
                     ToastNotification.Show(Main, "No data was found...", null, 3000, eToastGlowColor.Blue);
