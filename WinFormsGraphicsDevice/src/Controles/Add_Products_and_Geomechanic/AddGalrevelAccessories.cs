@@ -88,7 +88,10 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
                 Main.GetInstance(null).AllGalrevelAccessories = accessories;
                 Main.GetInstance(null).mountGalrevelAccessoriesDatagrid();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ToastNotification.Show(this, "Failed to save data: " + ex.Message, null, 3000);
+            }
         }
 
         protected override void Dispose(bool disposing)
