@@ -116,7 +116,10 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
                     DevComponents.DotNetBar.ToastNotification.Show(this, "Extra cost was not insertd...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DevComponents.DotNetBar.ToastNotification.Show(this, "Extra cost error: " + ex.Message, null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
+            }
         }
 
         private void addExtraCost_Load(object sender, EventArgs e)
