@@ -54,9 +54,10 @@ namespace WinFormsGraphicsDevice.Controles
                 {
                     if (cbStemmingType.CheckState == CheckState.Checked)
                     {
-                        // Enum.Parse throws if the combo text is not a stemmingType name; the
-                        // catch below then ends the whole apply, leaving holes before this one
-                        // already changed.
+                        // Enum.Parse throws if the combo text is not a stemmingType name (the
+                        // blank entry); that happens on the first hole, before any hole changes,
+                        // and the catch below shows the error. The rule rows added above stay
+                        // until the next apply purges them.
                         borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
                     }
 
@@ -101,9 +102,11 @@ namespace WinFormsGraphicsDevice.Controles
                     // dropped here.
                     borehole.Deck = new List<deck>();
 
-                    // Stem type is set again from the combo whatever the check box says, so the
-                    // box only changes when it is written, not whether.
-                    borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    // Stem type is set again from the combo only when the check box is ticked.
+                    if (cbStemmingType.CheckState == CheckState.Checked)
+                    {
+                        borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    }
 
                 }
 
@@ -137,9 +140,9 @@ namespace WinFormsGraphicsDevice.Controles
                 // the screen's other fields as they were.
                 this.mount(this.BoreholeSelected);
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -211,7 +214,10 @@ namespace WinFormsGraphicsDevice.Controles
 
                     borehole.Deck = new List<deck>();
 
-                    borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    if (cbStemmingType.CheckState == CheckState.Checked)
+                    {
+                        borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    }
 
                 }
 
@@ -232,8 +238,9 @@ namespace WinFormsGraphicsDevice.Controles
                     labelPowderFactor.Text = Translation.getTranslation("Powder Factor: ", Main) + String.Format("{0:0.000}", (BoreholeSelected.getCharge * (double)kilo2pound) / (BoreholeSelected.getVolume * metroCubico2Yd3)) + (Main.getConfiguration().IsMetric ? " Kg/m³" : " Lb/Yd³");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -300,7 +307,10 @@ namespace WinFormsGraphicsDevice.Controles
 
                     borehole.Deck = new List<deck>();
 
-                    borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    if (cbStemmingType.CheckState == CheckState.Checked)
+                    {
+                        borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    }
 
                 }
 
@@ -318,8 +328,9 @@ namespace WinFormsGraphicsDevice.Controles
                     labelPowderFactor.Text = Translation.getTranslation("Powder Factor: ", Main) + String.Format("{0:0.000}", (BoreholeSelected.getCharge * (double)kilo2pound) / (BoreholeSelected.getVolume * metroCubico2Yd3)) + (Main.getConfiguration().IsMetric ? " Kg/m³" : " Lb/Yd³");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -386,7 +397,10 @@ namespace WinFormsGraphicsDevice.Controles
 
                     borehole.Deck = new List<deck>();
 
-                    borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    if (cbStemmingType.CheckState == CheckState.Checked)
+                    {
+                        borehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    }
 
                 }
 
@@ -403,8 +417,9 @@ namespace WinFormsGraphicsDevice.Controles
                     labelPowderFactor.Text = Translation.getTranslation("Powder Factor: ", Main) + String.Format("{0:0.000}", (BoreholeSelected.getCharge * (double)kilo2pound) / (BoreholeSelected.getVolume * metroCubico2Yd3)) + (Main.getConfiguration().IsMetric ? " Kg/m³" : " Lb/Yd³");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
