@@ -30,12 +30,21 @@ namespace WinFormsGraphicsDevice.Controles
                 // Code -1 is passed as the rule code, so every ghost hole is charged through
                 // calculateChargeCylinder with that code and not from a saved rule.
                 int code = -1;
+                stemmingType stemType = stemmingType.air;
+                if (cbStemmingType.CheckState == CheckState.Checked && !System.Enum.TryParse(comboBoxStemmingType.Text, out stemType))
+                {
+                    MessageBox.Show(Translation.getTranslation("Invalid stemming type.", Main));
+                    return;
+                }
+                int failed = 0;
 
                 foreach (var item in Main.getTerrain().BoreholesList.Where(x=>x.Type == Borehole.typeOfBorehole.Ghost))
                 {
+                    try
+                    {
                     if (cbStemmingType.CheckState == CheckState.Checked)
                     {
-                        item.StemType = (stemmingType)System.Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                        item.StemType = stemType;
                     }
 
                     if (cbPorcentagem2.CheckState == CheckState.Checked)
@@ -59,19 +68,24 @@ namespace WinFormsGraphicsDevice.Controles
 
                     item.ChargeRuleCode = code;
                     // Extra detonators and decks are cleared, so the new charge fully replaces any
-                    // earlier layout. The stem type is written again after update, so it holds
-                    // even when the checkbox is off.
+                    // earlier layout. The stem type is written again after update only when the
+                    // checkbox is ticked.
                     item.ExtraDetonators = new List<ExtraDetonator>();
                     ChargeRule.calculateChargeCylinder(code, item, Main.AllChargeRules);
                     item.update();
                     item.Deck = new List<deck>();
-                    item.StemType = (stemmingType)System.Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
+                    if (cbStemmingType.CheckState == CheckState.Checked)
+                        item.StemType = stemType;
+                    }
+                    catch { failed++; }
                 }
                 // Prunes charge rules that no hole refers to any longer, now that the ghost holes
                 // have been moved to code -1.
                 Main.AllChargeRules = Main.AllChargeRules.Where(x => Main.getTerrain().BoreholesList.Any(p => p.ChargeRuleCode == x.Code)).ToList();
                 Main.FindDetonatingTimes.TryFindTimes();
 
+                if (failed > 0)
+                    MessageBox.Show(failed + Translation.getTranslation(" ghost holes could not be charged.", Main));
                 DevComponents.DotNetBar.ToastNotification.Show(Main, "Ghost holes charged...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
                 if (boreholes.Count == 1)
                 {
