@@ -73,8 +73,8 @@ namespace WinFormsGraphicsDevice.Controles
                 // line's direction then gives the crest.
                 var positioni = Main.getTerrain().BoreholesList.Where(x => x.Number == Main.getTerrain().BoreholesList.Min(p => p.Number)).First().Position;
                 var positionf = Main.getTerrain().BoreholesList.Where(x => x.Number == Main.getTerrain().BoreholesList.Max(p => p.Number)).First().Position;
-                positioni = new Vector3(positioni.X, values.X + values.Y * positioni.Y, 0);
-                positionf = new Vector3(positionf.X, values.X + values.Y * positionf.Y, 0);
+                positioni = new Vector3(positioni.X, values.X + values.Y * positioni.X, 0);
+                positionf = new Vector3(positionf.X, values.X + values.Y * positionf.X, 0);
 
                 Vector3 crest = positionf - positioni;
                 crest.Normalize();
