@@ -74,10 +74,9 @@ namespace WinFormsGraphicsDevice.Controles
                             // Refresh the moved hole first, so the burden and spacing
                             // recalculation reads its new position.
                             border.update();
-                            // The line number is read from the newly selected hole, not the moved
-                            // one. Both must be on the same line for the moved hole's neighbours
-                            // to be recalculated.
-                            Borehole.Borehole.calculateAllBurdenSpacing(BoreholeSelected.LineNumber);
+                            // The line number is read from the moved hole, so its neighbours are
+                            // recalculated.
+                            Borehole.Borehole.calculateAllBurdenSpacing(border.LineNumber);
                             // Lines are rebuilt last, after the burden and spacing values they
                             // depend on.
                             LineBorehole.updateAll(Main);
@@ -304,12 +303,13 @@ namespace WinFormsGraphicsDevice.Controles
             try
             {
                 // In high-performance mode a warning is shown and the form is closed and disposed,
-                // but the constructor keeps running afterwards.
+                // and the constructor stops there.
                 if (Main.HighPerformance)
                 {
                     MessageBox.Show(new Form { TopMost = true }, "Not available on high-performance mode!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Close();
                     Dispose();
+                    return;
                 }
 
                 // In metric mode every conversion factor becomes 1, so values pass through the
@@ -476,6 +476,16 @@ namespace WinFormsGraphicsDevice.Controles
             {
 
             }
+        }
+
+        /// <summary>
+        /// A form closed and disposed by the constructor (high-performance mode) ignores Show, so
+        /// callers that go on to show it do not throw.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!IsDisposed)
+                base.SetVisibleCore(value);
         }
 
         #region designer controls
