@@ -85,12 +85,12 @@ namespace WinFormsGraphicsDevice.Controles
                     {
                         for (int i = 0; i < boreholes.Count; i++)
                         {
-                            // Writes to the field boreholeSelected, while the hole built above is
-                            // in the property BoreholeSelected; the two are separate members.
-                            if (boreholes[i].DecksAux.Count > boreholeSelected.DecksAux.Count)
+                            // Writes to the property BoreholeSelected, which holds the hole built
+                            // above.
+                            if (boreholes[i].DecksAux.Count > BoreholeSelected.DecksAux.Count)
                             {
-                                boreholeSelected.Deck = boreholes[i].Deck.Select(x => x.getCopy()).ToList();
-                                boreholeSelected.DecksAux = boreholes[i].DecksAux.Select(x => x.getCopy()).ToList();
+                                BoreholeSelected.Deck = boreholes[i].Deck.Select(x => x.getCopy()).ToList();
+                                BoreholeSelected.DecksAux = boreholes[i].DecksAux.Select(x => x.getCopy()).ToList();
                             }
                         }
                     }
