@@ -126,10 +126,9 @@ namespace WinFormsGraphicsDevice.Controles
                         // 180 degrees. X is rounded to 5 places so a value a hair past ±1 cannot
                         // make acos return NaN.
                         float adjacent = (float)(Math.Acos(Math.Round(perpendicular.X,5)) / System.Math.PI * 180);
-                        // perpendicular is normalised, so its Y is at most 1 and this test holds
-                        // for almost every direction. The heading is mirrored to 360 minus it
-                        // unless Y is exactly 1. Example: X = 0 and Y = -1 give acos 90, then 270.
-                        if (perpendicular.Y < 1)
+                        // When perpendicular points to negative Y the heading is mirrored to 360
+                        // minus it. Example: X = 0 and Y = -1 give acos 90, then 270.
+                        if (perpendicular.Y < 0)
                         {
                             adjacent = 360- adjacent;
                         }
@@ -197,10 +196,9 @@ namespace WinFormsGraphicsDevice.Controles
                         }
                         var positio_3d = perpendicular * (float)xnaBoreholeInfo1.Radio;
                         float adjacent = (float)(Math.Acos(Math.Round(perpendicular.X, 5)) / System.Math.PI * 180);
-                        // The same mirror test as in the other side views, here with the opposite
-                        // comparison. A unit Y is never above 1, so the acos heading is always
-                        // used as is.
-                        if (perpendicular.Y > 1)
+                        // The same mirror test as in the other side views: a negative Y mirrors
+                        // the acos heading to 360 minus it.
+                        if (perpendicular.Y < 0)
                         {
                             adjacent = 360 - adjacent;
                         }
@@ -267,7 +265,7 @@ namespace WinFormsGraphicsDevice.Controles
                         }
                         var positio_3d = perpendicular * (float)xnaBoreholeInfo1.Radio;
                         float adjacent = (float)(Math.Acos(Math.Round(perpendicular.X, 5)) / System.Math.PI * 180);
-                        if (perpendicular.Y < 1)
+                        if (perpendicular.Y < 0)
                         {
                             adjacent = 360 - adjacent;
                         }
