@@ -211,7 +211,7 @@ namespace WinFormsGraphicsDevice.Controles
                     // Diameters are compared in millimetres rounded to whole units.
                     if (boreholes.Select(x => Math.Round((double)(x.Diameter * 1000), 0)).Distinct().Count() > 1)
                         cbHoleDiameter.CheckState = CheckState.Indeterminate;
-                    // Only the upper bound is clamped here and in the similar lines below. A value
+                    // Only the upper bound is clamped here and in most similar lines below. A value
                     // under Minimum would throw and abort the rest of the load through the catch.
                     numericidealburden.Value = boreholes.Average(x => x.IdealBurden * (decimal)meter2feet) <= numericidealburden.Maximum ? boreholes.Average(x => x.IdealBurden * (decimal)meter2feet) : numericidealburden.Maximum;
 
@@ -235,7 +235,9 @@ namespace WinFormsGraphicsDevice.Controles
                     if (boreholes.Select(x => Math.Round(x.Length, 3)).Distinct().Count() > 1)
                         cbLength.CheckState = CheckState.Indeterminate;
 
-                    numericSubdrilling.Value = (decimal)boreholes.Average(x => x.Subdrilling * (float)meter2feet) <= numericSubdrilling.Maximum ? (decimal)boreholes.Average(x => x.Subdrilling * (float)meter2feet) : numericSubdrilling.Maximum;
+                    numericSubdrilling.Value = (decimal)boreholes.Average(x => x.Subdrilling * (float)meter2feet) > numericSubdrilling.Maximum ? numericSubdrilling.Maximum :
+                        (decimal)boreholes.Average(x => x.Subdrilling * (float)meter2feet) < numericSubdrilling.Minimum ? numericSubdrilling.Minimum :
+                        (decimal)boreholes.Average(x => x.Subdrilling * (float)meter2feet);
                     if (boreholes.Select(x => Math.Round(x.Subdrilling, 3)).Distinct().Count() > 1)
                         cbSubdrilling.CheckState = CheckState.Indeterminate;
 
@@ -268,11 +270,11 @@ namespace WinFormsGraphicsDevice.Controles
 
 
 
-                    // Easting is clamped against Maximum before the feet conversion, so the
-                    // displayed imperial value can exceed the control range.
-                    numericUtmX.Value = (decimal)(((decimal)(boreholes.Average(x => x.Position.X) + Main.getConfiguration().getInitialCoordinates()[0])) <= numericUtmX.Maximum ? (decimal)(boreholes.Average(x => x.Position.X) + Main.getConfiguration().getInitialCoordinates()[0]) : numericUtmX.Maximum) * transformToFeet;
+                    // Easting is clamped against Maximum after the feet conversion, so the
+                    // displayed imperial value stays within the control range.
+                    numericUtmX.Value = Math.Min((decimal)(boreholes.Average(x => x.Position.X) + Main.getConfiguration().getInitialCoordinates()[0]) * transformToFeet, numericUtmX.Maximum);
 
-                    numericUtmY.Value = (decimal)(((decimal)(boreholes.Average(x => x.Position.Y) + Main.getConfiguration().getInitialCoordinates()[1])) <= numericUtmY.Maximum ? (decimal)(boreholes.Average(x => x.Position.Y) + Main.getConfiguration().getInitialCoordinates()[1]) : numericUtmY.Maximum) * transformToFeet;
+                    numericUtmY.Value = Math.Min((decimal)(boreholes.Average(x => x.Position.Y) + Main.getConfiguration().getInitialCoordinates()[1]) * transformToFeet, numericUtmY.Maximum);
 
 
                     // Stemming as a percentage of hole length, for example 3 m of 15 m gives 20. A
