@@ -643,7 +643,7 @@ namespace WinFormsGraphicsDevice.Controles
                     vdir *= -1;
                     float deslocation = (float)numericCrestBurden.Value / (float)meter2feet - BoreholeSelected.Burden;
 
-                    boreholeSelected.Position += vdir * deslocation / (float)meter2feet;
+                    boreholeSelected.Position += vdir * deslocation;
                 }
                 else
                 {
@@ -712,7 +712,7 @@ namespace WinFormsGraphicsDevice.Controles
                     {
                         position = x,
                         x = Mathes.getPointInNewBase(x, new List<Vector3>() { baseX, baseY, baseZ }),
-                    }).OrderBy(x => x.position.X).Select(x => x.x).ToList();
+                    }).OrderBy(x => x.x.X).Select(x => x.position).ToList();
 
                     for (int i = 0; i < points.Count; i++)
                     {
