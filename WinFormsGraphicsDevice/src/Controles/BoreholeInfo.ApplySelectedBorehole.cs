@@ -95,8 +95,8 @@ namespace WinFormsGraphicsDevice.Controles
                 }
                 if (boreholes.Count == 1)
                 {
-                    // Enum.Parse throws if the combo text is not a stemmingType name; the empty
-                    // catch below then ends the whole apply quietly.
+                    // Enum.Parse throws if the combo text is not a stemmingType name; the catch
+                    // below then ends the whole apply and shows the error.
                     boreholeSelected.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), comboBoxStemmingType.Text);
 
                     BoreholeSelected.ChargeRuleCode = rulerCode;
@@ -210,8 +210,9 @@ namespace WinFormsGraphicsDevice.Controles
                 Main.FindDetonatingTimes.TryFindTimes();
                 ToastNotification.Show(Main, "Hole charged...");
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
