@@ -136,6 +136,7 @@ namespace WinFormsGraphicsDevice.Controles
                     if (tempChargeRule[index].GalrevelAccessories != null)
                     {
                         System.Windows.Forms.MessageBox.Show(new System.Windows.Forms.Form() { TopMost = true }, "You can't fit by accessories.", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                        return;
                     }
 
                     bool isFit = tempChargeRule[index].IsFit;
@@ -201,6 +202,11 @@ namespace WinFormsGraphicsDevice.Controles
                         return;
 
                     int index = dataGridViewExplosives.SelectedCells[0].RowIndex;
+                    if (index >= 0 && tempChargeRule[index].GalrevelAccessories != null)
+                    {
+                        System.Windows.Forms.MessageBox.Show(new System.Windows.Forms.Form() { TopMost = true }, "You can't fit by accessories.", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                        return;
+                    }
 
                     //Apply to all boreholes
                     for (int i = 0; i < boreholes.Count; i++)
