@@ -57,6 +57,7 @@ namespace WinFormsGraphicsDevice.Controles
                     {
                         expl.Add(auxiliar[i].Explosive);
                         binfo.Main.AllExplosives.Add(auxiliar[i].Explosive);
+                        cbcell.Items.Add(auxiliar[i].Explosive.ExplosiveName);
                         for (int jj = 0; jj < expl.Count; jj++)
                         {
                             if (auxiliar[i].Explosive.ExplosiveName == expl[jj].ExplosiveName)
@@ -100,7 +101,7 @@ namespace WinFormsGraphicsDevice.Controles
                     if (exists == false)
                     {
                         enx.Add(auxiliar2[i].GalrevelAccessory);
-                        binfo.Main.AllGalrevelAccessories.Add(auxiliar2[i].GalrevelAccessory);
+                        cbcell.Items.Add(auxiliar2[i].GalrevelAccessory.Name);
 
                         for (int jj = 0; jj < enx.Count; jj++)
                         {
@@ -287,7 +288,7 @@ namespace WinFormsGraphicsDevice.Controles
                 binfo.InputedChargeList = new List<InputedChargeAuxiliar>();
                 for (int i = 0; i < dataGridView.Rows.Count; i++)
                 {
-                    Explosives explosive = expl.FirstOrDefault(x => x.ExplosiveName == dataGridView[0, i].Value.ToString());
+                    Explosives explosive = expl.FirstOrDefault(x => x.ExplosiveName == Convert.ToString(dataGridView[0, i].Value));
                     if (explosive != null)
                     {
                         binfo.InputedChargeList.Add(new InputedChargeAuxiliar()
