@@ -206,7 +206,7 @@ namespace WinFormsGraphicsDevice.Controles
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.CancelButton = this.buttonOk;
+            this.CancelButton = this.button1;
             this.Controls.Add(this.buttonX1);
             this.Controls.Add(this.buttonX2);
             this.Controls.Add(this.label1);
