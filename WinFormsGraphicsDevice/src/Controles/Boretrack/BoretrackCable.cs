@@ -60,12 +60,13 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
             try
             {
                 OpenFileDialog o = new OpenFileDialog();
-                // Both format flags are cleared before each load, so an RHD file, which sets
-                // neither, is not processed as a previous dm4 or QPH load.
-                isQPH = false;
-                isdm4 = false;
                 if (o.ShowDialog() == DialogResult.OK)
                 {
+                    // Both format flags are cleared before each load, so an RHD file, which sets
+                    // neither, is not processed as a previous dm4 or QPH load.
+                    isQPH = false;
+                    isdm4 = false;
+                    cableData = new List<boretrackCableData>();
                     try
                     {
                         switch (Path.GetExtension(o.FileName).ToLower())
