@@ -110,6 +110,7 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                     {
                         ToastNotification.Show(this.Main, Translation.getTranslation("Problems importing the file...", Main), null, 3000, eToastGlowColor.None);
                         label1.Text = "-";
+                        return;
                     }
                     if (boretrackProbeData.ProbeDataList.Count > 0)
                     {
@@ -145,6 +146,7 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                     {
                         ToastNotification.Show(this.Main, Translation.getTranslation("Problems importing the file...", Main), null, 3000, eToastGlowColor.None);
                         label2.Text = "-";
+                        return;
                     }
                     if (boretrackCDUData.CduDataListProfiles.Count > 0)
                     {
@@ -176,6 +178,18 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                     return;
                 }
 
+                // BoretrackSelectNumber fills vinculation while it is modal. Each entry is read
+                // below as [planned borehole number, measured hole number].
+                List<List<int>> vinculation = new List<List<int>>();
+                BoretrackSelectNumber selectWindow = new BoretrackSelectNumber(Main, boretrackCDUData.CduDataListProfiles.Select(x => (int)x.holeNumber).ToList(), vinculation);
+                selectWindow.ShowDialog(this);
+
+                if (vinculation.Count == 0)
+                {
+                    ToastNotification.Show(this.Main, Translation.getTranslation("You must associate boreholes to the data...", Main), null, 3000, eToastGlowColor.None);
+                    return;
+                }
+
                 // Azimuths are turned only when north is off and both arrow points are picked. Z
                 // is dropped so only the horizontal direction of the arrow counts. This changes
                 // the stored azimuths in place.
@@ -193,18 +207,6 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                         angle = 360 - angle;
                     for (int i = 0; i < boretrackCDUData.CduDataListProfiles.Count; i++)
                         boretrackCDUData.CduDataListProfiles[i].azimuth += angle;
-                }
-
-                // BoretrackSelectNumber fills vinculation while it is modal. Each entry is read
-                // below as [planned borehole number, measured hole number].
-                List<List<int>> vinculation = new List<List<int>>();
-                BoretrackSelectNumber selectWindow = new BoretrackSelectNumber(Main, boretrackCDUData.CduDataListProfiles.Select(x => (int)x.holeNumber).ToList(), vinculation);
-                selectWindow.ShowDialog(this);
-
-                if (vinculation.Count == 0)
-                {
-                    ToastNotification.Show(this.Main, Translation.getTranslation("You must associate boreholes to the data...", Main), null, 3000, eToastGlowColor.None);
-                    return;
                 }
 
 
