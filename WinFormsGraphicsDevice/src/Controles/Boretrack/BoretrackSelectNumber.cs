@@ -122,8 +122,9 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                     // until the Y span fits 90% of the panel height. Both axes use this one factor
                     // so the layout keeps its proportions. Example: a 1005x698 panel and spans of
                     // 200 by 300 give 502/200 = 2.51, and 2.51*300 = 753 exceeds 628.2, so it
-                    // shrinks to about 2.09 after 19 steps.
-                    double factorX = mediX / difX;
+                    // shrinks to about 2.09 after 19 steps. With no X span the Y span sets the
+                    // scale, and with neither (one hole) the scale is 1.
+                    double factorX = difX > 0 ? mediX / difX : difY > 0 ? difY2 / difY : 1;
 
                     while (factorX * difY > difY2) factorX *= 0.99;
                     for (int i = panel1.Controls.Count - 1 - 1; i >= 0; i--) panel1.Controls[i].Dispose();
@@ -217,12 +218,13 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                         holes.Min(x => x.Position.Y) / 2;
                     double mediX = panel1.Width / 2;
                     double mediY = panel1.Height / 2;
-                    double factorX = mediX / difX;
+                    double factorX = difX > 0 ? mediX / difX : difY > 0 ? difY2 / difY : 1;
                     while (factorX * difY > difY2)
                         factorX = factorX * 0.99;
                     // The wheel zoom is added after fitting, so each notch changes the scale by
                     // one pixel per position unit whatever the fitted scale is. The first build
                     // does not apply it.
+                    while (factorX + this.factorZoom <= 0) this.factorZoom++;
                     factorX = factorX + this.factorZoom;
                     for (int i = 0; i < holes.Count; i++)
                     {
