@@ -51,6 +51,9 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                     this.TypeMeasurement = typeMeasurement.mdlBar;
                     break;
             }
+            // However the form closes (Cancel, the title-bar X, or after a reading), the port and
+            // its handler are released.
+            FormClosed += (s, e) => { mySerialPort.DataReceived -= DataReceivedHandler; mySerialPort.Close(); };
         }
 
         /// <summary>
@@ -95,10 +98,15 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                 string port = comboBox1.Text;
                 // Each press builds a new port at 9600 baud, 8 data bits, no parity, one stop bit
                 // and no handshake. The designer label shows the same rate.
+                mySerialPort.DataReceived -= DataReceivedHandler;
+                mySerialPort.Close();
                 mySerialPort = new SerialPort(port);
                 // Clearing the cable buffer and isConnected makes timer1 wait for data from this
                 // connection.
                 myText = "";
+                myTextBarProbe = "";
+                myTextBarCDU = "";
+                probeReaded = false;
                 isConnected = false;
                 //SETTING 
                 mySerialPort.BaudRate = 9600;
@@ -287,7 +295,10 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                                 save.Filter = "cdp file|*.cdp";
                                 if (save.ShowDialog() == DialogResult.OK)
                                 {
-                                    System.IO.File.WriteAllText(save.FileName, myText);
+                                    // The probe block goes to the .cdp file and the CDU block to a
+                                    // .cdl file beside it, one block per file as the loaders read them.
+                                    System.IO.File.WriteAllText(save.FileName, myTextBarProbe);
+                                    System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(save.FileName, "cdl"), myTextBarCDU);
                                 }
                             }
                             catch (Exception ex)
