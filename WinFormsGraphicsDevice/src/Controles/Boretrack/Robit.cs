@@ -38,7 +38,7 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
         /// The first row is the header. Columns are matched by name, ignoring case, in any order. A
         /// row that fails any check is dropped without notice. If a required column is missing from
         /// the header (name, X, Y, Z, azimuth, inclination or position), its index stays -1 and the
-        /// first data row throws. A short row also throws. The catch then returns whatever was
+        /// first data row throws. A row too short for the matched columns is dropped. The catch then returns whatever was
         /// accepted before that point. An empty table throws on First() and yields an empty list.
         /// </summary>
         public static List<robit> getRobit(List<List<string>> data)
@@ -99,8 +99,13 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                             break;
                     }
                 }
+                int lastIndex = new[] { indexHoleName, indexHolePositionX, indexHolePositionY, indexHolePositionZ, indexMeasurementAzimuth, indexMeasurementInclination, indexMeasurementPosition, indexHoleUuid, indexHoleGPSNorthing, indexHoleGPSEasting, indexHoleGPSElevation }.Max();
                 for (int i = 1; i < data.Count; i++)
                 {
+                    if (data[i].Count <= lastIndex)
+                    {
+                        continue;
+                    }
                     bool allValidator = true;
                     robit tempRobit = new robit();
                     string ax = data[i][indexHoleName];
@@ -391,10 +396,15 @@ namespace WinFormsGraphicsDevice.Controles.Boretrack
                             break;
                     }
                 }
-                // The same failure rules apply here. A missing required column or a short row
-                // throws, and only the rows already accepted are returned.
+                // The same failure rules apply here. A missing required column throws, and only the
+                // rows already accepted are returned. A row too short for the matched columns is dropped.
+                int lastIndex = new[] { indexHoleName, indexHolePositionX, indexHolePositionY, indexHolePositionZ, indexMeasurementAzimuth, indexMeasurementInclination, indexMeasurementPosition, indexHoleUuid, indexHoleGPSNorthing, indexHoleGPSEasting, indexHoleGPSElevation }.Max();
                 for (int i = 1; i < data.Length; i++)
                 {
+                    if (data[i].Count <= lastIndex)
+                    {
+                        continue;
+                    }
                     bool allValidator = true;
                     robit tempRobit = new robit();
                     string ax = data[i][indexHoleName];
