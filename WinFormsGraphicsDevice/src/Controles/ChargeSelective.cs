@@ -44,13 +44,13 @@ namespace WinFormsGraphicsDevice.Controles
                 if (allJsons.Any(x => x.configName == "ChargeSelectiveByLength"))
                 {
                     // Each entry holds from, to and ruleName. from and to were saved as the grid's
-                    // text and are cast back to double here.
+                    // text and are read back as double here.
                     List<dynamic> variables = JsonConvert.DeserializeObject<List<dynamic>>(allJsons.First(x => x.configName == "ChargeSelectiveByLength").stringValue);
                     for (int i = 0; i < variables.Count; i++)
                     {
                         dataGridView1.Rows.Add();
-                        dataGridView1[0, i].Value = (double)variables[i].from;
-                        dataGridView1[1, i].Value = (double)variables[i].to;
+                        dataGridView1[0, i].Value = NumberComaDotChoose.DotComaSelection((string)variables[i].from);
+                        dataGridView1[1, i].Value = NumberComaDotChoose.DotComaSelection((string)variables[i].to);
                         DataGridViewComboBoxCell temp = new DataGridViewComboBoxCell();
                         int toSelect = 0;
                         for (int k = 0; k < chargeList.Count; k++)
