@@ -303,7 +303,7 @@ namespace WinFormsGraphicsDevice.Controles
                     }
 
                     // First() throws when a path hole is missing from BoreholesList; the catch
-                    // below then leaves the grid unbound.
+                    // below then reports it and the form is not shown.
                     Borehole hole = Main.getTerrain().BoreholesList.Where(x => x.Number == holeNumber[i]).First();
 
                     // Rows are built in the order the file lists its detonators: for each hole,
@@ -474,7 +474,8 @@ namespace WinFormsGraphicsDevice.Controles
 
             catch
             {
-
+                MessageBox.Show("Cannot open compare window.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                showDialog = false;
             }
         }
 
@@ -1313,7 +1314,7 @@ namespace WinFormsGraphicsDevice.Controles
             }
             catch
             {
-
+                toReturn = "The blast design could not be checked. You can not compare.";
             }
 
             return toReturn;
@@ -1472,7 +1473,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 sequence++;
 
                                 // Break out of loops if we've processed all available detonators
-                                if (sequence > this.compareDetonatorsAux.Count)
+                                if (sequence >= this.compareDetonatorsAux.Count)
                                 {
                                     break;
                                 }
@@ -1497,6 +1498,11 @@ namespace WinFormsGraphicsDevice.Controles
 
                     // Update the in-hole detonator
                    
+                        if (sequence >= this.compareDetonatorsAux.Count)
+                        {
+                            break;
+                        }
+
                         if (this.compareDetonatorsAux[sequence].DetID != "FFFFFF")
                         {
                             // The in-hole detonator's TimeInhole and the hole's DetonatingTime are
@@ -1514,7 +1520,7 @@ namespace WinFormsGraphicsDevice.Controles
                         sequence++;
 
                         // Exit if we've processed all detonators
-                        if (sequence > this.compareDetonatorsAux.Count)
+                        if (sequence >= this.compareDetonatorsAux.Count)
                         {
                             break;
                         }
@@ -1537,7 +1543,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 sequence++;
 
                                 // Exit if we've processed all detonators
-                                if (sequence > this.compareDetonatorsAux.Count)
+                                if (sequence >= this.compareDetonatorsAux.Count)
                                 {
                                     break;
                                 }
@@ -1922,7 +1928,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 sequence++;
 
                                 // Break out of loops if we've processed all available detonators
-                                if (sequence > this.compareDetonatorsAux.Count)
+                                if (sequence >= this.compareDetonatorsAux.Count)
                                 {
                                     break;
                                 }
@@ -1947,6 +1953,11 @@ namespace WinFormsGraphicsDevice.Controles
 
                     // Update the in-hole detonator
 
+                    if (sequence >= this.compareDetonatorsAux.Count)
+                    {
+                        break;
+                    }
+
                     if (this.compareDetonatorsAux[sequence].DetID != "FFFFFF")
                     {
                         holes[i].InholeDetonator.TimeInhole = this.compareDetonatorsAux[sequence].PU;
@@ -1962,7 +1973,7 @@ namespace WinFormsGraphicsDevice.Controles
                     sequence++;
 
                     // Exit if we've processed all detonators
-                    if (sequence > this.compareDetonatorsAux.Count)
+                    if (sequence >= this.compareDetonatorsAux.Count)
                     {
                         break;
                     }
@@ -1985,7 +1996,7 @@ namespace WinFormsGraphicsDevice.Controles
                             sequence++;
 
                             // Exit if we've processed all detonators
-                            if (sequence > this.compareDetonatorsAux.Count)
+                            if (sequence >= this.compareDetonatorsAux.Count)
                             {
                                 break;
                             }
@@ -2337,7 +2348,7 @@ namespace WinFormsGraphicsDevice.Controles
                 #endregion
 
                 // Validate number of detonators hasn't changed
-                if (originalNumberDets != (rfid.getPath() == "\0" ? rfid.GetProgDetonators().Count() : rfid.getAutoDets() + rfid.getAddedDets()))
+                if (originalNumberDets != (rfid.getPath() == "\0" ? rfid.GetProgDetonators().Count() : rfid.getAutoDets()) + rfid.getAddedDets())
                 {
                     MessageBox.Show("The number of detonators is different.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -2488,8 +2499,10 @@ namespace WinFormsGraphicsDevice.Controles
             {
                 // Handle any unexpected errors
             }
-
-            timer1.Enabled = true;
+            finally
+            {
+                timer1.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -2583,7 +2596,7 @@ namespace WinFormsGraphicsDevice.Controles
 
             if (lat >= 0)
             {
-                int resto = (int)Math.Floor(lat % 8);
+                int resto = (int)Math.Floor(lat / 8);
 
                 switch (resto)
                 {
@@ -2601,7 +2614,7 @@ namespace WinFormsGraphicsDevice.Controles
             }
             else
             {
-                int resto = (int)Math.Floor(-lat % 8);
+                int resto = (int)Math.Floor(-lat / 8);
                 switch (resto)
                 {
                     case 0: return "M";
