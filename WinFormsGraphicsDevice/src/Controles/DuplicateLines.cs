@@ -154,6 +154,7 @@ namespace WinFormsGraphicsDevice.Controles
                                         }
                                     }
                                 }
+                                break;
                             }
                         }
                     }
@@ -609,8 +610,8 @@ namespace WinFormsGraphicsDevice.Controles
                         }
                     }
 
-                    // On the inner side of a bend, offset segments can cross each other. When the
-                    // line through segment l cuts segment k strictly between its ends, the point
+                    // On the inner side of a bend, offset segments can cross each other. When
+                    // segment l cuts segment k strictly between k's ends, the point
                     // after k moves to the crossing and points k+2..l are removed, cutting out the
                     // loop. The scan restarts after every cut and ends after a full pass with no
                     // cut.
@@ -638,7 +639,10 @@ namespace WinFormsGraphicsDevice.Controles
                                                  Vector3.Distance(new Vector3(B.X, B.Y, 0), lines.intersection) - 
                                                  Vector3.Distance(new Vector3(A.X, A.Y, 0), new Vector3(B.X, B.Y, 0))) < 0.01 && 
                                                  Vector3.Distance(new Vector3(A.X, A.Y, 0), lines.intersection) > 0.01 &&
-                                                 Vector3.Distance(new Vector3(B.X, B.Y, 0), lines.intersection) > 0.01)
+                                                 Vector3.Distance(new Vector3(B.X, B.Y, 0), lines.intersection) > 0.01 &&
+                                                 Math.Abs(Vector3.Distance(new Vector3(C.X, C.Y, 0), lines.intersection) +
+                                                 Vector3.Distance(new Vector3(D.X, D.Y, 0), lines.intersection) -
+                                                 Vector3.Distance(new Vector3(C.X, C.Y, 0), new Vector3(D.X, D.Y, 0))) < 0.01)
                                     {
                                         removed = true;
                                         Points[k + 1] = lines.intersection;
