@@ -256,6 +256,10 @@ namespace WinFormsGraphicsDevice.Controles {
                     newDraws.Add(d);
                 }
 
+                if (newpoints.Count == 0) {
+                    return;
+                }
+
                 // This local shadows the field, so the selected zone stays selected after Apply.
                 GeometricalZone Zone = new GeometricalZone(newpoints, Main, newDraws);
                 Main.getTerrain().GeometricalZone.Add(Zone);
