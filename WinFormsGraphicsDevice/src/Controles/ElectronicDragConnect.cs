@@ -319,6 +319,10 @@ namespace WinFormsGraphicsDevice.Controles
 
                 for (int i = 0; i < roots.Count; i++)
                 {
+                    if (!bhs.Contains(roots[i]))
+                    {
+                        continue;
+                    }
                     if (flag)
                     {
                         // In automatic mode a root's existing firing time becomes the weight of
