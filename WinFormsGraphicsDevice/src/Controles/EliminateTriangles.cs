@@ -227,7 +227,7 @@ namespace WinFormsGraphicsDevice.Controles
                     this.Close();
                 }
             }
-            catch (Exception er) { }
+            catch (Exception er) { MessageBox.Show(er.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
             this.Main.setEnableRibbonControl(true);
         }
     }
