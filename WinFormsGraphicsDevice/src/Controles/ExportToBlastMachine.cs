@@ -452,6 +452,7 @@ namespace WinFormsGraphicsDevice.Controles
             }
             catch (Exception ex)
             {
+                MessageBox.Show("The PATH was NOT transfered to the PU!\n" + ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
