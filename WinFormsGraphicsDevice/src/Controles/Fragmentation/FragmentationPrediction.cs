@@ -131,10 +131,10 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                     fragmentation = new Fragmentation
                     {
                         burden = 3,
-                        diameter = isMetric ? 140 : 4,
+                        diameter = 140,
                         holeDesviation = 0,
                         kgPerHole = 90,
-                        powderFactor = isMetric ? 0.8 : 1600,
+                        powderFactor = 0.8,
                         rockFactor = 10,
                         rWS = 100,
                         spacing = 3,
@@ -159,7 +159,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 spacing.Value = (fragmentation.spacing * m_2_ft);
                 // Values below 1 are taken as metres and scaled to millimetres. For example, 0.14
                 // becomes 140.
-                diameter.Value = (fragmentation.diameter < 1 ? fragmentation.diameter * 1000 : fragmentation.diameter);
+                diameter.Value = (fragmentation.diameter < 1 ? fragmentation.diameter * 1000 : fragmentation.diameter) * mm_2_in;
                 holedesviation.Value = (fragmentation.holeDesviation * m_2_ft);
                 stemming.Value = (fragmentation.stemming * m_2_ft);
                 subdrilling.Value = (fragmentation.subdrilling * m_2_ft);
@@ -283,10 +283,10 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                     // The export row is replaced on every recalculation and always describes the
                     // on-screen values.
                     this.exporter = new CsvExporter(n, b, Xmax, xm, fragmentation.length, fragmentation.burden, fragmentation.spacing, fragmentation.diameter, fragmentation.rockFactor, 0, fragmentation.rWS,this.density.Value, "Fragmentation Prediction KCO", ModelType.KCO, "Actual");
-                    x20.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 20));
-                    x50.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 50));
-                    x80.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 80));
-                    x90.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 90));
+                    x20.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 20) * this.mm_2_in);
+                    x50.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 50) * this.mm_2_in);
+                    x80.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 80) * this.mm_2_in);
+                    x90.Text = string.Format("{0:0}", KCOUtils.CalculateFragmentSizeByPercent(Xmax, n, xm, 90) * this.mm_2_in);
 
                     this.label24.Text = String.Format("{0:0.000}", b);
                     uniformityIndex.Text = string.Format("{0:0.00}", n);
@@ -377,7 +377,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 {
                     for (int i = 1; i <= 99; i++)
                     {
-                        double x = KCOUtils.rramler((double)i / 100.0, fragmentation.x50, fragmentation.uniformityIndex);
+                        double x = KCOUtils.rramler((double)i / 100.0, fragmentation.x50 / mm_2_in, fragmentation.uniformityIndex);
                         x *= mm_2_in;
                         // Sizes outside (0, 10000) are dropped. The logarithmic X axis cannot plot
                         // values at or below zero, and its maximum is fixed at 10000.
@@ -406,7 +406,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                     }
                     listY.Add(1);
                     // KCO curves end at Xmax instead of the axis maximum.
-                    listX.Add(fragmentation.Xmax);
+                    listX.Add(fragmentation.Xmax * mm_2_in);
                 }
                 if (chart1.Series.Count == 0)
                     chart1.Series.Add("Actual");
@@ -457,7 +457,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                     {
                         for (int j = 1; j <= 99; j++)
                         {
-                            double x = KCOUtils.rramler((double)j / 100.0, listFragmentation[i].x50, listFragmentation[i].uniformityIndex);
+                            double x = KCOUtils.rramler((double)j / 100.0, listFragmentation[i].x50 / mm_2_in, listFragmentation[i].uniformityIndex);
                             if (x > 0 && x < 10000)
                             {
                                 x *= mm_2_in;
@@ -484,7 +484,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                             System.Console.WriteLine("calculateAllGraphs: cumulative:" + j.ToString() + " result: " + x.ToString());
                         }
                         listY.Add(1);
-                        listX.Add(listFragmentation[i].Xmax);
+                        listX.Add(listFragmentation[i].Xmax * mm_2_in);
                     }
                     this.chart1.Series.Add(listFragmentation[i].name);
                     this.chart1.Series[this.chart1.Series.Count - 1].Points.DataBindXY(listX, listY);
@@ -585,7 +585,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 // Cartridge charge is column length / cartridge length × cartridge weight. The
                 // inputed charge is added in both cases. For example, d = 140 mm, length 10 m,
                 // stemming 2 m and density 1.15 give 0.01539 m² × 8 m × 1150 ≈ 141.6 kg.
-                kgperhole.Value = (selectedExplosive.TypeExplosive == Explosives.typeOfExplosive.bulk ? Math.PI * diameter.Value / mm_2_in / 1000 * diameter.Value / mm_2_in / 1000 / 4 * ((length.Value / m_2_ft) - (stemming.Value / m_2_ft)) * selectedExplosive.Density * 1000 : ((length.Value / m_2_ft) - (stemming.Value / m_2_ft)) / selectedExplosive.Length * selectedExplosive.Weight) + (inputedCharge.Value);
+                kgperhole.Value = (selectedExplosive.TypeExplosive == Explosives.typeOfExplosive.bulk ? Math.PI * diameter.Value / mm_2_in / 1000 * diameter.Value / mm_2_in / 1000 / 4 * ((length.Value / m_2_ft) - (stemming.Value / m_2_ft)) * selectedExplosive.Density * 1000 : ((length.Value / m_2_ft) - (stemming.Value / m_2_ft)) / selectedExplosive.Length * selectedExplosive.Weight) + (inputedCharge.Value / kg_2_lb);
                 // Powder factor is charge over the rock volume B × S × (length − subdrilling). For
                 // example, 141.6 kg / (3 × 3 × 9 m³) ≈ 1.75 kg/m³.
                 powderfactor = kgperhole.Value / (((burden.Value / m_2_ft) * (spacing.Value / m_2_ft) * ((length.Value / m_2_ft) - (subdrilling.Value / m_2_ft))));
