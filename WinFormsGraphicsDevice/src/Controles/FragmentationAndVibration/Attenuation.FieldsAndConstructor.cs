@@ -148,13 +148,13 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                 // skips this when the value is unchanged or no terrain is loaded.
                 if (zone != value && Main.getTerrain() != null)
                 {
+                    zone = value;
                     Main.getTerrain().CenterOfBlast = new List<double>();
                     calculateCenter = true;
                     Map.UpdateData(true, true);
                 }
-                // Set after the reload, so Map.UpdateData still sees the previous zone through
-                // this property. Code that needs the new zone during the refresh must set the
-                // field first.
+                // Set before the reload as well, so Map.UpdateData sees the new zone through
+                // this property.
                 zone = value;
             }
         }
