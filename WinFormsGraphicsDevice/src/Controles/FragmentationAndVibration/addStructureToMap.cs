@@ -620,6 +620,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
         private void buttonOk_Click(object sender, EventArgs e)
         {
             this.needUpdate = true;
+            bool restoreOriginal = false;
 
             try
             {
@@ -635,6 +636,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                 if (structureToEdit != null)
                 {
                     DatabaseUpdate.tryDeleteStructure(structureToEdit);
+                    restoreOriginal = true;
                 }
 
                 ConvertBetweenUTMandLatLong convertCoordenadasAdicionais = new ConvertBetweenUTMandLatLong();
@@ -685,6 +687,9 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                 // A false result is reported to the user as another structure already at this
                 // place.
                 bool canINsert = DatabaseInserction.addNewStructure(myStructure, this.Main);
+                if (!canINsert && restoreOriginal)
+                    DatabaseInserction.addNewStructure(structureToEdit, this.Main);
+                restoreOriginal = false;
 
                 if (structureToEdit != null)
                 {
@@ -713,9 +718,18 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
             }
             catch
             {
+                if (restoreOriginal)
+                {
+                    try
+                    {
+                        DatabaseInserction.addNewStructure(structureToEdit, this.Main);
+                    }
+                    catch { }
+                }
+                MessageBox.Show(this, "The structure could not be saved.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // Reached after every save attempt that passes the name check, including a failed
-            // insert or a swallowed exception.
+            // insert or an exception.
             Close();
         }
 
