@@ -91,7 +91,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                         }
                     }
 
-                    if (checkBoxBlastName.Checked == true)
+                    if (checkBoxBlastName.Checked == true && visible)
                     {
                         if (textBoxBlastName.Text == "")
                         {
