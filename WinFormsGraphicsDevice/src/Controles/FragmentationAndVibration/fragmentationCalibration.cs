@@ -176,12 +176,18 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 		}
 
 		/// <summary>
-		/// If the solve failed, resultError and resultRockFactor still hold the constructor's
-		/// inputs, and those are passed back unchanged.
+		/// If the solve failed, the error is shown and nothing is passed back.
 		/// </summary>
 		private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			FragmentationPrediction.setCalibration(resultError, resultRockFactor);
+			if (e.Error != null)
+			{
+				MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			else
+			{
+				FragmentationPrediction.setCalibration(resultError, resultRockFactor);
+			}
 			circularProgress1.Visible = false;
 			circularProgress1.IsRunning = false;
 			Close();
@@ -325,10 +331,12 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 							}
 						}
 					}
+					throw;
 				}
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
