@@ -98,7 +98,8 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                     Distance = x.distance,
                     color = Color.Pink,
                     CreatedBy = x.createdBy,
-                    useValuBasedG = x.useValuBasedG
+                    useValuBasedG = x.useValuBasedG,
+                    BlastName = x.blastName
                 }).ToList();
             }
             catch { }
@@ -403,8 +404,15 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                 }
                 else
                 {
-                    // With nothing checked and nothing kept back, an empty JSON array is sent. No
-                    // prompt is shown and the progress ring is not started.
+                    // With nothing checked and nothing kept back, an empty JSON array is sent
+                    // after confirmation. The progress ring is not started.
+                    if (dataGridView.Rows.Count > 0)
+                    {
+                        if (MessageBox.Show(dataGridView.Rows.Count.ToString() + " rows of lines will be deleted.\nConfirm?", "Confirm", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+                        {
+                            return;
+                        }
+                    }
                     Main.WebServices.setSeismographData(WebProject, "[]", this);
                 }
             }
