@@ -93,10 +93,10 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             }
 
             // Define the desired range for the y-axis, based on the minimum and maximum values of qualityLevels
-            minLevel = qualityLevels.Min() - 1;
+            minLevel = qualityLevels.DefaultIfEmpty(plannedLevelValue).Min() - 1;
             // One metre of padding each side: end levels 98.2 to 101.7 give an axis of 97.2 to
             // 102.7.
-            maxLevel = qualityLevels.Max() + 1;
+            maxLevel = qualityLevels.DefaultIfEmpty(plannedLevelValue).Max() + 1;
 
             // Step 3: Create the chart and set properties
             Chart chart = Controls.Find("DepthQualityChart", true).FirstOrDefault() as Chart;
@@ -146,13 +146,13 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 if (double.TryParse(curelevation, out currentLevel))
                 {
                     // Find the holes with the current elevation
-                    var elevationHoles = plan.Where(p => p.EndPoint.IRPointZ == curelevation)
+                    var elevationHoles = plan.Where(p => p.EndPoint?.IRPointZ == curelevation)
                                              .Select(p => p.HoleId).ToArray();
 
                     // Add a new series for the planned elevation
                     Series plannedLevelSeries = new Series
                     {
-                        Name = "Planned Elevation",
+                        Name = "Planned Elevation " + curelevation,
                         ChartType = SeriesChartType.Line,
                         BorderWidth = 2
                     };
@@ -233,9 +233,9 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
             // Add a vertical line to distinguish first series from the second series
             StripLine verticalLine = new StripLine();
-            // Placed at the highest plotted hole id; a width of 0 leaves only the border line
-            // visible.
-            verticalLine.IntervalOffset = seriesHigherElevation.Points.Max(p => p.XValue);
+            // Placed at the highest plotted hole id, or 0 when none is plotted; a width of 0
+            // leaves only the border line visible.
+            verticalLine.IntervalOffset = seriesHigherElevation.Points.Select(p => p.XValue).DefaultIfEmpty().Max();
             verticalLine.StripWidth = 0;
             verticalLine.BorderColor = Color.Black;
             verticalLine.BorderWidth = 1;
@@ -353,7 +353,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 {
                     var matchingHole = quality.FirstOrDefault(q => q.HoleId == p.HoleId);
                     double planDepth, qualityDepth;
-                    if (matchingHole != null && double.TryParse(p.EndPoint.IRPointZ, out planDepth) && double.TryParse(matchingHole.EndPoint.IRPointZ, out qualityDepth))
+                    if (matchingHole != null && double.TryParse(p.EndPoint.IRPointZ, out planDepth) && double.TryParse(matchingHole.EndPoint?.IRPointZ, out qualityDepth))
                     {
                         return Math.Abs(planDepth - qualityDepth);
                     }
@@ -379,7 +379,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
                 double planDepth, qualityDepth;
 
-                if (matchingHole != null && double.TryParse(hole.EndPoint.IRPointZ, out planDepth) && double.TryParse(matchingHole.EndPoint.IRPointZ, out qualityDepth))
+                if (matchingHole != null && double.TryParse(hole.EndPoint.IRPointZ, out planDepth) && double.TryParse(matchingHole.EndPoint?.IRPointZ, out qualityDepth))
                 {
                     totalDifference += Math.Abs(planDepth - qualityDepth);
                     count++;
