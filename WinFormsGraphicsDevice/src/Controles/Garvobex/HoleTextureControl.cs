@@ -37,6 +37,12 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
         static List<string> allParameters = new();
         static Action<string> getColorsForHoles = null;
 
+        // bgw2 and bgw4 share the colour scale and the texture dictionaries, so they draw one at a time.
+        private static readonly object drawLock = new();
+        // The worker drawing on the current thread; PrepareTexture checks only its cancellation.
+        [ThreadStatic]
+        private static BackgroundWorker runningWorker;
+
         public static void UpdateColor(List<ValueAndColor> list)
         {
             ListValueAndColor = new List<ValueAndColor>(list);
@@ -101,27 +107,31 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
         /// </summary>
         private static void Bgw4_DoWork(object sender, DoWorkEventArgs e)
         {
-            for (int i = 0; i < parametersSelected.Count; i++)
+            lock (drawLock)
             {
-                string p = parametersSelected[i];
-                // getColorsForHoles is set only by UpdateAll, so UpdateSelected must not run
-                // before UpdateAll has been called at least once.
-                getColorsForHoles.Invoke(p);
-                foreach (var hole in selectedHoles)
+                runningWorker = bgw4;
+                for (int i = 0; i < parametersSelected.Count; i++)
                 {
-                    if (hole.HoleTextureControl == null)
+                    string p = parametersSelected[i];
+                    // getColorsForHoles is set only by UpdateAll, so UpdateSelected must not run
+                    // before UpdateAll has been called at least once.
+                    getColorsForHoles.Invoke(p);
+                    foreach (var hole in selectedHoles)
                     {
-                        hole.HoleTextureControl = new HoleTextureControl();
+                        if (hole.HoleTextureControl == null)
+                        {
+                            hole.HoleTextureControl = new HoleTextureControl();
+                        }
+                        if (hole.HoleTextureControl.texture.ContainsKey(p))
+                        {
+                            hole.HoleTextureControl.texture.Remove(p);
+                        }
+                        // Checked after the old key is removed, so a cancelled run can leave a hole
+                        // with no texture for p until the next rebuild.
+                        if (bgw4.CancellationPending)
+                            return;
+                        hole.HoleTextureControl.MountTexture(hole, p);
                     }
-                    if (hole.HoleTextureControl.texture.ContainsKey(p))
-                    {
-                        hole.HoleTextureControl.texture.Remove(p);
-                    }
-                    // Checked after the old key is removed, so a cancelled run can leave a hole
-                    // with no texture for p until the next rebuild.
-                    if (bgw4.CancellationPending)
-                        return;
-                    hole.HoleTextureControl.MountTexture(hole, p);
                 }
             }
 
@@ -195,20 +205,25 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
         /// </summary>
         private static void Bgw2_DoWork(object sender, DoWorkEventArgs e)
         {
-            getColorsForHoles.Invoke(parameterSelected);
-            foreach (var hole in Main.GetInstance().getTerrain().BoreholesList)
+            lock (drawLock)
             {
-                if (bgw2.CancellationPending)
-                    return;
-                if (hole.HoleTextureControl == null)
+                runningWorker = bgw2;
+                string p = parameterSelected;
+                getColorsForHoles.Invoke(p);
+                foreach (var hole in Main.GetInstance().getTerrain().BoreholesList)
                 {
-                    hole.HoleTextureControl = new HoleTextureControl();
+                    if (bgw2.CancellationPending)
+                        return;
+                    if (hole.HoleTextureControl == null)
+                    {
+                        hole.HoleTextureControl = new HoleTextureControl();
+                    }
+                    if (hole.HoleTextureControl.texture.ContainsKey(p))
+                    {
+                        continue;
+                    }
+                    hole.HoleTextureControl.MountTexture(hole, p);
                 }
-                if (hole.HoleTextureControl.texture.ContainsKey(parameterSelected))
-                {
-                    continue;
-                }
-                hole.HoleTextureControl.MountTexture(hole, parameterSelected);
             }
         }
         private static void Bgw2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -282,7 +297,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 // Checked per band so a restarted worker chain can stop a long draw; returning
                 // here leaves this property out of both dictionaries, and MountTexture then builds
                 // no buffers.
-                if ((bgw4?.CancellationPending ?? false) || (bgw2?.CancellationPending ?? false))
+                if (runningWorker?.CancellationPending ?? false)
                     return;
                 // Band height is rounded per segment, so the bands can add up to a few pixels more
                 // or less than TEXTURE_HEIGHT; the last rows may stay transparent or be clipped.
