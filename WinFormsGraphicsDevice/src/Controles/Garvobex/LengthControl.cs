@@ -89,8 +89,8 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             Color c2 = Color.Blue;
 
             var vdif = dataHoles.Select(x => Math.Abs(x.Item1.GetLength() - x.Item2.GetLength())).ToList();
-            var maxDif = vdif.Max();
-            var minDif = vdif.Min();
+            var maxDif = vdif.DefaultIfEmpty(0).Max();
+            var minDif = vdif.DefaultIfEmpty(0).Min();
             // Tolerance in the same units as the differences, which the chart labels as metres.
             var target = BullEyeMWD.GetTarget();
             averageError = 0;
@@ -105,7 +105,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 // Linear blend from blue at the smallest difference to red at the largest. With
                 // min 0.1, max 0.5 and a difference of 0.3, percent is 0.5 and the colour is
                 // (127.5, 0, 127.5), truncated to (127, 0, 127) when the Color is built.
-                var percent = (difValue - minDif) / (maxDif - minDif);
+                var percent = maxDif > minDif ? (difValue - minDif) / (maxDif - minDif) : 0;
                 var dif = cc1 - cc2;
                 var cbb = cc2 + percent * dif;
                 // The test is inclusive, so a difference equal to the target counts as inside.
@@ -124,10 +124,10 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 averageError += Math.Abs(x.Item2.GetLength() - x.Item1.GetLength());
             });
             // Mean of absolute errors: errors of -0.2 and 0.4 give 0.3.
-            averageError = averageError / dataHoles.Count;
+            averageError = dataHoles.Count > 0 ? averageError / dataHoles.Count : 0;
             // Share of points within target as a fraction from 0 to 1: 3 inside out of 4 gives
             // 0.75.
-            inside = totalIn / ((double)totalIn + (double)totalOut);
+            inside = dataHoles.Count > 0 ? totalIn / ((double)totalIn + (double)totalOut) : 0;
             dataHoles = temp;
             panel1.Refresh();
             if (this.BullEyeMWD.GetSelectedTab() == 1)
@@ -183,7 +183,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 try
                 {
                     vdif = dataHoles
-                        .Select(x => double.Parse(x.Item2.EndPoint.IRPointZ) - elevation)
+                        .Select(x => Math.Abs(double.Parse(x.Item2.EndPoint.IRPointZ) - elevation))
                         .ToList();
                 }
                 catch
@@ -195,8 +195,8 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                     return;
                 }
 
-                var maxDif = vdif.Max();
-                var minDif = vdif.Min();
+                var maxDif = vdif.DefaultIfEmpty(0).Max();
+                var minDif = vdif.DefaultIfEmpty(0).Min();
                 var target = BullEyeMWD.GetTarget();
                 averageError = 0;
                 inside = 0;
@@ -209,7 +209,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                         var difValue = Math.Abs(double.Parse(x.Item2.EndPoint.IRPointZ) - elevation);
                         myVector3D cc1 = new myVector3D(c1.R, c1.G, c1.B);
                         myVector3D cc2 = new myVector3D(c2.R, c2.G, c2.B);
-                        var percent = (difValue - minDif) / (maxDif - minDif);
+                        var percent = maxDif > minDif ? (difValue - minDif) / (maxDif - minDif) : 0;
                         var dif = cc1 - cc2;
                         var cbb = cc2 + percent * dif;
                         if (difValue <= target)
@@ -229,8 +229,8 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
                     }
                 });
-                averageError = averageError / dataHoles.Count;
-                inside = totalIn / ((double)totalIn + (double)totalOut);
+                averageError = temp.Count > 0 ? averageError / temp.Count : 0;
+                inside = temp.Count > 0 ? totalIn / ((double)totalIn + (double)totalOut) : 0;
                 dataHoles = temp;
                 panel1.Refresh();
                 if (this.BullEyeMWD.GetSelectedTab() == 1)
@@ -298,8 +298,8 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                     return;
                 }
 
-                var maxDif = vdif.Max();
-                var minDif = vdif.Min();
+                var maxDif = vdif.DefaultIfEmpty(0).Max();
+                var minDif = vdif.DefaultIfEmpty(0).Min();
                 var target = BullEyeMWD.GetTarget();
                 averageError = 0;
                 inside = 0;
@@ -312,7 +312,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                         var difValue = Math.Abs(elevation - double.Parse(x.Item2.EndPoint.IRPointZ));
                         myVector3D cc1 = new myVector3D(c1.R, c1.G, c1.B);
                         myVector3D cc2 = new myVector3D(c2.R, c2.G, c2.B);
-                        var percent = (difValue - minDif) / (maxDif - minDif);
+                        var percent = maxDif > minDif ? (difValue - minDif) / (maxDif - minDif) : 0;
                         var dif = cc1 - cc2;
                         var cbb = cc2 + percent * dif;
                         if (difValue <= target)
@@ -331,8 +331,8 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
                     }
                 });
-                averageError = averageError / dataHoles.Count;
-                inside = totalIn / ((double)totalIn + (double)totalOut);
+                averageError = temp.Count > 0 ? averageError / temp.Count : 0;
+                inside = temp.Count > 0 ? totalIn / ((double)totalIn + (double)totalOut) : 0;
                 dataHoles = temp;
                 panel1.Refresh();
                 // Unlike ReceiveData and ReceiveData3, this also updates the label when tab 2 is
