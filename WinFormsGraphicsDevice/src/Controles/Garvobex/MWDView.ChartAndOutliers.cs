@@ -420,7 +420,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                             // The search has reached both ends of the list without finding an
                             // unflagged neighbour, so the loop stops and this reading stays
                             // flagged with its value unchanged.
-                            if (leftIndex == 0 && rightIndex == DetailedValuesGeral.Count - 1)
+                            if (leftIndex == 0 && rightIndex == DetailedValuesGeral.Count - 1 && DetailedValuesGeral[leftIndex].IsOutlier && DetailedValuesGeral[rightIndex].IsOutlier)
                             {
                                 ok = false;
                             }
