@@ -219,9 +219,9 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 			colorPickerButton4.SelectedColor = list[3].Color;
 			colorPickerButton5.SelectedColor = list[4].Color;
 			
-			// First throws when no parameter group is loaded, so this needs at least one group for
-			// the selected quantity.
-			string text = this.ParameterAndValuesGeral.First<ParameterAndValues>().Unit;
+			// With no parameter group loaded for the selected quantity the unit labels are left
+			// empty.
+			string text = this.ParameterAndValuesGeral.FirstOrDefault<ParameterAndValues>()?.Unit;
 			unit1.Text = text;
 			unit2.Text = text;
 			unit3.Text = text;
@@ -436,6 +436,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
             CircularProgress(true);
 
+            List<Borehole> invalidHoles = new List<Borehole>();
             List<DetailedParameterAndValues> DetailedValues = new List<DetailedParameterAndValues>();
             for (int i = 0; i < this.comboBoxParameters.Items.Count; i++)
             {
@@ -460,6 +461,11 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 							// Each reading takes its parent's HoleGlobalId so it can be matched
 							// back to its hole later.
 							item.HoleGlobalId = par.HoleGlobalId;
+							if (Math.Abs(item.Length - item.OriginalLength) > 0.00001 ||
+								Math.Abs(item.Value - item.OriginalValue) > 0.00001)
+							{
+								invalidHoles.Add(holes.FirstOrDefault(x => x.GlobalId == item.HoleGlobalId));
+							}
 							// Length and value go back to their recorded originals, which undoes
 							// earlier edits for every quantity, not only the selected one.
 							item.Length = item.OriginalLength;
@@ -475,9 +481,9 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             HoleTextureControl.ClearAll((List<string>)comboBoxParameters.DataSource);
             button4_Click(null, null);
 
-			List<Borehole> invalidHoles = new List<Borehole>();
 			// This loop works on DetailedValuesGeral, the readings of the quantity in
-			// comboBoxParameters2, after the loop above has reset the readings of every quantity.
+			// comboBoxParameters2. The loop above has already reset the readings of every quantity
+			// and queued the holes whose readings it changed.
 			foreach (DetailedParameterAndValues ra in DetailedValuesGeral)
 			{
 				DetailedParameterAndValues ra2 = ra;
