@@ -411,6 +411,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             // therefore leaves an empty grid rather than the previous import.
             openFileDialog1.Filter = "MWD Files (*.xml)|*.xml";
             openFileDialog1.Multiselect = true;
+            if (backgroundReadFiles.IsBusy) return;
             dataGridViewData.Rows.Clear();
             allFiles = new List<string>();
             resultImport = new List<Tuple<bool, string, object>>();
