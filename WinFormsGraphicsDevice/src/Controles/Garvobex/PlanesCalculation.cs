@@ -511,6 +511,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 // cell. For example, with 76 per row, cell (row 1, column 0) uses vertices 76,
                 // 152, 77 and 77, 152, 153.
                 columns += 1;
+                rows = positions.Count / columns;
                 for (int i = 0; i < rows - 1; i++)
                 {
                     for (int i2 = 0; i2 < columns - 1; i2++)
@@ -1017,7 +1018,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                                 {
                                     if (newLength > sortedInfo.Last().Length)
                                     {
-                                        newPositions.Add(hole.Position);
+                                        newPositions.Add(newPos);
                                         properties.Add(sortedInfo.Last().Value);
 
                                     }
