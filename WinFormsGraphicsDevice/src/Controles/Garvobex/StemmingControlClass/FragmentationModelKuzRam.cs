@@ -168,7 +168,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex.StemmingControlClass
             else
                 volume = ((BenchHeight + Subdrilling - Stemming) / e.Length) * e.Weight;
 
-            double area = Burden * Spacing * (BenchHeight - Subdrilling);
+            double area = Burden * Spacing * BenchHeight;
 
             double powderFactor = volume / area;
 
