@@ -104,7 +104,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                 // its triangles.
                 int i = (int)Math.Floor((x - this.minX) / this.stepX);
                 int j = (int)Math.Floor((y - this.minY) / this.stepY);
-                if (i < this.n && j < this.n)
+                if (i >= 0 && j >= 0 && i < this.n && j < this.n)
                 {
                     return new Tuple<bool, string, int, int>(true, "", i, j);
                 }
