@@ -263,7 +263,7 @@ namespace WinFormsGraphicsDevice.Controles
                         while (minTime <= maxTime)
                         {
                             var ans = allHoles.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).Count();
-                            var ansKg = Main.getTerrain().BoreholesList.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).Select(x => x.getChargeConsideringDeck).Sum();
+                            var ansKg = allHoles.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).Select(x => x.getChargeConsideringDeck).Sum();
 
                             if (ans > 0 || !checkBoxHideNull.Checked)
                             {
@@ -830,11 +830,11 @@ namespace WinFormsGraphicsDevice.Controles
                         while (minTime <= maxTime)
                         {
                             var intervalo = allHoles.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).Count();
-                            var ansKg = Main.getTerrain().BoreholesList.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).Select(x => x.getChargeConsideringDeck).Sum();
+                            var ansKg = allHoles.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).Select(x => x.getChargeConsideringDeck).Sum();
 
                             if (intervalo > 0)
                             {
-                                boreholesByHole.Add(Main.getTerrain().BoreholesList.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).ToList());
+                                boreholesByHole.Add(allHoles.Where(x => x.DetonatingTime >= minTime && x.DetonatingTime < minTime + timeWindow).ToList());
                                 ansList.Add(ansKg);
                                 boreholesMicByHole.Add(new List<double>() { minTime, minTime + timeWindow, intervalo });
                                 boreholesMicByHoleKg.Add(new List<double>() { minTime, minTime + timeWindow, ansKg });
