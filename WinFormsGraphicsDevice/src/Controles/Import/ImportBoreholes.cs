@@ -429,7 +429,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     messageOverlappingBorehole = true;
                     // Indices are sorted and deleted from the highest down, so removing one hole
                     // does not shift the indices still to be processed.
-                    deleteOverlapping = deleteOverlapping.OrderBy(x => x).ToList();
+                    deleteOverlapping = deleteOverlapping.Distinct().OrderBy(x => x).ToList();
                     for (int i = deleteOverlapping.Count - 1; i >= 0; i--)
                     {
                         Main.getTerrain().BoreholesList[deleteOverlapping[i]].deleteBorehole(true);
@@ -771,7 +771,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     var terrainCenter = Mathes.getCenterOfPoints(Main.getTriangulation().getVertexs().Select(x => x.getPosition()).ToList());
                     // Beyond 5000 from the terrain's vertex centre the holes are still built, but
                     // the completed handler stops before triangulating.
-                    if (Vector3.Distance(initialTerrainPosition, terrainCenter) > 5000)
+                    if (Vector3.Distance(initialTerrainPosition + new Vector3((float)PointsInV3.Min(x => x.X), (float)PointsInV3.Min(x => x.Y), (float)PointsInV3.Min(x => x.Z)), terrainCenter) > 5000)
                     {
                         stopByDistance = true;
                     }
@@ -921,7 +921,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         if (foundPosition)
                         {
                             PointsInV3[i] = vector3ToMyVector3(new Vector3(newHolePosition.X, newHolePosition.Y, newHolePosition.Z));
-                            if (isXml)
+                            if (isXml && holesIrede.Count == 0)
                             {
                                 Main.getTerrain().BoreholesList = new List<Borehole>();
                             }
@@ -1029,8 +1029,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 if (this.chargeDescriptionAssociation.Count > 0)
                 {
                     AssociateLabelToExplosive a2e = new AssociateLabelToExplosive(this.chargeDescriptionAssociation, this, Main, addedHoles);
-                    a2e.ShowDialog();
-                    a2e.TopMost = true;
+                    Invoke(new Action(() => { a2e.TopMost = true; a2e.ShowDialog(); }));
                     if (!importingCharge)
                     {
                         for (int i = 0; i < addedHoles.Count; i++)
@@ -1042,8 +1041,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 else
                 {
                     AssociateExplosive a2e = new AssociateExplosive(Main, addedHoles, this);
-                    a2e.ShowDialog();
-                    a2e.TopMost = true;
+                    Invoke(new Action(() => { a2e.TopMost = true; a2e.ShowDialog(); }));
                     if (!importingCharge)
                     {
                         for (int i = 0; i < addedHoles.Count; i++)
@@ -1171,6 +1169,11 @@ namespace WinFormsGraphicsDevice.Controles.Import
             stemmingList.RemoveAt(index);
             subdrillingList.RemoveAt(index);
             chargeList.RemoveAt(index);
+            diameterListDrilling.RemoveAt(index);
+            if (chargeDescriptionAssociation.Count > index)
+            {
+                chargeDescriptionAssociation.RemoveAt(index);
+            }
         }
         #endregion
         #endregion
@@ -2057,8 +2060,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                 // leave the hole without one.
                                 if (this.selectedDetonator == null && detonators.Count == 0)
                                 {
-                                    var chooseElectronicDetonatorForm = new chooseElectronicDetonator(Main, this);
-                                    chooseElectronicDetonatorForm.ShowDialog();
+                                    // Shown on the window's thread: this runs in the import's worker.
+                                    Invoke(new Action(() => new chooseElectronicDetonator(Main, this).ShowDialog()));
                                 }
                                 if (this.selectedDetonator != null)
                                 {
@@ -2128,13 +2131,15 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 // silently. The warning appears only when the numbers came from the file.
                 if (excesIDS && numberCol != -1)
                 {
-                    System.Windows.Forms.MessageBox.Show("There are more than one hole with the same number.\nThe list will be updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Invoke(new Action(() => System.Windows.Forms.MessageBox.Show("There are more than one hole with the same number.\nThe list will be updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning)));
                 }
 
 
             }
             catch (Exception ex)
             {
+                this.cancelateImport = true;
+                this.toastNotification = "The file could not be read completely...";
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), ex);
             }
 
@@ -2509,9 +2514,9 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     string header = string.Join(",", textFileData.result[0]);
                     if (header.Contains("Point ID") && header.Contains("Point Code") && header.Contains("Easting") && header.Contains("Northing") && header.Contains("Height") && header.Contains("Longitude"))
                     {
-                        // A throwaway TopMost form owns the question so it appears in front while
-                        // this runs on the worker.
-                        var answer = MessageBox.Show(new Form() { TopMost = true }, "Do you have collar and toe information in different rows?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        // Asked on the window's thread, as this runs on the worker. A throwaway
+                        // TopMost form owns the question so it appears in front.
+                        var answer = (DialogResult)Invoke(new Func<DialogResult>(() => MessageBox.Show(new Form() { TopMost = true }, "Do you have collar and toe information in different rows?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question)));
                         if (answer == DialogResult.Yes)
                         {
                             List<List<string>> collarAndToeRows = new List<List<string>>();
@@ -2543,7 +2548,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 // file is ignored.
                 if (textFileData.moreThanOneMillionPoints)
                 {
-                    ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.Blue);
+                    this.Main.BeginInvoke(new Action(() => ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.Blue)));
                 }
             }
             catch (Exception ex)
@@ -2962,7 +2967,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 {
                     names.Add(this.dataGridView[i, 0].Value == null ? " " : this.dataGridView[i, 0].Value.ToString());
                 }
-                for (int i = 0; i < this.dataGridView.Columns.Count - 1; i++)
+                for (int i = 0; i < this.dataGridView.Columns.Count; i++)
                 {
                     names.Add(this.dataGridView[i, 0].Value == null ? " " : this.dataGridView[i, 0].Value.ToString());
                     try
@@ -3241,6 +3246,13 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     {
                         this.dataGridView[colIndex, i].Value = this.dataGridView[colIndex, i].Value.ToString().Substring(this.cutDecimalPlaces);
                         this.DtSet[i - 1][colIndex] = this.dataGridView[colIndex, i].Value.ToString();
+                    }
+                }
+                for (int i = this.dataGridView.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow) - 1; i < this.DtSet.Length; i++)
+                {
+                    if (this.DtSet[i][colIndex] != null && this.DtSet[i][colIndex].Length > this.cutDecimalPlaces)
+                    {
+                        this.DtSet[i][colIndex] = this.DtSet[i][colIndex].Substring(this.cutDecimalPlaces);
                     }
                 }
             }
