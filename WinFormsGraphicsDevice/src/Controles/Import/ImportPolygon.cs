@@ -89,6 +89,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 this.progressBar.Visible = false;
                 this.progressBar.Value = 0;
                 this.Enabled = true;
+                this.buttonImport.Enabled = true;
 
                 // A non-empty message means DoWork rejected the input; returning keeps the dialog
                 // open so the user can pick columns again.
@@ -370,7 +371,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
 
                         if (resultList.moreThanOneMillionPoints)
                         {
-                            DevComponents.DotNetBar.ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red);
+                            this.Main.BeginInvoke(new Action(() => DevComponents.DotNetBar.ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red)));
                         }
                         break;
                 }
