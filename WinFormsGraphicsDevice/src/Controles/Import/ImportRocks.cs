@@ -387,7 +387,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
             this.DtSet = result;
             if(resultF.moreThanOneMillionPoints)
                 {
-                    ToastNotification.Show(this.Main,"The file is too large to import, some points will no be imported...",null,3000, DevComponents.DotNetBar.eToastGlowColor.Blue);
+                    this.Main.BeginInvoke((MethodInvoker)(() => ToastNotification.Show(this.Main,"The file is too large to import, some points will no be imported...",null,3000, DevComponents.DotNetBar.eToastGlowColor.Blue)));
                 }
         }   
             
@@ -815,6 +815,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
             }
             catch (Exception ex)
             {
+                toastNotification = ex.Message;
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), ex);
 
             }
