@@ -418,7 +418,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     {
                         points[count].Add(new MyVector3Terrain { X = NumberComaDotChoose.DotComaSelection(DtSet[a][indexX]), Y = NumberComaDotChoose.DotComaSelection(DtSet[a][indexY]), Z = NumberComaDotChoose.DotComaSelection(DtSet[a][indexZ]) });
                         // points3d keeps its own copy of every parsed point across all chunks. The
-                        // outlier removal and the unit change below act on points only.
+                        // outlier removal below acts on points only; the unit change is applied to
+                        // points3d when it is published.
                         points3d.Add(points[count].Last());
                         howMuchPointsAdded += 1.0;
                         // Points are grouped in chunks of 500000, and a new chunk starts each time
@@ -542,20 +543,22 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 {
                     points3d = points3d.Select((x) =>
                     {
-                        return new MyVector3Terrain { X = x.X - minX, Y = x.Y - minY, Z = x.Z - minZ };
+                        double unitFactor = selectedComboboxIndex == 1 ? 3.28084 : 1.0;
+                        return new MyVector3Terrain { X = x.X / unitFactor - minX, Y = x.Y / unitFactor - minY, Z = x.Z / unitFactor - minZ };
                     }).ToList();
                     this.Main.MyDoubleToCut = points3d;
                 }
                 if (!useTriangulation)
                 {
-                    if (sum > this.Main.getConfiguration().TotalNumberOfPoints)
+                    if (sum > this.Main.getConfiguration().TotalNumberOfPoints && readObj == null)
                     {
                         for (int a = 0; a < points.Count; a++)
                         {
                             // Each chunk keeps its proportional share of the point limit. Example:
                             // 2,000,000 points, a limit of 1,000,000 and a 500000-point chunk give
                             // Math.Round(0.25 × 1,000,000) = 250000 points from that chunk.
-                            // Triangulated imports are never downsampled here.
+                            // Triangulated and OBJ imports (faces index the points) are never
+                            // downsampled here.
                             int getThisQtyPoints = (int)Math.Round(((double)points[a].Count / (double)sum) * this.Main.getConfiguration().TotalNumberOfPoints, 0);
                             points[a] = RandomSample.getSample(points[a], getThisQtyPoints);
 
@@ -1364,6 +1367,13 @@ namespace WinFormsGraphicsDevice.Controles.Import
                             dataGridView[index, a].Value = dataGridView[index, a].Value.ToString().Substring(cutDecimalPlaces);
                             DtSet[a - 1][index] = dataGridView[index, a].Value.ToString();
                         }
+                    }
+                }
+                for (int a = Math.Min(DtSet.Length, 30); a < DtSet.Length; a++)
+                {
+                    if (DtSet[a][index] != null && DtSet[a][index].Length > cutDecimalPlaces)
+                    {
+                        DtSet[a][index] = DtSet[a][index].Substring(cutDecimalPlaces);
                     }
                 }
                 
