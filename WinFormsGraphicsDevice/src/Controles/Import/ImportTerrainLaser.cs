@@ -1190,7 +1190,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                             if (resultString.Substring(i, 1).ToLower() == "r" && i < resultString.Length - 1)
                                             {
                                                 string fsc = "";
-                                                for (int j = 1; Double.TryParse(resultString.Substring(i + j, 1), out number) && (i + j) < resultString.Length; j++)
+                                                for (int j = 1; (i + j) < resultString.Length && Double.TryParse(resultString.Substring(i + j, 1), out number); j++)
                                                 {
                                                     fsc += resultString.Substring(i + j, 1);
                                                 }
@@ -1199,7 +1199,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                             if (resultString.Substring(i, 1).ToLower() == "h" && i < resultString.Length - 1)
                                             {
                                                 string fsc = "";
-                                                for (int j = 1; Double.TryParse(resultString.Substring(i + j, 1), out number) && (i + j) < resultString.Length; j++)
+                                                for (int j = 1; (i + j) < resultString.Length && Double.TryParse(resultString.Substring(i + j, 1), out number); j++)
                                                 {
                                                     fsc += resultString.Substring(i + j, 1);
                                                 }
@@ -1209,8 +1209,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                             {
                                                 string fsc = "";
                                                 for (int j = 1;
-                                                    (Double.TryParse(resultString.Substring(i + j, 1), out number) && (i + j) < resultString.Length) ||
-                                                    (resultString.Substring(i + j, 1) == "+" || resultString.Substring(i + j, 1) == "-"); j++)
+                                                    (i + j) < resultString.Length && (Double.TryParse(resultString.Substring(i + j, 1), out number) ||
+                                                    resultString.Substring(i + j, 1) == "+" || resultString.Substring(i + j, 1) == "-"); j++)
                                                 {
                                                     fsc += resultString.Substring(i + j, 1);
                                                 }
@@ -1311,7 +1311,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                 if (resultString.Substring(i, 1).ToLower() == "r" && i < resultString.Length - 1)
                                 {
                                     string fsc = "";
-                                    for (int j = 1; Double.TryParse(resultString.Substring(i + j, 1), out number) && (i + j) < resultString.Length; j++)
+                                    for (int j = 1; (i + j) < resultString.Length && Double.TryParse(resultString.Substring(i + j, 1), out number); j++)
                                     {
                                         fsc += resultString.Substring(i + j, 1);
                                     }
@@ -1320,7 +1320,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                 if (resultString.Substring(i, 1).ToLower() == "h" && i < resultString.Length - 1)
                                 {
                                     string fsc = "";
-                                    for (int j = 1; Double.TryParse(resultString.Substring(i + j, 1), out number) && (i + j) < resultString.Length; j++)
+                                    for (int j = 1; (i + j) < resultString.Length && Double.TryParse(resultString.Substring(i + j, 1), out number); j++)
                                     {
                                         fsc += resultString.Substring(i + j, 1);
                                     }
@@ -1330,8 +1330,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                 {
                                     string fsc = "";
                                     for (int j = 1;
-                                        (Double.TryParse(resultString.Substring(i + j, 1), out number) && (i + j) < resultString.Length) ||
-                                        (resultString.Substring(i + j, 1) == "+" || resultString.Substring(i + j, 1) == "-"); j++)
+                                        (i + j) < resultString.Length && (Double.TryParse(resultString.Substring(i + j, 1), out number) ||
+                                        resultString.Substring(i + j, 1) == "+" || resultString.Substring(i + j, 1) == "-"); j++)
                                     {
                                         fsc += resultString.Substring(i + j, 1);
                                     }
@@ -1476,7 +1476,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         if (allResult.Substring(i, 1).ToLower() == "r" && i < allResult.Length - 1)
                         {
                             string fsc = "";
-                            for (int j = 1; Double.TryParse(allResult.Substring(i + j, 1), out number) && (i + j) < allResult.Length; j++)
+                            for (int j = 1; (i + j) < allResult.Length && Double.TryParse(allResult.Substring(i + j, 1), out number); j++)
                             {
                                 fsc += allResult.Substring(i + j, 1);
                             }
@@ -1485,7 +1485,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         if (allResult.Substring(i, 1).ToLower() == "h" && i < allResult.Length - 1)
                         {
                             string fsc = "";
-                            for (int j = 1; Double.TryParse(allResult.Substring(i + j, 1), out number) && (i + j) < allResult.Length; j++)
+                            for (int j = 1; (i + j) < allResult.Length && Double.TryParse(allResult.Substring(i + j, 1), out number); j++)
                             {
                                 fsc += allResult.Substring(i + j, 1);
                             }
@@ -1495,8 +1495,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         {
                             string fsc = "";
                             for (int j = 1;
-                                (Double.TryParse(allResult.Substring(i + j, 1), out number) && (i + j) < allResult.Length) ||
-                                (allResult.Substring(i + j, 1) == "+" || allResult.Substring(i + j, 1) == "-"); j++)
+                                (i + j) < allResult.Length && (Double.TryParse(allResult.Substring(i + j, 1), out number) ||
+                                allResult.Substring(i + j, 1) == "+" || allResult.Substring(i + j, 1) == "-"); j++)
                             {
                                 fsc += allResult.Substring(i + j, 1);
                             }
