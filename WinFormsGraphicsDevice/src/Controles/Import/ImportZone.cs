@@ -230,7 +230,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 {
                     // Percentage of rows scanned, 0 to 99; row 250 of 1000 reports 25.
                     this.ImportBackgroundWorker.ReportProgress((int)(((double)i / (double)(DtSet.Length)) * 100.0));
-                    if (NumberComaDotChoose.tryParse(DtSet[i][pos_X]) && NumberComaDotChoose.tryParse(DtSet[i][pos_Y]))
+                    if (DtSet[i].Count > pos_X && DtSet[i].Count > pos_Y && NumberComaDotChoose.tryParse(DtSet[i][pos_X]) && NumberComaDotChoose.tryParse(DtSet[i][pos_Y]))
                     {
                         // Offsets are subtracted in double before the cast to float. A float holds
                         // only about seven significant digits, so a raw easting such as 350123.57
@@ -279,6 +279,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
             }
             catch (System.Exception ex)
             {
+                toastNotification = "The file could not be read completely...";
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), ex);
             }
         }
@@ -642,7 +643,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     this.DtSet = result;
                     if (f.moreThanOneMillionPoints)
                     {
-                        ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.None);
+                        this.Main.BeginInvoke(new Action(() => ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.None)));
                     }
                 }
             }
@@ -717,12 +718,19 @@ namespace WinFormsGraphicsDevice.Controles.Import
 
                 List<List<double>> values = new List<List<double>>();
                 List<int> pos = new List<int>();
+                // With the header option the first row of DtSet is the header and is not shown as
+                // a grid row, so it is dropped and grid row i maps to DtSet row i.
+                int inicioForHeader = this.dataGridView.RowHeadersVisible ? 1 : 0;
+                if (inicioForHeader == 1)
+                {
+                    pos.Add(0);
+                }
                 for (int i = 1; i < this.dataGridView.Rows.Count; i++)
                 {
                     if (!NumberComaDotChoose.tryParse(this.dataGridView[posX, i].Value.ToString()) ||
                         !NumberComaDotChoose.tryParse(this.dataGridView[posY, i].Value.ToString()))
                     {
-                        pos.Add(i - 1);
+                        pos.Add(i - 1 + inicioForHeader);
                     }
                 }
                 List<List<string>> DtSetAux = this.DtSet.ToList();
