@@ -350,7 +350,10 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                 }
             }
             catch (Exception EX)
-            { ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), EX); }
+            {
+                toastNotification = EX.Message;
+                ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), EX);
+            }
         }
         private void CargarDataGridView_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -474,12 +477,13 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                     DtSet = dtSet;
                     if (Result.moreThanOneMillionPoints == true)
                     {
-                        ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.Red);
+                        Main.BeginInvoke((Action)(() => ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.Red)));
                     }
                 }
             }
             catch(Exception EX)
             {
+                DtSet = new List<string>[0];
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), EX);
             }
         }
