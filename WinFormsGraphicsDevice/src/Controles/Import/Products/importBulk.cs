@@ -68,9 +68,10 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
         /// </summary>
         private  void ImportBackgroundWorker_RunWorkerCompleted(object sender,System.ComponentModel.RunWorkerCompletedEventArgs e) {
             try {
-                // A message here means the worker stopped on a missing NAME or DENSITY mapping, so
-                // nothing is saved. The message is cleared so the next attempt starts clean, and
-                // the controls disabled by buttonImport_Click are re-enabled.
+                // A message here means the worker stopped on a missing NAME or DENSITY mapping or
+                // on an error while reading the rows, so nothing is saved. The message is cleared
+                // so the next attempt starts clean, and the controls disabled by
+                // buttonImport_Click are re-enabled.
                 if(this.toastNotification!="") {
                     DevComponents.DotNetBar.ToastNotification.Show(this,toastNotification,null,3000,DevComponents.DotNetBar.eToastGlowColor.Red);
                     this.toastNotification="";
@@ -345,6 +346,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                   
             }
             catch(Exception error) {
+                this.toastNotification=error.Message;
                 ErrorManagement.receiveNewError(System.Reflection.MethodInfo.GetCurrentMethod(),error);
             }
         }
@@ -459,7 +461,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                     this.DtSet=DtSet;
 
                     if(mdReadFile.moreThanOneMillionPoints) {
-                        DevComponents.DotNetBar.ToastNotification.Show(this.Main,"The file is too large to import, some points will no be imported...",null,3000,DevComponents.DotNetBar.eToastGlowColor.Red);
+                        this.Main.BeginInvoke(new Action(()=>DevComponents.DotNetBar.ToastNotification.Show(this.Main,"The file is too large to import, some points will no be imported...",null,3000,DevComponents.DotNetBar.eToastGlowColor.Red)));
                     }
                 }
             }catch(Exception error) {
