@@ -92,8 +92,8 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
         {
             try
             {
-                // A non-empty message means DoWork stopped on a missing required column, so
-                // nothing is inserted. It is cleared so the next run starts clean.
+                // A non-empty message means DoWork stopped on a missing required column or a read
+                // error, so nothing is inserted. It is cleared so the next run starts clean.
                 if (toastNotification != "")
                 {
                     ToastNotification.Show(this, toastNotification, null, 3000, eToastGlowColor.Red);
@@ -613,6 +613,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
             }
             catch (Exception ex)
             {
+                toastNotification = "The file could not be imported: " + ex.Message;
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), ex);
             }
         }
@@ -758,7 +759,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
 
                     if (tryGetData.moreThanOneMillionPoints)
                     {
-                        DevComponents.DotNetBar.ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red);
+                        this.Main.BeginInvoke(new Action(() => DevComponents.DotNetBar.ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red)));
                     }
                 }
             }
