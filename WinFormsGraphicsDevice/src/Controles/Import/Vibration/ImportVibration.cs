@@ -70,7 +70,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Vibration
                     // flags when rows were dropped.
                     if (result.moreThanOneMillionPoints)
                     {
-                        DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000);
+                        Main.BeginInvoke(new Action(() => DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000)));
                     }
                 }
             }
@@ -348,6 +348,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Vibration
             }
             catch (Exception ex)
             {
+                toastNotification = "The file could not be imported...";
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), ex);
             }
         }        
