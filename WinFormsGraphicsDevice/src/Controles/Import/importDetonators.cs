@@ -493,6 +493,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
             }
             catch (Exception ex)
             {
+                detonators = new List<Detonator>();
+                toastNotification = ex.Message;
                 ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
@@ -552,6 +554,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     comboboxColumn.Items.Add("TYPE");
                     comboboxColumn.Items.Add("SURFACE_DELAY");
                     comboboxColumn.Items.Add("INHOLE_DELAY");
+                    comboboxColumn.Items.Add("SCATTER");
                     comboboxColumn.Items.Add("LENGTH");
                     comboboxColumn.Items.Add("COLOR_(RGB)");
                     comboboxColumn.Items.Add("PRICE");
@@ -621,8 +624,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     DtSet = new List<string>[0];
                     DtSet = exceldata;
                     if (result.moreThanOneMillionPoints)
-                        DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null,
-                            3000, DevComponents.DotNetBar.eToastGlowColor.None);
+                        Main.BeginInvoke(new Action(() => DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null,
+                            3000, DevComponents.DotNetBar.eToastGlowColor.None)));
                 }
             }
             catch (Exception ex)
