@@ -470,7 +470,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     DtSet = dtSet;
                     if (resultBool.moreThanOneMillionPoints)
                     {
-                        ToastNotification.Show(Main, "The file is too large to import, some points won't be imported...", null, 3000, eToastGlowColor.None);
+                        Main.BeginInvoke(new Action(() => ToastNotification.Show(Main, "The file is too large to import, some points won't be imported...", null, 3000, eToastGlowColor.None)));
                     }
                 }
             }
