@@ -108,6 +108,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
 
                 List<Borehole> boreholeList = new List<Borehole>();
+                initialValues.Clear();
                 for (int i = 0; i < Main.getTerrain().BoreholesList.Count; i++)
                 {
                     var borehole = Main.getTerrain().BoreholesList[i];
@@ -119,6 +120,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                             if (chargeAndMergeList.Any(x => x.merge == borehole.GlobalId))
                             {
 
+                                initialValues.Add(borehole.InputedCharge);
                                 borehole.InputedCharge = chargeAndMergeList.First(x => x.merge == borehole.GlobalId).charge;
                                 boreholeList.Add(borehole);
                             }
@@ -129,6 +131,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                             // identifiers that are not integers.
                             if (chargeAndMergeList.Any(x => Convert.ToInt32(x.merge) == borehole.Number))
                             {
+                                initialValues.Add(borehole.InputedCharge);
                                 borehole.InputedCharge = chargeAndMergeList.First(x => Convert.ToInt32(x.merge) == borehole.Number).charge;
                                 boreholeList.Add(borehole);
 
@@ -138,6 +141,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         case "LABEL":
                             if (chargeAndMergeList.Any(x => x.merge == borehole.Label))
                             {
+                                initialValues.Add(borehole.InputedCharge);
                                 borehole.InputedCharge = chargeAndMergeList.First(x => x.merge == borehole.Label).charge;
                                 boreholeList.Add(borehole);
                             }
@@ -164,12 +168,12 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                 // The explosive dialog receives this form. If importingCharge is still false once
                 // that dialog closes (it was reset above), the charges just written to the matched
-                // holes are set back to 0.
+                // holes are set back to their previous values.
                 if (!importingCharge)
                 {
                     for (int i = 0; i < boreholeList.Count; i++)
                     {
-                        boreholeList[i].InputedCharge = 0;
+                        boreholeList[i].InputedCharge = initialValues[i];
                     }
                 }
 
@@ -376,7 +380,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 }
                 if (nullValues > 0)
                 {
-                    MessageBox.Show("Some values are null and will be discarded...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Invoke(new Action(() => MessageBox.Show("Some values are null and will be discarded...", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning)));
 
                 }
 
@@ -385,6 +389,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             }
             catch (Exception ex)
             {
+                toastNotification = "The file could not be read with the selected columns...";
                 ErrorManagement.receiveNewError(System.Reflection.MethodInfo.GetCurrentMethod(), ex);
             }
         }
@@ -553,7 +558,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     DtSet = varDtSet;
                     if (readTXT.moreThanOneMillionPoints)
                     {
-                        ToastNotification.Show(Main as Form, "The file is too large to import, some points won't be imported...", null, 3000, eToastGlowColor.Red);
+                        Main.BeginInvoke(new Action(() => ToastNotification.Show(Main as Form, "The file is too large to import, some points won't be imported...", null, 3000, eToastGlowColor.Red)));
                     }
 
                 }
