@@ -213,13 +213,13 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 }
 
                 bool CrestYN = false;
-                if(Xcol != -1)
+                if(Xcol != -1 && Ycol != -1)
                 {
                     CrestYN = true;
                 }
                    
                 bool ToeYN = false;
-                if(Xcol1 != -1)
+                if(Xcol1 != -1 && Ycol1 != -1)
                 {
                     ToeYN = true;
                 }
@@ -587,9 +587,9 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                 for (int indexRow = 0; indexRow < this.DtSet.Length - Indice; indexRow++)
                 {
-                    // The column count comes from DtSet[0], so every later row must have at least
-                    // as many fields as the first one.
-                    for (int indexCol = 0; indexCol < DtSet[0].Count; indexCol++)
+                    // The column count comes from DtSet[0]; a shorter later row fills only the
+                    // cells it has.
+                    for (int indexCol = 0; indexCol < DtSet[0].Count && indexCol < DtSet[indexRow + Indice].Count; indexCol++)
                     {
                         this.dataGridView.Rows[indexRow + 1].Cells[indexCol].Value = DtSet[indexRow + Indice][indexCol].ToString();
                     }
@@ -648,7 +648,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         // some points were not read.
                         if (dataMatriz.moreThanOneMillionPoints == true)
                         {
-                            DevComponents.DotNetBar.ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red);
+                            this.Main.BeginInvoke(new MethodInvoker(() => DevComponents.DotNetBar.ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.Red)));
                         }
                         break;
                 }
