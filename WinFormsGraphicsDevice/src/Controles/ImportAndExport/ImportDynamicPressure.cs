@@ -381,6 +381,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             }
             catch (Exception ex)
             {
+                this.toastNotification = "Some rows could not be read, nothing was imported...";
                 Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
             }
         }
@@ -519,7 +520,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                     if (resultado.moreThanOneMillionPoints)
                     {
-                        ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...");
+                        this.Main.BeginInvoke(new MethodInvoker(() => ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...")));
                     }
                 }
             }
