@@ -49,6 +49,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
         /// </summary>
         private PlanOrQual iredesPlanOrQuality = PlanOrQual.None;
 
+        private bool deleteNoticeCancelled = false;
+
         /// <summary>
         /// Two workers run in sequence. The first validates the column choices and parses the rows.
         /// The second sets the holes onto the terrain and creates the boreholes.
@@ -81,10 +83,10 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
         {
             holesIrede = new List<Borehole>();
             DefaultBoreholeConfig boreholesConfig = Main.ConfigBoreholes;
-            // The terrain list starts empty here. After the run it holds only boreholes created in
-            // this loop.
+            // The terrain list keeps the boreholes it already holds. The loop adds the boreholes
+            // created in this run.
             Main.getTerrain().BoreholesList =
-                new List<Borehole>();
+                new List<Borehole>(Main.getTerrain().BoreholesList);
 
             for (int i = 0; i < PointsInV3.Count; i++)
             {
@@ -164,6 +166,15 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
         {
             try
             {
+                if (e.Error != null)
+                {
+                    progressBar.Visible = false;
+                    progressBar.Value = 0;
+                    this.Enabled = true;
+                    buttonImport.Enabled = true;
+                    ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), e.Error);
+                    return;
+                }
                 // The view model receives the holes only if at least one of them landed on the
                 // terrain.
                 if (holesIrede.Count > 0)
@@ -342,13 +353,14 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 }
                 if (noticeRepetedNumbers)
                 {
-                    MessageBox.Show("There are more than one hole with the same number.\nThe list will be updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.Invoke(new MethodInvoker(() => MessageBox.Show("There are more than one hole with the same number.\nThe list will be updated.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning)));
                 }
 
                 return;
             }
             catch (Exception error)
             {
+                toastNotification = "Problems reading the file data...";
                 ErrorManagement.receiveNewError(MethodBase.GetCurrentMethod(), error);
             }
         }
@@ -397,6 +409,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                
                 // Before the new holes are added, older holes of the same IRedes kind are noticed
                 // for deletion.
+                deleteNoticeCancelled = false;
                 if (iredesPlanOrQuality == PlanOrQual.Plan)
                 {
                     if (Main.getTerrain().BoreholesList.Any(x => x.IRedesType == PlanOrQual.Plan))
@@ -414,9 +427,18 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                 // Holes without IRedes info are noticed for deletion whatever kind the new file
                 // is.
-                if (Main.getTerrain().BoreholesList.Any(x=>x.IRedesType == PlanOrQual.None))
+                if (!deleteNoticeCancelled && Main.getTerrain().BoreholesList.Any(x=>x.IRedesType == PlanOrQual.None))
                 {
                     NoticeDeleteHoles(PlanOrQual.None);
+                }
+
+                if (deleteNoticeCancelled)
+                {
+                    buttonImport.Enabled = true;
+                    progressBar.Visible = false;
+                    progressBar.Value = 0;
+                    this.Enabled = true;
+                    return;
                 }
 
 
@@ -509,6 +531,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     DeleteHoles(type);
                     break;
                 case DialogResult.Cancel:
+                    deleteNoticeCancelled = true;
                     progressBar.Visible = false;
                     this.Enabled = true;
                     break;
@@ -527,7 +550,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
             holesIrede = new List<Borehole>();
             Main.getTerrain().BoreholesList =
-                new List<Borehole>();
+                Main.getTerrain().BoreholesList.Where(x => x.IRedesType != type).ToList();
         }
 
         private void ImportBoreholes_Load(object sender, EventArgs e)
