@@ -252,7 +252,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         }
 
                         boolPlusPosition resultGetPosition;
-                        if (pos_z == 0)
+                        if (pos_z == -1)
                             resultGetPosition = FindAltitud.GetXyzPosition(Main, point);
                         else
                             resultGetPosition = new boolPlusPosition { founded = true, position = point };
@@ -458,8 +458,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 dataGridView.Columns.Clear();
                 dataGridView.Rows.Clear();
                 dataGridView.EditMode = DataGridViewEditMode.EditOnEnter;
-                // The column count comes from the first row, and every previewed row is read to
-                // that width.
+                // The column count comes from the first row, and every previewed row is read up
+                // to that width.
                 for (int i = 0; i < DtSet[0].Count; i++)
                 {
                     dataGridView.Columns.Add("Col" + i.ToString(), "Column" + i.ToString());
@@ -494,7 +494,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 }
                 for (int i = 0; i < DtSet.Length; i++)
                 {
-                    for (int j = 0; j < DtSet[0].Count; j++)
+                    for (int j = 0; j < DtSet[0].Count && j < DtSet[i].Count; j++)
                     {
                         dataGridView.Rows[i + 1].Cells[j].Value = DtSet[i][j].ToString();
                     }
@@ -545,7 +545,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         // imported.
                         if (resultExportRedStatic.moreThanOneMillionPoints)
                         {
-                            ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000);
+                            this.Main.BeginInvoke(new MethodInvoker(() => ToastNotification.Show(this.Main, "The file is too large to import, some points will no be imported...", null, 3000)));
                         }
 
                         break;
