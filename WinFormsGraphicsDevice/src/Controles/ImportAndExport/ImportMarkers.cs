@@ -339,8 +339,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 dataGridView.Rows.Clear();
                 dataGridView.EditMode = DataGridViewEditMode.EditOnEnter;
 
-                // The column count comes from the first line only. Later lines are indexed with
-                // the same count.
+                // The column count comes from the first line only. Later lines fill at most that
+                // many cells.
                 for (int c = 0; c < DtSet[0].Count; c++)
                     dataGridView.Columns.Add("Col" + c.ToString(), "Column" + c.ToString());
 
@@ -383,7 +383,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                 for (int j = 0; j < DtSet.Length - minRow; j++)
                 {
-                    for (int c = 0; c < DtSet[0].Count; c++)
+                    for (int c = 0; c < DtSet[0].Count && c < DtSet[j + minRow].Count; c++)
                         dataGridView.Rows[j + 1].Cells[c].Value = DtSet[j + minRow][c].ToString();
 
                     // Stops after 30 rows so the fill matches the rows added above.
@@ -432,7 +432,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     DtSet = tempStringResult;
 
                     if (tempListStringBool.moreThanOneMillionPoints == true)
-                        DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
+                        Main.BeginInvoke(new MethodInvoker(() => DevComponents.DotNetBar.ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.None)));
                 }
             }
             catch (Exception ex) { Class.Error_Class.ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex); }
