@@ -16,6 +16,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
         /// </summary>
         private int selected = 0;
         List<Bitmap> allImages = new List<Bitmap>();
+        private bool dontShowBoxShown = false;
 
         /// <summary>
         /// kind picks the slide set, and only 2 to 11 have one.
@@ -108,6 +109,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     // Only the kind 9 set shows the "Don't show" box. For every other kind it
                     // stays hidden and unchecked.
                     checkBox1.Visible = true;
+                    dontShowBoxShown = true;
                     break;
                 case 10:
                     allImages = new List<Bitmap>() {    global::WinFormsGraphicsDevice.Properties.Resources.DragInstruction1,
@@ -235,15 +237,15 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
         }
 
         /// <summary>
-        /// Writes the checkbox state to the showStepByStep setting on every close, whatever the
-        /// kind: checked stores 1, unchecked 0. For kinds other than 9 the box is hidden and
-        /// unchecked, so 0 is written.
+        /// Writes the checkbox state to the showStepByStep setting on close, only for kind 9:
+        /// checked stores 1, unchecked 0. For other kinds the box is hidden and nothing is written.
         /// </summary>
         private void InstructionsUseLaser_FormClosed(object sender, FormClosedEventArgs e)
         {
             try
             {
-                DatabaseUpdate.updateConfiguration("showStepByStep", this.checkBox1.Checked == true ? 1 : 0, "",0);
+                if (dontShowBoxShown)
+                    DatabaseUpdate.updateConfiguration("showStepByStep", this.checkBox1.Checked == true ? 1 : 0, "",0);
             }
             catch
             {
