@@ -218,7 +218,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport {
                 DtSet = new List<string>[0];
                 DtSet = listAux;
                 if (loadfileInfo.moreThanOneMillionPoints) {
-                    ToastNotification.Show(this, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.None);
+                    this.BeginInvoke(new MethodInvoker(() => ToastNotification.Show(this, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.None)));
                 }
             } catch (Exception ex) {
                 ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
@@ -306,7 +306,12 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport {
                         // every option present, so reordering or inserting options changes what a
                         // saved mapping selects. Saved entries beyond the last column are ignored,
                         // and a column beyond the saved list starts blank.
-                        cell.Value = cell.Items[Convert.ToInt32(columnConfiguration[i])];
+                        // Code 22 (BLAST_NAME) is the last option in either list; a code the
+                        // shorter list does not offer starts blank.
+                        int code = Convert.ToInt32(columnConfiguration[i]);
+                        if (code == 22) code = cell.Items.Count - 1;
+                        else if (code >= cell.Items.Count - 1) code = 0;
+                        cell.Value = cell.Items[code];
                     }
                     dataGridView[i, 0] = cell;
                     if (row == 1) {
@@ -1174,7 +1179,10 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport {
 
             } catch (Exception ex) {
                 ErrorManagement.receiveNewError(System.Reflection.MethodBase.GetCurrentMethod(), ex);
-
+                buttonImport.Enabled = true;
+                progressBar.Visible = false;
+                progressBar.Value = 0;
+                this.Enabled = true;
             }
         }
 
@@ -1219,7 +1227,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport {
                 for (int i = 0; i < dataGridView.Columns.Count; i++) {
                     columnConfiguration.Add(dataGridView[i, 0].Value == null ? " " : dataGridView[i, 0].Value.ToString());
                 }
-                for (int i = 0; i < dataGridView.Columns.Count - 1; i++) {
+                for (int i = 0; i < dataGridView.Columns.Count; i++) {
                     try {
                         if (dataGridView[i, 0].Value.ToString() == "X") columnX = i;
                         if (dataGridView[i, 0].Value.ToString() == "Y") columYy = i;
