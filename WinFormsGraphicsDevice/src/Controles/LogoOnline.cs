@@ -232,14 +232,14 @@ namespace WinFormsGraphicsDevice.Controles
         {
             try
             {
-                if (pictureBox1.Image == global::WinFormsGraphicsDevice.Properties.Resources.addPic)
+                if (this.address1 == "")
                 {
                     MessageBox.Show("Click over the image to select a new one.",
                         "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                     return;
 
-                }//if (pictureBox1.Image == global::WinFormsGraphicsDevice.Properties.Resources.addPic)
+                }//if (this.address1 == "")
 
                 if (MessageBox.Show("The image will be uploaded on the server." +
                     "\nConfirm?", "Confirm",
