@@ -39,13 +39,13 @@ namespace WinFormsGraphicsDevice.Controles
 		}
 
 		/// <summary>
-		/// This overload always turns on subtraction of the charges already recorded.
+		/// This overload turns on subtraction of the charges already recorded when the flag is set.
 		/// </summary>
 		public ManuallyCharge(Main Main, List<Borehole> boreholes, bool useDescount)
 		{
 			this.boreholes = boreholes;
 			this.Main = Main;
-			this.descount = true;
+			this.descount = useDescount;
 			InitializeComponent();
 			mountLabelInformation();
 		}
@@ -488,7 +488,7 @@ namespace WinFormsGraphicsDevice.Controles
                             }
 							else if (totalCartridge >= lengthBulk)
                             {
-								volumeUsed = totalVolumeCharge;
+								volumeUsed = 0;
 								totalCartridge -= lengthBulk;
                             }
 							else
