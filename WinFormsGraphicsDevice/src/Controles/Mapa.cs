@@ -421,10 +421,14 @@ namespace WinFormsGraphicsDevice.Controles
                 convert.Latitude = e.Location.Lat;
                 convert.Longitude = e.Location.Lng;
                 convert.ToUTM(convert.Latitude, convert.Longitude);
-                // While selectedMarker is set, the blast centre follows the cursor. This needs
-                // CenterOfBlast to hold all four entries.
+                // While selectedMarker is set, the blast centre follows the cursor. Missing
+                // entries are added first so all four of CenterOfBlast can be set.
                 if (attenuation.selectedMarker)
                 {
+                    while (Main.GetInstance().getTerrain().CenterOfBlast.Count < 4)
+                    {
+                        Main.GetInstance().getTerrain().CenterOfBlast.Add(0);
+                    }
                     Main.GetInstance().getTerrain().CenterOfBlast[2] = e.Location.Lat;
                     Main.GetInstance().getTerrain().CenterOfBlast[3] = e.Location.Lng;
                     Main.GetInstance().getTerrain().CenterOfBlast[0] = convert.X;
@@ -519,21 +523,21 @@ namespace WinFormsGraphicsDevice.Controles
             switch (e.LayerId)
             {
                 case "PPV isolines":
-                    // selectedIndex is read before this handler updates it, so it relies on
-                    // MouseOver having set it for this feature.
-                    attenuation.labelToolTip.Text = toolTipListString[selectedIndex];
+                    // The hovered feature's index selects the tooltip. An index outside the
+                    // current list gives an empty text.
+                    attenuation.labelToolTip.Text = TooltipAt(toolTipListString, e.FeatureIndex);
                     break;
                 case "structure lines":
-                    attenuation.labelToolTip.Text = tooltipListStructureLines[selectedIndex];
+                    attenuation.labelToolTip.Text = TooltipAt(tooltipListStructureLines, e.FeatureIndex);
                     break;
                 case "charge limits":
-                    attenuation.labelToolTip.Text = tooltipListChargeLimits[selectedIndex];
+                    attenuation.labelToolTip.Text = TooltipAt(tooltipListChargeLimits, e.FeatureIndex);
                     break;
                 case "avoid zone":
-                    attenuation.labelToolTip.Text = tooltipListAvoidZone[selectedIndex];
+                    attenuation.labelToolTip.Text = TooltipAt(tooltipListAvoidZone, e.FeatureIndex);
                     break;
                 case "clearance":
-                    attenuation.labelToolTip.Text = tooltipListClearanceZone[selectedIndex];
+                    attenuation.labelToolTip.Text = TooltipAt(tooltipListClearanceZone, e.FeatureIndex);
                     break;
             }
 
@@ -549,6 +553,11 @@ namespace WinFormsGraphicsDevice.Controles
                 attenuation.labelToolTip.Location = new Point((int)e.Position.X + 20, (int)e.Position.Y);
             }
             
+        }
+
+        private static string TooltipAt(List<string> list, int index)
+        {
+            return index >= 0 && index < list.Count ? list[index] : string.Empty;
         }
 
         private async void FeatureLayerCollection_PolylineMouseOver(object sender, FeatureMouseEventArgs e)
@@ -720,9 +729,12 @@ namespace WinFormsGraphicsDevice.Controles
                 Main.GetInstance().getTerrain().CenterOfBlast.Add(Convert.Y);
                 Main.GetInstance().getTerrain().CenterOfBlast.Add(Convert.Latitude);
                 Main.GetInstance().getTerrain().CenterOfBlast.Add(Convert.Longitude);
+                // The other drawing methods may replace CenterOfBlast while this one awaits, so
+                // this list is read below.
+                List<double> center = Main.GetInstance().getTerrain().CenterOfBlast;
                 // If easting or northing is below 100 000, the view goes to world zoom 2.
                 // Otherwise it uses zoom 16. The map is re-centred only when setCenter is true.
-                if (Main.GetInstance().getTerrain().CenterOfBlast[0] < 100000 || Main.GetInstance().getTerrain().CenterOfBlast[1] < 100000)
+                if (center[0] < 100000 || center[1] < 100000)
                 {
                     if (setZoom)
                     {
@@ -730,7 +742,7 @@ namespace WinFormsGraphicsDevice.Controles
                     }
                     if (setCenter)
                     {
-                        LatLng pt = new LatLng(Main.GetInstance().getTerrain().CenterOfBlast[2], Main.GetInstance().getTerrain().CenterOfBlast[3]);
+                        LatLng pt = new LatLng(center[2], center[3]);
                         await _map.SetMapCenterAsync(pt.Lat, pt.Lng);
                     }
                 }
@@ -742,7 +754,7 @@ namespace WinFormsGraphicsDevice.Controles
                     }
                     if (setCenter)
                     {
-                        LatLng pt = new LatLng(Main.GetInstance().getTerrain().CenterOfBlast[2], Main.GetInstance().getTerrain().CenterOfBlast[3]);
+                        LatLng pt = new LatLng(center[2], center[3]);
                         await _map.SetMapCenterAsync(pt.Lat, pt.Lng);
                     }
                 }
@@ -754,13 +766,13 @@ namespace WinFormsGraphicsDevice.Controles
                 // must hold only that icon.
                 if (_map.FeatureLayerCollection.GetIconLayer(layersNames[0]).Collection.Count == 0)
                 {
-                    await layerBlastPosition.Collection.AddAsync(new Calvobex.GoogleMap.Features.Markers.Icon(Main.GetInstance().getTerrain().CenterOfBlast[2], Main.GetInstance().getTerrain().CenterOfBlast[3],
+                    await layerBlastPosition.Collection.AddAsync(new Calvobex.GoogleMap.Features.Markers.Icon(center[2], center[3],
     Main.GetInstance().getLabelMicCharge().Text, Main.GetInstance().getLabelMicCharge().Text), EFeatureDisplayMode.Normal, new IconDisplaySettings() { FillColor = new CalvobexColor(178, 58, 0) }, new IconDisplaySettings() { FillColor = new CalvobexColor(178, 58, 0) });
 
                 }
                 else
                 {
-                    await layerBlastPosition.Collection.SetLocationAsync(0, Main.GetInstance().getTerrain().CenterOfBlast[2], Main.GetInstance().getTerrain().CenterOfBlast[3]);
+                    await layerBlastPosition.Collection.SetLocationAsync(0, center[2], center[3]);
                     await layerBlastPosition.Collection.SetDescriptionAsync(0, Main.GetInstance().getLabelMicCharge().Text);
                 }
             }
@@ -905,9 +917,8 @@ namespace WinFormsGraphicsDevice.Controles
                 }
 
                 // calculateStructures, chargeLimits and avoidZone rebuild CenterOfBlast with only
-                // X and Y. Indices 2 and 3 therefore exist only until one of them runs, and
-                // reading [2] or [3] after that throws ArgumentOutOfRangeException inside the
-                // callers' try blocks.
+                // X and Y. Indices 2 and 3 therefore exist only until one of them runs, so
+                // calculateCenterOfBlast reads its own list after its awaits.
                 Main.GetInstance().getTerrain().CenterOfBlast = new List<double>();
                 Main.GetInstance().getTerrain().CenterOfBlast.Add((pos.X + Main.GetInstance().getConfiguration().CorrectionX + Main.GetInstance().getConfiguration().getInitialCoordinates()[0]));
                 Main.GetInstance().getTerrain().CenterOfBlast.Add((pos.Y + Main.GetInstance().getConfiguration().CorrectionY + Main.GetInstance().getConfiguration().getInitialCoordinates()[1]));
