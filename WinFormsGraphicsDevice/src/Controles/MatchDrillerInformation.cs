@@ -93,7 +93,7 @@ namespace WinFormsGraphicsDevice.Controles {
                 List<object> data = new List<object>();
                 for (int i = 0; i < dataGridView.Rows.Count; i++) {
                     string code = dataGridView[0, i].Value.ToString();
-                    string driller = dataGridView[1, i].Value.ToString();
+                    string driller = Convert.ToString(dataGridView[1, i].Value);
                     dynamic elementToPut = new ExpandoObject();
                     elementToPut.from = code;
                     elementToPut.to = driller;
@@ -179,7 +179,7 @@ namespace WinFormsGraphicsDevice.Controles {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.CancelButton = this.buttonOk;
+            this.CancelButton = this.button1;
             this.ClientSize = new System.Drawing.Size(457, 218);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.buttonOk);
