@@ -114,10 +114,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 double timeMax = bhSorted.Max(h => h.DetonatingTime);
                 double timeMin = bhSorted.Min(h => h.DetonatingTime);
                 double timeLength = timeMax - timeMin;
+                if (timeLength <= 0) { timeLength = 1; }
                 // Bar width comes from 90% of the chart width over the time span, minus 1 for a
                 // gap. Example: 500 units of width over 250 ms gives 0.9*500/250-1 = 0.8, raised
-                // to the 2 minimum. If every hole fires at the same time, timeLength is 0 and the
-                // width becomes infinite.
+                // to the 2 minimum. If every hole fires at the same time, a 1 ms span is used.
                 double recWidth = width * 0.9 / timeLength - 1;
                 if (recWidth < 2) { recWidth = 2; }
                 double actualTime = bhSorted.First().DetonatingTime;
@@ -306,8 +306,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     double xSize = page.Width * 0.375, ySize = y + heightLine / 2;
                     double width2 = page.Width * 0.6;
                     double height2 = heightLine;
-                    // Scale fills 60% of the page width. pW is zero when every point shares one x,
-                    // and then the scale is infinite.
+                    // Scale fills 60% of the page width. When every point shares one x, pW is zero
+                    // and the scale is taken from the height once the loop below runs out.
                     double resize = width2 / pW;
                     double zoomOut = 0.95;
 
