@@ -89,10 +89,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 double maximuTime = borAllOrdered.Max(x => x.DetonatingTime);
                 double minimumTime = borAllOrdered.Min(x => x.DetonatingTime);
                 double totalSpan = maximuTime - minimumTime;
+                if (totalSpan <= 0) { totalSpan = 1; }
                 // Bars are sized so that totalSpan one-ms steps fill 90% of the width, less a
-                // one-point gap. With all holes at one time totalSpan is zero and this becomes
-                // infinite, and every bar position below is then NaN. Example: a width of 480 and
-                // a span of 200 ms gives 480*0.9/200 - 1 = 1.16, which is raised to 2.
+                // one-point gap. With all holes at one time a 1 ms span is used. Example: a width
+                // of 480 and a span of 200 ms gives 480*0.9/200 - 1 = 1.16, which is raised to 2.
                 double bar_width = ((histogramWidth * 0.9) / (totalSpan)) - 1;
                 if (bar_width < 2)
                 {
