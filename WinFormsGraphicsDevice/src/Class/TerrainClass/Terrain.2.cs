@@ -34,7 +34,7 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
             set
             {
                 paintDash = value;
-                for (int i = 0; i < Main.getXNA().Controls.Count; i++)
+                for (int i = Main.getXNA().Controls.Count - 1; i >= 0; i--)
                 {
                     if (Main.getXNA().Controls[i].GetType() == typeof(arrowChangeCoordinate))
                     {
@@ -354,9 +354,9 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
                 Terrain t = new Terrain(Main)
                 {
                     ArrowList = ArrowList.Select(x => new { x, }).Select(x => x.x).ToList(),
-                    GeometricalLines = geometricalLines.Select(x => new { x, }).Select(x => x.x).ToList(),
-                    GeometricalPoints = geometricalPoints.Select(x => new { x, }).Select(x => x.x).ToList(),
-                    GeometricalZone = geometricalZone.Select(x => x.getCopy()).ToList()
+                    GeometricalLines = this.GeometricalLines.Select(x => new { x, }).Select(x => x.x).ToList(),
+                    GeometricalPoints = this.GeometricalPoints.Select(x => new { x, }).Select(x => x.x).ToList(),
+                    GeometricalZone = this.GeometricalZone.Select(x => x.getCopy()).ToList()
                 };
                 // Wrapping the single value in a one-element list means First() always finds an
                 // element, so a null arrowMovePoint is carried over as null instead of throwing.
@@ -420,9 +420,9 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
                 Terrain t = new Terrain(Main)
                 {
                     ArrowList = ArrowList.Select(x => new { x, }).Select(x => x.x).ToList(),
-                    GeometricalLines = geometricalLines.Select(x => new { x, }).Select(x => x.x).ToList(),
-                    GeometricalPoints = geometricalPoints.Select(x => new { x, }).Select(x => x.x).ToList(),
-                    GeometricalZone = geometricalZone.Select(x => x.getCopy()).ToList()
+                    GeometricalLines = this.GeometricalLines.Select(x => new { x, }).Select(x => x.x).ToList(),
+                    GeometricalPoints = this.GeometricalPoints.Select(x => new { x, }).Select(x => x.x).ToList(),
+                    GeometricalZone = this.GeometricalZone.Select(x => x.getCopy()).ToList()
                 };
                 t.ArrowMovePoint = new List<arrow>() { arrowMovePoint }.Select(x => new { x }).Select(x => x.x).ToList().First();
                 t.BackupTerrainTransparency = backupTerrainTransparency;

@@ -310,7 +310,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements
 							case "coordinates":
 								// Any open coordinate panel is disposed before a new one is opened
 								// for this point.
-								for (int i = 0; i < this.Main.getXNA().Controls.Count; i++)
+								for (int i = this.Main.getXNA().Controls.Count - 1; i >= 0; i--)
 								{
 									if (this.Main.getXNA().Controls[i].GetType() == typeof(arrowChangeCoordinate))
 									{
@@ -429,7 +429,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements
 								this.Main.AddRow1.Spheres = new List<arrow>();
 								break;
 							case "coordinates":
-								for (int i = 0; i < this.Main.getXNA().Controls.Count; i++)
+								for (int i = this.Main.getXNA().Controls.Count - 1; i >= 0; i--)
 								{
 									if (this.Main.getXNA().Controls[i].GetType() == typeof(arrowChangeCoordinate))
 									{
@@ -474,7 +474,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements
 								this.Main.calculateSurfaceAreaVolume.calculateAreaGeneral((this.Main.getTerrain().ArrowList.Select(x => x.sphere.Position)).ToList());
 								break;
 							case "coordinates":
-								for (int i = 0; i < this.Main.getXNA().Controls.Count; i++)
+								for (int i = this.Main.getXNA().Controls.Count - 1; i >= 0; i--)
 								{
 									if (this.Main.getXNA().Controls[i].GetType() == typeof(arrowChangeCoordinate))
 									{
