@@ -212,7 +212,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                     Mode = DecksPHP[j].mo,
                                     Ordem = DecksPHP[j].or
                                 });
-                                Furo.Deck.Last().Detonator.TimeInhole = DecksPHP[j].dt;
+                                if (Furo.Deck.Last().Detonator != null)
+                                    Furo.Deck.Last().Detonator.TimeInhole = DecksPHP[j].dt;
                             }
                         }
 
@@ -444,9 +445,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 LineBorehole.updateAll(Main);
             }
-            catch
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         #endregion

@@ -514,8 +514,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Borehole lines are updated last, after every borehole and connection exists.
                 LineBorehole.updateAll(Main);
             }
-            catch
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

@@ -29,12 +29,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// </summary>
         private void load_1_2_43(PHPMainClass MainPHP)
         {
-            // Any exception ends the load at that step with no message. Whatever was already
+            // Any exception ends the load at that step and is shown to the user. Whatever was already
             // replaced stays in place.
             try
             {
                 // Drawing is switched off before the borehole, connection, rule and crest/toe
-                // lists are swapped for empty ones. This method never turns it back on.
+                // lists are swapped for empty ones. Only the catch below turns it back on.
                 this.Main.canIBeDrawed = false;
                 this.Main.getTerrain().BoreholesList = new List<Borehole>();
                 this.Main.getTerrain().ListConnections = new List<Connection>();
@@ -227,7 +227,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The in-hole time of the deck's own copy is overwritten with the
                             // deck's detonating time.
-                            b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -476,8 +477,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Runs last, once every borehole and its line number are in place.
                 LineBorehole.updateAll(this.Main);
             }
-            catch
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

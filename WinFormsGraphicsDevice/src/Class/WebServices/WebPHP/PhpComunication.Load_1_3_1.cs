@@ -28,15 +28,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Rebuilds the open design from a server payload. Each stage sets the progress bar inside
         /// its own range: detonators 0–20, explosives 20–40, charge rules 40–60, boreholes 60–80,
-        /// connections 80–90. The empty catch means a failure at any step leaves the design partly
-        /// loaded, with no message shown.
+        /// connections 80–90. A failure at any step leaves the design partly loaded, and the catch
+        /// shows the error to the user.
         /// </summary>
         private void load_1_3_1(PHPMainClass MainPHP)
         {
             try
             {
-                // Drawing stays off while the terrain lists are swapped out and rebuilt. It is
-                // never switched back on in this method.
+                // Drawing stays off while the terrain lists are swapped out and rebuilt. Only the
+                // catch below switches it back on in this method.
                 this.Main.canIBeDrawed = false;
 
                 // Existing boreholes, connections, charge rules and crest/toe points are thrown
@@ -249,9 +249,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Ordem = HoleDeckData[j].or
                             });
 
-                            // When det matches no detonator, Detonator is null and this line
-                            // throws. That ends the load through the catch.
-                            borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // When det matches no detonator, Detonator is null and only the
+                            // deck's detonatingTime keeps the time.
+                            if (borehole.Deck.Last().Detonator != null)
+                                borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -531,7 +532,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // all in place.
                 LineBorehole.updateAll(this.Main);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
     }
 }

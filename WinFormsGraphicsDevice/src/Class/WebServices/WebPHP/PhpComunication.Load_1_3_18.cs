@@ -255,7 +255,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The deck's in-hole time is written onto the detonator object stored
                             // in this deck, so it matches detonatingTime.
-                            bh.Deck.Last().Detonator.TimeInhole = holeData[j].dt;
+                            if (bh.Deck.Last().Detonator != null)
+                                bh.Deck.Last().Detonator.TimeInhole = holeData[j].dt;
                         }
                     }
 
@@ -474,7 +475,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -510,12 +511,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 #endregion
                 // Line data is refreshed only after all holes and connections are in place.
                 LineBorehole.updateAll(this.Main);
-                // Any exception from the steps above skips everything after the failing step, with
-                // no message and no rollback of the lists already replaced.
+                // Any exception from the steps above skips everything after the failing step; the
+                // catch shows it, with no rollback of the lists already replaced.
                 Main.CanTryFindTimes = false;
             }
-            catch
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 		}
 

@@ -26,7 +26,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         {
             try
             {
-                // Drawing stays off for the whole load, and nothing in this method turns it back
+                // Drawing stays off for the whole load, and only the catch below turns it back
                 // on. That keeps the renderer from reading lists while they are still being
                 // rebuilt.
                 Main.canIBeDrawed = false;
@@ -222,8 +222,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // This overwrites the in-hole time on the copied detonator with the
                             // deck's detonating time. A deck whose detonator was not found has
-                            // null here and throws.
-                            b.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
+                            // null here and is skipped.
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
 
                         }
                     }
@@ -491,9 +492,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -11,15 +11,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Rebuilds the planner state from one fetched design: boreholes, connections, charge rules
         /// and crest/toe lists are replaced, while detonators and explosives are merged into the
-        /// existing catalogues. Any exception anywhere is swallowed by the empty catch, so a
-        /// failure part-way leaves whatever was already rebuilt in place and returns silently.
+        /// existing catalogues. Any exception anywhere ends the load and is shown to the user, so
+        /// a failure part-way leaves whatever was already rebuilt in place.
         /// </summary>
         private void load_1_3_41(PHPMainClass MainPHP)
         {
             try
             {
-                // Drawing is switched off while the lists are swapped out. This method never sets
-                // it back on, so the caller has to re-enable it after the load returns.
+                // Drawing is switched off while the lists are swapped out. Only the catch below sets
+                // it back on, so after a successful load the caller re-enables it.
                 Main.canIBeDrawed = false;
                 Main.getTerrain().BoreholesList = new System.Collections.Generic.List<Elements_Class.Borehole.Borehole>();
                 Main.getTerrain().ListConnections = new System.Collections.Generic.List<Elements_Class.DetonatorAndConnections.Connection>();
@@ -269,8 +269,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The deck detonator is a copy, so overwriting its in-hole time does
                             // not change the catalogue entry. When the name is not found,
-                            // Detonator is null and this line throws.
-                            adasd.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // Detonator is null and the time is not set.
+                            if (adasd.Deck.Last().Detonator != null)
+                                adasd.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
                     
@@ -515,10 +516,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 General_Class.BlastInformation adasdsdadasdsfsdf = new General_Class.BlastInformation();
                 adasdsdadasdsfsdf.Comments = MainPHP.blastInformation.Comments;
                 adasdsdadasdsfsdf.Country = MainPHP.blastInformation.Country;
-                // The date is assembled as month/day/year plus hour and parsed with the current
-                // culture. A culture that reads day first swaps the day and month, or fails to
-                // parse.
-                adasdsdadasdsfsdf.Date = System.Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour);
+                // The date is assembled as month/day/year plus hour and parsed with the invariant
+                // culture, which reads month first.
+                adasdsdadasdsfsdf.Date = System.Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture);
 
                 adasdsdadasdsfsdf.DbResponsible = MainPHP.blastInformation.DbResponsible;
                 adasdsdadasdsfsdf.Location = MainPHP.blastInformation.Location;
@@ -549,7 +549,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Elements_Class.LinesOfBoreholes.LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
         #endregion
     }

@@ -17,15 +17,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Rebuilds the whole design model from one web payload: clears boreholes, connections,
         /// charge rules and crest/toe, then merges products and rebuilds everything else. Any
-        /// exception is swallowed, so a failure partway leaves the model partly cleared and partly
-        /// filled.
+        /// exception ends the load and is shown to the user, so a failure partway leaves the model
+        /// partly cleared and partly filled.
         /// </summary>
         private void load_1_3_42(PHPMainClass MainPHP)
         {
             try
             {
-                // Drawing stays off for the whole load; nothing here turns it back on, so the
-                // caller has to re-enable it once this returns.
+                // Drawing stays off for the whole load; only the catch below turns it back on, so
+                // after a successful load the caller re-enables it.
                 Main.canIBeDrawed = false;
                 Main.getTerrain().BoreholesList = new List<Elements_Class.Borehole.Borehole>();
                 Main.getTerrain().ListConnections = new List<Connection>();
@@ -479,7 +479,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -516,9 +516,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 
                 Main.CanTryFindTimes = false;
             }
-            catch(Exception er)
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -25,15 +25,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
     {
         /// <summary>
         /// Rebuilds the open design from a web-service payload, replacing boreholes, connections,
-        /// charge rules and crest/toe lines in place. The whole body sits in a try with an empty
-        /// catch, so any failure part-way leaves whatever has already been loaded in place and
-        /// reports nothing.
+        /// charge rules and crest/toe lines in place. The whole body sits in a try whose catch
+        /// shows the error, so any failure part-way leaves whatever has already been loaded in
+        /// place.
         /// </summary>
         private void load_1_3_48(PHPMainClass MainPHP)
         {
             try
             {
-                // Drawing stays off for the whole load. Nothing in this method sets it back on.
+                // Drawing stays off for the whole load. Only the catch below sets it back on.
                 Main.canIBeDrawed = false;
 
                 // These collections are replaced rather than cleared, so the load never merges
@@ -282,10 +282,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Ordem = HoleDeckData[j].or
                             });
 
-                            // Detonator is null when the deck's det name is not in the library.
-                            // This line then throws and aborts the rest of the load through the
-                            // catch.
-                            borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // Detonator is null when the deck's det name is not in the library,
+                            // and the time is then kept only in detonatingTime.
+                            if (borehole.Deck.Last().Detonator != null)
+                                borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -504,7 +504,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -539,8 +539,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

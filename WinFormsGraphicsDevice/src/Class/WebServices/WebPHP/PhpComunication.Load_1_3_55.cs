@@ -251,7 +251,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Mode = HoleDeckData[j].mo,
                                 Ordem = HoleDeckData[j].or
                             });
-                            borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (borehole.Deck.Last().Detonator != null)
+                                borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -474,7 +475,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" +
                     MainPHP.blastInformation.day + "/" +
                     MainPHP.blastInformation.year + " " +
-                    MainPHP.blastInformation.hour),
+                    MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -503,8 +504,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -25,8 +25,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Loads a design into the open project, replacing its boreholes, connections, charge rules
         /// and crest and toe lines while adding to the shared detonator and explosive lists. Every
-        /// exception is caught and discarded, so a failure partway leaves the project holding
-        /// whatever had been loaded up to that point.
+        /// exception ends the load and is shown to the user, so a failure partway leaves the
+        /// project holding whatever had been loaded up to that point.
         /// </summary>
         void load_1_3_56(PHPMainClass MainPHP)
         {
@@ -473,8 +473,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -22,13 +22,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         // get all explosives, detonators, charge rules, first all explosives and detonators (verifies if exist by name and if not adds), charge rules, boreholes
         private void load_1_4_13(PHPMainClass MainPHP)
         {
-            // The catch below is empty, so any exception (a missing detonator, explosive or
-            // borehole, or null JSON) stops the load part-way and leaves the workspace with
-            // whatever was already replaced.
+            // Any exception (a missing detonator, explosive or borehole, or null JSON) stops the
+            // load part-way, is shown by the catch below and leaves the workspace with whatever
+            // was already replaced.
             try
             {
                 // Drawing stays off for the whole load because the lists below are swapped out and
-                // refilled. This method never sets it back on.
+                // refilled. Only the catch below sets it back on.
                 Main.canIBeDrawed = false;
                 // The borehole, connection, charge rule and crest/toe lists are replaced outright,
                 // so the project loads into a clean workspace and is not merged. Detonators and
@@ -274,8 +274,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                             // Each deck's in-hole time is set to the deck's own dt on a copied
                             // detonator, so the shared definition is left unchanged. If the deck's
-                            // detonator name is unknown, Detonator is null and this line throws.
-                            b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // detonator name is unknown, Detonator is null and nothing is set.
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
 
                         }
                     }
@@ -536,7 +537,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -571,9 +572,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }

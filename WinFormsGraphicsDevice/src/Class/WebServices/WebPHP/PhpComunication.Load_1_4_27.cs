@@ -22,7 +22,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             {
                 // Drawing is switched off while the project's lists are being swapped, and the
                 // earlier boreholes, connections, charge rules and crest/toe data are dropped. If
-                // any step below throws, the catch below ends the load quietly. Whatever was
+                // any step below throws, the catch below ends the load and shows the error. Whatever was
                 // already replaced stays that way.
                 Main.canIBeDrawed = false;
                 Main.getTerrain().BoreholesList = new List<Borehole>();
@@ -220,7 +220,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
                             // The deck's own detonating time overrides the in-hole time that was
                             // copied from the library detonator.
-                            bor.Deck.Last().Detonator.TimeInhole = _deckDataArray[j].dt;
+                            if (bor.Deck.Last().Detonator != null)
+                                bor.Deck.Last().Detonator.TimeInhole = _deckDataArray[j].dt;
                         }                        
                     }
                     
@@ -469,9 +470,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Elements_Class.LinesOfBoreholes.LineBorehole.updateAll(Main);
                 Main.CanTryFindTimes = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }

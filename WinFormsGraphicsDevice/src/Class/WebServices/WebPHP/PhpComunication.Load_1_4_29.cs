@@ -31,8 +31,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// <summary>
         /// Rebuilds the whole design from one saved web payload. Order matters: detonators and
         /// explosives first, then charge rules and holes that look them up by name, then
-        /// connections that look up holes by Number, then geometry and blast data. Any exception,
-        /// in either block, is swallowed, so a partial load leaves whatever was already rebuilt.
+        /// connections that look up holes by Number, then geometry and blast data. An exception in
+        /// the inner block is swallowed; any other ends the load and is shown to the user. A
+        /// partial load leaves whatever was already rebuilt.
         /// </summary>
         private void load_1_4_29(PHPMainClass MainPHP)
         {
@@ -279,8 +280,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             });
 
                             // The deck time also overrides the in-hole time of the detonator copy.
-                            // If dn matched no detonator, Detonator is null and this line throws.
-                            this.Main.getTerrain().BoreholesList.Last().Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // If dn matched no detonator, Detonator is null and nothing is set.
+                            if (this.Main.getTerrain().BoreholesList.Last().Deck.Last().Detonator != null)
+                                this.Main.getTerrain().BoreholesList.Last().Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -569,6 +571,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             }
             catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
 
         }

@@ -29,13 +29,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
         /// </summary>
         private void load_1_5_31(PHPMainClass MainPHP)
         {
-            // Any exception ends the load silently and keeps whatever was rebuilt up to that
+            // Any exception ends the load, is shown to the user and keeps whatever was rebuilt up to that
             // point. Lookups below that use First throw when nothing matches, so a single missing
             // name or number stops the rest of the load.
             try
             {
                 // Drawing is turned off while the terrain lists are replaced, so the renderer
-                // never walks a half-built list. It is not turned back on anywhere in this method.
+                // never walks a half-built list. Only the catch below turns it back on.
                 this.Main.canIBeDrawed = false;
                 // Boreholes, connections, charge rules and crest/toe points are replaced rather
                 // than merged. Detonators and explosives are kept and extended instead.
@@ -283,9 +283,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 Ordem = HoleDeckData[j].or,
                             });
                             // The deck time is written onto the deck's own detonator object. If
-                            // the name was unknown, Detonator is null here and the outer catch
-                            // ends the load.
-                            b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            // the name was unknown, Detonator is null here and nothing is set.
+                            if (b.Deck.Last().Detonator != null)
+                                b.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
 
@@ -540,14 +540,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                // The date is assembled as month/day/year plus hour and parsed with the current
-                // culture. Under a culture that expects day first, the day and month can be
-                // swapped, or parsing can throw.
+                // The date is assembled as month/day/year plus hour and parsed with the invariant
+                // culture, which reads month first.
                 BlastInformation blastInformation = new BlastInformation()
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -584,9 +583,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 this.Main.CanTryFindTimes = false;
             
             }
-            catch(Exception d)
+            catch (Exception ex)
             {
-
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -42,8 +42,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.TheoreticalBurden = NumberComaDotChoose.DotComaSelection(arrayDesign[0]);
                     Main.TheoreticalSpacing = NumberComaDotChoose.DotComaSelection(arrayDesign[1]);
                     Main.TheoreticalBenchHigh = NumberComaDotChoose.DotComaSelection(arrayDesign[2]);
-                    Main.getConfiguration().UseVolumeTheoreticalyInputed = arrayDesign[3] == "1" ? true : false;
-                    Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(arrayDesign[4]);
+                    if (arrayDesign.Count >= 5)
+                    {
+                        Main.getConfiguration().UseVolumeTheoreticalyInputed = arrayDesign[3] == "1" ? true : false;
+                        Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(arrayDesign[4]);
+                    }
                 }
 
                 #region detonator
@@ -499,7 +502,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
-                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour),
+                    Date = Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture),
                     DbResponsible = MainPHP.blastInformation.DbResponsible,
                     Location = MainPHP.blastInformation.Location,
                     Shotfirer = MainPHP.blastInformation.Shotfirer,
@@ -544,8 +547,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 this.Main.CanTryFindTimes = false;
                 this.Main.getConfiguration().JalberenBlastId = MainPHP.jalberenId;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Main.canIBeDrawed = true;
+                System.Windows.Forms.MessageBox.Show("The file could not be loaded completely: " + ex.Message, "Load file", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 

@@ -828,10 +828,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                             if (((List<string>)((JArray)elements["compatible"]).ToObject(typeof(List<string>))).Any(a => blastVersion.Equals(GeneralCleanString.getVersion(a))))
                             {
-                                // An exception from a loader is caught and dropped here. The loop
-                                // then moves on and may run a different loader on the same
-                                // MainPHP. That loader starts from whatever state the failed one
-                                // left behind.
+                                // The loaders show and end their own failures, so this catch only
+                                // drops an exception thrown outside their try; the loop then moves
+                                // on and may run a different loader on the same MainPHP.
                                 try
                                 {
                                     // Only the version names listed below run a loader. An entry

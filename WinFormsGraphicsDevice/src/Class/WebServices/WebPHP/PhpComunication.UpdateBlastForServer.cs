@@ -247,10 +247,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     string defin = (JsonConvert.SerializeObject((from x in b.Deck select new PHPHoleDeck
                     {
-                        // This assumes every deck has both a Connector and a Detonator set; a null
-                        // in either throws and aborts the whole upload.
-                        con = x.Connector.Name,
-                        det = x.Detonator.Name,
+                        // A deck's Connector or Detonator may be null (a mode 3 deck has neither); a
+                        // missing one is sent as "".
+                        con = x.Connector == null ? "" : x.Connector.Name,
+                        det = x.Detonator == null ? "" : x.Detonator.Name,
                         dt = x.detonatingTime,
                         mo = x.Mode,
                         or = x.Ordem
@@ -442,7 +442,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Deduplication is by name, so two different detonator objects that share a name
                 // are sent only once, and the first one found is the one kept.
                 foreach (var item in detonators3)
-                    if (!(from x in detonators where x.Name == item.Name select x).Any())
+                    if (item != null && !(from x in detonators where x.Name == item.Name select x).Any())
                         detonators.Add(item);
                 for (int i = 0; i < detonators.Count; i++)
                 {
