@@ -122,7 +122,11 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
                         null, 3000, DevComponents.DotNetBar.eToastGlowColor.Auto);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DevComponents.DotNetBar.ToastNotification.Show((this), "Attenuation law error: " + ex.Message,
+                    null, 3000, DevComponents.DotNetBar.eToastGlowColor.Auto);
+            }
         }
 
         private void addAttenuation_Load(object sender, EventArgs e)

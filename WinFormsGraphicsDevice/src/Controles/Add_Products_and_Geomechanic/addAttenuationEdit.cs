@@ -53,7 +53,7 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
             try
             {
                 // First() throws when no stored law has the selected name (case-insensitive), so
-                // the dialog stays open and no toast is shown.
+                // the dialog stays open and the catch shows the error in a toast.
                 PpvClass att = DatabaseExtraction.getAttenuationLaws(Main).ToList().Where(x => x.Name.ToLower() == ((PpvClass)comboBox1.SelectedValue).Name.ToLower()).First();
                 if (DatabaseUpdate.tryUpdateAttenuation(new PpvClass() { Name = ((PpvClass)comboBox1.SelectedValue).Name, K = doubleInputK.Value, Alpha = doubleInputAlpha.Value, Beta = doubleInputBeta.Value }, ((PpvClass)comboBox1.SelectedValue).Name))
                 {
@@ -69,7 +69,10 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
 
                 this.Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ToastNotification.Show(this, "Attenuation law error: " + ex.Message, null, 3000, eToastGlowColor.Red);
+            }
 
         }
     }

@@ -59,7 +59,10 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
                     DevComponents.DotNetBar.ToastNotification.Show(this, "Drilling information was not insertd...", null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
                 }    
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DevComponents.DotNetBar.ToastNotification.Show(this, "Drilling information error: " + ex.Message, null, 3000, DevComponents.DotNetBar.eToastGlowColor.None);
+            }
 
         }
 

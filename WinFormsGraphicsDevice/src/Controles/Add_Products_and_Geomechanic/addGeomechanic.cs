@@ -68,7 +68,10 @@ namespace WinFormsGraphicsDevice.Controles.Add_Products_and_Geomechanic
                 else
                     ToastNotification.Show(this, "Rock propertie was not insertd...", null, 3000, eToastGlowColor.None);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ToastNotification.Show(this, "Rock propertie error: " + ex.Message, null, 3000, eToastGlowColor.None);
+            }
         }
 
         /// <summary>
