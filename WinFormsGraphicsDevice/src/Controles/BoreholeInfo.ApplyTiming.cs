@@ -456,7 +456,7 @@ namespace WinFormsGraphicsDevice.Controles
 
         public void setTabpage(int index)
         {
-            this.tabControl1.SelectTab(index);
+            this.tabControl1?.SelectTab(index);
         }
 
         private void buttonSaveChargeRule_Click(object sender, EventArgs e)
