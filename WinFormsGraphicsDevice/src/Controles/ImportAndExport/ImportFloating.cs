@@ -372,7 +372,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
 
                         if (resultList.moreThanOneMillionPoints)
                         {
-                            ToastNotification.Show(this.Main, "The file is too large to import, some points won't be imported...", null, 3000);
+                            this.Main.BeginInvoke(new MethodInvoker(() => ToastNotification.Show(this.Main, "The file is too large to import, some points won't be imported...", null, 3000)));
                         }
 
                         break;
