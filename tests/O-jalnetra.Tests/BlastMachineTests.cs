@@ -194,5 +194,13 @@ namespace OJalnetra.Tests
                 Assert.Equal("No PU detected.", new CompareElectronicData().canBeUsed(main));
             }
         }
+
+        [Fact]
+        public void UnitLetterIsTheLatitudeBandOfTheBlast()
+        {
+            var compare = new CompareElectronicData();
+            Assert.Equal("T", call(compare, "getLetter", 41.5));
+            Assert.Equal("L", call(compare, "getLetter", -12.0));
+        }
     }
 }

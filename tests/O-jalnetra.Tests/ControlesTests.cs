@@ -225,5 +225,63 @@ namespace OJalnetra.Tests
                 }
             }
         }
+
+        [Fact]
+        public void BoretrackMapOfHolesInOneNorthSouthRowStaysInsideItsPanel()
+        {
+            using (Main main = openMain())
+            {
+                var config = DatabaseExtraction.getDefaultBoreholesConfig(main);
+                main.getTerrain().BoreholesList.Add(new Borehole(new Vector3(5, 0, 0), Borehole.typeOfBorehole.Production, config, 10f, 0) { Number = 1 });
+                main.getTerrain().BoreholesList.Add(new Borehole(new Vector3(5, 10, 0), Borehole.typeOfBorehole.Production, config, 10f, 0) { Number = 2 });
+                using (var select = new WinFormsGraphicsDevice.Controles.Boretrack.BoretrackSelectNumber(main, new List<int> { 1, 2 }, new List<List<int>>()))
+                {
+                    var panel = field<Panel>(select, "panel1");
+                    var holes = field<List<DevComponents.DotNetBar.ButtonX>>(select, "allholesbuttons");
+                    Assert.Equal(2, holes.Count);
+                    Assert.All(holes, b => Assert.InRange(b.Location.Y, -10, panel.Height));
+                }
+            }
+        }
+
+        [Fact]
+        public void RobitRowsAfterAShortRowAreStillRead()
+        {
+            var data = new List<List<string>>
+            {
+                new List<string> { "HoleName", "HolePositionX", "HolePositionY", "HolePositionZ", "MeasurementAzimuth", "MeasurementInclination", "MeasurementPosition" },
+                new List<string> { "A1", "1", "2", "3", "90", "10", "0" },
+                new List<string> { "A1", "1", "2" },
+                new List<string> { "A2", "4", "5", "6", "180", "12", "1" },
+            };
+            Assert.Equal(new[] { "A1", "A2" }, WinFormsGraphicsDevice.Controles.Boretrack.robit.getRobit(data).Select(x => x.HoleName));
+        }
+
+        [Fact]
+        public void ChargeSelectiveReadsBackACommaDecimalRange()
+        {
+            DatabaseUpdate.updateJson("ChargeSelectiveByLength", "[{\"from\":\"10,5\",\"to\":\"20\",\"ruleName\":\"R\"}]");
+            using (var form = new ChargeSelective())
+            {
+                typeof(ChargeSelective).GetMethod("ChargeSelective_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(10.5, Convert.ToDouble(field<DataGridView>(form, "dataGridView1")[0, 0].Value));
+            }
+        }
+
+        [Fact]
+        public void LengthChartOfOneHoleOutsideTheTargetColoursItBlue()
+        {
+            WinFormsGraphicsDevice.MWD_api.Model.Hole mwdHole(string endZ) => new WinFormsGraphicsDevice.MWD_api.Model.Hole
+            {
+                HoleId = "1",
+                StartPoint = new WinFormsGraphicsDevice.MWD_api.Model.StartPoint { IRPointX = "0", IRPointY = "0", IRPointZ = "100" },
+                EndPoint = new WinFormsGraphicsDevice.MWD_api.Model.EndPoint { IRPointX = "0", IRPointY = "0", IRPointZ = endZ }
+            };
+            // Planned 10 m, drilled 12 m: one pair, so the largest and smallest difference are equal.
+            var length = field<WinFormsGraphicsDevice.Controles.Garvobex.LengthControl>(new WinFormsGraphicsDevice.Controles.Garvobex.BullEyeMWD(), "lengthControl");
+            length.ReceiveData(new List<WinFormsGraphicsDevice.MWD_api.Model.Hole> { mwdHole("90") }, new List<WinFormsGraphicsDevice.MWD_api.Model.Hole> { mwdHole("88") });
+            Assert.Equal(2, length.dataHoles.Single().Item4, 3);
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), length.dataHoles.Single().Item3.ToArgb());
+        }
     }
 }
