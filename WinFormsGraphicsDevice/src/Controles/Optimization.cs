@@ -79,12 +79,12 @@ namespace WinFormsGraphicsDevice.Controles
                 }
                 if(backupInformationOptimization != null)
                 {
-                    // Backup values are stored in metric (see FormClosed), so here they are
-                    // multiplied into display units. m_2_ft and m_2_yd both hold 3.281.
-                    burden.Value = backupInformationOptimization.burden * m_2_ft;
-                    spacing.Value = backupInformationOptimization.spacing * m_2_ft;
-                    stemming.Value = backupInformationOptimization.stemming * m_2_ft;
-                    subdrilling.Value = backupInformationOptimization.subdrilling * m_2_yd;
+                    // Backup values are stored in metric (see FormClosed); the imperial block
+                    // below converts them into display units. m_2_ft and m_2_yd both hold 3.281.
+                    burden.Value = backupInformationOptimization.burden;
+                    spacing.Value = backupInformationOptimization.spacing;
+                    stemming.Value = backupInformationOptimization.stemming;
+                    subdrilling.Value = backupInformationOptimization.subdrilling;
                     numberOfHoles.Value = backupInformationOptimization.numberOfHoles;
                     rws.Value = (int)backupInformationOptimization.rws;
                     // The backup keeps density × 1000, while the control shows g/cm³.
@@ -94,7 +94,7 @@ namespace WinFormsGraphicsDevice.Controles
                     costBulk.Value = backupInformationOptimization.costExplosive;
                     costDrilling.Value = backupInformationOptimization.costDrilling;
                     porcentagemPassante.Value = (int)backupInformationOptimization.porcentagemPasante;
-                    passanteMaximo.Value = (int)backupInformationOptimization.pasanteMaximo * mm_2_in;
+                    passanteMaximo.Value = (int)backupInformationOptimization.pasanteMaximo;
                 }
                 // The designer defaults are metric values. In imperial mode they are converted
                 // here to display units.
@@ -166,7 +166,7 @@ namespace WinFormsGraphicsDevice.Controles
                     // two tie, the first in list order wins because OrderByDescending keeps input
                     // order.
                     var explosiveAndQuantity = bulkQuantities.Select(x => new { x, quantitie = bulkQuantities.Where(p => p.explosive.ExplosiveName == x.explosive.ExplosiveName).Count()}).OrderByDescending(x => x.quantitie).First();
-                    density.Value = ((explosiveAndQuantity.x.explosive.Density * 1000) >= density.MinValue && (explosiveAndQuantity.x.explosive.Density * 1000) <= density.MaxValue ? (explosiveAndQuantity.x.explosive.Density * 1000) : density.Value) / 1000;
+                    density.Value = ((explosiveAndQuantity.x.explosive.Density * 1000) >= density.MinValue && (explosiveAndQuantity.x.explosive.Density * 1000) <= density.MaxValue ? (explosiveAndQuantity.x.explosive.Density * 1000) : density.Value * 1000) / 1000;
                     rws.Value = explosiveAndQuantity.x.explosive.Rws >= rws.MinValue && explosiveAndQuantity.x.explosive.Rws <= rws.MaxValue ? (int)explosiveAndQuantity.x.explosive.Rws : rws.Value;
                 }
             }
@@ -239,7 +239,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // Same charge mass as in the constructor, but always in kg. It feeds the fragment
                 // size and the cost, and both of those expect metric.
                 double explosiveWeight = Math.PI * Math.Pow(((double)diameter.Value / mm_2_in / 2000), 2) * ((benchhigh.Value / m_2_yd + subdrilling.Value / m_2_yd) - stemming.Value / m_2_yd) * density.Value * 1000;
-                double volumeBlasted = KCOUtils.GetVolumeBlastedPerHole(burden.Value, spacing.Value, boreholeLenght/m3_2_ft3, subdrilling.Value/m3_2_ft3, true);
+                double volumeBlasted = KCOUtils.GetVolumeBlastedPerHole(burden.Value / m_2_ft, spacing.Value / m_2_ft, boreholeLenght / m_2_ft, subdrilling.Value / m_2_ft, true);
                 
                 // Uses the powder factor stored by SetBoxesFromFragmentation, not one computed
                 // from the fields. It stays 0 until holes have been read with buttonX1.
@@ -253,7 +253,7 @@ namespace WinFormsGraphicsDevice.Controles
                 
                 // boreholeChargeHeight and boreholeLenght also come only from reading the holes,
                 // and both stay 0 until then.
-                double uniformityIndex = KCOUtils.CalculateUniformityIndex(burden.Value, diameter.Value, spacing.Value, 0, boreholeChargeHeight, boreholeLenght, true);
+                double uniformityIndex = KCOUtils.CalculateUniformityIndex(burden.Value / m_2_ft, diameter.Value / mm_2_in, spacing.Value / m_2_ft, 0, boreholeChargeHeight, boreholeLenght / m_2_ft, true);
 
                 // Bench height over burden. Example: 10 / 3 ≈ 3.33, which passes the default
                 // minimum of 3.
@@ -465,22 +465,25 @@ namespace WinFormsGraphicsDevice.Controles
             }
             // Holds off recalculation while the five result fields are written, so calculate()
             // does not run once per field. It is set back to true in the completed handler.
-            canChange = false;
+            Invoke((MethodInvoker)delegate
+            {
+                canChange = false;
 
-            if(o.ex == null)
-            {
-                // Results come back in metric and are converted to display units.
-                burden.Value = o.burden * m_2_yd;
-                spacing.Value = o.spacing * m_2_yd;
-                stemming.Value = o.stemming * m_2_yd;
-                subdrilling.Value = o.subdrilling * m_2_yd;
-                numberOfHoles.Value = (int)o.numberOfBoreholes;
-            }
-            else
-            {
-                // The error is kept and shown only once the worker has finished.
-                excelExeption = o.ex;
-            }
+                if(o.ex == null)
+                {
+                    // Results come back in metric and are converted to display units.
+                    burden.Value = o.burden * m_2_yd;
+                    spacing.Value = o.spacing * m_2_yd;
+                    stemming.Value = o.stemming * m_2_yd;
+                    subdrilling.Value = o.subdrilling * m_2_yd;
+                    numberOfHoles.Value = (int)o.numberOfBoreholes;
+                }
+                else
+                {
+                    // The error is kept and shown only once the worker has finished.
+                    excelExeption = o.ex;
+                }
+            });
         }
 
         /// <summary>
