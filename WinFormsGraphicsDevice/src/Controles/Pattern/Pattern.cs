@@ -154,14 +154,15 @@ namespace WinFormsGraphicsDevice.Controles.Pattern
             firstPoint = p;
         }
         /// <summary>
-        /// Checking radioButton1 here sets the pattern type to 0 after the constructor has selected
-        /// the stored type. If either line is null, checkBox1 stays enabled. It is disabled only
+        /// radioButton1 is checked here only when the constructor selected neither of the other
+        /// types. If either line is null, checkBox1 stays enabled. It is disabled only
         /// when both lines have fewer than two points.
         /// </summary>
         private void Pattern_Load(object sender, EventArgs e)
         {
             Main.getTerrain().Pattern.ControlPattern = this;
-            radioButton1.Checked = true;
+            if (!radioButton2.Checked && !radioButton3.Checked)
+                radioButton1.Checked = true;
             blocked = false;
             if(Main.getTerrain().CrestAndToe.Crest == null || Main.getTerrain().CrestAndToe.Toe == null)
             {
