@@ -231,9 +231,9 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
 
                     if (i > 0)
                     {
-                        // Only this row's own burden change is applied. The first row never moves
-                        // here, since it has no row before it.
-                        var dist = Convert.ToDouble(allBurdens[2, i].Value.ToString());
+                        // The burden changes of this row and every earlier row are added up. The
+                        // first row never moves here, since it has no row before it.
+                        var dist = Enumerable.Range(1, i).Sum(k => Convert.ToDouble(allBurdens[2, k].Value.ToString()));
 
                         Vector3 vPerpendicular = allTranlations[i - 1];
                         vPerpendicular.Normalize();
