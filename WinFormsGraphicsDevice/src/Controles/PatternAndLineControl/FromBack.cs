@@ -409,6 +409,8 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                 if (ListLine.Count == 0)
                 {
                     points = new List<Vector3>();
+                    TempPoints = new List<List<Vector3>>();
+                    LinesProjection = new List<List<Vector3>>();
                     return;
                 }
 
