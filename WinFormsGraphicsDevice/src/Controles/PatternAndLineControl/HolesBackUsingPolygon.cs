@@ -382,7 +382,12 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                 {
                     Vector3 v1 = new Vector3();
 
-                    if(i == points.Count - 1)
+                    if(points.Count == 1)
+                    {
+                        v1 = crestPoints.Last() - crestPoints.First();
+                        v1.Z = 0;
+                    }
+                    else if(i == points.Count - 1)
                     {
                         v1 = points[i].point - points[i - 1].point;
                     }
