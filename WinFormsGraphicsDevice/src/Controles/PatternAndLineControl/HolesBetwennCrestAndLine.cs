@@ -233,11 +233,13 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
             try
             {
                 // Projections is rebuilt on every pass. With no back line selected the method
-                // returns here, and Holes, rowNumber and points keep whatever the previous pass
-                // left in them.
+                // returns here with Holes and rowNumber emptied, and points keep whatever the
+                // previous pass left in them.
                 Projections = new List<lineFromCrest> { };
                 if (ListLine == null || ListLine.Count == 0)
                 {
+                    Holes = new List<Vector3> { };
+                    rowNumber = new List<int> { };
                     return;
                 }
 
@@ -248,8 +250,14 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
 
                     // The stagger direction is the crest tangent at this point: the vector to the
                     // next point, or, for the last point, the vector from the previous one. That
-                    // way every point has a tangent.
-                    if (i == points.Count - 1)
+                    // way every point has a tangent. A lone point has no neighbour, so it takes the
+                    // plan direction from the first to the last crest vertex.
+                    if (points.Count < 2)
+                    {
+                        List<Vector3> crests = this.Main.getTerrain().CrestAndToe.Crest;
+                        staggeredPoint = new Vector3(crests.Last().X - crests.First().X, crests.Last().Y - crests.First().Y, 0);
+                    }
+                    else if (i == points.Count - 1)
                         staggeredPoint = points[i].point - points[i - 1].point;
                     else
                         staggeredPoint = points[i + 1].point - points[i].point;
