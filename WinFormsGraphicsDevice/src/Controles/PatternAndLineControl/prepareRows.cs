@@ -23,6 +23,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
         private NumericUpDown numericUpDown1;
         
         private List<int> backup = new List<int>();
+        private List<int> backupOrder = new List<int>();
         public List<prepareRowsNumberAndBorehole> prepareRowsNumberAndBorehole = new List<prepareRowsNumberAndBorehole>();
 
         public prepareRows(Main Main)
@@ -45,6 +46,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                 // backup is matched by index, so BoreholesList must keep the count and order it
                 // had when the form loaded.
                 Main.getTerrain().BoreholesList[a].NumberRowPrepared = backup[a];
+                Main.getTerrain().BoreholesList[a].OrderNumberRowPrepared = backupOrder[a];
             }
             Close();
         }
@@ -59,6 +61,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
             for (int a = 0; a < Main.getTerrain().BoreholesList.Count; a++)
             {
                 backup.Add(Main.getTerrain().BoreholesList[a].NumberRowPrepared); 
+                backupOrder.Add(Main.getTerrain().BoreholesList[a].OrderNumberRowPrepared);
             }
             // The status stays PrepareRows until FormClosed sets it back to FreeCam.
             Main.getConfiguration().setStatusTerrain(Configuration.StatusTerrain.PrepareRows);
