@@ -375,7 +375,7 @@ namespace WinFormsGraphicsDevice.Controles
                         }
                         else
                         {
-                            result.AddRange(getOnePolygon(ref1[control + 1], ref1, ref2, result, control + 1, totalList));
+                            getOnePolygon(ref1[control + 1], ref1, ref2, result, control + 1, totalList);
                             result.Add(totalList[control][i]);
                             join = true;
                         }
