@@ -304,7 +304,10 @@ namespace WinFormsGraphicsDevice.Controles.ToolBox
                 Main.getConfiguration().setTransparency(transparency);
                 Main.getConfiguration().setUpColor(colorUp);
                 Main.getConfiguration().setDownColor(colorDown);
-                Main.getTriangulation().copyToBuffersOnlyToChangeColor();
+                if (BackgroundWorkerChangeColor.IsBusy)
+                    BackgroundWorkerChangeColor.RunWorkerCompleted += (s, a) => Main.getTriangulation().copyToBuffersOnlyToChangeColor();
+                else
+                    Main.getTriangulation().copyToBuffersOnlyToChangeColor();
             }
             else//confirm changes
             {
