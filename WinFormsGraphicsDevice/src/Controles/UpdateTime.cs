@@ -107,9 +107,9 @@ namespace WinFormsGraphicsDevice.Controles
             {
                 try
                 {
-                    // Holes with time -1 stay unshifted. Their entries are still skipped at 288 to
+                    // Holes saved with time -1 stay unshifted. Their entries are still skipped at 288 to
                     // keep indice aligned.
-                    if (this.boreholes[i].DetonatingTime != -1)
+                    if (this.timeBackup[indice] != -1)
                     {
                         // A result below zero becomes -1. A saved 20 ms with an offset of -30
                         // gives -1, not -10.
