@@ -65,6 +65,7 @@ namespace WinFormsGraphicsDevice.Controles.WebControls {
                 this.Close();
             } else {
                 DevComponents.DotNetBar.ToastNotification.Show(this, result);
+                this.timer1_Tick(this, EventArgs.Empty);
             }
 
         }
