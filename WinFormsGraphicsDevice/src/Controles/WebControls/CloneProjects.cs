@@ -50,15 +50,15 @@ namespace WinFormsGraphicsDevice.Controles.WebControls {
             WebProject pr = new WebProject();
             // Cells are read by column position: 0 is ServerId, 1 Name, 2 CreationData, 3 Owner.
             // Reordering the properties of WebProject would break this mapping. An empty cell
-            // throws on ToString.
+            // is read as an empty string.
             for (int i = 0; i < this.dataGridViewAllProjects.Rows.Count; i++) {
                 if (i != this.dataGridViewAllProjects.SelectedRows[0].Index) {
                     //Se añaden a la lista de proyectos a los que se va a enviar el blast el proyecto diferente al proyecto OWNER
-                    WebProject p = new WebProject() { Name = this.dataGridViewAllProjects[1, i].Value.ToString(), CreationData = this.dataGridViewAllProjects[2, i].Value.ToString(), ServerId = Convert.ToInt32(this.dataGridViewAllProjects[0, i].Value.ToString()), Owner = this.dataGridViewAllProjects[3, i].Value.ToString() };
+                    WebProject p = new WebProject() { Name = Convert.ToString(this.dataGridViewAllProjects[1, i].Value), CreationData = Convert.ToString(this.dataGridViewAllProjects[2, i].Value), ServerId = Convert.ToInt32(this.dataGridViewAllProjects[0, i].Value), Owner = Convert.ToString(this.dataGridViewAllProjects[3, i].Value) };
                     lpr.Add(p);
                 } else {
                     //recuperamos el proyecto OWNER
-                    pr = new WebProject() { Name = this.dataGridViewAllProjects[1, i].Value.ToString(), CreationData = this.dataGridViewAllProjects[2, i].Value.ToString(), ServerId = Convert.ToInt32(this.dataGridViewAllProjects[0, i].Value.ToString()), Owner = this.dataGridViewAllProjects[3, i].Value.ToString() };
+                    pr = new WebProject() { Name = Convert.ToString(this.dataGridViewAllProjects[1, i].Value), CreationData = Convert.ToString(this.dataGridViewAllProjects[2, i].Value), ServerId = Convert.ToInt32(this.dataGridViewAllProjects[0, i].Value), Owner = Convert.ToString(this.dataGridViewAllProjects[3, i].Value) };
                 }
             }
             // The selected row's project is passed as the last argument. The dialog closes right
