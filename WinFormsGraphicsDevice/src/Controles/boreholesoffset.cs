@@ -95,7 +95,7 @@ namespace WinFormsGraphicsDevice.Controles
                     Microsoft.Xna.Framework.Vector3 v1 = new Microsoft.Xna.Framework.Vector3(this.Points[i][0].X, this.Points[i][0].Y, 0f);
                     Microsoft.Xna.Framework.Vector3 v2 = new Microsoft.Xna.Framework.Vector3(this.Points[i - 1][0].X, this.Points[i - 1][0].Y, 0f);
                     this.dataGridView1[0, i].Value = "Line " + (i + 1).ToString();
-                    this.dataGridView1[1, i].Value = $"{(float)Microsoft.Xna.Framework.Vector3.Distance(v1, v2):0.00}";
+                    this.dataGridView1[1, i].Value = $"{(float)Microsoft.Xna.Framework.Vector3.Distance(v1, v2) * (Main.getConfiguration().IsMetric ? 1f : (float)this.meter2feet):0.00}";
                 }
             }
         }
