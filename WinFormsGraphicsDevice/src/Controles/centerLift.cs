@@ -34,6 +34,7 @@ namespace WinFormsGraphicsDevice.Controles
         public status Status = status.none;
         public double backup;
         private BackgroundWorker BackgroundWorker;
+        private bool timePending;
         public centerLift(Main Main)
         {
             this.Main = Main;
@@ -202,6 +203,11 @@ namespace WinFormsGraphicsDevice.Controles
             // With no directions, hole times are left as they are.
             if (arrows.Count == 0)
                 return;
+            if (BackgroundWorker != null && BackgroundWorker.IsBusy)
+            {
+                timePending = true;
+                return;
+            }
             BackgroundWorker = new BackgroundWorker();
             BackgroundWorker.WorkerReportsProgress = true;
             BackgroundWorker.DoWork += BackgroundWorker_DoWork;
@@ -217,6 +223,11 @@ namespace WinFormsGraphicsDevice.Controles
             // RunWorkerCompleted is raised on the thread that started the worker, so detonating
             // times are searched again only after all hole and deck times are written.
             this.Main.FindDetonatingTimes.TryFindTimes();
+            if (timePending)
+            {
+                timePending = false;
+                updateTime();
+            }
         }
 
         private void BackgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -430,7 +441,8 @@ namespace WinFormsGraphicsDevice.Controles
 
         private void dataGridView1_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            dataGridView1[1, e.RowIndex].Value = backup;
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0)
+                dataGridView1[2, e.RowIndex].Value = backup;
         }
 
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
@@ -439,7 +451,7 @@ namespace WinFormsGraphicsDevice.Controles
             {
                 if (e.ColumnIndex == 2 && e.RowIndex >= 0)
                 {
-                    if (double.TryParse(dataGridView1[1, e.RowIndex].Value.ToString(), out double a))
+                    if (double.TryParse(dataGridView1[2, e.RowIndex].Value.ToString(), out double a))
                     {
                         if (a >= 0)
                         {
@@ -474,7 +486,7 @@ namespace WinFormsGraphicsDevice.Controles
             {
                 if(e.RowIndex >= 0)
                 {
-                    this.backup = NumberComaDotChoose.DotComaSelection(dataGridView1[1, e.RowIndex].Value.ToString());
+                    this.backup = NumberComaDotChoose.DotComaSelection(dataGridView1[2, e.RowIndex].Value.ToString());
                 }
             }
             catch { }
