@@ -133,7 +133,8 @@ namespace WinFormsGraphicsDevice.Controles
                         else
                         {
                             auxTimes[i + 1].borehole.DetonatingTime = auxTimes[i].detonatingTime + integerInput1.Value;
-                            auxTimes[i + 1].borehole.InholeDetonator.TimeInhole = auxTimes[i].detonatingTime + integerInput1.Value;
+                            if (auxTimes[i + 1].borehole.InholeDetonator != null)
+                                auxTimes[i + 1].borehole.InholeDetonator.TimeInhole = auxTimes[i].detonatingTime + integerInput1.Value;
                         }
 
                         auxTimes[i + 1].detonatingTime = auxTimes[i].detonatingTime + integerInput1.Value;
@@ -201,7 +202,8 @@ namespace WinFormsGraphicsDevice.Controles
                         else
                         {
                             auxTimes[i + 1].borehole.DetonatingTime = auxTimes[i].detonatingTime + integerInput2.Value;
-                            auxTimes[i + 1].borehole.InholeDetonator.TimeInhole = auxTimes[i].detonatingTime + integerInput2.Value;
+                            if (auxTimes[i + 1].borehole.InholeDetonator != null)
+                                auxTimes[i + 1].borehole.InholeDetonator.TimeInhole = auxTimes[i].detonatingTime + integerInput2.Value;
                         }
                         auxTimes[i + 1].detonatingTime = auxTimes[i].detonatingTime + integerInput2.Value;
                         // The list is not re-sorted, but a uniform shift keeps later events in
@@ -222,8 +224,8 @@ namespace WinFormsGraphicsDevice.Controles
                                 {
                                     auxTimes[j].borehole.InholeDetonator.TimeSurface = auxTimes[j].borehole.DetonatingTime;
                                     auxTimes[j].borehole.InholeDetonator.TimeInhole = auxTimes[j].borehole.DetonatingTime;
-                                    auxTimes[j].detonatingTime = auxTimes[j].borehole.DetonatingTime;
                                 }
+                                auxTimes[j].detonatingTime = auxTimes[j].borehole.DetonatingTime;
                             }
                         }
                     }
