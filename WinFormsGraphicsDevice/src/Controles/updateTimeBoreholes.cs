@@ -39,9 +39,11 @@ namespace WinFormsGraphicsDevice.Controles
 
         private string textBackup = "";
         /// <summary>
-        /// Filled only when a single hole is listed; FormClosing reads it back by position.
+        /// Filled the first time a single hole is listed; FormClosing reads it back by position.
         /// </summary>
         private List<double> timesBack = new List<double>();
+        private Borehole holeBack;
+        private bool inholeBack;
 
         public bool isFromBoreholeInfo;
         private bool checkButtonClicked = false;
@@ -120,12 +122,17 @@ namespace WinFormsGraphicsDevice.Controles
 
             List<HoleNumberAndTime> listNumberAndTimes = new List<HoleNumberAndTime>();
 
-            timesBack = new List<double>();
+            if (holeBack == null)
+            {
+                timesBack = new List<double>();
+            }
             // The order here (inhole, decks, extras) must stay in step with the restore loop in
             // FormClosing.
-            if (selectedHoles.Count == 1)
+            if (selectedHoles.Count == 1 && holeBack == null)
             {
                 Borehole p = selectedHoles.First();
+                holeBack = p;
+                inholeBack = p.InholeDetonator != null;
 
                 if (p.InholeDetonator != null)
                 {
@@ -210,6 +217,8 @@ namespace WinFormsGraphicsDevice.Controles
             dataGridView1.Columns[detonatingTimeIndex].DefaultCellStyle.Format = "0";
             dataGridView1.Columns[0].DefaultCellStyle.SelectionForeColor = Color.Black;
 
+            CurrencyManager cm = (CurrencyManager)this.BindingContext[dataGridView1.DataSource];
+            cm.SuspendBinding();
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 if (toHide.Any(x => x == i))
@@ -217,6 +226,7 @@ namespace WinFormsGraphicsDevice.Controles
                     dataGridView1.Rows[i].Visible = false;
                 }
             }
+            cm.ResumeBinding();
 
             // timer2 (500 ms) swaps the progress indicator for the grid; timer1 (150 ms) applies
             // the per-hole colour bands.
@@ -454,9 +464,9 @@ namespace WinFormsGraphicsDevice.Controles
                 if (isFromBoreholeInfo)
                 {
                     int pos = 0;
-                    Borehole b = selectedHoles.First();
+                    Borehole b = holeBack;
 
-                    if (b.InholeDetonator != null)
+                    if (b != null && inholeBack && b.InholeDetonator != null && pos < timesBack.Count)
                     {
                         // If cancel is clicked, back to the stored times
                         b.InholeDetonator.TimeInhole = timesBack[pos];
@@ -464,14 +474,14 @@ namespace WinFormsGraphicsDevice.Controles
                         pos++;
                     }
 
-                    for (int i = 0; i < b.Deck.Count; ++i)
+                    for (int i = 0; b != null && i < b.Deck.Count && pos < timesBack.Count; ++i)
                     {
                         b.Deck[i].detonatingTime = timesBack[pos];
                         b.Deck[i].Detonator.TimeInhole = timesBack[pos];
                         pos++;
                     }
 
-                    for (int i = 0; i < b.ExtraDetonators.Count; ++i)
+                    for (int i = 0; b != null && i < b.ExtraDetonators.Count && pos < timesBack.Count; ++i)
                     {
                         b.ExtraDetonators[i].detonator.TimeInhole = timesBack[pos];
                         pos++;
@@ -652,7 +662,7 @@ namespace WinFormsGraphicsDevice.Controles
 
         private void checkBoxShowEmpty_CheckedChanged(object sender, EventArgs e)
         {
-            // Rebuilding the grid also rebuilds timesBack and toHide. Edits already written to the
+            // Rebuilding the grid also rebuilds toHide; timesBack keeps its first capture. Edits already written to the
             // boreholes remain.
             PopulateDataGrid();
         }
