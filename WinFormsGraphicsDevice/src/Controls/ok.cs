@@ -21,6 +21,7 @@ namespace WinFormsGraphicsDevice.Controls
 
         private System.Windows.Forms.Timer debounceTimer;
         private DropdownForm dropdownForm;
+        private int requestVersion;
 
         int SearchBarHeight = 25;
         public FloatingDropdownSearchControl(string apiKey)
@@ -55,6 +56,9 @@ namespace WinFormsGraphicsDevice.Controls
             };
             searchBox.TextChanged += (s, e) =>
             {
+                // The listed matches belong to the old text; clearing them keeps Return from
+                // picking one before the new search answers.
+                dropdownForm?.ResultsList.Items.Clear();
                 // The placeholder text also raises TextChanged; skipping it keeps the placeholder
                 // from being searched.
                 if (!string.IsNullOrWhiteSpace(searchBox.Text) && searchBox.Text != "Search location...")
@@ -74,11 +78,12 @@ namespace WinFormsGraphicsDevice.Controls
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    // Return selects the first match, which raises SelectedIndexChanged and
-                    // reports that place through ResultSelected.
+                    // Return selects the first match for the current text and reports that place
+                    // through ResultSelected.
                     if (dropdownForm?.ResultsList.Items.Count > 0)
                     {
                         dropdownForm.ResultsList.SelectedIndex = 0;
+                        ResultSelected(dropdownForm.ResultsList, EventArgs.Empty);
                         // Suppressing the key press only when a match exists stops the text box
                         // handling Return as typed input.
                         e.SuppressKeyPress = true;
@@ -133,7 +138,12 @@ namespace WinFormsGraphicsDevice.Controls
             {
                 dropdownForm = new DropdownForm();
                 dropdownForm.ResultsList.DrawItem += DrawResultItem;
-                dropdownForm.ResultsList.SelectedIndexChanged += ResultSelected;
+                dropdownForm.ResultsList.MouseClick += ResultSelected;
+                dropdownForm.ResultsList.KeyDown += (s, e) =>
+                {
+                    if (e.KeyCode == Keys.Return)
+                        ResultSelected(s, e);
+                };
                 // Clicking elsewhere deactivates the floating form, which then hides itself.
                 dropdownForm.Deactivate += (s, e) => { dropdownForm.Hide(); };
             }
@@ -174,6 +184,7 @@ namespace WinFormsGraphicsDevice.Controls
 
         private async Task UpdateAutocompleteResultsAsync(string input)
         {
+            int version = ++requestVersion;
             if (string.IsNullOrWhiteSpace(input))
             {
                 HideResults();
@@ -183,22 +194,36 @@ namespace WinFormsGraphicsDevice.Controls
             // The query text is percent-escaped so spaces, ampersands and other reserved
             // characters cannot split or add query parameters.
             string url = $"https://maps.googleapis.com/maps/api/place/autocomplete/json?input={Uri.EscapeDataString(input)}&language=en&key={apiKey}";
-            var response = await httpClient.GetAsync(url);
-            if (!response.IsSuccessStatusCode)
+            AutocompleteResponse data;
+            try
             {
-                HideResults();
+                var response = await httpClient.GetAsync(url);
+                if (version != requestVersion)
+                    return;
+                if (!response.IsSuccessStatusCode)
+                {
+                    HideResults();
+                    return;
+                }
+
+                string json = await response.Content.ReadAsStringAsync();
+                if (version != requestVersion)
+                    return;
+                data = JsonConvert.DeserializeObject<AutocompleteResponse>(json);
+            }
+            catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException || ex is JsonException)
+            {
+                if (version == requestVersion)
+                    HideResults();
                 return;
             }
-
-            string json = await response.Content.ReadAsStringAsync();
-            var data = JsonConvert.DeserializeObject<AutocompleteResponse>(json);
 
             // Cleared before the status check, so a failed or empty response leaves no old
             // descriptions for a later selection to resolve.
             placeIdMap.Clear();
             // Any status other than "OK", or an empty prediction list, clears the list and hides
             // it instead of showing stale matches.
-            if (data.Status == "OK" && data.Predictions.Count > 0)
+            if (data != null && data.Status == "OK" && data.Predictions.Count > 0)
             {
                 // At most five predictions are kept, matching the five-row limit of the dropdown
                 // height.
