@@ -187,7 +187,10 @@ namespace WinFormsGraphicsDevice.Jalberen
 
         private void BackgroundUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Main.UpdateBlastInServerUsingJalberenInformation("ok");
+            if (e.Error != null || resultRequest == "error")
+                Main.UpdateBlastInServerUsingJalberenInformation("Was not possible communicate with Jalberen server");
+            else
+                Main.UpdateBlastInServerUsingJalberenInformation("ok");
         }
 
         /// <summary>
@@ -369,7 +372,7 @@ namespace WinFormsGraphicsDevice.Jalberen
         {
             try
             {
-                if (resultRequest == "")
+                if (resultRequest == "" || resultRequest == "error")
                 {
                     dynamic result = new ExpandoObject();
                     result.result = false;
@@ -399,7 +402,10 @@ namespace WinFormsGraphicsDevice.Jalberen
             }
             catch
             {
-
+                dynamic result = new ExpandoObject();
+                result.result = false;
+                result.message = "Invalid answer from Jalberen server";
+                Main.GetResultFromJalberenServer(result);
             }
            
 
@@ -428,6 +434,7 @@ namespace WinFormsGraphicsDevice.Jalberen
                         case 2:
                             request = WebRequest.Create("http://testing.blastserver.example/jalberen-add-if-new.php");
                             request.Headers["jalberen-id"] = jalberenBlastId;
+                            request.Method = "POST";
                             break;
                         case 3:
                             request = WebRequest.Create(source + "/" + jalberenBlastId);
