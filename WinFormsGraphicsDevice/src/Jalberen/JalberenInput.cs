@@ -95,7 +95,12 @@ namespace WinFormsGraphicsDevice.Jalberen
             }
             catch
             {
-
+                buttonOk.Enabled = true;
+                buttonCancelate.Enabled = true;
+                fieldName.Enabled = true;
+                circularProgress1.Visible = false;
+                circularProgress1.IsRunning = false;
+                MessageBox.Show(new Form { TopMost = true }, "Was not possible verify the field name.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -138,7 +143,12 @@ namespace WinFormsGraphicsDevice.Jalberen
             }
             catch
             {
-
+                buttonOk.Enabled = true;
+                buttonCancelate.Enabled = true;
+                fieldName.Enabled = true;
+                circularProgress1.Visible = false;
+                circularProgress1.IsRunning = false;
+                MessageBox.Show(new Form { TopMost = true }, "Was not possible generate the information.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -211,7 +221,7 @@ namespace WinFormsGraphicsDevice.Jalberen
             }
             catch (Exception)
             {
-                
+                MessageBox.Show(new Form { TopMost = true }, "Was not possible update the information due problems with JALBEREN service.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
