@@ -124,10 +124,10 @@ namespace WinFormsGraphicsDevice.Jalberen
                 }
                 else if (validateBeforeUpdate)
                 {
-                    // No return follows, so after reporting missing credentials to the caller the
-                    // download still starts, using whatever login, tenant and source the instance
-                    // already holds.
-                    Main.GetInstance().ReceiveResultFromUpdateForaware(false, true);
+                    // After reporting missing credentials to the caller the download is not
+                    // started.
+                    Main.GetInstance().ReceiveResultFromUpdateForaware(false, true, "Invalid credentials");
+                    return;
                 }
                 else
                 {
