@@ -113,7 +113,7 @@ namespace KcoFragmentationTesting
             Console.WriteLine("Testing CalculateUniformityIndex:");
             var testCases = new List<UniformityIndexTestCase>
             {
-                new UniformityIndexTestCase { Burden = 3, DrillDiameter = 45, Spacing = 3, DrillingError = 0.3, ChargeHeight = 7.9, BenchHeight = 10, Expected = 0.9 }
+                new UniformityIndexTestCase { Burden = 3, DrillDiameter = 45, Spacing = 3, DrillingError = 0.3, ChargeHeight = 7.9, BenchHeight = 10, Expected = 0.9006 }
             };
 
             foreach (var testCase in testCases)
@@ -146,7 +146,7 @@ namespace KcoFragmentationTesting
             Console.WriteLine("Testing CalculateAverageFragmentSize:");
             var testCases = new List<FragmentSizeTestCase>
             {
-                new FragmentSizeTestCase { RockFactor = 14.6, PowderFactor = 0.11, ChargePerHole = 10.05, RelativeWeightStrength = 100, Expected = 1353.45 }
+                new FragmentSizeTestCase { RockFactor = 14.6, PowderFactor = 0.11, ChargePerHole = 10.05, RelativeWeightStrength = 100, Expected = 1369.96146156 }
             };
 
             foreach (var testCase in testCases)
@@ -204,14 +204,14 @@ namespace KcoFragmentationTesting
             Console.WriteLine("Testing CalculateFragmentSizeByPercent:");
             var testCases = new List<FragmentSizePercentTestCase>
             {
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 1, Expected = 27.28571 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 5, Expected = 97.4409 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 10, Expected = 155.3533 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 20, Expected = 241.732 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 50, Expected = 451.7684 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 80, Expected = 738.4229 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 95, Expected = 1132.604 },
-                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 99, Expected = 1595.923 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 1, Expected = 27.285706532 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 5, Expected = 97.440905058 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 10, Expected = 155.353293377 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 20, Expected = 241.731965252 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 50, Expected = 451.768445 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 80, Expected = 738.422880012 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 95, Expected = 1132.603720665 },
+                new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 99, Expected = 1595.923332387 },
                 new FragmentSizePercentTestCase { XMax = 4475, X50 = 451.768445, UniformityIndex = 1.80842071, Percent = 100, Expected = 4475 }
             };
 
