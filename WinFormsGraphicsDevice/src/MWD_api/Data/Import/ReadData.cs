@@ -107,19 +107,19 @@ namespace WinFormsGraphicsDevice.MWD_api.Data.Import
                 lines = lines.Where(x => x.Contains("Vertice") || x.Contains("Face") || x.Contains("v ") || x.Contains("f ")).ToList();
                 lines = lines.Where(x => !x.Contains("Vertices:") && !x.Contains("Faces:")).ToList();
                 lines = lines.Select(x => x.Replace("\n", "")).Select(x => x.Replace("\r", "")).ToList();
-                // Lines of 10 characters or fewer are dropped, even if they hold valid vertex or
-                // face data.
-                lines = lines.Where(x => x.Length > 10).ToList();
+                // Lines of 2 characters or fewer are dropped, as they cannot hold vertex or face
+                // data.
+                lines = lines.Where(x => x.Length > 2).ToList();
 
                 for (int index = 0; index < lines.Count; index++)
                 {
-                    // Trims at most 10 leading spaces; this is safe because lines are already
-                    // longer than 10 characters.
+                    // Trims at most 10 leading spaces; this is safe because every kept line holds
+                    // a non-space character.
                     for (int i = 0; i < 10; i++)
                         if (lines[index].Substring(0, 1) == " ")
                             lines[index] = lines[index].Substring(1);
 
-                    if (lines[index].Length > 8 && (lines[index].Substring(0, 8).ToLower() == "vertices" || lines[index].Substring(0, 2).ToLower() == "v "))
+                    if ((lines[index].Length > 8 && lines[index].Substring(0, 8).ToLower() == "vertices") || (lines[index].Length > 2 && lines[index].Substring(0, 2).ToLower() == "v "))
                     {
                         // Splitting on 'v' allows several vertices on one line; only the first
                         // three numbers of each piece are used.
@@ -151,18 +151,21 @@ namespace WinFormsGraphicsDevice.MWD_api.Data.Import
                             if (triangle.Count >= 3)
                             {
                                 // Keeps the vertex index before any '/' and turns it from
-                                // one-based to zero-based, e.g. "5/2/1" gives 4. Only the first
-                                // three vertices of a face are read.
+                                // one-based to zero-based, e.g. "5/2/1" gives 4. Polygons are
+                                // split into a fan of triangles around the first vertex.
                                 var p1 = Convert.ToInt32(triangle[0].Split('/')[0]);
-                                var p2 = Convert.ToInt32(triangle[1].Split('/')[0]);
-                                var p3 = Convert.ToInt32(triangle[2].Split('/')[0]);
-
-                                faces.AddRange(new List<int>()
+                                for (int k = 2; k < triangle.Count; k++)
                                 {
-                                    p1 - 1,
-                                    p2 - 1,
-                                    p3 - 1
-                                });
+                                    var p2 = Convert.ToInt32(triangle[k - 1].Split('/')[0]);
+                                    var p3 = Convert.ToInt32(triangle[k].Split('/')[0]);
+
+                                    faces.AddRange(new List<int>()
+                                    {
+                                        p1 - 1,
+                                        p2 - 1,
+                                        p3 - 1
+                                    });
+                                }
                             }
                         }
                     }
