@@ -464,13 +464,12 @@ namespace WinFormsGraphicsDevice
 
         private void buttonItem8_Click(object sender, EventArgs e)
         {
-            // Decrementing stops when the interval equals 1, the same floor the text handlers
-            // clamp to.
-            if (IsolineInterval == 1)
+            // Decrementing stops at 1, the same floor the text handlers clamp to.
+            if (IsolineInterval <= 1)
             {
                 return;
             }
-            IsolineInterval--;
+            IsolineInterval = Math.Max(1, IsolineInterval - 1);
             textBoxItemIsolineInterval.Text = string.Format("{0:0}", IsolineInterval) + " ms";
         }
 
