@@ -369,7 +369,7 @@ namespace WinFormsGraphicsDevice
                 dataGridViewRockProperties.DataSource = list;
                 // updateTopographyRock runs only when the grid has a first row, because reading
                 // that cell throws first on an empty list.
-                mountRockPropertie(dataGridViewRockProperties[1, 0].Value.ToString());
+                mountRockPropertie(dataGridViewRockProperties[0, 0].Value.ToString());
                 updateTopographyRock();
             }
             catch { };
@@ -412,7 +412,7 @@ namespace WinFormsGraphicsDevice
                 integerInputRockCompresiv.Value = aux.Compressive;
                 integerInputRockYoung.Value = aux.Young;
                 doubleInputRockFactor.Value = aux.RockFactor;
-                doubleInputCompressiveStrength.Value = aux.Compressive;
+                doubleInputCompressiveStrength.Value = aux.DynamicCompresive;
                 doubleInputCompresiveConfinedStrngth.Value = aux.DynamicConfined;
                 doubleInputCompresiveTensileStrength.Value = aux.DynamicTensile;
                 doubleInputPoissonsRatio.Value = aux.PoissonsRatios;
