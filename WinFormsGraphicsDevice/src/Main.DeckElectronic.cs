@@ -114,11 +114,10 @@ namespace WinFormsGraphicsDevice
                 foreach (Class.Elements_Class.Borehole.Borehole b in BHSelected)
                 {
 
-                    if (!buttonItemDeckFromCollarElectronic.Checked)
+                    if (!buttonItemDeckFromCollarElectronic.Checked && b.Deck.Count > 0)
                     {
                         // From the bottom, the hole time first drops back to the earliest existing
-                        // deck time. If the hole has no decks, Min throws, and the catch below
-                        // stops the update for every remaining hole.
+                        // deck time. A hole with no decks keeps its current time.
                         b.InholeDetonator.TimeInhole = b.Deck.Min(x => x.detonatingTime);
                         b.DetonatingTime = b.InholeDetonator.TimeInhole;
                     }
