@@ -63,6 +63,7 @@ namespace WinFormsGraphicsDevice
                                 Ordem = 0,
                                 detonatingTime = hole.InholeDetonator.TimeInhole + getDeckElectronicConfigurations.deckElectronicTime * (n_deck + 1) >= 0 ? hole.InholeDetonator.TimeInhole + getDeckElectronicConfigurations.deckElectronicTime * (n_deck + 1) : 0,
                             });
+                        }
 
                             double holeDetonatinTimeCount = hole.InholeDetonator.TimeInhole;
                             if (hole.InholeDetonator.TimeInhole < 0)
@@ -74,7 +75,7 @@ namespace WinFormsGraphicsDevice
                                 {
                                     for (int n_deck1 = hole.Deck.Count - 1; n_deck1 >= 0; n_deck1--)
                                     {
-                                        if (hole.DecksAux.Count > n_deck)
+                                        if (hole.DecksAux.Count > n_deck1)
                                         {
                                             hole.Deck[n_deck1].detonatingTime = Math.Round(holeDetonatinTimeCount + cumulativeDecks, 0);
                                             hole.Deck[n_deck1].Detonator.TimeInhole = hole.Deck[n_deck1].detonatingTime;
@@ -88,7 +89,6 @@ namespace WinFormsGraphicsDevice
                                     hole.InholeDetonator.TimeInhole = Math.Round(hole.DetonatingTime, 0);
                                 }
                             }
-                        }
                     }
                 }
             }
