@@ -45,8 +45,8 @@ namespace WinFormsGraphicsDevice
                     for (int i = 0; i < getTriangulation().getIndex().Count; i++)
                     {
                         // Each inner index list is read as flat triples. A length that is not a
-                        // multiple of 3 makes j + 1 or j + 2 go out of range, and the empty catch
-                        // then ends the export with no message.
+                        // multiple of 3 makes j + 1 or j + 2 go out of range, and the catch
+                        // then ends the export with an error message.
                         for (int j = 0; j < getTriangulation().getIndex()[i].Count; j += 3)
                         {
                             tempIndex.Add(new csvFileTerrainIndex
@@ -90,8 +90,7 @@ namespace WinFormsGraphicsDevice
                             dir = saveFileDialog.FileName.Substring(0, saveFileDialog.FileName.Length - 4) + "_index(" + (i).ToString() + ").csv";
                             i++;
                         }
-                        FileOperations.WriteCSV(tempIndex, dir);
-                        ToastNotification.Show(this, "File exported...", null, 3000, eToastGlowColor.None);
+                        ToastNotification.Show(this, FileOperations.WriteCSV(tempIndex, dir) ? "File exported..." : "Problems to export file...", null, 3000, eToastGlowColor.None);
                     }
                     else
                     {
@@ -101,6 +100,7 @@ namespace WinFormsGraphicsDevice
             }
             catch
             {
+                ToastNotification.Show(this, "Problems to export file...", null, 3000, eToastGlowColor.None);
             }
         }
 
