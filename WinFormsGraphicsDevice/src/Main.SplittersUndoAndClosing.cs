@@ -404,7 +404,10 @@ namespace WinFormsGraphicsDevice
                     if (dr == System.Windows.Forms.DialogResult.Yes)
                         save();
                     else if (dr == System.Windows.Forms.DialogResult.Cancel)
+                    {
                         e.Cancel = true;
+                        return;
+                    }
                 }
                 else
                 {
@@ -413,7 +416,10 @@ namespace WinFormsGraphicsDevice
                     if (dr == System.Windows.Forms.DialogResult.Yes) 
                         save();
                     else if (dr == System.Windows.Forms.DialogResult.Cancel)
+                    {
                         e.Cancel = true;
+                        return;
+                    }
 
                 }
 
