@@ -126,7 +126,7 @@ namespace WinFormsGraphicsDevice
 
         private void buttonItemGarvobexSelectiveCharge_Click(object sender, EventArgs e)
         {
-            var holes = getTerrain().BoreholesList;
+            var holes = Class.Elements_Class.Borehole.Borehole.GetSelectedHoles();
 
             if (holes.Count == 0 && getTerrain().BoreholesList.Count > 0)
             { 
