@@ -610,7 +610,7 @@ namespace WinFormsGraphicsDevice
                                         }
                                     }
                                 }
-                                for (int j = 0; j < path[i].ExtraDetonators.Count; j++)
+                                for (int j = 0; path[i].IsValidDetonatorAndCharge.Count > 0 && j < path[i].ExtraDetonators.Count; j++)
                                 {
                                     count++;
                                     // The separator is added only when the text already holds a
