@@ -348,10 +348,10 @@ namespace WinFormsGraphicsDevice
                     if (configs.Any(x => x.configName == "diameterBorehole"))
                     {
                       
-                            // The stored value is in metres and is cast to whole millimetres by
-                            // truncation. For example, 0.089 gives 89, and a value just under a
-                            // whole millimetre drops by one.
-                            int diameter = (int)(configs.First(x => x.configName == "diameterBorehole").floatValue * 1000d);
+                            // The stored value is in metres and is rounded to whole millimetres.
+                            // For example, 0.089 gives 89, and a value just under a whole
+                            // millimetre rounds to that millimetre.
+                            int diameter = (int)Math.Round(configs.First(x => x.configName == "diameterBorehole").floatValue * 1000d);
                             // A zero or negative stored diameter resets to 89 mm and is written
                             // back as 0.089.
                             if (diameter <= 0)
