@@ -503,6 +503,7 @@ namespace WinFormsGraphicsDevice
                 List<int> outliers = new List<int>();
 
                 bool profileNoMistakes = false;
+                bool crestHasOutliers = false;
 
                 // Each line is checked only when it has more than three points. Indices are
                 // removed from the last returned to the first.
@@ -512,6 +513,7 @@ namespace WinFormsGraphicsDevice
 
                     if (outliers.Count > 0)
                     {
+                        crestHasOutliers = true;
                         if (MessageBox.Show("O-Jalnetra has detected " + outliers.Count.ToString() + " crest outliers." + "\nWould you like to eliminate those points?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             for (int i = outliers.Count - 1; i >= 0; i--)
@@ -539,14 +541,13 @@ namespace WinFormsGraphicsDevice
                                 getTerrain().CrestAndToe.Toe.RemoveAt(outliers[i]);
                             }
                         }
-                        // The toe result overwrites the crest result whenever the toe has more
-                        // than three points. The toast therefore follows the toe check in that
-                        // case.
+                        // Toe outliers clear the result, so the toast isn't shown. A toe without
+                        // outliers keeps the crest result when the crest had outliers.
                         profileNoMistakes = false;
                     }
                     else
                     {
-                        profileNoMistakes = true;
+                        profileNoMistakes = !crestHasOutliers;
                     }
                 }
 
