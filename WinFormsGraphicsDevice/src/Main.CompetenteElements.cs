@@ -15,6 +15,7 @@ namespace WinFormsGraphicsDevice
 {
     public partial class Main : RibbonForm
     {
+        private readonly object changeDetonatorsLock = new object();
 
         /// <summary>
         /// Refills the three detonator lists from AllDetonators to match the current surface and
@@ -265,7 +266,7 @@ namespace WinFormsGraphicsDevice
                 getProgressBarItem().Value = 0;
                 // Firing times are recomputed only after a run that changed at least one
                 // connection.
-                if (comboboxDetonatorsChange)
+                if (e.Result is bool && (bool)e.Result)
                 {
                     FindDetonatingTimes.TryFindTimes();
                 }
@@ -279,11 +280,12 @@ namespace WinFormsGraphicsDevice
         {
             try
             {
-                // This flag is written on the worker thread and read in RunWorkerCompleted. It is
-                // cleared first so that a run touching nothing does not trigger a recompute.
+                // This flag is written on the worker thread; RunWorkerCompleted reads the run's own
+                // result, which stays unset when a run touches nothing, so no recompute follows.
                 comboboxDetonatorsChange = false;
                 // Detonators are applied only while connections are being selected and the drawn
                 // area has at least three arrows, enough to form a polygon.
+                lock (changeDetonatorsLock)
                 if (Configuration.getStatus() == Configuration.StatusTerrain.SelectConnections && Terrain.ArrowList.Count > 2)
                 {
                     double ini = 0;
@@ -296,7 +298,7 @@ namespace WinFormsGraphicsDevice
                         // Progress counts up while the index counts down. It is reported before
                         // the increment, so with 50 connections the reports run from 0 to 98 and
                         // never reach 100.
-                        this.BackgroundWorkerChangeDetonators.ReportProgress((int)(100.0 * ini / fim));
+                        ((System.ComponentModel.BackgroundWorker)sender).ReportProgress((int)(100.0 * ini / fim));
                         ini++;
 
                         // The connection's midpoint (the average of its two hole positions) is
@@ -334,6 +336,7 @@ namespace WinFormsGraphicsDevice
                             // Set only when at least one connection lies inside the area, so the
                             // completion handler skips recomputing times when nothing changed.
                             comboboxDetonatorsChange = true;
+                            e.Result = true;
                         }
                     }
                 }
