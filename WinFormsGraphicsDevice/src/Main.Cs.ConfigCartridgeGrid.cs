@@ -254,7 +254,7 @@ namespace WinFormsGraphicsDevice
                 }
 
                 DatabaseInserction.minimumOfExplosives();
-                allExplosives = allExplosives.Where(x => x.ExplosiveName.ToLower() != dataGridViewCartridge[2, dataGridViewCartridge.SelectedRows[0].Index].Value.ToString().ToLower()).ToList();
+                allExplosives = allExplosives.Where(x => !dataGridViewCartridge.SelectedRows.Cast<DataGridViewRow>().Any(r => dataGridViewCartridge[2, r.Index].Value.ToString().ToLower() == x.ExplosiveName.ToLower())).ToList();
 
                 fillDatagridCartridge();
                 ToastNotification.Show(this, "Cartridge deleted...");
@@ -567,7 +567,7 @@ namespace WinFormsGraphicsDevice
                 // The total sums Total over the rows with Use set and shows 0 when none are, e.g.
                 // rows of 10 and 2.5 in use show "Total: 12.50".
                 labelTotalExtraCost.Text = "Total: " + string.Format("{0:0.00}", (((List<WinFormsGraphicsDevice.Class.General_Class.ExtraCosts>)dataGridViewExtraCosts.DataSource).Where(x => x.Use).ToList().Count > 0 ? ((List<WinFormsGraphicsDevice.Class.General_Class.ExtraCosts>)dataGridViewExtraCosts.DataSource).Where(x => x.Use).ToList().Sum(x => x.Total) : 0));
-                mountExtraCost(Convert.ToInt32(dataGridViewAttenuation[0, 0].Value.ToString()));
+                mountExtraCost(Convert.ToInt32(extraCost.First().Id.ToString()));
             }
             catch (Exception ex)
             {
