@@ -126,7 +126,7 @@ namespace WinFormsGraphicsDevice
         }
         private async void buttonItemCorrectionStructure_Click(object sender, EventArgs e)
         {
-            Controles.CorrectionStructures f = new Controles.CorrectionStructures(this, new Vector3((float)(getConfiguration().getInitialCoordinates()[0] + getTriangulation().getVertexs().Max(x => x.getPosition().X) / 2 + getTriangulation().getVertexs().Min(x => x.getPosition().X) / 2 + getConfiguration().getInitialCoordinates()[0] + getConfiguration().CorrectionX), (float)(getConfiguration().getInitialCoordinates()[1] + getTriangulation().getVertexs().Max(x => x.getPosition().Y) / 2 + getTriangulation().getVertexs().Min(x => x.getPosition().Y) / 2 + getConfiguration().getInitialCoordinates()[1] + getConfiguration().CorrectionY), 0));
+            Controles.CorrectionStructures f = new Controles.CorrectionStructures(this, new Vector3((float)(getConfiguration().getInitialCoordinates()[0] + getTriangulation().getVertexs().Max(x => x.getPosition().X) / 2 + getTriangulation().getVertexs().Min(x => x.getPosition().X) / 2 + getConfiguration().CorrectionX), (float)(getConfiguration().getInitialCoordinates()[1] + getTriangulation().getVertexs().Max(x => x.getPosition().Y) / 2 + getTriangulation().getVertexs().Min(x => x.getPosition().Y) / 2 + getConfiguration().CorrectionY), 0));
             await f.InitAsync();
             f.Owner = this;
             f.ShowDialog();
