@@ -73,17 +73,20 @@ namespace WinFormsGraphicsDevice
                     comboBoxCurrency.SelectedItem = comboBoxCurrency.Items[0];
                 }
 
-                // Finds the local symbol for the ISO code in the currency box. First() throws if
-                // no specific culture uses that code, and the catch then skips every setting
-                // below. Several cultures share codes such as EUR, so the symbol comes from
+                // Finds the local symbol for the ISO code in the currency box. If no specific
+                // culture uses that code, no symbol is stored and the settings below still
+                // load. Several cultures share codes such as EUR, so the symbol comes from
                 // whichever matching culture is enumerated first.
                 string selectedCurrencySymbol = (from x in (from x in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures)
-                                                            let r = new System.Globalization.RegionInfo(x.LCID)
+                                                            let r = new System.Globalization.RegionInfo(x.Name)
                                                             select new { cInfo = x, symbol = r.ISOCurrencySymbol, symbolCurrency = x.NumberFormat.CurrencySymbol })
                                                           where x.symbol.ToUpper() == comboBoxCurrency.Text.ToUpper()
-                                                          select x).First().symbolCurrency;
+                                                          select x.symbolCurrency).FirstOrDefault();
 
-                DatabaseUpdate.updateConfiguration("symbolCurrency", 0, selectedCurrencySymbol);
+                if (selectedCurrencySymbol != null)
+                {
+                    DatabaseUpdate.updateConfiguration("symbolCurrency", 0, selectedCurrencySymbol);
+                }
 
                 // Only these exact point counts select a radio button. Any other value leaves the
                 // detail buttons as they were.
