@@ -490,6 +490,8 @@ namespace WinFormsGraphicsDevice.Melbemex
                     // not carry over.
                     this.sameOperation = false;
                     this.conflictResult = 1;
+                    // addNewStructure reports a failed insert by returning false, not by throwing.
+                    bool notSaved = false;
 
                     for (int i = 0; i < this.dataGridViewPoints.Rows.Count; i++)
                     {
@@ -614,7 +616,10 @@ namespace WinFormsGraphicsDevice.Melbemex
                             // Only option 1 skips it.
                             if (!dontAdd)
                             {
-                                DatabaseInserction.addNewStructure(structure, Main);
+                                if (!DatabaseInserction.addNewStructure(structure, Main))
+                                {
+                                    notSaved = true;
+                                }
                             }
 
                         }
@@ -723,7 +728,10 @@ namespace WinFormsGraphicsDevice.Melbemex
 
                             if (!dontAdd)
                             {
-                                DatabaseInserction.addNewStructure(structure, Main);
+                                if (!DatabaseInserction.addNewStructure(structure, Main))
+                                {
+                                    notSaved = true;
+                                }
                             }
 
                         }
@@ -741,11 +749,18 @@ namespace WinFormsGraphicsDevice.Melbemex
                     this.circularProgress1.IsRunning = false;
                     this.button1.Enabled = true;
                     this.buttonOk.Enabled = true;
-                    MessageBox.Show("Data inserted with success.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (notSaved)
+                    {
+                        MessageBox.Show("Some data could not be saved.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Data inserted with success.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
                 catch (Exception ee)
                 {
-
+                    MessageBox.Show("Some data could not be saved: " + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // The form closes after a completed save and also after any exception caught
                 // above. Only the conflictResult 0 return leaves it open.
