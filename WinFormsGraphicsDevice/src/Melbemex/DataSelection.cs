@@ -700,12 +700,12 @@ namespace WinFormsGraphicsDevice.Melbemex
                                     if(measurementPoint.Y.HasValue)
                                         if(blast.X.HasValue)
                                             if(blast.Y.HasValue)
-                                                if(getMic.List.Any(x => x.blast == blast.WeldeTixId))
+                                                if(blast.Qsam > 0 || getMic.List.Any(x => x.blast == blast.WeldeTixId))
                                                 {
                                                     // Plane distance between measuring point and blast.
                                                     // For example, dx 30 and dy 40 give 50.
                                                     double leng = Math.Pow(Math.Pow((double)measurementPoint.X.Value - (double)blast.X.Value, 2) + Math.Pow((double)measurementPoint.Y.Value - (double)blast.Y.Value, 2), 0.5);
-                                                    double cha = getMic.List.First(x => x.blast == blast.WeldeTixId).mic;
+                                                    double cha = blast.Qsam > 0 ? (double)blast.Qsam.Value : getMic.List.First(x => x.blast == blast.WeldeTixId).mic;
                                                     aux.Add(new VibrationInfo
                                                     {
                                                         Charge = cha,
