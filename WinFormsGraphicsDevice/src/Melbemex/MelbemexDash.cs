@@ -1112,17 +1112,17 @@ namespace WinFormsGraphicsDevice.Melbemex
                     MeasurementBlasts p = MeasurementBlastsList[i];
                     if (p.Selected && p.lat.HasValue)
                     {
-                        await layerMarkers.SetDisplaySettingsAsync(new BubblePinDisplaySettings
+                        await layerBlast.SetDisplaySettingsAsync(new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
                             FillColor = CalvobexColor.Green
                         });
-                        await layerMarkers.SetHighlightDisplaySettingsAsync(new BubblePinDisplaySettings
+                        await layerBlast.SetHighlightDisplaySettingsAsync(new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
                             FillColor = CalvobexColor.Green
                         });
-                        await layerMarkers.Collection.AddAsync(new BubblePin(p.lat.Value, p.lgt.Value, p.Name, p.Name));
+                        await layerBlast.Collection.AddAsync(new BubblePin(p.lat.Value, p.lgt.Value, p.Name, p.Name));
                         await layerBlast.Collection.SetVisibleAsync(layerBlast.Collection.Count - 1, true);
                     }
                 }
@@ -1153,17 +1153,17 @@ namespace WinFormsGraphicsDevice.Melbemex
                     MeasurementPoints selectedMP = MeasurementPointsList[dataGridViewMeasurementPoints.SelectedRows[0].Index];
                     if (selectedMP.lat.HasValue && selectedMP.Selected)
                     {
-                        await layerMarkers.SetDisplaySettingsAsync(new BubblePinDisplaySettings
+                        await layerSelectedPoint.SetDisplaySettingsAsync(new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
                             FillColor = CalvobexColor.Pink
                         });
-                        await layerMarkers.SetHighlightDisplaySettingsAsync(new BubblePinDisplaySettings
+                        await layerSelectedPoint.SetHighlightDisplaySettingsAsync(new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
                             FillColor = CalvobexColor.Pink
                         });
-                        await layerMarkers.Collection.AddAsync(new BubblePin(selectedMP.lat.Value, selectedMP.lgt.Value, selectedMP.Name, selectedMP.Name));
+                        await layerSelectedPoint.Collection.AddAsync(new BubblePin(selectedMP.lat.Value, selectedMP.lgt.Value, selectedMP.Name, selectedMP.Name));
                         await layerSelectedPoint.Collection.SetVisibleAsync(layerSelectedPoint.Collection.Count - 1, true);
                     }
                 }
@@ -1189,18 +1189,18 @@ namespace WinFormsGraphicsDevice.Melbemex
                     MeasurementBlasts selectedMP = MeasurementBlastsList[dataGridViewBlasts.SelectedRows[0].Index];
                     if (selectedMP.lat.HasValue && selectedMP.Selected)
                     {
-                        await layerMarkers.SetDisplaySettingsAsync(new BubblePinDisplaySettings
+                        await layerSelectedBlast.SetDisplaySettingsAsync(new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
                             FillColor = CalvobexColor.Red
                         });
-                        await layerMarkers.SetHighlightDisplaySettingsAsync(new BubblePinDisplaySettings
+                        await layerSelectedBlast.SetHighlightDisplaySettingsAsync(new BubblePinDisplaySettings
                         {
                             TextColor = CalvobexColor.Black,
                             FillColor = CalvobexColor.Red
                         });
-                        await layerMarkers.Collection.AddAsync(new BubblePin(selectedMP.lat.Value, selectedMP.lgt.Value, selectedMP.Name, selectedMP.Name));
-                        await layerSelectedPoint.Collection.SetVisibleAsync(layerSelectedPoint.Collection.Count - 1, true);
+                        await layerSelectedBlast.Collection.AddAsync(new BubblePin(selectedMP.lat.Value, selectedMP.lgt.Value, selectedMP.Name, selectedMP.Name));
+                        await layerSelectedBlast.Collection.SetVisibleAsync(layerSelectedBlast.Collection.Count - 1, true);
                     }
                 }
             }
@@ -1693,13 +1693,8 @@ namespace WinFormsGraphicsDevice.Melbemex
         {
             try
             {
-                if (e.RowIndex >= 0 && e.ColumnIndex == 0)
-                {
-                    // Same toggle and sync as the CellClick handler, raised when the current cell
-                    // moves within the grid.
-                    dataGridViewMeasurementPoints[0, e.RowIndex].Value = !((bool)dataGridViewMeasurementPoints[0, e.RowIndex].Value);
-                }
-
+                // Same sync as the CellClick handler, raised when the current cell moves within
+                // the grid; the toggle itself is left to CellClick.
                 for (int i = 0; i < dataGridViewMeasurementPoints.Rows.Count; i++)
                 {
                     MeasurementPointsList[i].Selected = ((bool)dataGridViewMeasurementPoints[0, i].Value);
@@ -1718,10 +1713,6 @@ namespace WinFormsGraphicsDevice.Melbemex
         {
             try
             {
-                if (e.RowIndex >= 0 && e.ColumnIndex == 0)
-                {
-                    dataGridViewBlasts[0, e.RowIndex].Value = !((bool)dataGridViewBlasts[0, e.RowIndex].Value);
-                }
                 for (int i = 0; i < dataGridViewBlasts.Rows.Count; i++)
                 {
                     MeasurementBlastsList[i].Selected = ((bool)dataGridViewBlasts[0, i].Value);
