@@ -74,7 +74,7 @@ namespace WinFormsGraphicsDevice.Melbemex
                         }
 
                         // Only the text between the first and second ':' is kept as the value.
-                        var value = first_Step.result[i][1];
+                        var value = first_Step.result[i].Count() > 1 ? first_Step.result[i][1] : "";
 
                         // Sample rows keep their raw text. Normalizing them would turn '.' and '-'
                         // into '_' and break the numbers.
