@@ -141,10 +141,17 @@ namespace WinFormsGraphicsDevice
 
                 // Invalidating on every idle tick makes the control redraw continuously, so camera
                 // changes show without explicit repaint calls.
-                Application.Idle += delegate (object ae, EventArgs be)
+                EventHandler idleHandler = null;
+                idleHandler = delegate (object ae, EventArgs be)
                 {
+                    if (this.IsDisposed)
+                    {
+                        Application.Idle -= idleHandler;
+                        return;
+                    }
                     this.Invalidate();
                 };
+                Application.Idle += idleHandler;
             }
             catch (Exception e)
             {
@@ -1491,7 +1498,7 @@ namespace WinFormsGraphicsDevice
                 // zoom continue from this view.
                 Radio = Vector3.Distance(myCamPosition, myTarget);
 
-                Vector3 vectorTemp = (myTarget - myCamPosition);
+                Vector3 vectorTemp = (myCamPosition - myTarget);
 
                 // hAngle is derived from the X component only, and the value is rounded to 5
                 // places to keep the acos argument within [-1, 1]. Acos returns 0–180 degrees, so
