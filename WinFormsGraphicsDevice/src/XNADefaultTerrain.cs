@@ -70,6 +70,7 @@ namespace WinFormsGraphicsDevice
         private IndexBuffer IndexBuffer;
 
         private BackgroundWorker BackgroundWorkerStartTriangulation;
+        private bool TriangulationPending;
         public List<Vector3> ListOfPointsV3 = new List<Vector3>();
 
         private DefaultTerrainOptions DefaultTerrainOptions;
@@ -177,6 +178,11 @@ namespace WinFormsGraphicsDevice
 
         private void BackgroundWorkerStartTriangulation_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (TriangulationPending)
+            {
+                TriangulationPending = false;
+                BackgroundWorkerStartTriangulation.RunWorkerAsync();
+            }
         }
 
         private void BackgroundWorkerStartTriangulation_DoWork(object sender, DoWorkEventArgs e)
@@ -216,8 +222,8 @@ namespace WinFormsGraphicsDevice
                         index.Clear();
 
                         // This is cleared before triangulating, so a successful pass ends the
-                        // loop. The catch leaves it false too, so at most one retry runs per
-                        // DoWork call.
+                        // loop. The catch sets it again while points remain, so the loop
+                        // retries with fewer points.
                         BanderaPuntos = false;
 
                         List<DelaunayVector2> curPoints = new List<DelaunayVector2>();
@@ -241,7 +247,7 @@ namespace WinFormsGraphicsDevice
                     }
                     catch
                     {
-                        BanderaPuntos = false;
+                        BanderaPuntos = ListOfPointsV3.Count > 1;
 
                         // The count is truncated, so 1000 points keep 990 and 50 points keep 49.
                         // At least one point is removed whenever any remain.
@@ -280,6 +286,8 @@ namespace WinFormsGraphicsDevice
                 // actually drawn.
                 pointList = CalculateNormals(pointList, index);
 
+                this.Invoke((MethodInvoker)delegate
+                {
                 this.VertexBuffer = null;
                 this.IndexBuffer = null;
 
@@ -316,6 +324,7 @@ namespace WinFormsGraphicsDevice
                                               index.Count,
                                               BufferUsage.WriteOnly);
                 IndexBuffer.SetData(index.Select(x => x).ToList().ToArray());
+                });
             }
             catch
             {
@@ -540,17 +549,14 @@ namespace WinFormsGraphicsDevice
                 // them up.
                 this.ListOfPointsV3 = ListOfPointsV3;
 
-                // When busy, a fresh worker is wired but not started. This call then does no
-                // triangulation.
+                // When busy, another run is queued to start once the current one completes.
                 if (!BackgroundWorkerStartTriangulation.IsBusy)
                 {
                     BackgroundWorkerStartTriangulation.RunWorkerAsync();
                 }
                 else
                 {
-                    this.BackgroundWorkerStartTriangulation = new BackgroundWorker();
-                    BackgroundWorkerStartTriangulation.DoWork += BackgroundWorkerStartTriangulation_DoWork;
-                    BackgroundWorkerStartTriangulation.RunWorkerCompleted += BackgroundWorkerStartTriangulation_RunWorkerCompleted;
+                    TriangulationPending = true;
                 }
             }
             catch (Exception ex)
