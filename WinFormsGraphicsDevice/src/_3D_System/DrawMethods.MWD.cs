@@ -97,6 +97,9 @@ namespace WinFormsGraphicsDevice._3D_System
                     {
                         CullMode = CullMode.None
                     };
+                    xnaControl.getDevice().RasterizerState = rasterizerStateTexture1;
+                    xnaControl.getDevice().DepthStencilState = DepthStencilState.Default;
+                    xnaControl.getDevice().BlendState = BlendState.AlphaBlend;
                     var textureParameter = Main.GetInstance().MWDView?.PlanesCalculation.GetTextureParameter()[keyPlane];
                     // The horizontal plane is lit by the configured sun direction with ambient 0.3
                     // and no specular. The vertical plane is drawn unlit.
