@@ -81,10 +81,13 @@ namespace WinFormsGraphicsDevice._3D_System
                         }
                     }
 
+                    // The cast truncates the size, so a diameter below one pixel would give a
+                    // zero-sized texture, which throws; such a column is not drawn.
+                    if ((int)diameterBorehole == 0)
+                        continue;
+
                     for (int i = 0; i < borehole.DecksAux.Count; i++)
                     {
-                        // The cast truncates the size. A diameter below one pixel gives a
-                        // zero-sized texture, and the exception it causes ends the call.
                         Texture2D t = new Texture2D(xnaControl.getDevice(), (int)(diameterBorehole), (int)(diameterBorehole));
                         Color[] data = new Color[(int)(diameterBorehole) * (int)(diameterBorehole)];
                         for (int e = 0; e < data.Length; e++)
@@ -101,6 +104,7 @@ namespace WinFormsGraphicsDevice._3D_System
                         xnaControl.getSpriteBatch().Begin();
                         xnaControl.getSpriteBatch().Draw(t, tap, Color.FromNonPremultiplied(0, 0, 0, 50));
                         xnaControl.getSpriteBatch().End();
+                        t.Dispose();
 
                         //Draw Times
                         tap += diameterBorehole * new Vector2(1, 0) + 0.5f * diameterBorehole * new Vector2(0, 1);
@@ -184,6 +188,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                     xnaControl.getSpriteBatch().Begin();
                                     xnaControl.getSpriteBatch().Draw(t, tap, Color.Red);
                                     xnaControl.getSpriteBatch().End();
+                                    t.Dispose();
                                     break;
                                 case deck.DeckMode.withConnector:
                                     t = new Texture2D(xnaControl.getDevice(), (int)(diameterBorehole * 0.8f), (int)(diameterBorehole * 0.8f));
@@ -194,6 +199,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                     }
 
                                     t.SetData(data);
+                                    t.Dispose();
                                     pos1 = pos - diameterBorehole / 2 * new Vector3(1, 0, 0) + (0.5f * diameterBorehole + 0.5f * diameterBorehole * (i + 1) + diameterBorehole * i + 0.1f * diameterBorehole) * new Vector3(0, 1, 0) + 0.1f * diameterBorehole * new Vector3(1, 0, 0);
                                     // The downward triangle fills the same 0.8*d inset as the
                                     // square symbol.
@@ -210,6 +216,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                     }
 
                                     t.SetData(data);
+                                    t.Dispose();
                                     pos1 = pos - diameterBorehole / 2 * new Vector3(1, 0, 0) + (0.5f * diameterBorehole + 0.5f * diameterBorehole * (i + 1) + diameterBorehole * i + 0.1f * diameterBorehole) * new Vector3(0, 1, 0) + 0.1f * diameterBorehole * new Vector3(1, 0, 0);
                                     pos2 = pos1 + (diameterBorehole-diameterBorehole/5) * new Vector3(1, 0, 0);
                                     pos3 = pos1/2 + pos2/2+ (diameterBorehole - diameterBorehole / 5) * new Vector3(0, 1, 0);
@@ -226,6 +233,8 @@ namespace WinFormsGraphicsDevice._3D_System
                                 case deck.DeckMode.withDetonator:
                                     // This symbol is a tall narrow bar (0.35*d by 0.8*d) plus a
                                     // short bar of the same width placed to its right at the top.
+                                    if ((int)(diameterBorehole * 0.35f) == 0 || (int)(diameterBorehole * 0.2f) == 0)
+                                        break;
                                     t = new Texture2D(xnaControl.getDevice(), (int)(diameterBorehole * 0.35f), (int)(diameterBorehole * 0.8f));
                                     data = new Color[(int)(diameterBorehole * 0.35f) * (int)(diameterBorehole * 0.8f)];
                                     for (int e = 0; e < data.Length; e++)
@@ -239,6 +248,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                     xnaControl.getSpriteBatch().Begin();
                                     xnaControl.getSpriteBatch().Draw(t, tap, Color.Red);
                                     xnaControl.getSpriteBatch().End();
+                                    t.Dispose();
 
                                     t = new Texture2D(xnaControl.getDevice(), (int)(diameterBorehole * 0.35f), (int)(diameterBorehole * 0.2f));
                                     data = new Color[(int)(diameterBorehole * 0.35f) * (int)(diameterBorehole * 0.2f)];
@@ -253,6 +263,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                     xnaControl.getSpriteBatch().Begin();
                                     xnaControl.getSpriteBatch().Draw(t, tap, Color.Red);
                                     xnaControl.getSpriteBatch().End();
+                                    t.Dispose();
                                     break;
                             }
                         }
