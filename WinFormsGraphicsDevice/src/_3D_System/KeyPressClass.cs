@@ -464,7 +464,7 @@ namespace WinFormsGraphicsDevice._3D_System
                 // The line-number offset that is applied to polygon markers. A minimum above 0 is
                 // treated as 1, so the rows are unchanged. A minimum of 0 or below gives row - min
                 // + 1, for example -1 maps to 1.
-                int patch = Main.getTerrain().Pattern.BoreholeMarkers.Min(x => x.lineNumber);
+                int patch = Main.getTerrain().Pattern.BoreholeMarkers.Select(x => x.lineNumber).DefaultIfEmpty(1).Min();
                 if (patch > 0)
                 {
                     patch = 1;
@@ -477,11 +477,10 @@ namespace WinFormsGraphicsDevice._3D_System
                         pointsMountPattern[i].position);
                         if (pos3.founded)
                         {
-                            // In grid mode this takes its line number from BoreholeMarkers at
-                            // index i, so the marker list has to be at least as long as the
-                            // generated grid.
+                            // In grid mode this takes its line number from the generated grid
+                            // point at index i.
                             MouseEventsLeftButtonUp.AddBorehole(Main.getXNA(), pos3, false,
-                            Main.getTerrain().Pattern.BoreholeMarkers[i].lineNumber);
+                            pointsMountPattern[i].lineNumber);
                         }
                     }
                     else
