@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json;
@@ -88,8 +89,8 @@ namespace ELRIFEN_Utils
         }
 
         /// <summary>
-        /// Returns Base64 of a single RSA block; there is no chunking, so a payload too large for
-        /// one block makes Encrypt throw.
+        /// Returns Base64 of one or more RSA blocks; a payload too large for one block is split
+        /// across several.
         /// </summary>
         public string Encrypt(object obj)
         {
@@ -101,7 +102,7 @@ namespace ELRIFEN_Utils
             byte[] dataToEncrypt;
             
             // UTF-16 takes two bytes per character, so with a 2048-bit key and PKCS#1 v1.5 padding
-            // (245 bytes max), JSON over 122 characters fails.
+            // (245 bytes max), JSON over 122 characters spans several blocks.
             dataToEncrypt = Encoding.Unicode.GetBytes(json);
 
             RSACryptoServiceProvider encrypter =
@@ -109,8 +110,19 @@ namespace ELRIFEN_Utils
             encrypter.ImportParameters(this.publicKey);
 
             // false selects PKCS#1 v1.5 padding; Decrypt must use the same setting.
-            encryptedData = encrypter.Encrypt(dataToEncrypt,
-                false);
+            int plainBlockSize = encrypter.KeySize / 8 - 11;
+            using (MemoryStream encryptedOutput = new MemoryStream())
+            {
+                for (int offset = 0; offset < dataToEncrypt.Length; offset += plainBlockSize)
+                {
+                    int length = Math.Min(plainBlockSize, dataToEncrypt.Length - offset);
+                    byte[] block = new byte[length];
+                    Array.Copy(dataToEncrypt, offset, block, 0, length);
+                    byte[] encryptedBlock = encrypter.Encrypt(block, false);
+                    encryptedOutput.Write(encryptedBlock, 0, encryptedBlock.Length);
+                }
+                encryptedData = encryptedOutput.ToArray();
+            }
             
             string encryptedString =
                     Convert.ToBase64String(encryptedData);
@@ -138,8 +150,19 @@ namespace ELRIFEN_Utils
 
             // Throws CryptographicException if the input was not encrypted with the matching
             // public key and padding.
-            decryptedData = decrypter.Decrypt(dataToDecrypt,
-                            false);
+            int cipherBlockSize = decrypter.KeySize / 8;
+            using (MemoryStream decryptedOutput = new MemoryStream())
+            {
+                for (int offset = 0; offset < dataToDecrypt.Length; offset += cipherBlockSize)
+                {
+                    int length = Math.Min(cipherBlockSize, dataToDecrypt.Length - offset);
+                    byte[] block = new byte[length];
+                    Array.Copy(dataToDecrypt, offset, block, 0, length);
+                    byte[] decryptedBlock = decrypter.Decrypt(block, false);
+                    decryptedOutput.Write(decryptedBlock, 0, decryptedBlock.Length);
+                }
+                decryptedData = decryptedOutput.ToArray();
+            }
             // Must use the same encoding as Encrypt or the JSON is garbled.
             string decryptedString = Encoding.Unicode.GetString(
                 decryptedData);
