@@ -421,7 +421,7 @@ namespace RFID_dll
             byte[] data = ReadTag(0, 8192);
 
             //Sets No. of programmed or No. of Auto detonators programmed
-            if (getProgDets() > 0)
+            if (update && getProgDets() > 0)
             {
                 data = setProgDets(data, delays.Length);
             }
@@ -448,9 +448,10 @@ namespace RFID_dll
                       
 
             //WRITE ADDITIONAL DELAYS
-            if (getAddedDets() > 0)
+            if (addedDelays != null && addedDelays.Length > 0)
             {
-                setAddedDelays(data, addedDelays);
+                data = setAddedDets(data, addedDelays.Length);
+                data = setAddedDelays(data, addedDelays);
             } 
 
             data = generateBlastCS(data, delays.Length);
@@ -494,7 +495,7 @@ namespace RFID_dll
                 det.delay = (b_data[i] << 8) | b_data[i + 1];
                 det.detId = ((b_data[i + 2] << 16) + (b_data[i + 3] << 8) + (b_data[i + 4])).ToString("X6");
 
-                if (det.delay > 32768)
+                if (det.delay >= 32768)
                 {
                     det.skiped = true;
                 }
@@ -553,7 +554,7 @@ namespace RFID_dll
                 det.delay = (b_data[i] << 8) | b_data[i + 1];
                 det.detId = ((b_data[i + 2] << 16) + (b_data[i + 3] << 8) + (b_data[i + 4])).ToString("X6");
 
-                if (det.delay > 32768)
+                if (det.delay >= 32768)
                 {
                     det.skiped = true;
                 }
@@ -611,7 +612,7 @@ namespace RFID_dll
                 det.delay = (b_data[i] << 8) | b_data[i + 1];
                 det.detId = ((b_data[i + 2] << 16)  + (b_data[i + 3] << 8)  + (b_data[i + 4])).ToString("X6");
                                 
-                if (det.delay > 32768)
+                if (det.delay >= 32768)
                 {
                     det.skiped = true;
                 }
