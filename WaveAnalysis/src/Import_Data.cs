@@ -494,8 +494,8 @@ namespace WaveAnalysis
                         }
                     }
 
-                    // Rows are stored in DataTables of up to 200,001 rows each. The column count
-                    // of each table is set by the line that opened it.
+                    // Rows are stored in DataTables of up to 200,001 rows each. Each table starts
+                    // with the column count of the line that opened it and grows for longer lines.
                     if (!SIH)
                     {
                         if (listaDeTablas.Count == 0)
@@ -512,6 +512,8 @@ namespace WaveAnalysis
                                 listaDeTablas.Last().Columns.Add();
                         }
 
+                        while (listaDeTablas.Last().Columns.Count < linea.Length)
+                            listaDeTablas.Last().Columns.Add();
                         var fila = listaDeTablas.Last().NewRow();
                         for (var i = 0; i < linea.Length; i++)
                             fila[i] = linea[i].ToString().Trim();
