@@ -34,6 +34,7 @@ namespace WaveAnalysis
             try
             {
                 this.tempList = tempList;
+                tempList = tempList.ToList();
                 // Hole times are in seconds. Multiplying by 1000 gives the integer millisecond
                 // bounds of the charge grid.
                 var minTime = tempList.Min(x => x.time) * 1000;
@@ -54,8 +55,8 @@ namespace WaveAnalysis
                         {
                             // Drops holes whose time is already behind the current slot, so each
                             // pass scans fewer entries. This only works while tempList is sorted
-                            // by ascending time. It also empties the list passed in by the caller,
-                            // so after the loop tempList holds only the entries not yet passed.
+                            // by ascending time. It works on a copy of the list passed in by the
+                            // caller, so after the loop the copy holds only the entries not yet passed.
                             while (tempList.First().time < i / 1000d - 0.0001)
                             {
                                 tempList.RemoveAt(0);
@@ -66,8 +67,8 @@ namespace WaveAnalysis
                     mountValues(chargePoints, true, new List<bool> { });
                 }
                 // Normalisation starts ticked only when some hole carries a charge above 0.1.
-                if (tempList.Count > 0)
-                    if (tempList.Any(x => x.charge > 0.1))
+                if (this.tempList.Count > 0)
+                    if (this.tempList.Any(x => x.charge > 0.1))
                         this.checkBox1.Checked = true;
                     else this.checkBox1.Checked = false;
             }
@@ -415,9 +416,9 @@ namespace WaveAnalysis
                     for (int i = 0; i < chargePoints.Count; i++)
                     {
                         // Normalised charges scale to the peak signal. Example: charge 5, max
-                        // charge 10 and peak 2 give 1. Without normalisation, any nonzero slot is
-                        // drawn at the full peak height.
-                        Points.Add(new List<double>() { chargePoints[i][0], checkBox1.Checked ? chargePoints[i][1] / maxCharge * maxVelocity : chargePoints[i][1] == 0 ? 0 : maxVelocity });
+                        // charge 10 and peak 2 give 1. Without normalisation, any slot above the
+                        // empty value is drawn at the full peak height.
+                        Points.Add(new List<double>() { chargePoints[i][0], checkBox1.Checked ? chargePoints[i][1] / maxCharge * maxVelocity : chargePoints[i][1] <= 0.00001 ? 0 : maxVelocity });
                     }
                     _viewModelCharge = new ScrollableViewModel(Points, 1);
                     cartesianChart1.Series.Add(new LiveCharts.Geared.GLineSeries
@@ -481,7 +482,7 @@ namespace WaveAnalysis
                 {
                     // Same scaling as the initial overlay. When the maximum is not positive, every
                     // slot is drawn at the peak height.
-                    _viewModelCharge.Values[i].Y = checkBox1.Checked ? maxTime > 0 ? (chargePoints[i][1] / maxTime) * maxVelocity : maxVelocity : chargePoints[i][1] == 0 ? 0 : maxVelocity;
+                    _viewModelCharge.Values[i].Y = checkBox1.Checked ? maxTime > 0 ? (chargePoints[i][1] / maxTime) * maxVelocity : maxVelocity : chargePoints[i][1] <= 0.00001 ? 0 : maxVelocity;
                 }
             }
             catch { }
