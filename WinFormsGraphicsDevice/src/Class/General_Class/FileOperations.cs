@@ -2088,8 +2088,8 @@ namespace WinFormsGraphicsDevice.Class.General_Class
 
         /// <summary>
         /// Reads vertices and triangular faces from OBJ-like text. Vertices are rounded to 3
-        /// decimals. Face indices are changed from 1-based to 0-based, and only the first three
-        /// vertices of each face are used.
+        /// decimals. Face indices are changed from 1-based to 0-based, and polygons are split
+        /// into a fan of triangles around their first vertex.
         /// </summary>
         public static readOBJFile readOBJ(string address)
         {
@@ -2101,17 +2101,17 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 var data = File.ReadAllText(address).Split('\n').ToList().Where(x => x.Count() > 0).ToList();
                 data = data.Where(x => x.Contains("Vertice") || x.Contains("Face") || x.Contains("v ") || x.Contains("f ")).ToList();
                 data = data.Where(x => !x.Contains("Vertices:") && !x.Contains("Faces:")).ToList();
-                // Lines of 10 characters or fewer are dropped, so very short vertex or face lines
-                // are ignored.
-                data = data.Select(x => x.Replace("\n", "")).Select(x => x.Replace("\r", "")).ToList().Where(x => x.Length > 10).ToList();
+                // Lines of 2 characters or fewer are dropped, as they cannot hold vertex or face
+                // data.
+                data = data.Select(x => x.Replace("\n", "")).Select(x => x.Replace("\r", "")).ToList().Where(x => x.Length > 2).ToList();
 
                 for (int i = 0; i < data.Count; i++)
                 {
                     for (int j = 0; j < 10 && data[i].Substring(0, 1) == " "; j++)
                         data[i] = data[i].Substring(1);
 
-                    if (data[i].Length > 8)
-                        if (data[i].Substring(0, 8).ToLower() == "vertices" || data[i].Substring(0, 2).ToLower() == "v ")
+                    if (data[i].Length > 2)
+                        if ((data[i].Length > 8 && data[i].Substring(0, 8).ToLower() == "vertices") || data[i].Substring(0, 2).ToLower() == "v ")
                         {
                             // Splitting on 'v' lets a line carry several vertices. A number
                             // written with 'e' notation still parses, but any 'v' inside a value
@@ -2147,9 +2147,12 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                                         // For "v/vt/vn" entries only the vertex index before the
                                         // first '/' is used.
                                         int v1 = Convert.ToInt32((result1[0]).Split('/')[0]);
-                                        int v2 = Convert.ToInt32((result1[1]).Split('/')[0]);
-                                        int v3 = Convert.ToInt32((result1[2]).Split('/')[0]);
-                                        index.AddRange(new List<int>() { v1 - 1, v2 - 1, v3 - 1 });
+                                        for (int k = 2; k < result1.Count; k++)
+                                        {
+                                            int v2 = Convert.ToInt32((result1[k - 1]).Split('/')[0]);
+                                            int v3 = Convert.ToInt32((result1[k]).Split('/')[0]);
+                                            index.AddRange(new List<int>() { v1 - 1, v2 - 1, v3 - 1 });
+                                        }
                                     }
                                     catch (Exception ex)
                                     {
