@@ -13,7 +13,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
         public static List<string> getAllCurrencySymbols()
         {
             return CultureInfo.GetCultures(CultureTypes.SpecificCultures)
-                .Select(culture => new RegionInfo(culture.LCID).ISOCurrencySymbol)
+                .Select(culture => new RegionInfo(culture.Name).ISOCurrencySymbol)
                 .Distinct()
                 .OrderBy(symbol => symbol)
                 .ToList();

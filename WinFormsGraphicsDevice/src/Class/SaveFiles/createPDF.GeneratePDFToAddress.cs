@@ -52,7 +52,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // culture matches. The outer catch then ends the method before any page is built
                 // or any culture is changed.
                 var myCulture = (from culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures)
-                                 let region = new System.Globalization.RegionInfo(culture.LCID)
+                                 let region = new System.Globalization.RegionInfo(culture.Name)
                                  select new
                                  {
                                      x = culture,

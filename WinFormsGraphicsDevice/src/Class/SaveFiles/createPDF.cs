@@ -282,7 +282,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					// uses the selected currency, so numbers and money in the report use that
 					// culture's formatting. If no culture matches, First throws; the catch below
 					// handles it, nothing is saved, and the method returns false.
-					CultureInfo myCulture = CultureInfo.GetCultures(CultureTypes.SpecificCultures).Select(x => new { x = x, symbol = new RegionInfo(x.LCID).ISOCurrencySymbol }).Where(x => x.symbol.ToUpper() == mySymbol).First().x;
+					CultureInfo myCulture = CultureInfo.GetCultures(CultureTypes.SpecificCultures).Select(x => new { x = x, symbol = new RegionInfo(x.Name).ISOCurrencySymbol }).Where(x => x.symbol.ToUpper() == mySymbol).First().x;
 					Thread.CurrentThread.CurrentCulture = myCulture;
 					Thread.CurrentThread.CurrentUICulture = myCulture;
 					// This page is not attached to the document. If no text section is chosen,
