@@ -546,9 +546,9 @@ namespace WinFormsGraphicsDevice
                             project = new WebProject
                             {
                                 ServerId = Convert.ToInt32(dataGridViewAllProjects[0, i].Value.ToString()),
-                                Name = dataGridViewAllProjects[1, i].Value.ToString(),
-                                CreationData = dataGridViewAllProjects[2, i].Value.ToString(),
-                                Owner = dataGridViewAllProjects[3, i].Value.ToString(),
+                                Name = Convert.ToString(dataGridViewAllProjects[1, i].Value),
+                                CreationData = Convert.ToString(dataGridViewAllProjects[2, i].Value),
+                                Owner = Convert.ToString(dataGridViewAllProjects[3, i].Value),
                                 SharedWith = Convert.ToInt32(dataGridViewAllProjects[4, i].Value.ToString())
                             };
                         }
@@ -557,9 +557,9 @@ namespace WinFormsGraphicsDevice
                             projectPossibility.Add(new WebProject
                             {
                                 ServerId = Convert.ToInt32(dataGridViewAllProjects[0, i].Value.ToString()),
-                                Name = dataGridViewAllProjects[1, i].Value.ToString(),
-                                CreationData = dataGridViewAllProjects[2, i].Value.ToString(),
-                                Owner = dataGridViewAllProjects[3, i].Value.ToString(),
+                                Name = Convert.ToString(dataGridViewAllProjects[1, i].Value),
+                                CreationData = Convert.ToString(dataGridViewAllProjects[2, i].Value),
+                                Owner = Convert.ToString(dataGridViewAllProjects[3, i].Value),
                                 SharedWith = Convert.ToInt32(dataGridViewAllProjects[4, i].Value.ToString())
                             });
                         }
