@@ -269,6 +269,19 @@ namespace OJalnetra.Tests
         }
 
         [Fact]
+        public void OptimizationReopenedInFeetShowsItsMetricBackupConvertedOnce()
+        {
+            using (Main main = openMain())
+            {
+                main.getConfiguration().IsMetric = false;
+                var backup = new backupInformationOptimization { burden = 3, spacing = 3.5, stemming = 2, subdrilling = 1, numberOfHoles = 20, rws = 100, density = 1200, rockfactor = 8, costSi = 5, costExplosive = 1, costDrilling = 10, porcentagemPasante = 80, pasanteMaximo = 500 };
+                using (var optimization = new Optimization(main, backup))
+                    Assert.Equal(9.843, field<DevComponents.Editors.DoubleInput>(optimization, "burden").Value, 3);
+                main.getConfiguration().IsMetric = true;
+            }
+        }
+
+        [Fact]
         public void LengthChartOfOneHoleOutsideTheTargetColoursItBlue()
         {
             WinFormsGraphicsDevice.MWD_api.Model.Hole mwdHole(string endZ) => new WinFormsGraphicsDevice.MWD_api.Model.Hole

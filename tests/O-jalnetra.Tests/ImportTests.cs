@@ -116,6 +116,10 @@ namespace OJalnetra.Tests
             Assert.Equal(new List<double> { 1, 2, 3 }, read.pointsOBJ[0]);
             Assert.Equal(3, read.pointsOBJ.Count);
             Assert.Equal(new List<int> { 0, 1, 2 }, read.index);
+            // short lines are vertices and faces too, and a quad face gives two triangles
+            read = FileOperations.readOBJ(file("quad.obj", "v 0 0 1\nv 9 0 1\nv 9 9 1\nv 0 9 1\nf 1 2 3 4\n"));
+            Assert.Equal(4, read.pointsOBJ.Count);
+            Assert.Equal(new List<int> { 0, 1, 2, 0, 2, 3 }, read.index);
 
             string pts = file("terrain.pts", "3\n10 20 30 5\n11 21 31 5\n12 22 32 5\n");
             var rows = FileOperations.readPTSfile(pts, 1000).result;

@@ -42,6 +42,23 @@ namespace RFID_dll.Tests
         }
 
         [Fact]
+        public void NewPlanOverAProgrammedTagWritesItsOwnCountAndAddedDelays()
+        {
+            DB rfid = OpenReader();
+            rfid.WriteBlastPlanToTag(false, "A", "old", new[] { 100, 200 }, new int[0], "T", 29, corners);
+            using (FileStream tag = File.OpenWrite(tagFile))
+            {
+                tag.Position = 772;
+                tag.Write(new byte[] { 0, 2 }, 0, 2);
+            }
+
+            Assert.True(rfid.WriteBlastPlanToTag(false, "A", "new", new[] { 100, 250, 4000 }, new[] { 500 }, "T", 29, corners));
+
+            Assert.Equal(new[] { 100, 250, 4000 }, rfid.GetAutoDetonators().Select(x => x.delay));
+            Assert.Equal(new[] { 500 }, rfid.GetAddedDetonators().Select(x => x.delay));
+        }
+
+        [Fact]
         public void UpdateKeepsProgrammedAddressesAndMarksSkips()
         {
             DB rfid = OpenReader();

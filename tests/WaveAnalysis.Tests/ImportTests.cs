@@ -136,6 +136,17 @@ namespace WaveAnalysis.Tests
         }
 
         [Fact]
+        public void TableWithALaterWiderLineKeepsEveryField()
+        {
+            var path = TempFile(".csv");
+            File.WriteAllText(path, "time,north\n0.001,1\n0.002,2,7\n");
+
+            var rows = Import_Data.readTXTfile(path, ',', 1000000).result;
+
+            Assert.Equal(new[] { "0.002", "2", "7" }, rows[2]);
+        }
+
+        [Fact]
         public void ThreeBlockTextGivesTheVectorTotalOfEachSample()
         {
             var path = TempFile(".txt");
