@@ -89,6 +89,25 @@ namespace ELRIFEN_Utils
         }
 
         /// <summary>
+        /// Runs transform on each blockSize-byte piece of data (the last may be shorter) and joins
+        /// the results.
+        /// </summary>
+        private static byte[] TransformInBlocks(byte[] data, int blockSize, Func<byte[], byte[]> transform)
+        {
+            using (MemoryStream output = new MemoryStream())
+            {
+                for (int offset = 0; offset < data.Length; offset += blockSize)
+                {
+                    byte[] block = new byte[Math.Min(blockSize, data.Length - offset)];
+                    Array.Copy(data, offset, block, 0, block.Length);
+                    byte[] transformed = transform(block);
+                    output.Write(transformed, 0, transformed.Length);
+                }
+                return output.ToArray();
+            }
+        }
+
+        /// <summary>
         /// Returns Base64 of one or more RSA blocks; a payload too large for one block is split
         /// across several.
         /// </summary>
@@ -110,19 +129,7 @@ namespace ELRIFEN_Utils
             encrypter.ImportParameters(this.publicKey);
 
             // false selects PKCS#1 v1.5 padding; Decrypt must use the same setting.
-            int plainBlockSize = encrypter.KeySize / 8 - 11;
-            using (MemoryStream encryptedOutput = new MemoryStream())
-            {
-                for (int offset = 0; offset < dataToEncrypt.Length; offset += plainBlockSize)
-                {
-                    int length = Math.Min(plainBlockSize, dataToEncrypt.Length - offset);
-                    byte[] block = new byte[length];
-                    Array.Copy(dataToEncrypt, offset, block, 0, length);
-                    byte[] encryptedBlock = encrypter.Encrypt(block, false);
-                    encryptedOutput.Write(encryptedBlock, 0, encryptedBlock.Length);
-                }
-                encryptedData = encryptedOutput.ToArray();
-            }
+            encryptedData = TransformInBlocks(dataToEncrypt, encrypter.KeySize / 8 - 11, block => encrypter.Encrypt(block, false));
             
             string encryptedString =
                     Convert.ToBase64String(encryptedData);
@@ -150,19 +157,7 @@ namespace ELRIFEN_Utils
 
             // Throws CryptographicException if the input was not encrypted with the matching
             // public key and padding.
-            int cipherBlockSize = decrypter.KeySize / 8;
-            using (MemoryStream decryptedOutput = new MemoryStream())
-            {
-                for (int offset = 0; offset < dataToDecrypt.Length; offset += cipherBlockSize)
-                {
-                    int length = Math.Min(cipherBlockSize, dataToDecrypt.Length - offset);
-                    byte[] block = new byte[length];
-                    Array.Copy(dataToDecrypt, offset, block, 0, length);
-                    byte[] decryptedBlock = decrypter.Decrypt(block, false);
-                    decryptedOutput.Write(decryptedBlock, 0, decryptedBlock.Length);
-                }
-                decryptedData = decryptedOutput.ToArray();
-            }
+            decryptedData = TransformInBlocks(dataToDecrypt, decrypter.KeySize / 8, block => decrypter.Decrypt(block, false));
             // Must use the same encoding as Encrypt or the JSON is garbled.
             string decryptedString = Encoding.Unicode.GetString(
                 decryptedData);
