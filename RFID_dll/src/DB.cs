@@ -147,7 +147,7 @@ namespace RFID_dll
         /// <returns>Returns a byte[] thats autoMode in the tag</returns>
         private static byte[] setAutoMode(byte[] card)
         {
-            card[778] = (byte)2;
+            card[778] = 2;
                       
             return card;
         }
@@ -159,7 +159,7 @@ namespace RFID_dll
         /// <returns></returns>
         private static byte[] newBlastPlan(byte[] card)
         {
-            card[513] = (byte)1;
+            card[513] = 1;
 
             return card;
         }
@@ -216,7 +216,7 @@ namespace RFID_dll
         private static byte[] setDetZone(byte[] card, string zoneLetter, int zoneNumber, utm[] coordinates)
         {
             
-            card[7168] = (byte)34; //Set file number 34 for det zone
+            card[7168] = 34; //Set file number 34 for det zone
 
             byte[] letter = System.Text.Encoding.ASCII.GetBytes(zoneLetter);
             card[7173] = letter[0];
@@ -276,7 +276,7 @@ namespace RFID_dll
         {
 
             byte[] temp = System.Text.Encoding.ASCII.GetBytes(Path);
-            card[785] = (byte)temp[0];
+            card[785] = temp[0];
 
             return card;
         }
@@ -296,7 +296,7 @@ namespace RFID_dll
             for (int i = 0; i < 100; i++)
             {
                 System.Threading.Thread.Sleep(200);
-                Console.WriteLine((int)DB_RFID.wbF_DBRFIDDLLFUNCTIONS_GetProgress());
+                Console.WriteLine(DB_RFID.wbF_DBRFIDDLLFUNCTIONS_GetProgress());
 
                 if (DB_RFID.wbF_DBRFIDDLLFUNCTIONS_GetProgress() == 100)
                 {
@@ -329,7 +329,7 @@ namespace RFID_dll
             for (int i = 0; i < 100; i++)
             {
                 System.Threading.Thread.Sleep(200);
-                Console.WriteLine((int)DB_RFID.wbF_DBRFIDDLLFUNCTIONS_GetProgress());
+                Console.WriteLine(DB_RFID.wbF_DBRFIDDLLFUNCTIONS_GetProgress());
 
                 if (DB_RFID.wbF_DBRFIDDLLFUNCTIONS_GetProgress() == 100)
                 {
@@ -474,7 +474,7 @@ namespace RFID_dll
             
             List<Detonator> dets = new List<Detonator>();
 
-            byte[] b_num = ReadTag((ushort)776, 2);
+            byte[] b_num = ReadTag(776, 2);
             int num = (b_num[0] << 8) | b_num[1];
 
             if (num == 0)
@@ -483,7 +483,7 @@ namespace RFID_dll
             }
 
             num = num * 5;
-            byte[] b_data = ReadTag((ushort)1024, (ushort)num);
+            byte[] b_data = ReadTag(1024, (ushort)num);
 
             //DLL
             DB_RFID.wvF_DBRFIDDLLFUNCTIONS_GetData(b_data, (ushort)b_data.Length);
@@ -530,7 +530,7 @@ namespace RFID_dll
 
             List<Detonator> dets = new List<Detonator>();
 
-            byte[] b_num = ReadTag((ushort)772, 2);
+            byte[] b_num = ReadTag(772, 2);
             int num = (b_num[0] << 8) | b_num[1];
 
             Console.WriteLine(num);
@@ -542,7 +542,7 @@ namespace RFID_dll
 
             num = num * 5;
 
-            byte[] b_data = ReadTag((ushort)1024, (ushort)num);
+            byte[] b_data = ReadTag(1024, (ushort)num);
 
             //DLL
             DB_RFID.wvF_DBRFIDDLLFUNCTIONS_GetData(b_data, (ushort)b_data.Length);
@@ -589,7 +589,7 @@ namespace RFID_dll
 
             List<Detonator> dets = new List<Detonator>();
 
-            byte[] b_num = ReadTag((ushort)774, 2);
+            byte[] b_num = ReadTag(774, 2);
             int num = (b_num[0] << 8) | b_num[1];
 
             if (num == 0)

@@ -314,7 +314,7 @@ namespace dllWeldetixFileServer
                 // The "N" is centred horizontally on the arrow tip, and its baseline sits 1 unit
                 // above the tip.
                 Vector3 pN = PN1 + new Vector3((float)(-size.Width / 2), -1, 0);
-                gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, (double)pN.X, (double)pN.Y);
+                gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, pN.X, pN.Y);
 
                 // Every hole is projected into the chosen base before the extents are measured, so
                 // the bounding box is taken in rotated coordinates.
@@ -484,7 +484,7 @@ namespace dllWeldetixFileServer
                         // The delay bubble is anchored at the connection's midpoint. It is filled
                         // with the detonator colour at alpha 50 so the line beneath remains
                         // visible.
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)color.R, (int)color.G, (int)color.B)), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), size1, size1);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, color.R, color.G, color.B)), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), size1, size1);
                         gfx.DrawEllipse(new XPen(XColors.Black, 0.5), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), size1, size1);
 
                         gfx.DrawString(string.Format("{0:#,0}", Main.ConnectionList[i].Detonator.TimeSurface), fontArial6Regular, XBrushes.Black,
@@ -677,7 +677,7 @@ namespace dllWeldetixFileServer
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 Vector3 pN = PN1 + new Vector3((float)(-size.Width / 2), -1, 0);
-                gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, (double)pN.X, (double)pN.Y);
+                gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, pN.X, pN.Y);
 
                 List<Vector3> newPositions = Main.BoreholesList.Select(x => Mathes.getPointInNewBase(new Vector3(x.Position.X, x.Position.Y, x.Position.Z), new List<Vector3>() { baseX, baseY, baseZ })).ToList();
 
@@ -892,7 +892,7 @@ namespace dllWeldetixFileServer
                 }
                 catch { }
                 size = gfx.MeasureString("Blast Plan", fontCalibri12Regular);
-                gfx.DrawString("", fontCalibri12Bold, XBrushes.Black, 1, (double)1);
+                gfx.DrawString("", fontCalibri12Bold, XBrushes.Black, 1, 1);
                 gfx.DrawString("Blast Plan", fontCalibri12Bold, XBrushes.Black, (double)page.Width * 0.5 - size.Width / 2, marSup);
                 // The Blast ID line sits 1 unit below the title's measured height.
                 actualLine = marSup + size.Height + 1;

@@ -242,7 +242,7 @@ namespace DALDARA.EBR.ViewModel
                 // floating-point division: 49 of 200 gives 0.245, not 0.
                 if (TotalDetsToRead == 0) return null;
 
-                return ((double?)ReceivedDetsCount / (double?)TotalDetsToRead);
+                return (ReceivedDetsCount / (double?)TotalDetsToRead);
             }
         }
 

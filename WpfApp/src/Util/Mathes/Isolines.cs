@@ -90,7 +90,7 @@ namespace WpfApp.Util.Mathes
                     // Colour blends linearly from minColor at minTime to maxColor at maxTime,
                     // rounded per channel.
                     var newColor = colorOfMinTime + (deltaColor * (float)((currentTime-minTime) / deltaTime));
-                    newColor = new Vector3((int)Math.Round((double)newColor.X), (int)Math.Round((double)newColor.Y), (int)Math.Round((double)newColor.Z));
+                    newColor = new Vector3((int)Math.Round(newColor.X), (int)Math.Round(newColor.Y), (int)Math.Round(newColor.Z));
                     IsolinesModel isoline = new IsolinesModel()
                     {
                         Time = currentTime,
@@ -192,7 +192,7 @@ namespace WpfApp.Util.Mathes
                 incidenceMatrix[index2, index1] = 1;
             }
             var (sumByRows, sumByColumns) = PrepareSumColumnsAndRows2(incidenceMatrix);
-            int? pivot = GetPivot(sumByRows) ?? (sumByRows.Any(s => s > 0) ? Array.FindIndex(sumByRows, s => s > 0) : (int?)null);
+            int? pivot = GetPivot(sumByRows) ?? (sumByRows.Any(s => s > 0) ? Array.FindIndex(sumByRows, s => s > 0) : null);
             List<List<Vector3>> lisofsegments = new List<List<Vector3>>();
             while (pivot != null) {
                 List<Vector3> segment = new List<Vector3>();
@@ -217,7 +217,7 @@ namespace WpfApp.Util.Mathes
                 (sumByRows, sumByColumns) = PrepareSumColumnsAndRows(incidenceMatrix);
                 // Closed loops have no point with one neighbour, so once no open end is left any
                 // point still linked is taken as the start and the walk returns to it.
-                pivot = GetPivot(sumByRows) ?? (sumByRows.Any(s => s > 0) ? Array.FindIndex(sumByRows, s => s > 0) : (int?)null);
+                pivot = GetPivot(sumByRows) ?? (sumByRows.Any(s => s > 0) ? Array.FindIndex(sumByRows, s => s > 0) : null);
             }
             
             return lisofsegments;

@@ -97,7 +97,7 @@ namespace WpfApp.Model.Blast.Status
                 isolines.ForEach(isoline =>
                 {
                     // Alpha is forced to 255 and the line width is 2.
-                    var lineMaterial = new LineMaterial(Color.FromArgb((byte)255, (byte)isoline.Color.R, (byte)isoline.Color.G, (byte)isoline.Color.B).ToColor4(), 2);
+                    var lineMaterial = new LineMaterial(Color.FromArgb(255, (byte)isoline.Color.R, (byte)isoline.Color.G, (byte)isoline.Color.B).ToColor4(), 2);
                     // Save in list of disposable objects so that we can later call the Dispose methods
                     isoline.Segments.ForEach(segments =>
                     {

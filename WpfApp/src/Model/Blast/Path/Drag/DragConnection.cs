@@ -65,7 +65,7 @@ namespace WpfApp.Model.Blast.Path.Drag
         {
             this.blast = blast();
 
-            var distance = SharpDX.Vector3.Distance(((BaseCamera)this.blast.GetXaml().Camera1).GetCameraPosition().ToVector3(),
+            var distance = SharpDX.Vector3.Distance(this.blast.GetXaml().Camera1.GetCameraPosition().ToVector3(),
                 this.blast.GetXaml().Camera1.TargetPosition.ToVector3());
 
             var fontSize = distance * this.blast.GetXaml().BoreholeControlView.ViewModel.FontSize;
@@ -89,8 +89,8 @@ namespace WpfApp.Model.Blast.Path.Drag
         private Point3D MoveForwardByNormalVector()
         {
             var middlePoint = new Point3D((BoreholeFrom.Item2.X + BoreholeTo.Item2.X) / 2, (BoreholeFrom.Item2.Y + BoreholeTo.Item2.Y) / 2, _z);
-            
-            ((BaseCamera)blast.GetXaml().Camera1).GetCameraPlaneOrientation(out var viewerTopDirection, out var cameraUpDirection, out var cameraDirection);
+
+            blast.GetXaml().Camera1.GetCameraPlaneOrientation(out var viewerTopDirection, out var cameraUpDirection, out var cameraDirection);
 
             cameraDirection.Normalize();
 

@@ -49,7 +49,7 @@ namespace WpfApp.Model.Blast.Path.Drag
             var borehole = blast.Boreholes.Find(borehole => borehole.Id == firstConnection.BoreholeFrom.Item1);
 
 
-            var distance = SharpDX.Vector3.Distance(((BaseCamera)blast.GetXaml().Camera1).GetCameraPosition().ToVector3(), 
+            var distance = SharpDX.Vector3.Distance(blast.GetXaml().Camera1.GetCameraPosition().ToVector3(), 
                 blast.GetXaml().Camera1.TargetPosition.ToVector3());
 
             var fontSize = distance * blast.GetXaml().BoreholeControlView.ViewModel.FontSize;
