@@ -42,7 +42,7 @@ public partial class LoadFile
       for (int i = 0; i < saveFile.Detonators.Count; i++)
       {
         //Se actualiza la barra de progreso
-        Main.getProgressBarItem().Value = (int)(20.0 * (double)i / (double)saveFile.Detonators.Count);
+        Main.getProgressBarItem().Value = (int)(20.0 * i / saveFile.Detonators.Count);
         //Se toma el detonador
         Detonator auxDetonator = saveFile.Detonators[i];
         //Se realiza la comparación para saber si ver si el detonador del archivo esta en la lista de detonadores actual
@@ -88,7 +88,7 @@ public partial class LoadFile
       for (int i = 0; i < saveFile.Explosives.Count; i++)
       {
         //Se actualiza la barra de progreso
-        Main.getProgressBarItem().Value = 20 + (int)(20.0 * (double)i / (double)saveFile.Explosives.Count);
+        Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / saveFile.Explosives.Count);
         //Se toma el explosivo
         Explosives auxExplosives = saveFile.Explosives[i];
         //Se realiza la comparación para saber si ver si el Explosivo del archivo esta en la lista de explosivos actual
@@ -126,7 +126,7 @@ public partial class LoadFile
       for (int i = 0; i < saveFile.ChargeRules.Count; i++)
       {
         //Se actualiza la barra de progreso
-        Main.getProgressBarItem().Value = 40 + (int)(20.0 * (double)i / (double)saveFile.ChargeRules.Count);
+        Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / saveFile.ChargeRules.Count);
         //Se ve si existe algún explosivo "renombrado"
         if (ExName.Any((replacedName x) => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
         {
@@ -147,7 +147,7 @@ public partial class LoadFile
       for (int i = 0; i < saveFile.Boreholes.Count; i++)
       {
         //Se actualiza la barra de progreso
-        Main.getProgressBarItem().Value = 60 + (int)(20.0 * (double)i / (double)saveFile.Boreholes.Count);
+        Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / saveFile.Boreholes.Count);
         //Se crea un objeto barreno con la configuración por defecto y se reemplazan por los valores del archivo guardado
         Borehole auxBorehole = new Borehole(new DefaultBoreholeConfig()
         {
@@ -204,7 +204,7 @@ public partial class LoadFile
       for (int i = 0; i < saveFile.Connections.Count; i++)
       {
         //Se actualiza la barra de progreso
-        Main.getProgressBarItem().Value = 80 + (int)(10.0 * (double)i / (double)saveFile.Connections.Count);
+        Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / saveFile.Connections.Count);
         //Se realiza la verificación de conexión con algún detonador que haya sido renombrado con anterioridad
         if (name.Any((replacedName x) => x.originalName == saveFile.Connections[i].DetonatorName))
         {

@@ -45,7 +45,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // detonators, i = 3 gives 20*3/5 = 12.
                 for (int i = 0; i < openFile.Detonators.Count; i++) 
                 {
-                    Main.getProgressBarItem().Value = (int)(20 * i / openFile.Detonators.Count);
+                    Main.getProgressBarItem().Value = 20 * i / openFile.Detonators.Count;
 
                     var detonator = openFile.Detonators[i];
 
@@ -88,7 +88,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < openFile.Explosives.Count; i++)           //leest alle Explosives
                 {
-                    Main.getProgressBarItem().Value = (int)(20 + 20 * i / openFile.Explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + 20 * i / openFile.Explosives.Count;
 
                     var explosive = openFile.Explosives[i];
 
@@ -128,7 +128,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < openFile.ChargeRules.Count; i++)          //leest alle chargenRules
                 {
-                    Main.getProgressBarItem().Value = (int)(40 + 20 * i / openFile.ChargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + 20 * i / openFile.ChargeRules.Count;
                     // Charge rules name their explosive by the name from the file, so a renamed
                     // explosive gets its new name here before the rules go live.
                     if (explosiveNameList.Any(x => x.originalName == openFile.ChargeRules[i].Explosive.ExplosiveName))
@@ -146,7 +146,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < openFile.Boreholes.Count; i++)            //leest alle boorgaten
                 {
-                    Main.getProgressBarItem().Value = (int)(60 + 20 * i / openFile.Boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + 20 * i / openFile.Boreholes.Count;
                     var borehole = new Borehole(new DefaultBoreholeConfig()
                     {
                         Angle = openFile.Boreholes[i].Angle,
@@ -198,7 +198,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < openFile.Connections.Count; i++)         //leest alle connecties
                 {
-                    Main.getProgressBarItem().Value = (int)(80 + 10 * i / openFile.Connections.Count);
+                    Main.getProgressBarItem().Value = 80 + 10 * i / openFile.Connections.Count;
 
                     // Connection detonator names are remapped the same way as borehole detonator
                     // names.

@@ -40,7 +40,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     // The cast to double keeps the ratio fractional; with 5 detonators, i = 3
                     // gives 20*3/5 = 12.
-                    Main.getProgressBarItem().Value = (int)(20*(double)i / (double)Data.Detonators.Count);
+                    Main.getProgressBarItem().Value = (int)(20*(double)i / Data.Detonators.Count);
                     Detonator codeData = Data.Detonators[i];
                     // A detonator is added only when no library entry matches every compared
                     // field; an exact match reuses the library copy under its own name.
@@ -83,7 +83,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 for (int y = 0; y < Data.Explosives.Count; y++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * (double)y / (double)Data.Explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + (int)(20 * (double)y / Data.Explosives.Count);
                     Explosives codeData = Data.Explosives[y];
                     // Explosives compare their numeric fields within 0.001, so stored
                     // floating-point rounding does not create a duplicate.
@@ -122,7 +122,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < Data.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / (double)Data.ChargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / Data.ChargeRules.Count);
                     // The charge rule's explosive is renamed in place, so it stays in step with
                     // the renamed copy in the library.
                     if (explosiveName.Any(x => x.originalName == Data.ChargeRules[i].Explosive.ExplosiveName))
@@ -138,7 +138,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < Data.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / (double)Data.Boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / Data.Boreholes.Count);
                     DefaultBoreholeConfig config = new DefaultBoreholeConfig()
                     {
                         Angle = Data.Boreholes[i].Angle,
@@ -200,7 +200,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < Data.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / (double)Data.Connections.Count);
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / Data.Connections.Count);
                     // First() throws if a borehole number or detonator name is not found, and the
                     // catch then ends the load.
                     Connection connection = new Connection(Main)

@@ -42,7 +42,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 int i=0;
                 for (i = 0; i < saveFile.Detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)((20 * i) / (saveFile.Detonators.Count));
+                    Main.getProgressBarItem().Value = (20 * i) / (saveFile.Detonators.Count);
                     var d = saveFile.Detonators[i];
                     // A detonator is skipped only when one with all the same fields already
                     // exists. If the name matches but any field differs, it is added under a new
@@ -85,7 +85,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (i = 0; i < saveFile.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20+(int)((20 * i) / (saveFile.Explosives.Count));
+                    Main.getProgressBarItem().Value = 20+ (20 * i) / (saveFile.Explosives.Count);
                     var ex = saveFile.Explosives[i];
                     // Explosives match on name and type. The numeric fields match when they are
                     // within 0.001, so small floating-point drift still counts as the same
@@ -126,7 +126,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // explosives. Only the first entry for an original name is used.
                 for (i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)((20 * i) / (saveFile.ChargeRules.Count));
+                    Main.getProgressBarItem().Value = 40 + (20 * i) / (saveFile.ChargeRules.Count);
                     if (replacedNamesExplosive.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
                     {
                         var exp = saveFile.ChargeRules[i].Explosive;
@@ -140,7 +140,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)((20 * i) / (saveFile.Boreholes.Count));
+                    Main.getProgressBarItem().Value = 60 + (20 * i) / (saveFile.Boreholes.Count);
                     Borehole b = new Borehole(new DefaultBoreholeConfig{
                         Angle = saveFile.Boreholes[i].Angle,
                         Azimuth = saveFile.Boreholes[i].Azimuth,
@@ -202,7 +202,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     // The progress bar runs in bands: detonators 0–20, explosives 20–40, charge
                     // rules 40–60, boreholes 60–80, connections 80–90.
-                    Main.getProgressBarItem().Value = 80 + (int)((10 * i) / (saveFile.Connections.Count));
+                    Main.getProgressBarItem().Value = 80 + (10 * i) / (saveFile.Connections.Count);
                     if (replacedNames.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                     {
                         var con = saveFile.Connections[i];

@@ -41,7 +41,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<replacedName> replacedExplosivesNames = new List<replacedName>();
                 for (int i = 0; i < save_file.Detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(20 * i / save_file.Detonators.Count);
+                    Main.getProgressBarItem().Value = 20 * i / save_file.Detonators.Count;
                     Detonator det = save_file.Detonators[i];
                     // An imported detonator is skipped only when every compared field matches an
                     // existing entry. A detonator with the same name but other values is added
@@ -74,7 +74,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 for (int i = 0; i < save_file.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * i / save_file.Explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + 20 * i / save_file.Explosives.Count;
                     Explosives exp = save_file.Explosives[i];
                     // Numeric fields are compared with a 0.001 tolerance, so values that differed
                     // only slightly when saved still count as the same explosive.
@@ -109,7 +109,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 for (int i = 0; i < save_file.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * i / save_file.ChargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + 20 * i / save_file.ChargeRules.Count;
                     // Charge rules store the explosive by its saved name. They are pointed at the
                     // renamed explosive before the rules replace Main.AllChargeRules.
                     if (replacedExplosivesNames.Any(x => x.originalName == save_file.ChargeRules[i].Explosive.ExplosiveName))
@@ -127,7 +127,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 DatabaseExtraction.getElectronicPrice();
                 for (int i = 0; i < save_file.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * i / save_file.Boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + 20 * i / save_file.Boreholes.Count;
                     // Geometry that sets up the borehole shape is passed through the config. The
                     // remaining saved fields are copied onto the new borehole afterwards.
                     Borehole bh = new Borehole(new DefaultBoreholeConfig()
@@ -186,7 +186,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < save_file.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * i / save_file.Connections.Count);
+                    Main.getProgressBarItem().Value = 80 + 10 * i / save_file.Connections.Count;
                     // Connections refer to detonators by name, so the same renaming is applied
                     // here before the lookup.
                     if (replacedDetonatorsNames.Any(x => x.originalName == save_file.Connections[i].DetonatorName))

@@ -43,7 +43,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 for (int i = 0; i < SaveFile.Detonators.Count; i++) {
                     // The progress bar is split across the phases: detonators 0-20, explosives
                     // 20-40, charge rules 40-60, boreholes 60-80, connections 80-90.
-                    this.Main.getProgressBarItem().Value = (int)(20 * ((double)i / (double)SaveFile.Detonators.Count));
+                    this.Main.getProgressBarItem().Value = (int)(20 * (i / (double)SaveFile.Detonators.Count));
 
                     Detonator detonator = SaveFile.Detonators[i];
                     // A detonator is skipped only when an identical one (every listed field equal)
@@ -81,7 +81,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 }
 
                 for (int i = 0; i < SaveFile.Explosives.Count; i++) {
-                    this.Main.getProgressBarItem().Value = 20 + (int)(20 * ((double)i / (double)SaveFile.Explosives.Count));
+                    this.Main.getProgressBarItem().Value = 20 + (int)(20 * (i / (double)SaveFile.Explosives.Count));
                     Explosives explosive = SaveFile.Explosives[i];
                     // Numeric fields count as equal within 0.001, so values that differ only by
                     // rounding do not create a duplicate explosive.
@@ -110,7 +110,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 }
 
                 for(int i = 0; i < SaveFile.ChargeRules.Count; i++) {
-                    this.Main.getProgressBarItem().Value = 40 + (int)(20 * ((double)i / (double)SaveFile.ChargeRules.Count));
+                    this.Main.getProgressBarItem().Value = 40 + (int)(20 * (i / (double)SaveFile.ChargeRules.Count));
                     // The explosive object inside each charge rule is renamed in place so that it
                     // carries the same name as the catalogue entry added above.
                     if (replacedExplosives.Any(x => x.originalName == SaveFile.ChargeRules[i].Explosive.ExplosiveName)) {
@@ -123,7 +123,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                 // The file's charge-rule list becomes the program's list; it is not copied.
                 this.Main.AllChargeRules = SaveFile.ChargeRules;
                 for(int i = 0; i < SaveFile.Boreholes.Count; i++) {
-                    this.Main.getProgressBarItem().Value = 60 + (int)(20 * ((double)i / (double)SaveFile.Boreholes.Count));
+                    this.Main.getProgressBarItem().Value = 60 + (int)(20 * (i / (double)SaveFile.Boreholes.Count));
 
                     Borehole borehole = new Borehole(new DefaultBoreholeConfig {
                         Angle = SaveFile.Boreholes[i].Angle,
@@ -197,7 +197,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                     ChargeRule.calculateChargeCylinder(this.Main.getTerrain().BoreholesList.Last().ChargeRuleCode, this.Main.getTerrain().BoreholesList.Last(), this.Main.AllChargeRules);
                 }
                 for(int i = 0; i < SaveFile.Connections.Count; i++) {
-                    this.Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)i / (double)SaveFile.Connections.Count));
+                    this.Main.getProgressBarItem().Value = 80 + (int)(10 * (i / (double)SaveFile.Connections.Count));
                     // A renamed detonator is looked up below by its new library name.
                     if (replacedDetonators.Any(x => x.originalName == SaveFile.Connections[i].DetonatorName)) {
                         connectionFile save = SaveFile.Connections[i];

@@ -38,7 +38,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // 40-60, boreholes 60-80, connections 80-90. With 5 detonators, i = 2 gives
                     // (int)(20 * 2 / 5) = 8. An empty list never enters its loop, so there is no
                     // division by zero.
-                    Main.getProgressBarItem().Value = (int)(20 * (double)i / (double)(saveFile.Detonators.Count));
+                    Main.getProgressBarItem().Value = (int)(20 * (double)i / saveFile.Detonators.Count);
                     Class.Elements_Class.DetonatorAndConnections.Detonator det = saveFile.Detonators[i];
                     // A detonator counts as already present only when every compared field
                     // matches. In that case it is skipped, left out of the rename map, and
@@ -77,7 +77,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<replacedName> replacedNamesExplosives = new List<replacedName>();
                 for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(20 + 20 * (double)i / (double)(saveFile.Explosives.Count));
+                    Main.getProgressBarItem().Value = (int)(20 + 20 * (double)i / saveFile.Explosives.Count);
                     Class.Elements_Class.Explosives exp = saveFile.Explosives[i];
                     // Numeric fields match within 0.001, while type and name must be equal. A
                     // match is reused instead of added.
@@ -108,7 +108,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(40 + 20 * (double)i / (double)(saveFile.ChargeRules.Count));
+                    Main.getProgressBarItem().Value = (int)(40 + 20 * (double)i / saveFile.ChargeRules.Count);
                     // Each rule's explosive is pointed at the name it got in the merged library.
                     // Rules whose explosive matched an existing entry keep their name unchanged.
                     if (replacedNamesExplosives.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
@@ -124,7 +124,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(60 + 20 * (double)i / (double)(saveFile.Boreholes.Count));
+                    Main.getProgressBarItem().Value = (int)(60 + 20 * (double)i / saveFile.Boreholes.Count);
                     // The config only seeds the constructor. Every other field is overwritten from
                     // the file below.
                     Borehole empty = new Borehole(new DefaultBoreholeConfig()
@@ -207,7 +207,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(80 + 10 * (double)i / (double)(saveFile.Connections.Count));
+                    Main.getProgressBarItem().Value = (int)(80 + 10 * (double)i / saveFile.Connections.Count);
 
                     if (replacedNamesDetonators.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                     {

@@ -64,7 +64,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The progress bar is split into bands: detonators 0-20, explosives 20-40,
                     // charge rules 40-60, boreholes 60-80 and connections 80-90. For example, the
                     // 5th of 10 detonators shows 20*4/10 = 8.
-                    Main.getProgressBarItem().Value = (int)(20 * (double)i / (double)saveFile.Detonators.Count);
+                    Main.getProgressBarItem().Value = (int)(20 * (double)i / saveFile.Detonators.Count);
                     Detonator detonator = saveFile.Detonators[i];
 
                     // Non-electronic detonators count as already present only if every stored
@@ -151,7 +151,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<Explosives> explosives = new List<Explosives>();
                 for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * (double)i / (double)saveFile.Explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + (int)(20 * (double)i / saveFile.Explosives.Count);
                     Explosives exp = saveFile.Explosives[i];
 
                     // Numeric properties are compared with a 0.001 tolerance, so small rounding
@@ -206,7 +206,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                     {
-                        Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / (double)saveFile.ChargeRules.Count);
+                        Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / saveFile.ChargeRules.Count);
                         // Each charge rule's explosive object is renamed in place to its catalogue
                         // name. The saved rules are then adopted as the full rule list, replacing
                         // the empty list set at the start.
@@ -223,7 +223,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.AllChargeRules = saveFile.ChargeRules;
                     for (int i = 0; i < saveFile.Boreholes.Count; i++)
                     {
-                        Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / (double)saveFile.Boreholes.Count);
+                        Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / saveFile.Boreholes.Count);
 
                         // An empty name means the borehole has no inputed-charge explosive. It
                         // then falls back to the first non-"DECK" catalogue explosive, as set
@@ -380,7 +380,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     for (int i = 0; i < saveFile.Connections.Count; i++)
                     {
-                        Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / (double)saveFile.Connections.Count);
+                        Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / saveFile.Connections.Count);
                         // Endpoints are found by borehole number. The detonator is looked up by
                         // the name it was given in the library when it was merged.
                         if (replacedDets.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))

@@ -70,7 +70,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // rules 40-60, boreholes 60-80 and connections 80-90. For example, with 5
                     // detonators and i = 2, the bar shows 20*2/5 = 8.
                     this.Main.getProgressBarItem().Value =
-                        (int)(((double)20 * i) / (double)file.Detonators.Count);
+                        (int)(((double)20 * i) / file.Detonators.Count);
 
                     // Electronic detonators are matched on name, length, scatter and type only.
                     // Their timing comes from each borehole, not from the product.
@@ -146,7 +146,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < file.Explosives.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value =
-                     20 + (int)(((double)20 * i) / (double)file.Explosives.Count);
+                     20 + (int)(((double)20 * i) / file.Explosives.Count);
 
                     // exTmp is the same object held in the file list, so the rename below also
                     // changes the file's entry.
@@ -201,7 +201,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < file.ChargeRules.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value =
-                    40 + (int)(((double)20 * i) / (double)file.ChargeRules.Count);
+                    40 + (int)(((double)20 * i) / file.ChargeRules.Count);
                     // When one original name appears more than once in the mapping, the first
                     // entry wins.
                     if (replacedExplosivesNames.Any(x => x.originalName == file.ChargeRules[i].Explosive.ExplosiveName))
@@ -224,7 +224,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < file.Boreholes.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value =
-                    60 + (int)(((double)20 * i) / (double)file.Boreholes.Count);
+                    60 + (int)(((double)20 * i) / file.Boreholes.Count);
 
                     // An empty explosive name means the borehole has no inputed explosive of its
                     // own, and it falls back further down.
@@ -374,7 +374,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < file.Connections.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value =
-                       80 + (int)(((double)10 * i) / (double)file.Connections.Count);
+                       80 + (int)(((double)10 * i) / file.Connections.Count);
 
                     // Connections map their detonator name through the same renames as the
                     // boreholes.

@@ -49,7 +49,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The progress bar is split into bands: detonators 0-20, explosives 20-40,
                     // rules 40-60, holes 60-80 and connections 80-90. An empty list skips its
                     // loop, so the division by zero never runs.
-                    Main.getProgressBarItem().Value = (int)(20 * ((double)(i) / (double)saveFile.Detonators.Count));
+                    Main.getProgressBarItem().Value = (int)(20 * (i / (double)saveFile.Detonators.Count));
                     Detonator d = saveFile.Detonators[i];
                     if (d.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                     {
@@ -110,7 +110,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<Explosives> myExplosives = new List<Explosives>();
                 for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * ((double)(i) / (double)saveFile.Explosives.Count));
+                    Main.getProgressBarItem().Value = 20 + (int)(20 * (i / (double)saveFile.Explosives.Count));
                     Explosives exp = saveFile.Explosives[i];
                     // Explosive sizes are compared with a 0.001 tolerance, so small floating-point
                     // differences still count as the same explosive.
@@ -142,7 +142,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 //Show Charge Rules
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * ((double)(i) / (double)saveFile.ChargeRules.Count));
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (i / (double)saveFile.ChargeRules.Count));
                     // Charge rules store the explosive name from the file, so a name renamed
                     // during the merge above has to be mapped to its new name before the rules are
                     // adopted. Without this the rules would point at the library's clashing
@@ -160,7 +160,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 //Show Boreholes
                 for (int i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * ((double)(i) / (double)saveFile.Boreholes.Count));
+                    Main.getProgressBarItem().Value = 60 + (int)(20 * (i / (double)saveFile.Boreholes.Count));
                     if (saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName != "")
                     {
                         if (!Main.AllExplosives.Any(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName))
@@ -273,7 +273,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 //Show connections
                 for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)(i) / (double)saveFile.Connections.Count));
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (i / (double)saveFile.Connections.Count));
                     if (ReplacedDetNames.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                     {
                         var geD = saveFile.Connections[i];
@@ -399,7 +399,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // Offer to switch to the file's volume method only when it differs from the
                 // current one. A "Yes" updates the live configuration, the stored database setting
                 // and the editor.
-                if ((int)saveFile.VolumeCalculationMethod != (int)Main.getConfiguration().VolumeMet)
+                if (saveFile.VolumeCalculationMethod != (int)Main.getConfiguration().VolumeMet)
                 {
                     if (System.Windows.Forms.MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ByHoles ? "By Holes" : (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ConvexHull ? "Convex Hull" : "Manual Polygon")) + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -407,12 +407,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // manualPolygon.
                         Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ByHoles ? Configuration.volumeMethod.ByHoles : (saveFile.VolumeCalculationMethod == (int)Configuration.volumeMethod.ConvexHull ? Configuration.volumeMethod.ConvexHull : Configuration.volumeMethod.ManualPolygon);
                         DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod, "");
-                        Main.setVolumeMethod((int)saveFile.VolumeCalculationMethod);
+                        Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }
                 }
                 // The bench-or-length question applies only to methods other than byHoles, and is
                 // asked only when the file's choice differs from the current one.
-                if ((int)Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.ByHoles && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if (Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.ByHoles && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (System.Windows.Forms.MessageBox.Show(saveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {

@@ -37,7 +37,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().AzimuthReference = file.AzimuthReference;
 				for (int i = 0; i < file.Detonators.Count; i++)
 				{
-					Main.getProgressBarItem().Value = (int)(20.0 * (double)i / (double)file.Detonators.Count);
+					Main.getProgressBarItem().Value = (int)(20.0 * i / file.Detonators.Count);
 					Detonator det = file.Detonators[i];
 					if (det.TypeDetonator != Detonator.typeOfDetonator.Electronic)
 					{
@@ -103,7 +103,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				List<Explosives> newExplosives = new List<Explosives>();
 				for (int j = 0; j < file.Explosives.Count; j++)
 				{
-					Main.getProgressBarItem().Value = 20 + (int)(20.0 * (double)j / (double)file.Explosives.Count);
+					Main.getProgressBarItem().Value = 20 + (int)(20.0 * j / file.Explosives.Count);
 					Explosives exp = file.Explosives[j];
 					// Numeric explosive fields are compared with a 0.001 tolerance so values that
 					// went through a save and load round trip still count as equal.
@@ -141,7 +141,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.AllExplosives.AddRange(newExplosives);
 				for (int k = 0; k < file.ChargeRules.Count; k++)
 				{
-					Main.getProgressBarItem().Value = 40 + (int)(20.0 * (double)k / (double)file.ChargeRules.Count);
+					Main.getProgressBarItem().Value = 40 + (int)(20.0 * k / file.ChargeRules.Count);
 					// Charge rules are renamed before they replace the global list, because the
 					// hole charge calculation below looks them up by explosive name.
 					if (replacedExplosives.Any(x => x.originalName == file.ChargeRules[k].Explosive.ExplosiveName))
@@ -152,7 +152,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				Main.AllChargeRules = file.ChargeRules;
 				for (int l = 0; l < file.Boreholes.Count; l++)
 				{
-					Main.getProgressBarItem().Value = 60 + (int)(20.0 * (double)l / (double)file.Boreholes.Count);
+					Main.getProgressBarItem().Value = 60 + (int)(20.0 * l / file.Boreholes.Count);
 					if (file.Boreholes[l].InputedChargeExplosive.ExplosiveName != "")
 					{
 						// The inputed charge explosive is checked against the library by name and,
@@ -282,7 +282,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				}
 				for (int n = 0; n < file.Connections.Count; n++)
 				{
-					Main.getProgressBarItem().Value = 80 + (int)(10.0 * (double)n / (double)file.Connections.Count);
+					Main.getProgressBarItem().Value = 80 + (int)(10.0 * n / file.Connections.Count);
 					if (replacedDetonators.Any(x => x.originalName == file.Connections[n].DetonatorName))
 					{
 						file.Connections[n].DetonatorName = replacedDetonators.First(x => x.originalName == file.Connections[n].DetonatorName).replaced;

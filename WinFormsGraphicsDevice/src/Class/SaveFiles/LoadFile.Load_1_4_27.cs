@@ -481,14 +481,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == 0 ? "By Holes" : (saveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon")) + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         Main.getConfiguration().VolumeMet = saveFile.VolumeCalculationMethod == 0 ? General_Class.Configuration.volumeMethod.ByHoles : (saveFile.VolumeCalculationMethod == 1 ? General_Class.Configuration.volumeMethod.ConvexHull : General_Class.Configuration.volumeMethod.ManualPolygon);
-                        DatabaseUpdate.updateConfiguration("VolumeMet", (int)saveFile.VolumeCalculationMethod, "", 0);
+                        DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod, "", 0);
                         Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }
 
                 }
                 // The bench/length question is only asked when the active method is not 0 (by
                 // holes), after any change made by the previous prompt.
-                if ((int)Main.getConfiguration().VolumeMet != 0)
+                if (Main.getConfiguration().VolumeMet != 0)
                 {
                     if (saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {

@@ -510,7 +510,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // The bench-or-length option is offered only when the method in effect, possibly
                 // just changed above, is not byHoles.
-                if ((int)Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.ByHoles && SaveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if (Main.getConfiguration().VolumeMet != (int)Configuration.volumeMethod.ByHoles && SaveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (MessageBox.Show(SaveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?",
                         "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -541,7 +541,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The bench question is asked only when the current method is not By Holes (code
                 // 0), and only if the file's bench setting differs. It uses the method as it
                 // stands after the previous question.
-                if ((int)Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if (Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (MessageBox.Show(saveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" :
                         "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

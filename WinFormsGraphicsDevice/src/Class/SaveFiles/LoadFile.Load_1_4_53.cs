@@ -30,7 +30,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // This is a direct cast, so the object held there must be a saveFiles instance or
                 // the cast throws and the catch handles it.
-                saveFiles SaveFile = (saveFiles)Main.SaveFilesOpenFile;
+                saveFiles SaveFile = Main.SaveFilesOpenFile;
 
 
                 
@@ -91,7 +91,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // of 10 gives 5/10 × 20 = 10.
                     for (int i = 0; i < SaveFile.Detonators.Count; i++)
                     {
-                        Main.getProgressBarItem().Value = (int)((double)i / (double)SaveFile.Detonators.Count * 20.0);
+                        Main.getProgressBarItem().Value = (int)(i / (double)SaveFile.Detonators.Count * 20.0);
                         Detonator auxDetonator = SaveFile.Detonators[i];
                         // Non-electronic detonators are treated as already present only when every
                         // timing and display field matches. Electronic ones are matched on name,
@@ -169,7 +169,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Explosives fill the progress bar from 20 to 40.
                     for (int i = 0; i < SaveFile.Explosives.Count; i++)
                     {
-                        Main.getProgressBarItem().Value = (int)(20.0 + (double)i / (double)SaveFile.Explosives.Count * 20.0);
+                        Main.getProgressBarItem().Value = (int)(20.0 + i / (double)SaveFile.Explosives.Count * 20.0);
                         Explosives auxExp = SaveFile.Explosives[i];
                         // Explosives are compared field by field with a 0.001 tolerance on the
                         // numeric fields, so tiny rounding differences do not create duplicates.
@@ -211,7 +211,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Charge rules fill the progress bar from 40 to 60.
                     for (int i = 0; i < SaveFile.ChargeRules.Count; i++)
                     {
-                        Main.getProgressBarItem().Value = (int)(40.0 + (double)i / (double)SaveFile.ChargeRules.Count * 20.0);
+                        Main.getProgressBarItem().Value = (int)(40.0 + i / (double)SaveFile.ChargeRules.Count * 20.0);
                         // The explosive object held by each rule is renamed in place to match the
                         // merged library. Only the first mapping entry for a given original name
                         // is used.
@@ -233,7 +233,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     for (int i = 0; i < SaveFile.Boreholes.Count; i++)
                     {
                         // Holes fill the progress bar from 60 to 80.
-                        Main.getProgressBarItem().Value = (int)(60.0 + (double)i / (double)SaveFile.Boreholes.Count * 20.0);
+                        Main.getProgressBarItem().Value = (int)(60.0 + i / (double)SaveFile.Boreholes.Count * 20.0);
 
 
                         #region "INPUTED CHARGE EXPLOSIVE"
@@ -420,7 +420,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     for (int i = 0; i < SaveFile.Connections.Count; i++)
                     {
                         // Connections fill the progress bar from 80 to 90.
-                        Main.getProgressBarItem().Value = (int)(80.0 + (double)i / (double)SaveFile.Connections.Count * 10.0);
+                        Main.getProgressBarItem().Value = (int)(80.0 + i / (double)SaveFile.Connections.Count * 10.0);
 
                         if (replacedDetonators.Any(x => x.originalName == SaveFile.Connections[i].DetonatorName))
                         {

@@ -541,7 +541,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // The bench-or-length prompt only appears when the active volume method is not 0
                 // ("By Holes"). It reads the method as possibly just changed above.
-                if ((int)Main.getConfiguration().VolumeMet != 0)
+                if (Main.getConfiguration().VolumeMet != 0)
                 {
                     if (saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {

@@ -62,7 +62,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // The progress bar is split into bands: detonators 0-20, explosives 20-40,
                     // charge rules 40-60, holes 60-80, connections 80-90. For example, detonator 5
                     // of 10 shows 20 * 0.5 = 10.
-                    Main.getProgressBarItem().Value = (int)(20 * ((double)i / (double)saveFile.Detonators.Count));
+                    Main.getProgressBarItem().Value = (int)(20 * (i / (double)saveFile.Detonators.Count));
                     WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator detonator = saveFile.Detonators[i];
                     if (detonator.TypeDetonator != Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
                     {
@@ -133,7 +133,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<Class.Elements_Class.Explosives> newExplosives = new List<Class.Elements_Class.Explosives>();
                 for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * ((double)i / (double)saveFile.Explosives.Count));
+                    Main.getProgressBarItem().Value = 20 + (int)(20 * (i / (double)saveFile.Explosives.Count));
                     // Numeric fields are compared with a 0.001 tolerance to absorb floating-point
                     // round-trip differences. Name and type must match exactly.
                     if (!Main.AllExplosives.Any(x => { return Math.Abs(x.Density - saveFile.Explosives[i].Density) < 0.001 && Math.Abs(x.Length - saveFile.Explosives[i].Length) < 0.001 && Math.Abs(x.Weight - saveFile.Explosives[i].Weight) < 0.001 && Math.Abs(x.Width - saveFile.Explosives[i].Width) < 0.001 && x.TypeExplosive == saveFile.Explosives[i].TypeExplosive && x.ExplosiveName == saveFile.Explosives[i].ExplosiveName; }))
@@ -170,7 +170,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * ((double)i / (double)saveFile.ChargeRules.Count));
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (i / (double)saveFile.ChargeRules.Count));
                     // Charge rules are matched against the original file names and given the
                     // replacement name, so they point at the library entry that was added.
                     if (repExplosivesName.Any(x => { return x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName; }))
@@ -185,7 +185,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.AllChargeRules = saveFile.ChargeRules;
                 for (int i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * ((double)i / (double)saveFile.Boreholes.Count));
+                    Main.getProgressBarItem().Value = 60 + (int)(20 * (i / (double)saveFile.Boreholes.Count));
                     // An empty name means the hole had no inputted explosive. Line 205 then falls
                     // back to the first library explosive that is not "DECK".
                     if (saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName != "")
@@ -373,7 +373,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)i / (double)saveFile.Connections.Count));
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (i / (double)saveFile.Connections.Count));
                     if (repDetonatorsName.Any(x => { return x.originalName == saveFile.Connections[i].DetonatorName; }))
                     {
                         connectionFile caf = saveFile.Connections[i];
@@ -563,7 +563,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // The bench-versus-length question is asked only when the active method is not 0
                 // (By Holes). This uses the method as it stands after the prompt above.
-                if((int)Main.getConfiguration().VolumeMet != 0)
+                if(Main.getConfiguration().VolumeMet != 0)
                 {
                     if (saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {

@@ -684,14 +684,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // The bench-or-length question is asked only when the active method is not By
                 // Holes, after any change made above.
-                if ((int)this.Main.getConfiguration().VolumeMet != 0)
+                if (Main.getConfiguration().VolumeMet != 0)
                 {
                     if (saveFile.VolumeCalculationUseBench != this.Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {
                         if (MessageBox.Show(saveFile.VolumeCalculationUseBench == true ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             this.Main.getConfiguration().CalculateVolumeMethodUseBench = saveFile.VolumeCalculationUseBench;
-                            DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", (saveFile.VolumeCalculationUseBench == true ? (int)1 : (int)0), "", 0f);
+                            DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", (saveFile.VolumeCalculationUseBench == true ? 1 : 0), "", 0f);
                             this.Main.setUseBenchForVolume(saveFile.VolumeCalculationUseBench);
                         }
                     }
@@ -704,7 +704,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         // This setting is written to the database before the in-memory
                         // configuration. If the user declines, neither is changed.
-                        DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", (saveFile.ShowCoordinatesInFeet == true ? (int)1 : (int)0), "", 0f);
+                        DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", (saveFile.ShowCoordinatesInFeet == true ? 1 : 0), "", 0f);
                         this.Main.getConfiguration().ShowCoordinatesInFeet = saveFile.ShowCoordinatesInFeet;
                     }
                 }

@@ -72,7 +72,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // 60–80 and 80–90 in turn.
                 for (int i = 0; i < saveFile.Detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(20.0 * i / (double)saveFile.Detonators.Count);
+                    Main.getProgressBarItem().Value = (int)(20.0 * i / saveFile.Detonators.Count);
                     Detonator actDetonator = saveFile.Detonators[i];
                     // Non-electronic detonators count as already present only if name, colour,
                     // length, scatter, both times and type all match. Electronic ones compare only
@@ -128,7 +128,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
                     // Example: the 5th of 10 explosives (i = 5) sets the bar to 20 + 10 = 30.
-                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / (double)saveFile.Explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / saveFile.Explosives.Count);
                     WinFormsGraphicsDevice.Class.Elements_Class.Explosives actExplosive = saveFile.Explosives[i];
                     // Numeric fields are compared within 0.001 to absorb floating-point drift. An
                     // explosive that matches an existing one is not added again.
@@ -161,7 +161,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / (double)saveFile.ChargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / saveFile.ChargeRules.Count);
                     // A rule whose explosive was renamed on import gets the new name, so it keeps
                     // pointing at the library entry that was actually added.
                     if (explosivesReplaced.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
@@ -177,7 +177,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 for (int i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / (double)saveFile.Boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / saveFile.Boreholes.Count);
                     // An empty explosive name means the hole has no inputed explosive. These holes
                     // fall back to a library explosive further down.
                     if (saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName != "")
@@ -341,7 +341,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // connections
                 for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / (double)saveFile.Connections.Count);
+                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / saveFile.Connections.Count);
                     // Connections follow detonator renames just as holes do. Both boreholes and
                     // the detonator are then found with First, so a missing number or name throws
                     // and abandons the rest of the load.
@@ -504,14 +504,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // The new method is written to the in-memory configuration, the database
                         // and Main, so the choice persists beyond this session.
                         Main.getConfiguration().VolumeMet = (Configuration.volumeMethod)(saveFile.VolumeCalculationMethod == 0 ? 0 : (saveFile.VolumeCalculationMethod == 1 ? 1 : 2));
-                        DatabaseUpdate.updateConfiguration("VolumeMet", (int)saveFile.VolumeCalculationMethod);
+                        DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod);
                         Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }
 
                 }
                 // The bench question is asked only when the method currently in use is not code 0,
                 // after the answer above has been applied.
-                if ((int)Main.getConfiguration().VolumeMet != 0)
+                if (Main.getConfiguration().VolumeMet != 0)
                 {
                     if (saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {

@@ -611,7 +611,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // The bench or hole-length choice is offered only when the current volume method
                 // is not By Holes (0). When the method was just changed, this checks the new
                 // method.
-                if ((int)Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench) {
+                if (Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench) {
                     if (MessageBox.Show(saveFile.VolumeCalculationUseBench  ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         Main.getConfiguration().CalculateVolumeMethodUseBench = saveFile.VolumeCalculationUseBench;
                         Class.Database.DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", ((saveFile.VolumeCalculationUseBench ? true : false)==true) ? 1 : 0);

@@ -689,7 +689,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // The bench-or-length question is asked only when the active volume method is not
                 // 0, after the possible change above.
-                if ((int)Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                if (Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                 {
                     if (System.Windows.Forms.MessageBox.Show(saveFile.VolumeCalculationUseBench == true ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?"
                         : "Was used the hole's length to calculate the volume.\nDo you want to use it?",

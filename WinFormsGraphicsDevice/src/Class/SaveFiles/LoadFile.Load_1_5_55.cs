@@ -678,7 +678,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
 
                 //0 = byHoles, 1 = fitConvex, 2 = manual
-                if ((int)Main.getConfiguration().VolumeMet != 0)
+                if (Main.getConfiguration().VolumeMet != 0)
                 {
                     if (me.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {

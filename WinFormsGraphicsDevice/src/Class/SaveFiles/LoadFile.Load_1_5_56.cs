@@ -628,7 +628,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // The bench-or-length choice is only offered when the current method is not By
                 // Holes (0). This is checked after the possible change above.
-                if (((int)Main.getConfiguration().VolumeMet) != 0)
+                if (Main.getConfiguration().VolumeMet != 0)
                 {
                     if (saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {

@@ -53,14 +53,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           // The progress bar is split into bands: detonators 0–20, explosives 20–40, charge rules
           // 40–60, holes 60–80, connections 80–90. An empty list never enters its loop, so the
           // division by Count never sees zero.
-          this.Main.getProgressBarItem().Value = (int) (20.0 * (double) index / (double) saveFile.Detonators.Count);
+          this.Main.getProgressBarItem().Value = (int) (20.0 * index / saveFile.Detonators.Count);
           Detonator d = saveFile.Detonators[index];
           if (d.TypeDetonator != Detonator.typeOfDetonator.Electronic)
           {
             // A non-electronic detonator counts as already present only if every listed field
             // matches. An electronic one matches on name, length, scatter and type alone, because
             // its timing is stored per hole (DetonatingTime) rather than on the library entry.
-            if (!this.Main.AllDetonators.Any<Detonator>((Func<Detonator, bool>) (x => x.Name == d.Name && x.Color == d.Color && x.Length == d.Length && x.Name == d.Name && x.Scatter == d.Scatter && x.TimeInhole == d.TimeInhole && x.TimeSurface == d.TimeSurface && x.TypeDetonator == d.TypeDetonator)))
+            if (!this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name && x.Color == d.Color && x.Length == d.Length && x.Name == d.Name && x.Scatter == d.Scatter && x.TimeInhole == d.TimeInhole && x.TimeSurface == d.TimeSurface && x.TypeDetonator == d.TypeDetonator))
             {
               bool flag = true;
               int suffix = 2;
@@ -70,7 +70,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
               // name each time, so the loop stops at the first name not in the library.
               for (; flag; ++suffix)
               {
-                if (this.Main.AllDetonators.Any<Detonator>((Func<Detonator, bool>) (x => x.Name == d.Name)))
+                if (this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name))
                 {
                   d.Name = originalName + "(" + suffix.ToString() + ")";
                 }
@@ -91,14 +91,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
               this.Main.AllDetonators.Add(d);
             }
           }
-          else if (!this.Main.AllDetonators.Any<Detonator>((Func<Detonator, bool>) (x => x.Name == d.Name && x.Length == d.Length && x.Scatter == d.Scatter && x.TypeDetonator == d.TypeDetonator)))
+          else if (!this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name && x.Length == d.Length && x.Scatter == d.Scatter && x.TypeDetonator == d.TypeDetonator))
           {
             bool flag = true;
             int suffix = 2;
             string originalName = d.Name;
             for (; flag; ++suffix)
             {
-              if (this.Main.AllDetonators.Any<Detonator>((Func<Detonator, bool>) (x => x.Name == d.Name)))
+              if (this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name))
               {
                 d.Name = originalName + "(" + suffix.ToString() + ")";
               }
@@ -119,19 +119,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         List<Explosives> newExplosives = new List<Explosives>();
         for (int index = 0; index < saveFile.Explosives.Count; ++index)
         {
-          this.Main.getProgressBarItem().Value = 20 + (int) (20.0 * (double) index / (double) saveFile.Explosives.Count);
+          this.Main.getProgressBarItem().Value = 20 + (int) (20.0 * index / saveFile.Explosives.Count);
           Explosives e = saveFile.Explosives[index];
           // Numeric fields are compared with a 0.001 tolerance to absorb float rounding from the
           // file. The name and type must match exactly. Only explosives with no such match go on
           // to be renamed and collected.
-          if (!this.Main.AllExplosives.Any<Explosives>((Func<Explosives, bool>) (x => (double) Math.Abs(x.Density - e.Density) < 1.0 / 1000.0 && (double) Math.Abs(x.Length - e.Length) < 1.0 / 1000.0 && (double) Math.Abs(x.Weight - e.Weight) < 1.0 / 1000.0 && (double) Math.Abs(x.Width - e.Width) < 1.0 / 1000.0 && x.TypeExplosive == e.TypeExplosive && x.ExplosiveName == e.ExplosiveName)))
+          if (!this.Main.AllExplosives.Any<Explosives>(x => (double)Math.Abs(x.Density - e.Density) < 1.0 / 1000.0 && (double)Math.Abs(x.Length - e.Length) < 1.0 / 1000.0 && (double)Math.Abs(x.Weight - e.Weight) < 1.0 / 1000.0 && (double)Math.Abs(x.Width - e.Width) < 1.0 / 1000.0 && x.TypeExplosive == e.TypeExplosive && x.ExplosiveName == e.ExplosiveName))
           {
             bool flag = true;
             int suffix = 2;
             string originalName = e.ExplosiveName;
             for (; flag; ++suffix)
             {
-              if (this.Main.AllExplosives.Any<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName == e.ExplosiveName)))
+              if (this.Main.AllExplosives.Any<Explosives>(x => x.ExplosiveName == e.ExplosiveName))
               {
                 e.ExplosiveName = originalName + "(" + suffix.ToString() + ")";
               }
@@ -152,45 +152,45 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         // Only new explosives that are actually referenced are added to the library. A reference
         // means a charge rule names it, or a hole names it as its inputed explosive with
         // InputedCharge greater than 0. Unused explosives from the file are dropped.
-        List<Explosives> usedExplosives = newExplosives.Where<Explosives>((Func<Explosives, int, bool>) ((x, i) => saveFile.ChargeRules.Any<ChargeRule>((Func<ChargeRule, bool>) (p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosiveNames[i].originalName)) || saveFile.Boreholes.Any<boreholesFile>((Func<boreholesFile, bool>) (p =>
+        List<Explosives> usedExplosives = newExplosives.Where<Explosives>((x, i) => saveFile.ChargeRules.Any<ChargeRule>(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedExplosiveNames[i].originalName) || saveFile.Boreholes.Any<boreholesFile>(p =>
         {
-          if (!(p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName))
-            return false;
-          return p.InputedCharge > 0.0;
-        })))).ToList<Explosives>();
-        this.Main.AllExplosives.AddRange((IEnumerable<Explosives>) usedExplosives);
+            if (!(p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName))
+                return false;
+            return p.InputedCharge > 0.0;
+        })).ToList<Explosives>();
+        this.Main.AllExplosives.AddRange(usedExplosives);
         for (int index = 0; index < saveFile.ChargeRules.Count; ++index)
         {
-          this.Main.getProgressBarItem().Value = 40 + (int) (20.0 * (double) index / (double) saveFile.ChargeRules.Count);
+          this.Main.getProgressBarItem().Value = 40 + (int) (20.0 * index / saveFile.ChargeRules.Count);
           // Charge rules still hold the explosive names as they were in the file. This rewrites
           // each one to the library name chosen above, so rules and library agree before
           // AllChargeRules is replaced.
-          if (replacedExplosiveNames.Any<LoadFile.replacedName>((Func<LoadFile.replacedName, bool>) (x => x.originalName == saveFile.ChargeRules[index].Explosive.ExplosiveName)))
+          if (replacedExplosiveNames.Any<LoadFile.replacedName>(x => x.originalName == saveFile.ChargeRules[index].Explosive.ExplosiveName))
           {
             Explosives explosive = saveFile.ChargeRules[index].Explosive;
-            LoadFile.replacedName replacedName = replacedExplosiveNames.First<LoadFile.replacedName>((Func<LoadFile.replacedName, bool>) (x => x.originalName == saveFile.ChargeRules[index].Explosive.ExplosiveName));
+            LoadFile.replacedName replacedName = replacedExplosiveNames.First<LoadFile.replacedName>(x => x.originalName == saveFile.ChargeRules[index].Explosive.ExplosiveName);
             explosive.ExplosiveName = replacedName.replaced;
           }
         }
         this.Main.AllChargeRules = saveFile.ChargeRules;
         for (int index = 0; index < saveFile.Boreholes.Count; ++index)
         {
-          this.Main.getProgressBarItem().Value = 60 + (int) (20.0 * (double) index / (double) saveFile.Boreholes.Count);
+          this.Main.getProgressBarItem().Value = 60 + (int) (20.0 * index / saveFile.Boreholes.Count);
           // A hole's inputed explosive may share a name with a library entry but differ in
           // definition. In that case it is added under the first free "(n)" name. Every later hole
           // in the file using the old name is renamed too, so later holes resolve to this same new
           // entry and do not add duplicates.
           if (saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName != "")
           {
-            if (this.Main.AllExplosives.Any<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName)))
+            if (this.Main.AllExplosives.Any<Explosives>(x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName))
             {
-              if (!Explosives.compareTwoExplosives(saveFile.Boreholes[index].InputedChargeExplosive, this.Main.AllExplosives.First<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName))))
+              if (!Explosives.compareTwoExplosives(saveFile.Boreholes[index].InputedChargeExplosive, this.Main.AllExplosives.First<Explosives>(x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName)))
               {
                 string backupExpName = saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName;
                 int backupNumber = 2;
                 // Probes from "(2)" upward until no library explosive has that name. For example,
                 // with "Emul(2)" already taken the new name is "Emul(3)".
-                for (; this.Main.AllExplosives.Any<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName == backupExpName + "(" + backupNumber.ToString() + ")")); ++backupNumber)
+                for (; this.Main.AllExplosives.Any<Explosives>(x => x.ExplosiveName == backupExpName + "(" + backupNumber.ToString() + ")"); ++backupNumber)
                   ;
                 string newName = backupExpName + "(" + backupNumber.ToString() + ")";
                 string oldName = saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName;
@@ -227,7 +227,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             LineNumber = saveFile.Boreholes[index].LineNumber,
             ChargeRuleCode = saveFile.Boreholes[index].ChargeRule,
             Type = saveFile.Boreholes[index].Type,
-            BoretrackMeasure = saveFile.Boreholes[index].Boretrack.Select<boreholesFile.myVector3, Vector3>((Func<boreholesFile.myVector3, Vector3>) (x => new Vector3(x.X, x.Y, x.Z))).ToList<Vector3>(),
+            BoretrackMeasure = saveFile.Boreholes[index].Boretrack.Select<boreholesFile.myVector3, Vector3>(x => new Vector3(x.X, x.Y, x.Z)).ToList<Vector3>(),
             BoretrackNumber = saveFile.Boreholes[index].BoretrackNumber,
             BoretrackAzimuth = saveFile.Boreholes[index].BoretrackAzimuth,
             WaterColumn = saveFile.Boreholes[index].WaterColumn,
@@ -236,12 +236,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             UseBurdenVectorPosition = saveFile.Boreholes[index].UseBurdenPosition,
             UseSpacingVectorPostion = saveFile.Boreholes[index].UseSpacingPosition,
             Crushing = saveFile.Boreholes[index].Crushing,
-            Deck = saveFile.Boreholes[index].Deck.Select<deck, deck>((Func<deck, deck>) (x => x.getCopy())).ToList<deck>(),
-            DecksAux = saveFile.Boreholes[index].DeckAux.Select<deckAux, deckAux>((Func<deckAux, deckAux>) (x => x.getCopy())).ToList<deckAux>(),
-            ExtraDetonators = saveFile.Boreholes[index].ExtraDetonators.Select<ExtraDetonator, ExtraDetonator>((Func<ExtraDetonator, ExtraDetonator>) (x => x.getCopy())).ToList<ExtraDetonator>(),
+            Deck = saveFile.Boreholes[index].Deck.Select<deck, deck>(x => x.getCopy()).ToList<deck>(),
+            DecksAux = saveFile.Boreholes[index].DeckAux.Select<deckAux, deckAux>(x => x.getCopy()).ToList<deckAux>(),
+            ExtraDetonators = saveFile.Boreholes[index].ExtraDetonators.Select<ExtraDetonator, ExtraDetonator>(x => x.getCopy()).ToList<ExtraDetonator>(),
             GlobalId = saveFile.Boreholes[index].GlobalId,
             InputedCharge = saveFile.Boreholes[index].InputedCharge,
-            InputedChargeExplosive = !(saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName == "") ? (this.Main.AllExplosives.Any<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName)) ? this.Main.AllExplosives.First<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName)) : this.Main.AllExplosives.First<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName != "DECK"))) : this.Main.AllExplosives.First<Explosives>((Func<Explosives, bool>) (x => x.ExplosiveName != "DECK")),
+            InputedChargeExplosive = !(saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName == "") ? (this.Main.AllExplosives.Any<Explosives>(x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName) ? this.Main.AllExplosives.First<Explosives>(x => x.ExplosiveName == saveFile.Boreholes[index].InputedChargeExplosive.ExplosiveName) : this.Main.AllExplosives.First<Explosives>(x => x.ExplosiveName != "DECK")) : this.Main.AllExplosives.First<Explosives>(x => x.ExplosiveName != "DECK"),
             StemType = saveFile.Boreholes[index].StemType,
             Drilling = saveFile.Boreholes[index].Drilling,
             CalculateBurden = saveFile.Boreholes[index].CalculateBurden,
@@ -253,7 +253,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           if (newBorehole.Drilling.Name == "")
             newBorehole.Drilling = new Drilling()
             {
-              Name = string.Format("{0:0}", (object) Math.Round((double) (newBorehole.Diameter * 1000f), 0)),
+              Name = string.Format("{0:0}", Math.Round((double)(newBorehole.Diameter * 1000f), 0)),
               Diameter = (int) Math.Round((double) (newBorehole.Diameter * 1000f), 0),
               Price = 0.0
             };
@@ -263,15 +263,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           {
             // The connection loop below applies the same rename mapping, so holes and connections
             // still point to the same library detonator after renaming.
-            if (replacedDetonatorNames.Any<LoadFile.replacedName>((Func<LoadFile.replacedName, bool>) (x => x.originalName == saveFile.Boreholes[index].DetonatorName)))
+            if (replacedDetonatorNames.Any<LoadFile.replacedName>(x => x.originalName == saveFile.Boreholes[index].DetonatorName))
             {
               boreholesFile boreholesFile = saveFile.Boreholes[index];
-              LoadFile.replacedName replacedName = replacedDetonatorNames.First<LoadFile.replacedName>((Func<LoadFile.replacedName, bool>) (x => x.originalName == saveFile.Boreholes[index].DetonatorName));
+              LoadFile.replacedName replacedName = replacedDetonatorNames.First<LoadFile.replacedName>(x => x.originalName == saveFile.Boreholes[index].DetonatorName);
               boreholesFile.DetonatorName = replacedName.replaced;
             }
-            if (this.Main.AllDetonators.Any<Detonator>((Func<Detonator, bool>) (x => x.Name == saveFile.Boreholes[index].DetonatorName)))
+            if (this.Main.AllDetonators.Any<Detonator>(x => x.Name == saveFile.Boreholes[index].DetonatorName))
             {
-              Detonator detonator = this.Main.AllDetonators.First<Detonator>((Func<Detonator, bool>) (x => x.Name == saveFile.Boreholes[index].DetonatorName));
+              Detonator detonator = this.Main.AllDetonators.First<Detonator>(x => x.Name == saveFile.Boreholes[index].DetonatorName);
               // Non-electronic holes share the library detonator instance. Electronic holes get
               // their own Detonator that carries this hole's firing time as TimeInhole, with
               // TimeSurface 0. Library name and price are kept.
@@ -303,72 +303,72 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         // The electronic tool and its hole-to-hole and row-to-row links are rebuilt only when at
         // least one loaded hole has an electronic inhole detonator. Otherwise the tool created at
         // the start is left as is.
-        if (this.Main.getTerrain().BoreholesList.Count > 0 && this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (x => x.InholeDetonator != null)) && this.Main.getTerrain().BoreholesList.Where<Borehole>((Func<Borehole, bool>) (x => x.InholeDetonator != null)).Any<Borehole>((Func<Borehole, bool>) (x => x.InholeDetonator.TypeDetonator == Detonator.typeOfDetonator.Electronic)))
+        if (this.Main.getTerrain().BoreholesList.Count > 0 && this.Main.getTerrain().BoreholesList.Any<Borehole>(x => x.InholeDetonator != null) && this.Main.getTerrain().BoreholesList.Where<Borehole>(x => x.InholeDetonator != null).Any<Borehole>(x => x.InholeDetonator.TypeDetonator == Detonator.typeOfDetonator.Electronic))
         {
           this.Main.ElectronicTool = new ElectronicTool(this.Main);
           this.Main.ElectronicTool.connectionInterHoles = new List<holesAndElectronic>();
           // Saved links refer to holes by Number. Any number with no matching hole becomes null,
           // and such pairs are then filtered out. Only links where both holes resolve survive.
-          this.Main.ElectronicTool.connectionInterHoles = saveFile.ElectronicTool.connectionInterHoles.Select<holesAndElectronicSaveFileAux, holesAndElectronic>((Func<holesAndElectronicSaveFileAux, holesAndElectronic>) (x => new holesAndElectronic(true)
+          this.Main.ElectronicTool.connectionInterHoles = saveFile.ElectronicTool.connectionInterHoles.Select<holesAndElectronicSaveFileAux, holesAndElectronic>(x => new holesAndElectronic(true)
           {
-            loadingFile = true,
-            b1 = this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b1)) ? this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b1)) : (Borehole) null,
-            b2 = this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b2)) ? this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b2)) : (Borehole) null,
-            Time1 = x.time1,
-            Time2 = x.time2
-          })).ToList<holesAndElectronic>();
-          this.Main.ElectronicTool.connectionInterHoles = this.Main.ElectronicTool.connectionInterHoles.Count == 0 ? new List<holesAndElectronic>() : this.Main.ElectronicTool.connectionInterHoles.Where<holesAndElectronic>((Func<holesAndElectronic, bool>) (x =>
+              loadingFile = true,
+              b1 = this.Main.getTerrain().BoreholesList.Any<Borehole>(p => p.Number == x.b1) ? this.Main.getTerrain().BoreholesList.First<Borehole>(p => p.Number == x.b1) : null,
+              b2 = this.Main.getTerrain().BoreholesList.Any<Borehole>(p => p.Number == x.b2) ? this.Main.getTerrain().BoreholesList.First<Borehole>(p => p.Number == x.b2) : null,
+              Time1 = x.time1,
+              Time2 = x.time2
+          }).ToList<holesAndElectronic>();
+          this.Main.ElectronicTool.connectionInterHoles = this.Main.ElectronicTool.connectionInterHoles.Count == 0 ? new List<holesAndElectronic>() : this.Main.ElectronicTool.connectionInterHoles.Where<holesAndElectronic>(x =>
           {
-            if (x.b1 != null)
-              return x.b2 != null;
-            return false;
-          })).ToList<holesAndElectronic>();
-          this.Main.ElectronicTool.connectionInterRows = saveFile.ElectronicTool.connectionInterRows.Select<holesAndElectronicSaveFileAux, holesAndElectronic>((Func<holesAndElectronicSaveFileAux, holesAndElectronic>) (x => new holesAndElectronic(true)
+              if (x.b1 != null)
+                  return x.b2 != null;
+              return false;
+          }).ToList<holesAndElectronic>();
+          this.Main.ElectronicTool.connectionInterRows = saveFile.ElectronicTool.connectionInterRows.Select<holesAndElectronicSaveFileAux, holesAndElectronic>(x => new holesAndElectronic(true)
           {
-            loadingFile = true,
-            b1 = this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b1)) ? this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b1)) : (Borehole) null,
-            b2 = this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b2)) ? this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b2)) : (Borehole) null,
-            Time1 = x.time1,
-            Time2 = x.time2
-          })).ToList<holesAndElectronic>();
-          this.Main.ElectronicTool.connectionInterRows = this.Main.ElectronicTool.connectionInterRows.Count == 0 ? new List<holesAndElectronic>() : this.Main.ElectronicTool.connectionInterRows.Where<holesAndElectronic>((Func<holesAndElectronic, bool>) (x =>
+              loadingFile = true,
+              b1 = this.Main.getTerrain().BoreholesList.Any<Borehole>(p => p.Number == x.b1) ? this.Main.getTerrain().BoreholesList.First<Borehole>(p => p.Number == x.b1) : null,
+              b2 = this.Main.getTerrain().BoreholesList.Any<Borehole>(p => p.Number == x.b2) ? this.Main.getTerrain().BoreholesList.First<Borehole>(p => p.Number == x.b2) : null,
+              Time1 = x.time1,
+              Time2 = x.time2
+          }).ToList<holesAndElectronic>();
+          this.Main.ElectronicTool.connectionInterRows = this.Main.ElectronicTool.connectionInterRows.Count == 0 ? new List<holesAndElectronic>() : this.Main.ElectronicTool.connectionInterRows.Where<holesAndElectronic>(x =>
           {
-            if (x.b1 != null)
-              return x.b2 != null;
-            return false;
-          })).ToList<holesAndElectronic>();
+              if (x.b1 != null)
+                  return x.b2 != null;
+              return false;
+          }).ToList<holesAndElectronic>();
         }
         // Drag-connect helpers resolve holes by Number in the same way. Entries with either end
         // missing are dropped.
-        this.Main.ListAuxELectronicDragConnect = saveFile.AuxELectronicDragConnectSaveFile.listAuxELectronicDragConnect.Select<auxELectronicDragConnectSaveFileAux, auxELectronicDragConnect>((Func<auxELectronicDragConnectSaveFileAux, auxELectronicDragConnect>) (x => new auxELectronicDragConnect()
+        this.Main.ListAuxELectronicDragConnect = saveFile.AuxELectronicDragConnectSaveFile.listAuxELectronicDragConnect.Select<auxELectronicDragConnectSaveFileAux, auxELectronicDragConnect>(x => new auxELectronicDragConnect()
         {
-          b1 = this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b1)) ? this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b1)) : (Borehole) null,
-          b2 = this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b2)) ? this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (p => p.Number == x.b2)) : (Borehole) null,
-          interval = x.interval
-        })).ToList<auxELectronicDragConnect>();
-        this.Main.ListAuxELectronicDragConnect = this.Main.ListAuxELectronicDragConnect.Count == 0 ? new List<auxELectronicDragConnect>() : this.Main.ListAuxELectronicDragConnect.Where<auxELectronicDragConnect>((Func<auxELectronicDragConnect, bool>) (x =>
+            b1 = this.Main.getTerrain().BoreholesList.Any<Borehole>(p => p.Number == x.b1) ? this.Main.getTerrain().BoreholesList.First<Borehole>(p => p.Number == x.b1) : null,
+            b2 = this.Main.getTerrain().BoreholesList.Any<Borehole>(p => p.Number == x.b2) ? this.Main.getTerrain().BoreholesList.First<Borehole>(p => p.Number == x.b2) : null,
+            interval = x.interval
+        }).ToList<auxELectronicDragConnect>();
+        this.Main.ListAuxELectronicDragConnect = this.Main.ListAuxELectronicDragConnect.Count == 0 ? new List<auxELectronicDragConnect>() : this.Main.ListAuxELectronicDragConnect.Where<auxELectronicDragConnect>(x =>
         {
-          if (x.b1 != null)
-            return x.b2 != null;
-          return false;
-        })).ToList<auxELectronicDragConnect>();
+            if (x.b1 != null)
+                return x.b2 != null;
+            return false;
+        }).ToList<auxELectronicDragConnect>();
         for (int index = 0; index < saveFile.Connections.Count; ++index)
         {
-          this.Main.getProgressBarItem().Value = 80 + (int) (10.0 * (double) index / (double) saveFile.Connections.Count);
-          if (replacedDetonatorNames.Any<LoadFile.replacedName>((Func<LoadFile.replacedName, bool>) (x => x.originalName == saveFile.Connections[index].DetonatorName)))
+          this.Main.getProgressBarItem().Value = 80 + (int) (10.0 * index / saveFile.Connections.Count);
+          if (replacedDetonatorNames.Any<LoadFile.replacedName>(x => x.originalName == saveFile.Connections[index].DetonatorName))
           {
             connectionFile connectionFile = saveFile.Connections[index];
-            LoadFile.replacedName replacedName = replacedDetonatorNames.First<LoadFile.replacedName>((Func<LoadFile.replacedName, bool>) (x => x.originalName == saveFile.Connections[index].DetonatorName));
+            LoadFile.replacedName replacedName = replacedDetonatorNames.First<LoadFile.replacedName>(x => x.originalName == saveFile.Connections[index].DetonatorName);
             connectionFile.DetonatorName = replacedName.replaced;
           }
           // Unlike the links above, connections use First. A borehole number or detonator name not
           // found here throws, and that stops the whole load through the outer catch.
           Connection connection = new Connection(this.Main)
           {
-            Borehole1 = this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (x => x.Number == saveFile.Connections[index].Borehole1)),
-            Borehole2 = this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (x => x.Number == saveFile.Connections[index].Borehole2)),
+            Borehole1 = this.Main.getTerrain().BoreholesList.First<Borehole>(x => x.Number == saveFile.Connections[index].Borehole1),
+            Borehole2 = this.Main.getTerrain().BoreholesList.First<Borehole>(x => x.Number == saveFile.Connections[index].Borehole2),
             Main = this.Main,
-            Detonator = this.Main.AllDetonators.First<Detonator>((Func<Detonator, bool>) (x => x.Name == saveFile.Connections[index].DetonatorName))
+            Detonator = this.Main.AllDetonators.First<Detonator>(x => x.Name == saveFile.Connections[index].DetonatorName)
           };
           this.Main.getTerrain().ListConnections.Add(connection);
           // The connection is updated after it is added to the terrain list.
@@ -406,7 +406,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           this.Main.backupsForCutAndExpand.electronicPolyTool = new List<polyLineAux>();
         // The null check above is overwritten at once by a copy of the file's polylines. Each
         // polyline is copied with getCopy.
-        this.Main.backupsForCutAndExpand.electronicPolyTool = saveFile.ElectronicPolyLinesTool.Select<polyLineAux, polyLineAux>((Func<polyLineAux, polyLineAux>) (x => x.getCopy())).ToList<polyLineAux>();
+        this.Main.backupsForCutAndExpand.electronicPolyTool = saveFile.ElectronicPolyLinesTool.Select<polyLineAux, polyLineAux>(x => x.getCopy()).ToList<polyLineAux>();
         // The offset backup is restored only when the file has at least one Borehole1 entry.
         // Borehole2, BoreholeStart, BoreholeLineNumber and BoreholeNumber are read at the same
         // index, so they must be at least as long as Borehole1. OffSet2 is read at the same index
@@ -435,22 +435,22 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         // position and re-added with radius 0. For example, three small points at the same
         // coordinates become one. Points with a radius of 0.1 or more are circles and are kept as
         // saved, duplicates included.
-        List<GeometricDrawsPoints> smallPoints = saveFile.GeometricPoints.Where<GeometricDrawsPoints>((Func<GeometricDrawsPoints, bool>) (x => (double) x.CircleRadio < 0.1)).ToList<GeometricDrawsPoints>();
-        List<GeometricDrawsPoints> circlePoints = saveFile.GeometricPoints.Where<GeometricDrawsPoints>((Func<GeometricDrawsPoints, bool>) (x => (double) x.CircleRadio >= 0.1)).ToList<GeometricDrawsPoints>();
-        List<Vector3> smallPositions = smallPoints.Select<GeometricDrawsPoints, Vector3>((Func<GeometricDrawsPoints, Vector3>) (x => new Vector3(x.Position.X, x.Position.Y, x.Position.Z))).ToList<Vector3>();
+        List<GeometricDrawsPoints> smallPoints = saveFile.GeometricPoints.Where<GeometricDrawsPoints>(x => (double)x.CircleRadio < 0.1).ToList<GeometricDrawsPoints>();
+        List<GeometricDrawsPoints> circlePoints = saveFile.GeometricPoints.Where<GeometricDrawsPoints>(x => (double)x.CircleRadio >= 0.1).ToList<GeometricDrawsPoints>();
+        List<Vector3> smallPositions = smallPoints.Select<GeometricDrawsPoints, Vector3>(x => new Vector3(x.Position.X, x.Position.Y, x.Position.Z)).ToList<Vector3>();
         List<Vector3> distinctPositions = smallPositions.Distinct<Vector3>().ToList<Vector3>();
-        saveFile.GeometricPoints = new List<GeometricDrawsPoints>((IEnumerable<GeometricDrawsPoints>) circlePoints);
+        saveFile.GeometricPoints = new List<GeometricDrawsPoints>(circlePoints);
         if (distinctPositions.Count > 0)
-          saveFile.GeometricPoints.AddRange((IEnumerable<GeometricDrawsPoints>) distinctPositions.Select<Vector3, GeometricDrawsPoints>((Func<Vector3, GeometricDrawsPoints>) (x => new GeometricDrawsPoints()
+          saveFile.GeometricPoints.AddRange(distinctPositions.Select<Vector3, GeometricDrawsPoints>(x => new GeometricDrawsPoints()
           {
-            CircleRadio = 0.0f,
-            Position = new GeometricDrawsPoints.myVector3()
-            {
-              X = x.X,
-              Y = x.Y,
-              Z = x.Z
-            }
-          })).ToList<GeometricDrawsPoints>());
+              CircleRadio = 0.0f,
+              Position = new GeometricDrawsPoints.myVector3()
+              {
+                  X = x.X,
+                  Y = x.Y,
+                  Z = x.Z
+              }
+          }).ToList<GeometricDrawsPoints>());
         // Past 1000 points the user may skip the import. Declining also drops all lines, because
         // lines can only attach to imported points.
         if (saveFile.GeometricPoints.Count > 1000 && MessageBox.Show("A total of " + saveFile.GeometricPoints.Count.ToString() + " spheres will be imported.\nThis operation can slow down the process. Do you want to import the spheres?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
@@ -464,7 +464,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           // before updateCircle, so only real circles draw a circumference.
           this.Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(saveFile.GeometricPoints[index].Position.X, saveFile.GeometricPoints[index].Position.Y, saveFile.GeometricPoints[index].Position.Z), 0.3f, this.Main.getXNA(), new Color(178, 58, 0)));
           this.Main.backupsForCutAndExpand.geometricalPoints.Last<DrawPoint>().circleRadio = saveFile.GeometricPoints[index].CircleRadio;
-          if ((double) this.Main.backupsForCutAndExpand.geometricalPoints.Last<DrawPoint>().circleRadio < 0.1)
+          if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1)
           {
             this.Main.backupsForCutAndExpand.geometricalPoints.Last<DrawPoint>().VertexBufferCircuference = null;
             this.Main.backupsForCutAndExpand.geometricalPoints.Last<DrawPoint>().VertexBufferCircle = null;
@@ -485,10 +485,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             bool useArrow = saveFile.GeometricLines[index].UseArrow;
             // A line is rebuilt only if both ends lie within 0.15 of an imported point. The first
             // point found within range is used, and lines with an unmatched end are dropped.
-            if (this.Main.backupsForCutAndExpand.geometricalPoints.Any<DrawPoint>((Func<DrawPoint, bool>) (x => (double) Vector3.Distance(x.sphere.Position, v1) < 0.150000005960464)) && this.Main.backupsForCutAndExpand.geometricalPoints.Any<DrawPoint>((Func<DrawPoint, bool>) (x => (double) Vector3.Distance(x.sphere.Position, v2) < 0.150000005960464)))
+            if (this.Main.backupsForCutAndExpand.geometricalPoints.Any<DrawPoint>(x => (double)Vector3.Distance(x.sphere.Position, v1) < 0.150000005960464) && this.Main.backupsForCutAndExpand.geometricalPoints.Any<DrawPoint>(x => (double)Vector3.Distance(x.sphere.Position, v2) < 0.150000005960464))
             {
-              DrawPoint startPoint = this.Main.backupsForCutAndExpand.geometricalPoints.First<DrawPoint>((Func<DrawPoint, bool>) (x => (double) Vector3.Distance(x.sphere.Position, v1) < 0.150000005960464));
-              DrawPoint endPoint = this.Main.backupsForCutAndExpand.geometricalPoints.First<DrawPoint>((Func<DrawPoint, bool>) (x => (double) Vector3.Distance(x.sphere.Position, v2) < 0.150000005960464));
+              DrawPoint startPoint = this.Main.backupsForCutAndExpand.geometricalPoints.First<DrawPoint>(x => (double)Vector3.Distance(x.sphere.Position, v1) < 0.150000005960464);
+              DrawPoint endPoint = this.Main.backupsForCutAndExpand.geometricalPoints.First<DrawPoint>(x => (double)Vector3.Distance(x.sphere.Position, v2) < 0.150000005960464);
               this.Main.backupsForCutAndExpand.geometricalLines.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(startPoint, endPoint, this.Main, useArrow));
             }
           }
@@ -520,7 +520,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             List<DrawPoint.MyVector3> farPoints = zone.Select(x => new { x, distance = Math.Pow(Math.Pow((double) (x.X - zone.First<DrawPoint.MyVector3>().X), 2.0) + Math.Pow((double) (x.Y - zone.First<DrawPoint.MyVector3>().Y), 2.0) + Math.Pow((double) (x.Z - zone.First<DrawPoint.MyVector3>().Z), 2.0), 0.5) }).Where(x => x.distance > 1.0 / 100.0).Select(x => x.x).ToList<DrawPoint.MyVector3>();
             List<DrawPoint.MyVector3> reducedZone = new List<DrawPoint.MyVector3>();
             reducedZone.Add(zone.First<DrawPoint.MyVector3>());
-            reducedZone.AddRange((IEnumerable<DrawPoint.MyVector3>) farPoints);
+            reducedZone.AddRange(farPoints);
             if (reducedZone.Count < 3)
               flag = false;
             else
@@ -546,7 +546,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             int r = (int) saveFile.GeometricalZoneColor[index1].X;
             int g = (int) saveFile.GeometricalZoneColor[index1].Y;
             int b = (int) saveFile.GeometricalZoneColor[index1].Z;
-            this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(zonePoints.Select<DrawPoint, Vector3>((Func<DrawPoint, Vector3>) (x => x.sphere.Position)).ToList<Vector3>(), this.Main, saveFile.GeometricalZoneLabel[index1], new Color(r, g, b), true, zonePoints)
+            this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(zonePoints.Select<DrawPoint, Vector3>(x => x.sphere.Position).ToList<Vector3>(), this.Main, saveFile.GeometricalZoneLabel[index1], new Color(r, g, b), true, zonePoints)
             {
               BlastVolume = saveFile.GeometricalZoneBlastVolume[index1],
               BlastVolumeToe = saveFile.GeometricalZoneBlastVolumeToe[index1],
@@ -562,7 +562,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         // Rulers are rebuilt against the loaded holes, so this must run after BoreholesList is
         // filled.
         this.Main.getTerrain().RulerList = rulerToSave.toBeLoaded(saveFile.AllRules, this.Main.getTerrain().BoreholesList);
-        this.Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select<ExtraCosts, ExtraCosts>((Func<ExtraCosts, ExtraCosts>) (x => x.getCopy())).ToList<ExtraCosts>();
+        this.Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select<ExtraCosts, ExtraCosts>(x => x.getCopy()).ToList<ExtraCosts>();
         // The saved method code maps as 0 By Holes, 1 Convex Hull, anything else Manual Polygon.
         // On Yes, the configuration, the stored setting and Main are all updated.
         if (saveFile.VolumeCalculationMethod != (int) this.Main.getConfiguration().VolumeMet && MessageBox.Show("You are using the method: " + this.Main.getConfiguration().VolumeMet.ToString() + " to calculate the volume of the blast. The file was saved using the method: " + (saveFile.VolumeCalculationMethod == 0 ? "By Holes" : (saveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon")) + ".\nDo you want to change your actual method?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -573,7 +573,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         }
         // Asked only when the current method is not 0 (By Holes). This check uses the method after
         // the previous prompt, so it reflects the user's answer there.
-        if ((int) this.Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != this.Main.getConfiguration().CalculateVolumeMethodUseBench && MessageBox.Show(saveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+        if (Main.getConfiguration().VolumeMet != 0 && saveFile.VolumeCalculationUseBench != this.Main.getConfiguration().CalculateVolumeMethodUseBench && MessageBox.Show(saveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" : "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
           this.Main.getConfiguration().CalculateVolumeMethodUseBench = saveFile.VolumeCalculationUseBench;
           DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", saveFile.VolumeCalculationUseBench ? 1 : 0, "", 0.0f);
@@ -593,13 +593,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         this.Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
         this.Main.getTerrain().FloatingHoles = saveFile.FloatingHoles;
         // Each floating hole is attached to Main after the list is assigned.
-        this.Main.getTerrain().FloatingHoles.ForEach((Action<FloatingHole>) (x => x.mountIt(this.Main)));
+        this.Main.getTerrain().FloatingHoles.ForEach(x => x.mountIt(this.Main));
         this.Main.getConfiguration().JalberenBlastId = saveFile.JalberenId;
         // Returns unless the file has no JalberenId and some hole has a GlobalId. Only in that case
         // is the id looked up, using the first hole whose GlobalId is not empty.
-        if (!(this.Main.getConfiguration().JalberenBlastId == "") || !this.Main.getTerrain().BoreholesList.Any<Borehole>((Func<Borehole, bool>) (x => x.GlobalId != "")))
+        if (!(this.Main.getConfiguration().JalberenBlastId == "") || !this.Main.getTerrain().BoreholesList.Any<Borehole>(x => x.GlobalId != ""))
           return;
-        this.Main.WebServices.getJalberenIdByHoleGlobalId(this.Main.getTerrain().BoreholesList.First<Borehole>((Func<Borehole, bool>) (x => x.GlobalId != "")).GlobalId, false);
+        this.Main.WebServices.getJalberenIdByHoleGlobalId(this.Main.getTerrain().BoreholesList.First<Borehole>(x => x.GlobalId != "").GlobalId, false);
       }
       catch (Exception ex)
       {

@@ -65,7 +65,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				// value to 10.
 				for (int j = 0; j < saveFile.Detonators.Count; j++)
 				{
-					this.Main.getProgressBarItem().Value = (int)(20.0 * (double)j / (double)saveFile.Detonators.Count);
+					this.Main.getProgressBarItem().Value = (int)(20.0 * j / saveFile.Detonators.Count);
 					Detonator detonator = saveFile.Detonators[j];
 					// Non-electronic detonators must match on every timing and appearance field to
 					// count as already present. Electronic ones only need to match on name,
@@ -140,7 +140,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				for (int k = 0; k < saveFile.Explosives.Count; k++)
 				{
 					// Explosives fill 20-40 on the progress bar.
-					this.Main.getProgressBarItem().Value = 20 + (int)(20.0 * (double)k / (double)saveFile.Explosives.Count);
+					this.Main.getProgressBarItem().Value = 20 + (int)(20.0 * k / saveFile.Explosives.Count);
 					Explosives explosives = saveFile.Explosives[k];
 					// Numeric fields are compared with a 0.001 tolerance, so values that drift
 					// slightly after being saved and reloaded still count as the same explosive.
@@ -181,7 +181,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				// Charge rules fill 40-60 on the progress bar.
 				for (int i = 0; i < saveFile.ChargeRules.Count; i++)
 				{
-					this.Main.getProgressBarItem().Value = 40 + (int)(20.0 * (double)i / (double)saveFile.ChargeRules.Count);
+					this.Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / saveFile.ChargeRules.Count);
 					// The explosive object inside the rule is renamed in place to match the
 					// catalogue entry. When the explosive was not renamed, the mapping gives back
 					// the same name.
@@ -258,7 +258,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				// Connections fill 80-90 on the progress bar.
 				for (int l = 0; l < saveFile.Connections.Count; l++)
 				{
-					this.Main.getProgressBarItem().Value = 80 + (int)(10.0 * (double)l / (double)saveFile.Connections.Count);
+					this.Main.getProgressBarItem().Value = 80 + (int)(10.0 * l / saveFile.Connections.Count);
 					// This rewrites the saved connection's name before the detonator is looked
 					// up, so a renamed detonator is found by its new library name.
 					if (detonatorNames.Any((LoadFile.replacedName x) => x.originalName == saveFile.Connections[l].DetonatorName))

@@ -40,7 +40,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             {
                 // Moves the bar through 60..79 over the hole loop. Integer division, so with 10
                 // holes and i = 5 the value is 60 + 100/10 = 70.
-                Main.getProgressBarItem().Value = 60 + (int)(20 * i / boreholes.Count);
+                Main.getProgressBarItem().Value = 60 + 20 * i / boreholes.Count;
                 //No caso de nao ter o explosivo na lista explosivos
                 if( boreholes[i].InputedChargeExplosive.ExplosiveName!="")
                 if (!Main.AllExplosives.Any(x=>x.ExplosiveName==boreholes[i].InputedChargeExplosive.ExplosiveName))

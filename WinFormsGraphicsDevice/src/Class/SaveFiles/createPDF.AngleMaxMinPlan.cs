@@ -191,7 +191,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 // The arrow points are truncated to integers, so the arrowhead snaps to whole PDF
                 // points.
-                gfx.DrawPolygon((XBrush)XBrushes.Black, arrowPoints.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
+                gfx.DrawPolygon(XBrushes.Black, arrowPoints.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
 
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);

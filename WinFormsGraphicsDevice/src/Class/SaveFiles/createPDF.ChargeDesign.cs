@@ -172,7 +172,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     var lstRules = new List<ChargeRule>();
                     lstRules = Main.AllChargeRules.Where(x => x.Code == chargeRules[i]).ToList();
 
-                    text = string.Format("{0:0}", (lstRules[0] as ChargeRule).Code);
+                    text = string.Format("{0:0}", lstRules[0].Code);
                     size = gfx.MeasureString(text, fontCalibri10Bold);
                     // The code is centred at the middle of the column, 15% of the page width in
                     // from its left edge.
@@ -229,7 +229,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     }
                                     else
                                     {
-                                        maxMetric += ((lstRules[j].Qty / (double)100) * max);
+                                        maxMetric += ((lstRules[j].Qty / 100) * max);
                                     }
                                     break;
                                 case typeOfExplosive.bulk://para el bulk, se hace distinto, es un porcentaje, y lo transformo
@@ -240,7 +240,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     }
                                     else
                                     {
-                                        maxMetric += ((lstRules[j].Qty / (double)100) * max);
+                                        maxMetric += ((lstRules[j].Qty / 100) * max);
                                     }
                                     break;
                             }
@@ -268,7 +268,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // name changes, so neighbouring products can be told apart. A
                                 // repeated name keeps its colour, and "DECK" never changes the
                                 // current colour.
-                                if ((lstRules[b] as ChargeRule).Explosive.ExplosiveName != explosiveName && (lstRules[b] as ChargeRule).Explosive.ExplosiveName != "DECK")
+                                if (lstRules[b].Explosive.ExplosiveName != explosiveName && lstRules[b].Explosive.ExplosiveName != "DECK")
                                 {
                                     if (contLineBulk % 2 == 0)
                                     {
@@ -286,7 +286,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     color = colorActual;
                                 }
                                 // A deck is black, or green when it carries an accessory.
-                                if ((lstRules[b] as ChargeRule).Explosive.ExplosiveName == "DECK")
+                                if (lstRules[b].Explosive.ExplosiveName == "DECK")
                                 {
                                     if (lstRules[b].GalrevelAccessories == null)
                                     {
@@ -322,19 +322,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         if (lstRules[b].GalrevelAccessories == null)
                                         {
                                             iterate =
-                                            (lstRules[b] as ChargeRule).Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0.00}",
+                                            lstRules[b].Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0.00}",
                                            (lstRules[b]).Qty * (isMetric ? 1 : meter2feet)) + (isMetric ? "m" : "ft"));
                                         }
                                         else
                                         {
-                                            iterate = (lstRules[b] as ChargeRule).GalrevelAccessories.Name +
+                                            iterate = lstRules[b].GalrevelAccessories.Name +
                                                 (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0.00}",
                                             ((lstRules[b]).Qty / (lstRules[b]).GalrevelAccessories.Length)) + " uds");
                                         }
                                     }
                                     else
                                     {
-                                        iterate = (lstRules[b] as ChargeRule).Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0}",
+                                        iterate = lstRules[b].Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0}",
                                                 (lstRules[b]).Qty) + "%");
                                     }
 
@@ -405,7 +405,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     allStringsR.Add(iterate);
                                     allBooleansR.Add(true);
                                     //ahora, agrego el name
-                                    iterate = (lstRules[b] as ChargeRule).Explosive.ExplosiveName;
+                                    iterate = lstRules[b].Explosive.ExplosiveName;
                                     if (lstRules[b].Metric)
                                     {
                                         iterate += (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0.00}",
@@ -459,12 +459,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     string iterate = "";
                                     if (lstRules[b].Qty == 1)
                                     {
-                                        iterate = (lstRules[b] as ChargeRule).Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0}",
+                                        iterate = lstRules[b].Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0}",
                                         (lstRules[b].Qty.ToString() + "ud")));
                                     }
                                     else
                                     {
-                                        iterate = (lstRules[b] as ChargeRule).Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0}",
+                                        iterate = lstRules[b].Explosive.ExplosiveName + (PrintOptions.printChargeRuleScheme ? "" : ": " + string.Format("{0:#,0}",
                                         (lstRules[b].Qty)) + "uds");
                                     }
 

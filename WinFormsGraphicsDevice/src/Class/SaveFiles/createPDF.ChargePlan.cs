@@ -398,7 +398,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             posY1 > actualLine && posY1 < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 &&
                             posY2 > actualLine && posY2 < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2)
                         {
-                            gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)(XColors.Red.R), (int)(XColors.Red.G), (int)(XColors.Red.B)), 1),
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Red.R, XColors.Red.G, XColors.Red.B), 1),
                                 posX1,
                                 posY1,
                                 posX2,
@@ -429,7 +429,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             posY1 > actualLine && posY1 < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2 &&
                             posY2 > actualLine && posY2 < page.Height * 0.96 - fontCalibri8Regular.GetHeight() * 2)
                         {
-                            gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)(XColors.Blue.R), (int)(XColors.Blue.G), (int)(XColors.Blue.B)), 1),
+                            gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Blue.R, XColors.Blue.G, XColors.Blue.B), 1),
                                 posX1,
                                 posY1,
                                 posX2,
@@ -478,8 +478,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
 
                         gfx.DrawEllipse(new XSolidBrush
-                            (XColor.FromArgb(100, (int)(colorHole.R), (int)(colorHole.G),
-                            (int)(colorHole.B))), posX - radBore, posY - radBore, 2 * radBore, 2 * radBore);
+                            (XColor.FromArgb(100, colorHole.R, colorHole.G,
+                            colorHole.B)), posX - radBore, posY - radBore, 2 * radBore, 2 * radBore);
 
                     }
                     else
@@ -505,9 +505,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                         size = gfx.MeasureString(text, fontNumber);
                         gfx.DrawString(text, fontNumber, new XSolidBrush
-                     (XColor.FromArgb(120, (int)(Main.PrintPreviewWindow.NumberColor.SelectedColor.R),
-                         (int)(Main.PrintPreviewWindow.NumberColor.SelectedColor.G),
-                         (int)(Main.PrintPreviewWindow.NumberColor.SelectedColor.B))), posX - size.Width / 2,
+                     (XColor.FromArgb(120, Main.PrintPreviewWindow.NumberColor.SelectedColor.R,
+                         Main.PrintPreviewWindow.NumberColor.SelectedColor.G,
+                         Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), posX - size.Width / 2,
                         posY - radBore - 1);
 
                     }
@@ -516,9 +516,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     text = String.Format("{0:" + dpMain + "}", (b.getCharge * (isMetric ? 1 : kilo2libra)));
                     size = gfx.MeasureString(text, fontMain);
                     gfx.DrawString(text, fontMain, new XSolidBrush
-                    (XColor.FromArgb(150, (int)(Main.PrintPreviewWindow.MainColor.SelectedColor.R),
-                        (int)(Main.PrintPreviewWindow.MainColor.SelectedColor.G),
-                        (int)(Main.PrintPreviewWindow.MainColor.SelectedColor.B))), (float)(posX - size.Width / 2),
+                    (XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R,
+                        Main.PrintPreviewWindow.MainColor.SelectedColor.G,
+                        Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(posX - size.Width / 2),
                         (float)(posY + 2 * radBore + 5));
 
                     //draw charge lenght and stemming
@@ -528,18 +528,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         text = String.Format("{0:" + dpLeft + "}", (b.Stemming * (isMetric ? 1 : meter2feet)));
                         size = gfx.MeasureString(text, fontLeft);
                         gfx.DrawString(text, fontLeft, new XSolidBrush
-                    (XColor.FromArgb(120, (int)(Main.PrintPreviewWindow.LeftColor.SelectedColor.R),
-                        (int)(Main.PrintPreviewWindow.LeftColor.SelectedColor.G),
-                        (int)(Main.PrintPreviewWindow.LeftColor.SelectedColor.B))), (float)(posX - size.Width - radBore - 1),
+                    (XColor.FromArgb(120, Main.PrintPreviewWindow.LeftColor.SelectedColor.R,
+                        Main.PrintPreviewWindow.LeftColor.SelectedColor.G,
+                        Main.PrintPreviewWindow.LeftColor.SelectedColor.B)), (float)(posX - size.Width - radBore - 1),
                         (float)(posY + radBore));
 
                         //total lenght
                         text = String.Format("{0:" + dpRight + "}", (b.Length * (isMetric ? 1 : meter2feet)));
                         size = gfx.MeasureString(text, fontRight);
                         gfx.DrawString(text, fontRight, new XSolidBrush
-                    (XColor.FromArgb(120, (int)(Main.PrintPreviewWindow.RightColor.SelectedColor.R),
-                         (int)(Main.PrintPreviewWindow.RightColor.SelectedColor.G),
-                         (int)(Main.PrintPreviewWindow.RightColor.SelectedColor.B))), (float)(posX + radBore + 1),
+                    (XColor.FromArgb(120, Main.PrintPreviewWindow.RightColor.SelectedColor.R,
+                         Main.PrintPreviewWindow.RightColor.SelectedColor.G,
+                         Main.PrintPreviewWindow.RightColor.SelectedColor.B)), (float)(posX + radBore + 1),
                         (float)(posY + radBore));
 
                     }
@@ -567,8 +567,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             // Zone outline and label share the zone colour at low alpha so holes
                             // stay readable underneath.
-                            p = new XPen(XColor.FromArgb(50, (int)(col.R), (int)(col.G),
-                            (int)(col.B)), 1)
+                            p = new XPen(XColor.FromArgb(50, col.R, col.G,
+                            col.B), 1)
                             { DashStyle = XDashStyle.Solid };
 
                             // The label is anchored at the centre of the zone vertices, projected
@@ -584,8 +584,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             size = gfx.MeasureString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular);
                             gfx.DrawString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular, new XSolidBrush
-            (XColor.FromArgb(50, (int)(col.R), (int)(col.G),
-                (int)(col.B))), midX1p - size.Width / 2, midY1p);
+            (XColor.FromArgb(50, col.R, col.G,
+                col.B)), midX1p - size.Width / 2, midY1p);
 
                             // The modulo wraps the last vertex to the first, so zones are drawn as
                             // closed polygons; unlike contours, zone edges are not checked against
@@ -628,8 +628,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             Microsoft.Xna.Framework.Color col = Main.getTerrain().GeometricalZone[i].mycolor;
 
-                            p = new XPen(XColor.FromArgb(50, (int)(col.R), (int)(col.G),
-                            (int)(col.B)), 1)
+                            p = new XPen(XColor.FromArgb(50, col.R, col.G,
+                            col.B), 1)
                             { DashStyle = XDashStyle.Solid };
 
                             Vector3 center = Mathes.getCenterOfPoints(pt);
@@ -643,8 +643,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             size = gfx.MeasureString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular);
                             gfx.DrawString(Main.getTerrain().GeometricalZone[i].label, fontCalibri10Regular, new XSolidBrush
-            (XColor.FromArgb(50, (int)(col.R), (int)(col.G),
-                (int)(col.B))), midX1p - size.Width / 2, midY1p);
+            (XColor.FromArgb(50, col.R, col.G,
+                col.B)), midX1p - size.Width / 2, midY1p);
                             for (int i1 = 0; i1 < pt.Count; i1++)
                             {
                                 Vector3 pos11 = Mathes.getPointInNewBase(pt[i1 % pt.Count], new List<Vector3> { baseX, baseY, baseZ }) - currentCenter;
@@ -716,7 +716,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     double rad = Main.getConfiguration().RadioGeometricalZonePrint;
 
                                     gfx.DrawEllipse(new XSolidBrush
-                                    (XColor.FromArgb(80, (int)(232), (int)(68), (int)(0))), posCenterX - rad,
+                                    (XColor.FromArgb(80, 232, 68, 0)), posCenterX - rad,
                                     posCenterY - rad, 2 * rad, 2 * rad);
 
                                 }
@@ -743,7 +743,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             double rad = Main.getConfiguration().RadioGeometricalZonePrint;
 
                             gfx.DrawEllipse(new XSolidBrush
-                            (XColor.FromArgb(80, (int)(232), (int)(68), (int)(0))), posCenterX - rad,
+                            (XColor.FromArgb(80, 232, 68, 0)), posCenterX - rad,
                             posCenterY - rad, 2 * rad, 2 * rad);
 
                         }
@@ -800,8 +800,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // 6, so 13 lines.
                     int qtd = (int)Math.Ceiling(page.Width * 0.9 / multiplier / grd / 2);
 
-                    XPen p = new XPen(XColor.FromArgb(100, (int)(System.Drawing.Color.LightBlue.R), (int)(System.Drawing.Color.LightBlue.G),
-                                    (int)(System.Drawing.Color.LightBlue.B)), 1)
+                    XPen p = new XPen(XColor.FromArgb(100, System.Drawing.Color.LightBlue.R, System.Drawing.Color.LightBlue.G,
+                                    System.Drawing.Color.LightBlue.B), 1)
                     {
                         DashStyle = XDashStyle.Dash
                     };

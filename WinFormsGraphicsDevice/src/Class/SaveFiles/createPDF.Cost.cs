@@ -149,7 +149,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, (page.Width * 0.20) - size.Width / 2, actualLine - 3);
 
                     //total 
-                    text = string.Format("{0:#,0.00}", (allHoles.Select(x => x.ExplosivesAndQuantities1.Where(p => p.explosive.ExplosiveName == tempListExplosives[i].ExplosiveName).Sum(p => p.totalExplosive)).Sum() + (allHoles.Any(x => x.InputedChargeList.Any(p => (p.Explosive?.ExplosiveName ?? "") == tempListExplosives[i].ExplosiveName)) ? allHoles.Sum(x => !x.InputedChargeList.Any(p => (p.Explosive?.ExplosiveName ?? "") == tempListExplosives[i].ExplosiveName) ? 0 : x.InputedChargeList.Where(p => (p.Explosive?.ExplosiveName ?? "") == tempListExplosives[i].ExplosiveName).Sum(p => p.Quantity)) : 0)) * (isMetric ? 1 : (double)kilo2libra)) + (isMetric ? " Kg" : " Lb");
+                    text = string.Format("{0:#,0.00}", (allHoles.Select(x => x.ExplosivesAndQuantities1.Where(p => p.explosive.ExplosiveName == tempListExplosives[i].ExplosiveName).Sum(p => p.totalExplosive)).Sum() + (allHoles.Any(x => x.InputedChargeList.Any(p => (p.Explosive?.ExplosiveName ?? "") == tempListExplosives[i].ExplosiveName)) ? allHoles.Sum(x => !x.InputedChargeList.Any(p => (p.Explosive?.ExplosiveName ?? "") == tempListExplosives[i].ExplosiveName) ? 0 : x.InputedChargeList.Where(p => (p.Explosive?.ExplosiveName ?? "") == tempListExplosives[i].ExplosiveName).Sum(p => p.Quantity)) : 0)) * (isMetric ? 1 : kilo2libra)) + (isMetric ? " Kg" : " Lb");
                     size = gfx.MeasureString(text, fontCalibri10Regular);
                     while (size.Width > page.Width * 0.2)
                     {
@@ -924,7 +924,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // display converts them with meter2feet and rounds to whole units.
                             meters = temp.Where(x => x.Drilling.Name == diameters[i]).Select(x => x.Length).Sum();
                         }
-                        text = string.Format("{0:0}", meters * (isMetric ? 1 : (double)meter2feet));
+                        text = string.Format("{0:0}", meters * (isMetric ? 1 : meter2feet));
                         size = gfx.MeasureString(text, fontCalibri10Regular);
                         gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, (page.Width * 0.45) - size.Width / 2, actualLine - 3);
 
@@ -1087,7 +1087,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                         else
                         {
-                            text = string.Format("{0:#,0.00}", charges[i].Quantity * (isMetric ? 1 : (double)kilo2libra)) + (isMetric ? " Kg" : " Lb");
+                            text = string.Format("{0:#,0.00}", charges[i].Quantity * (isMetric ? 1 : kilo2libra)) + (isMetric ? " Kg" : " Lb");
                         }
                         size = gfx.MeasureString(text, fontCalibri10Regular);
                         while (size.Width > page.Width * 0.2)
@@ -1182,7 +1182,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                         else
                         {
-                            text = string.Format("{0:#,0.00}", initiators[i].Quantity * (isMetric ? 1 : (double)meter2feet)) + (isMetric ? " m" : " ft");
+                            text = string.Format("{0:#,0.00}", initiators[i].Quantity * (isMetric ? 1 : meter2feet)) + (isMetric ? " m" : " ft");
                         }
                         size = gfx.MeasureString(text, fontCalibri10Regular);
                         while (size.Width > page.Width * 0.2)

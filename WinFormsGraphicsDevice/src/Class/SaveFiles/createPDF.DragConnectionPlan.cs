@@ -159,8 +159,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				{
 					// Without best-north, the axes are rotated by the user's azimuth value. This
 					// also requires more than three boreholes.
-					unitX = Mathes.RotationXYbyAnyDegrees(unitX, Vector3.Zero, (float)this.PrintOptions.printAzimuthValue);
-					unitY = Mathes.RotationXYbyAnyDegrees(unitY, Vector3.Zero, (float)this.PrintOptions.printAzimuthValue);
+					unitX = Mathes.RotationXYbyAnyDegrees(unitX, Vector3.Zero, PrintOptions.printAzimuthValue);
+					unitY = Mathes.RotationXYbyAnyDegrees(unitY, Vector3.Zero, PrintOptions.printAzimuthValue);
 				}
 				// Page Y grows downward, so north is drawn along minus unitY.
 				Vector3 northDirection = new Vector3(-unitY.X, -unitY.Y, 0f);
@@ -186,7 +186,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				this.text = "N";
 				this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Bold);
 				Vector3 labelPosition = arrowTip + new Vector3((float)(-(float)this.size.Width / 2.0), -1f, 0f);
-				this.gfx.DrawString(this.text, this.fontCalibri10Bold, XBrushes.Black, (double)labelPosition.X, (double)labelPosition.Y);
+				this.gfx.DrawString(this.text, this.fontCalibri10Bold, XBrushes.Black, labelPosition.X, labelPosition.Y);
 				// projectedPoints gathers everything that must fit on the page, expressed in the
 				// rotated base. It sets the extent and center used by every drawing step below.
 				List<Vector3> projectedPoints = this.Main.getTerrain().BoreholesList.Select((Borehole x) => Mathes.getPointInNewBase(x.Position, new List<Vector3>
@@ -342,12 +342,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								unitY,
 								unitZ
 							}) - center;
-							Vector3 scaledStart = new Vector3((float)((double)start.X * drawScale), (float)((double)start.Y * drawScale), 0f);
-							Vector3 scaledEnd = new Vector3((float)((double)end.X * drawScale), (float)((double)end.Y * drawScale), 0f);
-							double x1 = centerX + (double)scaledStart.X;
-							double y1 = centerY - (double)scaledStart.Y;
-							double x2 = centerX + (double)scaledEnd.X;
-							double y2 = centerY - (double)scaledEnd.Y;
+							Vector3 scaledStart = new Vector3((float)(start.X * drawScale), (float)(start.Y * drawScale), 0f);
+							Vector3 scaledEnd = new Vector3((float)(end.X * drawScale), (float)(end.Y * drawScale), 0f);
+							double x1 = centerX + scaledStart.X;
+							double y1 = centerY - scaledStart.Y;
+							double x2 = centerX + scaledEnd.X;
+							double y2 = centerY - scaledEnd.Y;
 							// A segment is drawn only when both ends lie strictly inside the
 							// frame. Segments that cross the edge are dropped rather than clipped.
 							if (x1 > (double)page.Width * 0.05 && x1 < (double)page.Width * 0.95 && x2 > (double)page.Width * 0.05 && x2 < (double)page.Width * 0.95 && y1 > this.actualLine && y1 < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 && y2 > this.actualLine && y2 < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0)
@@ -373,13 +373,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							unitY,
 							unitZ
 						}) - center;
-						Vector3 scaledStart = new Vector3((float)((double)start.X * drawScale), (float)((double)start.Y * drawScale), 0f);
-						Vector3 scaledEnd = new Vector3((float)((double)end.X * drawScale), (float)((double)end.Y * drawScale), 0f);
+						Vector3 scaledStart = new Vector3((float)(start.X * drawScale), (float)(start.Y * drawScale), 0f);
+						Vector3 scaledEnd = new Vector3((float)(end.X * drawScale), (float)(end.Y * drawScale), 0f);
 
-						double x1 = centerX + (double)scaledStart.X;
-						double y1 = centerY - (double)scaledStart.Y;
-						double x2 = centerX + (double)scaledEnd.X;
-						double y2 = centerY - (double)scaledEnd.Y;
+						double x1 = centerX + scaledStart.X;
+						double y1 = centerY - scaledStart.Y;
+						double x2 = centerX + scaledEnd.X;
+						double y2 = centerY - scaledEnd.Y;
 						if (x1 > (double)page.Width * 0.05 && x1 < (double)page.Width * 0.95 && x2 > (double)page.Width * 0.05 && x2 < (double)page.Width * 0.95 && y1 > this.actualLine && y1 < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 && y2 > this.actualLine && y2 < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0)
 						{
 							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Red.R, XColors.Red.G, XColors.Red.B), 1.0), x1, y1, x2, y2);
@@ -399,12 +399,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							unitY,
 							unitZ
 						}) - center;
-						Vector3 scaledStart = new Vector3((float)((double)start.X * drawScale), (float)((double)start.Y * drawScale), 0f);
-						Vector3 scaledEnd = new Vector3((float)((double)end.X * drawScale), (float)((double)end.Y * drawScale), 0f);
-						double x1 = centerX + (double)scaledStart.X;
-						double y1 = centerY - (double)scaledStart.Y;
-						double x2 = centerX + (double)scaledEnd.X;
-						double y2 = centerY - (double)scaledEnd.Y;
+						Vector3 scaledStart = new Vector3((float)(start.X * drawScale), (float)(start.Y * drawScale), 0f);
+						Vector3 scaledEnd = new Vector3((float)(end.X * drawScale), (float)(end.Y * drawScale), 0f);
+						double x1 = centerX + scaledStart.X;
+						double y1 = centerY - scaledStart.Y;
+						double x2 = centerX + scaledEnd.X;
+						double y2 = centerY - scaledEnd.Y;
 						if (x1 > (double)page.Width * 0.05 && x1 < (double)page.Width * 0.95 && x2 > (double)page.Width * 0.05 && x2 < (double)page.Width * 0.95 && y1 > this.actualLine && y1 < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 && y2 > this.actualLine && y2 < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0)
 						{
 							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Blue.R, XColors.Blue.G, XColors.Blue.B), 1.0), x1, y1, x2, y2);
@@ -430,9 +430,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						unitY,
 						unitZ
 					}) - center;
-					Vector3 scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-					double holeX = centerX + (double)scaled.X;
-					double holeY = centerY - (double)scaled.Y;
+					Vector3 scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+					double holeX = centerX + scaled.X;
+					double holeY = centerY - scaled.Y;
 					// The hole radius is half the real diameter, multiplied by drawScale, the
 					// configured zoom and the preview zoom.
 					double radius = (double)(borehole.Diameter / 2f) * this.Main.getConfiguration().ZoomBoreholeDiameter * drawScale * (double)this.Main.PrintPreviewWindow.ZoomHole;
@@ -442,11 +442,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					if (this.Main.EditPath.Connections.Any((connectionPath x) => x.b1.Number == borehole.Number || x.b2.Number == borehole.Number) && this.PrintOptions.printElectronicPath)
 					{
 						Microsoft.Xna.Framework.Color pathColor = this.Main.EditPath.Connections.First((connectionPath x) => x.b1.Number == borehole.Number || x.b2.Number == borehole.Number).color;
-						this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B)), holeX - radius, holeY - radius, 2.0 * radius, 2.0 * radius);
+						this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, pathColor.R, pathColor.G, pathColor.B)), holeX - radius, holeY - radius, 2.0 * radius, 2.0 * radius);
 					}
 					else if (borehole.Type != Borehole.typeOfBorehole.Ghost)
 					{
-						this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)stemmingColor.R, (int)stemmingColor.G, (int)stemmingColor.B)), holeX - radius, holeY - radius, 2.0 * radius, 2.0 * radius);
+						this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, stemmingColor.R, stemmingColor.G, stemmingColor.B)), holeX - radius, holeY - radius, 2.0 * radius, 2.0 * radius);
 					}
 					else
 					{
@@ -487,7 +487,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 				for (int flowIndex = 0; flowIndex < dragFlows.Count; flowIndex++)
 				{
 					auxDragFlow flow = dragFlows[flowIndex];
-					flowPen = new XPen(XColor.FromArgb(200, (int)flow.r, (int)flow.g, (int)flow.b), 0.7);
+					flowPen = new XPen(XColor.FromArgb(200, flow.r, flow.g, flow.b), 0.7);
 					Vector3 fromPosition = flow.fromPosition;
 					Vector3 toPosition = flow.toPosition;
 					Vector3 relative = Mathes.getPointInNewBase(fromPosition, new List<Vector3>
@@ -496,18 +496,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						unitY,
 						unitZ
 					}) - center;
-					Vector3 scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-					double fromX = centerX + (double)scaled.X;
-					double fromY = centerY - (double)scaled.Y;
+					Vector3 scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+					double fromX = centerX + scaled.X;
+					double fromY = centerY - scaled.Y;
 					relative = Mathes.getPointInNewBase(toPosition, new List<Vector3>
 					{
 						unitX,
 						unitY,
 						unitZ
 					}) - center;
-					scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-					double toX = centerX + (double)scaled.X;
-					double toY = centerY - (double)scaled.Y;
+					scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+					double toX = centerX + scaled.X;
+					double toY = centerY - scaled.Y;
 					this.gfx.DrawLine(flowPen, fromX, fromY, toX, toY);
 					// When from and to are the same point, direction normalizes to NaN and the
 					// arrowhead lines are invalid.
@@ -517,13 +517,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					this.gfx.DrawLine(flowPen, fromX, fromY, toX, toY);
 					// The arrowhead sides are 5 points back from the tip. The lateral offset is 5
 					// in X but 2.5 in Y.
-					this.gfx.DrawLine(flowPen, toX, toY, toX - (double)direction.X * 5.0 + (double)normal.X * 5.0, toY - (double)direction.Y * 5.0 + (double)normal.Y * 2.5);
-					this.gfx.DrawLine(flowPen, toX, toY, toX - (double)direction.X * 5.0 + (double)normal.X * 5.0, toY - (double)direction.Y * 5.0 - (double)normal.Y * 2.5);
+					this.gfx.DrawLine(flowPen, toX, toY, toX - direction.X * 5.0 + normal.X * 5.0, toY - direction.Y * 5.0 + normal.Y * 2.5);
+					this.gfx.DrawLine(flowPen, toX, toY, toX - direction.X * 5.0 + normal.X * 5.0, toY - direction.Y * 5.0 - normal.Y * 2.5);
 					double midX = fromX / 2.0 + toX / 2.0;
 					double midY = fromY / 2.0 + toY / 2.0;
 					// The interval is centered using this.size from the last MeasureString call,
 					// not from measuring its own text.
-					this.gfx.DrawString(string.Format("{0:0}", flow.interval), this.fontNumber, new XSolidBrush(XColor.FromArgb(200, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), midX - this.size.Width / 2.0, midY);
+					this.gfx.DrawString(string.Format("{0:0}", flow.interval), this.fontNumber, new XSolidBrush(XColor.FromArgb(200, Main.PrintPreviewWindow.NumberColor.SelectedColor.R, Main.PrintPreviewWindow.NumberColor.SelectedColor.G, Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), midX - this.size.Width / 2.0, midY);
 					// Starting flows get a 30-point dashed green circle at the source hole, with
 					// the starter time printed at its top right.
 					if (flow.isInitial)
@@ -535,9 +535,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							unitY,
 							unitZ
 						}) - center;
-						scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-						this.gfx.DrawEllipse(initialPen, centerX + (double)scaled.X - circleSize / 2.0, centerY - (double)scaled.Y - circleSize / 2.0, circleSize, circleSize);
-						this.gfx.DrawString(string.Format("{0:0}", flow.starterTime), this.fontNumber, new XSolidBrush(XColor.FromArgb(200, 0, 250, 0)), centerX + (double)scaled.X + circleSize / 2.0, centerY - (double)scaled.Y - circleSize / 2.0);
+						scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+						this.gfx.DrawEllipse(initialPen, centerX + scaled.X - circleSize / 2.0, centerY - scaled.Y - circleSize / 2.0, circleSize, circleSize);
+						this.gfx.DrawString(string.Format("{0:0}", flow.starterTime), this.fontNumber, new XSolidBrush(XColor.FromArgb(200, 0, 250, 0)), centerX + scaled.X + circleSize / 2.0, centerY - scaled.Y - circleSize / 2.0);
 					}
 				}
 				foreach (Borehole hole in boreholes)
@@ -562,11 +562,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							unitY,
 							unitZ
 						}) - center;
-						Vector3 scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-						double holeX = centerX + (double)scaled.X;
-						double holeY = centerY - (double)scaled.Y;
+						Vector3 scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+						double holeX = centerX + scaled.X;
+						double holeY = centerY - scaled.Y;
 						double radius = (double)(hole.Diameter / 2f) * this.Main.getConfiguration().ZoomBoreholeDiameter * drawScale * (double)this.Main.PrintPreviewWindow.ZoomHole;
-						this.gfx.DrawString(this.text, this.fontNumber, new XSolidBrush(XColor.FromArgb(120, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), holeX - this.size.Width / 2.0, holeY - radius - 1.0);
+						this.gfx.DrawString(this.text, this.fontNumber, new XSolidBrush(XColor.FromArgb(120, Main.PrintPreviewWindow.NumberColor.SelectedColor.R, Main.PrintPreviewWindow.NumberColor.SelectedColor.G, Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), holeX - this.size.Width / 2.0, holeY - radius - 1.0);
 					}
 					// Times are drawn when the hole has a time of 0 or more, or when the main
 					// charge is invalid but some deck is valid. First() throws on an empty
@@ -579,9 +579,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							unitY,
 							unitZ
 						}) - center;
-						Vector3 scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-						double holeX = centerX + (double)scaled.X;
-						double holeY = centerY - (double)scaled.Y;
+						Vector3 scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+						double holeX = centerX + scaled.X;
+						double holeY = centerY - scaled.Y;
 						double radius = (double)(hole.Diameter / 2f) * this.Main.getConfiguration().ZoomBoreholeDiameter * drawScale * (double)this.Main.PrintPreviewWindow.ZoomHole;
 						// Index 0 of IsValidDetonatorAndCharge is the main charge. Deck i uses
 						// index i+1.
@@ -625,7 +625,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						if (this.PrintOptions.printDetonatingTime)
 						{
 							this.size = this.gfx.MeasureString(this.text, this.fontMain);
-							this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - this.size.Width / 2.0), (float)(holeY + 2.0 * radius + this.size.Height / 2.0));
+							this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - this.size.Width / 2.0), (float)(holeY + 2.0 * radius + this.size.Height / 2.0));
 						}
 						// Deck i is matched to extra detonators whose position is Count-1-i, so
 						// the deck list and extra positions count from opposite ends.
@@ -671,18 +671,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									this.size = this.gfx.MeasureString(this.text, this.fontMain);
 									// Each deck's line is placed 0.8 text heights below the one
 									// before it, under the main time.
-									this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - this.size.Width / 2.0), (float)(holeY + 2.0 * radius + this.size.Height / 2.0 + (double)this.size.Height * 0.8 * (double)(deckIndex + 1)));
+									this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - this.size.Width / 2.0), (float)(holeY + 2.0 * radius + this.size.Height / 2.0 + (double)this.size.Height * 0.8 * (deckIndex + 1)));
 								}
 							}
 						}
 						// The first borehole gets a green crosshair ring of twice the hole radius.
 						if (hole.FirstBorehole)
 						{
-							this.gfx.DrawEllipse(new XPen(XColor.FromArgb(120, (int)XColors.Green.R, (int)XColors.Green.G, (int)XColors.Green.B), 0.5), holeX - radius * 2.0, holeY - radius * 2.0, 4.0 * radius, 4.0 * radius);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)XColors.Green.R, (int)XColors.Green.G, (int)XColors.Green.B), 0.5), holeX, holeY - 2.5 * radius, holeX, holeY - 1.5 * radius);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)XColors.Green.R, (int)XColors.Green.G, (int)XColors.Green.B), 0.5), holeX, holeY + 2.5 * radius, holeX, holeY + 1.5 * radius);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)XColors.Green.R, (int)XColors.Green.G, (int)XColors.Green.B), 0.5), holeX - 2.5 * radius, holeY, holeX - 1.5 * radius, holeY);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)XColors.Green.R, (int)XColors.Green.G, (int)XColors.Green.B), 0.5), holeX + 2.5 * radius, holeY, holeX + 1.5 * radius, holeY);
+							this.gfx.DrawEllipse(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), holeX - radius * 2.0, holeY - radius * 2.0, 4.0 * radius, 4.0 * radius);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), holeX, holeY - 2.5 * radius, holeX, holeY - 1.5 * radius);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), holeX, holeY + 2.5 * radius, holeX, holeY + 1.5 * radius);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), holeX - 2.5 * radius, holeY, holeX - 1.5 * radius, holeY);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), holeX + 2.5 * radius, holeY, holeX + 1.5 * radius, holeY);
 						}
 					}
 				}
@@ -697,7 +697,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						{
 							List<Vector3> zonePolygon = this.Main.getTerrain().GeometricalZone[zoneIndex].Drawpoints.Select((DrawPoint x) => x.sphere.Position).ToList<Vector3>();
 							Microsoft.Xna.Framework.Color zoneColor = this.Main.getTerrain().GeometricalZone[zoneIndex].mycolor;
-							zonePen = new XPen(XColor.FromArgb(50, (int)zoneColor.R, (int)zoneColor.G, (int)zoneColor.B), 1.0);
+							zonePen = new XPen(XColor.FromArgb(50, zoneColor.R, zoneColor.G, zoneColor.B), 1.0);
 							zonePen.DashStyle = XDashStyle.Solid;
 							Vector3 centerOfPoints = Mathes.getCenterOfPoints(zonePolygon);
 							centerOfPoints = Mathes.getPointInNewBase(centerOfPoints, new List<Vector3>
@@ -706,11 +706,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								unitY,
 								unitZ
 							}) - center;
-							Vector3 scaledCenter = new Vector3((float)((double)centerOfPoints.X * drawScale), (float)((double)centerOfPoints.Y * drawScale), 0f);
-							double textX = centerX + (double)scaledCenter.X;
-							double textY = centerY - (double)scaledCenter.Y;
+							Vector3 scaledCenter = new Vector3((float)(centerOfPoints.X * drawScale), (float)(centerOfPoints.Y * drawScale), 0f);
+							double textX = centerX + scaledCenter.X;
+							double textY = centerY - scaledCenter.Y;
 							this.size = this.gfx.MeasureString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular);
-							this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, (int)zoneColor.R, (int)zoneColor.G, (int)zoneColor.B)), textX - this.size.Width / 2.0, textY);
+							this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, zoneColor.R, zoneColor.G, zoneColor.B)), textX - this.size.Width / 2.0, textY);
 							// The modulo index closes the polygon by joining the last vertex to
 							// the first. Zone edges are drawn without any frame clipping.
 							for (int pointIndex = 0; pointIndex < zonePolygon.Count; pointIndex++)
@@ -727,12 +727,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									unitY,
 									unitZ
 								}) - center;
-								Vector3 scaledStart = new Vector3((float)((double)start.X * drawScale), (float)((double)start.Y * drawScale), 0f);
-								Vector3 scaledEnd = new Vector3((float)((double)end.X * drawScale), (float)((double)end.Y * drawScale), 0f);
-								double x1 = centerX + (double)scaledStart.X;
-								double y1 = centerY - (double)scaledStart.Y;
-								double x2 = centerX + (double)scaledEnd.X;
-								double y2 = centerY - (double)scaledEnd.Y;
+								Vector3 scaledStart = new Vector3((float)(start.X * drawScale), (float)(start.Y * drawScale), 0f);
+								Vector3 scaledEnd = new Vector3((float)(end.X * drawScale), (float)(end.Y * drawScale), 0f);
+								double x1 = centerX + scaledStart.X;
+								double y1 = centerY - scaledStart.Y;
+								double x2 = centerX + scaledEnd.X;
+								double y2 = centerY - scaledEnd.Y;
 								this.gfx.DrawLine(zonePen, x1, y1, x2, y2);
 							}
 						}
@@ -745,7 +745,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						{
 							List<Vector3> zonePolygon = this.Main.getTerrain().GeometricalZone[zoneIndex].Drawpoints.Select((DrawPoint x) => x.sphere.Position).ToList<Vector3>();
 							Microsoft.Xna.Framework.Color zoneColor = this.Main.getTerrain().GeometricalZone[zoneIndex].mycolor;
-							zonePen = new XPen(XColor.FromArgb(50, (int)zoneColor.R, (int)zoneColor.G, (int)zoneColor.B), 1.0);
+							zonePen = new XPen(XColor.FromArgb(50, zoneColor.R, zoneColor.G, zoneColor.B), 1.0);
 							zonePen.DashStyle = XDashStyle.Solid;
 							Vector3 centerOfPoints = Mathes.getCenterOfPoints(zonePolygon);
 							centerOfPoints = Mathes.getPointInNewBase(centerOfPoints, new List<Vector3>
@@ -754,11 +754,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								unitY,
 								unitZ
 							}) - center;
-							Vector3 scaledCenter = new Vector3((float)((double)centerOfPoints.X * drawScale), (float)((double)centerOfPoints.Y * drawScale), 0f);
-							double textX = centerX + (double)scaledCenter.X;
-							double textY = centerY - (double)scaledCenter.Y;
+							Vector3 scaledCenter = new Vector3((float)(centerOfPoints.X * drawScale), (float)(centerOfPoints.Y * drawScale), 0f);
+							double textX = centerX + scaledCenter.X;
+							double textY = centerY - scaledCenter.Y;
 							this.size = this.gfx.MeasureString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular);
-							this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, (int)zoneColor.R, (int)zoneColor.G, (int)zoneColor.B)), textX - this.size.Width / 2.0, textY);
+							this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, zoneColor.R, zoneColor.G, zoneColor.B)), textX - this.size.Width / 2.0, textY);
 							for (int pointIndex = 0; pointIndex < zonePolygon.Count; pointIndex++)
 							{
 								Vector3 start = Mathes.getPointInNewBase(zonePolygon[pointIndex % zonePolygon.Count], new List<Vector3>
@@ -773,12 +773,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									unitY,
 									unitZ
 								}) - center;
-								Vector3 scaledStart = new Vector3((float)((double)start.X * drawScale), (float)((double)start.Y * drawScale), 0f);
-								Vector3 scaledEnd = new Vector3((float)((double)end.X * drawScale), (float)((double)end.Y * drawScale), 0f);
-								double x1 = centerX + (double)scaledStart.X;
-								double y1 = centerY - (double)scaledStart.Y;
-								double x2 = centerX + (double)scaledEnd.X;
-								double y2 = centerY - (double)scaledEnd.Y;
+								Vector3 scaledStart = new Vector3((float)(start.X * drawScale), (float)(start.Y * drawScale), 0f);
+								Vector3 scaledEnd = new Vector3((float)(end.X * drawScale), (float)(end.Y * drawScale), 0f);
+								double x1 = centerX + scaledStart.X;
+								double y1 = centerY - scaledStart.Y;
+								double x2 = centerX + scaledEnd.X;
+								double y2 = centerY - scaledEnd.Y;
 								this.gfx.DrawLine(zonePen, x1, y1, x2, y2);
 							}
 						}
@@ -797,7 +797,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							for (int pointIndex = 0; pointIndex < this.Main.getTerrain().GeometricalPoints.Count; pointIndex++)
 							{
 								DrawPoint drawPoint = this.Main.getTerrain().GeometricalPoints[pointIndex];
-								if (Mathes.VerifyIfPointIsInsidePolygon(zonePoints, this.Main.getTerrain().GeometricalPoints[pointIndex].sphere.Position) || (object)drawPoint.geometricalZone == (object)this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1])
+								if (Mathes.VerifyIfPointIsInsidePolygon(zonePoints, this.Main.getTerrain().GeometricalPoints[pointIndex].sphere.Position) || drawPoint.geometricalZone == this.Main.getTerrain().GeometricalZone[comboBoxExZonesToBePrinted - 1])
 								{
 									Vector3 relative = Mathes.getPointInNewBase(drawPoint.sphere.Position, new List<Vector3>
 									{
@@ -805,9 +805,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 										unitY,
 										unitZ
 									}) - center;
-									Vector3 scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-									double pointX = centerX + (double)scaled.X;
-									double pointY = centerY - (double)scaled.Y;
+									Vector3 scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+									double pointX = centerX + scaled.X;
+									double pointY = centerY - scaled.Y;
 									// The point radius is a fixed page size and does not scale
 									// with the plan.
 									double radius = (double)this.Main.getConfiguration().RadioGeometricalZonePrint;
@@ -826,9 +826,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								unitY,
 								unitZ
 							}) - center;
-							Vector3 scaled = new Vector3((float)((double)relative.X * drawScale), (float)((double)relative.Y * drawScale), 0f);
-							double pointX = centerX + (double)scaled.X;
-							double pointY = centerY - (double)scaled.Y;
+							Vector3 scaled = new Vector3((float)(relative.X * drawScale), (float)(relative.Y * drawScale), 0f);
+							double pointX = centerX + scaled.X;
+							double pointY = centerY - scaled.Y;
 							double radius = (double)this.Main.getConfiguration().RadioGeometricalZonePrint;
 							this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, 232, 68, 0)), pointX - radius, pointY - radius, 2.0 * radius, 2.0 * radius);
 						}
@@ -871,7 +871,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					// lineCount is enough half-width lines to span 90% of the page. Example: width
 					// 842, scale 3.6, spacing 10 gives ceil(842*0.9/3.6/10/2) = 11.
 					int lineCount = (int)Math.Ceiling((double)page.Width * 0.9 / drawScale / gridSpacing / 2.0);
-					XPen gridPen = new XPen(XColor.FromArgb(100, (int)System.Drawing.Color.LightBlue.R, (int)System.Drawing.Color.LightBlue.G, (int)System.Drawing.Color.LightBlue.B), 1.0);
+					XPen gridPen = new XPen(XColor.FromArgb(100, System.Drawing.Color.LightBlue.R, System.Drawing.Color.LightBlue.G, System.Drawing.Color.LightBlue.B), 1.0);
 					gridPen.DashStyle = XDashStyle.Dash;
 					Vector3 topLeft = new Vector3((float)((double)page.Width * 0.05), (float)this.actualLine, 0f);
 					Vector3 bottomLeft = new Vector3((float)((double)page.Width * 0.05), (float)((double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0), 0f);
@@ -883,7 +883,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					this.text = "Drilling Plan";
 					this.text = Class.General_Class.Translation.getTranslation(this.text, this.Main);
 					this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Bold);
-					occupiedAreas.Add(new RectangleF((float)((double)page.Width * 0.05), (float)((double)this.actualLine - this.size.Height), (float)this.size.Width, (float)this.size.Height));
+					occupiedAreas.Add(new RectangleF((float)((double)page.Width * 0.05), (float)(actualLine - this.size.Height), (float)this.size.Width, (float)this.size.Height));
 					// The first family runs parallel to north. Each line is intersected with the
 					// four frame edges, and a line is drawn only when exactly two crossings lie on
 					// the frame (within tolerance 1).
@@ -914,13 +914,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						}
 						if (crossings.Count == 2)
 						{
-							this.gfx.DrawLine(gridPen, (double)crossings[0].X, (double)crossings[0].Y, (double)crossings[1].X, (double)crossings[1].Y);
+							this.gfx.DrawLine(gridPen, crossings[0].X, crossings[0].Y, crossings[1].X, crossings[1].Y);
 							// Only the upper crossing is labeled. It is converted back to world
 							// coordinates and the initial X offset is added. The label is drawn
 							// only if it sits at the top edge and clears all earlier labels.
 							if (crossings[0].Y < crossings[1].Y)
 							{
-								Vector3 worldPoint = new Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[0].X) / (double)drawScale), (float)((double)center.Y - (double)(crossings[0].Y - gridOrigin.Y) / (double)drawScale), 0f);
+								Vector3 worldPoint = new Vector3((float)(center.X - (double)(gridOrigin.X - crossings[0].X) / (double)drawScale), (float)(center.Y - (double)(crossings[0].Y - gridOrigin.Y) / (double)drawScale), 0f);
 								worldPoint = Mathes.getPointInCanonicBase(worldPoint, new List<Vector3>
 								{
 									unitX,
@@ -929,16 +929,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								});
 								this.text = string.Format("{0:#,0}", worldPoint.X + this.Main.getConfiguration().getInitialCoordinates()[0]);
 								this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
-								RectangleF labelArea = new RectangleF((float)((double)crossings[0].X - this.size.Width / 2.0), (float)((double)crossings[0].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
-								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && (double)crossings[0].Y - 2.0 < this.actualLine)
+								RectangleF labelArea = new RectangleF((float)(crossings[0].X - this.size.Width / 2.0), (float)(crossings[0].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
+								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && crossings[0].Y - 2.0 < this.actualLine)
 								{
-									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)crossings[0].X - this.size.Width / 2.0, (double)crossings[0].Y - 2.0);
+									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, crossings[0].X - this.size.Width / 2.0, crossings[0].Y - 2.0);
 									occupiedAreas.Add(labelArea);
 								}
 							}
 							else
 							{
-								Vector3 worldPoint = new Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[1].X) / (double)drawScale), (float)((double)center.Y - (double)(crossings[1].Y - gridOrigin.Y) / (double)drawScale), 0f);
+								Vector3 worldPoint = new Vector3((float)(center.X - (double)(gridOrigin.X - crossings[1].X) / (double)drawScale), (float)(center.Y - (double)(crossings[1].Y - gridOrigin.Y) / (double)drawScale), 0f);
 								worldPoint = Mathes.getPointInCanonicBase(worldPoint, new List<Vector3>
 								{
 									unitX,
@@ -947,10 +947,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								});
 								this.text = string.Format("{0:#,0}", worldPoint.X + this.Main.getConfiguration().getInitialCoordinates()[0]);
 								this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
-								RectangleF labelArea = new RectangleF((float)((double)crossings[1].X - this.size.Width / 2.0), (float)((double)crossings[1].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
-								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && (double)crossings[1].Y - 2.0 < this.actualLine)
+								RectangleF labelArea = new RectangleF((float)(crossings[1].X - this.size.Width / 2.0), (float)(crossings[1].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
+								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && crossings[1].Y - 2.0 < this.actualLine)
 								{
-									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)crossings[1].X - this.size.Width / 2.0, (double)crossings[1].Y - 2.0);
+									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, crossings[1].X - this.size.Width / 2.0, crossings[1].Y - 2.0);
 									occupiedAreas.Add(labelArea);
 								}
 							}
@@ -985,10 +985,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						}
 						if (crossings.Count == 2)
 						{
-							this.gfx.DrawLine(gridPen, (double)crossings[0].X, (double)crossings[0].Y, (double)crossings[1].X, (double)crossings[1].Y);
+							this.gfx.DrawLine(gridPen, crossings[0].X, crossings[0].Y, crossings[1].X, crossings[1].Y);
 							if (crossings[0].X < crossings[1].X)
 							{
-								Vector3 worldPoint = new Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[0].X) / (double)drawScale), (float)((double)center.Y - (double)(crossings[0].Y - gridOrigin.Y) / (double)drawScale), 0f);
+								Vector3 worldPoint = new Vector3((float)(center.X - (double)(gridOrigin.X - crossings[0].X) / (double)drawScale), (float)(center.Y - (double)(crossings[0].Y - gridOrigin.Y) / (double)drawScale), 0f);
 								worldPoint = Mathes.getPointInCanonicBase(worldPoint, new List<Vector3>
 								{
 									unitX,
@@ -997,16 +997,16 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								});
 								this.text = string.Format("{0:#,0}", worldPoint.Y + this.Main.getConfiguration().getInitialCoordinates()[1]);
 								this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
-								RectangleF labelArea = new RectangleF((float)((double)crossings[0].X + 1.0), (float)((double)crossings[0].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
-								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && (double)crossings[0].X - 1.0 < (double)page.Width * 0.05)
+								RectangleF labelArea = new RectangleF((float)(crossings[0].X + 1.0), (float)(crossings[0].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
+								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && crossings[0].X - 1.0 < (double)page.Width * 0.05)
 								{
-									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)crossings[0].X + 1.0, (double)crossings[0].Y - 2.0);
+									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, crossings[0].X + 1.0, crossings[0].Y - 2.0);
 									occupiedAreas.Add(labelArea);
 								}
 							}
 							else
 							{
-								Vector3 worldPoint = new Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[1].X) / (double)drawScale), (float)((double)center.Y - (double)(crossings[1].Y - gridOrigin.Y) / (double)drawScale), 0f);
+								Vector3 worldPoint = new Vector3((float)(center.X - (double)(gridOrigin.X - crossings[1].X) / (double)drawScale), (float)(center.Y - (double)(crossings[1].Y - gridOrigin.Y) / (double)drawScale), 0f);
 								worldPoint = Mathes.getPointInCanonicBase(worldPoint, new List<Vector3>
 								{
 									unitX,
@@ -1015,10 +1015,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								});
 								this.text = string.Format("{0:#,0}", worldPoint.Y + this.Main.getConfiguration().getInitialCoordinates()[1]);
 								this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
-								RectangleF labelArea = new RectangleF((float)((double)crossings[1].X + 1.0), (float)((double)crossings[1].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
-								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && (double)crossings[1].X - 1.0 < (double)page.Width * 0.05)
+								RectangleF labelArea = new RectangleF((float)(crossings[1].X + 1.0), (float)(crossings[1].Y - this.size.Height - 2.0), (float)this.size.Width, (float)this.size.Height);
+								if (!occupiedAreas.Any((RectangleF x) => x.IntersectsWith(labelArea)) && crossings[1].X - 1.0 < (double)page.Width * 0.05)
 								{
-									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)crossings[1].X + 1.0, (double)crossings[1].Y - 2.0);
+									this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, crossings[1].X + 1.0, crossings[1].Y - 2.0);
 									occupiedAreas.Add(labelArea);
 								}
 							}
@@ -1059,7 +1059,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							{
 								this.gfx.DrawRectangle(XPens.Black, barX, barY, barWidth, this.fontCalibri10Regular.GetHeight());
 							}
-							this.text = string.Format("{0:#,0}", 5.0 * step * (double)segment);
+							this.text = string.Format("{0:#,0}", 5.0 * step * segment);
 							this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Regular);
 							this.gfx.DrawString(this.text, this.fontCalibri10Regular, XBrushes.Black, barWidth + barX - this.size.Width / 2.0, barY - 3.0);
 							if (segment == 1)

@@ -332,7 +332,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         if (t > (page.Width) * 0.25) flag = false;
                     }
 
-                    var MidPoint2D = new Microsoft.Xna.Framework.Vector3((float)MidPoint.X, 0, (float)MidPoint.Z);
+                    var MidPoint2D = new Microsoft.Xna.Framework.Vector3(MidPoint.X, 0, MidPoint.Z);
                     var newPoint2D = new Microsoft.Xna.Framework.Vector3((float)newX0, 0, (float)newY0);
 
                     // Only X and Z of each rebased point are used; model Z maps straight to page
@@ -459,7 +459,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         if (t > (page.Width) * 0.35) flag = false;
                     }
 
-                    MidPoint2D = new Microsoft.Xna.Framework.Vector3((float)MidPoint.X, 0, (float)MidPoint.Z);
+                    MidPoint2D = new Microsoft.Xna.Framework.Vector3(MidPoint.X, 0, MidPoint.Z);
                     newPoint2D = new Microsoft.Xna.Framework.Vector3((float)newX0, 0, (float)newY0);
 
                     newVec = listaPuntos[0] - MidPoint2D;

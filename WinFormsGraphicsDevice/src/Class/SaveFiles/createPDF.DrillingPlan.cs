@@ -357,8 +357,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             firstPositions -= center;
                             secondPositions -= center;
 
-                            Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), (float)(0));
-                            Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), (float)(0));
+                            Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), 0);
+                            Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), 0);
 
                             double firstPositionX = x0 + firstFinalPosition.X;
                             double firstPositionY = y0 - firstFinalPosition.Y;
@@ -393,8 +393,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         secondPositions -= center;
 
 
-                        Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), (float)(0));
-                        Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), (float)(0));
+                        Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), 0);
+                        Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), 0);
 
                         double firstPositionX = x0 + firstFinalPosition.X;
                         double firstPositionY = y0 - firstFinalPosition.Y;
@@ -421,8 +421,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         secondPositions -= center;
 
 
-                        Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), (float)(0));
-                        Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), (float)(0));
+                        Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), 0);
+                        Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), 0);
 
                         double firstPositionX = x0 + firstFinalPosition.X;
                         double firstPositionY = y0 - firstFinalPosition.Y;
@@ -462,7 +462,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Vector3 firstPositions = Mathes.getPointInNewBase(b.Position, new List<Vector3>() { baseX, baseY, baseZ });
                     firstPositions -= center;
 
-                    Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), (float)(0));
+                    Vector3 firstFinalPosition = new Vector3((float)(firstPositions.X * factor), (float)(firstPositions.Y * factor), 0);
 
                     double firstPositionX = x0 + firstFinalPosition.X;
                     double firstPositionY = y0 - firstFinalPosition.Y;
@@ -499,7 +499,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         secondPositions -= center;
 
 
-                        Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), (float)(0));
+                        Vector3 secondFinalPosition = new Vector3((float)(secondPositions.X * factor), (float)(secondPositions.Y * factor), 0);
 
                         double secondPositionX = x0 + secondFinalPosition.X;
                         double secondPositionY = y0 - secondFinalPosition.Y;
@@ -595,7 +595,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             middlePosition = Mathes.getPointInNewBase(middlePosition, new List<Vector3>() { baseX, baseY, baseZ });
                             middlePosition -= center;
-                            Vector3 finalPositionZone = new Vector3((float)(middlePosition.X * factor), (float)(middlePosition.Y * factor), (float)(0));
+                            Vector3 finalPositionZone = new Vector3((float)(middlePosition.X * factor), (float)(middlePosition.Y * factor), 0);
 
                             double firstZonePositionX = x0 + finalPositionZone.X;
                             double firstZonePositionY = y0 - finalPositionZone.Y;
@@ -615,8 +615,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 secondZonePositions -= center;
 
 
-                                Vector3 firstZoneFinalPosition = new Vector3((float)(firstZonePositions.X * factor), (float)(firstZonePositions.Y * factor), (float)(0));
-                                Vector3 secondZoneFinalPosition = new Vector3((float)(secondZonePositions.X * factor), (float)(secondZonePositions.Y * factor), (float)(0));
+                                Vector3 firstZoneFinalPosition = new Vector3((float)(firstZonePositions.X * factor), (float)(firstZonePositions.Y * factor), 0);
+                                Vector3 secondZoneFinalPosition = new Vector3((float)(secondZonePositions.X * factor), (float)(secondZonePositions.Y * factor), 0);
 
                                 double firstPositionZoneX = x0 + firstZoneFinalPosition.X;
                                 double firstPositionZoneY = y0 - firstZoneFinalPosition.Y;
@@ -642,7 +642,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             Vector3 middlePosition = Mathes.getCenterOfPoints(pointsOfTheZone);
                             middlePosition = Mathes.getPointInNewBase(middlePosition, new List<Vector3>() { baseX, baseY, baseZ });
                             middlePosition -= center;
-                            Vector3 finalPositionZone = new Vector3((float)(middlePosition.X * factor), (float)(middlePosition.Y * factor), (float)(0));
+                            Vector3 finalPositionZone = new Vector3((float)(middlePosition.X * factor), (float)(middlePosition.Y * factor), 0);
 
                             double firstZonePositionX = x0 + finalPositionZone.X;
                             double firstZonePositionY = y0 - finalPositionZone.Y;
@@ -660,8 +660,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 secondZonePositions -= center;
 
 
-                                Vector3 firstZoneFinalPosition = new Vector3((float)(firstZonePositions.X * factor), (float)(firstZonePositions.Y * factor), (float)(0));
-                                Vector3 secondZoneFinalPosition = new Vector3((float)(secondZonePositions.X * factor), (float)(secondZonePositions.Y * factor), (float)(0));
+                                Vector3 firstZoneFinalPosition = new Vector3((float)(firstZonePositions.X * factor), (float)(firstZonePositions.Y * factor), 0);
+                                Vector3 secondZoneFinalPosition = new Vector3((float)(secondZonePositions.X * factor), (float)(secondZonePositions.Y * factor), 0);
 
                                 double firstPositionZoneX = x0 + firstZoneFinalPosition.X;
                                 double firstPositionZoneY = y0 - firstZoneFinalPosition.Y;
@@ -701,7 +701,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 {
                                     Vector3 auxPos = Mathes.getPointInNewBase(myDp.sphere.Position, new List<Vector3>() { baseX, baseY, baseZ });
                                     auxPos -= center;
-                                    Vector3 auxFinalPosition = new Vector3((float)(auxPos.X * factor), (float)(auxPos.Y * factor), (float)(0));
+                                    Vector3 auxFinalPosition = new Vector3((float)(auxPos.X * factor), (float)(auxPos.Y * factor), 0);
                                     double auxPositionX = x0 + auxFinalPosition.X;
                                     double auxPositionY = y0 - auxFinalPosition.Y;
                                     // The radius is a fixed configured page size, so it does not
@@ -722,7 +722,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             Vector3 auxPos = Mathes.getPointInNewBase(Main.getTerrain().GeometricalPoints[i].sphere.Position, new List<Vector3>() { baseX, baseY, baseZ });
                             auxPos -= center;
-                            Vector3 auxFinalPosition = new Vector3((float)(auxPos.X * factor), (float)(auxPos.Y * factor), (float)(0));
+                            Vector3 auxFinalPosition = new Vector3((float)(auxPos.X * factor), (float)(auxPos.Y * factor), 0);
                             double auxPositionX = x0 + auxFinalPosition.X;
                             double auxPositionY = y0 - auxFinalPosition.Y;
                             double radio = Main.getConfiguration().RadioGeometricalZonePrint;
@@ -769,7 +769,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             break;
                     }
 
-                    Vector3 center1 = new Vector3((float)x0, (float)y0, (float)0);
+                    Vector3 center1 = new Vector3((float)x0, (float)y0, 0);
                     // Grid lines follow the north arrow, not the page axes. One family runs along
                     // the north direction, and the other along its perpendicular.
                     Vector3 perpendicular1 = Mathes.RotationXYbyAnyDegrees(direction, Vector3.Zero, 90);
@@ -849,7 +849,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // units, then back to world axes, plus the configured initial
                                 // coordinate offset. The label therefore shows a real-world
                                 // easting.
-                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[0].X) / (factor))), (float)(center.Y - ((newPoints[0].Y - (y0)) / (factor))), (float)0);
+                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[0].X) / (factor))), (float)(center.Y - ((newPoints[0].Y - (y0)) / (factor))), 0);
                                 aux3 = Mathes.getPointInCanonicBase(aux3, new List<Vector3>() { baseX, baseY, baseZ });
 
                                 text = string.Format("{0:#,0}", (aux3.X + Main.getConfiguration().getInitialCoordinates()[0]));
@@ -858,7 +858,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 RectangleF rectToCreate = new RectangleF((float)(newPoints[0].X - size.Width / 2), (float)(newPoints[0].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
                                 if (!windowDrillingLine.Any(x => x.IntersectsWith(rectToCreate)) && newPoints[0].Y - 2 < actualLine)
                                 {
-                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[0].X - size.Width / 2), (float)(newPoints[0].Y - (float)2));
+                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[0].X - size.Width / 2), (float)(newPoints[0].Y - 2));
                                     windowDrillingLine.Add(rectToCreate);
                                 }
 
@@ -866,7 +866,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[1].X) / (factor))), (float)(center.Y - ((newPoints[1].Y - (y0)) / (factor))), (float)0);
+                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[1].X) / (factor))), (float)(center.Y - ((newPoints[1].Y - (y0)) / (factor))), 0);
                                 aux3 = Mathes.getPointInCanonicBase(aux3, new List<Vector3>() { baseX, baseY, baseZ });
 
                                 text = string.Format("{0:#,0}", (aux3.X + Main.getConfiguration().getInitialCoordinates()[0]));
@@ -875,7 +875,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 RectangleF rectToCreate = new RectangleF((float)(newPoints[1].X - size.Width / 2), (float)(newPoints[1].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
                                 if (!windowDrillingLine.Any(x => x.IntersectsWith(rectToCreate)) && newPoints[1].Y - 2 < actualLine)
                                 {
-                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[1].X - size.Width / 2), (float)(newPoints[1].Y - (float)2));
+                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[1].X - size.Width / 2), (float)(newPoints[1].Y - 2));
                                     windowDrillingLine.Add(rectToCreate);
                                 }
 
@@ -925,7 +925,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                             if (newPoints[0].X < newPoints[1].X)
                             {
-                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[0].X) / (factor))), (float)(center.Y - ((newPoints[0].Y - (y0)) / (factor))), (float)0);
+                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[0].X) / (factor))), (float)(center.Y - ((newPoints[0].Y - (y0)) / (factor))), 0);
                                 aux3 = Mathes.getPointInCanonicBase(aux3, new List<Vector3>() { baseX, baseY, baseZ });
 
                                 // Northing labels use the Y component plus the second initial
@@ -937,14 +937,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 RectangleF rectToCreate = new RectangleF((float)(newPoints[0].X + 1), (float)(newPoints[0].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
                                 if (!windowDrillingLine.Any(x => x.IntersectsWith(rectToCreate)) && newPoints[0].X - 1 < page.Width * 0.05)
                                 {
-                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[0].X + 1), (float)(newPoints[0].Y - (float)2));
+                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[0].X + 1), (float)(newPoints[0].Y - 2));
                                     windowDrillingLine.Add(rectToCreate);
                                 }
 
                             }
                             else
                             {
-                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[1].X) / (factor))), (float)(center.Y - ((newPoints[1].Y - (y0)) / (factor))), (float)0);
+                                Vector3 aux3 = new Vector3((float)((center.X) - (((x0) - newPoints[1].X) / (factor))), (float)(center.Y - ((newPoints[1].Y - (y0)) / (factor))), 0);
                                 aux3 = Mathes.getPointInCanonicBase(aux3, new List<Vector3>() { baseX, baseY, baseZ });
 
                                 text = string.Format("{0:#,0}", (aux3.Y + Main.getConfiguration().getInitialCoordinates()[1]));
@@ -953,7 +953,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 RectangleF rectToCreate = new RectangleF((float)(newPoints[1].X + 1), (float)(newPoints[1].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
                                 if (!windowDrillingLine.Any(x => x.IntersectsWith(rectToCreate)) && newPoints[1].X - 1 < page.Width * 0.05)
                                 {
-                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[1].X + 1), (float)(newPoints[1].Y - (float)2));
+                                    gfx.DrawString(text, fontArial6Regular, XBrushes.Black, (float)(newPoints[1].X + 1), (float)(newPoints[1].Y - 2));
                                     windowDrillingLine.Add(rectToCreate);
                                 }
 

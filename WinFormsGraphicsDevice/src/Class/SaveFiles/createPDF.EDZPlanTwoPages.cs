@@ -245,7 +245,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Vector3 posT = pp1 + new Vector3((float)(-(float)this.size.Width / 2.0), -1f, 0f);
                 if (position == "00")
                 {
-                    this.gfx.DrawString(this.text, this.fontCalibri10Bold, XBrushes.Black, (double)posT.X, (double)posT.Y);
+                    this.gfx.DrawString(this.text, this.fontCalibri10Bold, XBrushes.Black, posT.X, posT.Y);
                 }
                 // Every printed item is projected into the new base before the extent is measured,
                 // so the zoom fits exactly what will be drawn.
@@ -416,10 +416,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // YCenter − y·zoom, because page Y points down.
                             Vector3 newpointF = new Vector3((float)(pos0.X * (float)zoomAll), (float)(pos0.Y * (float)zoomAll), 0f);
                             Vector3 newpointS = new Vector3((float)(pos_2.X * (float)zoomAll), (float)(pos_2.Y * (float)zoomAll), 0f);
-                            double XF = XCenter + (double)newpointF.X;
-                            double YF = YCenter - (double)newpointF.Y;
-                            double XS = XCenter + (double)newpointS.X;
-                            double YS = YCenter - (double)newpointS.Y;
+                            double XF = XCenter + newpointF.X;
+                            double YF = YCenter - newpointF.Y;
+                            double XS = XCenter + newpointS.X;
+                            double YS = YCenter - newpointS.Y;
                             // A segment is drawn when either end lies inside the plot box. Its
                             // other end may therefore extend past the frame.
                             if ((XF > xRef && XF < maxXGraph && YF > yRef && YF < maxYGraph) || (XS > xRef && XS < maxXGraph && YS > yRef && YS < maxYGraph))
@@ -449,13 +449,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }) - displaceZero;
                         Vector3 newpointF = new Vector3((float)(pos0.X * (float)zoomAll), (float)(pos0.Y * (float)zoomAll), 0f);
                         Vector3 newpointS = new Vector3((float)(pos_2.X * (float)zoomAll), (float)(pos_2.Y * (float)zoomAll), 0f);
-                        double XF = XCenter + (double)newpointF.X;
-                        double YF = YCenter - (double)newpointF.Y;
-                        double XS = XCenter + (double)newpointS.X;
-                        double YS = YCenter - (double)newpointS.Y;
+                        double XF = XCenter + newpointF.X;
+                        double YF = YCenter - newpointF.Y;
+                        double XS = XCenter + newpointS.X;
+                        double YS = YCenter - newpointS.Y;
                         if ((XF > xRef && XF < maxXGraph && YF > yRef && YF < maxYGraph) || (XS > xRef && XS < maxXGraph && YS > yRef && YS < maxYGraph))
                         {
-                            this.gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)XColors.Red.R, (int)XColors.Red.G, (int)XColors.Red.B), 1.0), XF, YF, XS, YS);
+                            this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Red.R, XColors.Red.G, XColors.Red.B), 1.0), XF, YF, XS, YS);
                         }
                     }
                     for (int j = 0; j < this.Main.getTerrain().CrestAndToe.Toe.Count - 1; j++)
@@ -474,15 +474,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }) - displaceZero;
                         Vector3 newpointF = new Vector3((float)(pos0.X * (float)zoomAll), (float)(pos0.Y * (float)zoomAll), 0f);
                         Vector3 newpointS = new Vector3((float)(pos_2.X * (float)zoomAll), (float)(pos_2.Y * (float)zoomAll), 0f);
-                        double XF = XCenter + (double)newpointF.X;
-                        double YF = YCenter - (double)newpointF.Y;
-                        double XS = XCenter + (double)newpointS.X;
-                        double YS = YCenter - (double)newpointS.Y;
+                        double XF = XCenter + newpointF.X;
+                        double YF = YCenter - newpointF.Y;
+                        double XS = XCenter + newpointS.X;
+                        double YS = YCenter - newpointS.Y;
                         // A toe segment is additionally dropped when its second end falls below
                         // the bottom frame edge.
                         if (YS < (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 && ((XF > xRef && XF < maxXGraph && YF > yRef && YF < maxYGraph) || (XS > xRef && XS < maxXGraph && YS > yRef && YS < maxYGraph)))
                         {
-                            this.gfx.DrawLine(new XPen(XColor.FromArgb(120, (int)XColors.Blue.R, (int)XColors.Blue.G, (int)XColors.Blue.B), 1.0), XF, YF, XS, YS);
+                            this.gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Blue.R, XColors.Blue.G, XColors.Blue.B), 1.0), XF, YF, XS, YS);
                         }
                     }
                 }
@@ -502,8 +502,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         baseZ
                     }) - displaceZero;
                     Vector3 newposition = new Vector3((float)(newpoint.X * (float)zoomAll), (float)(newpoint.Y * (float)zoomAll), 0f);
-                    double X = XCenter + (double)newposition.X;
-                    double Y = YCenter - (double)newposition.Y;
+                    double X = XCenter + newposition.X;
+                    double Y = YCenter - newposition.Y;
                     // The on-page hole radius is half the diameter scaled by the configured
                     // diameter zoom, the plan zoom and the preview's hole zoom. Unlike the crack
                     // radius, it is not drawn at true scale.
@@ -516,7 +516,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // get the dotted outline that follows.
                         if (b.Type != Borehole.typeOfBorehole.Ghost)
                         {
-                            this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)newholes.R, (int)newholes.G, (int)newholes.B)), X - siholes, Y - siholes, 2.0 * siholes, 2.0 * siholes);
+                            this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, newholes.R, newholes.G, newholes.B)), X - siholes, Y - siholes, 2.0 * siholes, 2.0 * siholes);
                         }
                         else
                         {
@@ -536,7 +536,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
                         double crackRadius = b.CrushAndCrack.CrackRadius * zoomAll;
                         Microsoft.Xna.Framework.Color newCrackC = Microsoft.Xna.Framework.Color.Red;
-                        this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)newCrackC.R, (int)newCrackC.G, (int)newCrackC.B)), X - crackRadius, Y - crackRadius, 2.0 * crackRadius, 2.0 * crackRadius);
+                        this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, newCrackC.R, newCrackC.G, newCrackC.B)), X - crackRadius, Y - crackRadius, 2.0 * crackRadius, 2.0 * crackRadius);
                         this.gfx.DrawEllipse(new XPen(XColors.Black, 0.5)
                         {
                             DashStyle = XDashStyle.Dot
@@ -558,7 +558,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         this.size = this.gfx.MeasureString(this.text, this.fontNumber);
                         if (X > xRef - 1.0 && X < maxXGraph + 1.0 && Y > yRef - 1.0 && Y < maxYGraph + 1.0)
                         {
-                            this.gfx.DrawString(this.text, this.fontNumber, new XSolidBrush(XColor.FromArgb(120, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), X - this.size.Width / 2.0, Y - siholes - 1.0);
+                            this.gfx.DrawString(this.text, this.fontNumber, new XSolidBrush(XColor.FromArgb(120, Main.PrintPreviewWindow.NumberColor.SelectedColor.R, Main.PrintPreviewWindow.NumberColor.SelectedColor.G, Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), X - this.size.Width / 2.0, Y - siholes - 1.0);
                         }
                     }
                     // The radius label converts to feet when the report is not metric, and is
@@ -568,7 +568,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
                     if (X > xRef - 1.0 && X < maxXGraph + 1.0 && Y > yRef - 1.0 && Y < maxYGraph + 1.0)
                     {
-                        this.gfx.DrawString(this.text, new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options), new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (double)((float)(X - this.size.Width / 2.0)), (double)((float)(Y + 2.0 * siholes + 5.0)));
+                        this.gfx.DrawString(this.text, new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options), new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (double)((float)(X - this.size.Width / 2.0)), (double)((float)(Y + 2.0 * siholes + 5.0)));
                     }
                 }
                 // Each zone is drawn as a closed outline in its own colour, at low opacity. Its
@@ -583,7 +583,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         List<Vector3> vertexpo = (from x in this.Main.getTerrain().GeometricalZone[j].Drawpoints
                             select x.sphere.Position).ToList<Vector3>();
                         Microsoft.Xna.Framework.Color co = this.Main.getTerrain().GeometricalZone[j].mycolor;
-                        zonePen = new XPen(XColor.FromArgb(50, (int)co.R, (int)co.G, (int)co.B), 1.0);
+                        zonePen = new XPen(XColor.FromArgb(50, co.R, co.G, co.B), 1.0);
                         zonePen.DashStyle = XDashStyle.Solid;
                         Vector3 cv = Mathes.getCenterOfPoints(vertexpo);
                         cv = Mathes.getPointInNewBase(cv, new List<Vector3>
@@ -593,10 +593,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             baseZ
                         }) - displaceZero;
                         Vector3 newcv = new Vector3((float)(cv.X * (float)zoomAll), (float)(cv.Y * (float)zoomAll), 0f);
-                        double XC = XCenter + (double)newcv.X;
-                        double YC = YCenter - (double)newcv.Y;
+                        double XC = XCenter + newcv.X;
+                        double YC = YCenter - newcv.Y;
                         this.size = this.gfx.MeasureString(this.Main.getTerrain().GeometricalZone[j].label, this.fontCalibri10Regular);
-                        this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[j].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, (int)co.R, (int)co.G, (int)co.B)), XC - this.size.Width / 2.0, YC);
+                        this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[j].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, co.R, co.G, co.B)), XC - this.size.Width / 2.0, YC);
                         // The modulo links the last vertex back to the first, which closes the
                         // outline.
                         for (int k = 0; k < vertexpo.Count; k++)
@@ -615,10 +615,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }) - displaceZero;
                             Vector3 newpointF = new Vector3((float)(pos0.X * (float)zoomAll), (float)(pos0.Y * (float)zoomAll), 0f);
                             Vector3 newpointS = new Vector3((float)(pos_2.X * (float)zoomAll), (float)(pos_2.Y * (float)zoomAll), 0f);
-                            double XF = XCenter + (double)newpointF.X;
-                            double YF = YCenter - (double)newpointF.Y;
-                            double XS = XCenter + (double)newpointS.X;
-                            double YS = YCenter - (double)newpointS.Y;
+                            double XF = XCenter + newpointF.X;
+                            double YF = YCenter - newpointF.Y;
+                            double XS = XCenter + newpointS.X;
+                            double YS = YCenter - newpointS.Y;
                             this.gfx.DrawLine(zonePen, XF, YF, XS, YS);
                         }
                     }
@@ -635,8 +635,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             baseZ
                         }) - displaceZero;
                         Vector3 newpoint = new Vector3((float)(pos0.X * (float)zoomAll), (float)(pos0.Y * (float)zoomAll), 0f);
-                        double XF = XCenter + (double)newpoint.X;
-                        double YF = YCenter - (double)newpoint.Y;
+                        double XF = XCenter + newpoint.X;
+                        double YF = YCenter - newpoint.Y;
                         // The point radius is a fixed page size taken from the configuration and
                         // is not scaled by the zoom.
                         double rad = this.Main.getConfiguration().RadioGeometricalZonePrint;
@@ -685,7 +685,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // = 6, so m runs from −6 to 6. The same count is used for the vertical
                     // direction.
                     int number = (int)Math.Ceiling((double)page.Width * 0.9 / (double)zoomAll / gridFactor / 2.0);
-                    XPen pen = new XPen(XColor.FromArgb(100, (int)Color.LightBlue.R, (int)Color.LightBlue.G, (int)Color.LightBlue.B), 1.0);
+                    XPen pen = new XPen(XColor.FromArgb(100, Color.LightBlue.R, Color.LightBlue.G, Color.LightBlue.B), 1.0);
                     pen.DashStyle = XDashStyle.Dash;
                     Vector3 leftUP = new Vector3((float)(page.Width * 0.05), (float)this.actualLine, 0f);
                     Vector3 leftDown = new Vector3((float)(page.Width * 0.05), (float)(page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0), 0f);
@@ -702,8 +702,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // Each line is clipped against the four frame edges. It is drawn only when
                         // exactly two intersections are found. A line passing through a frame
                         // corner may yield a different count and is then skipped.
-                        Vector3 point0 = positionZeroXY + directionMeridian * ((float)m * (float)gridFactor * (float)zoomAll);
-                        Vector3 point_ = positionZeroXY + directionMeridian * ((float)m * (float)gridFactor * (float)zoomAll) + direction;
+                        Vector3 point0 = positionZeroXY + directionMeridian * (m * (float)gridFactor * (float)zoomAll);
+                        Vector3 point_ = positionZeroXY + directionMeridian * (m * (float)gridFactor * (float)zoomAll) + direction;
                         Mathes.intersectionTwoLines inters = Mathes.getIntersectionTwoLines2D(point0, point_, leftUP, leftDown);
                         if (!inters.isSingular && Mathes.verifyIfPointIsInsideLineSegment(leftUP, leftDown, inters.intersection, 1f))
                         {
@@ -737,7 +737,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // It is then rotated back to the canonical base and offset by the
                                 // project's initial coordinates. Example: at zoom 5, a point 50
                                 // points right of centre lies 10 units past displaceZero.X.
-                                Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[0].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[0].Y - YCenter) / (double)zoomAll), 0f);
+                                Vector3 newCoor = new Vector3((float)(displaceZero.X - (XCenter - twoPoints[0].X) / (double)zoomAll), (float)(displaceZero.Y - (twoPoints[0].Y - YCenter) / (double)zoomAll), 0f);
                                 newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
@@ -746,19 +746,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 });
                                 this.text = string.Format("{0:#,0}", newCoor.X + this.Main.getConfiguration().getInitialCoordinates()[0]);
                                 this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
-                                RectangleF newRec = new RectangleF((float)((double)twoPoints[0].X - this.size.Width / 2.0), twoPoints[0].Y - 2f - (float)this.size.Height, (float)this.size.Width, (float)this.size.Height);
+                                RectangleF newRec = new RectangleF((float)(twoPoints[0].X - this.size.Width / 2.0), twoPoints[0].Y - 2f - (float)this.size.Height, (float)this.size.Width, (float)this.size.Height);
                                 if (!textPosition.Any((RectangleF x) => x.IntersectsWith(newRec)) && twoPoints[0].Y - 2f < (float)this.actualLine)
                                 {
                                     if (position == "00" || position == "01")
                                     {
-                                        this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)twoPoints[0].X - this.size.Width / 2.0, (double)(twoPoints[0].Y - 2f));
+                                        this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, twoPoints[0].X - this.size.Width / 2.0, (double)(twoPoints[0].Y - 2f));
                                     }
                                     textPosition.Add(newRec);
                                 }
                             }
                             else
                             {
-                                Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[1].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[1].Y - YCenter) / (double)zoomAll), 0f);
+                                Vector3 newCoor = new Vector3((float)(displaceZero.X - (XCenter - twoPoints[1].X) / (double)zoomAll), (float)(displaceZero.Y - (twoPoints[1].Y - YCenter) / (double)zoomAll), 0f);
                                 newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
@@ -767,12 +767,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 });
                                 this.text = string.Format("{0:#,0}", newCoor.X + this.Main.getConfiguration().getInitialCoordinates()[0]);
                                 this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
-                                RectangleF newRec = new RectangleF((float)((double)twoPoints[1].X - this.size.Width / 2.0), twoPoints[1].Y - 2f - (float)this.size.Height, (float)this.size.Width, (float)this.size.Height);
+                                RectangleF newRec = new RectangleF((float)(twoPoints[1].X - this.size.Width / 2.0), twoPoints[1].Y - 2f - (float)this.size.Height, (float)this.size.Width, (float)this.size.Height);
                                 if (!textPosition.Any((RectangleF x) => x.IntersectsWith(newRec)) && twoPoints[1].Y - 2f < (float)this.actualLine)
                                 {
                                     if (position == "00" || position == "01")
                                     {
-                                        this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)twoPoints[1].X - this.size.Width / 2.0, (double)(twoPoints[1].Y - 2f));
+                                        this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, twoPoints[1].X - this.size.Width / 2.0, (double)(twoPoints[1].Y - 2f));
                                     }
                                     textPosition.Add(newRec);
                                 }
@@ -782,8 +782,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     for (int m = -number; m <= number; m++)
                     {
                         List<Vector3> twoPoints = new List<Vector3>();
-                        Vector3 point0 = positionZeroXY + direction * ((float)m * (float)gridFactor * (float)zoomAll);
-                        Vector3 point_ = positionZeroXY + direction * ((float)m * (float)gridFactor * (float)zoomAll) + directionMeridian;
+                        Vector3 point0 = positionZeroXY + direction * (m * (float)gridFactor * (float)zoomAll);
+                        Vector3 point_ = positionZeroXY + direction * (m * (float)gridFactor * (float)zoomAll) + directionMeridian;
                         Mathes.intersectionTwoLines inters = Mathes.getIntersectionTwoLines2D(point0, point_, leftUP, leftDown);
                         if (!inters.isSingular && Mathes.verifyIfPointIsInsideLineSegment(leftUP, leftDown, inters.intersection, 1f))
                         {
@@ -812,7 +812,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // quadrants.
                             if (twoPoints[0].X < twoPoints[1].X)
                             {
-                                Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[0].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[0].Y - YCenter) / (double)zoomAll), 0f);
+                                Vector3 newCoor = new Vector3((float)(displaceZero.X - (XCenter - twoPoints[0].X) / (double)zoomAll), (float)(displaceZero.Y - (twoPoints[0].Y - YCenter) / (double)zoomAll), 0f);
                                 newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
@@ -833,7 +833,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                Vector3 newCoor = new Vector3((float)((double)displaceZero.X - (XCenter - (double)twoPoints[1].X) / (double)zoomAll), (float)((double)displaceZero.Y - ((double)twoPoints[1].Y - YCenter) / (double)zoomAll), 0f);
+                                Vector3 newCoor = new Vector3((float)(displaceZero.X - (XCenter - twoPoints[1].X) / (double)zoomAll), (float)(displaceZero.Y - (twoPoints[1].Y - YCenter) / (double)zoomAll), 0f);
                                 newCoor = Mathes.getPointInCanonicBase(newCoor, new List<Vector3>
                                 {
                                     baseX,
@@ -891,7 +891,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             this.gfx.DrawRectangle(XPens.Black, xpoint, ypoint, width, this.fontCalibri10Regular.GetHeight());
                         }
-                        this.text = string.Format("{0:#,0}", 5.0 * multiple * (double)ind);
+                        this.text = string.Format("{0:#,0}", 5.0 * multiple * ind);
                         this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Regular);
                         this.gfx.DrawString(this.text, this.fontCalibri10Regular, XBrushes.Black, width + xpoint - this.size.Width / 2.0, ypoint - 3.0);
                         if (ind == 1)

@@ -171,8 +171,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 {
                     // Without best north, the canonical axes are rotated by the user's azimuth in
                     // degrees.
-                    baseX = Mathes.RotationXYbyAnyDegrees(baseX, Vector3.Zero, (float)PrintOptions.printAzimuthValue);
-                    baseY = Mathes.RotationXYbyAnyDegrees(baseY, Vector3.Zero, (float)PrintOptions.printAzimuthValue);
+                    baseX = Mathes.RotationXYbyAnyDegrees(baseX, Vector3.Zero, PrintOptions.printAzimuthValue);
+                    baseY = Mathes.RotationXYbyAnyDegrees(baseY, Vector3.Zero, PrintOptions.printAzimuthValue);
                 }
 
                 //Dibujo Norte
@@ -783,7 +783,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         // Points are drawn at a fixed configured radius in page
                                         // units, which does not follow the plan scale.
                                         var radio = Main.getConfiguration().RadioGeometricalZonePrint;
-                                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, (int)232, (int)68, (int)0)), x - radio, y - radio, 2 * radio, 2 * radio);
+                                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, 232, 68, 0)), x - radio, y - radio, 2 * radio, 2 * radio);
                                     }
                                 }
                             }
@@ -799,7 +799,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 double x = center_X + centerOfZone1.X;
                                 double y = center_Y - centerOfZone1.Y;
                                 var radio = Main.getConfiguration().RadioGeometricalZonePrint;
-                                gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, (int)232, (int)68, (int)0)), x - radio, y - radio, 2 * radio, 2 * radio);
+                                gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, 232, 68, 0)), x - radio, y - radio, 2 * radio, 2 * radio);
                             }
                         }
                     }

@@ -311,11 +311,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
 
                     XColor color3 = XBrushes.Black.Color;
-                    XColor color4 = XColor.FromArgb(50, (int)color3.R, (int)color3.G, (int)color3.B);
+                    XColor color4 = XColor.FromArgb(50, color3.R, color3.G, color3.B);
                     foreach (Borehole hole in Main.getTerrain().BoreholesList)
                     {
                         color3 = XBrushes.Black.Color;
-                        color4 = XColor.FromArgb(50, (int)color3.R, (int)color3.G, (int)color3.B);
+                        color4 = XColor.FromArgb(50, color3.R, color3.G, color3.B);
 
                         Vector3 pos = Mathes.getPointInNewBase(hole.Position, new List<Vector3>() { baseX, baseY, baseZ }) - min;
                         Vector3 posC = new Vector3((float)(pos.X * scale), (float)(pos.Y * scale), 0);
@@ -341,7 +341,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     foreach (Borehole hole in mO.boreholes)
                     {
                         color3 = XBrushes.Red.Color;
-                        color4 = XColor.FromArgb(150, (int)color3.R, (int)color3.G, (int)color3.B);
+                        color4 = XColor.FromArgb(150, color3.R, color3.G, color3.B);
 
                         // Deck entries are drawn at their parent hole's position and labelled with
                         // its number, so the decks of one hole share one symbol.

@@ -69,7 +69,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     }
 
-                    XImage img = toXImage((Image)Main.MapImage);
+                    XImage img = toXImage(Main.MapImage);
                     // This sample string only sets the legend box width and its per-line height
                     // (size). The box is 11 lines tall, so a position with more digits may run
                     // past the right edge.
@@ -341,7 +341,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     }
 
-                    XImage img = toXImage((Image)Main.MapImage);
+                    XImage img = toXImage(Main.MapImage);
                     size = gfx.MeasureString("Blast Pos Y: 445455445.5   ", fontArial10Regular);
 
                     double imgHeight = (img.Height / img.Width * page.Width) * 0.9;

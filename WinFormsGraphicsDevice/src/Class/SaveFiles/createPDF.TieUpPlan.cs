@@ -223,7 +223,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 gfx.DrawPolygon(XBrushes.Black, arrow.Select(point => new XPoint(point.X, point.Y)).ToArray(), XFillMode.Alternate);
                 text = "N";
                 size = gfx.MeasureString(text, fontCalibri10Bold);
-                Vector3 textN = endN + new Vector3((float)(-size.Width / 2), (float)(-1), 0);
+                Vector3 textN = endN + new Vector3((float)(-size.Width / 2), -1, 0);
                 gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, textN.X, textN.Y);
 
                 #endregion
@@ -443,7 +443,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             double pBx = baseCenterX + pointB.X;
                             double pBy = baseCenterY - pointB.Y;
 
-                            XPen pen4 = new XPen(XColor.FromArgb(100, (int)Main.getTerrain().Isolines[iso].Color.R, (int)Main.getTerrain().Isolines[iso].Color.G, (int)Main.getTerrain().Isolines[iso].Color.B), 0.5);
+                            XPen pen4 = new XPen(XColor.FromArgb(100, Main.getTerrain().Isolines[iso].Color.R, Main.getTerrain().Isolines[iso].Color.G, Main.getTerrain().Isolines[iso].Color.B), 0.5);
                             pen4.DashStyle = DashStyle.Solid;
 
                             if (pAx > page.Width * 0.05 && pAx < page.Width * 0.95 && pBx > page.Width * 0.05 && pBx < page.Width * 0.95)
@@ -491,11 +491,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (Main.EditPath != null && Main.EditPath.Connections.Any(c => c.b1.Number == aux.Number || c.b2.Number == aux.Number) && PrintOptions.printElectronicPath)
                     {
                         Color pathColor = Main.EditPath.Connections.First(c => c.b1.Number == aux.Number || c.b2.Number == aux.Number).color;
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B)), x - r, y - r, 2 * r, 2 * r);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, pathColor.R, pathColor.G, pathColor.B)), x - r, y - r, 2 * r, 2 * r);
                     }
                     else if (aux.Type != Borehole.typeOfBorehole.Ghost)
                     {
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)stemmingColor.R, (int)stemmingColor.G, (int)stemmingColor.B)), x - r, y - r, 2 * r, 2 * r);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, stemmingColor.R, stemmingColor.G, stemmingColor.B)), x - r, y - r, 2 * r, 2 * r);
                     }
                     else
                     {
@@ -543,7 +543,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Vector3 cAux2 = baseCenter + new Vector3(pointB.X, -pointB.Y, 0);
 
                     Color color = conns[i].Detonator.Color;
-                    XColor xcolor = XColor.FromArgb((int)color.R, (int)color.G, (int)color.B);
+                    XColor xcolor = XColor.FromArgb(color.R, color.G, color.B);
 
                     // A wide faint black stroke is laid under a thin stroke in the detonator
                     // colour. This outlines the line so that pale colours stay visible.
@@ -666,7 +666,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                             Vector3 cAux = baseCenter + new Vector3(pointA.X, -pointA.Y, 0);
                                             Vector3 cAux2 = baseCenter + new Vector3(pointB.X, -pointB.Y, 0);
 
-                                            XColor pathColor = XColor.FromArgb((int)pathAux[cc].color.R, (int)pathAux[cc].color.G, (int)pathAux[cc].color.B);
+                                            XColor pathColor = XColor.FromArgb(pathAux[cc].color.R, pathAux[cc].color.G, pathAux[cc].color.B);
 
                                             gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), cAux.X, cAux.Y, cAux2.X, cAux2.Y);
                                             gfx.DrawLine(new XPen(XColor.FromArgb(50, pathColor.R, pathColor.G, pathColor.B), 0.5), cAux.X, cAux.Y, cAux2.X, cAux2.Y);
@@ -710,7 +710,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         Vector3 cAux = baseCenter + new Vector3(pointA.X, -pointA.Y, 0);
                                         Vector3 cAux2 = baseCenter + new Vector3(pointB.X, -pointB.Y, 0);
 
-                                        XColor pathColor = XColor.FromArgb((int)pathAux[cc].color.R, (int)pathAux[cc].color.G, (int)pathAux[cc].color.B);
+                                        XColor pathColor = XColor.FromArgb(pathAux[cc].color.R, pathAux[cc].color.G, pathAux[cc].color.B);
 
                                         gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1), cAux.X, cAux.Y, cAux2.X, cAux2.Y);
                                         gfx.DrawLine(new XPen(XColor.FromArgb(50, pathColor.R, pathColor.G, pathColor.B), 0.5), cAux.X, cAux.Y, cAux2.X, cAux2.Y);
@@ -794,7 +794,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             text += "/" + aux.PathOrderString.Replace("/", "-");
                         }
                         size = gfx.MeasureString(text, fontNumber);
-                        gfx.DrawString(text, fontNumber, new XSolidBrush(XColor.FromArgb(120, (int)Main.PrintPreviewWindow.NumberColor.SelectedColor.R, (int)Main.PrintPreviewWindow.NumberColor.SelectedColor.G, (int)Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), x - (size.Width / 2), y - r - 1);
+                        gfx.DrawString(text, fontNumber, new XSolidBrush(XColor.FromArgb(120, Main.PrintPreviewWindow.NumberColor.SelectedColor.R, Main.PrintPreviewWindow.NumberColor.SelectedColor.G, Main.PrintPreviewWindow.NumberColor.SelectedColor.B)), x - (size.Width / 2), y - r - 1);
                     }
                 }
 
@@ -820,7 +820,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Vector3 cAux = baseCenter + new Vector3(pointA.X, -pointA.Y, 0);
                         Vector3 cAux2 = baseCenter + new Vector3(pointB.X, -pointB.Y, 0);
                         Color color = conns[i].Detonator.Color;
-                        XColor xcolor = XColor.FromArgb((int)color.R, (int)color.G, (int)color.B);
+                        XColor xcolor = XColor.FromArgb(color.R, color.G, color.B);
                         text = string.Format("{0:#,0}", conns[i].Detonator.TimeSurface);
                         size = gfx.MeasureString(string.Format("{0:#,0}", conns[i].Detonator.TimeSurface), fontArial6Regular);
                         // The connector font size follows a user setting: 1 gives 6 pt, 2 gives 8
@@ -843,7 +843,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                         listOfVectorsInWhichConnectorTimeWasWrite.Add(tempRec);
                         double number = Math.Max(size.Height, size.Width) * 0.6;
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)xcolor.R, (int)xcolor.G, (int)xcolor.B)), cAux2.X / 2 + cAux.X / 2 - number, cAux2.Y / 2 + cAux.Y / 2 - number, 2 * number, 2 * number);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, xcolor.R, xcolor.G, xcolor.B)), cAux2.X / 2 + cAux.X / 2 - number, cAux2.Y / 2 + cAux.Y / 2 - number, 2 * number, 2 * number);
                         gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), cAux2.X / 2 + cAux.X / 2 - number, cAux2.Y / 2 + cAux.Y / 2 - number, 2 * number, 2 * number);
                         // The delay is drawn at the connector midpoint in a circle 0.6 times its
                         // larger text dimension.
@@ -935,7 +935,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (PrintOptions.printDetonatingTime)
                     {
                         size = gfx.MeasureString(text, fontMain);
-                        gfx.DrawString(text, fontMain, new XSolidBrush(XColor.FromArgb(150, (int)Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(x - (size.Width / 2)), (float)(y + 2 * r + (size.Height / 2)));
+                        gfx.DrawString(text, fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(x - (size.Width / 2)), (float)(y + 2 * r + (size.Height / 2)));
                     }
 
                     for (int i = 0; i < aux.Deck.Count; i++)
@@ -1000,7 +1000,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 if (PrintOptions.printDetonatingTime)
                                 {
                                     size = gfx.MeasureString(text, fontMain);
-                                    gfx.DrawString(text, fontMain, new XSolidBrush(XColor.FromArgb(150, (int)Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(x - (size.Width / 2)), (float)(y + 2 * r + (size.Height / 2) + (size.Height * 0.8 * (i + 1))));
+                                    gfx.DrawString(text, fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(x - (size.Width / 2)), (float)(y + 2 * r + (size.Height / 2) + (size.Height * 0.8 * (i + 1))));
                                 }
                             }
                         }

@@ -443,13 +443,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (Main.EditPath.Connections.Any(cp => cp.b1.Number == b.Number || cp.b2.Number == b.Number) && PrintOptions.printElectronicPath)
                     {
                         Microsoft.Xna.Framework.Color ct = Main.EditPath.Connections.First(cp => cp.b1.Number == b.Number || cp.b2.Number == b.Number).color;
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, ct.R, ct.G, ct.B)), (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, ct.R, ct.G, ct.B)), (float)x - r, (float)y - r, 2 * r, 2 * r);
                     }
                     else
                     {
                         if (b.Type != Borehole.Borehole.typeOfBorehole.Ghost)
                         {
-                            gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, color.R, color.G, color.B)), (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
+                            gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, color.R, color.G, color.B)), (float)x - r, (float)y - r, 2 * r, 2 * r);
                         }
                         else
                         {
@@ -459,7 +459,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     // The dotted outline is drawn for every hole, ghosts included, on top of the
                     // fill.
-                    gfx.DrawEllipse(new XPen(XColors.Black, 0.5) { DashStyle = XDashStyle.Dot }, (float)x - r, (float)y - r, (float)2 * r, (float)2 * r);
+                    gfx.DrawEllipse(new XPen(XColors.Black, 0.5) { DashStyle = XDashStyle.Dot }, (float)x - r, (float)y - r, 2 * r, 2 * r);
                 }
 
 
@@ -794,11 +794,11 @@ currentXPosition, currentYPosition - 3);
                         // The circle radius is 0.6 × the larger text dimension, so the circle just
                         // encloses the label.
                         double distan = Math.Max(measurMain.Height, measurMain.Width) * 0.6;
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B)), (float)point1curved.X / 2 + point2curved.X / 2 - distan, (float)point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
-                        gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), (float)point1curved.X / 2 + point2curved.X / 2 - distan, (float)point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, lineColor.R, lineColor.G, lineColor.B)), point1curved.X / 2 + point2curved.X / 2 - distan, point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
+                        gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), point1curved.X / 2 + point2curved.X / 2 - distan, point1curved.Y / 2 + point2curved.Y / 2 - distan, 2 * distan, 2 * distan);
 
                         gfx.DrawString(string.Format("{0:#,0}", connectionsall[i].Detonator.TimeSurface), fMain, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)),
-(float)point1curved.X / 2 + point2curved.X / 2 - measurMain.Width / 2, (float)point1curved.Y / 2 + point2curved.Y / 2 + measurMain.Height / 3.5);
+point1curved.X / 2 + point2curved.X / 2 - measurMain.Width / 2, point1curved.Y / 2 + point2curved.Y / 2 + measurMain.Height / 3.5);
 
 
                     }
@@ -924,7 +924,7 @@ currentXPosition, currentYPosition - 3);
                         // ticks from 1.5r to 2.5r along the page axes.
                         if (b.FirstBorehole)
                         {
-                            gfx.DrawEllipse(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), (float)x - r * 2, (float)y - r * 2, (float)4 * r, (float)4 * r);
+                            gfx.DrawEllipse(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), (float)x - r * 2, (float)y - r * 2, 4 * r, 4 * r);
                             gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x, y - 2.5 * r, x, y - 1.5 * r);
                             gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x, y + 2.5 * r, x, y + 1.5 * r);
                             gfx.DrawLine(new XPen(XColor.FromArgb(120, XColors.Green.R, XColors.Green.G, XColors.Green.B), 0.5), x - 2.5 * r, y, x - 1.5 * r, y);

@@ -204,8 +204,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						bool rotateByAzimuth = this.Main.getTerrain().BoreholesList.Count > 3;
 						if (rotateByAzimuth)
 						{
-							baseX = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.RotationXYbyAnyDegrees(baseX, Microsoft.Xna.Framework.Vector3.Zero, (float)this.PrintOptions.printAzimuthValue);
-							baseY = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.RotationXYbyAnyDegrees(baseY, Microsoft.Xna.Framework.Vector3.Zero, (float)this.PrintOptions.printAzimuthValue);
+							baseX = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.RotationXYbyAnyDegrees(baseX, Microsoft.Xna.Framework.Vector3.Zero, PrintOptions.printAzimuthValue);
+							baseY = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.RotationXYbyAnyDegrees(baseY, Microsoft.Xna.Framework.Vector3.Zero, PrintOptions.printAzimuthValue);
 						}
 					}
 					WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.angleBetweenVectors(Microsoft.Xna.Framework.Vector3.UnitY, baseY);
@@ -235,7 +235,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					bool drawNorthLabel = position == "00";
 					if (drawNorthLabel)
 					{
-						this.gfx.DrawString(this.text, this.fontCalibri10Bold, XBrushes.Black, (double)northLabelPosition.X, (double)northLabelPosition.Y);
+						this.gfx.DrawString(this.text, this.fontCalibri10Bold, XBrushes.Black, northLabelPosition.X, northLabelPosition.Y);
 					}
 					List<Microsoft.Xna.Framework.Vector3> planPoints = (from x in this.Main.getTerrain().BoreholesList
 																   select WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInNewBase(x.Position, new List<Microsoft.Xna.Framework.Vector3>
@@ -393,12 +393,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									baseY,
 									baseZ
 								}) - center;
-								Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-								Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
-								double x1 = centerX + (double)scaledStart.X;
-								double y1 = centerY - (double)scaledStart.Y;
-								double x2 = centerX + (double)scaledEnd.X;
-								double y2 = centerY - (double)scaledEnd.Y;
+								Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+								Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
+								double x1 = centerX + scaledStart.X;
+								double y1 = centerY - scaledStart.Y;
+								double x2 = centerX + scaledEnd.X;
+								double y2 = centerY - scaledEnd.Y;
 								bool isVisible = (x1 > minX && x1 < maxX && y1 > minY && y1 < maxY) || (x2 > minX && x2 < maxX && y2 > minY && y2 < maxY);
 								if (isVisible)
 								{
@@ -424,12 +424,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								baseY,
 								baseZ
 							}) - center;
-							Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-							Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
-							double x1 = centerX + (double)scaledStart.X;
-							double y1 = centerY - (double)scaledStart.Y;
-							double x2 = centerX + (double)scaledEnd.X;
-							double y2 = centerY - (double)scaledEnd.Y;
+							Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+							Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
+							double x1 = centerX + scaledStart.X;
+							double y1 = centerY - scaledStart.Y;
+							double x2 = centerX + scaledEnd.X;
+							double y2 = centerY - scaledEnd.Y;
 							bool isVisible = (x1 > minX && x1 < maxX && y1 > minY && y1 < maxY) || (x2 > minX && x2 < maxX && y2 > minY && y2 < maxY);
 							if (isVisible)
 							{
@@ -450,12 +450,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								baseY,
 								baseZ
 							}) - center;
-							Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-							Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
-							double x1 = centerX + (double)scaledStart.X;
-							double y1 = centerY - (double)scaledStart.Y;
-							double x2 = centerX + (double)scaledEnd.X;
-							double y2 = centerY - (double)scaledEnd.Y;
+							Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+							Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
+							double x1 = centerX + scaledStart.X;
+							double y1 = centerY - scaledStart.Y;
+							double x2 = centerX + scaledEnd.X;
+							double y2 = centerY - scaledEnd.Y;
 							bool isVisible = (x1 > minX && x1 < maxX && y1 > minY && y1 < maxY) || (x2 > minX && x2 < maxX && y2 > minY && y2 < maxY);
 							if (isVisible)
 							{
@@ -482,12 +482,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									baseY,
 									baseZ
 								}) - center;
-								Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-								Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
-								double x1 = centerX + (double)scaledStart.X;
-								double y1 = centerY - (double)scaledStart.Y;
-								double x2 = centerX + (double)scaledEnd.X;
-								double y2 = centerY - (double)scaledEnd.Y;
+								Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+								Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
+								double x1 = centerX + scaledStart.X;
+								double y1 = centerY - scaledStart.Y;
+								double x2 = centerX + scaledEnd.X;
+								double y2 = centerY - scaledEnd.Y;
 								bool isVisible = (x1 > minX && x1 < maxX && y1 > minY && y1 < maxY) || (x2 > minX && x2 < maxX && y2 > minY && y2 < maxY);
 								if (isVisible)
 								{
@@ -508,9 +508,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							baseY,
 							baseZ
 						}) - center;
-						Microsoft.Xna.Framework.Vector3 scaled = new Microsoft.Xna.Framework.Vector3((float)((double)relative.X * scale), (float)((double)relative.Y * scale), 0f);
-						double holeX = centerX + (double)scaled.X;
-						double holeY = centerY - (double)scaled.Y;
+						Microsoft.Xna.Framework.Vector3 scaled = new Microsoft.Xna.Framework.Vector3((float)(relative.X * scale), (float)(relative.Y * scale), 0f);
+						double holeX = centerX + scaled.X;
+						double holeY = centerY - scaled.Y;
 						double holeRadius = (double)(borehole.Diameter / 2f * this.Main.getConfiguration().ZoomBoreholeDiameter * (float)scale * (float)this.Main.PrintPreviewWindow.ZoomHole);
 						Microsoft.Xna.Framework.Color holeColor = (from x in stemmingColors
 															   where x.type == borehole.Type
@@ -524,14 +524,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								Microsoft.Xna.Framework.Color pathColor = (from x in this.Main.EditPath.Connections
 																		where x.b1.Number == borehole.Number || x.b2.Number == borehole.Number
 																		select x).First<connectionPath>().color;
-								this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B)), holeX - holeRadius, holeY - holeRadius, 2.0 * holeRadius, 2.0 * holeRadius);
+								this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, pathColor.R, pathColor.G, pathColor.B)), holeX - holeRadius, holeY - holeRadius, 2.0 * holeRadius, 2.0 * holeRadius);
 							}
 							else
 							{
 								bool isNotGhost = borehole.Type != Borehole.typeOfBorehole.Ghost;
 								if (isNotGhost)
 								{
-									this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, (int)holeColor.R, (int)holeColor.G, (int)holeColor.B)), holeX - holeRadius, holeY - holeRadius, 2.0 * holeRadius, 2.0 * holeRadius);
+									this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(100, holeColor.R, holeColor.G, holeColor.B)), holeX - holeRadius, holeY - holeRadius, 2.0 * holeRadius, 2.0 * holeRadius);
 								}
 								else
 								{
@@ -562,8 +562,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							baseY,
 							baseZ
 						}) - center;
-						Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-						Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
+						Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+						Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
 						Microsoft.Xna.Framework.Vector3 direction = scaledEnd - scaledStart;
 						direction.Normalize();
 						direction = new Microsoft.Xna.Framework.Vector3(direction.X, -direction.Y, 0f);
@@ -572,12 +572,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						Microsoft.Xna.Framework.Vector3 origin = new Microsoft.Xna.Framework.Vector3((float)centerX, (float)centerY, 0f);
 						Microsoft.Xna.Framework.Vector3 lineStart = origin + new Microsoft.Xna.Framework.Vector3(scaledStart.X, -scaledStart.Y, 0f);
 						Microsoft.Xna.Framework.Vector3 lineEnd = origin + new Microsoft.Xna.Framework.Vector3(scaledEnd.X, -scaledEnd.Y, 0f);
-						XColor detonatorColor = XColor.FromArgb((int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.R, (int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.G, (int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.B);
+						XColor detonatorColor = XColor.FromArgb(Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.R, Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.G, Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.B);
 						bool isLineVisible = (lineStart.X > minX && lineStart.X < maxX && lineStart.Y > minY && lineStart.Y < maxY) || (lineEnd.X > minX && lineEnd.X < maxX && lineEnd.Y > minY && lineEnd.Y < maxY);
 						if (isLineVisible)
 						{
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)lineStart.X, (double)lineStart.Y, (double)lineEnd.X, (double)lineEnd.Y);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)detonatorColor.R, (int)detonatorColor.G, (int)detonatorColor.B), 0.5), (double)lineStart.X, (double)lineStart.Y, (double)lineEnd.X, (double)lineEnd.Y);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), lineStart.X, lineStart.Y, lineEnd.X, lineEnd.Y);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, detonatorColor.R, detonatorColor.G, detonatorColor.B), 0.5), lineStart.X, lineStart.Y, lineEnd.X, lineEnd.Y);
 						}
 						double arrowLength = 0.5 * scale;
 						double arrowWidth = 0.2 * scale;
@@ -598,10 +598,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						bool isHeadVisible = (headLeft.X > minX && headLeft.X < maxX && headLeft.Y > minY && headLeft.Y < maxY) || (lineEnd.X > minX && lineEnd.X < maxX && lineEnd.Y > minY && lineEnd.Y < maxY);
 						if (isHeadVisible)
 						{
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)headLeft.X, (double)headLeft.Y, (double)lineEnd.X, (double)lineEnd.Y);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)headRight.X, (double)headRight.Y, (double)lineEnd.X, (double)lineEnd.Y);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)detonatorColor.R, (int)detonatorColor.G, (int)detonatorColor.B), 0.5), (double)headLeft.X, (double)headLeft.Y, (double)lineEnd.X, (double)lineEnd.Y);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)detonatorColor.R, (int)detonatorColor.G, (int)detonatorColor.B), 0.5), (double)headRight.X, (double)headRight.Y, (double)lineEnd.X, (double)lineEnd.Y);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), headLeft.X, headLeft.Y, lineEnd.X, lineEnd.Y);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), headRight.X, headRight.Y, lineEnd.X, lineEnd.Y);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, detonatorColor.R, detonatorColor.G, detonatorColor.B), 0.5), headLeft.X, headLeft.Y, lineEnd.X, lineEnd.Y);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, detonatorColor.R, detonatorColor.G, detonatorColor.B), 0.5), headRight.X, headRight.Y, lineEnd.X, lineEnd.Y);
 						}
 					}
 					double legendNextX = (double)page.Width * 0.2;
@@ -626,12 +626,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						{
 							Detonator detonator = legendDetonators[legendIndex];
 							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), legendX, legendY, legendX + 30.0, legendY);
-							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)detonator.Color.R, (int)detonator.Color.G, (int)detonator.Color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
+							this.gfx.DrawLine(new XPen(XColor.FromArgb(50, detonator.Color.R, detonator.Color.G, detonator.Color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
 							this.text = string.Format("{0:0}", detonator.TimeSurface);
 							XFont legendFont = new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options);
 							this.size = this.gfx.MeasureString(this.text, legendFont);
 							double legendRadius = Math.Max(this.size.Width, this.size.Height) / 2.0 * 1.2;
-							this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)detonator.Color.R, (int)detonator.Color.G, (int)detonator.Color.B)), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
+							this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, detonator.Color.R, detonator.Color.G, detonator.Color.B)), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
 							this.gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
 							this.gfx.DrawString(this.text, legendFont, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)), legendX + 30.0 + legendRadius - this.size.Width / 2.0, legendY + this.size.Height / 3.5);
 							legendX = legendX + 30.0 + 2.0 * legendRadius + 10.0;
@@ -671,8 +671,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 										baseY,
 										baseZ
 									}) - center;
-									Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-									Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
+									Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+									Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
 									Microsoft.Xna.Framework.Vector3 direction = scaledEnd - scaledStart;
 									direction.Normalize();
 									direction = new Microsoft.Xna.Framework.Vector3(direction.X, -direction.Y, 0f);
@@ -681,12 +681,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									Microsoft.Xna.Framework.Vector3 origin = new Microsoft.Xna.Framework.Vector3((float)centerX, (float)centerY, 0f);
 									Microsoft.Xna.Framework.Vector3 lineStart = origin + new Microsoft.Xna.Framework.Vector3(scaledStart.X, -scaledStart.Y, 0f);
 									Microsoft.Xna.Framework.Vector3 lineEnd = origin + new Microsoft.Xna.Framework.Vector3(scaledEnd.X, -scaledEnd.Y, 0f);
-									XColor pathColor = XColor.FromArgb((int)pathConnections[connectionIndex].color.R, (int)pathConnections[connectionIndex].color.G, (int)pathConnections[connectionIndex].color.B);
+									XColor pathColor = XColor.FromArgb(pathConnections[connectionIndex].color.R, pathConnections[connectionIndex].color.G, pathConnections[connectionIndex].color.B);
 									bool isLineVisible = (lineStart.X > minX && lineStart.X < maxX && lineStart.Y > minY && lineStart.Y < maxY) || (lineEnd.X > minX && lineEnd.X < maxX && lineEnd.Y > minY && lineEnd.Y < maxY);
 									if (isLineVisible)
 									{
-										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)lineStart.X, (double)lineStart.Y, (double)lineEnd.X, (double)lineEnd.Y);
-										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B), 0.5), (double)lineStart.X, (double)lineStart.Y, (double)lineEnd.X, (double)lineEnd.Y);
+										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), lineStart.X, lineStart.Y, lineEnd.X, lineEnd.Y);
+										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, pathColor.R, pathColor.G, pathColor.B), 0.5), lineStart.X, lineStart.Y, lineEnd.X, lineEnd.Y);
 									}
 									double arrowLength = 0.5 * scale;
 									double arrowWidth = 0.2 * scale;
@@ -707,10 +707,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									bool isHeadVisible = (headLeft.X > minX && headLeft.X < maxX && headLeft.Y > minY && headLeft.Y < maxY) || (lineEnd.X > minX && lineEnd.X < maxX && lineEnd.Y > minY && lineEnd.Y < maxY);
 									if (isHeadVisible)
 									{
-										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)headLeft.X, (double)headLeft.Y, (double)lineEnd.X, (double)lineEnd.Y);
-										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)headRight.X, (double)headRight.Y, (double)lineEnd.X, (double)lineEnd.Y);
-										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B), 0.5), (double)headLeft.X, (double)headLeft.Y, (double)lineEnd.X, (double)lineEnd.Y);
-										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathColor.R, (int)pathColor.G, (int)pathColor.B), 0.5), (double)headRight.X, (double)headRight.Y, (double)lineEnd.X, (double)lineEnd.Y);
+										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), headLeft.X, headLeft.Y, lineEnd.X, lineEnd.Y);
+										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), headRight.X, headRight.Y, lineEnd.X, lineEnd.Y);
+										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, pathColor.R, pathColor.G, pathColor.B), 0.5), headLeft.X, headLeft.Y, lineEnd.X, lineEnd.Y);
+										this.gfx.DrawLine(new XPen(XColor.FromArgb(50, pathColor.R, pathColor.G, pathColor.B), 0.5), headRight.X, headRight.Y, lineEnd.X, lineEnd.Y);
 									}
 								}
 								bool drawPathLegend = this.Main.getTerrain().ListConnections.Count > 0 && position == "11" && this.PrintOptions.printLegend && !legendFull;
@@ -719,12 +719,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									double legendX = legendNextX;
 									double legendY = (double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0 - 10.0 - this.fontCalibri10Regular.GetHeight();
 									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), legendX, legendY, legendX + 30.0, legendY);
-									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, (int)pathConnections.First<connectionPath>().color.R, (int)pathConnections.First<connectionPath>().color.G, (int)pathConnections.First<connectionPath>().color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
+									this.gfx.DrawLine(new XPen(XColor.FromArgb(50, pathConnections.First().color.R, pathConnections.First().color.G, pathConnections.First().color.B), 0.5), legendX, legendY, legendX + 30.0, legendY);
 									this.text = pathConnections.First<connectionPath>().PathLabel;
 									XFont legendFont = new XFont("Arial", 7.0, XFontStyleEx.Regular, this.options);
 									this.size = this.gfx.MeasureString(this.text, legendFont);
 									double legendRadius = Math.Max(this.size.Width, this.size.Height) / 2.0 * 1.2;
-									this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)pathConnections.First<connectionPath>().color.R, (int)pathConnections.First<connectionPath>().color.G, (int)pathConnections.First<connectionPath>().color.B)), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
+									this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, pathConnections.First().color.R, pathConnections.First().color.G, pathConnections.First().color.B)), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
 									this.gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), legendX + 30.0, legendY - legendRadius, 2.0 * legendRadius, 2.0 * legendRadius);
 									this.gfx.DrawString(this.text, legendFont, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)), legendX + 30.0 + legendRadius - this.size.Width / 2.0, legendY + this.size.Height / 3.5);
 									bool hasPU = pathConnections.First<connectionPath>().PU != 0;
@@ -764,8 +764,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								baseY,
 								baseZ
 							}) - center;
-							Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-							Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
+							Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+							Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
 							Microsoft.Xna.Framework.Vector3 direction = scaledEnd - scaledStart;
 							direction.Normalize();
 							direction = new Microsoft.Xna.Framework.Vector3(direction.X, -direction.Y, 0f);
@@ -774,17 +774,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							Microsoft.Xna.Framework.Vector3 origin = new Microsoft.Xna.Framework.Vector3((float)centerX, (float)centerY, 0f);
 							Microsoft.Xna.Framework.Vector3 lineStart = origin + new Microsoft.Xna.Framework.Vector3(scaledStart.X, -scaledStart.Y, 0f);
 							Microsoft.Xna.Framework.Vector3 lineEnd = origin + new Microsoft.Xna.Framework.Vector3(scaledEnd.X, -scaledEnd.Y, 0f);
-							XColor detonatorColor = XColor.FromArgb((int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.R, (int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.G, (int)this.Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.B);
+							XColor detonatorColor = XColor.FromArgb(Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.R, Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.G, Main.getTerrain().ListConnections[connectionIndex].Detonator.Color.B);
 							this.text = string.Format("{0:#,0}", this.Main.getTerrain().ListConnections[connectionIndex].Detonator.TimeSurface);
 							this.size = this.gfx.MeasureString(string.Format("{0:#,0}", this.Main.getTerrain().ListConnections[connectionIndex].Detonator.TimeSurface), this.fontArial6Regular);
-							XFont labelFont = new XFont("Arial", (double)((this.Main.PrintPreviewWindow.labelConnectorSize == 1) ? 6 : ((this.Main.PrintPreviewWindow.labelConnectorSize == 2) ? 8 : 10)), XFontStyleEx.Regular, this.options);
+							XFont labelFont = new XFont("Arial", (this.Main.PrintPreviewWindow.labelConnectorSize == 1) ? 6 : ((this.Main.PrintPreviewWindow.labelConnectorSize == 2) ? 8 : 10), XFontStyleEx.Regular, this.options);
 							System.Drawing.RectangleF tempRec = new System.Drawing.RectangleF(lineStart.X / 2f + lineEnd.X / 2f, lineStart.Y / 2f + lineEnd.Y / 2f - 1f, (float)this.size.Width, (float)this.size.Height);
 							int fontSize = (this.Main.PrintPreviewWindow.labelConnectorSize == 1) ? 6 : ((this.Main.PrintPreviewWindow.labelConnectorSize == 2) ? 8 : 10);
 							this.size = this.gfx.MeasureString(this.text, labelFont);
 							while (labelRectangles.Any((System.Drawing.RectangleF x) => x.IntersectsWith(tempRec)) && fontSize > 4)
 							{
 								fontSize--;
-								labelFont = new XFont("Arial", (double)fontSize, XFontStyleEx.Regular, this.options);
+								labelFont = new XFont("Arial", fontSize, XFontStyleEx.Regular, this.options);
 								this.size = this.gfx.MeasureString(this.text, labelFont);
 								tempRec = new System.Drawing.RectangleF(lineStart.X / 2f + lineEnd.X / 2f, lineStart.Y / 2f + lineEnd.Y / 2f - 1f, (float)this.size.Width, (float)this.size.Height);
 							}
@@ -793,7 +793,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							bool isLabelVisible = lineStart.X / 2f + lineEnd.X / 2f > minX && lineStart.X / 2f + lineEnd.X / 2f < maxX && lineStart.Y / 2f + lineEnd.Y / 2f > minY && lineStart.Y / 2f + lineEnd.Y / 2f < maxY;
 							if (isLabelVisible)
 							{
-								this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, (int)detonatorColor.R, (int)detonatorColor.G, (int)detonatorColor.B)), lineStart.X / 2f + lineEnd.X / 2f - labelRadius, lineStart.Y / 2f + lineEnd.Y / 2f - labelRadius, 2.0 * labelRadius, 2.0 * labelRadius);
+								this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, detonatorColor.R, detonatorColor.G, detonatorColor.B)), lineStart.X / 2f + lineEnd.X / 2f - labelRadius, lineStart.Y / 2f + lineEnd.Y / 2f - labelRadius, 2.0 * labelRadius, 2.0 * labelRadius);
 								this.gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), lineStart.X / 2f + lineEnd.X / 2f - labelRadius, lineStart.Y / 2f + lineEnd.Y / 2f - labelRadius, 2.0 * labelRadius, 2.0 * labelRadius);
 								this.gfx.DrawString(string.Format("{0:#,0}", this.Main.getTerrain().ListConnections[connectionIndex].Detonator.TimeSurface), labelFont, new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)), lineStart.X / 2f + lineEnd.X / 2f - (double)this.size.Width / 2.0, lineStart.Y / 2f + lineEnd.Y / 2f + this.size.Height / 3.5);
 							}
@@ -810,9 +810,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								baseY,
 								baseZ
 							}) - center;
-							Microsoft.Xna.Framework.Vector3 scaled = new Microsoft.Xna.Framework.Vector3((float)((double)relative.X * scale), (float)((double)relative.Y * scale), 0f);
-							double holeX = centerX + (double)scaled.X;
-							double holeY = centerY - (double)scaled.Y;
+							Microsoft.Xna.Framework.Vector3 scaled = new Microsoft.Xna.Framework.Vector3((float)(relative.X * scale), (float)(relative.Y * scale), 0f);
+							double holeX = centerX + scaled.X;
+							double holeY = centerY - scaled.Y;
 							double holeRadius = (double)(borehole.Diameter / 2f * this.Main.getConfiguration().ZoomBoreholeDiameter * (float)scale * (float)this.Main.PrintPreviewWindow.ZoomHole);
 							this.text = (borehole.IsValidDetonatorAndCharge.First<bool>() ? string.Format("{0:0}", borehole.DetonatingTime) : "-");
 							bool hasElectronicExtras = borehole.ExtraDetonators.Any((ExtraDetonator x) => x.position == -1 && x.detonator.TypeDetonator == global::WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic) && this.PrintOptions.extraDetsShowTime;
@@ -857,7 +857,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							if (drawTime)
 							{
 								this.size = this.gfx.MeasureString(this.text, this.fontMain);
-								this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - (double)this.size.Width / 2.0), (float)(holeY + 2.0 * holeRadius + (double)this.size.Height / 2.0));
+								this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - (double)this.size.Width / 2.0), (float)(holeY + 2.0 * holeRadius + (double)this.size.Height / 2.0));
 							}
 							for (int deckIndex = 0; deckIndex < borehole.Deck.Count; deckIndex++)
 							{
@@ -906,7 +906,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									if (drawDeckTime)
 									{
 										this.size = this.gfx.MeasureString(this.text, this.fontMain);
-										this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.R, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.G, (int)this.Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - (double)this.size.Width / 2.0), (float)(holeY + 2.0 * holeRadius + (double)this.size.Height / 2.0 + (double)this.size.Height * 0.8 * (double)(deckIndex + 1)));
+										this.gfx.DrawString(this.text, this.fontMain, new XSolidBrush(XColor.FromArgb(150, Main.PrintPreviewWindow.MainColor.SelectedColor.R, Main.PrintPreviewWindow.MainColor.SelectedColor.G, Main.PrintPreviewWindow.MainColor.SelectedColor.B)), (float)(holeX - (double)this.size.Width / 2.0), (float)(holeY + 2.0 * holeRadius + (double)this.size.Height / 2.0 + (double)this.size.Height * 0.8 * (deckIndex + 1)));
 									}
 								}
 							}
@@ -931,7 +931,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							List<Microsoft.Xna.Framework.Vector3> zonePoints = (from x in this.Main.getTerrain().GeometricalZone[zoneIndex].Drawpoints
 																			select x.sphere.Position).ToList<Microsoft.Xna.Framework.Vector3>();
 							Microsoft.Xna.Framework.Color zoneColor = this.Main.getTerrain().GeometricalZone[zoneIndex].mycolor;
-							zonePen = new XPen(XColor.FromArgb(50, (int)zoneColor.R, (int)zoneColor.G, (int)zoneColor.B), 1.0);
+							zonePen = new XPen(XColor.FromArgb(50, zoneColor.R, zoneColor.G, zoneColor.B), 1.0);
 							zonePen.DashStyle = XDashStyle.Solid;
 							Microsoft.Xna.Framework.Vector3 zoneCenter = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(zonePoints);
 							zoneCenter = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInNewBase(zoneCenter, new List<Microsoft.Xna.Framework.Vector3>
@@ -940,11 +940,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								baseY,
 								baseZ
 							}) - center;
-							Microsoft.Xna.Framework.Vector3 scaledCenter = new Microsoft.Xna.Framework.Vector3((float)((double)zoneCenter.X * scale), (float)((double)zoneCenter.Y * scale), 0f);
-							double labelX = centerX + (double)scaledCenter.X;
-							double labelY = centerY - (double)scaledCenter.Y;
+							Microsoft.Xna.Framework.Vector3 scaledCenter = new Microsoft.Xna.Framework.Vector3((float)(zoneCenter.X * scale), (float)(zoneCenter.Y * scale), 0f);
+							double labelX = centerX + scaledCenter.X;
+							double labelY = centerY - scaledCenter.Y;
 							this.size = this.gfx.MeasureString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular);
-							this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, (int)zoneColor.R, (int)zoneColor.G, (int)zoneColor.B)), labelX - this.size.Width / 2.0, labelY);
+							this.gfx.DrawString(this.Main.getTerrain().GeometricalZone[zoneIndex].label, this.fontCalibri10Regular, new XSolidBrush(XColor.FromArgb(50, zoneColor.R, zoneColor.G, zoneColor.B)), labelX - this.size.Width / 2.0, labelY);
 							for (int pointIndex = 0; pointIndex < zonePoints.Count; pointIndex++)
 							{
 								Microsoft.Xna.Framework.Vector3 startPoint = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInNewBase(zonePoints[pointIndex % zonePoints.Count], new List<Microsoft.Xna.Framework.Vector3>
@@ -959,12 +959,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									baseY,
 									baseZ
 								}) - center;
-								Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)((double)startPoint.X * scale), (float)((double)startPoint.Y * scale), 0f);
-								Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)((double)endPoint.X * scale), (float)((double)endPoint.Y * scale), 0f);
-								double x1 = centerX + (double)scaledStart.X;
-								double y1 = centerY - (double)scaledStart.Y;
-								double x2 = centerX + (double)scaledEnd.X;
-								double y2 = centerY - (double)scaledEnd.Y;
+								Microsoft.Xna.Framework.Vector3 scaledStart = new Microsoft.Xna.Framework.Vector3((float)(startPoint.X * scale), (float)(startPoint.Y * scale), 0f);
+								Microsoft.Xna.Framework.Vector3 scaledEnd = new Microsoft.Xna.Framework.Vector3((float)(endPoint.X * scale), (float)(endPoint.Y * scale), 0f);
+								double x1 = centerX + scaledStart.X;
+								double y1 = centerY - scaledStart.Y;
+								double x2 = centerX + scaledEnd.X;
+								double y2 = centerY - scaledEnd.Y;
 								this.gfx.DrawLine(zonePen, x1, y1, x2, y2);
 							}
 						}
@@ -980,9 +980,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								baseY,
 								baseZ
 							}) - center;
-							Microsoft.Xna.Framework.Vector3 scaled = new Microsoft.Xna.Framework.Vector3((float)((double)relative.X * scale), (float)((double)relative.Y * scale), 0f);
-							double pointX = centerX + (double)scaled.X;
-							double pointY = centerY - (double)scaled.Y;
+							Microsoft.Xna.Framework.Vector3 scaled = new Microsoft.Xna.Framework.Vector3((float)(relative.X * scale), (float)(relative.Y * scale), 0f);
+							double pointX = centerX + scaled.X;
+							double pointY = centerY - scaled.Y;
 							double radioGeometricalZonePrint = (double)this.Main.getConfiguration().RadioGeometricalZonePrint;
 							this.gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(80, 232, 68, 0)), pointX - radioGeometricalZonePrint, pointY - radioGeometricalZonePrint, 2.0 * radioGeometricalZonePrint, 2.0 * radioGeometricalZonePrint);
 						}
@@ -1021,7 +1021,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						Microsoft.Xna.Framework.Vector3 gridOrigin = new Microsoft.Xna.Framework.Vector3((float)centerX, (float)centerY, 0f);
 						Microsoft.Xna.Framework.Vector3 eastDirection = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.RotationXYbyAnyDegrees(northDirection, Microsoft.Xna.Framework.Vector3.Zero, 90f);
 						int lineCount = (int)Math.Ceiling((double)page.Width * 0.9 / scale / gridStep / 2.0);
-						XPen gridPen = new XPen(XColor.FromArgb(100, (int)System.Drawing.Color.LightBlue.R, (int)System.Drawing.Color.LightBlue.G, (int)System.Drawing.Color.LightBlue.B), 1.0);
+						XPen gridPen = new XPen(XColor.FromArgb(100, System.Drawing.Color.LightBlue.R, System.Drawing.Color.LightBlue.G, System.Drawing.Color.LightBlue.B), 1.0);
 						gridPen.DashStyle = XDashStyle.Dash;
 						Microsoft.Xna.Framework.Vector3 topLeft = new Microsoft.Xna.Framework.Vector3((float)((double)page.Width * 0.05), (float)this.actualLine, 0f);
 						Microsoft.Xna.Framework.Vector3 bottomLeft = new Microsoft.Xna.Framework.Vector3((float)((double)page.Width * 0.05), (float)((double)page.Height * 0.96 - this.fontCalibri8Regular.GetHeight() * 2.0), 0f);
@@ -1035,8 +1035,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						for (int lineIndex = -lineCount; lineIndex <= lineCount; lineIndex++)
 						{
 							List<Microsoft.Xna.Framework.Vector3> crossings = new List<Microsoft.Xna.Framework.Vector3>();
-							Microsoft.Xna.Framework.Vector3 linePoint = gridOrigin + eastDirection * (float)((double)lineIndex * gridStep * scale);
-							Microsoft.Xna.Framework.Vector3 lineDirectionPoint = gridOrigin + eastDirection * (float)((double)lineIndex * gridStep * scale) + northDirection;
+							Microsoft.Xna.Framework.Vector3 linePoint = gridOrigin + eastDirection * (float)(lineIndex * gridStep * scale);
+							Microsoft.Xna.Framework.Vector3 lineDirectionPoint = gridOrigin + eastDirection * (float)(lineIndex * gridStep * scale) + northDirection;
 							WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.intersectionTwoLines leftCrossing = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getIntersectionTwoLines2D(linePoint, lineDirectionPoint, topLeft, bottomLeft);
 							bool hitsLeft = !leftCrossing.isSingular && WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.verifyIfPointIsInsideLineSegment(topLeft, bottomLeft, leftCrossing.intersection, 1f);
 							if (hitsLeft)
@@ -1064,11 +1064,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							bool hasTwoCrossings = crossings.Count == 2;
 							if (hasTwoCrossings)
 							{
-								this.gfx.DrawLine(gridPen, (double)crossings[0].X, (double)crossings[0].Y, (double)crossings[1].X, (double)crossings[1].Y);
+								this.gfx.DrawLine(gridPen, crossings[0].X, crossings[0].Y, crossings[1].X, crossings[1].Y);
 								bool firstIsUpper = crossings[0].Y < crossings[1].Y;
 								if (firstIsUpper)
 								{
-									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[0].X) / scale), (float)((double)center.Y - (double)(crossings[0].Y - gridOrigin.Y) / scale), 0f);
+									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)(center.X - (double)(gridOrigin.X - crossings[0].X) / scale), (float)(center.Y - (double)(crossings[0].Y - gridOrigin.Y) / scale), 0f);
 									coordinate = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInCanonicBase(coordinate, new List<Microsoft.Xna.Framework.Vector3>
 									{
 										baseX,
@@ -1084,14 +1084,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 										bool showLabel = position == "00" || position == "01";
 										if (showLabel)
 										{
-											this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)crossings[0].X - (double)this.size.Width / 2.0, (double)(crossings[0].Y - 2f));
+											this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, crossings[0].X - (double)this.size.Width / 2.0, (double)(crossings[0].Y - 2f));
 										}
 										gridLabels.Add(newRec);
 									}
 								}
 								else
 								{
-									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[1].X) / scale), (float)((double)center.Y - (double)(crossings[1].Y - gridOrigin.Y) / scale), 0f);
+									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)(center.X - (double)(gridOrigin.X - crossings[1].X) / scale), (float)(center.Y - (double)(crossings[1].Y - gridOrigin.Y) / scale), 0f);
 									coordinate = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInCanonicBase(coordinate, new List<Microsoft.Xna.Framework.Vector3>
 									{
 										baseX,
@@ -1107,7 +1107,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 										bool showLabel = position == "00" || position == "01";
 										if (showLabel)
 										{
-											this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, (double)crossings[1].X - (double)this.size.Width / 2.0, (double)(crossings[1].Y - 2f));
+											this.gfx.DrawString(this.text, this.fontArial6Regular, XBrushes.Black, crossings[1].X - (double)this.size.Width / 2.0, (double)(crossings[1].Y - 2f));
 										}
 										gridLabels.Add(newRec);
 									}
@@ -1117,8 +1117,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						for (int lineIndex = -lineCount; lineIndex <= lineCount; lineIndex++)
 						{
 							List<Microsoft.Xna.Framework.Vector3> crossings = new List<Microsoft.Xna.Framework.Vector3>();
-							Microsoft.Xna.Framework.Vector3 linePoint = gridOrigin + northDirection * (float)((double)lineIndex * gridStep * scale);
-							Microsoft.Xna.Framework.Vector3 lineDirectionPoint = gridOrigin + northDirection * (float)((double)lineIndex * gridStep * scale) + eastDirection;
+							Microsoft.Xna.Framework.Vector3 linePoint = gridOrigin + northDirection * (float)(lineIndex * gridStep * scale);
+							Microsoft.Xna.Framework.Vector3 lineDirectionPoint = gridOrigin + northDirection * (float)(lineIndex * gridStep * scale) + eastDirection;
 							WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.intersectionTwoLines leftCrossing = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getIntersectionTwoLines2D(linePoint, lineDirectionPoint, topLeft, bottomLeft);
 							bool hitsLeft = !leftCrossing.isSingular && WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.verifyIfPointIsInsideLineSegment(topLeft, bottomLeft, leftCrossing.intersection, 1f);
 							if (hitsLeft)
@@ -1146,11 +1146,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							bool hasTwoCrossings = crossings.Count == 2;
 							if (hasTwoCrossings)
 							{
-								this.gfx.DrawLine(gridPen, (double)crossings[0].X, (double)crossings[0].Y, (double)crossings[1].X, (double)crossings[1].Y);
+								this.gfx.DrawLine(gridPen, crossings[0].X, crossings[0].Y, crossings[1].X, crossings[1].Y);
 								bool firstIsLeft = crossings[0].X < crossings[1].X;
 								if (firstIsLeft)
 								{
-									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[0].X) / scale), (float)((double)center.Y - (double)(crossings[0].Y - gridOrigin.Y) / scale), 0f);
+									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)(center.X - (double)(gridOrigin.X - crossings[0].X) / scale), (float)(center.Y - (double)(crossings[0].Y - gridOrigin.Y) / scale), 0f);
 									coordinate = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInCanonicBase(coordinate, new List<Microsoft.Xna.Framework.Vector3>
 									{
 										baseX,
@@ -1160,7 +1160,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									this.text = string.Format("{0:#,0}", coordinate.Y + (float)this.Main.getConfiguration().getInitialCoordinates()[1]);
 									this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
 									System.Drawing.RectangleF newRec = new System.Drawing.RectangleF(crossings[0].X + 1f, crossings[0].Y - 2f - (float)this.size.Height, (float)this.size.Width, (float)this.size.Height);
-									bool canPlace = !gridLabels.Any((System.Drawing.RectangleF x) => x.IntersectsWith(newRec)) && (double)crossings[0].X - 1.0 < (double)page.Width * 0.05;
+									bool canPlace = !gridLabels.Any((System.Drawing.RectangleF x) => x.IntersectsWith(newRec)) && crossings[0].X - 1.0 < (double)page.Width * 0.05;
 									if (canPlace)
 									{
 										bool showLabel = position == "00" || position == "10";
@@ -1173,7 +1173,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								}
 								else
 								{
-									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)((double)center.X - (double)(gridOrigin.X - crossings[1].X) / scale), (float)((double)center.Y - (double)(crossings[1].Y - gridOrigin.Y) / scale), 0f);
+									Microsoft.Xna.Framework.Vector3 coordinate = new Microsoft.Xna.Framework.Vector3((float)(center.X - (double)(gridOrigin.X - crossings[1].X) / scale), (float)(center.Y - (double)(crossings[1].Y - gridOrigin.Y) / scale), 0f);
 									coordinate = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.getPointInCanonicBase(coordinate, new List<Microsoft.Xna.Framework.Vector3>
 									{
 										baseX,
@@ -1183,7 +1183,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 									this.text = string.Format("{0:#,0}", coordinate.Y + (float)this.Main.getConfiguration().getInitialCoordinates()[1]);
 									this.size = this.gfx.MeasureString(this.text, this.fontArial6Regular);
 									System.Drawing.RectangleF newRec = new System.Drawing.RectangleF(crossings[1].X + 1f, crossings[1].Y - 2f - (float)this.size.Height, (float)this.size.Width, (float)this.size.Height);
-									bool canPlace = !gridLabels.Any((System.Drawing.RectangleF x) => x.IntersectsWith(newRec)) && (double)crossings[1].X - 1.0 < (double)page.Width * 0.05;
+									bool canPlace = !gridLabels.Any((System.Drawing.RectangleF x) => x.IntersectsWith(newRec)) && crossings[1].X - 1.0 < (double)page.Width * 0.05;
 									if (canPlace)
 									{
 										bool showLabel = position == "00" || position == "10";
@@ -1229,7 +1229,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 								{
 									this.gfx.DrawRectangle(XPens.Black, scaleX, scaleY, segmentWidth, this.fontCalibri10Regular.GetHeight());
 								}
-								this.text = string.Format("{0:#,0}", 5.0 * stepFactor * (double)segmentIndex);
+								this.text = string.Format("{0:#,0}", 5.0 * stepFactor * segmentIndex);
 								this.size = this.gfx.MeasureString(this.text, this.fontCalibri10Regular);
 								this.gfx.DrawString(this.text, this.fontCalibri10Regular, XBrushes.Black, segmentWidth + scaleX - (double)this.size.Width / 2.0, scaleY - 3.0);
 								bool isFirst = segmentIndex == 1;

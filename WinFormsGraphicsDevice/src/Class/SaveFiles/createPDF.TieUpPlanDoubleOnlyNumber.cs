@@ -472,8 +472,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Vector3 print_pp1 = temp1 + new Vector3(pp1.X, -pp1.Y, 0);
                     Vector3 print_pp2 = temp1 + new Vector3(pp2.X, -pp2.Y, 0);
                     XColor cs = XColor.FromArgb(temp_connections[c].Detonator.Color.R, temp_connections[c].Detonator.Color.G, temp_connections[c].Detonator.Color.B);
-                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)print_pp1.X, (double)print_pp1.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)print_pp1.X, (double)print_pp1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), print_pp1.X, print_pp1.Y, print_pp2.X, print_pp2.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), print_pp1.X, print_pp1.Y, print_pp2.X, print_pp2.Y);
                     // The arrow head is 0.5 world units long and 0.2 wide, with a floor of
                     // 0.5%/0.2% of the page height and a cap of 15/6 points, so it stays readable
                     // at any scale.
@@ -493,11 +493,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // Borehole1 to Borehole2.
                     Vector3 A = print_pp2 - u1 * (float)seta + u2 * (float)seta1;
                     Vector3 A1 = print_pp2 - u1 * (float)seta - u2 * (float)seta1;
-                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)A.X, (double)A.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)A1.X, (double)A1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), A.X, A.Y, print_pp2.X, print_pp2.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), A1.X, A1.Y, print_pp2.X, print_pp2.Y);
 
-                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)A.X, (double)A.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)A1.X, (double)A1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), A.X, A.Y, print_pp2.X, print_pp2.Y);
+                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), A1.X, A1.Y, print_pp2.X, print_pp2.Y);
                 }
                 if (temp_connections.Count > 0 && PrintOptions.printLegend)
                 {
@@ -519,7 +519,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), positionX, positionY, positionX + 30, positionY);
                         gfx.DrawLine(new XPen(XColor.FromArgb(50, ccc.Color.R, ccc.Color.G, ccc.Color.B), 0.5), positionX, positionY, positionX + 30, positionY);
 
-                        string labelConnector = String.Format("{0:0}", (double)ccc.TimeSurface);
+                        string labelConnector = String.Format("{0:0}", ccc.TimeSurface);
                         var fontRelay0 = new XFont("Arial", 7, XFontStyleEx.Regular, options);
                         var sizeRelay0 = gfx.MeasureString(labelConnector, fontRelay0);
                         var diameterRelay0 = Math.Max(sizeRelay0.Width, sizeRelay0.Height) / 2 * 1.2;
@@ -586,8 +586,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         Vector3 print_pp1 = temp1 + new Vector3(pp1.X, -pp1.Y, 0);
                                         Vector3 print_pp2 = temp1 + new Vector3(pp2.X, -pp2.Y, 0);
                                         XColor cs = XColor.FromArgb(con[c].color.R, con[c].color.G, con[c].color.B);
-                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)print_pp1.X, (double)print_pp1.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)print_pp1.X, (double)print_pp1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), print_pp1.X, print_pp1.Y, print_pp2.X, print_pp2.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), print_pp1.X, print_pp1.Y, print_pp2.X, print_pp2.Y);
                                         double seta = 0.5 * T;
                                         double seta1 = 0.2 * T;
                                         if (seta < page.Height * 0.005)
@@ -602,10 +602,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                         }
                                         Vector3 A = print_pp2 - u1 * (float)seta + u2 * (float)seta1;
                                         Vector3 A1 = print_pp2 - u1 * (float)seta - u2 * (float)seta1;
-                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)A.X, (double)A.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)A1.X, (double)A1.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)A.X, (double)A.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)A1.X, (double)A1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), A.X, A.Y, print_pp2.X, print_pp2.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), A1.X, A1.Y, print_pp2.X, print_pp2.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), A.X, A.Y, print_pp2.X, print_pp2.Y);
+                                        gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), A1.X, A1.Y, print_pp2.X, print_pp2.Y);
                                     }
                                 }
                                 else
@@ -625,8 +625,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     Vector3 print_pp1 = temp1 + new Vector3(pp1.X, -pp1.Y, 0);
                                     Vector3 print_pp2 = temp1 + new Vector3(pp2.X, -pp2.Y, 0);
                                     XColor cs = XColor.FromArgb(con[c].color.R, con[c].color.G, con[c].color.B);
-                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)print_pp1.X, (double)print_pp1.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)print_pp1.X, (double)print_pp1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), print_pp1.X, print_pp1.Y, print_pp2.X, print_pp2.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), print_pp1.X, print_pp1.Y, print_pp2.X, print_pp2.Y);
                                     double seta = 0.5 * T;
                                     double seta1 = 0.2 * T;
                                     if (seta < page.Height * 0.005)
@@ -641,11 +641,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     }
                                     Vector3 A = print_pp2 - u1 * (float)seta + u2 * (float)seta1;
                                     Vector3 A1 = print_pp2 - u1 * (float)seta - u2 * (float)seta1;
-                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)A.X, (double)A.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), (double)A1.X, (double)A1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), A.X, A.Y, print_pp2.X, print_pp2.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 1.0), A1.X, A1.Y, print_pp2.X, print_pp2.Y);
 
-                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)A.X, (double)A.Y, (double)print_pp2.X, (double)print_pp2.Y);
-                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), (double)A1.X, (double)A1.Y, (double)print_pp2.X, (double)print_pp2.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), A.X, A.Y, print_pp2.X, print_pp2.Y);
+                                    gfx.DrawLine(new XPen(XColor.FromArgb(50, cs.R, cs.G, cs.B), 0.5), A1.X, A1.Y, print_pp2.X, print_pp2.Y);
                                 }
                             }
                             // One legend entry is drawn for each path label: a line swatch, a disc
@@ -742,10 +742,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         Vector3 print_pp2 = temp1 + new Vector3(pp2.X, -pp2.Y, 0);
 
                         XColor colorP = XColor.FromArgb(temp_connections[c].Detonator.Color.R, temp_connections[c].Detonator.Color.G, temp_connections[c].Detonator.Color.B);
-                        var labelConnector = String.Format("{0:#,0}", (double)temp_connections[c].Detonator.TimeSurface);
+                        var labelConnector = String.Format("{0:#,0}", temp_connections[c].Detonator.TimeSurface);
                         // The first collision box is measured with the 6-point font, even when a
                         // larger label font is selected.
-                        labelSize = (gfx.MeasureString(String.Format("{0:#,0}", (double)temp_connections[c].Detonator.TimeSurface), fontArial6Regular));
+                        labelSize = (gfx.MeasureString(String.Format("{0:#,0}", temp_connections[c].Detonator.TimeSurface), fontArial6Regular));
                         // Label size setting 1 gives 6 points, 2 gives 8, and any other value
                         // gives 10.
                         var fontRelay0 = new XFont("Arial", this.Main.PrintPreviewWindow.labelConnectorSize == 1 ? 6 : this.Main.PrintPreviewWindow.labelConnectorSize == 2 ? 8 : 10, XFontStyleEx.Regular, options);
@@ -769,7 +769,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         var diameterRelay0 = relay0score * 0.6;
                         gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, colorP.R, colorP.G, colorP.B)), print_pp1.X / 2 + print_pp2.X / 2 - diameterRelay0, print_pp1.Y / 2 + print_pp2.Y / 2 - diameterRelay0, 2 * diameterRelay0, 2 * diameterRelay0);
                         gfx.DrawEllipse(new XPen(XColor.FromArgb(50, XColors.Black.R, XColors.Black.G, XColors.Black.B), 0.5), print_pp1.X / 2 + print_pp2.X / 2 - diameterRelay0, print_pp1.Y / 2 + print_pp2.Y / 2 - diameterRelay0, 2 * diameterRelay0, 2 * diameterRelay0);
-                        gfx.DrawString(String.Format("{0:#,0}", (double)temp_connections[c].Detonator.TimeSurface), fontRelay0,
+                        gfx.DrawString(String.Format("{0:#,0}", temp_connections[c].Detonator.TimeSurface), fontRelay0,
                         new XSolidBrush(XColor.FromArgb(120, XColors.Black.R, XColors.Black.G, XColors.Black.B)), print_pp1.X / 2 + print_pp2.X / 2 - labelSize.Width / 2, print_pp1.Y / 2 + print_pp2.Y / 2 + labelSize.Height / 3.5);
 
                     }
@@ -1026,7 +1026,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // the real easting.
                                 Vector3 v = new Vector3((float)(centerX.X - (printP.X - points1[0].X) / T), (float)(centerX.Y - (points1[0].Y - printP.Y) / T), 0);
                                 v = Mathes.getPointInCanonicBase(v, new List<Vector3>() { baseX, baseY, baseZ });
-                                draw = String.Format("{0:#,0}", (double)(v.X + this.Main.getConfiguration().getInitialCoordinates()[0]));
+                                draw = String.Format("{0:#,0}", v.X + this.Main.getConfiguration().getInitialCoordinates()[0]);
                                 labelSize = gfx.MeasureString(draw, fontArial6Regular);
                                 var newRec = new RectangleF((float)(points1[0].X - labelSize.Width / 2), (float)(points1[0].Y - 2 - labelSize.Height), (float)labelSize.Width, (float)labelSize.Height);
                                 if (!printedLabels.Any(x => x.IntersectsWith(newRec)))
@@ -1045,7 +1045,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             {
                                 Vector3 v = new Vector3((float)(centerX.X - (printP.X - points1[1].X) / T), (float)(centerX.Y - (points1[1].Y - printP.Y) / T), 0);
                                 v = Mathes.getPointInCanonicBase(v, new List<Vector3>() { baseX, baseY, baseZ });
-                                draw = String.Format("{0:#,0}", (double)(v.X + this.Main.getConfiguration().getInitialCoordinates()[0]));
+                                draw = String.Format("{0:#,0}", v.X + this.Main.getConfiguration().getInitialCoordinates()[0]);
                                 labelSize = gfx.MeasureString(draw, fontArial6Regular);
                                 var newRec = new RectangleF((float)(points1[1].X - labelSize.Width / 2), (float)(points1[1].Y - 2 - labelSize.Height), (float)labelSize.Width, (float)labelSize.Height);
                                 if (!printedLabels.Any(x => x.IntersectsWith(newRec)))
@@ -1104,7 +1104,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             {
                                 Vector3 v = new Vector3((float)(centerX.X - (printP.X - points2[0].X) / T), (float)(centerX.Y - (points2[0].Y - printP.Y) / T), 0);
                                 v = Mathes.getPointInCanonicBase(v, new List<Vector3>() { baseX, baseY, baseZ });
-                                draw = String.Format("{0:#,0}", (double)(v.Y + this.Main.getConfiguration().getInitialCoordinates()[1]));
+                                draw = String.Format("{0:#,0}", v.Y + this.Main.getConfiguration().getInitialCoordinates()[1]);
                                 labelSize = gfx.MeasureString(draw, fontArial6Regular);
                                 var newRec = new RectangleF(points2[0].X + 1, (float)(points2[0].Y - 2 - labelSize.Height), (float)labelSize.Width, (float)labelSize.Height);
                                 if (!printedLabels.Any(x => x.IntersectsWith(newRec)))
@@ -1122,7 +1122,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             {
                                 Vector3 v = new Vector3((float)(centerX.X - (printP.X - points2[1].X) / T), (float)(centerX.Y - (points2[1].Y - printP.Y) / T), 0);
                                 v = Mathes.getPointInCanonicBase(v, new List<Vector3>() { baseX, baseY, baseZ });
-                                draw = String.Format("{0:#,0}", (double)(v.Y + this.Main.getConfiguration().getInitialCoordinates()[1]));
+                                draw = String.Format("{0:#,0}", v.Y + this.Main.getConfiguration().getInitialCoordinates()[1]);
                                 labelSize = gfx.MeasureString(draw, fontArial6Regular);
                                 var newRec = new RectangleF(points2[1].X + 1, (float)(points2[1].Y - 2 - labelSize.Height), (float)labelSize.Width, (float)labelSize.Height);
                                 if (!printedLabels.Any(x => x.IntersectsWith(newRec)))
@@ -1175,7 +1175,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             {
                                 gfx.DrawRectangle(XPens.Black, x0, y0, m, fontCalibri10Regular.GetHeight());
                             }
-                            text = String.Format("{0:#,0}", (double)(5 * factor * counter));
+                            text = String.Format("{0:#,0}", 5 * factor * counter);
                             labelSize = gfx.MeasureString(text, fontCalibri10Regular);
                             gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, m + x0 - labelSize.Width / 2, y0 - 3);
                             if (counter == 1)

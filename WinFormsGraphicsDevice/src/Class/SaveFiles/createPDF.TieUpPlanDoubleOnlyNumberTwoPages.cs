@@ -267,7 +267,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 // The "N" is centred horizontally on the tip and raised 1 point above it.
-                Microsoft.Xna.Framework.Vector3 text1 = pointEndTip + new Microsoft.Xna.Framework.Vector3((float)(-size.Width / 2), (float)-1, 0);
+                Microsoft.Xna.Framework.Vector3 text1 = pointEndTip + new Microsoft.Xna.Framework.Vector3((float)(-size.Width / 2), -1, 0);
                 if (position == "00")
                 {
                     gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, text1.X, text1.Y);

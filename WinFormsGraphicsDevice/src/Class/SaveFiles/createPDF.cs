@@ -49,37 +49,37 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 		private PdfSharp.Drawing.XPdfFontOptions options = new PdfSharp.Drawing.XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
 
-		private PdfSharp.Drawing.XFont fontCalibri12Regular = new PdfSharp.Drawing.XFont("Calibri", 12.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontCalibri12Regular = new PdfSharp.Drawing.XFont("Calibri", 12.0, 0);
 
 		private PdfSharp.Drawing.XFont fontCalibri12Bold = new PdfSharp.Drawing.XFont("Calibri", 12.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontCalibri11Regular = new PdfSharp.Drawing.XFont("Calibri", 11.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontCalibri11Regular = new PdfSharp.Drawing.XFont("Calibri", 11.0, 0);
 
-		private PdfSharp.Drawing.XFont fontCalibri8Regular = new PdfSharp.Drawing.XFont("Calibri", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontCalibri8Regular = new PdfSharp.Drawing.XFont("Calibri", 8.0, 0);
 
 		private PdfSharp.Drawing.XFont fontCalibri10Bold = new PdfSharp.Drawing.XFont("Calibri", 10.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontCalibri10Regular = new PdfSharp.Drawing.XFont("Calibri", 10.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontCalibri10Regular = new PdfSharp.Drawing.XFont("Calibri", 10.0, 0);
 
 		private PdfSharp.Drawing.XFont fontArial8Bold = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontArial8Regular = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontArial8Regular = new PdfSharp.Drawing.XFont("Arial", 8.0, 0);
 
-		private PdfSharp.Drawing.XFont fontArial10Regular = new PdfSharp.Drawing.XFont("Arial", 10.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontArial10Regular = new PdfSharp.Drawing.XFont("Arial", 10.0, 0);
 
-		private PdfSharp.Drawing.XFont fontArial7Regular = new PdfSharp.Drawing.XFont("Arial", 7.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontArial7Regular = new PdfSharp.Drawing.XFont("Arial", 7.0, 0);
 
 		private PdfSharp.Drawing.XFont fontArial7Bold = new PdfSharp.Drawing.XFont("Arial", 7.0, (PdfSharp.Drawing.XFontStyleEx)1);
 
-		private PdfSharp.Drawing.XFont fontArial6Regular = new PdfSharp.Drawing.XFont("Arial", 6.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontArial6Regular = new PdfSharp.Drawing.XFont("Arial", 6.0, 0);
 
-		private PdfSharp.Drawing.XFont fontNumber = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontNumber = new PdfSharp.Drawing.XFont("Arial", 8.0, 0);
 
-		private PdfSharp.Drawing.XFont fontMain = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontMain = new PdfSharp.Drawing.XFont("Arial", 8.0, 0);
 
-		private PdfSharp.Drawing.XFont fontLeft = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontLeft = new PdfSharp.Drawing.XFont("Arial", 8.0, 0);
 
-		private PdfSharp.Drawing.XFont fontRight = new PdfSharp.Drawing.XFont("Arial", 8.0, (PdfSharp.Drawing.XFontStyleEx)0);
+		private PdfSharp.Drawing.XFont fontRight = new PdfSharp.Drawing.XFont("Arial", 8.0, 0);
 
 		private string dpRight = "0.0";
 
@@ -176,10 +176,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 			this.PrintOptions = PrintOptions;
 			// Font sizes come straight from the preview window's inputs, so these four fonts
 			// replace the 8-point defaults on every run.
-			this.fontNumber = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputNumber.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
-			this.fontMain = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputMain.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
-			this.fontLeft = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputLeft.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
-			this.fontRight = new PdfSharp.Drawing.XFont("Arial", (double)Main.PrintPreviewWindow.integerInputRight.Value, (PdfSharp.Drawing.XFontStyleEx)0, this.options);
+			this.fontNumber = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputNumber.Value, 0, this.options);
+			this.fontMain = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputMain.Value, 0, this.options);
+			this.fontLeft = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputLeft.Value, 0, this.options);
+			this.fontRight = new PdfSharp.Drawing.XFont("Arial", Main.PrintPreviewWindow.integerInputRight.Value, 0, this.options);
 			// Maps the chosen decimal count to a format string. For example, a value of 2 gives
 			// "0.00", which prints 3.14159 as 3.14. Any value of 3 or more gives "0.000" here;
 			// only dpMain goes on to allow four places.
