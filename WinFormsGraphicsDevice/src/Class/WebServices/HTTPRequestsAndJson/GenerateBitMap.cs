@@ -158,12 +158,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.HTTPRequestsAndJson
 
                 // Despite the names, refYImg is the horizontal image centre and refXImg the
                 // vertical one; every hole, line and label is placed around this point.
-                var refYImg = (double)width * 0.5;
-                var refXImg = (double)heigth * 0.5;
+                var refYImg = width * 0.5;
+                var refXImg = heigth * 0.5;
 
                 // A pattern whose non-ghost holes all share one rotated X gives widthReal zero; the
                 // scale then comes from the height instead and the while loop is skipped.
-                var factorScaleImg = widthReal > 0 ? ((double)width * 0.95) / widthReal : ((double)heigth * 0.95) / heightReal;
+                var factorScaleImg = widthReal > 0 ? (width * 0.95) / widthReal : (heigth * 0.95) / heightReal;
                 var deltaFactor = 1.0;
                 // This loop only runs when the width-based scale would push the height past 95% of
                 // the image; it cuts the width share by 1% per step until the height fits. For
@@ -171,7 +171,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.HTTPRequestsAndJson
                 // giving 760 px of height, and stops near 5.9 px per unit.
                 while (widthReal > 0 && heightReal * factorScaleImg > heigth * 0.95)
                 {
-                    var factorTemp = ((double)width * 0.95) * deltaFactor;
+                    var factorTemp = (width * 0.95) * deltaFactor;
                     deltaFactor -= 0.01;
                     factorScaleImg = factorTemp / widthReal;
                 }

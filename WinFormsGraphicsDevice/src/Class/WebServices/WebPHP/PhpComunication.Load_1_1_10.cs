@@ -148,15 +148,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // assigned afterwards.
                 Borehole bore =  new Borehole(new DefaultBoreholeConfig
                 {
-                    Angle = (float)MainPHP.boreholes[i].An,
-                    Azimuth = (float)MainPHP.boreholes[i].Az,
-                    Diameter = (float)MainPHP.boreholes[i].Di,
-                    Stemming = (float)MainPHP.boreholes[i].St,
-                    Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                    Angle = MainPHP.boreholes[i].An,
+                    Azimuth = MainPHP.boreholes[i].Az,
+                    Diameter = MainPHP.boreholes[i].Di,
+                    Stemming = MainPHP.boreholes[i].St,
+                    Subdrilling = MainPHP.boreholes[i].Sd,
                 });
                 bore.Label = MainPHP.boreholes[i].La;
                 bore.Comment = MainPHP.boreholes[i].Co;
-                bore.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                bore.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                 // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                 bore.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                 bore.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -179,9 +179,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                 bore.BoretrackMeasure = boretrackMeasure.Count == 0?new List<Vector3>(): boretrackMeasure.Select(a => new Vector3((float)a.X,(float)a.Y,(float)a.Z)).ToList();
                 bore.BoretrackNumber = MainPHP.boreholes[i].BN;
-                bore.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                bore.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                bore.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                bore.WaterColumn = MainPHP.boreholes[i].WC;
+                bore.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                bore.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                 bore.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                 bore.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                 // Runs after the track, burden and spacing fields are set, because the shape is
@@ -206,7 +206,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getTerrain().BoreholesList.Add(bore);
                 // The length is applied after the hole is added, and the charge cylinder is
                 // calculated last so it uses the final length and the rules loaded above.
-                Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                 ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode,Main.getTerrain().BoreholesList.Last(),Main.AllChargeRules);
             }
             for (int i = 0; i < MainPHP.connections.Count; i++)

@@ -176,11 +176,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             {
                 // Boreholes fill the 60–80 band of the progress bar.
                 Main.getProgressBarItem().Value = 60 + (int)(20 * i / (double)MainPHP.boreholes.Count);
-                Borehole b = new Borehole(new DefaultBoreholeConfig() { Angle = (float)MainPHP.boreholes[i].An, Azimuth = (float)MainPHP.boreholes[i].Az, Diameter = (float)MainPHP.boreholes[i].Di, Stemming = (float)MainPHP.boreholes[i].St, Subdrilling = (float)MainPHP.boreholes[i].Sd});
+                Borehole b = new Borehole(new DefaultBoreholeConfig() { Angle = MainPHP.boreholes[i].An, Azimuth = MainPHP.boreholes[i].Az, Diameter = MainPHP.boreholes[i].Di, Stemming = MainPHP.boreholes[i].St, Subdrilling = MainPHP.boreholes[i].Sd });
 
                 b.Label = MainPHP.boreholes[i].La;
                 b.Comment = MainPHP.boreholes[i].Co;
-                b.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                b.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                 // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                 b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                 b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -198,9 +198,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 b.BoretrackMeasure = tmpVecBoretrc.Count == 0 ? new List<Vector3>() : tmpVecBoretrc.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
                 b.BoretrackNumber = MainPHP.boreholes[i].BN;
-                b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                b.WaterColumn = MainPHP.boreholes[i].WC;
+                b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                 b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP==1;
                 b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
 
@@ -225,7 +225,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getTerrain().BoreholesList.Add(b);
                 // The length is applied after the borehole is in the list. The charge cylinder is
                 // then computed against AllChargeRules, which must already hold the rebuilt rules.
-                Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                 ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
             }
             #endregion

@@ -155,15 +155,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getProgressBarItem().Value = 60 + (int)((20 * i) / (double)MainPHP.boreholes.Count);
                 Borehole b = new Borehole(new DefaultBoreholeConfig()
                 {
-                    Angle = (float)MainPHP.boreholes[i].An,
-                    Azimuth = (float)MainPHP.boreholes[i].Az,
-                    Diameter = (float)MainPHP.boreholes[i].Di,
-                    Stemming = (float)MainPHP.boreholes[i].St,
-                    Subdrilling = (float)MainPHP.boreholes[i].Sd
+                    Angle = MainPHP.boreholes[i].An,
+                    Azimuth = MainPHP.boreholes[i].Az,
+                    Diameter = MainPHP.boreholes[i].Di,
+                    Stemming = MainPHP.boreholes[i].St,
+                    Subdrilling = MainPHP.boreholes[i].Sd
                 });
                 b.Label = MainPHP.boreholes[i].La;
                 b.Comment = MainPHP.boreholes[i].Co;
-                b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                 // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                 b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
@@ -184,9 +184,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<PHPVector3> vectors = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                 b.BoretrackMeasure = vectors.Count == 0 ? new List<Vector3>() : vectors.Select(o => new Vector3((float)o.X, (float)o.Y, (float)o.Z)).ToList();
                 b.BoretrackNumber = MainPHP.boreholes[i].BN;
-                b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                b.WaterColumn = MainPHP.boreholes[i].WC;
+                b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                 b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                 b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                 // The shape is calculated only after BoretrackMeasure, BoretrackNumber and the
@@ -226,7 +226,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // The borehole is added before its length is updated and its charge is worked out.
                 // Both steps act on the last item in the list, which is the borehole just added.
                 Main.getTerrain().BoreholesList.Add(b);
-                Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                 // The charge is calculated from the rule named by ChargeRuleCode, which is why the
                 // rules are loaded before any borehole.
                 ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);

@@ -166,15 +166,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // LOAD BOREHOLES
                 Borehole exBorehole = new Borehole(new DefaultBoreholeConfig()
                 {
-                    Angle = (float)MainPHP.boreholes[i].An,
-                    Azimuth = (float)MainPHP.boreholes[i].Az,
-                    Diameter = (float)MainPHP.boreholes[i].Di,
-                    Stemming = (float)MainPHP.boreholes[i].St,
-                    Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                    Angle = MainPHP.boreholes[i].An,
+                    Azimuth = MainPHP.boreholes[i].Az,
+                    Diameter = MainPHP.boreholes[i].Di,
+                    Stemming = MainPHP.boreholes[i].St,
+                    Subdrilling = MainPHP.boreholes[i].Sd,
                 });
                 exBorehole.Label = MainPHP.boreholes[i].La;
                 exBorehole.Comment = MainPHP.boreholes[i].Co;
-                exBorehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                exBorehole.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                 // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                 exBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
@@ -194,9 +194,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     : boretrackList.Select(x => new Microsoft.Xna.Framework.Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
                 exBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                 exBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                exBorehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                exBorehole.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                exBorehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                exBorehole.WaterColumn = MainPHP.boreholes[i].WC;
+                exBorehole.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                exBorehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                 exBorehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                 exBorehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                 // The boretrack shape is rebuilt only after the position, angles, measures and
@@ -243,7 +243,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // The length is applied after the hole is in the terrain list. The charge is then
                 // recalculated from the rule whose code is in ChargeRuleCode, so AllChargeRules
                 // must already be loaded at this point.
-                this.Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                this.Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                 ChargeRule.calculateChargeCylinder(this.Main.getTerrain().BoreholesList.Last().ChargeRuleCode, this.Main.getTerrain().BoreholesList.Last(), this.Main.AllChargeRules);
                 
             }

@@ -44,7 +44,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             //Detonators
             for (int i = 0; i < MainPHP.detonators.Count; i++)
             {
-                Main.getProgressBarItem().Value = (int)(20 * i / MainPHP.detonators.Count);
+                Main.getProgressBarItem().Value = 20 * i / MainPHP.detonators.Count;
                 PHPDetonator detonator = MainPHP.detonators[i];
 
                 // This outer check only lets in names that are not already present, so the
@@ -96,7 +96,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             {
                 // Integer division keeps the step within 20 points; with 5 explosives, i = 4 gives
                 // 20 + 16 = 36.
-                Main.getProgressBarItem().Value = 20 + (int)(20 * i / MainPHP.explosives.Count);
+                Main.getProgressBarItem().Value = 20 + 20 * i / MainPHP.explosives.Count;
                 PHPExplosive explosive = MainPHP.explosives[i];
 
                 if (!Main.AllExplosives.Any(a => a.ExplosiveName == explosive.Name))
@@ -141,7 +141,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             //Charge rules
             for (int i = 0; i < MainPHP.chargeRules.Count; i++)
             {
-                Main.getProgressBarItem().Value = 40 + (int)(20 * i / MainPHP.chargeRules.Count);
+                Main.getProgressBarItem().Value = 40 + 20 * i / MainPHP.chargeRules.Count;
                 // Points each received rule at the explosive name actually stored, before the
                 // rules are copied below.
                 if (explosivesChanges.Any(a => a.originalName == MainPHP.chargeRules[i].ExplosiveName))
@@ -157,18 +157,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             for (int i = 0; i < MainPHP.boreholes.Count; i++)
             {
 
-                Main.getProgressBarItem().Value = 60 + (int)(20 * i / MainPHP.boreholes.Count);
+                Main.getProgressBarItem().Value = 60 + 20 * i / MainPHP.boreholes.Count;
                 Borehole boreholeToAdd = new Borehole(new DefaultBoreholeConfig
                 {
-                    Angle = (float)MainPHP.boreholes[i].An,
-                    Azimuth = (float)MainPHP.boreholes[i].Az,
-                    Diameter = (float)MainPHP.boreholes[i].Di,
-                    Stemming = (float)MainPHP.boreholes[i].St,
-                    Subdrilling = (float)MainPHP.boreholes[i].Sd
+                    Angle = MainPHP.boreholes[i].An,
+                    Azimuth = MainPHP.boreholes[i].Az,
+                    Diameter = MainPHP.boreholes[i].Di,
+                    Stemming = MainPHP.boreholes[i].St,
+                    Subdrilling = MainPHP.boreholes[i].Sd
                 });
                 boreholeToAdd.Label = MainPHP.boreholes[i].La;
                 boreholeToAdd.Comment = MainPHP.boreholes[i].Co;
-                boreholeToAdd.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);                
+                boreholeToAdd.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);                
                 // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                 boreholeToAdd.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                 boreholeToAdd.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -189,9 +189,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 boreholeToAdd.BoretrackMeasure = vectorsList.Count == 0 ? new List<Vector3>() : vectorsList.Select(a => new Vector3((float)a.X, (float)a.Y, (float)a.Z)).ToList();
                 boreholeToAdd.BoretrackNumber = MainPHP.boreholes[i].BN;
                 boreholeToAdd.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                boreholeToAdd.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                boreholeToAdd.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                boreholeToAdd.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                boreholeToAdd.WaterColumn = MainPHP.boreholes[i].WC;
+                boreholeToAdd.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                boreholeToAdd.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                 boreholeToAdd.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                 boreholeToAdd.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                 boreholeToAdd.calculateBoretrackShape();
@@ -236,13 +236,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getTerrain().BoreholesList.Add(boreholeToAdd);
                 // The length is applied after the borehole is added, and the charge is worked out
                 // from its rule last, once position, decks and length are all in place.
-                Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
 
                 ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
             }
             for (int i = 0; i < MainPHP.connections.Count; i++)
             {
-                Main.getProgressBarItem().Value = 80 + (int)(10 * i / MainPHP.connections.Count);
+                Main.getProgressBarItem().Value = 80 + 10 * i / MainPHP.connections.Count;
                 Connection con = new Connection(Main)
                 {
                     Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),

@@ -43,7 +43,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				// Progress goes from 0 to 100 in stages: detonators 0–20, explosives 20–40, rules
 				// 40–60, boreholes 60–80 and connections 80–90. For example, 5 of 10 detonators
 				// gives 10.
-				Main.getProgressBarItem().Value = (int)((20 * i) / MainPHP.detonators.Count);
+				Main.getProgressBarItem().Value = (20 * i) / MainPHP.detonators.Count;
 				var det = MainPHP.detonators[i];
 				// A type whose name already exists locally is skipped outright and the local
 				// definition is used. Because of this guard the loop below finds no clash on its
@@ -76,7 +76,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 			for (int i = 0; i < MainPHP.explosives.Count; i++)
 			{
-				Main.getProgressBarItem().Value = 20 + (int)((20 * i) / MainPHP.explosives.Count);
+				Main.getProgressBarItem().Value = 20 + (20 * i) / MainPHP.explosives.Count;
 				var ex = MainPHP.explosives[i];
 				if (!Main.AllExplosives.Any(x => x.ExplosiveName == ex.Name))
 				{
@@ -104,7 +104,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 			for (int i = 0; i < MainPHP.chargeRules.Count; i++)
 			{
-				Main.getProgressBarItem().Value = 40 + (int)((20 * i) / MainPHP.chargeRules.Count);
+				Main.getProgressBarItem().Value = 40 + (20 * i) / MainPHP.chargeRules.Count;
 				// Rules are renamed before they are copied, so the copies below already carry the
 				// merged explosive names.
 				if (replaceNameExplosives.Any(gg => gg.originalName == MainPHP.chargeRules[i].ExplosiveName))
@@ -117,11 +117,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 			for (int i = 0; i < MainPHP.boreholes.Count; i++)
 			{
-				Main.getProgressBarItem().Value =60+ (int)((20 * i) / MainPHP.boreholes.Count);
-				Borehole br = new Borehole(new DefaultBoreholeConfig() { Angle = (float)MainPHP.boreholes[i].An, Azimuth = (float)MainPHP.boreholes[i].Az, Diameter = (float)MainPHP.boreholes[i].Di, Stemming = (float)MainPHP.boreholes[i].St, Subdrilling = (float)MainPHP.boreholes[i].Sd });
+				Main.getProgressBarItem().Value =60+ (20 * i) / MainPHP.boreholes.Count;
+				Borehole br = new Borehole(new DefaultBoreholeConfig() { Angle = MainPHP.boreholes[i].An, Azimuth = MainPHP.boreholes[i].Az, Diameter = MainPHP.boreholes[i].Di, Stemming = MainPHP.boreholes[i].St, Subdrilling = MainPHP.boreholes[i].Sd });
 				br.Label = MainPHP.boreholes[i].La;
 				br.Comment = MainPHP.boreholes[i].Co;
-				br.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+				br.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 				// Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
 				br.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 				br.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(); ;
@@ -137,9 +137,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				br.BoretrackMeasure = boreTrackMeasure.Count == 0 ? new List<Vector3>() : boreTrackMeasure.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
 				br.BoretrackNumber = MainPHP.boreholes[i].BN;
 				br.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-				br.WaterColumn = (float)MainPHP.boreholes[i].WC;
-				br.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-				br.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+				br.WaterColumn = MainPHP.boreholes[i].WC;
+				br.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+				br.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
 				br.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
 				br.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
 				br.Crushing = MainPHP.boreholes[i].CF;
@@ -180,12 +180,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				Main.getTerrain().BoreholesList.Add(br);
 				// The length is applied only after the hole is added. Charge cylinders are then
 				// recalculated from the rule code against the merged rule list.
-				Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+				Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
 				ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 			}
 			for (int i = 0; i < MainPHP.connections.Count; i++)
 			{
-				Main.getProgressBarItem().Value = 80 + (int)((10 * i) / MainPHP.connections.Count);
+				Main.getProgressBarItem().Value = 80 + (10 * i) / MainPHP.connections.Count;
 				// First() throws if a borehole number or detonator name is missing. The detonator
 				// is looked up by DN before DN is renamed below, so a renamed detonator is still
 				// found under its original name.

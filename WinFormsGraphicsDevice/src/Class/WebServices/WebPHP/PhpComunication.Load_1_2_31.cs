@@ -54,7 +54,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // rules 40–60, holes 60–80, connections 80–90. For example, item 5 of 10
                     // detonators gives 20*5/10 = 10. When Count is 0 the loop body never runs, so
                     // there is no division by zero.
-                    Main.getProgressBarItem().Value = (int)((double)20 * (double)i / MainPHP.detonators.Count);
+                    Main.getProgressBarItem().Value = (int)(20 * (double)i / MainPHP.detonators.Count);
                     PHPDetonator d = MainPHP.detonators[i];
 
                     if (!Main.AllDetonators.Any(a => a.Name == d.Name && a.Length == d.Length && a.Scatter == d.Scatter && a.TimeInhole == d.TimeInhole && a.TimeSurface == d.TimerSurface && a.Color == generalFunctions.stringToColorXNA(d.Color)))
@@ -103,7 +103,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     // Progress band 20–40.
-                    Main.getProgressBarItem().Value = 20+(int)((double)20 * (double)i / MainPHP.explosives.Count);
+                    Main.getProgressBarItem().Value = 20+(int)(20 * (double)i / MainPHP.explosives.Count);
                     PHPExplosive e = MainPHP.explosives[i];
                     if (!Main.AllExplosives.Any(a => a.ExplosiveName == e.Name && a.Density == e.Density && a.Length == e.Length && a.Weight == e.Weight && a.Width == e.Width))
                     {
@@ -148,7 +148,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
                     // Progress band 40–60.
-                    Main.getProgressBarItem().Value = 40 + (int)((double)20 * (double)i / MainPHP.chargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / MainPHP.chargeRules.Count);
                     // Points the rule at the stored explosive name. This runs before the rules are
                     // mapped below, because the mapping reads ExplosiveName from the same objects.
                     if (replacedExplosiveName.Any(a => a.originalName == MainPHP.chargeRules[i].ExplosiveName))
@@ -165,20 +165,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     // Progress band 60–80.
-                    Main.getProgressBarItem().Value = 60 + (int)((double)20 * (double)i / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / MainPHP.boreholes.Count);
                     // The default config supplies angle, azimuth, diameter, stemming and
                     // subdrilling. The remaining fields are set after construction.
                     Borehole b = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     // The service sends flags as integers; only 1 counts as true.
@@ -200,10 +200,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
 
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
 
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = (MainPHP.boreholes[i].UBP == 1);
                     b.UseSpacingVectorPostion = (MainPHP.boreholes[i].USP == 1);
                     b.Crushing = MainPHP.boreholes[i].CF;
@@ -291,7 +291,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Length is set from the stored value, and charge is then worked out from the
                     // hole's rule code against the rules loaded above.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 
 
@@ -303,7 +303,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Progress band 80–90. Each connection's holes and detonator must exist, or
                     // First throws and the load ends.
-                    Main.getProgressBarItem().Value = 80 + (int)((double)10* (double)i/ MainPHP.connections.Count);
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i/ MainPHP.connections.Count);
                     // The rename is written onto the incoming record before the connection's
                     // detonator is looked up, so a renamed detonator is found by its stored name.
                     if (replacedDetonatorName.Any(a => a.originalName == MainPHP.connections[i].DN))

@@ -160,16 +160,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         var Furo = new
                         Borehole(new DefaultBoreholeConfig()
                         {
-                            Angle = (float)MainPHP.boreholes[i].An,
-                            Azimuth = (float)MainPHP.boreholes[i].Az,
-                            Diameter = (float)MainPHP.boreholes[i].Di,
-                            Stemming = (float)MainPHP.boreholes[i].St,
-                            Subdrilling = (float)MainPHP.boreholes[i].Sd
+                            Angle = MainPHP.boreholes[i].An,
+                            Azimuth = MainPHP.boreholes[i].Az,
+                            Diameter = MainPHP.boreholes[i].Di,
+                            Stemming = MainPHP.boreholes[i].St,
+                            Subdrilling = MainPHP.boreholes[i].Sd
                         });
 
                         Furo.Label = MainPHP.boreholes[i].La;
                         Furo.Comment = MainPHP.boreholes[i].Co;
-                        Furo.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                        Furo.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                         Furo.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
                         Furo.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -188,10 +188,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         Furo.BoretrackNumber = MainPHP.boreholes[i].BN;
                         Furo.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                        Furo.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                        Furo.WaterColumn = MainPHP.boreholes[i].WC;
 
-                        Furo.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                        Furo.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                        Furo.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                        Furo.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                         Furo.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
                         Furo.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
                         Furo.Crushing = MainPHP.boreholes[i].CF;
@@ -264,7 +264,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
 
                         Main.getTerrain().BoreholesList.Add(Furo);
-                        Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                        Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                         ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 
                     }

@@ -168,17 +168,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)(((double)20 * i) / MainPHP.boreholes.Count);
                     Borehole borehole = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd,
                     });
 
                     borehole.Label = MainPHP.boreholes[i].La;
                     borehole.Comment = MainPHP.boreholes[i].Co;
 
-                    borehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    borehole.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
@@ -201,10 +201,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.BoretrackMeasure = phpVector3List.Count == 0 ? new List<Microsoft.Xna.Framework.Vector3>() : phpVector3List.Select(x => x.toVector3()).ToList();
                     borehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                    borehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    borehole.WaterColumn = MainPHP.boreholes[i].WC;
 
-                    borehole.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    borehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    borehole.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    borehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     borehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     borehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     borehole.Crushing = MainPHP.boreholes[i].CF;
@@ -294,7 +294,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied after the hole joins the terrain list and before the
                     // charge is calculated, because the charge cylinder depends on the final
                     // length.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 
                 }

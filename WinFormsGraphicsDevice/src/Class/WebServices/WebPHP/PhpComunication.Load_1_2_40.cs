@@ -181,11 +181,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Elements_Class.Borehole.Borehole borehole = new Elements_Class.Borehole.Borehole(
                         new Elements_Class.Borehole.DefaultBoreholeConfig()
                         {
-                            Angle = (float)MainPHP.boreholes[i].An,
-                            Azimuth = (float)MainPHP.boreholes[i].Az,
-                            Diameter = (float)MainPHP.boreholes[i].Di,
-                            Stemming = (float)MainPHP.boreholes[i].St,
-                            Subdrilling = (float)MainPHP.boreholes[i].Sd
+                            Angle = MainPHP.boreholes[i].An,
+                            Azimuth = MainPHP.boreholes[i].Az,
+                            Diameter = MainPHP.boreholes[i].Di,
+                            Stemming = MainPHP.boreholes[i].St,
+                            Subdrilling = MainPHP.boreholes[i].Sd
                         }
                         )
                     { 
@@ -194,7 +194,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
 
-                        Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
+                        Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ),
                         CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
 
                         CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
@@ -210,9 +210,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
-                        WaterColumn = (float)MainPHP.boreholes[i].WC,
-                        PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ),
-                        PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ),
+                        WaterColumn = MainPHP.boreholes[i].WC,
+                        PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ),
+                        PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ),
                         UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1,
                         UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1,
 
@@ -322,7 +322,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(borehole);
 
                     //Atualiza a listagem de furos
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // The length is set first, since the charge cylinders are worked out from the
                     // rule named by ChargeRuleCode and applied to this hole.
                     Elements_Class.Borehole.ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);

@@ -50,7 +50,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Fills the 0–20 band. The double cast keeps the fraction from being truncated to
                 // zero. For example, with i = 3 of 4 the bar shows 15. An empty list never enters
                 // the loop, so there is no division by zero.
-                Main.getProgressBarItem().Value = (int)((double)20 * i / (double)MainPHP.detonators.Count);
+                Main.getProgressBarItem().Value = (int)((double)20 * i / MainPHP.detonators.Count);
                PHPDetonator det= MainPHP.detonators[i];
                 // Only detonators whose name is not already in the library are added. A name that
                 // is already there keeps the existing library entry.
@@ -94,7 +94,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             }
             for (int i=0; i < MainPHP.explosives.Count; i++)
             {
-                Main.getProgressBarItem().Value = 20+(int)((double)20 * i / (double)MainPHP.explosives.Count);
+                Main.getProgressBarItem().Value = 20+(int)((double)20 * i / MainPHP.explosives.Count);
                 PHPExplosive exp = MainPHP.explosives[i];
                 // Same rule as for detonators: names already in the library are skipped and keep
                 // the existing entry.
@@ -138,7 +138,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             
             for (int i=0; i < MainPHP.chargeRules.Count; i++)
             {
-                Main.getProgressBarItem().Value = 40 + (int)((double)20 * i / (double)MainPHP.chargeRules.Count);
+                Main.getProgressBarItem().Value = 40 + (int)((double)20 * i / MainPHP.chargeRules.Count);
                 // Charge rules are pointed at the renamed explosives before they are copied into
                 // AllChargeRules. This renaming has to come first.
                 if (replacedNames_explosives.Any(e => e.originalName == MainPHP.chargeRules[i].ExplosiveName))
@@ -157,20 +157,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             for (int i = 0; i < MainPHP.boreholes.Count; i++)
             {
                 // Fills the 60–80 band. For example, the 5th of 10 holes (i = 4) shows 68.
-                Main.getProgressBarItem().Value = 60 + (int)((double)20 * i / (double)MainPHP.boreholes.Count);
+                Main.getProgressBarItem().Value = 60 + (int)((double)20 * i / MainPHP.boreholes.Count);
                 Borehole borehole = new Borehole(new DefaultBoreholeConfig()
                 {
-                    Angle = (float)MainPHP.boreholes[i].An,
-                    Azimuth = (float)MainPHP.boreholes[i].Az,
-                    Diameter = (float)MainPHP.boreholes[i].Di,
-                    Stemming = (float)MainPHP.boreholes[i].St,
-                    Subdrilling = (float)MainPHP.boreholes[i].Sd
+                    Angle = MainPHP.boreholes[i].An,
+                    Azimuth = MainPHP.boreholes[i].Az,
+                    Diameter = MainPHP.boreholes[i].Di,
+                    Stemming = MainPHP.boreholes[i].St,
+                    Subdrilling = MainPHP.boreholes[i].Sd
 
                 });
 
                 borehole.Label= MainPHP.boreholes[i].La;
                 borehole.Comment = MainPHP.boreholes[i].Co;
-                borehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                borehole.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                 // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                 borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
@@ -192,9 +192,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 borehole.BoretrackMeasure = (vectors.Count == 0) ? new List<Vector3>() : vectors.Select(k => new Vector3((float)k.X, (float)k.Y, (float)k.Z)).ToList();
                 borehole.BoretrackNumber= MainPHP.boreholes[i].BN;
                 borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                borehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                borehole.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                borehole.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                borehole.WaterColumn = MainPHP.boreholes[i].WC;
+                borehole.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                borehole.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                 borehole.UseBurdenVectorPosition = (MainPHP.boreholes[i].UBP == 1);
                 borehole.UseSpacingVectorPostion = (MainPHP.boreholes[i].USP == 1);
                 // Runs after every boretrack and burden/spacing field above has been set.
@@ -238,14 +238,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // The hole is added to the list before its length is updated and its charge is
                 // computed from the charge rules loaded above.
                 Main.getTerrain().BoreholesList.Add(borehole);
-                Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                 ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
             }
 
             for (int i = 0; i < MainPHP.connections.Count; i++)
             {
                 // Connections only get a 10-point band, 80–90.
-                Main.getProgressBarItem().Value = 80 + (int)((double)10 * i / (double)MainPHP.connections.Count);
+                Main.getProgressBarItem().Value = 80 + (int)((double)10 * i / MainPHP.connections.Count);
                 // First throws if either borehole number or the detonator name is not found. Every
                 // connection must therefore refer to boreholes loaded above and to a detonator in
                 // the library.

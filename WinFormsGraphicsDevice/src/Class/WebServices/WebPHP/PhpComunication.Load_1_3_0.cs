@@ -173,16 +173,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // doubles and are narrowed to float.
                     Borehole b = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     })
                     {
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
-                        Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
+                        Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ),
                         CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
                         //apenas recupera as alturas das ocas, nedhuma distribuição porque sao varios
                         CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
@@ -194,9 +194,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         BoretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Count == 0 ? new List<Vector3>() : JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD).Select(f => f.toVector3()).ToList(),
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
-                        WaterColumn = (float)MainPHP.boreholes[i].WC,
-                        PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ),
-                        PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ),
+                        WaterColumn = MainPHP.boreholes[i].WC,
+                        PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ),
+                        PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ),
                         UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1,
                         UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1,
                         Crushing = MainPHP.boreholes[i].CF,
@@ -286,7 +286,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(b);
                     // The length is applied after decks and detonators are set, because it
                     // recalculates the charge distribution and the charge and stemming heights.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);//aqui são calculadas as distribuições da carga e as alturas da carga e dos inertes
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);//aqui são calculadas as distribuições da carga e as alturas da carga e dos inertes
                     // The charge cylinder is built from the hole's charge rule code against the
                     // rules loaded in step 3. That is why the rules come before the holes.
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);

@@ -56,7 +56,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // The progress bar moves through 0 to 20 here. The loop body only runs when
                     // Count is at least 1, so the division never divides by zero.
-                    Main.getProgressBarItem().Value = (int)(20 * i / MainPHP.detonators.Count);
+                    Main.getProgressBarItem().Value = 20 * i / MainPHP.detonators.Count;
                     var d = MainPHP.detonators[i];
                     // An incoming detonator whose name already exists is not added, and references
                     // to it resolve to the existing local entry. Only names missing from the local
@@ -106,7 +106,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // The progress bar moves through 20 to 40 here. The range overlaps the 30 to
                     // 50 range used by the charge rule step.
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * i / MainPHP.explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + 20 * i / MainPHP.explosives.Count;
                     var d = MainPHP.explosives[i];
                     if (Main.AllExplosives.Any(x => x.ExplosiveName.Equals(d.Name)) == false)
                     {
@@ -143,7 +143,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 30 + (int)(20 * i / MainPHP.chargeRules.Count);
+                    Main.getProgressBarItem().Value = 30 + 20 * i / MainPHP.chargeRules.Count;
                     // Charge rules must carry the stored explosive names before line 148 converts
                     // them, because toChargeRule receives Main.
                     if (replacedExplosive.Any(x => x.originalName.Equals(MainPHP.chargeRules[i].ExplosiveName)))
@@ -156,7 +156,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * i / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 40 + 20 * i / MainPHP.boreholes.Count;
                     // ICE is rewritten before line 161, where First throws if no explosive has
                     // that name.
                     if (replacedExplosive.Any(x => x.originalName.Equals(MainPHP.boreholes[i].ICE)))
@@ -174,14 +174,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.AllChargeRules = MainPHP.chargeRules.Select(pc => pc.toChargeRule()).ToList();
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * i / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + 20 * i / MainPHP.boreholes.Count;
                     var b = new Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // First throws when no explosive matches ICE, and the catch then ends the
@@ -190,7 +190,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
 
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
                     b.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
@@ -208,9 +208,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     b.Crushing = MainPHP.boreholes[i].CF;
@@ -299,13 +299,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(b);
                     // The length is applied after the hole is added to the list, and the charge is
                     // calculated from the rule after that, so the charge uses the final length.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
 
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * i / MainPHP.connections.Count);
+                    Main.getProgressBarItem().Value = 80 + 10 * i / MainPHP.connections.Count;
                     var c = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),

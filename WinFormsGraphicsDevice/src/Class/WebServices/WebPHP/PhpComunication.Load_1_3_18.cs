@@ -53,7 +53,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // 20 * 5 / 10 = 10.
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = (int)(20.0f * ((float)i) / ((float)MainPHP.detonators.Count));
+                    this.Main.getProgressBarItem().Value = (int)(20.0f * i / MainPHP.detonators.Count);
                     PHPDetonator d = MainPHP.detonators[i];
                     // A detonator is added only when no catalogue entry already has its name. An
                     // incoming name that matches an existing detonator is not added, and the
@@ -107,7 +107,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     // Progress runs from 20 to 40 over the explosives.
-                    this.Main.getProgressBarItem().Value = 20 + (int)(20.0f * ((float)i) / ((float)MainPHP.explosives.Count));
+                    this.Main.getProgressBarItem().Value = 20 + (int)(20.0f * i / MainPHP.explosives.Count);
                     PHPExplosive e = MainPHP.explosives[i];
                     // As with detonators, an explosive whose name already exists in the catalogue
                     // is not added again.
@@ -157,7 +157,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // rules carry the stored names.
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 30 + (int)(20.0f * ((float)i) / ((float)MainPHP.chargeRules.Count));
+                    this.Main.getProgressBarItem().Value = 30 + (int)(20.0f * i / MainPHP.chargeRules.Count);
                     if (renamedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         PHPChargeRule temp = MainPHP.chargeRules[i];
@@ -169,7 +169,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // explosive lookup in the next loop matches on the rewritten name.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 40 + (int)(20.0f * ((float)i) / ((float)MainPHP.boreholes.Count));
+                    this.Main.getProgressBarItem().Value = 40 + (int)(20.0f * i / MainPHP.boreholes.Count);
                     if (renamedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
                         PHPBorehole temp = MainPHP.boreholes[i];
@@ -183,16 +183,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Progress runs from 60 to 80 while the holes are built.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 60 + (int)(20.0f * ((float)i) / ((float)MainPHP.boreholes.Count));
+                    this.Main.getProgressBarItem().Value = 60 + (int)(20.0f * i / MainPHP.boreholes.Count);
 
                     Elements_Class.Borehole.Borehole bh;
                     bh = new Elements_Class.Borehole.Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd,
                     });
                     bh.InputedCharge = MainPHP.boreholes[i].IC;
                     // When no catalogue explosive has the hole's ICE name, the first bulk
@@ -201,7 +201,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bh.InputedChargeExplosive = Main.AllExplosives.Any(ex => ex.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(ex => ex.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(ex => ex.TypeExplosive == Elements_Class.Explosives.typeOfExplosive.bulk).First();
                     bh.Label = MainPHP.boreholes[i].La;
                     bh.Comment = MainPHP.boreholes[i].Co;
-                    bh.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    bh.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     bh.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     bh.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -223,9 +223,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bh.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     bh.GlobalId = MainPHP.boreholes[i].GId;
 
-                    bh.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    bh.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    bh.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    bh.WaterColumn = MainPHP.boreholes[i].WC;
+                    bh.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    bh.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     bh.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
                     bh.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
                     bh.Crushing = MainPHP.boreholes[i].CF;
@@ -317,7 +317,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getTerrain().BoreholesList.Add(bh);
                     // The length is applied after the hole is in the terrain list, and before the
                     // charge calculation, which works from that length.
-                    this.Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    this.Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // The charge is computed against AllChargeRules, which must already hold the
                     // rules built above.
                     ChargeRule.calculateChargeCylinder(this.Main.getTerrain().BoreholesList.Last().ChargeRuleCode, this.Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
@@ -326,7 +326,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
                     // Progress runs from 80 to 90 over the connections.
-                    this.Main.getProgressBarItem().Value = 80 + (int)(10.0f * ((float)i) / ((float)MainPHP.connections.Count));
+                    this.Main.getProgressBarItem().Value = 80 + (int)(10.0f * i / MainPHP.connections.Count);
                     Elements_Class.DetonatorAndConnections.Connection connection = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(b => b.Number == MainPHP.connections[i].B1),

@@ -40,7 +40,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // The progress value is worked out with integer division. For example, with 10
                     // detonators, i = 5 gives 20*5/10 = 10.
-                    Main.getProgressBarItem().Value = (int)(20*i / MainPHP.detonators.Count);
+                    Main.getProgressBarItem().Value = 20 * i / MainPHP.detonators.Count;
                     PHPDetonator d = MainPHP.detonators[i];
                     // Only detonators whose name is not yet in the library are added. Each one
                     // added records a pair of incoming name and stored name, which later lookups
@@ -81,7 +81,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<Class.Elements_Class.Explosives> EXP = new List<Class.Elements_Class.Explosives>();
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * i / MainPHP.explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + 20 * i / MainPHP.explosives.Count;
                     PHPExplosive e = MainPHP.explosives[i];
                     // Only explosives whose name is not yet in the library are added, and each one
                     // records an incoming-to-stored name pair.
@@ -123,7 +123,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 30 + (int)(20 * i / MainPHP.chargeRules.Count);
+                    Main.getProgressBarItem().Value = 30 + 20 * i / MainPHP.chargeRules.Count;
                     if (replacedExplosiveNames.Any(v=>v.originalName== MainPHP.chargeRules[i].ExplosiveName))
                     {
                         MainPHP.chargeRules[i].ExplosiveName = replacedExplosiveNames.First(v=>v.originalName== MainPHP.chargeRules[i].ExplosiveName).replaced;
@@ -132,7 +132,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * i / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 40 + 20 * i / MainPHP.boreholes.Count;
                     // The borehole's ICE explosive name is translated through the same rename
                     // pairs before the boreholes are built.
                     if (replacedExplosiveNames.Any(v => v.originalName == MainPHP.boreholes[i].ICE))
@@ -146,15 +146,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * i / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + 20 * i / MainPHP.boreholes.Count;
                     Borehole b;
                     b = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
 
                     b.InputedCharge = MainPHP.boreholes[i].IC;
@@ -165,9 +165,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     b.Comment = MainPHP.boreholes[i].Co;
 
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX,
-                        (float)MainPHP.boreholes[i].PY,
-                         (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX,
+                        MainPHP.boreholes[i].PY,
+                         MainPHP.boreholes[i].PZ);
                     
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
@@ -194,15 +194,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
 
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX,
-                        (float)MainPHP.boreholes[i].PBY,
-                        (float)MainPHP.boreholes[i].PBZ);
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX,
+                        MainPHP.boreholes[i].PBY,
+                        MainPHP.boreholes[i].PBZ);
 
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX,
-                        (float)MainPHP.boreholes[i].PSY,
-                        (float)MainPHP.boreholes[i].PSZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX,
+                        MainPHP.boreholes[i].PSY,
+                        MainPHP.boreholes[i].PSZ);
 
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
@@ -296,7 +296,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is set only after the borehole is in the terrain list, and the
                     // charge calculation below depends on that length. The length must be set
                     // before the charge is calculated.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     
                     // The charge column is rebuilt from the borehole's charge rule code against
                     // the rule list loaded above. That list must already be in place.
@@ -305,7 +305,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * i / MainPHP.connections.Count);
+                    Main.getProgressBarItem().Value = 80 + 10 * i / MainPHP.connections.Count;
                     Connection connection;
                     connection = new Connection(Main)
                     {

@@ -47,7 +47,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // backwards.
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)((20) * (double)i / ((double)MainPHP.detonators.Count));
+                    Main.getProgressBarItem().Value = (int)((20) * (double)i / MainPHP.detonators.Count);
                     PHPDetonator replace = MainPHP.detonators[i];
                     // Incoming detonators are added only when their name is not already in the
                     // catalogue. When it is already there, nothing is added and the existing entry
@@ -104,7 +104,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 System.Collections.Generic.List<Elements_Class.Explosives> alexplo = new System.Collections.Generic.List<Elements_Class.Explosives>();
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)((20) * (double)i / ((double)MainPHP.explosives.Count));
+                    Main.getProgressBarItem().Value = 20 + (int)((20) * (double)i / MainPHP.explosives.Count);
                     PHPExplosive replace = MainPHP.explosives[i];
                     if (!Main.AllExplosives.Any(x => x.ExplosiveName == replace.Name))
                     {
@@ -159,7 +159,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // ICE.
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 30 + (int)((20) * (double)i / ((double)MainPHP.chargeRules.Count));
+                    Main.getProgressBarItem().Value = 30 + (int)((20) * (double)i / MainPHP.chargeRules.Count);
                     if (replacedExplosivesName.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         var asxc = MainPHP.chargeRules[i];
@@ -171,7 +171,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)((20) * (double)i / ((double)MainPHP.boreholes.Count));
+                    Main.getProgressBarItem().Value = 40 + (int)((20) * (double)i / MainPHP.boreholes.Count);
                     if (replacedExplosivesName.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
                         var asxc = MainPHP.boreholes[i];
@@ -186,17 +186,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)((20) * (double)i / ((double)MainPHP.boreholes.Count));
+                    Main.getProgressBarItem().Value = 60 + (int)((20) * (double)i / MainPHP.boreholes.Count);
 
                     Elements_Class.Borehole.Borehole adasd = new Elements_Class.Borehole.Borehole(
 
                       new Elements_Class.Borehole.DefaultBoreholeConfig()
                       {
-                          Angle = (float)MainPHP.boreholes[i].An,
-                          Azimuth = (float)MainPHP.boreholes[i].Az,
-                          Diameter = (float)MainPHP.boreholes[i].Di,
-                          Stemming = (float)MainPHP.boreholes[i].St,
-                          Subdrilling = (float)MainPHP.boreholes[i].Sd
+                          Angle = MainPHP.boreholes[i].An,
+                          Azimuth = MainPHP.boreholes[i].Az,
+                          Diameter = MainPHP.boreholes[i].Di,
+                          Stemming = MainPHP.boreholes[i].St,
+                          Subdrilling = MainPHP.boreholes[i].Sd
                       });
 
                     adasd.InputedCharge = MainPHP.boreholes[i].IC;
@@ -208,7 +208,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     adasd.Label = MainPHP.boreholes[i].La;
                     adasd.Comment = MainPHP.boreholes[i].Co;
-                    adasd.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    adasd.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 
                     // Each borehole gets the decks of its number (BN), in deck order.
                     adasd.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
@@ -230,9 +230,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     adasd.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     adasd.GlobalId = MainPHP.boreholes[i].GId;
 
-                    adasd.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    adasd.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    adasd.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    adasd.WaterColumn = MainPHP.boreholes[i].WC;
+                    adasd.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    adasd.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     adasd.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     adasd.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     adasd.Crushing = MainPHP.boreholes[i].CF;
@@ -339,7 +339,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied after the borehole is in the list, and the charge
                     // cylinder is calculated only after that, because it depends on the final
                     // length.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     Elements_Class.Borehole.ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 
                 }
@@ -347,7 +347,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 { 
 
-                    Main.getProgressBarItem().Value = 80 + (int)((10) * (double)i / ((double)MainPHP.connections.Count));
+                    Main.getProgressBarItem().Value = 80 + (int)((10) * (double)i / MainPHP.connections.Count);
                     // Connections refer to boreholes by Number. A missing number, or an unknown
                     // detonator name, makes First throw, and the whole load ends in the catch.
                     Elements_Class.DetonatorAndConnections.Connection con = new Elements_Class.DetonatorAndConnections.Connection(Main)

@@ -48,7 +48,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // gives 20 * 0.5 = 10.
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(20 * ((double)i / (double)MainPHP.detonators.Count));
+                    Main.getProgressBarItem().Value = (int)(20 * (i / (double)MainPHP.detonators.Count));
 
                     PHPDetonator mainDetonator = MainPHP.detonators[i];
 
@@ -104,7 +104,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * ((double)i / (double)MainPHP.explosives.Count));
+                    Main.getProgressBarItem().Value = 20 + (int)(20 * (i / (double)MainPHP.explosives.Count));
 
                     PHPExplosive mainExplosive = MainPHP.explosives[i];
 
@@ -147,7 +147,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // the rename writes onto the payload objects that are copied afterwards.
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 30 + (int)(20 * ((double)i / (double)MainPHP.chargeRules.Count));
+                    Main.getProgressBarItem().Value = 30 + (int)(20 * (i / (double)MainPHP.chargeRules.Count));
 
                     if (xplList.Any(q => q.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
@@ -160,7 +160,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // IEE, which this loop does not touch.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * ((double)i / (double)MainPHP.boreholes.Count));
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (i / (double)MainPHP.boreholes.Count));
 
                     if (xplList.Any(q => q.originalName == MainPHP.boreholes[i].ICE))
                     {
@@ -174,15 +174,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * ((double)i / (double)MainPHP.boreholes.Count));
+                    Main.getProgressBarItem().Value = 60 + (int)(20 * (i / (double)MainPHP.boreholes.Count));
 
                     Elements_Class.Borehole.Borehole myBorehole = new Elements_Class.Borehole.Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
 
                     myBorehole.InputedCharge = MainPHP.boreholes[i].IC;
@@ -194,7 +194,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                                             Main.AllExplosives.Where(q => q.TypeExplosive == Explosives.typeOfExplosive.bulk).First();
                     myBorehole.Label = MainPHP.boreholes[i].La;
                     myBorehole.Comment = MainPHP.boreholes[i].Co;
-                    myBorehole.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    myBorehole.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     myBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     myBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -216,9 +216,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     myBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     myBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     myBorehole.GlobalId = MainPHP.boreholes[i].GId;
-                    myBorehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    myBorehole.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    myBorehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    myBorehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    myBorehole.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    myBorehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     myBorehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     myBorehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     myBorehole.Crushing = MainPHP.boreholes[i].CF;
@@ -312,13 +312,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Length and charge cylinders are applied only after the borehole is in the
                     // list, because calculateChargeCylinder receives the borehole object from the
                     // list along with all charge rules.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
 
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)i / (double)MainPHP.connections.Count));
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (i / (double)MainPHP.connections.Count));
 
                     Connection myConnection = new Connection(Main);
                     // Connection endpoints are matched on ChargeRuleCode, taking the first match.

@@ -63,7 +63,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // inside the loop, so an empty list never divides by zero.
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(((20.0 * ((double)(i) / (double)(MainPHP.detonators.Count)))));
+                    Main.getProgressBarItem().Value = (int)(((20.0 * (i / (double)(MainPHP.detonators.Count)))));
                     var detonator = MainPHP.detonators[i];
 
                     // A detonator whose name already exists in the library is skipped, and the
@@ -123,7 +123,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Explosives take progress from 20 to 40, which overlaps the charge-rule range
                     // that starts at 30.
-                    Main.getProgressBarItem().Value = 20 + (int)(((20.0 * ((double)(i) / (double)(MainPHP.explosives.Count)))));
+                    Main.getProgressBarItem().Value = 20 + (int)(((20.0 * (i / (double)(MainPHP.explosives.Count)))));
                     var explosive = MainPHP.explosives[i];
 
                     // Only names not already in the library are added. As with detonators, the
@@ -176,7 +176,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // down, because ChargeRule copies the name as it stands at that moment.
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 30 + (int)(((20.0 * ((double)(i) / (double)(MainPHP.chargeRules.Count)))));
+                    Main.getProgressBarItem().Value = 30 + (int)(((20.0 * (i / (double)(MainPHP.chargeRules.Count)))));
 
                     if (replacedExplosiveName.Any(e => e.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
@@ -190,7 +190,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // payload before the boreholes are built.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(((20.0 * ((double)(i) / (double)(MainPHP.boreholes.Count)))));
+                    Main.getProgressBarItem().Value = 40 + (int)(((20.0 * (i / (double)(MainPHP.boreholes.Count)))));
 
                     if (replacedExplosiveName.Any(e => e.originalName == MainPHP.boreholes[i].ICE))
                     {
@@ -206,15 +206,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // This is the main borehole pass, filling progress from 60 to 80.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(((20.0 * ((double)(i) / (double)(MainPHP.boreholes.Count)))));
+                    Main.getProgressBarItem().Value = 60 + (int)(((20.0 * (i / (double)(MainPHP.boreholes.Count)))));
 
                     var borehole = new Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
 
                     borehole.InputedCharge = MainPHP.boreholes[i].IC;
@@ -225,7 +225,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     borehole.Label = MainPHP.boreholes[i].La;
                     borehole.Comment = MainPHP.boreholes[i].Co;
-                    borehole.Position = new Vector3((float)((MainPHP.boreholes[i].PX)), (float)((MainPHP.boreholes[i].PY)), (float)((MainPHP.boreholes[i].PZ)));
+                    borehole.Position = new Vector3((MainPHP.boreholes[i].PX), (MainPHP.boreholes[i].PY), (MainPHP.boreholes[i].PZ));
 
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
@@ -244,9 +244,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     borehole.GlobalId = MainPHP.boreholes[i].GId;
-                    borehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    borehole.PositionBurden = new Vector3((float)((MainPHP.boreholes[i].PBX)), (float)((MainPHP.boreholes[i].PBY)), (float)((MainPHP.boreholes[i].PBZ)));
-                    borehole.PositionSpacing = new Vector3((float)((MainPHP.boreholes[i].PSX)), (float)((MainPHP.boreholes[i].PSY)), (float)((MainPHP.boreholes[i].PSZ)));
+                    borehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    borehole.PositionBurden = new Vector3((MainPHP.boreholes[i].PBX), (MainPHP.boreholes[i].PBY), (MainPHP.boreholes[i].PBZ));
+                    borehole.PositionSpacing = new Vector3((MainPHP.boreholes[i].PSX), (MainPHP.boreholes[i].PSY), (MainPHP.boreholes[i].PSZ));
                     borehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     borehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     borehole.Crushing = MainPHP.boreholes[i].CF;
@@ -350,7 +350,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(borehole);
                     // The length is applied once the borehole is in the terrain list. The charge
                     // calculation below then works on that final length.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
 
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
@@ -359,7 +359,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // name is missing, which ends the load.
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(((10.0 * ((double)(i) / (double)(MainPHP.connections.Count)))));
+                    Main.getProgressBarItem().Value = 80 + (int)(((10.0 * (i / (double)(MainPHP.connections.Count)))));
                     // The detonator is looked up by Name before DN is remapped. The remap below
                     // only rewrites the payload and does not change the detonator already chosen.
                     var connection = new Connection(Main)

@@ -155,16 +155,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)(20d * i / MainPHP.boreholes.Count);
                     var borehole = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     })
                     {
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
-                        Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
+                        Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ),
                         CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
                         CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1,
@@ -177,9 +177,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
                         GlobalId = MainPHP.boreholes[i].GId,
-                        WaterColumn = (float)MainPHP.boreholes[i].WC,
-                        PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ),
-                        PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ),
+                        WaterColumn = MainPHP.boreholes[i].WC,
+                        PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ),
+                        PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ),
                         UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1,
                         UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1,
                         Crushing = MainPHP.boreholes[i].CF,
@@ -268,7 +268,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Length is applied only after the hole is in the terrain list, and the charge
                     // is then recomputed from the charge rule for this final length. Keep this
                     // order.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
 
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode,
                         Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);

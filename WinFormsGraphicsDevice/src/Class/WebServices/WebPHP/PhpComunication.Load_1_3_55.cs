@@ -184,11 +184,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + Convert.ToInt32((20 * i) / MainPHP.boreholes.Count);
                     var borehole = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     borehole.InputedCharge = MainPHP.boreholes[i].IC;
                     // An unknown explosive falls back to the catalogue entry named "None". First
@@ -197,7 +197,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.InputedChargeExplosive = (Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE)) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.First(x => x.ExplosiveName == "None");
                     borehole.Label = MainPHP.boreholes[i].La;
                     borehole.Comment = MainPHP.boreholes[i].Co;
-                    borehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    borehole.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -217,9 +217,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     borehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     borehole.GlobalId = MainPHP.boreholes[i].GId;
-                    borehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    borehole.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    borehole.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    borehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    borehole.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    borehole.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     borehole.UseBurdenVectorPosition = (MainPHP.boreholes[i].UBP == 1);
                     borehole.UseSpacingVectorPostion = (MainPHP.boreholes[i].USP == 1);
                     borehole.Crushing = MainPHP.boreholes[i].CF;
@@ -314,7 +314,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied after the borehole is in the list, and the charge
                     // cylinder is calculated after that, so it uses the final length and the rules
                     // built above.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
                 for (int i = 0; i < MainPHP.connections.Count; i++)

@@ -172,11 +172,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / MainPHP.boreholes.Count);
                     Borehole b = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd,
                     });
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // If the name is not found, the first bulk (granel) explosive is used instead.
@@ -185,7 +185,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.InputedChargeExplosive =  Main.AllExplosives.Any(e=> e.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(e => e.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(e => e.TypeExplosive == Explosives.typeOfExplosive.booster).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
@@ -209,9 +209,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
                     
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     b.Crushing = MainPHP.boreholes[i].CF;
@@ -293,7 +293,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // The length is applied only after the borehole is in the list, and the charge
                     // cylinder is then recomputed from the charge rule against that length.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
 

@@ -163,17 +163,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / MainPHP.boreholes.Count);
                     var bor = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     bor.InputedCharge = MainPHP.boreholes[i].IC;
                     bor.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => false).First();
                     bor.Label = MainPHP.boreholes[i].La;
                     bor.Comment = MainPHP.boreholes[i].Co;
-                    bor.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    bor.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each borehole gets the decks of its number (BN), in deck order.
                     bor.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     bor.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();                    bor.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
@@ -188,9 +188,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bor.BoretrackNumber = MainPHP.boreholes[i].BN;
                     bor.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     bor.GlobalId = MainPHP.boreholes[i].GId;
-                    bor.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    bor.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    bor.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    bor.WaterColumn = MainPHP.boreholes[i].WC;
+                    bor.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    bor.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     bor.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
                     bor.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
                     bor.Crushing = MainPHP.boreholes[i].CF;
@@ -271,7 +271,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is set only after the borehole is in the terrain list. The charge
                     // cylinder is computed after that, because it depends on the length and on the
                     // charge rule code.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 
                 }

@@ -221,7 +221,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Angle, azimuth, diameter, stemming and subdrilling are narrowed from double
                     // to float.
-                    this.Main.getTerrain().BoreholesList.Add(new Borehole(new Elements_Class.Borehole.DefaultBoreholeConfig() { Angle = (float)MainPHP.boreholes[i].An, Azimuth = (float)MainPHP.boreholes[i].Az, Diameter = (float)MainPHP.boreholes[i].Di, Stemming = (float)MainPHP.boreholes[i].St, Subdrilling = (float)MainPHP.boreholes[i].Sd })
+                    this.Main.getTerrain().BoreholesList.Add(new Borehole(new Elements_Class.Borehole.DefaultBoreholeConfig() { Angle = MainPHP.boreholes[i].An, Azimuth = MainPHP.boreholes[i].Az, Diameter = MainPHP.boreholes[i].Di, Stemming = MainPHP.boreholes[i].St, Subdrilling = MainPHP.boreholes[i].Sd })
                     {
                         // If no explosive matches ICE, the first explosive whose name contains
                         // "nitrate" in any case is used. First() throws if there is none, which
@@ -230,7 +230,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         InputedChargeExplosive = this.Main.AllExplosives.Any(exp => exp.ExplosiveName == MainPHP.boreholes[i].ICE) ? this.Main.AllExplosives.First(exp => exp.ExplosiveName == MainPHP.boreholes[i].ICE) : this.Main.AllExplosives.Where(exp => exp.ExplosiveName.ToLower().Contains("nitrate")).First(),
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
-                        Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
+                        Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ),
                         CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
                         CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[i].Fi == 1,
@@ -242,9 +242,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth= MainPHP.boreholes[i].BA,
                         GlobalId = MainPHP.boreholes[i].GId,
-                        WaterColumn = (float)MainPHP.boreholes[i].WC,
-                        PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ),
-                        PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ),
+                        WaterColumn = MainPHP.boreholes[i].WC,
+                        PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ),
+                        PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ),
                         UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1,
                         UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1,
                         Crushing = MainPHP.boreholes[i].CF,
@@ -349,7 +349,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Both the length and the charge cylinder are computed last, after the decks,
                     // type and charge rule code are in place.
-                    this.Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    this.Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     WinFormsGraphicsDevice.Class.Elements_Class.Borehole.ChargeRule.calculateChargeCylinder(this.Main.getTerrain().BoreholesList.Last().ChargeRuleCode, this.Main.getTerrain().BoreholesList.Last(), this.Main.AllChargeRules);
                 }
 

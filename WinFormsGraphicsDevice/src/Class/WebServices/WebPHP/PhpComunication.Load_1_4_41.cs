@@ -187,11 +187,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)((double)(20 * i) / MainPHP.boreholes.Count);
                     Borehole nBorehole = new Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
 
                     nBorehole.InputedCharge = MainPHP.boreholes[i].IC;
@@ -201,7 +201,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     nBorehole.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => x.Rws == 1).First();
                     nBorehole.Label = MainPHP.boreholes[i].La;
                     nBorehole.Comment = MainPHP.boreholes[i].Co;
-                    nBorehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    nBorehole.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     nBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     nBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -219,9 +219,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     nBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     nBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     nBorehole.GlobalId = MainPHP.boreholes[i].GId;
-                    nBorehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    nBorehole.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    nBorehole.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    nBorehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    nBorehole.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    nBorehole.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     nBorehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     nBorehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     nBorehole.Crushing = MainPHP.boreholes[i].CF;
@@ -309,7 +309,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                     TimeInhole = MainPHP.boreholes[i].DT,
                                     Price = detonator.Price,
                                 };
-                                nBorehole.DetonatingTime = (double)MainPHP.boreholes[i].DT;
+                                nBorehole.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
                         }
                     }
@@ -321,7 +321,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied after the hole is in the list, and the charge
                     // cylinders are calculated only after that. Their calculation depends on the
                     // final length and on the charge rules loaded above.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
 

@@ -218,11 +218,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     Borehole b = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // A name that matches no known explosive falls back to the first bulk
@@ -230,7 +230,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.InputedChargeExplosive = Main.AllExplosives.Any(at => at.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(at => at.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(atx => atx.TypeExplosive == Explosives.typeOfExplosive.bulk).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
-                    b.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX,(float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 
                     // Each borehole receives the charge and void decks of its number (BN).
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
@@ -254,9 +254,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    b.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
+                    b.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
 
@@ -358,7 +358,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The saved length is applied only after the hole is in the terrain list, and
                     // the charge cylinder is then computed from the hole's charge rule code
                     // against the rules rebuilt above.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float) MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // This depends on Main.AllChargeRules already being replaced by the loaded
                     // rules; moving the rule rebuild below this loop would size charges with the
                     // old rules.

@@ -69,7 +69,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Detonators fill the first 0-20 of the progress bar. With an empty list the
                     // loop does not run, so there is no division by zero.
-                    this.Main.getProgressBarItem().Value = (int)(20 * ((double)i / (double)MainPHP.detonators.Count));
+                    this.Main.getProgressBarItem().Value = (int)(20 * (i / (double)MainPHP.detonators.Count));
                     PHPDetonator d = MainPHP.detonators[i];
                     // A detonator whose name already exists in the catalogue is not added, and
                     // boreholes and connections then use the existing entry of that name. The
@@ -123,7 +123,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Explosives use progress values 20-40.
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 20+(int)(20 * ((double)i / (double)MainPHP.explosives.Count));
+                    this.Main.getProgressBarItem().Value = 20+(int)(20 * (i / (double)MainPHP.explosives.Count));
                     PHPExplosive e = MainPHP.explosives[i];
                     // New explosives are collected in expTMP and only appended after the loop.
                     // This check therefore compares against the explosives that existed before
@@ -177,7 +177,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // to the stored explosive name and not the incoming one.
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 30+(int)(20 * ((double)i / (double)MainPHP.chargeRules.Count));
+                    this.Main.getProgressBarItem().Value = 30+(int)(20 * (i / (double)MainPHP.chargeRules.Count));
                     if (replacedNameSisy.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         PHPChargeRule c = MainPHP.chargeRules[i];
@@ -189,7 +189,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // before the boreholes are built.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 40 + (int)(20 * ((double)i / (double)MainPHP.boreholes.Count));
+                    this.Main.getProgressBarItem().Value = 40 + (int)(20 * (i / (double)MainPHP.boreholes.Count));
                     if (replacedNameSisy.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
                         PHPBorehole c = MainPHP.boreholes[i];
@@ -203,14 +203,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     // Borehole construction uses progress values 60-80.
-                    this.Main.getProgressBarItem().Value = 60 + (int)(20 * ((double)i / (double)MainPHP.boreholes.Count));
+                    this.Main.getProgressBarItem().Value = 60 + (int)(20 * (i / (double)MainPHP.boreholes.Count));
                     Borehole b = new Borehole(new DefaultBoreholeConfig()
                     { 
-                        Angle = (float)MainPHP.boreholes[i].An, 
-                        Azimuth = (float)MainPHP.boreholes[i].Az, 
-                        Diameter = (float)MainPHP.boreholes[i].Di, 
-                        Stemming = (float)MainPHP.boreholes[i].St, 
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd 
+                        Angle = MainPHP.boreholes[i].An, 
+                        Azimuth = MainPHP.boreholes[i].Az, 
+                        Diameter = MainPHP.boreholes[i].Di, 
+                        Stemming = MainPHP.boreholes[i].St, 
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // If the named explosive is missing, the first explosive whose name contains
@@ -220,7 +220,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
 
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
@@ -242,10 +242,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
 
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
 
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
@@ -351,7 +351,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getTerrain().BoreholesList.Add(b);
                     // The length is applied after the hole is in the terrain list and after
                     // stemming and subdrilling are set.
-                    this.Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    this.Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // The charge is computed last, once the length and decks are in place.
                     ChargeRule.calculateChargeCylinder(this.Main.getTerrain().BoreholesList.Last().ChargeRuleCode, this.Main.getTerrain().BoreholesList.Last(), this.Main.AllChargeRules);
 
@@ -362,7 +362,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Connections use progress values 80-90.
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 80 + (int)(10 * ((double)i / (double)MainPHP.connections.Count));
+                    this.Main.getProgressBarItem().Value = 80 + (int)(10 * (i / (double)MainPHP.connections.Count));
 
                     Connection con = new Connection(this.Main)
                     {

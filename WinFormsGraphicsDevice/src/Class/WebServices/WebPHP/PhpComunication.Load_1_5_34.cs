@@ -226,11 +226,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     Borehole b = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     b.InputedCharge = MainPHP.boreholes[i].IC;
                     // If no explosive matches IE, the fallback is the first explosive with density
@@ -240,7 +240,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                                Main.AllExplosives.Where(x => Math.Abs(x.Density - 0.85d) < 0.1 && Math.Abs(x.Length - 1.0d) < 0.01).First();
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     b.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -262,9 +262,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = (MainPHP.boreholes[i].UBP == 1) ? true : false;
                     b.UseSpacingVectorPostion = (MainPHP.boreholes[i].USP == 1) ? true : false;
                     b.Crushing = MainPHP.boreholes[i].CF;
@@ -351,7 +351,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(b);
                     // The saved length is applied after the borehole is in the list, and before
                     // the charge is calculated from its rule.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // Needs AllChargeRules, which was filled earlier, and the final length.
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }

@@ -218,7 +218,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Boreholes are built in the order they were saved. Connections and measures
                     // below find holes by Number, so each number must match a hole that was built
                     // here.
-                    Borehole borehole = new Borehole(new DefaultBoreholeConfig() { Angle = (float)MainPHP.boreholes[i].An, Azimuth = (float)MainPHP.boreholes[i].Az, Diameter = (float)MainPHP.boreholes[i].Di, Stemming = (float)MainPHP.boreholes[i].St, Subdrilling = (float)MainPHP.boreholes[i].Sd })
+                    Borehole borehole = new Borehole(new DefaultBoreholeConfig() { Angle = MainPHP.boreholes[i].An, Azimuth = MainPHP.boreholes[i].Az, Diameter = MainPHP.boreholes[i].Di, Stemming = MainPHP.boreholes[i].St, Subdrilling = MainPHP.boreholes[i].Sd })
                     {
 
                         InputedCharge = MainPHP.boreholes[i].IC,
@@ -227,7 +227,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         InputedChargeExplosive = Main.AllExplosives.Any(exsl => exsl.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(exsl => exsl.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(ex => ex.TypeExplosive != Explosives.typeOfExplosive.cartridge).First(),
                         Label = MainPHP.boreholes[i].La,
                         Comment = MainPHP.boreholes[i].Co,
-                        Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ),
+                        Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ),
 
                         CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList(),
 
@@ -241,12 +241,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         BoretrackNumber = MainPHP.boreholes[i].BN,
                         BoretrackAzimuth = MainPHP.boreholes[i].BA,
                         GlobalId = MainPHP.boreholes[i].GId,
-                        WaterColumn = (float)MainPHP.boreholes[i].WC,
-                        PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ),
-                        PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ),
+                        WaterColumn = MainPHP.boreholes[i].WC,
+                        PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ),
+                        PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ),
                         UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false,
                         UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false,
-                        Crushing = (double)MainPHP.boreholes[i].CF,
+                        Crushing = MainPHP.boreholes[i].CF,
                         DetonatingTime = MainPHP.boreholes[i].DT,
                         CalculateBurden = MainPHP.boreholes[i].CB == 1 ? true : false,
 
@@ -338,7 +338,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied after the hole is added to the terrain list. The
                     // charge is then calculated from the hole's charge rule code against the
                     // rebuilt rule list.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
 
                 }

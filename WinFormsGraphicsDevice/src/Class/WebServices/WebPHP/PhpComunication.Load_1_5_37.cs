@@ -223,11 +223,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     var b = new Borehole.Borehole(new Borehole.DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd,
                     });
 
                     // If the named explosive is missing, the first pumpable explosive is used
@@ -241,9 +241,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Comment = MainPHP.boreholes[i].Co;
 
-                    b.Position = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PX,
-                                                                        (float)MainPHP.boreholes[i].PY,
-                                                                        (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX,
+                                                                        MainPHP.boreholes[i].PY,
+                                                                        MainPHP.boreholes[i].PZ);
 
                     // The deck rows of this hole (BN) give its charges and the voids above them.
                     b.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
@@ -270,10 +270,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
 
-                    b.PositionBurden = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Microsoft.Xna.Framework.Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     b.Crushing = MainPHP.boreholes[i].CF;
@@ -383,7 +383,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // The length is applied after the borehole is in the list. The charge cylinder
                     // is then computed from the charge rules loaded above.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
 
                     Borehole.ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode,
                                Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);

@@ -209,11 +209,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)(20.00 * (i) / (MainPHP.boreholes.Count));
                     Borehole newBorehole = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
                     newBorehole.InputedCharge = MainPHP.boreholes[i].IC;
                     // If the named explosive is not in the catalogue, the first bulk explosive is
@@ -222,7 +222,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.Label = MainPHP.boreholes[i].La;
                     newBorehole.Label2 = MainPHP.boreholes[i].La2;
                     newBorehole.Comment = MainPHP.boreholes[i].Co;
-                    newBorehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    newBorehole.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) gives a charge and the void above it, in deck order.
                     newBorehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
                     newBorehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
@@ -242,9 +242,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     newBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     newBorehole.GlobalId = MainPHP.boreholes[i].GId;
-                    newBorehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    newBorehole.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    newBorehole.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    newBorehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    newBorehole.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    newBorehole.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     newBorehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
                     newBorehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     newBorehole.Crushing = MainPHP.boreholes[i].CF;
@@ -337,7 +337,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(newBorehole);
                     // The length update and the charge calculation run after the hole is added to
                     // the terrain list, and they act on that added instance.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // Charge cylinders are computed from the charge rule set earlier in this
                     // method, so that rule list must already be in place.
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);

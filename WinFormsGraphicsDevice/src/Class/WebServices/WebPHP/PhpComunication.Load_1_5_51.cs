@@ -214,11 +214,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 60 + (int)(20.00 * i / MainPHP.boreholes.Count);
                     Borehole tempBO = new Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     }
                     );
                     tempBO.InputedCharge = MainPHP.boreholes[i].IC;
@@ -232,7 +232,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     tempBO.Label = MainPHP.boreholes[i].La;
                     tempBO.Label2 = MainPHP.boreholes[i].La2;
                     tempBO.Comment = MainPHP.boreholes[i].Co;
-                    tempBO.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    tempBO.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 
                     // Every saved deck of this hole produces a charge cylinder and the void above
                     // it. Decks are matched to holes by the hole number (BN), in deck order.
@@ -252,9 +252,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     tempBO.BoretrackNumber = MainPHP.boreholes[i].BN;
                     tempBO.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     tempBO.GlobalId = MainPHP.boreholes[i].GId;
-                    tempBO.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    tempBO.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    tempBO.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    tempBO.WaterColumn = MainPHP.boreholes[i].WC;
+                    tempBO.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    tempBO.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     tempBO.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
                     tempBO.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
                     tempBO.Crushing = MainPHP.boreholes[i].CF;
@@ -369,7 +369,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied after the hole is added to the terrain list. The
                     // charge cylinder below is computed from this length, so these two steps must
                     // stay in this order.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
 
                     #endregion
 

@@ -196,11 +196,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     Borehole b = new Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd,
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd,
                     });
 
                     // A JSON "null" deserializes to null, so it is replaced with an empty list.
@@ -212,7 +212,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Label2 = MainPHP.boreholes[i].La2;
                     b.Comment = MainPHP.boreholes[i].Co;
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Decks belong to a hole by its number (BN), in deck order.
                     b.CylindricalChargeList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalCharge()).ToList();
                     b.CylindricalVoidList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalVoid()).ToList();
@@ -226,9 +226,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
                     b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
                     b.Crushing = MainPHP.boreholes[i].CF;
@@ -322,7 +322,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Length is applied after the hole is in the list. Charges are computed after
                     // that, because they depend on the final length and on AllChargeRules.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
 

@@ -71,7 +71,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Progress is split into bands: detonators 0-20, explosives 20-40, charge
                     // rules from 30, hole renaming 40-60, boreholes 60-80, connections 80-90.
-                    this.Main.getProgressBarItem().Value = (int)(20 * (double)i / (double)MainPHP.detonators.Count);
+                    this.Main.getProgressBarItem().Value = (int)(20 * (double)i / MainPHP.detonators.Count);
                     var current = MainPHP.detonators[i];
 
                     // Only detonators whose name is not already in the library are added. Existing
@@ -116,7 +116,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 20 + (int)(20 * (double)i / (double)MainPHP.explosives.Count);
+                    this.Main.getProgressBarItem().Value = 20 + (int)(20 * (double)i / MainPHP.explosives.Count);
                     var current = MainPHP.explosives[i];
 
                     if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == current.Name))
@@ -157,7 +157,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 30 + (int)(20 * (double)i / (double)MainPHP.chargeRules.Count);
+                    this.Main.getProgressBarItem().Value = 30 + (int)(20 * (double)i / MainPHP.chargeRules.Count);
 
                     // Charge rules and the holes' ICE are rewritten to the library names before
                     // any rule or hole is built from them.
@@ -169,7 +169,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / (double)MainPHP.boreholes.Count);
+                    this.Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / MainPHP.boreholes.Count);
 
                     if (explosivesReplacedNames.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
@@ -181,15 +181,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / (double)MainPHP.boreholes.Count);
+                    this.Main.getProgressBarItem().Value = 60 + (int)(20 * (double)i / MainPHP.boreholes.Count);
 
                     Borehole newBorehole = new Borehole(new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
 
                     // An empty or "null" JSON value deserializes to null here, so the check below
@@ -204,7 +204,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.Label = MainPHP.boreholes[i].La;
                     newBorehole.Label2 = MainPHP.boreholes[i].La2;
                     newBorehole.Comment = MainPHP.boreholes[i].Co;
-                    newBorehole.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    newBorehole.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Decks are matched to their borehole by its Number (BN), in deck order.
                     newBorehole.CylindricalChargeList = MainPHP.decks.Where(x => x.BN == MainPHP.boreholes[i].Nu).OrderBy(x => x.DP).Select(x => x.toCylindricalCharge()).ToList();
 
@@ -224,9 +224,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     newBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     newBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     newBorehole.GlobalId = MainPHP.boreholes[i].GId;
-                    newBorehole.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    newBorehole.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    newBorehole.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    newBorehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    newBorehole.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    newBorehole.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
                     newBorehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
                     newBorehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
                     newBorehole.Crushing = MainPHP.boreholes[i].CF;
@@ -322,13 +322,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Length is applied after the borehole is in the list, and the charge
                     // cylinders are computed after that, because they depend on the final length
                     // and on AllChargeRules built above.
-                    this.Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    this.Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     ChargeRule.calculateChargeCylinder(this.Main.getTerrain().BoreholesList.Last().ChargeRuleCode, this.Main.getTerrain().BoreholesList.Last(), this.Main.AllChargeRules);
                 }
 
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
-                    this.Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / (double)MainPHP.connections.Count);
+                    this.Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / MainPHP.connections.Count);
 
                     // Boreholes are found by Number and detonators by Name. First throws if none
                     // matches, which ends the load in the outer catch, so every connection must

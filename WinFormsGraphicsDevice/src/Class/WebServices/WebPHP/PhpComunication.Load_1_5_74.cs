@@ -55,7 +55,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The progress bar moves through fixed bands: detonators 0–20, explosives
                     // 20–40, charge rules 30–50, renaming 40–60, holes 60–80, connections 80–90.
                     // Integer division keeps each value whole.
-                    Main.getProgressBarItem().Value = (int)(20 * jj / MainPHP.detonators.Count);
+                    Main.getProgressBarItem().Value = 20 * jj / MainPHP.detonators.Count;
                     var d = MainPHP.detonators[jj];
                     // A library detonator whose name equals the incoming originalName is reused
                     // and is not added again. Otherwise the detonator is added under a unique
@@ -101,7 +101,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<Class.Elements_Class.Explosives> listOfNewExplosivesToAdd = new List<Class.Elements_Class.Explosives>();
                 for (int jj = 0; jj < MainPHP.explosives.Count; jj++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20 * jj / MainPHP.explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + 20 * jj / MainPHP.explosives.Count;
                     var e = MainPHP.explosives[jj];
                     // A library explosive whose name equals the incoming originalName is reused as
                     // is, with no copy and no entry in the replacement list. References to it keep
@@ -152,7 +152,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 #region charge rules
                 for (int ii = 0; ii < MainPHP.chargeRules.Count; ii++)
                 {
-                    Main.getProgressBarItem().Value = 30 + (int)(20 * ii / MainPHP.chargeRules.Count);
+                    Main.getProgressBarItem().Value = 30 + 20 * ii / MainPHP.chargeRules.Count;
                     // Charge rules must be renamed before they are copied into AllChargeRules
                     // below. Otherwise the rules would name the explosive under its server name,
                     // not the renamed library entry.
@@ -164,7 +164,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int ii = 0; ii < MainPHP.boreholes.Count; ii++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * ii / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 40 + 20 * ii / MainPHP.boreholes.Count;
                     // The borehole field ICE holds an explosive name and gets the same renaming as
                     // the charge rules.
                     if (explosivesNameReplaced.Any(e => e.originalName == MainPHP.boreholes[ii].ICE))
@@ -181,16 +181,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 #region Borehole
                 for (int ii = 0; ii < MainPHP.boreholes.Count; ii++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20 * ii / MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + 20 * ii / MainPHP.boreholes.Count;
                     var b = new Borehole
                      (
                     new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[ii].An,
-                        Azimuth = (float)MainPHP.boreholes[ii].Az,
-                        Diameter = (float)MainPHP.boreholes[ii].Di,
-                        Stemming = (float)MainPHP.boreholes[ii].St,
-                        Subdrilling = (float)MainPHP.boreholes[ii].Sd
+                        Angle = MainPHP.boreholes[ii].An,
+                        Azimuth = MainPHP.boreholes[ii].Az,
+                        Diameter = MainPHP.boreholes[ii].Di,
+                        Stemming = MainPHP.boreholes[ii].St,
+                        Subdrilling = MainPHP.boreholes[ii].Sd
                     }
                     )
                     {
@@ -198,7 +198,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Label = MainPHP.boreholes[ii].La,
                         Label2 = MainPHP.boreholes[ii].La2,
                         Comment = MainPHP.boreholes[ii].Co,
-                        Position = new Vector3((float)MainPHP.boreholes[ii].PX, (float)MainPHP.boreholes[ii].PY, (float)MainPHP.boreholes[ii].PZ),
+                        Position = new Vector3(MainPHP.boreholes[ii].PX, MainPHP.boreholes[ii].PY, MainPHP.boreholes[ii].PZ),
                         CylindricalChargeList = MainPHP.decks.Where(d => d.BN == MainPHP.boreholes[ii].Nu).OrderBy(d => d.DP).Select(d => d.toCylindricalCharge()).ToList(),
                         CylindricalVoidList = MainPHP.decks.Where(d => d.BN == MainPHP.boreholes[ii].Nu).OrderBy(d => d.DP).Select(d => d.toCylindricalVoid()).ToList(),
                         FirstBorehole = MainPHP.boreholes[ii].Fi == 1 ? true : false,
@@ -211,9 +211,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         BoretrackNumber = MainPHP.boreholes[ii].BN,
                         BoretrackAzimuth = MainPHP.boreholes[ii].BA,
                         GlobalId = MainPHP.boreholes[ii].GId,
-                        WaterColumn = (float)MainPHP.boreholes[ii].WC,
-                        PositionBurden = new Vector3((float)MainPHP.boreholes[ii].PBX, (float)MainPHP.boreholes[ii].PBY, (float)MainPHP.boreholes[ii].PBZ),
-                        PositionSpacing = new Vector3((float)MainPHP.boreholes[ii].PSX, (float)MainPHP.boreholes[ii].PSY, (float)MainPHP.boreholes[ii].PSZ),
+                        WaterColumn = MainPHP.boreholes[ii].WC,
+                        PositionBurden = new Vector3(MainPHP.boreholes[ii].PBX, MainPHP.boreholes[ii].PBY, MainPHP.boreholes[ii].PBZ),
+                        PositionSpacing = new Vector3(MainPHP.boreholes[ii].PSX, MainPHP.boreholes[ii].PSY, MainPHP.boreholes[ii].PSZ),
                         UseBurdenVectorPosition = MainPHP.boreholes[ii].UBP == 1 ? true : false,
                         UseSpacingVectorPostion = MainPHP.boreholes[ii].USP == 1 ? true : false,
                         Crushing = MainPHP.boreholes[ii].CF,
@@ -315,14 +315,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The length is applied only after the hole is in the terrain list, and the
                     // charge is computed last, because the charge cylinders depend on the final
                     // length and on the renamed charge rules.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[ii].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[ii].Le);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
                 #endregion
 
                 for (int ii = 0; ii < MainPHP.connections.Count; ii++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * ii / MainPHP.connections.Count);
+                    Main.getProgressBarItem().Value = 80 + 10 * ii / MainPHP.connections.Count;
                     // First() throws when a connection names a borehole number or detonator that
                     // is missing. The outer catch then stops the load, and later sections are not
                     // restored.

@@ -69,7 +69,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Progress for detonators runs from 0 to 20. For example, item 5 of 10 sets
                     // the bar to 10. This step is skipped when the list is empty, so there is no
                     // division by zero.
-                    Main.getProgressBarItem().Value = (int)(20.0 * (double)i / (double)MainPHP.detonators.Count);
+                    Main.getProgressBarItem().Value = (int)(20.0 * i / MainPHP.detonators.Count);
                     PHPDetonator d = MainPHP.detonators[i];
       
                     // A detonator is added only when no detonator of that name exists yet. Its
@@ -118,7 +118,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     // Progress for explosives runs from 20 to 40.
-                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * (double)i / (double)MainPHP.explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / MainPHP.explosives.Count);
                     PHPExplosive e = MainPHP.explosives[i];
                     // The original and stored names are recorded in usedNameExp so that charge
                     // rules and borehole ICE values are remapped before anything is built from
@@ -166,7 +166,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // The range 30 to 50 overlaps the explosive range, so the bar can step back
                     // when this loop starts.
-                    Main.getProgressBarItem().Value = 30 + (int)(20.0 * (double)i / (double)MainPHP.chargeRules.Count);
+                    Main.getProgressBarItem().Value = 30 + (int)(20.0 * i / MainPHP.chargeRules.Count);
 
                     if (usedNameExp.Any(xd => xd.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
@@ -180,7 +180,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // in the next loop.
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * (double)i / (double)MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / MainPHP.boreholes.Count);
                     if (usedNameExp.Any(xd => xd.originalName == MainPHP.boreholes[i].ICE))
                     {
                         PHPBorehole d = MainPHP.boreholes[i];
@@ -204,14 +204,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     // Progress for boreholes runs from 60 to 80.
-                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * (double)i / (double)MainPHP.boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / MainPHP.boreholes.Count);
                     var b = new Borehole(config: new DefaultBoreholeConfig
                     {
-                        Angle = (float)MainPHP.boreholes[i].An,
-                        Azimuth = (float)MainPHP.boreholes[i].Az,
-                        Diameter = (float)MainPHP.boreholes[i].Di,
-                        Stemming = (float)MainPHP.boreholes[i].St,
-                        Subdrilling = (float)MainPHP.boreholes[i].Sd
+                        Angle = MainPHP.boreholes[i].An,
+                        Azimuth = MainPHP.boreholes[i].Az,
+                        Diameter = MainPHP.boreholes[i].Di,
+                        Stemming = MainPHP.boreholes[i].St,
+                        Subdrilling = MainPHP.boreholes[i].Sd
                     });
 
                     // A JSON "null" deserializes to null, so it is replaced with an empty list to
@@ -224,7 +224,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.Label = MainPHP.boreholes[i].La;
                     b.Label2 = MainPHP.boreholes[i].La2;
                     b.Comment = MainPHP.boreholes[i].Co;
-                    b.Position = new Vector3((float)MainPHP.boreholes[i].PX, (float)MainPHP.boreholes[i].PY, (float)MainPHP.boreholes[i].PZ);
+                    b.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
                     // Each deck row of this hole (BN) holds the charge at DP and the stemming
                     // above it, in deck order.
                     int holeNumber = MainPHP.boreholes[i].Nu;
@@ -261,16 +261,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
-                    b.WaterColumn = (float)MainPHP.boreholes[i].WC;
-                    b.PositionBurden = new Vector3((float)MainPHP.boreholes[i].PBX, (float)MainPHP.boreholes[i].PBY, (float)MainPHP.boreholes[i].PBZ);
-                    b.PositionSpacing = new Vector3((float)MainPHP.boreholes[i].PSX, (float)MainPHP.boreholes[i].PSY, (float)MainPHP.boreholes[i].PSZ);
+                    b.WaterColumn = MainPHP.boreholes[i].WC;
+                    b.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    b.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
 
                     // The flags arrive as numbers; only 1 counts as true.
-                    b.UseBurdenVectorPosition = (int)MainPHP.boreholes[i].UBP == 1;
-                    b.UseSpacingVectorPostion = (int)MainPHP.boreholes[i].USP == 1;
+                    b.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
+                    b.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
                     b.Crushing = (int)MainPHP.boreholes[i].CF;
-                    b.DetonatingTime = (int)MainPHP.boreholes[i].DT;
-                    b.CalculateBurden = (int)MainPHP.boreholes[i].CB == 1;
+                    b.DetonatingTime = MainPHP.boreholes[i].DT;
+                    b.CalculateBurden = MainPHP.boreholes[i].CB == 1;
                     b.Drilling = new Drilling()
                     {
                         Diameter = (int)Math.Round((MainPHP.boreholes[i].Di * 1000), 0),
@@ -353,10 +353,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                     Name = aux.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0.0,
-                                    TimeInhole = (int)MainPHP.boreholes[i].DT,
+                                    TimeInhole = MainPHP.boreholes[i].DT,
                                     Price = aux.Price
                                 };
-                                b.DetonatingTime = (int)MainPHP.boreholes[i].DT;
+                                b.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
                         }
                     }
@@ -368,7 +368,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().BoreholesList.Add(b);
                     // The length is applied after the hole is in the list, and before the charge
                     // calculation, which depends on it.
-                    Main.getTerrain().BoreholesList.Last().updateLength((float)MainPHP.boreholes[i].Le);
+                    Main.getTerrain().BoreholesList.Last().updateLength(MainPHP.boreholes[i].Le);
                     // Charges are recomputed from the hole's rule code against the rule list built
                     // above.
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
@@ -380,7 +380,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
                     // Progress for connections runs from 80 to 90.
-                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * (double)i / (double)MainPHP.connections.Count);
+                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / MainPHP.connections.Count);
                     Connection s = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].B1),
