@@ -128,10 +128,10 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                 // Center is re-synced to Level so a changed Level moves the pivot of the tilted
                 // plane.
                 center = new Vector3(center.X, center.Y, (float)this.Level);
-                float minX = pointsTerain.Min(x => (float)x.X);
-                float maxX = pointsTerain.Max(x => (float)x.X);
-                float minY = pointsTerain.Min(x => (float)x.Y);
-                float maxY = pointsTerain.Max(x => (float)x.Y);
+                float minX = pointsTerain.Min(x => x.X);
+                float maxX = pointsTerain.Max(x => x.X);
+                float minY = pointsTerain.Min(x => x.Y);
+                float maxY = pointsTerain.Max(x => x.Y);
                 // Twenty steps per axis: a 100 m wide extent gives dX = 5 and grid columns at 0,
                 // 5, ..., 100.
                 var dX = (maxX - minX) / 20;

@@ -76,7 +76,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
 
                 // Ghost holes are ignored. With fewer than three real holes, no triangle can be
                 // formed, so the buffers are cleared and nothing is calculated.
-                List<Borehole.Borehole> aux = ((IEnumerable<Borehole.Borehole>)this.Main.getTerrain().BoreholesList).Where(x => x.Type != Borehole.Borehole.typeOfBorehole.Ghost).ToList();
+                List<Borehole.Borehole> aux = Main.getTerrain().BoreholesList.Where(x => x.Type != Borehole.Borehole.typeOfBorehole.Ghost).ToList();
 
                 if (aux.Count < 3)
                 {
@@ -347,7 +347,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                                     {
                                         // This is the fraction of the way through the band. For
                                         // example, br1 10, br2 20 and value 12.5 give 0.25.
-                                        float amount = (float)((velocity[i] - (double)hmLegend[j].br1) / ((double)hmLegend[j].br2 - (double)hmLegend[j].br1));
+                                        float amount = (float)((velocity[i] - hmLegend[j].br1) / (hmLegend[j].br2 - hmLegend[j].br1));
                                         string[] split = hmLegend[j].color1.Split('.');
                                         string[] split1 = hmLegend[j].color2.Split('.');
                                         colorinter = Color.Lerp(new Color((int)(Convert.ToInt32(split[0]) / 1.0), (int)(Convert.ToInt32(split[1]) / 1.0), (int)(Convert.ToInt32(split[2]) / 1.0)), new Color((int)(Convert.ToInt32(split1[0]) / 1.0), (int)(Convert.ToInt32(split1[1]) / 1.0), (int)(Convert.ToInt32(split1[2]) / 1.0)), amount);

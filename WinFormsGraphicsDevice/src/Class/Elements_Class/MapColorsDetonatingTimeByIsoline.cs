@@ -416,13 +416,13 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                                 {
                                     if (Velocity[i] < computed[j].br2)
                                     {
-                                        float fraction = (float)(((double)this.velocity[i] - (double)computed[j].br1) / ((double)computed[j].br2 - (double)computed[j].br1));
+                                        float fraction = (float)(((double)this.velocity[i] - computed[j].br1) / (computed[j].br2 - computed[j].br1));
 
                                         string[] colorCim = computed[j].color1.Split('.');
 
                                         string[] colorBax = computed[j].color2.Split('.');
 
-                                        actualColor = Color.Lerp(new Color((int)(Convert.ToInt32(colorCim[0]) / 1), (int)(Convert.ToInt32(colorCim[1]) / 1), (int)(Convert.ToInt32(colorCim[2]) / 1)), new Color((int)(Convert.ToInt32(colorBax[0]) / 1), (int)(Convert.ToInt32(colorBax[1]) / 1), (int)(Convert.ToInt32(colorBax[2]) / 1)), fraction);
+                                        actualColor = Color.Lerp(new Color(Convert.ToInt32(colorCim[0]) / 1, Convert.ToInt32(colorCim[1]) / 1, Convert.ToInt32(colorCim[2]) / 1), new Color(Convert.ToInt32(colorBax[0]) / 1, Convert.ToInt32(colorBax[1]) / 1, Convert.ToInt32(colorBax[2]) / 1), fraction);
 
                                         break;
                                     }
@@ -869,13 +869,13 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class
                                     // between the band's two colours.
                                     if (Velocity[i] < computed[j].br2)
                                     {
-                                        float fraction = (float)(((double)this.velocity[i] - (double)computed[j].br1) / ((double)computed[j].br2 - (double)computed[j].br1));
+                                        float fraction = (float)(((double)this.velocity[i] - computed[j].br1) / (computed[j].br2 - computed[j].br1));
 
                                         string[] colorCim = computed[j].color1.Split('.');
 
                                         string[] colorBax = computed[j].color2.Split('.');
 
-                                        actualColor = Color.Lerp(new Color((int)(Convert.ToInt32(colorCim[0]) / 1), (int)(Convert.ToInt32(colorCim[1]) / 1), (int)(Convert.ToInt32(colorCim[2]) / 1)), new Color((int)(Convert.ToInt32(colorBax[0]) / 1), (int)(Convert.ToInt32(colorBax[1]) / 1), (int)(Convert.ToInt32(colorBax[2]) / 1)), fraction);
+                                        actualColor = Color.Lerp(new Color(Convert.ToInt32(colorCim[0]) / 1, Convert.ToInt32(colorCim[1]) / 1, Convert.ToInt32(colorCim[2]) / 1), new Color(Convert.ToInt32(colorBax[0]) / 1, Convert.ToInt32(colorBax[1]) / 1, Convert.ToInt32(colorBax[2]) / 1), fraction);
 
                                         break;
                                     }

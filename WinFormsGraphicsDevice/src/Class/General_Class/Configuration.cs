@@ -933,7 +933,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 }
                 if (tableConfigurationFromSql.Any(x => x.configName == "minAngleHole"))
                 {
-                    minAngleHole = (double)tableConfigurationFromSql.First(x => x.configName == "minAngleHole").floatValue;
+                    minAngleHole = tableConfigurationFromSql.First(x => x.configName == "minAngleHole").floatValue;
                 }
                 else
                 {
@@ -942,7 +942,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 }
                 if (tableConfigurationFromSql.Any(x => x.configName == "maxAngleHole"))
                 {
-                    maxAngleHole = (double)tableConfigurationFromSql.First(x => x.configName == "maxAngleHole").floatValue;
+                    maxAngleHole = tableConfigurationFromSql.First(x => x.configName == "maxAngleHole").floatValue;
                 }
                 else
                 {

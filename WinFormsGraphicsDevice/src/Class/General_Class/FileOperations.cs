@@ -2377,7 +2377,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                             Y = borehole.Position.Y,
                             Z = borehole.Position.Z
                         },
-                        DetonatingTiming = borehole.DetonatingTime == -1 ? (double?)null : borehole.DetonatingTime,
+                        DetonatingTiming = borehole.DetonatingTime == -1 ? null : borehole.DetonatingTime,
                     };
 
                     if (listAuxDragFlows.Count > 0)

@@ -74,7 +74,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 int nRows = 1;
                 int row = startRows[5] + 3 + auxAddedRows;
                 // Rows are written in ascending hole number.
-                List<Borehole> drawHoles = Main.getTerrain().BoreholesList.Where(h => h.Number != Data.noPlacedBH).OrderBy(h => (int)h.Number).ToList();
+                List<Borehole> drawHoles = Main.getTerrain().BoreholesList.Where(h => h.Number != Data.noPlacedBH).OrderBy(h => h.Number).ToList();
                 ws.Cell(row - 1, 9).Value = "Detonators / Boosters";
                 foreach (Borehole holei in drawHoles)
                 {

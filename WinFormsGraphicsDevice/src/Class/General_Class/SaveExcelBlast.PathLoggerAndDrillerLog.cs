@@ -39,7 +39,7 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 {
                     // Paths are sorted only by the first character of the label; labels sharing
                     // that character keep their order from Distinct.
-                    allPathes = allPathes.OrderBy(x => (char)x.ToCharArray()[0]).ToList();
+                    allPathes = allPathes.OrderBy(x => x.ToCharArray()[0]).ToList();
                 }
                 int numberHoles = 0;
                 for(int i = 0; i < allPathes.Count; i++)

@@ -663,9 +663,9 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                 newVector_Z = Microsoft.Xna.Framework.Vector3.Cross(newVector_Y, newVector_X);
                 newVector_Z.Normalize();
 
-                newVector_X = new Vector3((float)Math.Round((double)newVector_X.X, 3), (float)Math.Round((double)newVector_X.Y, 3), (float)Math.Round((double)newVector_X.Z, 3));
-                newVector_Z = new Vector3((float)Math.Round((double)newVector_Z.X, 3), (float)Math.Round((double)newVector_Z.Y, 3), (float)Math.Round((double)newVector_Z.Z, 3));
-                newVector_Y = new Vector3((float)Math.Round((double)newVector_Y.X, 3), (float)Math.Round((double)newVector_Y.Y, 3), (float)Math.Round((double)newVector_Y.Z, 3));
+                newVector_X = new Vector3((float)Math.Round(newVector_X.X, 3), (float)Math.Round(newVector_X.Y, 3), (float)Math.Round(newVector_X.Z, 3));
+                newVector_Z = new Vector3((float)Math.Round(newVector_Z.X, 3), (float)Math.Round(newVector_Z.Y, 3), (float)Math.Round(newVector_Z.Z, 3));
+                newVector_Y = new Vector3((float)Math.Round(newVector_Y.X, 3), (float)Math.Round(newVector_Y.Y, 3), (float)Math.Round(newVector_Y.Z, 3));
 
                 return new List<Vector3>() { newVector_X, newVector_Z, newVector_Y };
             }
@@ -720,9 +720,9 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
             A[2, 2] = p3.Y;
 
             Matrix B = new Matrix(3, 1);
-            B[0, 0] = (double)p1.Z;
-            B[1, 0] = (double)p2.Z;
-            B[2, 0] = (double)p3.Z;
+            B[0, 0] = p1.Z;
+            B[1, 0] = p2.Z;
+            B[2, 0] = p3.Z;
 
             Matrix X = new Matrix(3, 1);
 
@@ -745,9 +745,9 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                 A[2, 0] = 1;
                 A[2, 1] = p3.X;
                 A[2, 2] = p3.Z;
-                B[0, 0] = (double)p1.Y;
-                B[1, 0] = (double)p2.Y;
-                B[2, 0] = (double)p3.Y;
+                B[0, 0] = p1.Y;
+                B[1, 0] = p2.Y;
+                B[2, 0] = p3.Y;
 
                 X = A.Solve(B);
                 if (X[2, 0] != 0)
@@ -768,9 +768,9 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                     A[2, 0] = 1;
                     A[2, 1] = p3.Y;
                     A[2, 2] = p3.Z;
-                    B[0, 0] = (double)p1.X;
-                    B[1, 0] = (double)p2.X;
-                    B[2, 0] = (double)p3.X;
+                    B[0, 0] = p1.X;
+                    B[1, 0] = p2.X;
+                    B[2, 0] = p3.X;
 
                     X = A.Solve(B);
 
@@ -794,21 +794,21 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
         public static Vector3 getPointInNewBase(Vector3 MyPoint, List<Vector3> NewBase)
         {
             Matrix NewBaseM = new Matrix(3, 3);
-            NewBaseM[0, 0] = (double)NewBase[0].X;
-            NewBaseM[1, 0] = (double)NewBase[0].Y;
-            NewBaseM[2, 0] = (double)NewBase[0].Z;
-            NewBaseM[0, 1] = (double)NewBase[1].X;
-            NewBaseM[1, 1] = (double)NewBase[1].Y;
-            NewBaseM[2, 1] = (double)NewBase[1].Z;
-            NewBaseM[0, 2] = (double)NewBase[2].X;
-            NewBaseM[1, 2] = (double)NewBase[2].Y;
-            NewBaseM[2, 2] = (double)NewBase[2].Z;
+            NewBaseM[0, 0] = NewBase[0].X;
+            NewBaseM[1, 0] = NewBase[0].Y;
+            NewBaseM[2, 0] = NewBase[0].Z;
+            NewBaseM[0, 1] = NewBase[1].X;
+            NewBaseM[1, 1] = NewBase[1].Y;
+            NewBaseM[2, 1] = NewBase[1].Z;
+            NewBaseM[0, 2] = NewBase[2].X;
+            NewBaseM[1, 2] = NewBase[2].Y;
+            NewBaseM[2, 2] = NewBase[2].Z;
             Matrix B = NewBaseM.Inverse();
             Matrix MyPointMatrix = new Matrix(3, 1);
 
-            MyPointMatrix[0, 0] = (double)MyPoint.X;
-            MyPointMatrix[1, 0] = (double)MyPoint.Y;
-            MyPointMatrix[2, 0] = (double)MyPoint.Z;
+            MyPointMatrix[0, 0] = MyPoint.X;
+            MyPointMatrix[1, 0] = MyPoint.Y;
+            MyPointMatrix[2, 0] = MyPoint.Z;
             Matrix Result = new Matrix(3, 1);
 
             Result = B * MyPointMatrix;
@@ -822,20 +822,20 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
         public static Vector3 getPointInCanonicBase(Vector3 MyPoint, List<Vector3> Base)
         {
             Matrix NewBaseM = new Matrix(3, 3);
-            NewBaseM[0, 0] = (double)Base[0].X;
-            NewBaseM[1, 0] = (double)Base[0].Y;
-            NewBaseM[2, 0] = (double)Base[0].Z;
-            NewBaseM[0, 1] = (double)Base[1].X;
-            NewBaseM[1, 1] = (double)Base[1].Y;
-            NewBaseM[2, 1] = (double)Base[1].Z;
-            NewBaseM[0, 2] = (double)Base[2].X;
-            NewBaseM[1, 2] = (double)Base[2].Y;
-            NewBaseM[2, 2] = (double)Base[2].Z;
+            NewBaseM[0, 0] = Base[0].X;
+            NewBaseM[1, 0] = Base[0].Y;
+            NewBaseM[2, 0] = Base[0].Z;
+            NewBaseM[0, 1] = Base[1].X;
+            NewBaseM[1, 1] = Base[1].Y;
+            NewBaseM[2, 1] = Base[1].Z;
+            NewBaseM[0, 2] = Base[2].X;
+            NewBaseM[1, 2] = Base[2].Y;
+            NewBaseM[2, 2] = Base[2].Z;
             Matrix MyPointMatrix = new Matrix(3, 1);
 
-            MyPointMatrix[0, 0] = (double)MyPoint.X;
-            MyPointMatrix[1, 0] = (double)MyPoint.Y;
-            MyPointMatrix[2, 0] = (double)MyPoint.Z;
+            MyPointMatrix[0, 0] = MyPoint.X;
+            MyPointMatrix[1, 0] = MyPoint.Y;
+            MyPointMatrix[2, 0] = MyPoint.Z;
             Matrix Result = new Matrix(3, 1);
 
             Result = NewBaseM * MyPointMatrix;
@@ -2234,8 +2234,8 @@ namespace WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass
                 x[1, 1] = v.Y;
                 var m3 = x;
                 Matrix y = new Matrix(2, 1);
-                y[0, 0] = (double)P.X - (double)A.X;
-                y[1, 0] = (double)P.Y - (double)A.Y;
+                y[0, 0] = P.X - (double)A.X;
+                y[1, 0] = P.Y - (double)A.Y;
                 new Matrix(2, 1);
                 Matrix z = x.Inverse() * y;
                 var alpha = z[0, 0];

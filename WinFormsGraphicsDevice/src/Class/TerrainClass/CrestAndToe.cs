@@ -340,7 +340,7 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
 
                     if (Main.getTerrain().BoreholesList.Count > 0)
                     {
-                        (Main.getTerrain().BoreholesList.First() as Elements_Class.Borehole.Borehole).calculateAllCriticalBurden();
+                        Main.getTerrain().BoreholesList.First().calculateAllCriticalBurden();
                     }
                     // Only the first point under the click is removed.
                     break;
@@ -375,7 +375,7 @@ namespace WinFormsGraphicsDevice.Class.TerrainClass
 
                     if (Main.getTerrain().BoreholesList.Count > 0)
                     {
-                         (Main.getTerrain().BoreholesList.First() as Elements_Class.Borehole.Borehole).calculateAllCriticalBurden();
+                         Main.getTerrain().BoreholesList.First().calculateAllCriticalBurden();
                     }                    
                     break;
                 }   

@@ -200,11 +200,11 @@ namespace WinFormsGraphicsDevice.Class.Topograph
             // Precalculate gamma (Eq. 10.22)
             // Precalculate delta (Eq. 10.22)
             // Now calculate the sum of the series (Eq. 10.21)
-            alpha = ((-((3 * n) / 2) + ((9 * Math.Pow(n, 3)) / (double)(16)) + ((-3 * Math.Pow(n, 5)) / (double)(32))));
+            alpha = ((-((3 * n) / 2) + ((9 * Math.Pow(n, 3)) / 16) + ((-3 * Math.Pow(n, 5)) / 32)));
 
-            beta = (((15 * Math.Pow(n, 2) / (double)(16)) + ((-15 * Math.Pow(n, 4)) / (double)(32))));
-            gamma = (-(35 * Math.Pow(n, 3) / (double)(48)) + ((105 * Math.Pow(n, 5)) / (double)(256)));
-            delta = ((315 * Math.Pow(n, 4)) / (double)(512));
+            beta = (((15 * Math.Pow(n, 2) / 16) + ((-15 * Math.Pow(n, 4)) / 32)));
+            gamma = (-(35 * Math.Pow(n, 3) / 48) + ((105 * Math.Pow(n, 5)) / 256));
+            delta = ((315 * Math.Pow(n, 4)) / 512);
 
             // Meridian distance from the equator. It is negative for southern latitudes, which
             // GeoUTMConverterXY relies on.
@@ -243,7 +243,7 @@ namespace WinFormsGraphicsDevice.Class.Topograph
 
 
             // Precalculate n
-            n = ((sm_a - sm_b) / ((double)sm_a + sm_b));
+            n = ((sm_a - sm_b) / (sm_a + sm_b));
             // Precalculate alpha
             result = (((sm_a + sm_b) / 2) * (1 + (Math.Pow(n, 2) / 4) + (Math.Pow(n, 4) / 64)));
 
@@ -252,17 +252,17 @@ namespace WinFormsGraphicsDevice.Class.Topograph
             alpha = y / result;
 
             // Precalculate beta
-            beta = ((((3 * n) / 2) + (((-27) * Math.Pow(n, 3)) / (double)32)) + ((269 * Math.Pow(n, 5)) / (double)512));
+            beta = ((((3 * n) / 2) + (((-27) * Math.Pow(n, 3)) / 32)) + ((269 * Math.Pow(n, 5)) / 512));
 
 
             // Precalculate gamma
-            gamma = ((((21 * Math.Pow(n, 2)) / (double)16) + ((-55 * Math.Pow(n, 4)) / (double)32)));
+            gamma = ((((21 * Math.Pow(n, 2)) / 16) + ((-55 * Math.Pow(n, 4)) / 32)));
 
             // Precalculate delta
-            delta = ((((151 * Math.Pow(n, 3)) / (double)96) + ((-417 * Math.Pow(n, 5)) / (double)128)));
+            delta = ((((151 * Math.Pow(n, 3)) / 96) + ((-417 * Math.Pow(n, 5)) / 128)));
 
             // Precalculate epsilon
-            epsilon = ((1097 * Math.Pow(n, 4)) / (double)512);
+            epsilon = ((1097 * Math.Pow(n, 4)) / 512);
 
 
             // Now calculate the sum of the series and return

@@ -92,8 +92,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                             // The fitted line is sampled at the smallest and largest X in the row
                             // to get the row direction. A row running exactly along Y gives two
                             // identical points here, and the Normalize below then divides by zero.
-                            Vector3 point1 = new Vector3((float)listPoints.First().Position.X, x0.X + x0.Y * listPoints.First().Position.X, 0.0f);
-                            Vector3 point2 = new Vector3((float)listPoints.Last().Position.X, x0.X + x0.Y * listPoints.Last().Position.X, 0.0f);
+                            Vector3 point1 = new Vector3(listPoints.First().Position.X, x0.X + x0.Y * listPoints.First().Position.X, 0.0f);
+                            Vector3 point2 = new Vector3(listPoints.Last().Position.X, x0.X + x0.Y * listPoints.Last().Position.X, 0.0f);
                             Vector3 baseX = point2 - point1;
                             baseX.Normalize();
                             // The basis is row direction, vertical, and their cross product, which

@@ -467,7 +467,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 if (BG != null)
                 {
                     // Progress is reported before each hole is processed, so it peaks below 100.
-                    BG.ReportProgress((int) (100d * (double) i / (double) Main.BoreholesToRotate.Count));
+                    BG.ReportProgress((int) (100d * i / Main.BoreholesToRotate.Count));
                 }
 
                 //Vamos a tranzar una recta paralela al plano desdeel pozo de referencia y los otros pozos del clúster
@@ -525,7 +525,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             {
                 if (BG != null)
                 {
-                    BG.ReportProgress((int) (100d * (double) i / (double) Main.BoreholesToRotate.Count));
+                    BG.ReportProgress((int) (100d * i / Main.BoreholesToRotate.Count));
                 }
 
                 //Vamos a tranzar una recta paralela al plano desdeel pozo de referencia y los otros pozos del clúster

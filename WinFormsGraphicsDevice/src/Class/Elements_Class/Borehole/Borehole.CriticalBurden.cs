@@ -357,7 +357,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 {
                     // Sphere radius is a quarter of the scaled diameter, so with diameter 0.2 and
                     // zoom 1 it is 0.05.
-                    boretrackSpheres.Add(new Sphere(boretrackMeasure[a] + Position, diameter * Main.GetInstance(null).getConfiguration().ZoomBoreholeDiameter / (float)4, Main.GetInstance(null).getXNA(), Color.Red));
+                    boretrackSpheres.Add(new Sphere(boretrackMeasure[a] + Position, diameter * Main.GetInstance(null).getConfiguration().ZoomBoreholeDiameter / 4, Main.GetInstance(null).getXNA(), Color.Red));
                 }
 
                 List<Vector3> allPoints = new List<Vector3>();
@@ -372,7 +372,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 {
                     // Cylinder radius is half the scaled diameter less 0.05, so it sits a little
                     // inside the nominal hole surface.
-                    List<Vector3> cylinderAux = Cylinder.getPointsBoretrack(diameter * Main.GetInstance(null).getConfiguration().ZoomBoreholeDiameter / (float)2 - 0.05f, boretrackMeasure[a], boretrackMeasure[a + 1]);
+                    List<Vector3> cylinderAux = Cylinder.getPointsBoretrack(diameter * Main.GetInstance(null).getConfiguration().ZoomBoreholeDiameter / 2 - 0.05f, boretrackMeasure[a], boretrackMeasure[a + 1]);
 
                     Vector3 center = Mathes.getCenterOfPoints(cylinderAux);
 

@@ -26,7 +26,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 
                 // The cast assumes the sender is a RadialMenuItem; any other sender gives a null
                 // here, which throws and lands in the empty catch.
-                switch (((DevComponents.DotNetBar.BaseItem)(sender as DevComponents.DotNetBar.RadialMenuItem)).Name)
+                switch ((sender as DevComponents.DotNetBar.RadialMenuItem).Name)
                 {
                     //editHole*
                     case "editHole":

@@ -359,7 +359,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             // equal but different hole is never removed. The break stops at the first match.
             for (int i = Main.GetInstance().getTerrain().BoreholesList.Count - 1; i >= 0; i--)
             {
-                if ((object)Main.GetInstance().getTerrain().BoreholesList[i] == this)
+                if (Main.GetInstance().getTerrain().BoreholesList[i] == this)
                 {
                     for (int q = 0; q < this.cylindricalChargeList.Count; q++)
                     {
@@ -403,7 +403,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                 for (int i = 0; i < Main.GetInstance().getTerrain().BoreholesList.Count; i++)
                 {
                     Vector3 ponto = z.position;
-                    if ((object)Main.GetInstance().getTerrain().BoreholesList[i] != this && Main.GetInstance().getTerrain().BoreholesList[i].verifyIntersection(ponto))
+                    if (Main.GetInstance().getTerrain().BoreholesList[i] != this && Main.GetInstance().getTerrain().BoreholesList[i].verifyIntersection(ponto))
                     {
                         allowPosition = false;
                         break;

@@ -406,7 +406,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             // its true size.
             var r = hole.Diameter / 2 * Main.GetInstance(null).getConfiguration().ZoomBoreholeDiameter;
             var n = 10;
-            float angleStep = (360f / (float)n);
+            float angleStep = (360f / n);
             for (int i = 0; i < n; i++)
             {
                 hash.Add(new Vector3(r * (float)Math.Cos(angleStep * i / 180 * Math.PI), r * (float)Math.Sin(angleStep * i / 180 * Math.PI), 0f));

@@ -205,7 +205,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
 
             // Indices are 32-bit, so the index count is not limited to the 16-bit range.
             this.IndexBuffer = new IndexBuffer(Main.GetInstance().getXNA().getDevice(), typeof(int), IndexBuffer1.Count, BufferUsage.WriteOnly);
-            this.IndexBuffer.SetData(IndexBuffer1.Select(x => (int)x).ToArray());
+            this.IndexBuffer.SetData(IndexBuffer1.Select(x => x).ToArray());
 
         }
 
@@ -257,7 +257,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             this.VertexBuffer.SetData(vertices.Select(x => new VertexPositionColorNormal { Color = x.Color, Normal = x.Normal, Position = x.Position }).ToArray());
 
             this.IndexBuffer = new Microsoft.Xna.Framework.Graphics.IndexBuffer(Main.GetInstance().getXNA().getDevice(), typeof(int), IndexBuffer.Count, BufferUsage.WriteOnly);
-            this.IndexBuffer.SetData(IndexBuffer.Select(x => (int)x).ToArray());
+            this.IndexBuffer.SetData(IndexBuffer.Select(x => x).ToArray());
 
         }
 
@@ -308,7 +308,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             this.VertexBuffer.SetData(vertices.Select(x => new VertexPositionColorNormal { Color = x.Color, Normal = x.Normal, Position = x.Position }).ToArray());
 
             this.IndexBuffer = new Microsoft.Xna.Framework.Graphics.IndexBuffer(Main.GetInstance().getXNA().getDevice(), typeof(int), IndexBuffer.Count, BufferUsage.WriteOnly);
-            this.IndexBuffer.SetData(IndexBuffer.Select(x => (int)x).ToArray());
+            this.IndexBuffer.SetData(IndexBuffer.Select(x => x).ToArray());
 
         }
 
@@ -368,7 +368,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
             this.VertexBuffer.SetData(vertices.Select(x => new VertexPositionColorNormal { Color = x.Color, Normal = x.Normal, Position = x.Position }).ToArray());
 
             this.IndexBuffer = new Microsoft.Xna.Framework.Graphics.IndexBuffer(Main.GetInstance().getXNA().getDevice(), typeof(int), IndexBuffer.Count, BufferUsage.WriteOnly);
-            this.IndexBuffer.SetData(IndexBuffer.Select(x => (int)x).ToArray());
+            this.IndexBuffer.SetData(IndexBuffer.Select(x => x).ToArray());
 
         }
 

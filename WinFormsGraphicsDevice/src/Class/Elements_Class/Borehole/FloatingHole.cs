@@ -89,7 +89,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                     vertices.Add(new VertexPositionColorNormal()
                     {
                         Position = x,
-                        Color = new Color((int)color.R, (int)color.G, (int)color.B),
+                        Color = new Color(color.R, color.G, color.B),
                         Normal = center - x
 
                     });

@@ -451,7 +451,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 // TypeOfPattern scales a half-spacing shift on odd rows: 0 gives a
                                 // square grid, 1 a staggered one. For example, spacing 3 with
                                 // blockPerPixel 10 shifts odd rows by 15 pixels.
-                                Vector3 dirr = director90 * spacingFloat / 2 * blockPerPixel * (float)TypeOfPattern;
+                                Vector3 dirr = director90 * spacingFloat / 2 * blockPerPixel * TypeOfPattern;
 
                                 // Rows are centred on the arrow base using the global holesPerRow
                                 // and spacing. A row with its own count or spacing is therefore
@@ -579,7 +579,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 {
                                     return;
                                 }
-                                Vector3 dirr = director90 * spacingFloat / 2 * blockPerPixel * (float)TypeOfPattern;
+                                Vector3 dirr = director90 * spacingFloat / 2 * blockPerPixel * TypeOfPattern;
 
                                 Vector3 pos = points[0] - director90 * distances / 2 * blockPerPixel;
                                 pos += director90 * (j * spacingFloat * blockPerPixel);
@@ -733,7 +733,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                                 {
                                     return;
                                 }
-                                Vector3 dirr = director90 * spacingFloat / 2 * blockPerPixel * (float)TypeOfPattern;
+                                Vector3 dirr = director90 * spacingFloat / 2 * blockPerPixel * TypeOfPattern;
 
                                 Vector3 pos = points[0] - director90 * distances / 2 * blockPerPixel;
                                 pos += director90 * (j * spacingFloat * blockPerPixel);
@@ -832,7 +832,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                         listPatternStructureVector.Add(new Controles.Pattern.patternStructureVector());
                         for (int i = -limitY - 1; i < limitY; i++)
                         {
-                            Vector3 dirr = director90 * spacing / 2 * blockPerPixel * (float)TypeOfPattern;
+                            Vector3 dirr = director90 * spacing / 2 * blockPerPixel * TypeOfPattern;
                             Vector3 pos = points[0];
                             // distance is already in pixels here, so it is not scaled by
                             // blockPerPixel.

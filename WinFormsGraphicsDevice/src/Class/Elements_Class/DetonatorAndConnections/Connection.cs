@@ -56,7 +56,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                 IndexBuffer = null;
                 Points.Clear();
                 // SizeOfConnectors is scaled down by ten, so a size of 5 gives a radius of 0.5.
-                float radius = (float)(Main.getConfiguration().SizeOfConnectors / 10);
+                float radius = Main.getConfiguration().SizeOfConnectors / 10;
                 if (detonator.TypeDetonator == Detonator.typeOfDetonator.Cord)
                 {
                     // A cord is drawn as a tapered cylinder, a third of the radius at one end and
@@ -122,7 +122,7 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                     vertices.Add(new VertexPositionColorNormal()
                     {
                         Position = point,
-                        Color = new Color((int)color.R, (int)color.G, (int)color.B),
+                        Color = new Color(color.R, color.G, color.B),
                         Normal = center- point
                     });
                 }

@@ -509,15 +509,15 @@ namespace WinFormsGraphicsDevice.Class.Triangulation.MyTriangulationStructure
 
             for (int i = 0; i < total.Count; i++)
             {
-                if (hull1.Any(x => x.getPositionInList() == total[(int)i % total.Count].getPositionInList())
-                        && hull2.Any(x => x.getPositionInList() == total[(int)(i + 1) % total.Count].getPositionInList())
+                if (hull1.Any(x => x.getPositionInList() == total[i % total.Count].getPositionInList())
+                        && hull2.Any(x => x.getPositionInList() == total[(i + 1) % total.Count].getPositionInList())
 
-                    || hull2.Any(x => x.getPositionInList() == total[(int)i % total.Count].getPositionInList())
-                        && hull1.Any(x => x.getPositionInList() == total[(int)(i + 1) % total.Count].getPositionInList()))
+                    || hull2.Any(x => x.getPositionInList() == total[i % total.Count].getPositionInList())
+                        && hull1.Any(x => x.getPositionInList() == total[(i + 1) % total.Count].getPositionInList()))
                 {
 
-                    aresta.Add(total[(int)i % total.Count]);
-                    aresta.Add(total[(int)(i + 1) % total.Count]);
+                    aresta.Add(total[i % total.Count]);
+                    aresta.Add(total[(i + 1) % total.Count]);
                 }
 
 
