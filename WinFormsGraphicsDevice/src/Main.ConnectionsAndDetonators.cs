@@ -449,11 +449,11 @@ namespace WinFormsGraphicsDevice
                 Detonator newDetonator = new Detonator
                 {
                     Name = this.textBoxDetonatorName.Text.Replace("'", ""),
-                    Color = new Microsoft.Xna.Framework.Color((int)this.colorPickerButtonDetonator.SelectedColor.R, (int)this.colorPickerButtonDetonator.SelectedColor.G, (int)this.colorPickerButtonDetonator.SelectedColor.B),
+                    Color = new Microsoft.Xna.Framework.Color(colorPickerButtonDetonator.SelectedColor.R, colorPickerButtonDetonator.SelectedColor.G, colorPickerButtonDetonator.SelectedColor.B),
                     Length = this.doubleInputDetonatorLength.Value / (getConfiguration().IsMetric ? 1.0 : this.meter2feet),
                     Scatter = this.integerInputDetonatorScatter.Value,
-                    TimeInhole = (int)(this.integerInputInholeDelay.Value),
-                    TimeSurface = (int)(this.integerInputSurfaceDelay.Value),
+                    TimeInhole = integerInputInholeDelay.Value,
+                    TimeSurface = integerInputSurfaceDelay.Value,
                     TypeDetonator = this.comboBoxDetonatorType.SelectedIndex == 0 ? Detonator.typeOfDetonator.DualDelay :
                                     this.comboBoxDetonatorType.SelectedIndex == 1 ? Detonator.typeOfDetonator.SurfaceConnector :
                                     this.comboBoxDetonatorType.SelectedIndex == 2 ? Detonator.typeOfDetonator.InHoleDelay :

@@ -95,7 +95,7 @@ namespace WinFormsGraphicsDevice
                     ToastNotification.Show(this, "Invalid Name...");
                     return;
                 }
-                else if (((List<ExtraCosts>)dataGridViewExtraCosts.DataSource).Any(x => (object)x != (object)extraCostSelected && x.Description.ToLower() == textBoxExtraCostDescription.Text.Replace("'", "").ToLower()))
+                else if (((List<ExtraCosts>)dataGridViewExtraCosts.DataSource).Any(x => x != extraCostSelected && x.Description.ToLower() == textBoxExtraCostDescription.Text.Replace("'", "").ToLower()))
                 {
                     ToastNotification.Show(this, "You are already using this name...");
                     return;

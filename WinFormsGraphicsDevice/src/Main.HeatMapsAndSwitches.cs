@@ -194,7 +194,7 @@ namespace WinFormsGraphicsDevice
                 List<bool> values = new List<bool>() { checkBoxFlyRock1.Checked, checkBoxFlyRock2.Checked, checkBoxFlyRock3.Checked, checkBoxFlyRock4.Checked, checkBoxFlyRock5.Checked, checkBoxFlyRock6.Checked, checkBox7.Checked };
                 // ConvertAll builds a new list, so the configuration never holds the same instance
                 // that gets serialized.
-                getConfiguration().FlyRockParameters = (values.ConvertAll(item => (bool)item));
+                getConfiguration().FlyRockParameters = (values.ConvertAll(item => item));
                 // Persisted as a JSON array of seven booleans.
                 DatabaseUpdate.updateConfiguration("flyRockParameters", 0, JsonConvert.SerializeObject(values), 0);
             }
@@ -211,7 +211,7 @@ namespace WinFormsGraphicsDevice
                 // then skips the rebuild and the database save.
                 getConfiguration().FlyRockParameters[6] = checkBox7.Checked;
                 List<bool> values = new List<bool>() { checkBoxFlyRock1.Checked, checkBoxFlyRock2.Checked, checkBoxFlyRock3.Checked, checkBoxFlyRock4.Checked, checkBoxFlyRock5.Checked, checkBoxFlyRock6.Checked, checkBox7.Checked };
-                getConfiguration().FlyRockParameters = (values.ConvertAll(item => (bool)item));
+                getConfiguration().FlyRockParameters = (values.ConvertAll(item => item));
                 DatabaseUpdate.updateConfiguration("flyRockParameters", 0, JsonConvert.SerializeObject(values), 0);
             }
             catch (Exception)
@@ -379,7 +379,7 @@ namespace WinFormsGraphicsDevice
                 {
                     if (Application.OpenForms[i].GetType() == typeof(DesktopAlertWindow))
                     {
-                        ((Form)Application.OpenForms[i]).Close();
+                        Application.OpenForms[i].Close();
                         hasDesktopAlertOn = true;
                     }
                 }
@@ -451,7 +451,7 @@ namespace WinFormsGraphicsDevice
                 else
                 {
                     // Reached when every borehole is a ghost or the list is empty.
-                    ToastNotification.Show(this, "You don't have any borehole...", null, 3000, (eToastGlowColor)0);
+                    ToastNotification.Show(this, "You don't have any borehole...", null, 3000, 0);
                 }
             }
             catch

@@ -83,16 +83,16 @@ namespace WinFormsGraphicsDevice
         public void adjustMaximumZoom()
         {
 
-            float dx = Triangulation.getVertexs().Select(x => (float)x.getPosition().X).Max() - Triangulation.getVertexs().Select(x => (float)x.getPosition().X).Min();
-            float dy = Triangulation.getVertexs().Select(x => (float)x.getPosition().Y).Max() - Triangulation.getVertexs().Select(x => (float)x.getPosition().Y).Min();
-            float dZ = Triangulation.getVertexs().Select(x => (float)x.getPosition().Z).Max() - Triangulation.getVertexs().Select(x => (float)x.getPosition().Z).Min();
+            float dx = Triangulation.getVertexs().Select(x => x.getPosition().X).Max() - Triangulation.getVertexs().Select(x => x.getPosition().X).Min();
+            float dy = Triangulation.getVertexs().Select(x => x.getPosition().Y).Max() - Triangulation.getVertexs().Select(x => x.getPosition().Y).Min();
+            float dZ = Triangulation.getVertexs().Select(x => x.getPosition().Z).Max() - Triangulation.getVertexs().Select(x => x.getPosition().Z).Min();
             // The zoom range is twice the diagonal of the terrain's bounding box. For example, dx
             // 300, dy 400 and dZ 0 give a diagonal of 500 and a Maximum of 1000, and the Step
             // below becomes 50. With no vertices, Max and Min throw InvalidOperationException, so
             // this needs a triangulated terrain.
             Int32 dd = (int)Math.Round(Math.Sqrt(dx * dx + dy * dy + dZ * dZ) * 2, 0);
             sliderItemZoom.Maximum = dd;
-            sliderItemZoom.Step = (int)Math.Round((double)sliderItemZoom.Maximum / 20.0, 0);
+            sliderItemZoom.Step = (int)Math.Round(sliderItemZoom.Maximum / 20.0, 0);
              centerOfTheTerrain = Mathes.getCenterOfPoints(Triangulation.getVertexs().Select(x => x.getPosition()).ToList());
         }
 

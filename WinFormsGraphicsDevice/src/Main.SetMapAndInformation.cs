@@ -422,7 +422,7 @@ namespace WinFormsGraphicsDevice
                 myCenter.X += (float)((getConfiguration().UserCorrection ? getConfiguration().CorrectionX : 0) + getConfiguration().getInitialCoordinates()[0]);
                 myCenter.Y += (float)((getConfiguration().UserCorrection ? getConfiguration().CorrectionY : 0) + getConfiguration().getInitialCoordinates()[1]);
                 // Only valid stored structures within 5000 units of the centre are considered.
-                List<Structure> allValidStructures = DatabaseExtraction.getAllStructures(this).Where(x => Vector2.Distance(new Vector2((float)x.X, (float)x.Y), new Vector2((float)myCenter.X, (float)myCenter.Y)) < 5000 && x.Valid).ToList();
+                List<Structure> allValidStructures = DatabaseExtraction.getAllStructures(this).Where(x => Vector2.Distance(new Vector2((float)x.X, (float)x.Y), new Vector2(myCenter.X, myCenter.Y)) < 5000 && x.Valid).ToList();
                 // Drops every file structure that Structure.isEquals matches to one of those
                 // nearby stored structures. Only structures that are not already stored are
                 // offered for import.

@@ -500,7 +500,7 @@ namespace WinFormsGraphicsDevice
                     // The distance is computed once per structure and the smallest is taken, so
                     // the nearest structure alone sets Q.
                     var firstElemt = structures.Select(x => new { x = x, dist = (float)Vector2.Distance(new Vector2((float)x.X, (float)x.Y), new Vector2((float)Terrain.CenterOfBlast[0], (float)Terrain.CenterOfBlast[1])) }).OrderBy(x => x.dist).First();
-                    labelItemKValue.Text = "Q = " + string.Format("{0:0.0}", (double)(firstElemt.x.Ppv * firstElemt.x.Ppv / (scandinaviaKValue * scandinaviaKValue) * Math.Pow(firstElemt.dist, 3.0 / 2.0)));
+                    labelItemKValue.Text = "Q = " + string.Format("{0:0.0}", firstElemt.x.Ppv * firstElemt.x.Ppv / (scandinaviaKValue * scandinaviaKValue) * Math.Pow(firstElemt.dist, 3.0 / 2.0));
                 }
                 else
                 {

@@ -402,7 +402,7 @@ namespace WinFormsGraphicsDevice
         {
             // The XNA constructor with three ints sets alpha to 255, so alpha from the
             // System.Drawing colour is not carried over.
-            return new Color((int)color.R, (int)color.G, (int)color.B);
+            return new Color(color.R, color.G, color.B);
         }
     }
     

@@ -618,7 +618,7 @@ namespace WinFormsGraphicsDevice
 
                 // The ring is placed in the plane at right angles to the hole direction and moved
                 // from the toe up the axis by the water column height.
-                points = points.Select(x => (Vector3)Mathes.getPointInCanonicBase(x, new List<Vector3>() { baseX, baseY, baseZ }) + boreholeSelected.getToePosition() + director * boreholeSelected.WaterColumn).ToList();
+                points = points.Select(x => Mathes.getPointInCanonicBase(x, new List<Vector3>() { baseX, baseY, baseZ }) + boreholeSelected.getToePosition() + director * boreholeSelected.WaterColumn).ToList();
 
 
                 for (int i = 0; i < points.Count - 1; i++)
@@ -703,7 +703,7 @@ namespace WinFormsGraphicsDevice
 
             // The ring is centered on the bench position and scaled by the same diameter zoom used
             // for the hole mesh.
-            points = points.Select(x => (Vector3)Mathes.getPointInCanonicBase(x, new List<Vector3>() { baseX, baseY, baseZ }) + boreholeSelected.getBenchPosition()).ToList();
+            points = points.Select(x => Mathes.getPointInCanonicBase(x, new List<Vector3>() { baseX, baseY, baseZ }) + boreholeSelected.getBenchPosition()).ToList();
 
             for (int i = 0; i < points.Count - 1; i++)
             {

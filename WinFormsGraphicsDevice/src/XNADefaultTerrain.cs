@@ -382,7 +382,7 @@ namespace WinFormsGraphicsDevice
         /// </summary>
         public void Rotate(Point e)
         {
-            float anchoRelativo = (float)Width / (float)Height;
+            float anchoRelativo = Width / (float)Height;
 
             float dx = (e.X - MouseActualPosition.X);
             float dy = (e.Y - MouseActualPosition.Y);
@@ -425,12 +425,12 @@ namespace WinFormsGraphicsDevice
             // A zero drag or a degenerate vector can give NaN. Such results are skipped so the
             // angle is not corrupted.
             if (!Single.IsNaN(newAngleHorizontal) && !Single.IsInfinity(newAngleHorizontal))
-                HAngle = HAngle - newAngleHorizontal * (float)Math.Sign(dx);
+                HAngle = HAngle - newAngleHorizontal * Math.Sign(dx);
 
             // Vertical orbit only applies in 3D vision mode. In any other mode only horizontal
             // rotation happens.
             if (!Single.IsNaN(newAngleVertical) && !Single.IsInfinity(newAngleVertical) && (Main.getConfiguration().getVisiond2D3D() == WinFormsGraphicsDevice.Class.General_Class.Configuration.Vision2D3D.Vision3D))
-                VAngle = VAngle - newAngleVertical * (float)Math.Sign(dy);
+                VAngle = VAngle - newAngleVertical * Math.Sign(dy);
 
             // The clamp keeps the camera off the Z axis. With UnitZ as the up vector, a camera
             // straight above or below would make CreateLookAt degenerate.
@@ -571,7 +571,7 @@ namespace WinFormsGraphicsDevice
             if (this.Main == null)
                 return;
 
-            float anchoRelativoPantalla = (float)Width / (float)Height;
+            float anchoRelativoPantalla = Width / (float)Height;
 
             try
             {

@@ -378,7 +378,7 @@ namespace WinFormsGraphicsDevice
                 Image image = Image.FromFile(fileAddress);
                 // The plane is always 50 units wide, with height scaled by the image ratio. For
                 // example, a 4000x3000 picture gives a 50 by 37.5 plane.
-                float imageRatio = (float)image.Height / (float)image.Width;
+                float imageRatio = image.Height / (float)image.Width;
                 image.Dispose();
                 Vector3 VectorOrigin = new Vector3(0f, 0f, 0);
                 Vector3 Vector1 = new Vector3(50f, 0f, 0);

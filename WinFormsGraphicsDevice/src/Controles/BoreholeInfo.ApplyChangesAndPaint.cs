@@ -235,7 +235,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // is shifted by the first initial coordinate and then converted with
                 // transformToFeet. The result is clamped to Maximum.
                 if (!this.numericBenchBottom.Enabled)
-                    this.numericBenchBottom.Value = (decimal)(this.boreholes.Average(x => x.getBenchPosition().Z) + this.Main.getConfiguration().getInitialCoordinates()[2]) * (decimal)this.transformToFeet <= this.numericBenchBottom.Maximum ? (decimal)(this.boreholes.Average(x => x.getBenchPosition().Z) + this.Main.getConfiguration().getInitialCoordinates()[2]) * (decimal)this.transformToFeet : this.numericBenchBottom.Maximum;
+                    this.numericBenchBottom.Value = (decimal)(this.boreholes.Average(x => x.getBenchPosition().Z) + this.Main.getConfiguration().getInitialCoordinates()[2]) * transformToFeet <= this.numericBenchBottom.Maximum ? (decimal)(this.boreholes.Average(x => x.getBenchPosition().Z) + this.Main.getConfiguration().getInitialCoordinates()[2]) * transformToFeet : this.numericBenchBottom.Maximum;
             }
             catch { }
         }
@@ -343,7 +343,7 @@ namespace WinFormsGraphicsDevice.Controles
                     //infelizmente temos de utilizar estes ifs em todos os atributos para nos certificar que se o check de underlaying nao esta selecionado nao mexemos no valor...
                     if (this.cbInclination.CheckState == CheckState.Checked)
                     {
-                        b.Angle = (float)this.numericInclinationFloat;
+                        b.Angle = numericInclinationFloat;
                     }
                     if (this.cbStemming.CheckState == CheckState.Checked)
                     {
@@ -358,8 +358,8 @@ namespace WinFormsGraphicsDevice.Controles
                         // The length moves by the same amount as the subdrilling, so the
                         // collar-to-floor part stays the same. For example, a length of 10 with
                         // subdrilling changed from 1 to 1.5 becomes 10.5.
-                        float diff = ((float)this.numericSubdrillingFloat - b.Subdrilling);
-                        b.Subdrilling = (float)this.numericSubdrillingFloat;
+                        float diff = (numericSubdrillingFloat - b.Subdrilling);
+                        b.Subdrilling = numericSubdrillingFloat;
                         b.updateLength(b.Length + diff);
                     }
                     if (this.cbHoleDiameter.CheckState == CheckState.Checked)
@@ -368,8 +368,8 @@ namespace WinFormsGraphicsDevice.Controles
                         // match makes First throw, and the catch block ends the whole loop at that
                         // point.
                         b.Drilling = this.allDrillings.First(x => x.Name == this.comboBoxDrill.Text);
-                        this.numericDiameter.Value = (decimal)b.Drilling.Diameter;
-                        b.Diameter = (float)this.numericDiameterFloat / 1000;
+                        this.numericDiameter.Value = b.Drilling.Diameter;
+                        b.Diameter = numericDiameterFloat / 1000;
                         //o change de diametro foi movido para baixo, pois numa situaçao onde o diametro vai de 8 para 7 metros há um erro de caixa com a altura...
                     }
                     // The diameter is set before this update, and the length-changing steps come
@@ -381,7 +381,7 @@ namespace WinFormsGraphicsDevice.Controles
                     if (this.cbBenchBottom.CheckState == CheckState.Checked)
                     {
                         //temos de calcular o comprimento a partir do valor do bottom que queremos, e da inclinaçao que ele tem...
-                        float oldValue = b.Position.Z - (float)this.numericBenchBottomFloat + (float)this.Main.getConfiguration().getInitialCoordinates()[2];
+                        float oldValue = b.Position.Z - numericBenchBottomFloat + (float)this.Main.getConfiguration().getInitialCoordinates()[2];
                         float newLength = 0;
 
                         if (oldValue < 0)
@@ -389,8 +389,8 @@ namespace WinFormsGraphicsDevice.Controles
                         else
                             newLength = (oldValue) / (float)Math.Cos(b.Angle / 180 * Math.PI) + b.Subdrilling;
 
-                        if (b.Subdrilling > (float)this.numericLengthFloat - b.Stemming)
-                            b.Subdrilling = (float)this.numericLengthFloat - b.Stemming;
+                        if (b.Subdrilling > numericLengthFloat - b.Stemming)
+                            b.Subdrilling = numericLengthFloat - b.Stemming;
 
                         b.updateLength(newLength);
                     }
@@ -398,10 +398,10 @@ namespace WinFormsGraphicsDevice.Controles
                     // are checked.
                     if (this.cbLength.CheckState == CheckState.Checked)
                     {
-                        if (b.Subdrilling > (float)this.numericLengthFloat - b.Stemming)
-                            b.Subdrilling = (float)this.numericLengthFloat - b.Stemming;
+                        if (b.Subdrilling > numericLengthFloat - b.Stemming)
+                            b.Subdrilling = numericLengthFloat - b.Stemming;
 
-                        b.updateLength((float)this.numericLengthFloat);
+                        b.updateLength(numericLengthFloat);
                     }
                     // Percentage stemming runs after every length change, so it uses the final
                     // length. For example, 30% of a 12 m hole gives 3.6 m, which is then capped at
@@ -629,7 +629,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 {
                                     string text;
                                     if (tempChargeRule[j].Metric)
-                                        text = string.Format("{0:0.0}",((double)tempChargeRule[j].Qty));
+                                        text = string.Format("{0:0.0}", tempChargeRule[j].Qty);
                                     else
                                         text = string.Format("{0:0.0}",((double)tempChargeRule[j].Qty / 100 * maxLength / (tempChargeRule[j].Explosive.Length * (1 - (double)this.numericUpDownPackingFactor.Value / 100))));
 

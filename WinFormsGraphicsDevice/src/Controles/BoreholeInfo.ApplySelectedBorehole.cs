@@ -278,7 +278,7 @@ namespace WinFormsGraphicsDevice.Controles
                             // Explosives of type 0 with metric rows show their length in feet
                             // through meter2feet; accessory rows show a count, quantity over
                             // accessory length to one decimal, e.g. 3 m over 0.5 m gives 6.0.
-                            dataGridViewExplosives[2, dataGridViewExplosives.Rows.Count - 1].Value = tempRule[i].GalrevelAccessories == null ? (tempRule[i].Qty) * ((int)tempRule[i].Explosive.TypeExplosive == 0 && tempRule[i].Metric ? (double)meter2feet : 1) : Math.Round(tempRule[i].Qty / tempRule[i].GalrevelAccessories.Length, 1);
+                            dataGridViewExplosives[2, dataGridViewExplosives.Rows.Count - 1].Value = tempRule[i].GalrevelAccessories == null ? (tempRule[i].Qty) * (tempRule[i].Explosive.TypeExplosive == 0 && tempRule[i].Metric ? (double)meter2feet : 1) : Math.Round(tempRule[i].Qty / tempRule[i].GalrevelAccessories.Length, 1);
                             // The metric column holds the inverse of the Metric flag, so a ticked
                             // box means not metric.
                             dataGridViewExplosives[4, dataGridViewExplosives.Rows.Count - 1].Value = !tempRule[i].Metric;
@@ -348,7 +348,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 combo.Value = combo.Items[0];
                                 dataGridViewExplosives[1, dataGridViewExplosives.Rows.Count - 1] = combo;
                                 dataGridViewExplosives[1, dataGridViewExplosives.Rows.Count - 1].Value = tempRule[i].GalrevelAccessories == null ? tempRule[i].Explosive.ExplosiveName : "*" + tempRule[i].GalrevelAccessories.Name;
-                                dataGridViewExplosives[2, dataGridViewExplosives.Rows.Count - 1].Value = tempRule[i].GalrevelAccessories == null ? (tempRule[i].Qty) * (tempRule[i].Metric && (int)tempRule[i].Explosive.TypeExplosive == 0 ? (double)meter2feet : 1) : Math.Round(tempRule[i].Qty / tempRule[i].GalrevelAccessories.Length, 1);
+                                dataGridViewExplosives[2, dataGridViewExplosives.Rows.Count - 1].Value = tempRule[i].GalrevelAccessories == null ? (tempRule[i].Qty) * (tempRule[i].Metric && tempRule[i].Explosive.TypeExplosive == 0 ? (double)meter2feet : 1) : Math.Round(tempRule[i].Qty / tempRule[i].GalrevelAccessories.Length, 1);
                                 dataGridViewExplosives[4, dataGridViewExplosives.Rows.Count - 1].Value = !tempRule[i].Metric;
                             }
                             dataGridViewExplosives.Columns[0].ReadOnly = true;  //cursor

@@ -445,7 +445,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // The box is reset to the average ideal burden, converted to display units and
                 // capped at the control's Maximum.
                 if (!this.numericidealburden.Enabled)
-                    this.numericidealburden.Value = (decimal)boreholes.Average(x => x.IdealBurden * meter2feet) <= numericidealburden.Maximum ? (decimal)boreholes.Average(x => x.IdealBurden * meter2feet) : numericidealburden.Maximum;
+                    this.numericidealburden.Value = boreholes.Average(x => x.IdealBurden * meter2feet) <= numericidealburden.Maximum ? boreholes.Average(x => x.IdealBurden * meter2feet) : numericidealburden.Maximum;
             }
             catch { }
         }

@@ -194,7 +194,7 @@ namespace WinFormsGraphicsDevice.Controles
                     comboBoxDrill.Text = boreholes.Select(x => new { total = boreholes.Where(p => p.Drilling.Name == x.Drilling.Name).Count(), x }).OrderByDescending(x => x.total).First().x.Drilling.Name;
                     // Diameter follows the chosen drill, not an average, because the drill defines
                     // it.
-                    numericDiameter.Value = (decimal)allDrillings.First(x => x.Name == comboBoxDrill.Text).Diameter;
+                    numericDiameter.Value = allDrillings.First(x => x.Name == comboBoxDrill.Text).Diameter;
                     numericCrestBurden.Value = (decimal)boreholes.Average(x => x.Burden * (float)meter2feet) <= numericCrestBurden.Maximum && (decimal)boreholes.Average(x => x.Burden * (float)meter2feet) >= numericCrestBurden.Minimum ?
                         (decimal)boreholes.Average(x => x.Burden * (float)meter2feet) :
                         (decimal)boreholes.Average(x => x.Burden * (float)meter2feet) > numericCrestBurden.Maximum ?
@@ -213,7 +213,7 @@ namespace WinFormsGraphicsDevice.Controles
                         cbHoleDiameter.CheckState = CheckState.Indeterminate;
                     // Only the upper bound is clamped here and in most similar lines below. A value
                     // under Minimum would throw and abort the rest of the load through the catch.
-                    numericidealburden.Value = boreholes.Average(x => x.IdealBurden * (decimal)meter2feet) <= numericidealburden.Maximum ? boreholes.Average(x => x.IdealBurden * (decimal)meter2feet) : numericidealburden.Maximum;
+                    numericidealburden.Value = boreholes.Average(x => x.IdealBurden * meter2feet) <= numericidealburden.Maximum ? boreholes.Average(x => x.IdealBurden * meter2feet) : numericidealburden.Maximum;
 
                     if (boreholes.Select(x => Math.Round(x.IdealBurden, 3)).Distinct().Count() > 1)
                         CBIdealBurden.CheckState = CheckState.Indeterminate;

@@ -184,7 +184,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // and are shown in display units.
                 if (boreholeNumber == BoreholeSelected.Number)
                 {
-                    numericCriticalBurden.Value = valor * (decimal)meter2feet;
+                    numericCriticalBurden.Value = valor * meter2feet;
                 }
             }
             catch
@@ -652,7 +652,7 @@ namespace WinFormsGraphicsDevice.Controles
                     boreholeSelected.Position = BoreholeSelected.PositionBurden + vdir * (float)numericCrestBurden.Value / (float)meter2feet;
                 }
 
-                BoreholeSelected.Burden = (float)(numericCrestBurden.Value / (decimal)meter2feet);
+                BoreholeSelected.Burden = (float)(numericCrestBurden.Value / meter2feet);
                 BoreholeSelected.update();
 
                 canChange = true;
@@ -688,7 +688,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // is put back to the current spacing.
                 if (Main.getTerrain().BoreholesList.Where(x => x.LineNumber == BoreholeSelected.LineNumber).Count() == 1)
                 {
-                    numericCrestSpacing.Value = (decimal)BoreholeSelected.Spacing * (decimal)meter2feet;
+                    numericCrestSpacing.Value = (decimal)BoreholeSelected.Spacing * meter2feet;
                 }
                 else
                 {
@@ -738,7 +738,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 {
                                     // No terrain under the target point: the displayed spacing
                                     // reverts and the hole stays where it is.
-                                    numericCrestSpacing.Value = (decimal)BoreholeSelected.Spacing * (decimal)meter2feet;
+                                    numericCrestSpacing.Value = (decimal)BoreholeSelected.Spacing * meter2feet;
                                 }
                             }
                             else
@@ -756,7 +756,7 @@ namespace WinFormsGraphicsDevice.Controles
                                 }
                                 else
                                 {
-                                    numericCrestSpacing.Value = (decimal)BoreholeSelected.Spacing * (decimal)meter2feet;
+                                    numericCrestSpacing.Value = (decimal)BoreholeSelected.Spacing * meter2feet;
                                 }
                             }
                         }
@@ -800,7 +800,7 @@ namespace WinFormsGraphicsDevice.Controles
 
                 // Writing numericLength raises its handler, which returns early because canChange
                 // is false at this point.
-                numericLength.Value = (decimal)BoreholeSelected.Length * (decimal)meter2feet;
+                numericLength.Value = (decimal)BoreholeSelected.Length * meter2feet;
 
                 mount(BoreholeSelected);
 
@@ -830,7 +830,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // m subdrilling the cap is 11 m.
                 if ((float)numericStemming.Value / (float)meter2feet > BoreholeSelected.Length - BoreholeSelected.Subdrilling)
                 {
-                    numericStemming.Value = (decimal)(BoreholeSelected.Length - BoreholeSelected.Subdrilling) * (decimal)meter2feet;
+                    numericStemming.Value = (decimal)(BoreholeSelected.Length - BoreholeSelected.Subdrilling) * meter2feet;
                 }
                 BoreholeSelected.Stemming = (float)numericStemming.Value / (float)meter2feet;
                 BoreholeSelected.update();
@@ -873,7 +873,7 @@ namespace WinFormsGraphicsDevice.Controles
 
                 // Entered map coordinates are converted by transformToFeet and offset by the
                 // project origin to get local scene coordinates. Z is then taken from the terrain.
-                Vector3 novaPos = new Vector3((float)((double)(numericUtmX.Value / (decimal)transformToFeet) - Main.getConfiguration().getInitialCoordinates()[0]), (float)((double)(numericUtmY.Value / (decimal)transformToFeet) - Main.getConfiguration().getInitialCoordinates()[1]), 0);
+                Vector3 novaPos = new Vector3((float)((double)(numericUtmX.Value / transformToFeet) - Main.getConfiguration().getInitialCoordinates()[0]), (float)((double)(numericUtmY.Value / transformToFeet) - Main.getConfiguration().getInitialCoordinates()[1]), 0);
 
                 FindAltitud.boolPlusPosition tp = FindAltitud.GetXyzPosition(Main, novaPos);
                 if (tp.founded)
@@ -888,9 +888,9 @@ namespace WinFormsGraphicsDevice.Controles
                 {
                     // Outside the terrain the fields revert to the hole's current position,
                     // converted back to map coordinates.
-                    numericUtmX.Value = (decimal)(BoreholeSelected.Position.X + Main.getConfiguration().getInitialCoordinates()[0]) * (decimal)transformToFeet;
-                    numericUtmY.Value = (decimal)(BoreholeSelected.Position.Y + Main.getConfiguration().getInitialCoordinates()[1]) * (decimal)transformToFeet;
-                    numericz1.Value = (decimal)(BoreholeSelected.Position.Z + Main.getConfiguration().getInitialCoordinates()[2]) * (decimal)transformToFeet;
+                    numericUtmX.Value = (decimal)(BoreholeSelected.Position.X + Main.getConfiguration().getInitialCoordinates()[0]) * transformToFeet;
+                    numericUtmY.Value = (decimal)(BoreholeSelected.Position.Y + Main.getConfiguration().getInitialCoordinates()[1]) * transformToFeet;
+                    numericz1.Value = (decimal)(BoreholeSelected.Position.Z + Main.getConfiguration().getInitialCoordinates()[2]) * transformToFeet;
                 }
                 numericUtmX.Enabled = false;
                 numericUtmY.Enabled = false;

@@ -243,7 +243,7 @@ namespace WinFormsGraphicsDevice.Controles
             {
                 buttonEditTimes.Visible = false;
 
-                if (((TabPage)t.SelectedTab) == tabPageTiming || ((TabPage)t.SelectedTab) == tabPageCharge)
+                if (t.SelectedTab == tabPageTiming || t.SelectedTab == tabPageCharge)
                 {
                     if (boreholes.Count > 1)
                     {
@@ -340,7 +340,7 @@ namespace WinFormsGraphicsDevice.Controles
                             }
                         }
                     }
-                    else if (((TabPage)t.SelectedTab) == tabPageTiming)
+                    else if (t.SelectedTab == tabPageTiming)
                     {
                         // Time editing is offered only for a single hole with an electronic inhole
                         // detonator.
@@ -386,7 +386,7 @@ namespace WinFormsGraphicsDevice.Controles
             if (!canChange) return;
 
             var drill = allDrillings.First(x => x.Name == comboBoxDrill.Text);
-            this.numericDiameter.Value = (decimal)drill.Diameter;
+            this.numericDiameter.Value = drill.Diameter;
             numericDiameterFloat = (float)numericDiameter.Value;
 
             try

@@ -2404,7 +2404,7 @@ namespace WinFormsGraphicsDevice.Controles
                 for (int i = 0; i < this.compareDetonatorsAux.Count; i++)
                 {                    
                     // Update progress bar
-                    progressBar1.Value = 20 + (int)(50 * i / this.compareDetonatorsAux.Count);
+                    progressBar1.Value = 20 + 50 * i / this.compareDetonatorsAux.Count;
 
                     if (this.compareDetonatorsAux[i].skip)
                     {           

@@ -188,7 +188,7 @@ namespace WinFormsGraphicsDevice.Controles
                     // Hull of the positions of every borehole whose Number, as a string, equals a
                     // HOLEID in this path. If no borehole matches, the Min/Max calls below throw
                     // on the empty list and the export ends in the catch.
-                    List<Microsoft.Xna.Framework.Vector3> poly2 = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, (Func<Borehole.Borehole, bool>)(x => Enumerable.Any<HOLE>((IEnumerable<HOLE>)Enumerable.First<PATH>(Enumerable.Where<PATH>((IEnumerable<PATH>)this.DBICKFORD.LISTPATH, (Func<PATH, bool>)(p => p.ID == path))).HOLES, (Func<HOLE, bool>)(p => p.HOLEID == x.Number.ToString())))), (Func<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>)(x => x.Position)).ToList<Microsoft.Xna.Framework.Vector3>());
+                    List<Microsoft.Xna.Framework.Vector3> poly2 = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, x => Enumerable.Any<HOLE>(Enumerable.First(Enumerable.Where(DBICKFORD.LISTPATH, p => p.ID == path)).HOLES, p => p.HOLEID == x.Number.ToString())), x => x.Position).ToList<Microsoft.Xna.Framework.Vector3>());
                     Microsoft.Xna.Framework.Vector3 centerOfPoints = Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(poly2);
                     ConvertBetweenUTMandLatLong andLatLong = new ConvertBetweenUTMandLatLong();
                     // Hull coordinates are local, and adding the configured initial coordinates
@@ -204,10 +204,10 @@ namespace WinFormsGraphicsDevice.Controles
                     // maximum easting, num3 and num4 the minimum and maximum northing. With hull X
                     // from 10 to 60, Y from 5 to 40 and an origin of (500000, 4600000), upper left
                     // is (500010, 4600040) and lower right is (500060, 4600005).
-                    double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.X)) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                    double num2 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.X)) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                    double num3 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.Y)) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
-                    double num4 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.Y)) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                    double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                    double num2 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                    double num3 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                    double num4 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
                     // Convert.ToInt32 rounds each double to the nearest integer, halves to even,
                     // and negative results are stored as 0.
                     this.DBICKFORD.LISTPATH[index1].DET_ZONE = new DET_ZONE()
@@ -417,7 +417,7 @@ namespace WinFormsGraphicsDevice.Controles
                         CompareElectronicDataConfirm electronicDataConfirm = new CompareElectronicDataConfirm(this);
                         electronicDataConfirm.TopMost = true;
                         electronicDataConfirm.ShowDialog(this);
-                        List<Microsoft.Xna.Framework.Vector3> poly2 = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, (Func<Borehole.Borehole, bool>)(x => Enumerable.Any<HOLE>((IEnumerable<HOLE>)Enumerable.First<PATH>(Enumerable.Where<PATH>((IEnumerable<PATH>)this.DBICKFORD.LISTPATH, (Func<PATH, bool>)(p => p.ID == path))).HOLES, (Func<HOLE, bool>)(p => p.HOLEID == x.Number.ToString())))), (Func<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>)(x => x.Position)).ToList<Microsoft.Xna.Framework.Vector3>());
+                        List<Microsoft.Xna.Framework.Vector3> poly2 = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, x => Enumerable.Any<HOLE>(Enumerable.First(Enumerable.Where(DBICKFORD.LISTPATH, p => p.ID == path)).HOLES, p => p.HOLEID == x.Number.ToString())), x => x.Position).ToList<Microsoft.Xna.Framework.Vector3>());
                         Microsoft.Xna.Framework.Vector3 centerOfPoints = Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(poly2);
                         ConvertBetweenUTMandLatLong andLatLong = new ConvertBetweenUTMandLatLong();
                         andLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
@@ -426,10 +426,10 @@ namespace WinFormsGraphicsDevice.Controles
                         andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
                         andLatLong.ToLatLon();
                         double latitude = andLatLong.Latitude;
-                        double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.X)) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                        double num2 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.X)) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                        double num3 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.Y)) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
-                        double num4 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>((IEnumerable<Microsoft.Xna.Framework.Vector3>) poly2, (Func<Microsoft.Xna.Framework.Vector3, float>) (x => x.Y)) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                        double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                        double num2 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                        double num3 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                        double num4 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
                         List<RFID_dll.utm> utmList = new List<RFID_dll.utm>();
                         // The (int) cast truncates toward zero, so these corners can differ by one
                         // from the rounded corners written to the export file. They go in
@@ -714,24 +714,24 @@ namespace WinFormsGraphicsDevice.Controles
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(485, 448);
-            this.Controls.Add((Control) this.label7);
-            this.Controls.Add((Control) this.label8);
-            this.Controls.Add((Control) this.buttonRFID);
-            this.Controls.Add((Control) this.pictureBox1);
-            this.Controls.Add((Control) this.button1);
-            this.Controls.Add((Control) this.buttonOk);
-            this.Controls.Add((Control) this.dataGridView);
-            this.Controls.Add((Control) this.Comments);
-            this.Controls.Add((Control) this.Location);
-            this.Controls.Add((Control) this.label6);
-            this.Controls.Add((Control) this.label5);
-            this.Controls.Add((Control) this.site);
-            this.Controls.Add((Control) this.label4);
-            this.Controls.Add((Control) this.fullName);
-            this.Controls.Add((Control) this.label3);
-            this.Controls.Add((Control) this.displayName);
-            this.Controls.Add((Control) this.label2);
-            this.Controls.Add((Control) this.label1);
+            this.Controls.Add(label7);
+            this.Controls.Add(label8);
+            this.Controls.Add(buttonRFID);
+            this.Controls.Add(pictureBox1);
+            this.Controls.Add(button1);
+            this.Controls.Add(buttonOk);
+            this.Controls.Add(dataGridView);
+            this.Controls.Add(Comments);
+            this.Controls.Add(Location);
+            this.Controls.Add(label6);
+            this.Controls.Add(label5);
+            this.Controls.Add(site);
+            this.Controls.Add(label4);
+            this.Controls.Add(fullName);
+            this.Controls.Add(label3);
+            this.Controls.Add(displayName);
+            this.Controls.Add(label2);
+            this.Controls.Add(label1);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = (Icon) resources.GetObject("$this.Icon");
             this.Margin = new Padding(2);

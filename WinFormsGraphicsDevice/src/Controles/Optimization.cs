@@ -184,7 +184,7 @@ namespace WinFormsGraphicsDevice.Controles
                 {
                     isMetric = false;
                     // Inch diameters need one decimal place; millimetres use whole numbers.
-                    NumericInputBase currentNumericInput = diameter as NumericInputBase;
+                    NumericInputBase currentNumericInput = diameter;
                     currentNumericInput.DisplayFormat = "0.0";
                     for (int i = 0; i < Controls.Count; i++)
                     {
@@ -265,7 +265,7 @@ namespace WinFormsGraphicsDevice.Controles
                     { "rockFactor", rockFactor.Value },
                     { "powderFactor", powderFactor },
                     { "explosiveWeight", explosiveWeight },
-                    { "rws", (double)rws.Value },
+                    { "rws", rws.Value },
                     { "calculatedXm", averageFragment }
                 });
 
@@ -560,7 +560,7 @@ namespace WinFormsGraphicsDevice.Controles
                 Main.getTerrain().Pattern.NumberOfRows = numberOfRows.Value;
                 // Holes per row is rounded, so the applied count can differ from numberOfHoles.
                 // Example: 31 / 3 → 10 per row, which is 30 holes.
-                Main.getTerrain().Pattern.HolesPerRow = (int)Math.Round((double)numberOfHoles.Value / (double)numberOfRows.Value, 0);
+                Main.getTerrain().Pattern.HolesPerRow = (int)Math.Round(numberOfHoles.Value / (double)numberOfRows.Value, 0);
                 // Stemming and subdrilling are saved in metric.
                 DatabaseUpdate.updateConfiguration("stemmingBorehole", 0, "", (float)(stemming.Value / m_2_yd));
                 DatabaseUpdate.updateConfiguration("subdrillingBorehole", 0, "", (float)(subdrilling.Value / m_2_yd));

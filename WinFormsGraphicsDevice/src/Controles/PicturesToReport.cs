@@ -277,7 +277,7 @@ namespace WinFormsGraphicsDevice.Controles
 					{
 						// 1048576 bytes is one megabyte. A file of 3,145,728 bytes gives exactly
 						// 3.0 and passes, while 3,670,016 bytes gives 3.5 and is refused.
-						if ((double)new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
+						if (new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
 						{
 							MessageBox.Show("The maximum file size must be less than 3 megabytes.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;
@@ -331,7 +331,7 @@ namespace WinFormsGraphicsDevice.Controles
 					openFileDialog.Filter = "Image files | *.jpg;*.jpeg;*.png;*.bmp";
 					if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 					{
-						if ((double)new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
+						if (new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
 						{
 							MessageBox.Show("The maximum file size must be less than 3 megabytes.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;
@@ -376,7 +376,7 @@ namespace WinFormsGraphicsDevice.Controles
 					openFileDialog.Filter = "Image files | *.jpg;*.jpeg;*.png;*.bmp";
 					if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 					{
-						if ((double)new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
+						if (new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
 						{
 							MessageBox.Show("The maximum file size must be less than 3 megabytes.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;
@@ -421,7 +421,7 @@ namespace WinFormsGraphicsDevice.Controles
 					openFileDialog.Filter = "Image files | *.jpg;*.jpeg;*.png;*.bmp";
 					if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 					{
-						if ((double)new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
+						if (new FileInfo(openFileDialog.FileName).Length / 1048576.0 > 3.0)
 						{
 							MessageBox.Show("The maximum file size must be less than 3 megabytes.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;

@@ -167,25 +167,25 @@ namespace WinFormsGraphicsDevice.Controles
                 {
                     case 0:
                         DevComponents.Editors.IntegerInput integerInput = (DevComponents.Editors.IntegerInput)control;
-                        ((dynamic)saveConfiguration).name = integerInput.Name;
-                        ((dynamic)saveConfiguration).value = integerInput.Value;
+                        saveConfiguration.name = integerInput.Name;
+                        saveConfiguration.value = integerInput.Value;
                         break;
                     case 1:
                         RadioButton radioButton = (RadioButton)control;
-                        ((dynamic)saveConfiguration).name = radioButton.Name;
-                        ((dynamic)saveConfiguration).value = radioButton.Checked;
+                        saveConfiguration.name = radioButton.Name;
+                        saveConfiguration.value = radioButton.Checked;
                         break;
 
                     case 2:
                         DevComponents.DotNetBar.ColorPickerButton colorPickerButton = (DevComponents.DotNetBar.ColorPickerButton)control;
-                        ((dynamic)saveConfiguration).name = colorPickerButton.Name;
-                        ((dynamic)saveConfiguration).value = colorPickerButton.SelectedColor;
+                        saveConfiguration.name = colorPickerButton.Name;
+                        saveConfiguration.value = colorPickerButton.SelectedColor;
                         break;
 
                     case 3:
                         DevComponents.DotNetBar.Controls.Slider slider = (DevComponents.DotNetBar.Controls.Slider)control;
-                        ((dynamic)saveConfiguration).name = slider.Name;
-                        ((dynamic)saveConfiguration).value = slider.Value;
+                        saveConfiguration.name = slider.Name;
+                        saveConfiguration.value = slider.Value;
                         break;
                     default:
                         saveData = false;

@@ -74,7 +74,7 @@ namespace WinFormsGraphicsDevice.Controles {
                         Main.getTerrain().GeometricalZone.RemoveAt(checkedListBox1.CheckedIndices[i]);
 
                         Main.getTerrain().GeometricalPoints = Main.getTerrain().GeometricalPoints.Where(x => 
-                        !cpoints.Any(p => (object)p == (object)x)).ToList();
+                        !cpoints.Any(p => p == x)).ToList();
                     }
                 }
 

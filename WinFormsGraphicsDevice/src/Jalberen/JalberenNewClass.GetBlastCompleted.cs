@@ -133,7 +133,7 @@ namespace WinFormsGraphicsDevice.Jalberen
 				}
 				missingOnServer = Main.GetInstance().getTerrain().BoreholesList.Where((Borehole x) => !allServerNumber.Any((int p) => p == x.Number)).ToList();
 				// Holes found only on the server are dropped here, so they never block validation.
-				errors = errors.Where((dynamic x) => (string)((dynamic)x).errorType != "onlyInServer").ToList();
+				errors = errors.Where((dynamic x) => (string)x.errorType != "onlyInServer").ToList();
 				if (missingOnServer.Count == 0 && errors.Count == 0)
 				{
 					Main.GetInstance().ReceiveResultFromUpdateForaware(true, false, "");

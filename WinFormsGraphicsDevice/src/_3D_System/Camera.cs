@@ -97,7 +97,7 @@ namespace WinFormsGraphicsDevice._3D_System
             }
             try
             {
-                float aspectRatio = (float)XNAControl.Width / (float)XNAControl.Height;
+                float aspectRatio = XNAControl.Width / (float)XNAControl.Height;
 
                 // Z is the up vector, so a VAngle of exactly 0 or 180 would make the look
                 // direction parallel to up; the 2D path keeps VAngle at 0.01 for that reason.

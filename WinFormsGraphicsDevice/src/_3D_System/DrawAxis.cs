@@ -44,7 +44,7 @@ namespace WinFormsGraphicsDevice._3D_System
                 x = x + new Vector3(60,60,0);
                 z = z + new Vector3(60,60,0);
 
-                Vector2 xypos = new Vector2(0, (float)(height-120));
+                Vector2 xypos = new Vector2(0, height - 120);
                 DrawLines(new Vector2(60, 60) + xypos, new Vector2(y.X, y.Y) + xypos, new Color(0,128,0), 2, spriteBatch, tex);
                 DrawLines(new Vector2(60, 60) + xypos, new Vector2(z.X, z.Y) + xypos, new Color(0,0,255), 2, spriteBatch, tex);
                 DrawLines(new Vector2(60, 60) + xypos, new Vector2(x.X, x.Y) + xypos, new Color(255,0,0), 2, spriteBatch, tex);

@@ -67,7 +67,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                                      Color.White,
                                                      angle - MathHelper.PiOver2,
                                                      new Vector2(13f, 10f),
-                                                     new Vector2((float)(30 / xnaControl.arrowHead.Width), (float)(50 / xnaControl.arrowHead.Height)),
+                                                     new Vector2(30 / xnaControl.arrowHead.Width, 50 / xnaControl.arrowHead.Height),
                                                      SpriteEffects.None, 0f);
                     xnaControl.getSpriteBatch().End();
 
@@ -185,7 +185,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                                      Color.White,
                                                      angle - MathHelper.PiOver2,
                                                      new Vector2(13f, 10f),
-                                                     new Vector2((float)(30 / xnaControl.arrowHead.Width), (float)(50 / xnaControl.arrowHead.Height)),
+                                                     new Vector2(30 / xnaControl.arrowHead.Width, 50 / xnaControl.arrowHead.Height),
                                                      SpriteEffects.None, 0f);
                     xnaControl.getSpriteBatch().End();
                 }
@@ -229,7 +229,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                                      Color.White,
                                                      angle - MathHelper.PiOver2,
                                                      new Vector2(13f, 10f),
-                                                     new Vector2((float)(30 / xnaControl.arrowHead.Width), (float)(50 / xnaControl.arrowHead.Height)),
+                                                     new Vector2(30 / xnaControl.arrowHead.Width, 50 / xnaControl.arrowHead.Height),
                                                      SpriteEffects.None, 0f);
                     xnaControl.getSpriteBatch().End();
                 }
@@ -598,7 +598,7 @@ namespace WinFormsGraphicsDevice._3D_System
                     Vector3 pointA = xnaControl.getProjectedPointFromRealToScreen(xnaControl.getMain().AddRow1.Spheres.Last().sphere.Position);
                     // The mouse position is already in screen space, so it is not projected. Its
                     // depth of 0 always passes the visibility test.
-                    Vector3 pointB = new Vector3((float)xnaControl.MouseEvents.MouseActualPosition.X, (float)xnaControl.MouseEvents.MouseActualPosition.Y, 0f);
+                    Vector3 pointB = new Vector3(xnaControl.MouseEvents.MouseActualPosition.X, xnaControl.MouseEvents.MouseActualPosition.Y, 0f);
 
                     //Pintar solo si se ven los puntos en la pantalla
                     if (pointA.Z < 1f && pointB.Z < 1f)

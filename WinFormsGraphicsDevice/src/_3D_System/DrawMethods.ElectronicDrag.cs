@@ -134,7 +134,7 @@ namespace WinFormsGraphicsDevice._3D_System
                         Vector3 pos1 = xnaControl.getMain().ElectronicDragConnect.holesSelected[0].Position;
                         // The mouse position is already in screen pixels, so it is not projected,
                         // and its Z is never read.
-                        Vector3 pos2 = new Vector3((float)xnaControl.MouseEvents.MouseActualPosition.X, (float)xnaControl.MouseEvents.MouseActualPosition.Y, 0);
+                        Vector3 pos2 = new Vector3(xnaControl.MouseEvents.MouseActualPosition.X, xnaControl.MouseEvents.MouseActualPosition.Y, 0);
                         pos1 = xnaControl.getProjectedPointFromRealToScreen(pos1);
                         Color color;
                         color = new Color();
@@ -201,7 +201,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             this.drawCircuference(line.fromPosition, line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2, Color.Green, 20, 2, xnaControl);
                             // The starter time is anchored at the ring's upper-right diagonal,
                             // offset by the ring radius in world X and Y, and then projected.
-                            hole = line.fromPosition + new Vector3((float)(line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2), (float)line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2, 0);
+                            hole = line.fromPosition + new Vector3((float)(line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2), line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2, 0);
                             hole = xnaControl.getProjectedPointFromRealToScreen(hole);
                             DrawString(xnaControl,
                                               new Vector2(hole.X, hole.Y),
@@ -218,7 +218,7 @@ namespace WinFormsGraphicsDevice._3D_System
                     if (xnaControl.getMain().DragConnection.SelectedGlobalId != "")
                     {
                         Vector3 pos1 = xnaControl.getMain().DragConnection.SelectedPosition;
-                        Vector3 pos2 = new Vector3((float)xnaControl.MouseEvents.MouseActualPosition.X, (float)xnaControl.MouseEvents.MouseActualPosition.Y, 0);
+                        Vector3 pos2 = new Vector3(xnaControl.MouseEvents.MouseActualPosition.X, xnaControl.MouseEvents.MouseActualPosition.Y, 0);
                         pos1 = xnaControl.getProjectedPointFromRealToScreen(pos1);
                         Color color;
                         color = new Color();
@@ -346,7 +346,7 @@ namespace WinFormsGraphicsDevice._3D_System
                         if (line.isInitial)
                         {
                             this.drawCircuference(line.fromPosition, line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2, Color.Green, 20, 2, xnaControl);
-                            hole = line.fromPosition + new Vector3((float)(line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2), (float)line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2, 0);
+                            hole = line.fromPosition + new Vector3((float)(line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2), line.holeRadio * xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter * 2, 0);
                             hole = xnaControl.getProjectedPointFromRealToScreen(hole);
                             DrawString(xnaControl,
                                               new Vector2(hole.X, hole.Y),
@@ -361,7 +361,7 @@ namespace WinFormsGraphicsDevice._3D_System
                     if (xnaControl.getMain().ElectronicTool2.SelectedGlobalId != "")
                     {
                         Vector3 pos1 = xnaControl.getMain().ElectronicTool2.SelectedPosition;
-                        Vector3 pos2 = new Vector3((float)xnaControl.MouseEvents.MouseActualPosition.X, (float)xnaControl.MouseEvents.MouseActualPosition.Y, 0);
+                        Vector3 pos2 = new Vector3(xnaControl.MouseEvents.MouseActualPosition.X, xnaControl.MouseEvents.MouseActualPosition.Y, 0);
                         pos1 = xnaControl.getProjectedPointFromRealToScreen(pos1);
                         Color color;
                         color = new Color();

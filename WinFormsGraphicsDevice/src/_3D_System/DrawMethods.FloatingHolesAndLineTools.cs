@@ -58,15 +58,15 @@ namespace WinFormsGraphicsDevice._3D_System
                         // near-equal screen coordinates give a clean 0° instead of a tiny noisy
                         // angle.
                         float angle = (float)Math.Atan2(Math.Round(Convert.ToDouble(positionText.Y) - Convert.ToDouble(positionText2.Y), 5), Math.Round(Convert.ToDouble(positionText.X) - Convert.ToDouble(positionText2.X), 5));
-                        if (angle / (float)MathHelper.Pi * (float)180 < 0)
-                            angle = (float)MathHelper.Pi + angle;
+                        if (angle / MathHelper.Pi * 180 < 0)
+                            angle = MathHelper.Pi + angle;
 
                         // Angles between 90° and 270° would draw the text upside down, so a half
                         // turn is added. The first fold only lifts negative angles, so this test
                         // is kept for angles that can still fall in that band.
-                        if (angle / (float)MathHelper.Pi * (float)180 > 90 && angle / (float)MathHelper.Pi * (float)180 < 270)
+                        if (angle / MathHelper.Pi * 180 > 90 && angle / MathHelper.Pi * 180 < 270)
                         {
-                            angle = angle + (float)MathHelper.Pi;
+                            angle = angle + MathHelper.Pi;
                         }
 
 
@@ -305,7 +305,7 @@ namespace WinFormsGraphicsDevice._3D_System
                         // A perpendicular rotated 90° in the XY plane, flipped by directorSignal,
                         // sets the side the chevron tip points to. The arrow is two 20-pixel
                         // strokes from either side of the centre to that tip.
-                        Vector3 normal = Mathes.RotationXYbyAnyDegrees(dir, Vector3.Zero, 90) * (float)polyLine.directorSignal;
+                        Vector3 normal = Mathes.RotationXYbyAnyDegrees(dir, Vector3.Zero, 90) * polyLine.directorSignal;
 
                         position = xnaControl.getProjectedPointFromRealToScreen(position);
                         Vector3 p1 = position + dir * 20;

@@ -40,7 +40,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             xnaControl.getSpriteBatch().Begin();
                             // The texture is scaled to exactly 2*factor pixels on each side.
                             // Shifting the origin by factor centres the disc on the hole.
-                            xnaControl.getSpriteBatch().Draw(xnaControl.blueCircle, new Vector2((float)pos.X - factor, (float)pos.Y - factor), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(2f * factor / xnaControl.blueCircle.Width, 2f * factor / xnaControl.blueCircle.Height), SpriteEffects.None, 0f);
+                            xnaControl.getSpriteBatch().Draw(xnaControl.blueCircle, new Vector2(pos.X - factor, pos.Y - factor), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(2f * factor / xnaControl.blueCircle.Width, 2f * factor / xnaControl.blueCircle.Height), SpriteEffects.None, 0f);
                             xnaControl.getSpriteBatch().End();
 
                             // Measured at 0.6 to match the scale passed to DrawString. The number
@@ -274,7 +274,7 @@ namespace WinFormsGraphicsDevice._3D_System
                     {
                         // The cast throws for an element that is not a Line. The outer catch then
                         // stops all remaining lines for this frame.
-                        Line l = (Line)xnaControl.getMain().getTerrain().GeometricalLines[i];
+                        Line l = xnaControl.getMain().getTerrain().GeometricalLines[i];
 
                         Vector3 coordinatesGeoP1 = l.p1.sphere.Position;
                         Vector3 coordinatesGeoP2 = l.p2.sphere.Position;
@@ -436,7 +436,7 @@ namespace WinFormsGraphicsDevice._3D_System
                     Vector3 p2 = xnaControl.getProjectedPointFromRealToScreen(xnaControl.getMain().getTerrain().GeometricalLines[i].p2.sphere.Position);
                     // In screen-space line mode the label is lowered 3 units in Z. In 3D line mode
                     // it stays at LabelPosition.
-                    Vector3 p3 = xnaControl.getProjectedPointFromRealToScreen(xnaControl.getMain().getTerrain().GeometricalLines[i].LabelPosition + (xnaControl.getMain().getConfiguration().LineAspect ? new Vector3(0f, 0f, 0f) : new Vector3(0, 0, (float)-3)));
+                    Vector3 p3 = xnaControl.getProjectedPointFromRealToScreen(xnaControl.getMain().getTerrain().GeometricalLines[i].LabelPosition + (xnaControl.getMain().getConfiguration().LineAspect ? new Vector3(0f, 0f, 0f) : new Vector3(0, 0, -3)));
 
                     if (p3.Z < 1 && p2.Z < 1 && p1.Z < 1)
                     {

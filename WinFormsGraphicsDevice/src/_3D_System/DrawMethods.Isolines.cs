@@ -786,13 +786,13 @@ namespace WinFormsGraphicsDevice._3D_System
                     {
                         Vector2 initPoint =
                             position + new Vector2(
-                                (float)System.Math.Cos((double)i / 180.0 * System.Math.PI),
-                                (float)System.Math.Sin((double)i / 180.0 * System.Math.PI)) * (float)radio *
+                                (float)System.Math.Cos(i / 180.0 * System.Math.PI),
+                                (float)System.Math.Sin(i / 180.0 * System.Math.PI)) * (float)radio *
                             radio2;
                         Vector2 endPoint = position + new Vector2(
-                                               (float)System.Math.Cos((double)(i + step) / 180.0 *
+                                               (float)System.Math.Cos((i + step) / 180.0 *
                                                    System.Math.PI),
-                                               (float)System.Math.Sin((double)(i + step) / 180.0 *
+                                               (float)System.Math.Sin((i + step) / 180.0 *
                                                    System.Math.PI)) *
                                            (float)radio * radio2;
 

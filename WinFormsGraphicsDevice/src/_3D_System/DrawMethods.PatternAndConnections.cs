@@ -273,7 +273,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             Color color = generalFunctions.getColor(i);
                             // Each collar-to-toe line takes its palette colour by index with alpha
                             // 200, so it is slightly translucent.
-                            DrawLines(new Vector2(vector3s[i].X, vector3s[i].Y), new Vector2(vectorsToe[toeIndex].X, vectorsToe[toeIndex].Y), Color.FromNonPremultiplied((int)color.R, (int)color.G, (int)color.B, 200), 1, xnaControl);
+                            DrawLines(new Vector2(vector3s[i].X, vector3s[i].Y), new Vector2(vectorsToe[toeIndex].X, vectorsToe[toeIndex].Y), Color.FromNonPremultiplied(color.R, color.G, color.B, 200), 1, xnaControl);
                             toeIndex++;
                         }
                     }
@@ -486,8 +486,8 @@ namespace WinFormsGraphicsDevice._3D_System
                             // Text scale is 1 + (size - 20)/20, so a size of 20 draws at 1x and 40
                             // at 2x. The measured width is scaled the same way so centring matches
                             // the drawn text.
-                            Vector2 dimensionText = xnaControl.font.MeasureString(textNominalTime) * (float)(1 + ((xnaControl.getMain().getConfiguration().NominalDelaySize - 20) / 20));
-                            DrawString(xnaControl, new Vector2(position1.X - dimensionText.X / 2, position1.Y + 5), textNominalTime, xnaControl.getMain().getConfiguration().NominalDelayColor, xnaControl.font, new Vector2((float)(1 + ((xnaControl.getMain().getConfiguration().NominalDelaySize - 20) / 20)), (float)(1 + ((xnaControl.getMain().getConfiguration().NominalDelaySize - 20) / 20))), false, 0f);
+                            Vector2 dimensionText = xnaControl.font.MeasureString(textNominalTime) * (1 + ((xnaControl.getMain().getConfiguration().NominalDelaySize - 20) / 20));
+                            DrawString(xnaControl, new Vector2(position1.X - dimensionText.X / 2, position1.Y + 5), textNominalTime, xnaControl.getMain().getConfiguration().NominalDelayColor, xnaControl.font, new Vector2(1 + ((xnaControl.getMain().getConfiguration().NominalDelaySize - 20) / 20), 1 + ((xnaControl.getMain().getConfiguration().NominalDelaySize - 20) / 20)), false, 0f);
                         }
                     }
                 }

@@ -206,7 +206,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             (xnaControl.getMain().getConfiguration().IsMetric ? "m" : "ft") +
                             " / az:" + string.Format("{0:0.0}", beiReference);
 
-                        Vector2 sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                        Vector2 sizeText = xnaControl.font.MeasureString(nameString);
                         sizeText *= 0.5f;
 
                         // The label is centred on the midpoint of the segment. It is shifted back
@@ -298,7 +298,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                 string nameString = string.Format("{0:0.00}", Vector3.Distance(ruler.P1, ruler.P2) * (xnaControl.getMain().getConfiguration().IsMetric ? 1 : 3.281))
                                     + (xnaControl.getMain().getConfiguration().IsMetric ? "m" : "ft") + " / az:" + string.Format("{0:0.0}", ruler.azimuth);
 
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
 
                                 DrawStringRotationWithScale(xnaControl, (new Vector2(point1.X, point1.Y) / 2 + new Vector2(point2.X, point2.Y) / 2f) - direction * sizeText.X / 2 * textDirection, nameString,
@@ -328,14 +328,14 @@ namespace WinFormsGraphicsDevice._3D_System
                                 // show values that differ from its drawn ends.
                                 string textToDraw = string.Format("{0:0.00}", Vector3.Distance(ruler.P1, ruler.P2) * (xnaControl.getMain().getConfiguration().IsMetric ? 1 : 3.281)); ;
 
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(textToDraw);
+                                sizeText = xnaControl.font.MeasureString(textToDraw);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(horizontalDistanceTextPos.X + sizeText.Y / 2, horizontalDistanceTextPos.Y - sizeText.Y / 2), textToDraw, Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255), xnaControl.font, new Vector2((float)ruler.fontSize, (float)ruler.fontSize), true, 0);
 
                                 //text vertical distance
                                 Vector3 verticalDistanceTextPos = textDistance / 2 + trianglePoint1 / 2;
                                 textToDraw = string.Format("{0:0.00}", Math.Abs(ruler.P1.Z - ruler.P2.Z) * (xnaControl.getMain().getConfiguration().IsMetric ? 1 : 3.281)); ;
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(textToDraw);
+                                sizeText = xnaControl.font.MeasureString(textToDraw);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(verticalDistanceTextPos.X - sizeText.X, verticalDistanceTextPos.Y - sizeText.Y / 2), textToDraw, Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255), xnaControl.font, new Vector2((float)ruler.fontSize, (float)ruler.fontSize), true, 0);
 
@@ -343,7 +343,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                 Vector3 distanceTextTriangle = trianglePoint1 / 2 + trianglePoint2 / 2;
                                 // The horizontal distance drops Z from both ends before measuring.
                                 textToDraw = string.Format("{0:0.00}", Vector3.Distance(new Vector3(ruler.P1.X, ruler.P1.Y, 0), new Vector3(ruler.P2.X, ruler.P2.Y, 0)) * (xnaControl.getMain().getConfiguration().IsMetric ? 1 : 3.281));
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(textToDraw);
+                                sizeText = xnaControl.font.MeasureString(textToDraw);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(distanceTextTriangle.X - sizeText.X / 2, distanceTextTriangle.Y), textToDraw, Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255), xnaControl.font, new Vector2((float)ruler.fontSize, (float)ruler.fontSize), true, 0);
 
@@ -359,7 +359,7 @@ namespace WinFormsGraphicsDevice._3D_System
                             {
                                 //draw x coordinates
                                 string nameString = string.Format("{0:#,0.00}", ruler.P1.X + xnaControl.getMain().getConfiguration().getInitialCoordinates()[0]);
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(point1.X, point1.Y) + new Vector2(-sizeText.X / 2, 5), nameString,
                                      Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255),
@@ -367,7 +367,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
                                 //draw y coordinates
                                 nameString = string.Format("{0:#,0.00}", ruler.P1.Y + xnaControl.getMain().getConfiguration().getInitialCoordinates()[1]);
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(point1.X, point1.Y) + new Vector2(-sizeText.X / 2, sizeText.Y * 3 / 4 + 5), nameString,
                                     Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255),
@@ -375,7 +375,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
                                 //draw z coordinates
                                 nameString = string.Format("{0:#,0.00}", ruler.P1.Z + xnaControl.getMain().getConfiguration().getInitialCoordinates()[2]);
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(point1.X, point1.Y) + new Vector2(-sizeText.X / 2, sizeText.Y * 3 / 2 + 5), nameString,
                                      Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255),
@@ -383,7 +383,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
                                 //draw x coordinates
                                 nameString = string.Format("{0:#,0.00}", ruler.P2.X + xnaControl.getMain().getConfiguration().getInitialCoordinates()[0]);
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(point2.X, point2.Y) + new Vector2(-sizeText.X / 2, 5), nameString,
                                     Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255),
@@ -391,7 +391,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
                                 //draw y coordinates
                                 nameString = string.Format("{0:#,0.00}", ruler.P2.Y + xnaControl.getMain().getConfiguration().getInitialCoordinates()[1]);
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(point2.X, point2.Y) + new Vector2(-sizeText.X / 2, sizeText.Y * 3 / 4 + 5), nameString,
                                     Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255),
@@ -399,7 +399,7 @@ namespace WinFormsGraphicsDevice._3D_System
 
                                 //draw z coordinates
                                 nameString = string.Format("{0:#,0.00}", ruler.P2.Z + xnaControl.getMain().getConfiguration().getInitialCoordinates()[2]);
-                                sizeText = (Microsoft.Xna.Framework.Vector2)xnaControl.font.MeasureString(nameString);
+                                sizeText = xnaControl.font.MeasureString(nameString);
                                 sizeText *= (float)ruler.fontSize;
                                 DrawStringRotationWithScale(xnaControl, new Vector2(point2.X, point2.Y) + new Vector2(-sizeText.X / 2, sizeText.Y * 3 / 2 + 5), nameString,
                                     Microsoft.Xna.Framework.Color.FromNonPremultiplied((int)ruler.color.X, (int)ruler.color.Y, (int)ruler.color.Z, 255),

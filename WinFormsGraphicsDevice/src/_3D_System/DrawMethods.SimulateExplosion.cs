@@ -485,7 +485,7 @@ namespace WinFormsGraphicsDevice._3D_System
                     {
                         // The sprite is placed at the top-left of the circle's bounding box and
                         // scaled so its size equals 2 * radio in pixels.
-                        xnaControl.getSpriteBatch().Draw(xnaControl.orangeCircle, new Vector2((float)realRadio.X - radio, (float)realRadio.Y - radio), null, Color.White, 0, new Vector2(0, 0), new Vector2(2 * radio / xnaControl.orangeCircle.Width, 2 * radio / xnaControl.orangeCircle.Height), SpriteEffects.None, 0);
+                        xnaControl.getSpriteBatch().Draw(xnaControl.orangeCircle, new Vector2(realRadio.X - radio, realRadio.Y - radio), null, Color.White, 0, new Vector2(0, 0), new Vector2(2 * radio / xnaControl.orangeCircle.Width, 2 * radio / xnaControl.orangeCircle.Height), SpriteEffects.None, 0);
                     }
                     xnaControl.getSpriteBatch().End();
                 }
@@ -560,7 +560,7 @@ namespace WinFormsGraphicsDevice._3D_System
                 // picked points, the line is fixed between them.
                 if (xnaControl.getMain().LineControlBox.pointsLines.Count == 1)
                 {
-                    DrawDashedLineAlternate(new Vector2(xnaControl.getMain().LineControlBox.pointsLines[0].X, xnaControl.getMain().LineControlBox.pointsLines[0].Y), new Vector2((float)xnaControl.MouseEvents.MouseActualPosition.X, xnaControl.MouseEvents.MouseActualPosition.Y), Color.Red, Color.White, 1, xnaControl);
+                    DrawDashedLineAlternate(new Vector2(xnaControl.getMain().LineControlBox.pointsLines[0].X, xnaControl.getMain().LineControlBox.pointsLines[0].Y), new Vector2(xnaControl.MouseEvents.MouseActualPosition.X, xnaControl.MouseEvents.MouseActualPosition.Y), Color.Red, Color.White, 1, xnaControl);
                 }
                 else if (xnaControl.getMain().LineControlBox.pointsLines.Count == 2)
                 {

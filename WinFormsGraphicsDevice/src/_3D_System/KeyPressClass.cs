@@ -434,7 +434,7 @@ namespace WinFormsGraphicsDevice._3D_System
                         {
                             // Odd rows are shifted by half a spacing times the integer value of
                             // TypeOfPattern, so a value of 0 leaves the rows aligned.
-                            Vector3 aux2SumIfRowOdd = aux2 * Main.getTerrain().Pattern.Spacing / 2 * (int)Main.getTerrain().Pattern.TypeOfPattern;
+                            Vector3 aux2SumIfRowOdd = aux2 * Main.getTerrain().Pattern.Spacing / 2 * Main.getTerrain().Pattern.TypeOfPattern;
                             Vector3 pointToPlace = (pos.position - aux2 * (longRow / 2));
                             pointToPlace = pointToPlace + (aux2 * j * Main.getTerrain().Pattern.Spacing);
                             pointToPlace = pointToPlace + (aux * i * Main.getTerrain().Pattern.Burden);

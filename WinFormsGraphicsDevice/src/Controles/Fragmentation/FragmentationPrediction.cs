@@ -377,7 +377,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                 {
                     for (int i = 1; i <= 99; i++)
                     {
-                        double x = KCOUtils.rramler((double)i / 100.0, fragmentation.x50 / mm_2_in, fragmentation.uniformityIndex);
+                        double x = KCOUtils.rramler(i / 100.0, fragmentation.x50 / mm_2_in, fragmentation.uniformityIndex);
                         x *= mm_2_in;
                         // Sizes outside (0, 10000) are dropped. The logarithmic X axis cannot plot
                         // values at or below zero, and its maximum is fixed at 10000.
@@ -457,7 +457,7 @@ namespace WinFormsGraphicsDevice.Controles.Fragmentation
                     {
                         for (int j = 1; j <= 99; j++)
                         {
-                            double x = KCOUtils.rramler((double)j / 100.0, listFragmentation[i].x50 / mm_2_in, listFragmentation[i].uniformityIndex);
+                            double x = KCOUtils.rramler(j / 100.0, listFragmentation[i].x50 / mm_2_in, listFragmentation[i].uniformityIndex);
                             if (x > 0 && x < 10000)
                             {
                                 x *= mm_2_in;

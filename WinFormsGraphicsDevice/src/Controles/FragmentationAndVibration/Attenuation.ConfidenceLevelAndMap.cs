@@ -702,20 +702,20 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                 else if (myppv > 25)
                 {
                     Microsoft.Xna.Framework.Color color = Microsoft.Xna.Framework.Color.Lerp(Microsoft.Xna.Framework.Color.Yellow, Microsoft.Xna.Framework.Color.Red, (float)((myppv - 25) / 25.0));
-                    return Color.FromArgb((int)color.R, (int)color.G, (int)color.B);
+                    return Color.FromArgb(color.R, color.G, color.B);
                 }
                 else if (myppv > 10)
                 {
                     Microsoft.Xna.Framework.Color color = Microsoft.Xna.Framework.Color.Lerp(Microsoft.Xna.Framework.Color.Red, Microsoft.Xna.Framework.Color.Yellow, (float)((myppv - 10) / 15.0));
-                    return Color.FromArgb((int)color.R, (int)color.G, (int)color.B);
+                    return Color.FromArgb(color.R, color.G, color.B);
                 }
                 else if (myppv > 5)
                 {
                     Microsoft.Xna.Framework.Color color = Microsoft.Xna.Framework.Color.Lerp(Microsoft.Xna.Framework.Color.Blue, Microsoft.Xna.Framework.Color.Red, (float)((myppv - 5) / 5.0));
-                    return Color.FromArgb((int)color.R, (int)color.G, (int)color.B);
+                    return Color.FromArgb(color.R, color.G, color.B);
                 }
                 Microsoft.Xna.Framework.Color lowColor = Microsoft.Xna.Framework.Color.Lerp(Microsoft.Xna.Framework.Color.Blue, Microsoft.Xna.Framework.Color.Blue, (float)(myppv / 5.0));
-                return Color.FromArgb((int)Math.Round(myppv / 5.0 * 255), (int)lowColor.R, (int)lowColor.G, (int)lowColor.B);
+                return Color.FromArgb((int)Math.Round(myppv / 5.0 * 255), lowColor.R, lowColor.G, lowColor.B);
             }
             catch
             {

@@ -219,17 +219,17 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 
                 // The fitted curve is evaluated at each measured SD, not on an even grid, so the
                 // line only covers the range of the data that was measured.
-                chartTran.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)tReg.Y) * tReg.X :
-                Math.Pow(x.SdCubic, (double)tReg.Y) * tReg.X).ToList());
+                chartTran.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, tReg.Y) * tReg.X :
+                Math.Pow(x.SdCubic, tReg.Y) * tReg.X).ToList());
 
-                chartLong.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)lReg.Y) * lReg.X :
-                Math.Pow(x.SdCubic, (double)lReg.Y) * lReg.X).ToList());
+                chartLong.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, lReg.Y) * lReg.X :
+                Math.Pow(x.SdCubic, lReg.Y) * lReg.X).ToList());
 
-                chartVert.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)vReg.Y) * vReg.X :
-                Math.Pow(x.SdCubic, (double)vReg.Y) * vReg.X).ToList());
+                chartVert.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, vReg.Y) * vReg.X :
+                Math.Pow(x.SdCubic, vReg.Y) * vReg.X).ToList());
 
-                chartSum.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)sReg.Y) * sReg.X :
-                                Math.Pow(x.SdCubic, (double)sReg.Y) * sReg.X).ToList());
+                chartSum.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x => Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, sReg.Y) * sReg.X :
+                                Math.Pow(x.SdCubic, sReg.Y) * sReg.X).ToList());
 
                 List<double> tAxisX = new(), tAxisy = new();
                 // The indices returned by detectOutliers2D count positions in the list of valid
@@ -245,8 +245,8 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                         chartMain.Series[0].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
                             x.Trans).ToList());
                         chartMain.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
-                            Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)tReg.Y) * tReg.X :
-                        Math.Pow(x.SdCubic, (double)tReg.Y) * tReg.X).ToList());
+                            Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, tReg.Y) * tReg.X :
+                        Math.Pow(x.SdCubic, tReg.Y) * tReg.X).ToList());
                         chartMain.Titles[0].Text = "TRAN";
                         Main.k1.Text = string.Format("{0:0}", tReg.X);
                         // α is worked out from β as -β/2 when the square-root scale is used and
@@ -290,8 +290,8 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                         chartMain.Series[0].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
                             x.Vert).ToList());
                         chartMain.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
-                           Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)vReg.Y) * vReg.X :
-                        Math.Pow(x.SdCubic, (double)vReg.Y) * vReg.X).ToList());
+                           Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, vReg.Y) * vReg.X :
+                        Math.Pow(x.SdCubic, vReg.Y) * vReg.X).ToList());
                         chartMain.Titles[0].Text = "VERT";
                         Main.k1.Text = string.Format("{0:0}", vReg.X);
                         Main.alfa1.Text = string.Format("{0:0.00}", Main.switchButtonScaledDistance.Value ? -vReg.Y / 2 : -vReg.Y / 3);
@@ -324,8 +324,8 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                         chartMain.Series[0].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
                             x.Longi).ToList());
                         chartMain.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
-                           Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)lReg.Y) * lReg.X :
-                        Math.Pow(x.SdCubic, (double)lReg.Y) * lReg.X).ToList());
+                           Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, lReg.Y) * lReg.X :
+                        Math.Pow(x.SdCubic, lReg.Y) * lReg.X).ToList());
                         chartMain.Titles[0].Text = "LONG";
                         Main.k1.Text = string.Format("{0:0}", lReg.X);
                         Main.alfa1.Text = string.Format("{0:0.00}", Main.switchButtonScaledDistance.Value ? -lReg.Y / 2 : -lReg.Y / 3);
@@ -359,8 +359,8 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
                             x.Sum).ToList());
 
                         chartMain.Series[1].Points.DataBindXY(Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdSquare).ToList() : !Main.switchButtonScaledDistance.Value ? listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList() : listVibrationInfo.Where(x => x.IsValid).Select(x => x.SdCubic).ToList(), listVibrationInfo.Where(x => x.IsValid).Select(x =>
-                           Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, (double)sReg.Y) * sReg.X :
-                        Math.Pow(x.SdCubic, (double)sReg.Y) * sReg.X).ToList());
+                           Main.switchButtonScaledDistance.Value ? Math.Pow(x.SdSquare, sReg.Y) * sReg.X :
+                        Math.Pow(x.SdCubic, sReg.Y) * sReg.X).ToList());
                         chartMain.Titles[0].Text = "VECTOR SUM";
                         Main.k1.Text = string.Format("{0:0}", sReg.X);
                         Main.alfa1.Text = string.Format("{0:0.00}", Main.switchButtonScaledDistance.Value ? -sReg.Y / 2 : -sReg.Y / 3);

@@ -239,10 +239,10 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
 						worksheet.Cells[10, 6] = "=+F8*(-LN(1-90/100)/0.693)^(1/F6)";
 						// Targets go back to millimetres, so H7..H10 match column F. With imperial
 						// units, 10 in / 0.03937 ≈ 254 mm.
-						worksheet.Cells[7, 8] = (double)integerInput1.Value / mm_2_in;
-						worksheet.Cells[8, 8] = (double)integerInput2.Value / mm_2_in;
-						worksheet.Cells[9, 8] = (double)integerInput3.Value / mm_2_in;
-						worksheet.Cells[10, 8] = (double)integerInput4.Value / mm_2_in;
+						worksheet.Cells[7, 8] = integerInput1.Value / mm_2_in;
+						worksheet.Cells[8, 8] = integerInput2.Value / mm_2_in;
+						worksheet.Cells[9, 8] = integerInput3.Value / mm_2_in;
+						worksheet.Cells[10, 8] = integerInput4.Value / mm_2_in;
 						worksheet.Cells[7, 9] = "=+ABS(F7-H7)";
 						worksheet.Cells[8, 9] = "=+ABS(F8-H8)";
 						worksheet.Cells[9, 9] = "=+ABS(F9-H9)";

@@ -288,7 +288,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             // Pixels per unit of depth, chosen so one circumference of hole surface maps onto
             // TEXTURE_WIDTH pixels and the texture is not stretched around the hole. Example:
             // diameter 0.1, zoom 1 gives 50 / 0.314 ≈ 159 pixels per unit.
-            double percentOffset = ((double)TEXTURE_WIDTH / (2 * Math.PI * borehole.Diameter / 2 * Main.GetInstance().getConfiguration().ZoomBoreholeDiameter));
+            double percentOffset = (TEXTURE_WIDTH / (2 * Math.PI * borehole.Diameter / 2 * Main.GetInstance().getConfiguration().ZoomBoreholeDiameter));
             int starty = 0;
             int startX = 0;
             int width = TEXTURE_WIDTH;

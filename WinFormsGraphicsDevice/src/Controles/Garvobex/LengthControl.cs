@@ -127,7 +127,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             averageError = dataHoles.Count > 0 ? averageError / dataHoles.Count : 0;
             // Share of points within target as a fraction from 0 to 1: 3 inside out of 4 gives
             // 0.75.
-            inside = dataHoles.Count > 0 ? totalIn / ((double)totalIn + (double)totalOut) : 0;
+            inside = dataHoles.Count > 0 ? totalIn / (totalIn + (double)totalOut) : 0;
             dataHoles = temp;
             panel1.Refresh();
             if (this.BullEyeMWD.GetSelectedTab() == 1)
@@ -230,7 +230,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                     }
                 });
                 averageError = temp.Count > 0 ? averageError / temp.Count : 0;
-                inside = temp.Count > 0 ? totalIn / ((double)totalIn + (double)totalOut) : 0;
+                inside = temp.Count > 0 ? totalIn / (totalIn + (double)totalOut) : 0;
                 dataHoles = temp;
                 panel1.Refresh();
                 if (this.BullEyeMWD.GetSelectedTab() == 1)
@@ -332,7 +332,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                     }
                 });
                 averageError = temp.Count > 0 ? averageError / temp.Count : 0;
-                inside = temp.Count > 0 ? totalIn / ((double)totalIn + (double)totalOut) : 0;
+                inside = temp.Count > 0 ? totalIn / (totalIn + (double)totalOut) : 0;
                 dataHoles = temp;
                 panel1.Refresh();
                 // Unlike ReceiveData and ReceiveData3, this also updates the label when tab 2 is
@@ -725,7 +725,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
         {
             // Current zoom factor, 1 at original size. A 754 px wide panel1 in a 554 px panel2
             // gives about 1.36.
-            return (float)panel1.Width / (float)panel2.Width;
+            return panel1.Width / (float)panel2.Width;
         }
     }
 }

@@ -46,7 +46,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             chartXy.ChartSeries[3].SeriesPoints.Clear();
             chartXy.ChartSeries[4].SeriesPoints.Clear();
 
-            ((DevComponents.DotNetBar.Charts.ChartAxis)chartXy.AxisY).Title.Text = ParameterAndValuesGeral.First().Name + " " + ParameterAndValuesGeral.First().Unit;
+            chartXy.AxisY.Title.Text = ParameterAndValuesGeral.First().Name + " " + ParameterAndValuesGeral.First().Unit;
 
             // Selection is reset on every redraw, because the plotted points can be a different
             // sample each time.

@@ -601,8 +601,8 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 			{
 				return maxColor;
 			}
-			vector_ = new myVector3D((double)minColor.R, (double)minColor.G, (double)minColor.B);
-			vector2D_ = new myVector3D((double)maxColor.R, (double)maxColor.G, (double)maxColor.B);
+			vector_ = new myVector3D(minColor.R, minColor.G, minColor.B);
+			vector2D_ = new myVector3D(maxColor.R, maxColor.G, maxColor.B);
 			// Each RGB channel is interpolated on its own; for example min 0, max 100 and value 25
 			// take a channel from 0 toward 200 to 50. The clamps above mean a range with min equal
 			// to max never gets here, so the division is never by zero.

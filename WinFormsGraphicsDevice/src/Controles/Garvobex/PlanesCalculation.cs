@@ -448,7 +448,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
                             for (int i = 0; i <= columns; i++)
                             {
 
-                                Vector3 pointToBeTested = start + ((float)i * n1 * direction);
+                                Vector3 pointToBeTested = start + (i * n1 * direction);
 
                                 var infoInsideTriangule = getPropertie(pointToBeTested, listOfData.Item1, listOfData.Item2, listOfData.Item3, listOfData.Item4);
 

@@ -43,7 +43,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
         public static double? MeanValue(Borehole hole, string parameter)
         {
             var values = hole.ListGarvobexParameters.Where(x => x.Name == parameter).SelectMany(x => x.DetailedParameterAndValues).Select(x => x.Value).ToList();
-            return values.Count == 0 ? (double?)null : values.Average();
+            return values.Count == 0 ? null : values.Average();
         }
 
         private void comboBoxParameter_SelectedIndexChanged(object sender, EventArgs e)

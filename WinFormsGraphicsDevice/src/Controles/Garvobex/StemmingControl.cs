@@ -44,7 +44,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
         private FramentationModel getModel()
         {
-            FramentationModel model = comboBoxModel.SelectedIndex == 1 ? (FramentationModel)new FragmentationModelKCO() : new FragmentationModelKuzRam();
+            FramentationModel model = comboBoxModel.SelectedIndex == 1 ? new FragmentationModelKCO() : new FragmentationModelKuzRam();
             return model.SetBenchHeight(benchHeight.Value).SetRockFactor(rockFactor.Value).SetDrillingError(drillingError.Value)
                 .SetBurden(burden.Value).SetSpacing(spacing.Value).SetSubdrilling(subdrilling.Value)
                 .SetDrillingDiameter(drillingDiameter.Value).SetNumberOfHoles(numberOfHoles.Value).SetPassing(passing.Value).Audit();

@@ -1658,7 +1658,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         break;
                     }
                     // The first step reports 0–50 percent.
-                    this.ImportBackgroundWorker.ReportProgress(((int)(((double)i / (double)DtSet.Length * 50))));
+                    this.ImportBackgroundWorker.ReportProgress(((int)((i / (double)DtSet.Length * 50))));
 
                     // Rows whose X or Y does not parse, such as a header line, are skipped
                     // entirely and add nothing to any list. Z is parsed without a check.

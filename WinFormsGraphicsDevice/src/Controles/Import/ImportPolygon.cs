@@ -178,7 +178,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 for (int i = 0; i < DtSet.Length; i++)
                 {
                     // Percent of rows read, e.g. row 250 of 1000 reports 25.
-                    ImportBackgroundWorker.ReportProgress((int)(((double)i / (double)DtSet.Length) * 100));
+                    ImportBackgroundWorker.ReportProgress((int)((i / (double)DtSet.Length) * 100));
 
                     // A row is kept only when both cells parse, so rows that fail are skipped
                     // without a message.

@@ -540,7 +540,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
 
                     // Parsing fills only the first half of the bar. With 200 rows, row 100 reports
                     // 25.
-                    this.ImportBackgroundWorker.ReportProgress((int)((double)i / (double)(DtSet.Length) * 50.00));
+                    this.ImportBackgroundWorker.ReportProgress((int)(i / (double)(DtSet.Length) * 50.00));
                     bool isProperty = true;
                     if (isProperty)
                     {

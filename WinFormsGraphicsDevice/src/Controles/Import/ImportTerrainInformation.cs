@@ -410,7 +410,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     // from 0 to 99.
                     if (a % 15 == 0)
                     {
-                        ImportBackgroundWorker.ReportProgress((int)(((double)a / (double)DtSet.Length) * 100.0));
+                        ImportBackgroundWorker.ReportProgress((int)((a / (double)DtSet.Length) * 100.0));
                     }
                     // A row is used only when all three mapped cells parse. Any other row, such as
                     // a text header line, is skipped without notice.
@@ -559,7 +559,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                             // Math.Round(0.25 × 1,000,000) = 250000 points from that chunk.
                             // Triangulated and OBJ imports (faces index the points) are never
                             // downsampled here.
-                            int getThisQtyPoints = (int)Math.Round(((double)points[a].Count / (double)sum) * this.Main.getConfiguration().TotalNumberOfPoints, 0);
+                            int getThisQtyPoints = (int)Math.Round((points[a].Count / (double)sum) * this.Main.getConfiguration().TotalNumberOfPoints, 0);
                             points[a] = RandomSample.getSample(points[a], getThisQtyPoints);
 
                         }
@@ -789,12 +789,12 @@ namespace WinFormsGraphicsDevice.Controles.Import
                             // carregarDatagrid finds it empty and clears the grid.
                             DtSet = new List<string>[0];
                             this.Main.getProgressBarItem().Value = 50;
-                            ReadDXF writeDXF = new ReadDXF(open.FileName, Main, (ImportBoreholes)null, this);
+                            ReadDXF writeDXF = new ReadDXF(open.FileName, Main, null, this);
                             writeDXF.ShowDialog(this);
                             break;
                         case ".str":
                             DtSet = new List<string>[0];
-                            surpacImport writestr = new surpacImport(Main, this, (ImportBoreholes)null, open.FileName);
+                            surpacImport writestr = new surpacImport(Main, this, null, open.FileName);
                             writestr.ShowDialog(this);
                             break;
                         case ".pts":

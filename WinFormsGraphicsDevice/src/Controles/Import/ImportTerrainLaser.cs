@@ -769,7 +769,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 radio = Convert.ToInt32(lines[i][2] + lines[i][3], 16) / 100.0;
                 signal = Convert.ToInt32(lines[i][4] + lines[i][5], 16) / 100.0;
                 HorAngle = -Convert.ToInt32(lines[i][6] + lines[i][7], 16) / 100.0;
-                VertAngle = 90 - (double)Convert.ToInt16(lines[i][8] + lines[i][9], 16) / 100.0;
+                VertAngle = 90 - Convert.ToInt16(lines[i][8] + lines[i][9], 16) / 100.0;
                 registers.Add(new LaserInformation()
                 {
 
@@ -1100,7 +1100,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                         // number, so "FC18" gives -10.00 and VertAngle 100, while
                                         // "0BB8" gives 30.00 and VertAngle 60. The angle is
                                         // measured from the vertical axis.
-                                        double VertAngle = 90 - (double)Convert.ToInt16(lines[i][8] + lines[i][9], 16) / 100.0;
+                                        double VertAngle = 90 - Convert.ToInt16(lines[i][8] + lines[i][9], 16) / 100.0;
                                         // A reading is kept only when signal < 99 and 0 ≤
                                         // VertAngle ≤ 180. Readings that fail are skipped without
                                         // an error.
@@ -2135,9 +2135,9 @@ namespace WinFormsGraphicsDevice.Controles.Import
             if (databaseDefaultConfigurations.Any(x => x.configName == "horizontalLaserDirecction"))
             {
 
-                switchButton1.Value = ((int)databaseDefaultConfigurations.First(x => x.configName == "horizontalLaserDirecction").intValue == 1);
+                switchButton1.Value = (databaseDefaultConfigurations.First(x => x.configName == "horizontalLaserDirecction").intValue == 1);
                 // Any stored value other than 1 means -1. A missing entry means 1.
-                horizontalDirection = ((int)databaseDefaultConfigurations.First(x => x.configName == "horizontalLaserDirecction").intValue == 1) ? 1 : -1;
+                horizontalDirection = (databaseDefaultConfigurations.First(x => x.configName == "horizontalLaserDirecction").intValue == 1) ? 1 : -1;
             }
             else
             {

@@ -263,7 +263,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         // The hull is computed from positions before the update; only X and Y are
                         // used for the inside test.
                         hull = ConvexHull.getPoly(boreholesMerged.Select(x => x.Position).ToList());
-                        ImportBackgroundWorker.ReportProgress((int)(0));
+                        ImportBackgroundWorker.ReportProgress(0);
                         // Converts absolute file elevations into scene Z by subtracting the
                         // initial Z coordinate. For example, a file altitude of 1250.5 with an
                         // initial Z of 1200 is stored as 50.5.

@@ -100,7 +100,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 // gets a charge.
                 if (toastNotification != "")
                 {
-                    ToastNotification.Show(this.Main as Form, toastNotification, null, 3000, eToastGlowColor.Red);
+                    ToastNotification.Show(Main, toastNotification, null, 3000, eToastGlowColor.Red);
                     toastNotification = "";
                     return;
 
@@ -558,7 +558,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     DtSet = varDtSet;
                     if (readTXT.moreThanOneMillionPoints)
                     {
-                        Main.BeginInvoke(new Action(() => ToastNotification.Show(Main as Form, "The file is too large to import, some points won't be imported...", null, 3000, eToastGlowColor.Red)));
+                        Main.BeginInvoke(new Action(() => ToastNotification.Show(Main, "The file is too large to import, some points won't be imported...", null, 3000, eToastGlowColor.Red)));
                     }
 
                 }
@@ -715,7 +715,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     {
                         if ((dataGridView[i, 0].ToString() == dataGridView[j, 0].ToString()) && dataGridView[i, 0].ToString() != " ")
                         {
-                            ToastNotification.Show(Main as Form, "You can't to choose the same columns two or more times...", null, 3000, eToastGlowColor.Red);
+                            ToastNotification.Show(Main, "You can't to choose the same columns two or more times...", null, 3000, eToastGlowColor.Red);
                             return;
                         }
                     }

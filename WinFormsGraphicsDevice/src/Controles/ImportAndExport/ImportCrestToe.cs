@@ -236,7 +236,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 {
                     // The percentage is rows done over total rows. For example, row 250 of 1000
                     // reports 25. The value stays below 100 inside the loop.
-                    this.ImportBackgroundWorker.ReportProgress((int)(((double)indexCol / (double)DtSet.Length) * 100));
+                    this.ImportBackgroundWorker.ReportProgress((int)((indexCol / (double)DtSet.Length) * 100));
 
                     if (CrestYN && NumberComaDotChoose.tryParse(DtSet[indexCol][Xcol]) && NumberComaDotChoose.tryParse(DtSet[indexCol][Ycol]))
                     {
@@ -418,7 +418,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                         case ".str":
                             this.Main.getProgressBarItem().Value = 50;
                             this.DtSet = new List<string>[0];
-                            surpacImport surpacImport = new surpacImport(this.Main, this, (ImportBoreholes)null, Datos.FileName);
+                            surpacImport surpacImport = new surpacImport(this.Main, this, null, Datos.FileName);
                             surpacImport.ShowDialog(this);
                             break;
 

@@ -292,7 +292,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                     }
 
                     // Writing Progress Percent
-                    ImportBackgroundWorker.ReportProgress((int)(((double)i / (double)DtSet.Length) * 50));
+                    ImportBackgroundWorker.ReportProgress((int)((i / (double)DtSet.Length) * 50));
 
                     // A row with any unparsable coordinate is skipped as a whole. The NUMBER
                     // column does not need to parse for the row to be kept.

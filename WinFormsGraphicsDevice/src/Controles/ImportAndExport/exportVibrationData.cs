@@ -748,7 +748,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport {
                 selectFkOrAcceleration = new selectFkOrAcceleration() { repeat = false };
                 for (int i = 0; i < DtSet.Length; i++) {
                     // Row progress maps onto the first half of the bar: row 100 of 200 reports 25.
-                    ImportBackgroundWorker.ReportProgress((int)(((double)i / (double)DtSet.Length) * 50));
+                    ImportBackgroundWorker.ReportProgress((int)((i / (double)DtSet.Length) * 50));
                     bool add = true;
                     if (xCol != -1) {
                         if (zoneQuest) {

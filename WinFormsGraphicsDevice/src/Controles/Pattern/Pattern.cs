@@ -88,8 +88,8 @@ namespace WinFormsGraphicsDevice.Controles.Pattern
             Main.getTerrain().Pattern.Burden = Math.Abs(Main.getTerrain().Pattern.Burden);
             // Stored values are in metres; 3.281 converts them to feet for display. For example, 3
             // m shows as 9.843 ft.
-            burden.Value = (decimal)Main.getTerrain().Pattern.Burden * (Main.getConfiguration().IsMetric ? (decimal)1 : (decimal)3.281);
-            spacing.Value = (decimal)Main.getTerrain().Pattern.Spacing * (Main.getConfiguration().IsMetric ? (decimal)1 : (decimal)3.281);
+            burden.Value = (decimal)Main.getTerrain().Pattern.Burden * (Main.getConfiguration().IsMetric ? 1 : (decimal)3.281);
+            spacing.Value = (decimal)Main.getTerrain().Pattern.Spacing * (Main.getConfiguration().IsMetric ? 1 : (decimal)3.281);
             holesPerRow.Value = Main.getTerrain().Pattern.HolesPerRow;
             numberOfRows.Value = Main.getTerrain().Pattern.NumberOfRows;
             azimuth.Value = (decimal)Main.getTerrain().Pattern.Azimuth;

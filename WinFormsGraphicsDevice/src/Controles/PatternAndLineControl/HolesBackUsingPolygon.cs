@@ -125,7 +125,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                                 // Edge and click are compared in screen coordinates with a
                                 // tolerance of 15. Only edges whose two projected ends both have Z
                                 // below 1 are tested.
-                                if (p1.Z < 1 && p2.Z < 1 && Mathes.verifyIfPointIsInsideLineSegment(new Vector3(p1.X, p1.Y, 0), new Vector3(p2.X, p2.Y, 0), new Vector3((float)e.X, (float)e.Y, 0), 15))
+                                if (p1.Z < 1 && p2.Z < 1 && Mathes.verifyIfPointIsInsideLineSegment(new Vector3(p1.X, p1.Y, 0), new Vector3(p2.X, p2.Y, 0), new Vector3(e.X, e.Y, 0), 15))
                                 {
                                     // p1 and p2 were overwritten with screen positions, so the
                                     // world positions are read again before being stored.
@@ -211,7 +211,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                                     // crest edge's ends in crest order.
                                     List<Vector3> points = new List<Vector3>();
 
-                                    if (Mathes.verifyIfPointIsInsideLineSegment(new Vector3(p1.X, p1.Y, 0), new Vector3(p2.X, p2.Y, 0), new Vector3((float)e.X, (float)e.Y, 0), 15))
+                                    if (Mathes.verifyIfPointIsInsideLineSegment(new Vector3(p1.X, p1.Y, 0), new Vector3(p2.X, p2.Y, 0), new Vector3(e.X, e.Y, 0), 15))
                                     {
                                         bool generate = false;
 

@@ -466,7 +466,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                                     rayEnd,
                                     lineP1,
                                     lineP2,
-                                    inter.isSingular ? (Vector3?)null : inter.intersection
+                                    inter.isSingular ? null : inter.intersection
                                 );
 
                         if (inter.isSingular)
@@ -2849,7 +2849,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                             if (Mathes.verifyIfPointIsInsideLineSegment(
                                     new Vector3(line1.X, line1.Y, 0),
                                     new Vector3(line2.X, line2.Y, 0),
-                                    new Vector3((float)e.X, (float)e.Y, 0),
+                                    new Vector3(e.X, e.Y, 0),
                                     15
                                 ))
                             {
@@ -2978,7 +2978,7 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
                     }
                     // Progress is reported before the hole counts as done, so 10 holes report 0,
                     // 10, ..., 90. Holes not found on the terrain still advance it.
-                    BackgroundWorker.ReportProgress((int)(100 * ((double)i / total)));
+                    BackgroundWorker.ReportProgress((int)(100 * (i / total)));
                 }
             }
             catch

@@ -237,8 +237,8 @@ namespace WinFormsGraphicsDevice.Controles.ToolBox
             checkBoxShowPoints.Checked = Main.getConfiguration().getShowPoints();
             // The alpha of the stored colour is dropped, so the picker always shows an opaque
             // colour.
-            colorPickerButtonUp.SelectedColor = Color.FromArgb((int)Main.getConfiguration().getUpColor().R, (int)Main.getConfiguration().getUpColor().G, (int)Main.getConfiguration().getUpColor().B);
-            colorPickerButtonDown.SelectedColor = System.Drawing.Color.FromArgb((int)Main.getConfiguration().getDownColor().R, (int)Main.getConfiguration().getDownColor().G, (int)Main.getConfiguration().getDownColor().B);
+            colorPickerButtonUp.SelectedColor = Color.FromArgb(Main.getConfiguration().getUpColor().R, Main.getConfiguration().getUpColor().G, Main.getConfiguration().getUpColor().B);
+            colorPickerButtonDown.SelectedColor = System.Drawing.Color.FromArgb(Main.getConfiguration().getDownColor().R, Main.getConfiguration().getDownColor().G, Main.getConfiguration().getDownColor().B);
             // Rounds where the earlier line truncates. For example, a stored 0.29f times 100 can
             // come out as 28.99…, which truncates to 28 but rounds to 29.
             sliderTransparecy.Value = (int)Math.Round(Main.getConfiguration().getTransparency() * 100, 0);

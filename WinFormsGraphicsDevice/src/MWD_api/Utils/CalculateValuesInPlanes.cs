@@ -90,8 +90,8 @@ namespace WinFormsGraphicsDevice.MWD_api.Utils
 
             // Unprojecting the cursor at depth 0 and depth 1 gives the near and far ends of the
             // ray from the camera through the cursor.
-            Vector3 nearVector = vp.Unproject(new Vector3((float)mousePoint.X, (float)mousePoint.Y, 0), xna.getProjectionMatrix(), xna.getViewMatrix(), xna.getWorldMatrix());
-            Vector3 farVector = vp.Unproject(new Vector3((float)mousePoint.X, (float)mousePoint.Y, 1), xna.getProjectionMatrix(), xna.getViewMatrix(), xna.getWorldMatrix());
+            Vector3 nearVector = vp.Unproject(new Vector3(mousePoint.X, mousePoint.Y, 0), xna.getProjectionMatrix(), xna.getViewMatrix(), xna.getWorldMatrix());
+            Vector3 farVector = vp.Unproject(new Vector3(mousePoint.X, mousePoint.Y, 1), xna.getProjectionMatrix(), xna.getViewMatrix(), xna.getWorldMatrix());
 
             Vector3 resultPoint = new Vector3();
 

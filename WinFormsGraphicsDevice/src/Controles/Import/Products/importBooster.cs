@@ -213,7 +213,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                     booster.TypeExplosive = Explosives.typeOfExplosive.booster;
                     // Parsing fills only the first half of the bar. Example: row 50 of 100 reports
                     // 25.
-                    ImportBackgroundWorker.ReportProgress((int)((double)(i) / (double)(this.DtSet.Length) * 50));
+                    ImportBackgroundWorker.ReportProgress((int)(i / (double)(this.DtSet.Length) * 50));
                     bool toadd = true;
                     if (toadd)
                     {
@@ -477,7 +477,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                     DtSet = dtSet;
                     if (Result.moreThanOneMillionPoints == true)
                     {
-                        Main.BeginInvoke((Action)(() => ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.Red)));
+                        Main.BeginInvoke(() => ToastNotification.Show(Main, "The file is too large to import, some points will no be imported...", null, 3000, eToastGlowColor.Red));
                     }
                 }
             }

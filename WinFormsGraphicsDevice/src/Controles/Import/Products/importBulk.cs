@@ -206,7 +206,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                     x.TypeExplosive=Class.Elements_Class.Explosives.typeOfExplosive.bulk;
                     bool flag=true;
                     // Parsing fills 0–50% of the bar. Example: row 50 of 200 reports 12.
-                    this.ImportBackgroundWorker.ReportProgress((int)(((double)index/(double)this.DtSet.Length)*50));
+                    this.ImportBackgroundWorker.ReportProgress((int)((index / (double)this.DtSet.Length)*50));
 
                     // Each field stage runs only while the row is still valid, so the first
                     // failure skips the remaining fields and the row is dropped.

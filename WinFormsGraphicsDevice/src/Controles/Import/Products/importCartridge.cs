@@ -286,7 +286,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                     Explosives newExplosive = new Explosives();
                     newExplosive.TypeExplosive = Explosives.typeOfExplosive.cartridge;
                     // This pass fills only the first half of the bar; row 50 of 100 reports 25.
-                    ImportBackgroundWorker.ReportProgress((int)(((double)j / (double)DtSet.Length) * 50));
+                    ImportBackgroundWorker.ReportProgress((int)((j / (double)DtSet.Length) * 50));
 
                     bool isOk = true;
 

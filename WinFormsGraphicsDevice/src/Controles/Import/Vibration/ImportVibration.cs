@@ -240,7 +240,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Vibration
                 for (int i = 0; i < DtSet.Length; i++)
                 {
                     // Progress here runs only from 0 to just under 50.
-                    this.ImportBackgroundWorker.ReportProgress((int)(((double)i / (double)DtSet.Length) * 50));
+                    this.ImportBackgroundWorker.ReportProgress((int)((i / (double)DtSet.Length) * 50));
                     VibrationInfo item = new VibrationInfo();
                     
                     // A row is kept only if every marked column and both distance and charge
