@@ -173,18 +173,18 @@ namespace RFID_dll
         public byte[] generateBlastCS(byte[] card, int autodets)
         {
 
-            int Shunt = 0;
+            int checksum = 0;
                         
             //  LOOP FOR THE PROGRAMMED DETONATORS SECTION IN THE BLASTHEADER (COUNT)
             for (int i = 772; i <= 795; i++)
             {
-                Shunt += card[i];
+                checksum += card[i];
             }
 
             // LOOP FOR DETONATORS SECTION IN THE DATA SECTION
             for (int i = 1024; i < 1024 + (autodets * 5); i++)
             {
-                Shunt += card[i];
+                checksum += card[i];
             }
 
             int addedDets = ((card[774] << 8) | card[775]); // COUNT OF ADDED DETONATORS
@@ -195,15 +195,15 @@ namespace RFID_dll
                 int lowest = Math.Max(0, 6024 - (addedDets * 5));
                 for (int i = Math.Min(6023, card.Length - 1); i >= lowest; i--)
                 {
-                    Shunt += card[i];
+                    checksum += card[i];
                 }
             }
             
-            card[769] = (byte)(Shunt >> 16);
-            card[770] = (byte)(Shunt >> 8);
-            card[771] = (byte)Shunt;
+            card[769] = (byte)(checksum >> 16);
+            card[770] = (byte)(checksum >> 8);
+            card[771] = (byte)checksum;
 
-            Console.WriteLine("Blast CS:" + Shunt);
+            Console.WriteLine("Blast CS:" + checksum);
 
             return card;
 
@@ -460,9 +460,9 @@ namespace RFID_dll
             WriteTag(0, 8192, data);
 
             //Crosscheck
-            byte[] dummydata = ReadTag(0, 8192);
+            byte[] readBack = ReadTag(0, 8192);
 
-            return (data.SequenceEqual(dummydata));
+            return (data.SequenceEqual(readBack));
         }
 
         /// <summary>
