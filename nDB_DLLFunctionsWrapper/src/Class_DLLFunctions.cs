@@ -51,8 +51,8 @@ namespace nDB_DLLFunctionsWrapper
             // The string is copied as a null-terminated ANSI string in the system code page, so
             // characters outside that page do not reach the driver as typed; a null string gives
             // IntPtr.Zero and the driver receives a null pointer.
-            System.IntPtr P2 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(pchar_ReaderName);
-            pchar_ReaderName2 = (sbyte*)P2.ToPointer();
+            System.IntPtr readerNameCopy = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(pchar_ReaderName);
+            pchar_ReaderName2 = (sbyte*)readerNameCopy.ToPointer();
 
             Module1.vF_DBRFIDDLLFUNCTIONS_OnReaderTagChecked(Byte_ReturnedIncrementalNumber,pchar_ReaderName2, Boolean_TagOk, (int)LONG_Status);
         }
@@ -103,8 +103,8 @@ namespace nDB_DLLFunctionsWrapper
             sbyte* pc_Data2 = null;
             // Same ANSI copy as for the reader name; Word_Length is passed as given and is not
             // derived from pc_Data.
-            System.IntPtr P2 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(pc_Data);
-            pc_Data2= (sbyte*) P2.ToPointer();
+            System.IntPtr dataCopy = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(pc_Data);
+            pc_Data2= (sbyte*) dataCopy.ToPointer();
             Module1.vF_DBRFIDDLLFUNCTIONS_GetFirstString(pc_Data2, Word_Length);
         }
 
