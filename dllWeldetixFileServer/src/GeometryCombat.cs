@@ -40,10 +40,10 @@ namespace dllWeldetixFileServer
         public static Vector3 RotationXYbyAnyDegrees(Vector3 point, Vector3 center, float degrees)
         {
             Vector3 vector = point - center;
-            Vector3 NewOne = new Vector3((float)Math.Cos(degrees * Math.PI / 180) * vector.X - (float)Math.Sin(degrees * Math.PI / 180) * vector.Y,
+            Vector3 rotated = new Vector3((float)Math.Cos(degrees * Math.PI / 180) * vector.X - (float)Math.Sin(degrees * Math.PI / 180) * vector.Y,
                                     (float)Math.Sin(degrees * Math.PI / 180) * vector.X + (float)Math.Cos(degrees * Math.PI / 180) * vector.Y, point.Z);
-            NewOne += center;
-            return NewOne;
+            rotated += center;
+            return rotated;
         }
 
         /// <summary>

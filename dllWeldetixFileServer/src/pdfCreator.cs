@@ -411,17 +411,17 @@ namespace dllWeldetixFileServer
                     // The arrowhead is 0.5 m long with 0.2 m half-width at plan scale. On
                     // small-scale plans it is held at a minimum of 0.5% and 0.2% of page height so
                     // it does not vanish.
-                    double long1 = 0.5 * ratio;
-                    double long2 = 0.2 * ratio;
+                    double arrowLength = 0.5 * ratio;
+                    double arrowHalfWidth = 0.2 * ratio;
 
-                    if (long1 < (double)page.Height * 0.005)
+                    if (arrowLength < (double)page.Height * 0.005)
                     {
-                        long1 = (double)page.Height * 0.005;
-                        long2 = (double)page.Height * 0.002;
+                        arrowLength = (double)page.Height * 0.005;
+                        arrowHalfWidth = (double)page.Height * 0.002;
                     }
                     // The wings end at traceH2, so each arrow points from Borehole1 to Borehole2.
-                    Vector3 arrowH21 = traceH2 - normal * (float)long1 + rotation90 * (float)long2;
-                    Vector3 arrowH22 = traceH2 - normal * (float)long1 - rotation90 * (float)long2;
+                    Vector3 arrowH21 = traceH2 - normal * (float)arrowLength + rotation90 * (float)arrowHalfWidth;
+                    Vector3 arrowH22 = traceH2 - normal * (float)arrowLength - rotation90 * (float)arrowHalfWidth;
 
                     gfx.DrawLine(new XPen(XColors.Black, 2), arrowH21.X, arrowH21.Y, traceH2.X, traceH2.Y);
                     gfx.DrawLine(new XPen(XColors.Black, 2), arrowH22.X, arrowH22.Y, traceH2.X, traceH2.Y);
@@ -479,13 +479,13 @@ namespace dllWeldetixFileServer
                         // The bubble is sized to the larger of the label's width and height, so it
                         // stays round for short or long delays.
                         size = gfx.MeasureString(string.Format("{0:#,0}", Main.ConnectionList[i].Detonator.TimeSurface), fontArial6Regular);
-                        double size1 = Math.Max(size.Height, size.Width);
+                        double bubbleSize = Math.Max(size.Height, size.Width);
 
                         // The delay bubble is anchored at the connection's midpoint. It is filled
                         // with the detonator colour at alpha 50 so the line beneath remains
                         // visible.
-                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, color.R, color.G, color.B)), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), size1, size1);
-                        gfx.DrawEllipse(new XPen(XColors.Black, 0.5), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), size1, size1);
+                        gfx.DrawEllipse(new XSolidBrush(XColor.FromArgb(50, color.R, color.G, color.B)), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), bubbleSize, bubbleSize);
+                        gfx.DrawEllipse(new XPen(XColors.Black, 0.5), (traceH1.X / 2 + traceH2.X / 2), (traceH1.Y / 2 + traceH2.Y / 2 - size.Height), bubbleSize, bubbleSize);
 
                         gfx.DrawString(string.Format("{0:#,0}", Main.ConnectionList[i].Detonator.TimeSurface), fontArial6Regular, XBrushes.Black,
                             traceH1.X / 2 + traceH2.X / 2,
@@ -530,14 +530,14 @@ namespace dllWeldetixFileServer
                     }
 
                     int addValue = 1;
-                    bool finish = true;
-                    while (finish)
+                    bool moreBlocks = true;
+                    while (moreBlocks)
                     {
                         // The addValue > 1 condition guarantees at least one block. After that,
                         // blocks stop once the next one would pass 20% of page width.
                         if (X + anchoCadrado > (double)page.Width * 0.2 && addValue > 1)
                         {
-                            finish = false;
+                            moreBlocks = false;
                         }
                         else
                         {
@@ -806,12 +806,12 @@ namespace dllWeldetixFileServer
                     }
                     
                     int addValue = 1;
-                    bool finish = true;
-                    while (finish)
+                    bool moreBlocks = true;
+                    while (moreBlocks)
                     {
                         if (X + anchoCadrado > (double)page.Width * 0.2 && addValue > 1)
                         {
-                            finish = false;
+                            moreBlocks = false;
                         }
                         else
                         {
@@ -2025,7 +2025,7 @@ namespace dllWeldetixFileServer
                                 break;
                             case "booster":
                                 double eBooster = 0;
-                                eBooster = (double)tempList[j].Qty * (double)tempList[j].Explosive.Length / totalMeters * (double)(double)page.Height * 0.23;
+                                eBooster = (double)tempList[j].Qty * (double)tempList[j].Explosive.Length / totalMeters * (double)page.Height * 0.23;
                                 gfx.DrawRectangle(new XSolidBrush(XColor.FromArgb(200, XColors.HotPink.R, XColors.HotPink.G, XColors.HotPink.B)), widthMedio + 5 + (double)page.Width * 0.06 * 0.4, Im - eBooster, (double)page.Width * 0.06 * 0.2, eBooster);
                                 if (tempList[j].Qty > 0)
                                 {
