@@ -189,12 +189,12 @@ namespace ChargingHole.Core.SelectiveChargeRule
                     isProductEqual = quantidadeProdutos.ToList().FindAll(produtoVerify => produtoVerify.Value == produto.Value).Count > 1;
                 });
 
-                Product product2;
+                Product chosenProduct;
 
                 // With no tie, the product with the most samples wins.
                 if (isProductEqual == false)
                 {
-                    product2 = quantidadeProdutos.ToList().Find(produtos => produtos.Value == quantidadeProdutos.ToList().ToList().Max(row => row.Value)).Key;
+                    chosenProduct = quantidadeProdutos.ToList().Find(produtos => produtos.Value == quantidadeProdutos.ToList().ToList().Max(row => row.Value)).Key;
 
                 }
                 else
@@ -227,19 +227,19 @@ namespace ChargingHole.Core.SelectiveChargeRule
                         // On a tie, the product with the highest Bulk or Cartridge density wins.
                         int index = densities.IndexOf(densities.Max());
 
-                        product2 = quantidadeProdutos.ToList()[index].Key;
+                        chosenProduct = quantidadeProdutos.ToList()[index].Key;
                     }
                 }
 
                 // A group whose samples matched no row has no counts. It falls back to the product
                 // of the first selective row.
-                if (product2 == null)
+                if (chosenProduct == null)
                 {
                     listProductsByInterval.Add(chargeRuleRowList.First().ProductType);
                 }
                 else
                 {
-                    listProductsByInterval.Add(product2);
+                    listProductsByInterval.Add(chosenProduct);
                 }
             });
 
