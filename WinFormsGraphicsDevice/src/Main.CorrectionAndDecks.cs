@@ -25,20 +25,20 @@ namespace WinFormsGraphicsDevice
         private void buttonItemEditElectronicTimes_Click(object sender, EventArgs e)
         {
             List<WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole> list = new List<WinFormsGraphicsDevice.Class.Elements_Class.Borehole.Borehole>();
-            bool flag = false;
+            bool hasNonElectronic = false;
             for (int i = 0; i < this.getTerrain().BoreholesList.Count; i++)
             {
                 if (this.getTerrain().BoreholesList[i].InholeDetonator != null && this.getTerrain().BoreholesList[i].InholeDetonator.TypeDetonator != WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
                 {
-                    // The list is left partial here, but flag makes the method return at the check
+                    // The list is left partial here, but hasNonElectronic makes the method return at the check
                     // below, so the partial list is never used.
-                    flag = true;
+                    hasNonElectronic = true;
                     break;
                 }
                 list.Add(this.getTerrain().BoreholesList[i]);
             }
             // An empty borehole list also ends here, with the same message.
-            if (list.Count == 0 | flag)
+            if (list.Count == 0 | hasNonElectronic)
             {
                 ToastNotification.Show(this, "Only for Electronic Detonators...", null, 3000, default(eToastGlowColor));
                 return;
@@ -506,17 +506,17 @@ namespace WinFormsGraphicsDevice
         /// </summary>
         private void textBoxCorrectionX_LostFocus(object sender, EventArgs e)
         {
-            double num;
-            if (double.TryParse(this.textBoxCorrectionX.Text, out num))
+            double correctionX;
+            if (double.TryParse(this.textBoxCorrectionX.Text, out correctionX))
             {
-                num = NumberComaDotChoose.DotComaSelection(this.textBoxCorrectionX.Text);
+                correctionX = NumberComaDotChoose.DotComaSelection(this.textBoxCorrectionX.Text);
                 // This ±1E+09 limit matches the one enforced by the plus and minus buttons.
-                if (num > 1E+09 || num < -1E+09)
+                if (correctionX > 1E+09 || correctionX < -1E+09)
                 {
                     this.textBoxCorrectionX.Text = string.Format("{0:#,0.00}", Configuration.CorrectionX);
                     return;
                 }
-                Configuration.CorrectionX = Math.Round(num, 3);
+                Configuration.CorrectionX = Math.Round(correctionX, 3);
                 this.textBoxCorrectionX.Text = string.Format("{0:#,0.00}", Configuration.CorrectionX);
                 // The vibration view is recomputed only while the correction switch is on.
                 // Otherwise the new offset is stored and waits for the switch.
@@ -539,16 +539,16 @@ namespace WinFormsGraphicsDevice
         {
             if (e.KeyValue == 13)
             {
-                double num;
-                if (double.TryParse(this.textBoxCorrectionX.Text, out num))
+                double correctionX;
+                if (double.TryParse(this.textBoxCorrectionX.Text, out correctionX))
                 {
-                    num = NumberComaDotChoose.DotComaSelection(this.textBoxCorrectionX.Text);
-                    if (num > 1E+09 || num < -1E+09)
+                    correctionX = NumberComaDotChoose.DotComaSelection(this.textBoxCorrectionX.Text);
+                    if (correctionX > 1E+09 || correctionX < -1E+09)
                     {
                         this.textBoxCorrectionX.Text = string.Format("{0:#,0.00}", Configuration.CorrectionX);
                         return;
                     }
-                    Configuration.CorrectionX = Math.Round(num, 3);
+                    Configuration.CorrectionX = Math.Round(correctionX, 3);
                     this.textBoxCorrectionX.Text = string.Format("{0:#,0.00}", Configuration.CorrectionX);
                     if (Configuration.UserCorrection)
                     {
@@ -590,16 +590,16 @@ namespace WinFormsGraphicsDevice
         }
         private void textBoxItemCorrectionY_LostFocus(object sender, EventArgs e)
         {
-            double num;
-            if (double.TryParse(this.textBoxItemCorrectionY.Text, out num))
+            double correctionY;
+            if (double.TryParse(this.textBoxItemCorrectionY.Text, out correctionY))
             {
-                num = NumberComaDotChoose.DotComaSelection(this.textBoxItemCorrectionY.Text);
-                if (num > 1E+09 || num < -1E+09)
+                correctionY = NumberComaDotChoose.DotComaSelection(this.textBoxItemCorrectionY.Text);
+                if (correctionY > 1E+09 || correctionY < -1E+09)
                 {
                     this.textBoxItemCorrectionY.Text = string.Format("{0:#,0.00}", Configuration.CorrectionY);
                     return;
                 }
-                Configuration.CorrectionY = Math.Round(num, 3);
+                Configuration.CorrectionY = Math.Round(correctionY, 3);
                 this.textBoxItemCorrectionY.Text = string.Format("{0:#,0.00}", Configuration.CorrectionY);
                 if (Configuration.UserCorrection)
                 {
@@ -616,16 +616,16 @@ namespace WinFormsGraphicsDevice
         {
             if (e.KeyValue == 13)
             {
-                double num;
-                if (double.TryParse(this.textBoxItemCorrectionY.Text, out num))
+                double correctionY;
+                if (double.TryParse(this.textBoxItemCorrectionY.Text, out correctionY))
                 {
-                    num = NumberComaDotChoose.DotComaSelection(this.textBoxItemCorrectionY.Text);
-                    if (num > 1E+09 || num < -1E+09)
+                    correctionY = NumberComaDotChoose.DotComaSelection(this.textBoxItemCorrectionY.Text);
+                    if (correctionY > 1E+09 || correctionY < -1E+09)
                     {
                         this.textBoxItemCorrectionY.Text = string.Format("{0:#,0.00}", Configuration.CorrectionY);
                         return;
                     }
-                    Configuration.CorrectionY = Math.Round(num, 3);
+                    Configuration.CorrectionY = Math.Round(correctionY, 3);
                     this.textBoxItemCorrectionY.Text = string.Format("{0:#,0.00}", Configuration.CorrectionY);
                     if (Configuration.UserCorrection)
                     {

@@ -469,12 +469,12 @@ namespace WinFormsGraphicsDevice
                     }
                 }
 
-                // flag is true if at least one delete succeeded. The grid is refreshed only in
+                // anyDeleted is true if at least one delete succeeded. The grid is refreshed only in
                 // that case.
-                bool flag = false;
+                bool anyDeleted = false;
                 if (dataGridViewAttenuation.SelectedRows.Count == 1)
                 {
-                    flag = DatabaseUpdate.tryDeleteAttenuationLaw(dataGridViewAttenuation[0, dataGridViewAttenuation.SelectedRows[0].Index].Value.ToString());
+                    anyDeleted = DatabaseUpdate.tryDeleteAttenuationLaw(dataGridViewAttenuation[0, dataGridViewAttenuation.SelectedRows[0].Index].Value.ToString());
                 }
                 else
                 {
@@ -482,12 +482,12 @@ namespace WinFormsGraphicsDevice
                     {
                         if (DatabaseUpdate.tryDeleteAttenuationLaw(dataGridViewAttenuation[0, dataGridViewAttenuation.SelectedRows[i].Index].Value.ToString()))
                         {
-                            flag = true;
+                            anyDeleted = true;
                         }
                     }
                 }
 
-                if (flag)
+                if (anyDeleted)
                 {
                     fillDatagridAttenuation();
                     ToastNotification.Show(this, "Attenuation law deleted...");

@@ -98,16 +98,16 @@ namespace WinFormsGraphicsDevice
                 }
                 mapImage = null;
                 FileStream fs = new FileStream(AddressFileToOpen, FileMode.Open);
-                saveFiles obj = null;
+                saveFiles openedFile = null;
 
                 // Construye un objeto  formateador binario
                 BinaryFormatter formatter = new BinaryFormatter();
                 // Deserializa el archivo indicado.
-                obj = (saveFiles)formatter.Deserialize(fs);
+                openedFile = (saveFiles)formatter.Deserialize(fs);
 
-                SaveFilesOpenFile = obj;
+                SaveFilesOpenFile = openedFile;
 
-                backupsForCutAndExpand = obj.BackupBench;
+                backupsForCutAndExpand = openedFile.BackupBench;
                 //update backup color
                 backupsForCutAndExpand.benchColor = Configuration.BenchBottomColor;
                 backupsForCutAndExpand.benchSolidTriangulation = Configuration.BenchSolidTriangulation;
@@ -116,17 +116,17 @@ namespace WinFormsGraphicsDevice
                 ListAuxDragFlow2 = new List<Controles.auxDragFlow>();
                 DragConnection.ListAuxDragFlow = new List<Controles.auxDragFlow>();
 
-                if (obj.IndexTerrain == null)
+                if (openedFile.IndexTerrain == null)
                 {
-                    getTriangulationOperations().StartTriangulationFromFile(obj.ListVector3, obj.InitialValues, true, true);
+                    getTriangulationOperations().StartTriangulationFromFile(openedFile.ListVector3, openedFile.InitialValues, true, true);
                 }
                 else
                 {
-                    getTriangulationOperations().StartTriangulationFromFile(obj.ListVector3, obj.InitialValues, true, true, obj.IndexTerrain);
+                    getTriangulationOperations().StartTriangulationFromFile(openedFile.ListVector3, openedFile.InitialValues, true, true, openedFile.IndexTerrain);
                 }
 
-                ListAuxDragFlow = obj.ListAuxDragFlow;
-                ListAuxDragFlow2 = obj.ListAuxDragFlow2;
+                ListAuxDragFlow = openedFile.ListAuxDragFlow;
+                ListAuxDragFlow2 = openedFile.ListAuxDragFlow2;
 
                 if (DragConnection != null)
                     DragConnection.ListAuxDragFlow = ListAuxDragFlow;
@@ -381,8 +381,8 @@ namespace WinFormsGraphicsDevice
                     return;
                 }
 
-                createPDF obj = new createPDF();
-                if (obj.generatePDF(this, getPrintOptions()))
+                createPDF pdfCreator = new createPDF();
+                if (pdfCreator.generatePDF(this, getPrintOptions()))
                 {
                     DevComponents.DotNetBar.ToastNotification.Show(this, "PDF created...", null, 3000, eToastGlowColor.Blue);
                 }
@@ -494,8 +494,8 @@ namespace WinFormsGraphicsDevice
         {
             try
             {
-                createPDF obj = new createPDF();
-                obj.generatePDF(this, getPrintOptions(), gfx, previewPage,pagePreview);
+                createPDF pdfCreator = new createPDF();
+                pdfCreator.generatePDF(this, getPrintOptions(), gfx, previewPage,pagePreview);
             }
             catch { }
         }

@@ -23,7 +23,7 @@ namespace WinFormsGraphicsDevice
             buttonItemVerifyConnection.Enabled = false;
             try
             {
-                bool flag = false;
+                bool closedAnyAlert = false;
                 // Walks backwards because closing a form removes it from Application.OpenForms. A
                 // forward loop would skip the form that moves into the freed index.
                 for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
@@ -31,11 +31,11 @@ namespace WinFormsGraphicsDevice
                     if (Application.OpenForms[i].GetType() == typeof(DesktopAlertWindow))
                     {
                         ((DesktopAlertWindow)Application.OpenForms[i]).Close();
-                        flag = true;
+                        closedAnyAlert = true;
                     }
                 }
 
-                if (flag)
+                if (closedAnyAlert)
                 {
                     // Each early return re-enables the button itself, because it skips the line at
                     // the end of the method.
