@@ -209,41 +209,41 @@ namespace WinFormsGraphicsDevice._3D_System
                     // The zoom factor scales the triangle with the displayed hole diameter, so it
                     // stays outside the drawn hole.
                     float zoomBoreholeDiameter = xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter;
-                    Vector3 vector;
-                    vector = default(Vector3);
+                    Vector3 outward;
+                    outward = default(Vector3);
                     // For the apex, the point is first set D*z above the centre, then pushed D/2*z
                     // further outward. For example, with D = 0.2 and z = 10, the apex ends 2 + 1 =
                     // 3 units above the centre.
-                    Vector3 vector3 = borehole.Position + new Vector3(0f, borehole.Diameter * zoomBoreholeDiameter, 0f);
-                    vector = vector3 - borehole.Position;
-                    vector.Normalize();
-                    vector3 += vector * borehole.Diameter / 2f * zoomBoreholeDiameter;
+                    Vector3 apex = borehole.Position + new Vector3(0f, borehole.Diameter * zoomBoreholeDiameter, 0f);
+                    outward = apex - borehole.Position;
+                    outward.Normalize();
+                    apex += outward * borehole.Diameter / 2f * zoomBoreholeDiameter;
                     // Dividing the half-height by 0.5774 gives a base corner whose direction from
                     // the centre is 30° below horizontal. With D = 0.2 and z = 10, the offset is
                     // (-1.732, -1), length 2. Pushed out by 1 it becomes about (-2.598, -1.5).
-                    Vector3 vector4 = borehole.Position + new Vector3(-borehole.Diameter / 2f / 0.5774f * zoomBoreholeDiameter, -borehole.Diameter / 2f * zoomBoreholeDiameter, 0f);
-                    vector = vector4 - borehole.Position;
-                    vector.Normalize();
-                    vector4 += vector * borehole.Diameter / 2f * zoomBoreholeDiameter;
-                    Vector3 vector5 = borehole.Position + new Vector3(borehole.Diameter / 2f / 0.5774f * zoomBoreholeDiameter, -borehole.Diameter / 2f * zoomBoreholeDiameter, 0f);
-                    vector = vector5 - borehole.Position;
-                    vector.Normalize();
-                    vector5 += vector * borehole.Diameter / 2f * zoomBoreholeDiameter;
+                    Vector3 leftCorner = borehole.Position + new Vector3(-borehole.Diameter / 2f / 0.5774f * zoomBoreholeDiameter, -borehole.Diameter / 2f * zoomBoreholeDiameter, 0f);
+                    outward = leftCorner - borehole.Position;
+                    outward.Normalize();
+                    leftCorner += outward * borehole.Diameter / 2f * zoomBoreholeDiameter;
+                    Vector3 rightCorner = borehole.Position + new Vector3(borehole.Diameter / 2f / 0.5774f * zoomBoreholeDiameter, -borehole.Diameter / 2f * zoomBoreholeDiameter, 0f);
+                    outward = rightCorner - borehole.Position;
+                    outward.Normalize();
+                    rightCorner += outward * borehole.Diameter / 2f * zoomBoreholeDiameter;
                     // Projection happens after building the triangle in world units, so its size
                     // on screen shrinks with distance.
-                    vector3 = xnaControl.getProjectedPointFromRealToScreen(vector3);
-                    vector4 = xnaControl.getProjectedPointFromRealToScreen(vector4);
-                    vector5 = xnaControl.getProjectedPointFromRealToScreen(vector5);
+                    apex = xnaControl.getProjectedPointFromRealToScreen(apex);
+                    leftCorner = xnaControl.getProjectedPointFromRealToScreen(leftCorner);
+                    rightCorner = xnaControl.getProjectedPointFromRealToScreen(rightCorner);
                     // The triangle is skipped if any corner is not in front of the camera, so no
                     // edges get stretched across the screen.
-                    if (vector3.Z < 1f && vector4.Z < 1f && vector5.Z < 1f)
+                    if (apex.Z < 1f && leftCorner.Z < 1f && rightCorner.Z < 1f)
                     {
                         // Only this edge turns dark green when there are more auxiliary decks than
                         // decks. This lets that condition show alongside a red or orange warning
                         // on the other two edges.
-                        DrawLines(new Vector2(vector3.X, vector3.Y), new Vector2(vector4.X, vector4.Y), (borehole.DecksAux.Count > 0) ? ((borehole.DecksAux.Count > borehole.Deck.Count) ? Color.DarkGreen : color) : color, 2, xnaControl);
-                        DrawLines(new Vector2(vector3.X, vector3.Y), new Vector2(vector5.X, vector5.Y), color, 2, xnaControl);
-                        DrawLines(new Vector2(vector4.X, vector4.Y), new Vector2(vector5.X, vector5.Y), color, 2, xnaControl);
+                        DrawLines(new Vector2(apex.X, apex.Y), new Vector2(leftCorner.X, leftCorner.Y), (borehole.DecksAux.Count > 0) ? ((borehole.DecksAux.Count > borehole.Deck.Count) ? Color.DarkGreen : color) : color, 2, xnaControl);
+                        DrawLines(new Vector2(apex.X, apex.Y), new Vector2(rightCorner.X, rightCorner.Y), color, 2, xnaControl);
+                        DrawLines(new Vector2(leftCorner.X, leftCorner.Y), new Vector2(rightCorner.X, rightCorner.Y), color, 2, xnaControl);
                     }
                 }
             }

@@ -122,7 +122,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                 // The screen deltas are rounded to five decimals before Atan2, so
                                 // tiny jitter on a near-horizontal segment does not flip the angle
                                 // sign between frames.
-                                float num = (float)System.Math.Atan2(
+                                float angle = (float)System.Math.Atan2(
                                     System.Math.Round(
                                         Convert.ToDouble(auxVector3.Y) - Convert.ToDouble(auxVector3b.Y),
                                         5),
@@ -133,26 +133,26 @@ namespace WinFormsGraphicsDevice._3D_System
                                 // Atan2 returns a value in (-180, 180] degrees. A negative angle
                                 // gets half a turn added, which maps it into [0, 180]. For
                                 // example, -30 degrees becomes 150 degrees.
-                                if (num / System.Math.PI * 180.0 < 0.0)
+                                if (angle / System.Math.PI * 180.0 < 0.0)
                                 {
-                                    num = (float)System.Math.PI + num;
+                                    angle = (float)System.Math.PI + angle;
                                 }
 
                                 // After the step above the angle never exceeds 180 degrees. So
                                 // this test only adds a further half turn to angles between 90 and
                                 // 180 degrees. For example, 150 degrees becomes 330 degrees, which
                                 // keeps the text from being drawn upside down.
-                                if (num / System.Math.PI * 180.0 > 90.0 &&
-                                    num / System.Math.PI * 180.0 < 270.0)
+                                if (angle / System.Math.PI * 180.0 > 90.0 &&
+                                    angle / System.Math.PI * 180.0 < 270.0)
                                 {
-                                    num = (float)System.Math.PI + num;
+                                    angle = (float)System.Math.PI + angle;
                                 }
 
                                 DrawString(xnaControl, new Vector2(auxVector3.X, auxVector3.Y),
                                     xnaControl.getMain().getTerrain().Isolines[i].TextAndAngle[j].text,
                                     xnaControl.getMain().getTerrain().Isolines[i].TextAndAngle[j].cor,
                                     xnaControl.fontArial8,
-                                    new Vector2(1f, 1f), true, num);
+                                    new Vector2(1f, 1f), true, angle);
                             }
                         }
                     }
@@ -631,7 +631,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                 borehole.Position + new Vector3(borehole.Diameter / 2f *
                                     (float)xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter,
                                     0f, 0f));
-                            float num = Vector2.Distance(new Vector2(auxVector3.X, auxVector3.Y),
+                            float radius = Vector2.Distance(new Vector2(auxVector3.X, auxVector3.Y),
                                 new Vector2(position.X, position.Y));
 
                             xnaControl.getSpriteBatch().Begin();
@@ -647,14 +647,14 @@ namespace WinFormsGraphicsDevice._3D_System
                                 xnaControl.Cursor = Cursors.Default;
                             }
 
-                            // The sprite is scaled to a diameter of 2 * num pixels and offset by
+                            // The sprite is scaled to a diameter of 2 * radius pixels and offset by
                             // the radius, so its centre lands on the cursor.
                             xnaControl.getSpriteBatch().Draw(xnaControl.blueCircle,
-                                new Vector2(xnaControl.MouseEvents.MouseActualPosition.X - num,
-                                    xnaControl.MouseEvents.MouseActualPosition.Y - num),
-                                null, Color.White, 0f, new Vector2(), new Vector2(2f * num /
+                                new Vector2(xnaControl.MouseEvents.MouseActualPosition.X - radius,
+                                    xnaControl.MouseEvents.MouseActualPosition.Y - radius),
+                                null, Color.White, 0f, new Vector2(), new Vector2(2f * radius /
                                                                                   xnaControl.blueCircle.Width, 2f *
-                                    num / xnaControl.blueCircle.Height), SpriteEffects.None, 0f);
+                                    radius / xnaControl.blueCircle.Height), SpriteEffects.None, 0f);
                             xnaControl.getSpriteBatch().End();
 
                             if (xnaControl.getMain().getConfiguration().getVisiond2D3D() ==
@@ -698,7 +698,7 @@ namespace WinFormsGraphicsDevice._3D_System
                                 borehole.Position + new Vector3(borehole.Diameter / 2f *
                                     (float)xnaControl.getMain().getConfiguration().ZoomBoreholeDiameter,
                                     0f, 0f));
-                            float num = Vector2.Distance(new Vector2(auxVector3.X, auxVector3.Y),
+                            float radius = Vector2.Distance(new Vector2(auxVector3.X, auxVector3.Y),
                                 new Vector2(position.X, position.Y));
 
                             xnaControl.getSpriteBatch().Begin();
@@ -713,10 +713,10 @@ namespace WinFormsGraphicsDevice._3D_System
                             }
 
                             xnaControl.getSpriteBatch().Draw(xnaControl.blueCircle,
-                                new Vector2(auxVector3.X - num, auxVector3.Y - num) + oldMousePosition,
-                                null, Color.White, 0f, new Vector2(), new Vector2(2f * num /
+                                new Vector2(auxVector3.X - radius, auxVector3.Y - radius) + oldMousePosition,
+                                null, Color.White, 0f, new Vector2(), new Vector2(2f * radius /
                                                                                   xnaControl.blueCircle.Width,
-                                    2f * num / xnaControl.blueCircle.Height), SpriteEffects.None, 0f);
+                                    2f * radius / xnaControl.blueCircle.Height), SpriteEffects.None, 0f);
                             xnaControl.getSpriteBatch().End();
 
                             if (xnaControl.getMain().getConfiguration().getVisiond2D3D() ==

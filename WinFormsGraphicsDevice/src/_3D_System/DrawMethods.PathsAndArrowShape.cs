@@ -232,8 +232,8 @@ namespace WinFormsGraphicsDevice._3D_System
                             // text half its width past the arrow tip.
                             vectOff = new Vector3(vectOff.X, vectOff.Y, 0);
                             vectOff.Normalize();
-                            var text2 = v2 + (vectOff * sizeOfText.X / 2);
-                            DrawString(xnaControl, new Vector2(text2.X - sizeOfText.X / 2, text2.Y - sizeOfText.Y / 2), text, Color.Black, xnaControl.font, new Vector2(0.5f, 0.5f), false, 0);
+                            var textCenter = v2 + (vectOff * sizeOfText.X / 2);
+                            DrawString(xnaControl, new Vector2(textCenter.X - sizeOfText.X / 2, textCenter.Y - sizeOfText.Y / 2), text, Color.Black, xnaControl.font, new Vector2(0.5f, 0.5f), false, 0);
                             if (Vector2.Distance(new Vector2(v1.X, v1.Y), new Vector2(v2.X, v2.Y)) > 0.0001f)
                             {
                                 Vector3 vectorAB = v1 - v2;
