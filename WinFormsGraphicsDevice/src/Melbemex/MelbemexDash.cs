@@ -162,18 +162,18 @@ namespace WinFormsGraphicsDevice.Melbemex
             {
                 // Runs on a worker thread. Any exception is swallowed here, and the grids are then
                 // rebuilt from whatever the lists hold.
-                MainMelbemex obj = new MainMelbemex(this.Main);
-                obj.updateSync();
-                this.melbemexProjectClass = obj.getMelbemexProjects();
+                MainMelbemex mainMelbemex = new MainMelbemex(this.Main);
+                mainMelbemex.updateSync();
+                this.melbemexProjectClass = mainMelbemex.getMelbemexProjects();
                 if (melbemexProjectClass.features != null)
                 {
                     if (melbemexProjectClass.features.Count > 0)
                     {
                         // Only the first project is loaded on start. Other projects load when
                         // their row is selected.
-                        MeasurementPointsList = obj.getMeasuredPoints(melbemexProjectClass.features.First().Id);
-                        MeasurementValuesList = obj.getMeasuredValues(melbemexProjectClass.features.First().Id);
-                        MeasurementBlastsList = obj.getMeasuredBlasts(melbemexProjectClass.features.First().Id);
+                        MeasurementPointsList = mainMelbemex.getMeasuredPoints(melbemexProjectClass.features.First().Id);
+                        MeasurementValuesList = mainMelbemex.getMeasuredValues(melbemexProjectClass.features.First().Id);
+                        MeasurementBlastsList = mainMelbemex.getMeasuredBlasts(melbemexProjectClass.features.First().Id);
 
                         // Charges are requested only for blasts that have a WeldeTixId and no
                         // Qsam; blasts with a Qsam use it directly. Ids are joined with '-', so
@@ -183,7 +183,7 @@ namespace WinFormsGraphicsDevice.Melbemex
                             var value = MeasurementBlastsList.Where(x => x.WeldeTixId.HasValue && !x.Qsam.HasValue).Select(x => x.WeldeTixId).ToList();
                             // timeWindow is cast to int, so a fractional window is truncated
                             // toward zero; 2.9 becomes 2.
-                            getMic = obj.getMic(string.Join("-", value.ToArray()), (int)Main.MyVibrationOptions.timeWindow);
+                            getMic = mainMelbemex.getMic(string.Join("-", value.ToArray()), (int)Main.MyVibrationOptions.timeWindow);
                         }
                         else
                         {
@@ -194,8 +194,8 @@ namespace WinFormsGraphicsDevice.Melbemex
                         // The shown list starts as the full list. fillEvents later rebuilds it
                         // from MeasurementValuesList on every filter change.
                         MeasurementValuesListDatasource = MeasurementValuesList;
-                        obj.getLatLgt(MeasurementBlastsList, MeasurementPointsList, true);
-                        obj.getLatLgt(MeasurementBlastsList, MeasurementPointsList, false);
+                        mainMelbemex.getLatLgt(MeasurementBlastsList, MeasurementPointsList, true);
+                        mainMelbemex.getLatLgt(MeasurementBlastsList, MeasurementPointsList, false);
                     }
                     else
                     {
@@ -478,22 +478,22 @@ namespace WinFormsGraphicsDevice.Melbemex
         {
             try
             {
-                MainMelbemex obj = new MainMelbemex(this.Main);
-                MeasurementPointsList = obj.getMeasuredPoints(melbemexProjectClass.features[indexSelection].Id);
-                MeasurementValuesList = obj.getMeasuredValues(melbemexProjectClass.features[indexSelection].Id);
-                MeasurementBlastsList = obj.getMeasuredBlasts(melbemexProjectClass.features[indexSelection].Id);
+                MainMelbemex mainMelbemex = new MainMelbemex(this.Main);
+                MeasurementPointsList = mainMelbemex.getMeasuredPoints(melbemexProjectClass.features[indexSelection].Id);
+                MeasurementValuesList = mainMelbemex.getMeasuredValues(melbemexProjectClass.features[indexSelection].Id);
+                MeasurementBlastsList = mainMelbemex.getMeasuredBlasts(melbemexProjectClass.features[indexSelection].Id);
                 if (MeasurementBlastsList.Where(x => x.WeldeTixId.HasValue && !x.Qsam.HasValue).Count() > 0)
                 {
                     var value = MeasurementBlastsList.Where(x => x.WeldeTixId.HasValue && !x.Qsam.HasValue).Select(x => x.WeldeTixId).ToList();
-                    getMic = obj.getMic(string.Join("-", value.ToArray()), (int)Main.MyVibrationOptions.timeWindow);
+                    getMic = mainMelbemex.getMic(string.Join("-", value.ToArray()), (int)Main.MyVibrationOptions.timeWindow);
                 }
                 else
                 {
                     getMic = new micClass();
                 }
                 MeasurementValuesListDatasource = MeasurementValuesList;
-                obj.getLatLgt(MeasurementBlastsList, MeasurementPointsList, true);
-                obj.getLatLgt(MeasurementBlastsList, MeasurementPointsList, false);
+                mainMelbemex.getLatLgt(MeasurementBlastsList, MeasurementPointsList, true);
+                mainMelbemex.getLatLgt(MeasurementBlastsList, MeasurementPointsList, false);
             }
             catch (Exception)
             {

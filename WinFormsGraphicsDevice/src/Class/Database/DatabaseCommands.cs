@@ -389,10 +389,10 @@ namespace WinFormsGraphicsDevice.Class.Database
                     // Smaller values are left as they are. If the triangulationPoints row does not
                     // exist, nothing happens and none is created.
                     case 45: //update triangulation limit
-                        List<DatabaseDefaultConfiguration> list1 = DatabaseExtraction.getAllConfigurations();
-                        if (list1.Any(x => x.configName == "triangulationPoints"))
+                        List<DatabaseDefaultConfiguration> configurations = DatabaseExtraction.getAllConfigurations();
+                        if (configurations.Any(x => x.configName == "triangulationPoints"))
                         {
-                            DatabaseDefaultConfiguration ddc = list1.First(x => x.configName == "triangulationPoints");
+                            DatabaseDefaultConfiguration ddc = configurations.First(x => x.configName == "triangulationPoints");
                             if(ddc.intValue >= 400000)
                             {
                                 DatabaseUpdate.updateConfiguration("triangulationPoints", 300000, "", 0);

@@ -127,16 +127,16 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
 
                 // Boreholes come from every zone that contains the arrow start; if none contains
                 // it, every borehole is used instead.
-                bool flag = false;
+                bool startInsideZone = false;
                 for (int i = 0; i < Main.getTerrain().GeometricalZone.Count; i++)
                 {
                     if (Mathes.VerifyIfPointIsInsidePolygon(Main.getTerrain().GeometricalZone[i].points, point1))
                     {
                         bores.AddRange(Main.getTerrain().BoreholesList.Where(x => Mathes.VerifyIfPointIsInsidePolygon(Main.getTerrain().GeometricalZone[i].points, x.Position)).ToList());
-                        flag = true;
+                        startInsideZone = true;
                     }
                 }
-                if (!flag)
+                if (!startInsideZone)
                 {
                     bores.AddRange(Main.getTerrain().BoreholesList);
                     for (int i = 0; i < Main.getTerrain().GeometricalZone.Count; i++)

@@ -77,26 +77,26 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                 // Both endpoints are lifted 3 units along Z so the line draws above the sphere
                 // markers instead of cutting through them. Distance and the label position use
                 // these lifted points.
-                Vector3 vector = this.p1.sphere.Position + Vector3.UnitZ * 3f;
-                Vector3 vector2 = this.p2.sphere.Position + Vector3.UnitZ * 3f;
-                Vector3 vector3 = vector2 - vector;
-                float num = vector3.Length();
+                Vector3 start = this.p1.sphere.Position + Vector3.UnitZ * 3f;
+                Vector3 end = this.p2.sphere.Position + Vector3.UnitZ * 3f;
+                Vector3 direction = end - start;
+                float length = direction.Length();
                 // Normalize runs after the length is taken, so distance keeps the true length.
                 // Coincident endpoints give a zero vector here; the arrow offsets then come out
                 // non-finite rather than throwing.
-                vector3.Normalize();
-                this.distance = num;
+                direction.Normalize();
+                this.distance = length;
                 // The midpoint is written as half of each point. For example, (0,0,3) and (4,2,3)
                 // give (2,1,3).
-                this.LabelPosition = vector / 2f + (vector2 / 2f);
+                this.LabelPosition = start / 2f + (end / 2f);
                 List<VertexPositionColorNormal> vertices = new List<VertexPositionColorNormal>(0);
-                Vector3 vector5 = new Vector3();
+                Vector3 side = new Vector3();
                 if (this.ArrowLine)
                 {
                     // The side vector is perpendicular to the line in the plan view. For a line
                     // parallel to UnitZ the cross product is zero, and so is the arrow's width.
-                    vector5 = Vector3.Cross(vector3, Vector3.UnitZ);
-                    vector5.Normalize();
+                    side = Vector3.Cross(direction, Vector3.UnitZ);
+                    side.Normalize();
                 }
 
                 Color color = new Color();
@@ -105,13 +105,13 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                 {
                     Color = color,
                     Normal = Vector3.UnitZ,
-                    Position = vector
+                    Position = start
                 });
                 vertices.Add(new VertexPositionColorNormal
                 {
                     Color = color,
                     Normal = Vector3.UnitZ,
-                    Position = vector2
+                    Position = end
                 });
                 // The vertices are read as pairs, so each arrow barb repeats the tip. Every barb
                 // reaches back 0.5 units along the line and 0.1 to one side, whatever the line's
@@ -122,25 +122,25 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                     {
                         Color = color,
                         Normal = Vector3.UnitZ,
-                        Position = vector2
+                        Position = end
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
                         Color = color,
                         Normal = Vector3.UnitZ,
-                        Position = vector2 - vector3 * 0.5f + vector5 * 0.1f
+                        Position = end - direction * 0.5f + side * 0.1f
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
                         Color = color,
                         Normal = Vector3.UnitZ,
-                        Position = vector2
+                        Position = end
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
                         Color = color,
                         Normal = Vector3.UnitZ,
-                        Position = vector2 - vector3 * 0.5f - vector5 * 0.1f
+                        Position = end - direction * 0.5f - side * 0.1f
                     });
                 }
 
@@ -153,37 +153,25 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                     {
                         Color = Color.White,
                         Normal = Vector3.UnitZ,
-                        Position = vector2
+                        Position = end
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
                         Color = Color.White,
                         Normal = Vector3.UnitZ,
-                        Position = vector2 - vector3 * 0.5f - vector5 * 0.1f
+                        Position = end - direction * 0.5f - side * 0.1f
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
                         Color = Color.White,
                         Normal = Vector3.UnitZ,
-                        Position = vector2
+                        Position = end
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
                         Color = Color.White,
                         Normal = Vector3.UnitZ,
-                        Position = vector2 - vector3 * 0.5f + vector5 * 0.1f
-                    });
-                    vertices.Add(new VertexPositionColorNormal
-                    {
-                        Color = Color.White,
-                        Normal = Vector3.UnitZ,
-                        Position = this.LabelPosition
-                    });
-                    vertices.Add(new VertexPositionColorNormal
-                    {
-                        Color = Color.White,
-                        Normal = Vector3.UnitZ,
-                        Position = this.LabelPosition - vector3 * 0.5f - vector5 * 0.1f
+                        Position = end - direction * 0.5f + side * 0.1f
                     });
                     vertices.Add(new VertexPositionColorNormal
                     {
@@ -195,7 +183,19 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                     {
                         Color = Color.White,
                         Normal = Vector3.UnitZ,
-                        Position = this.LabelPosition - vector3 * 0.5f + vector5 * 0.1f
+                        Position = this.LabelPosition - direction * 0.5f - side * 0.1f
+                    });
+                    vertices.Add(new VertexPositionColorNormal
+                    {
+                        Color = Color.White,
+                        Normal = Vector3.UnitZ,
+                        Position = this.LabelPosition
+                    });
+                    vertices.Add(new VertexPositionColorNormal
+                    {
+                        Color = Color.White,
+                        Normal = Vector3.UnitZ,
+                        Position = this.LabelPosition - direction * 0.5f + side * 0.1f
                     });
                 }
 
@@ -238,29 +238,29 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
             try
             {
                 p = new Vector3(p.X, p.Y, 0f);
-                Vector3 vector = new Vector3(this.p1.sphere.Position.X, this.p1.sphere.Position.Y, 0f);
-                Vector3 vector2 = new Vector3(this.p2.sphere.Position.X, this.p2.sphere.Position.Y, 0f);
+                Vector3 start = new Vector3(this.p1.sphere.Position.X, this.p1.sphere.Position.Y, 0f);
+                Vector3 end = new Vector3(this.p2.sphere.Position.X, this.p2.sphere.Position.Y, 0f);
                 // Endpoints closer than 0.01 in plan view are treated as a single point, so the
                 // projection never works on a degenerate line.
-                if (Vector3.Distance(vector, vector2) < 0.01f)
+                if (Vector3.Distance(start, end) < 0.01f)
                 {
-                    return Vector3.Distance(vector, p);
+                    return Vector3.Distance(start, p);
                 }
 
-                Vector3 vector3 = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(p, vector, vector2);
+                Vector3 projection = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(p, start, end);
                 // The projection lies on the segment when its distances to both ends add up to the
                 // segment length, with 0.01 allowed for rounding.
-                if (Vector3.Distance(vector3, vector) + Vector3.Distance(vector3, vector2) <= Vector3.Distance(vector, vector2) + 0.01f)
+                if (Vector3.Distance(projection, start) + Vector3.Distance(projection, end) <= Vector3.Distance(start, end) + 0.01f)
                 {
-                    return Vector3.Distance(vector3, p);
+                    return Vector3.Distance(projection, p);
                 }
 
-                if (Vector3.Distance(vector3, vector) < Vector3.Distance(vector3, vector2))
+                if (Vector3.Distance(projection, start) < Vector3.Distance(projection, end))
                 {
-                    return Vector3.Distance(vector, p);
+                    return Vector3.Distance(start, p);
                 }
 
-                return Vector3.Distance(vector2, p);
+                return Vector3.Distance(end, p);
             }
             catch
             {
@@ -287,13 +287,13 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElem
                     return this.p1.sphere.Position;
                 }
 
-                Vector3 vector = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(p, p2, p3);
-                if (Vector3.Distance(vector, p2) + Vector3.Distance(vector, p3) <= Vector3.Distance(p2, p3) + 0.01f)
+                Vector3 projection = WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(p, p2, p3);
+                if (Vector3.Distance(projection, p2) + Vector3.Distance(projection, p3) <= Vector3.Distance(p2, p3) + 0.01f)
                 {
                     return WinFormsGraphicsDevice.Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(v, this.p1.sphere.Position, this.p2.sphere.Position);
                 }
 
-                if (Vector3.Distance(vector, p2) < Vector3.Distance(vector, p3))
+                if (Vector3.Distance(projection, p2) < Vector3.Distance(projection, p3))
                 {
                     return this.p1.sphere.Position;
                 }
