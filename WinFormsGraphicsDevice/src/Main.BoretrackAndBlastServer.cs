@@ -287,7 +287,7 @@ namespace WinFormsGraphicsDevice
                     if (DatabaseUpdate.tryUpdateDrilling(new WinFormsGraphicsDevice.Class.TerrainClass.Drilling
                     {
                         Diameter = (int)Math.Round(drillingDiameter.Value / (getConfiguration().IsMetric ? 1 : mm2in), 0),
-                        Price = (double)(doubleInputDrillingPrice.Value * (getConfiguration().IsMetric ? 1 : meter2feet)),
+                        Price = doubleInputDrillingPrice.Value * (getConfiguration().IsMetric ? 1 : meter2feet),
                         Name = drillingName.Text.Replace("'", "")
                     }, dataGridViewDrilling[0, dataGridViewDrilling.SelectedRows[0].Index].Value.ToString()))
                     {

@@ -198,7 +198,7 @@ namespace WinFormsGraphicsDevice
                             // In imperial mode the displayed cord price is multiplied by 3.28084,
                             // and buttonUpdateDetonator_Click divides by the same factor before
                             // saving, so the two factors must stay in step.
-                            price = (double)(price * 3.28084);
+                            price = price * 3.28084;
                         }
                         break;
                 }
@@ -207,7 +207,7 @@ namespace WinFormsGraphicsDevice
                 this.integerInputDetonatorScatter.Value = (int)detonator.Scatter;
                 // Lengths are stored in meters and shown in feet when the configuration is not
                 // metric.
-                this.doubleInputDetonatorLength.Value = (double)(detonator.Length * (getConfiguration().IsMetric ? 1.0 : this.meter2feet));
+                this.doubleInputDetonatorLength.Value = detonator.Length * (getConfiguration().IsMetric ? 1.0 : this.meter2feet);
                 this.doubleInputGramature.Value = detonator.Gramature;
                 this.colorPickerButtonDetonator.SelectedColor = Color.FromArgb(detonator.Color.R, detonator.Color.G, detonator.Color.B);
                 this.doubleInputDetonatorPrice.Value = price;
@@ -443,7 +443,7 @@ namespace WinFormsGraphicsDevice
                     {
                         // This reverses the 3.28084 factor that mountDetonator applies to cord
                         // prices in imperial mode.
-                        price = (double)(price / 3.28084);
+                        price = price / 3.28084;
                     }
                 }
                 Detonator newDetonator = new Detonator

@@ -207,8 +207,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.Borehole
                     var E = young / (1 + poisson);
                     var n = Math.Pow((1 + Math.Pow(explosive.VoD / 1000, 2) / (2 * (explosive.EffectiveEnergy / 1000))), 0.5);
                     // Explosive pressure from VoD and effective energy, scaled by (Width /
-                    // Diameter)^1.84 for explosive types other than the default.
-                    var pVoD = n / (Math.Pow(n + 1, n + 1)) * explosive.Density * 1000 * Math.Pow(explosive.VoD / 1000, 2) * (explosive.TypeExplosive == default(Explosives.typeOfExplosive) ? 1 : Math.Pow((double)(explosive.Width / borehole.Diameter), 1.84)) * 1000;
+                    // Diameter)^1.84 for explosive types other than bulk.
+                    var pVoD = n / (Math.Pow(n + 1, n + 1)) * explosive.Density * 1000 * Math.Pow(explosive.VoD / 1000, 2) * (explosive.TypeExplosive == Explosives.typeOfExplosive.bulk ? 1 : Math.Pow(explosive.Width / borehole.Diameter, 1.84)) * 1000;
 
                     CrushingZone = Math.Pow(pVoD, 3) / (E * Math.Pow(Main.RockProperties.Compressive * 1000, 2));
                     // Crack radius = 0.812 * D(mm) * CrushingZone^0.219, converted back to metres.
