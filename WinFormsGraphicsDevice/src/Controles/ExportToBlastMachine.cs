@@ -137,18 +137,18 @@ namespace WinFormsGraphicsDevice.Controles
         /// </summary>
         private string replaceText(string text, int addSpace = 0)
         {
-            string str = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789_";
+            string allowedChars = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789_";
             if (addSpace == 1)
-                str += " ";
-            string empty = string.Empty;
+                allowedChars += " ";
+            string result = string.Empty;
             for (int index = 0; index < text.Length; ++index)
             {
-                if (str.Contains(text.Substring(index, 1)))
-                    empty += text.Substring(index, 1);
+                if (allowedChars.Contains(text.Substring(index, 1)))
+                    result += text.Substring(index, 1);
                 else
-                    empty += "_";
+                    result += "_";
             }
-            return empty;
+            return result;
         }
 
         private void buttonOk_Click(object sender, EventArgs e)
@@ -188,47 +188,46 @@ namespace WinFormsGraphicsDevice.Controles
                     // Hull of the positions of every borehole whose Number, as a string, equals a
                     // HOLEID in this path. If no borehole matches, the Min/Max calls below throw
                     // on the empty list and the export ends in the catch.
-                    List<Microsoft.Xna.Framework.Vector3> poly2 = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, x => Enumerable.Any<HOLE>(Enumerable.First(Enumerable.Where(DBICKFORD.LISTPATH, p => p.ID == path)).HOLES, p => p.HOLEID == x.Number.ToString())), x => x.Position).ToList<Microsoft.Xna.Framework.Vector3>());
-                    Microsoft.Xna.Framework.Vector3 centerOfPoints = Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(poly2);
-                    ConvertBetweenUTMandLatLong andLatLong = new ConvertBetweenUTMandLatLong();
+                    List<Microsoft.Xna.Framework.Vector3> hull = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, x => Enumerable.Any<HOLE>(Enumerable.First(Enumerable.Where(DBICKFORD.LISTPATH, p => p.ID == path)).HOLES, p => p.HOLEID == x.Number.ToString())), x => x.Position).ToList<Microsoft.Xna.Framework.Vector3>());
+                    Microsoft.Xna.Framework.Vector3 centerOfPoints = Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(hull);
+                    ConvertBetweenUTMandLatLong utmToLatLong = new ConvertBetweenUTMandLatLong();
                     // Hull coordinates are local, and adding the configured initial coordinates
                     // gives absolute easting and northing. The centre is converted to latitude
                     // only to pick the band letter.
-                    andLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                    andLatLong.Y = centerOfPoints.Y + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
-                    andLatLong.Zone = this.zone;
-                    andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
-                    andLatLong.ToLatLon();
-                    double latitude = andLatLong.Latitude;
-                    // Bounding box in absolute coordinates: num1 and num2 are the minimum and
-                    // maximum easting, num3 and num4 the minimum and maximum northing. With hull X
+                    utmToLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                    utmToLatLong.Y = centerOfPoints.Y + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                    utmToLatLong.Zone = this.zone;
+                    utmToLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
+                    utmToLatLong.ToLatLon();
+                    double latitude = utmToLatLong.Latitude;
+                    // Bounding box in absolute coordinates. With hull X
                     // from 10 to 60, Y from 5 to 40 and an origin of (500000, 4600000), upper left
                     // is (500010, 4600040) and lower right is (500060, 4600005).
-                    double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                    double num2 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                    double num3 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
-                    double num4 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                    double minEasting = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(hull, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                    double maxEasting = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(hull, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                    double minNorthing = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(hull, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                    double maxNorthing = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(hull, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
                     // Convert.ToInt32 rounds each double to the nearest integer, halves to even,
                     // and negative results are stored as 0.
                     this.DBICKFORD.LISTPATH[index1].DET_ZONE = new DET_ZONE()
                     {
                         UTM_ZONE_NUMBER = this.zone,
                         UTM_ZONE_LETTER = this.getLetter(latitude),
-                        UPPER_LEFT_CORNER_EASTING = Convert.ToInt32(num1) >= 0 ? Convert.ToInt32(num1) : 0,
-                        UPPER_LEFT_CORNER_NORTHING = Convert.ToInt32(num4) >= 0 ? Convert.ToInt32(num4) : 0,
-                        UPPER_RIGHT_CORNER_EASTING = Convert.ToInt32(num2) >= 0 ? Convert.ToInt32(num2) : 0,
-                        UPPER_RIGHT_CORNER_NORTHING = Convert.ToInt32(num4) >= 0 ? Convert.ToInt32(num4) : 0,
-                        LOWER_LEFT_CORNER_EASTING = Convert.ToInt32(num1) >= 0 ? Convert.ToInt32(num1) : 0,
-                        LOWER_LEFT_CORNER_NORTHING = Convert.ToInt32(num3) >= 0 ? Convert.ToInt32(num3) : 0,
-                        LOWER_RIGHT_CORNER_EASTING = Convert.ToInt32(num2) >= 0 ? Convert.ToInt32(num2) : 0,
-                        LOWER_RIGHT_CORNER_NORTHING = Convert.ToInt32(num3) >= 0 ? Convert.ToInt32(num3) : 0
+                        UPPER_LEFT_CORNER_EASTING = Convert.ToInt32(minEasting) >= 0 ? Convert.ToInt32(minEasting) : 0,
+                        UPPER_LEFT_CORNER_NORTHING = Convert.ToInt32(maxNorthing) >= 0 ? Convert.ToInt32(maxNorthing) : 0,
+                        UPPER_RIGHT_CORNER_EASTING = Convert.ToInt32(maxEasting) >= 0 ? Convert.ToInt32(maxEasting) : 0,
+                        UPPER_RIGHT_CORNER_NORTHING = Convert.ToInt32(maxNorthing) >= 0 ? Convert.ToInt32(maxNorthing) : 0,
+                        LOWER_LEFT_CORNER_EASTING = Convert.ToInt32(minEasting) >= 0 ? Convert.ToInt32(minEasting) : 0,
+                        LOWER_LEFT_CORNER_NORTHING = Convert.ToInt32(minNorthing) >= 0 ? Convert.ToInt32(minNorthing) : 0,
+                        LOWER_RIGHT_CORNER_EASTING = Convert.ToInt32(maxEasting) >= 0 ? Convert.ToInt32(maxEasting) : 0,
+                        LOWER_RIGHT_CORNER_NORTHING = Convert.ToInt32(minNorthing) >= 0 ? Convert.ToInt32(minNorthing) : 0
                     };
                 }
                 teldaria.db_XML dbXml = new teldaria.db_XML();
                 // The plan is serialized to JSON first, and the file contents come from
                 // generateXML applied to that string.
                 string stringAux = JsonConvert.SerializeObject(DBICKFORD);
-                string str = dbXml.generateXML(stringAux);
+                string xml = dbXml.generateXML(stringAux);
 
                 FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                 // On Cancel nothing is written and the form stays open, but the plan fields and
@@ -247,7 +246,7 @@ namespace WinFormsGraphicsDevice.Controles
 
                         System.IO.File.Delete(path);
                     }
-                    System.IO.File.WriteAllText(path, str);
+                    System.IO.File.WriteAllText(path, xml);
                     DevComponents.DotNetBar.ToastNotification.Show(Main, "File Exported");
                     Close();
                 }
@@ -313,8 +312,8 @@ namespace WinFormsGraphicsDevice.Controles
         {
             try
             {
-                int num = rfid.ReadPU_Serial();
-                if (num == -1)
+                int tagSerial = rfid.ReadPU_Serial();
+                if (tagSerial == -1)
                 {
                     buttonRFID.Enabled = false;
                     associateTag = true;
@@ -335,13 +334,13 @@ namespace WinFormsGraphicsDevice.Controles
 
                 // A tag whose serial is already assigned only selects that row's serial cell, once
                 // per presence.
-                if (auxToAssociateSerial.Any(x => x.SN == num))
+                if (auxToAssociateSerial.Any(x => x.SN == tagSerial))
                 {
                     if(selectTagOnHover)
                     {
                         selectTagOnHover = false;
                         for (int i = 0; i < dataGridView.Rows.Count; i++)
-                            if (Convert.ToInt32(dataGridView[1, i].Value.ToString()) == num)
+                            if (Convert.ToInt32(dataGridView[1, i].Value.ToString()) == tagSerial)
                             {
                                 dataGridView[1, i].Selected = true;
                                 break;
@@ -355,7 +354,7 @@ namespace WinFormsGraphicsDevice.Controles
                 if (associateTag)
                 {
                     associateTag = false;
-                    ExportToBlastMachineAux exportToBlastMachineAux = new ExportToBlastMachineAux(auxToAssociateSerial, this,  num);
+                    ExportToBlastMachineAux exportToBlastMachineAux = new ExportToBlastMachineAux(auxToAssociateSerial, this,  tagSerial);
                     exportToBlastMachineAux.ShowDialog(this);
                 }
             }
@@ -417,27 +416,27 @@ namespace WinFormsGraphicsDevice.Controles
                         CompareElectronicDataConfirm electronicDataConfirm = new CompareElectronicDataConfirm(this);
                         electronicDataConfirm.TopMost = true;
                         electronicDataConfirm.ShowDialog(this);
-                        List<Microsoft.Xna.Framework.Vector3> poly2 = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, x => Enumerable.Any<HOLE>(Enumerable.First(Enumerable.Where(DBICKFORD.LISTPATH, p => p.ID == path)).HOLES, p => p.HOLEID == x.Number.ToString())), x => x.Position).ToList<Microsoft.Xna.Framework.Vector3>());
-                        Microsoft.Xna.Framework.Vector3 centerOfPoints = Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(poly2);
-                        ConvertBetweenUTMandLatLong andLatLong = new ConvertBetweenUTMandLatLong();
-                        andLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                        andLatLong.Y = centerOfPoints.Y + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
-                        andLatLong.Zone = this.zone;
-                        andLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
-                        andLatLong.ToLatLon();
-                        double latitude = andLatLong.Latitude;
-                        double num1 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                        double num2 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
-                        double num3 = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
-                        double num4 = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(poly2, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                        List<Microsoft.Xna.Framework.Vector3> hull = ConvexHull.getPoly(Enumerable.Select<Borehole.Borehole, Microsoft.Xna.Framework.Vector3>(Enumerable.Where<Borehole.Borehole>(this.Main.getTerrain().BoreholesList, x => Enumerable.Any<HOLE>(Enumerable.First(Enumerable.Where(DBICKFORD.LISTPATH, p => p.ID == path)).HOLES, p => p.HOLEID == x.Number.ToString())), x => x.Position).ToList<Microsoft.Xna.Framework.Vector3>());
+                        Microsoft.Xna.Framework.Vector3 centerOfPoints = Class.MathematicalAndLogicalClass.Mathes.getCenterOfPoints(hull);
+                        ConvertBetweenUTMandLatLong utmToLatLong = new ConvertBetweenUTMandLatLong();
+                        utmToLatLong.X = centerOfPoints.X + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                        utmToLatLong.Y = centerOfPoints.Y + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                        utmToLatLong.Zone = this.zone;
+                        utmToLatLong.Hemi = this.north ? ConvertBetweenUTMandLatLong.Hemisphere.Northern : ConvertBetweenUTMandLatLong.Hemisphere.Southern;
+                        utmToLatLong.ToLatLon();
+                        double latitude = utmToLatLong.Latitude;
+                        double minEasting = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(hull, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                        double maxEasting = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(hull, x => x.X) + (double) this.Main.getConfiguration().getInitialCoordinates()[0];
+                        double minNorthing = (double) Enumerable.Min<Microsoft.Xna.Framework.Vector3>(hull, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
+                        double maxNorthing = (double) Enumerable.Max<Microsoft.Xna.Framework.Vector3>(hull, x => x.Y) + (double) this.Main.getConfiguration().getInitialCoordinates()[1];
                         List<RFID_dll.utm> utmList = new List<RFID_dll.utm>();
                         // The (int) cast truncates toward zero, so these corners can differ by one
                         // from the rounded corners written to the export file. They go in
                         // clockwise order: upper left, upper right, lower right, lower left.
-                        utmList.Add(new RFID_dll.utm((int) num1, (int) num4));
-                        utmList.Add(new RFID_dll.utm((int) num2, (int) num4));
-                        utmList.Add(new RFID_dll.utm((int) num2, (int) num3));
-                        utmList.Add(new RFID_dll.utm((int) num1, (int) num3));
+                        utmList.Add(new RFID_dll.utm((int) minEasting, (int) maxNorthing));
+                        utmList.Add(new RFID_dll.utm((int) maxEasting, (int) maxNorthing));
+                        utmList.Add(new RFID_dll.utm((int) maxEasting, (int) minNorthing));
+                        utmList.Add(new RFID_dll.utm((int) minEasting, (int) minNorthing));
                         string letter = this.getLetter(latitude);
                         if (this.rfid.WriteBlastPlanToTag(false, path, this.DBICKFORD.BLASTNAME, intList.ToArray(), new List<int>().ToArray(), letter, this.zone, utmList.ToArray()))
                             MessageBox.Show("The PATH '" + path + "' was transfered successfuly to the PU " +

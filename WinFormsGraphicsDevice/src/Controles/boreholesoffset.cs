@@ -161,37 +161,37 @@ namespace WinFormsGraphicsDevice.Controles
                     // line, even if another line is closer.
                     if ((borehole.LineNumber <= this.points.Count) && (borehole.LineNumber >= 1))
                     {
-                        List<Microsoft.Xna.Framework.Vector3> list = this.points[borehole.LineNumber - 1];
-                        Microsoft.Xna.Framework.Vector3 item = Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(borehole.Position, list[0], list[1]);
+                        List<Microsoft.Xna.Framework.Vector3> rowLine = this.points[borehole.LineNumber - 1];
+                        Microsoft.Xna.Framework.Vector3 projection = Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(borehole.Position, rowLine[0], rowLine[1]);
                         // offSetPoints and vStart are filled together, so entry i of each belongs
                         // to the same hole.
-                        this.offSetPoints.Add(new List<Microsoft.Xna.Framework.Vector3>() { borehole.Position, item });
-                        this.vStart.Add(list[0]);
+                        this.offSetPoints.Add(new List<Microsoft.Xna.Framework.Vector3>() { borehole.Position, projection });
+                        this.vStart.Add(rowLine[0]);
                     }
                     else
                     {
                         // If the hole has no matching line, it goes to the line with the shortest
                         // perpendicular distance. A hole 100000 or more from every line, or any
                         // hole when there are no lines, gets no entry.
-                        float num2 = 100000f;
-                        int num3 = -1;
+                        float minDistance = 100000f;
+                        int nearestLineIndex = -1;
                         for (int j = 0; j < this.points.Count; j++)
                         {
-                            List<Microsoft.Xna.Framework.Vector3> list2 = this.points[j];
-                            Microsoft.Xna.Framework.Vector3 vector2 = Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(borehole.Position, list2[0], list2[1]);
-                            float num5 = Microsoft.Xna.Framework.Vector3.Distance(borehole.Position, vector2);
-                            if (num5 < num2)
+                            List<Microsoft.Xna.Framework.Vector3> candidateLine = this.points[j];
+                            Microsoft.Xna.Framework.Vector3 candidateProjection = Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(borehole.Position, candidateLine[0], candidateLine[1]);
+                            float distance = Microsoft.Xna.Framework.Vector3.Distance(borehole.Position, candidateProjection);
+                            if (distance < minDistance)
                             {
-                                num2 = num5;
-                                num3 = j;
+                                minDistance = distance;
+                                nearestLineIndex = j;
                             }
                         }
-                        if (num3 >= 0)
+                        if (nearestLineIndex >= 0)
                         {
-                            List<Microsoft.Xna.Framework.Vector3> list3 = this.points[num3];
-                            Microsoft.Xna.Framework.Vector3 vector3 = Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(borehole.Position, list3[0], list3[1]);
-                            this.offSetPoints.Add(new List<Microsoft.Xna.Framework.Vector3>() { borehole.Position, vector3 });
-                            this.vStart.Add(list3[0]);
+                            List<Microsoft.Xna.Framework.Vector3> nearestLine = this.points[nearestLineIndex];
+                            Microsoft.Xna.Framework.Vector3 projection = Class.MathematicalAndLogicalClass.Mathes.projectionPointInLine(borehole.Position, nearestLine[0], nearestLine[1]);
+                            this.offSetPoints.Add(new List<Microsoft.Xna.Framework.Vector3>() { borehole.Position, projection });
+                            this.vStart.Add(nearestLine[0]);
                         }
                     }
                 }
@@ -203,7 +203,7 @@ namespace WinFormsGraphicsDevice.Controles
         {
             if (this.Points.Count == 0)
             {
-                ToastNotification.Show(this, "Select an arrow...", null, 0xbb8, eToastGlowColor.None);
+                ToastNotification.Show(this, "Select an arrow...", null, 3000, eToastGlowColor.None);
             }
             else
             {
@@ -212,8 +212,8 @@ namespace WinFormsGraphicsDevice.Controles
                 // Cross(UnitZ, direction) gives the horizontal normal of the reference line,
                 // turned 90° counter-clockwise seen from +Z. For a direction of (1,0,0) it is
                 // (0,1,0). A zero-length reference line cannot be normalised.
-                Microsoft.Xna.Framework.Vector3 vector3 = Microsoft.Xna.Framework.Vector3.Cross(unitZ, vector2);
-                vector3.Normalize();
+                Microsoft.Xna.Framework.Vector3 normal = Microsoft.Xna.Framework.Vector3.Cross(unitZ, vector2);
+                normal.Normalize();
                 // Each new line is the last line shifted along the first line's normal, so
                 // repeated adds keep stepping further out on the same side.
                 unitZ = Enumerable.Last<List<Microsoft.Xna.Framework.Vector3>>(this.Points)[0];
@@ -221,21 +221,21 @@ namespace WinFormsGraphicsDevice.Controles
                 // The burden is divided by meter2feet so that lines are always placed in metres.
                 // In feet mode a 10 ft burden gives 10 / 3.281 ≈ 3.05 m. In metric mode the factor
                 // is 1. A negative burden moves the new line to the opposite side.
-                unitZ += ((float)(this.numericUpDown1.Value / this.meter2feet)) * vector3;
-                vector2 += ((float)(this.numericUpDown1.Value / this.meter2feet)) * vector3;
-                bool flag = true;
+                unitZ += ((float)(this.numericUpDown1.Value / this.meter2feet)) * normal;
+                vector2 += ((float)(this.numericUpDown1.Value / this.meter2feet)) * normal;
+                bool validPosition = true;
                 // This rejects a new line whose start is within 0.1 of an existing line's start.
                 // That covers a zero burden, or a negative one that lands back on an earlier line.
                 for (int i = 0; i < this.points.Count; i++)
                 {
                     if (Microsoft.Xna.Framework.Vector3.Distance(this.points[i][0], unitZ) < 0.1f)
                     {
-                        ToastNotification.Show(this, "Invalid position...", null, 0xbb8, eToastGlowColor.None);
-                        flag = false;
+                        ToastNotification.Show(this, "Invalid position...", null, 3000, eToastGlowColor.None);
+                        validPosition = false;
                         break;
                     }
                 }
-                if (flag)
+                if (validPosition)
                 {
                     this.Points.Add(new List<Microsoft.Xna.Framework.Vector3>() { unitZ, vector2 });
                     this.dataGridView1.Rows.Clear();
