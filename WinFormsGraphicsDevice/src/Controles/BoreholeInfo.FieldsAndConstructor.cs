@@ -37,46 +37,46 @@ namespace WinFormsGraphicsDevice.Controles
                 // Remember the number of the hole being replaced before the field is overwritten.
                 // -1 means there was no previous hole, so the first assignment never moves or
                 // recalculates anything.
-                var num = boreholeSelected == null ? -1 : boreholeSelected.Number;
+                var previousNumber = boreholeSelected == null ? -1 : boreholeSelected.Number;
                 boreholeSelected = value;
                 try
                 {
                     // Act only when the selection really moves to a different hole and an earlier
                     // hole existed. Reassigning the same hole, or the first assignment, only
                     // stores the value.
-                    if (boreholeSelected.Number != num && num != -1)
+                    if (boreholeSelected.Number != previousNumber && previousNumber != -1)
                     {
                         // Look up the previous hole by its number in the terrain's list, which is
                         // the list the burden and line recalculation work from. First throws if no
                         // hole has that number. The catch below absorbs that, so the new
                         // selection, already stored above, stays in place.
-                        var border = Main.getTerrain().BoreholesList.First(x => x.Number == num);
+                        var previousHole = Main.getTerrain().BoreholesList.First(x => x.Number == previousNumber);
                        // Find the terrain height under the previous hole's position so the hole
                        // can be placed on the surface.
-                       var test= FindAltitud.GetXyzPosition(Main, border.Position);
+                       var terrainPoint= FindAltitud.GetXyzPosition(Main, previousHole.Position);
                         // Copy the position before changing it. The distance check below compares
                         // against this copy.
-                        Vector3 oldposition = new Vector3(border.Position.X, border.Position.Y, border.Position.Z);
+                        Vector3 oldposition = new Vector3(previousHole.Position.X, previousHole.Position.Y, previousHole.Position.Z);
 
                         // Only a found terrain point changes the hole. Otherwise it keeps its
                         // position and the distance check sees no movement.
-                        if (test.founded == true)
+                        if (terrainPoint.founded == true)
                         {
                             // Keep X and Y and replace only the height. The hole drops or rises
                             // onto the terrain without moving sideways.
-                            border.Position = new Vector3(border.Position.X, border.Position.Y, test.position.Z);
+                            previousHole.Position = new Vector3(previousHole.Position.X, previousHole.Position.Y, terrainPoint.position.Z);
                         }
                         
                         // Recalculate only when the hole moved more than 0.01 units. A tiny height
                         // correction, such as 0.004, skips the costly burden and line update.
-                        if (Vector3.Distance(oldposition,border.Position)>0.01f)
+                        if (Vector3.Distance(oldposition,previousHole.Position)>0.01f)
                         {
                             // Refresh the moved hole first, so the burden and spacing
                             // recalculation reads its new position.
-                            border.update();
+                            previousHole.update();
                             // The line number is read from the moved hole, so its neighbours are
                             // recalculated.
-                            Borehole.Borehole.calculateAllBurdenSpacing(border.LineNumber);
+                            Borehole.Borehole.calculateAllBurdenSpacing(previousHole.LineNumber);
                             // Lines are rebuilt last, after the burden and spacing values they
                             // depend on.
                             LineBorehole.updateAll(Main);

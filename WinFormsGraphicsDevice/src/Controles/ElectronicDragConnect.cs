@@ -232,20 +232,20 @@ namespace WinFormsGraphicsDevice.Controles
                 // Number, and an empty list gives no roots.
                 for (int i = 0; i < ListAuxELectronicDragConnect.Count; i++)
                 {
-                    bool flag = true;
+                    bool isRoot = true;
                     for (int j = 0; j < ListAuxELectronicDragConnect.Count; j++)
                     {
                         if (i != j)
                         {
                             if (ListAuxELectronicDragConnect[j].b2.Number == ListAuxELectronicDragConnect[i].b1.Number)
                             {
-                                flag = false;
+                                isRoot = false;
                                 break;
                             }
                         }
                     }
 
-                    if (flag)
+                    if (isRoot)
                     {
                         if (!roots.Any(x => x.Number == ListAuxELectronicDragConnect[i].b1.Number))
                         {
@@ -273,8 +273,8 @@ namespace WinFormsGraphicsDevice.Controles
                     Main.getTerrain().BoreholesList[i].TempTimeELectronicDragConnect = -1;
                 }
 
-                bool flag = automatically.Checked;
-                if (flag)
+                bool automaticMode = automatically.Checked;
+                if (automaticMode)
                 {
                     roots = getRoots();
                 }
@@ -323,7 +323,7 @@ namespace WinFormsGraphicsDevice.Controles
                     {
                         continue;
                     }
-                    if (flag)
+                    if (automaticMode)
                     {
                         // In automatic mode a root's existing firing time becomes the weight of
                         // its edge from the virtual start, so the root keeps that offset. A

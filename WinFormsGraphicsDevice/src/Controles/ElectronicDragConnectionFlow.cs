@@ -436,16 +436,16 @@ namespace WinFormsGraphicsDevice.Controles
             {
                 for (int i = 0; i < listAuxDragFlow.Count; i++)
                 {
-                    var obj = listAuxDragFlow[i];
+                    var link = listAuxDragFlow[i];
 
-                    var holeFrom = Main.getTerrain().BoreholesList.FirstOrDefault(x => Microsoft.Xna.Framework.Vector2.Distance(new Microsoft.Xna.Framework.Vector2(obj.fromPosition.X,obj.fromPosition.Y), new Microsoft.Xna.Framework.Vector2(x.Position.X, x.Position.Y)) < 0.001f);
+                    var holeFrom = Main.getTerrain().BoreholesList.FirstOrDefault(x => Microsoft.Xna.Framework.Vector2.Distance(new Microsoft.Xna.Framework.Vector2(link.fromPosition.X,link.fromPosition.Y), new Microsoft.Xna.Framework.Vector2(x.Position.X, x.Position.Y)) < 0.001f);
 
                     if (holeFrom != null)
                     {
                         listAuxDragFlow[i].from = holeFrom.GlobalId;
                     }
 
-                    var holeTo = Main.getTerrain().BoreholesList.FirstOrDefault(x => Microsoft.Xna.Framework.Vector2.Distance(new Microsoft.Xna.Framework.Vector2(obj.toPosition.X, obj.toPosition.Y), new Microsoft.Xna.Framework.Vector2(x.Position.X, x.Position.Y)) < 0.001f);
+                    var holeTo = Main.getTerrain().BoreholesList.FirstOrDefault(x => Microsoft.Xna.Framework.Vector2.Distance(new Microsoft.Xna.Framework.Vector2(link.toPosition.X, link.toPosition.Y), new Microsoft.Xna.Framework.Vector2(x.Position.X, x.Position.Y)) < 0.001f);
 
                     if (holeTo != null)
                     {

@@ -827,7 +827,7 @@ namespace WinFormsGraphicsDevice.Controles
                             {
                                 toolTipListString.Add("PPV = " + Math.Round(ppvCalculated, 3).ToString() + " mm/s" + "\nDistance = " + Math.Round(actualStep, 0).ToString() + " m");
                                 Color color = attenuation.getColorPPV(ppvCalculated);
-                                List<LatLng> list2 = new List<LatLng>();                                
+                                List<LatLng> pathPoints = new List<LatLng>();                                
                                 // 37 points every 10°. Point 36 repeats point 0 and closes the
                                 // ring.
                                 for (int i = 0; i <= 36; i++)
@@ -835,9 +835,9 @@ namespace WinFormsGraphicsDevice.Controles
                                     double xTemp = xCenter + actualStep * Math.Cos(i * 10.0 / 180 * Math.PI);
                                     double yTemp = yCenter + actualStep * Math.Sin(i * 10.0 / 180 * Math.PI);
                                     tempConvert.ToLatLon(xTemp, yTemp, (int)tempConvert.Zone, tempConvert.Hemi);
-                                    list2.Add(new LatLng(tempConvert.Latitude, tempConvert.Longitude));
+                                    pathPoints.Add(new LatLng(tempConvert.Latitude, tempConvert.Longitude));
                                 }
-                                await layerPPVIsolines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                                await layerPPVIsolines.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = new CalvobexColor(color.R, color.G, color.B),
                                     StrokeOpacity = 1,
@@ -998,10 +998,10 @@ namespace WinFormsGraphicsDevice.Controles
                     {
                         await layerStructures.Collection.SetVisibleAsync(i, Main.GetInstance().structuresShow()); ;
                     }
-                    List<LatLng> list2 = new List<LatLng>();
-                    list2.Add(new LatLng(convertStructure.Latitude, convertStructure.Longitude));
-                    list2.Add(new LatLng(Convert.Latitude, Convert.Longitude));
-                    await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                    List<LatLng> pathPoints = new List<LatLng>();
+                    pathPoints.Add(new LatLng(convertStructure.Latitude, convertStructure.Longitude));
+                    pathPoints.Add(new LatLng(Convert.Latitude, Convert.Longitude));
+                    await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = new CalvobexColor(allStructures[i].Color.R, allStructures[i].Color.G, allStructures[i].Color.B),
                         StrokeOpacity = 1,
@@ -1037,9 +1037,9 @@ namespace WinFormsGraphicsDevice.Controles
         {
             double endLat = startLat + length;
             double endLng = startLng;
-            List<LatLng> list2 = new List<LatLng>();
-            list2.Add(new LatLng(startLat, startLng));
-            list2.Add(new LatLng(endLat, endLng));
+            List<LatLng> pathPoints = new List<LatLng>();
+            pathPoints.Add(new LatLng(startLat, startLng));
+            pathPoints.Add(new LatLng(endLat, endLng));
             PolylineDisplaySettings normal = new PolylineDisplaySettings()
             {
                 StrokeColor = color,
@@ -1047,7 +1047,7 @@ namespace WinFormsGraphicsDevice.Controles
                 StrokeWeight = strokeWeight,
                 Style = new Calvobex.GoogleMap.DisplaySettings.Styles.LineStyle(ELineStyleType.Solid)
             };
-            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, normal, normal);
+            await layerStructuresLines.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, normal, normal);
         }
 
         public async void AddSharpBottomCircleMarker(double lat, double lng, double scale, Calvobex.GoogleMap.CalvobexData.CalvobexColor outlineColor, Calvobex.GoogleMap.CalvobexData.CalvobexColor fillColor, Calvobex.GoogleMap.CalvobexData.CalvobexColor innerFillColor, int strokeWeight)
@@ -1557,21 +1557,21 @@ namespace WinFormsGraphicsDevice.Controles
                             // pairing.
                             for (int i = 0; i < coordinates.Count; i += 2)
                             {
-                                List<LatLng> list2 = new List<LatLng>();
+                                List<LatLng> pathPoints = new List<LatLng>();
                                 ConvertBetweenUTMandLatLong conv;
                                 int nEnd = controlIso++;
                                 conv = new ConvertBetweenUTMandLatLong();
                                 conv.X = coordinates[i].X;
                                 conv.Y = coordinates[i].Y; conv.Zone = attenuation.Zone;
                                 conv.Hemi = attenuation.hemi; conv.ToLatLon(conv.X, conv.Y, (int)Math.Round(conv.Zone, 0), conv.Hemi);
-                                list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                                pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
                                 conv.X = coordinates[i + 1].X;
                                 conv.Y = coordinates[i + 1].Y; conv.Zone = attenuation.Zone;
                                 conv.Hemi = attenuation.hemi; conv.ToLatLon(conv.X, conv.Y, (int)Math.Round(conv.Zone, 0), conv.Hemi);
-                                list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                                pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                                await layerChargeLimits.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                                await layerChargeLimits.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = new CalvobexColor(chargeColors[k].R, chargeColors[k].G, chargeColors[k].B),
                                     StrokeOpacity = 1,
@@ -1814,22 +1814,22 @@ namespace WinFormsGraphicsDevice.Controles
                         {
                             for (int i = 0; i < coordinates.Count; i += 2)
                             {
-                                List<LatLng> list2 = new List<LatLng>();
+                                List<LatLng> pathPoints = new List<LatLng>();
                                 ConvertBetweenUTMandLatLong conv;
                                 int nEnd = controlIso++;
                                 conv = new ConvertBetweenUTMandLatLong();
                                 conv.X = coordinates[i].X;
                                 conv.Y = coordinates[i].Y; conv.Zone = attenuation.Zone;
                                 conv.Hemi = attenuation.hemi; conv.ToLatLon(conv.X, conv.Y, (int)Math.Round(conv.Zone, 0), conv.Hemi);
-                                list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                                pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
                                 conv.X = coordinates[i + 1].X;
                                 conv.Y = coordinates[i + 1].Y; conv.Zone = attenuation.Zone;
                                 conv.Hemi = attenuation.hemi; 
                                 conv.ToLatLon(conv.X, conv.Y, (int)Math.Round(conv.Zone, 0), conv.Hemi);
-                                list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                                pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
                                 // Draw the new grid according to the PPV controled values
-                                await layerAvoidZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                                await layerAvoidZone.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                                 {
                                     StrokeColor = CalvobexColor.Black,
                                     StrokeOpacity = 1,
@@ -2049,7 +2049,7 @@ namespace WinFormsGraphicsDevice.Controles
                 // tooltipListClearanceZone[i] matches feature i.
                 for (int i = 0; i < allPointsPersonnel.Count() - 1; i++)
                 {
-                    List<LatLng> list2 = new List<LatLng>();
+                    List<LatLng> pathPoints = new List<LatLng>();
                     int nEnd = controlIso++;
                     ConvertBetweenUTMandLatLong conv;
                     conv = new ConvertBetweenUTMandLatLong();
@@ -2059,13 +2059,13 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Y = allPointsPersonnel[i].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi;
                     conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
                     conv.X = allPointsPersonnel[i + 1].X + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionX : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[0];
                     conv.Y = allPointsPersonnel[i + 1].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Red,
                         StrokeOpacity = 1,
@@ -2094,7 +2094,7 @@ namespace WinFormsGraphicsDevice.Controles
                 controlIso = 1;
                 for (int i = 0; i < allPointsEquipment.Count() - 1; i++)
                 {
-                    List<LatLng> list2 = new List<LatLng>();
+                    List<LatLng> pathPoints = new List<LatLng>();
                     int nEnd = controlIso++;
                     ConvertBetweenUTMandLatLong conv;
                     conv = new ConvertBetweenUTMandLatLong();
@@ -2102,13 +2102,13 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Y = allPointsEquipment[i].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi;
                     conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
                     conv.X = allPointsEquipment[i + 1].X + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionX : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[0];
                     conv.Y = allPointsEquipment[i + 1].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Purple,
                         StrokeOpacity = 1,
@@ -2135,7 +2135,7 @@ namespace WinFormsGraphicsDevice.Controles
                 controlIso = 1;
                 for (int i = 0; i < allPointsPersonnel2.Count() - 1; i++)
                 {
-                    List<LatLng> list2 = new List<LatLng>();
+                    List<LatLng> pathPoints = new List<LatLng>();
                     int nEnd = controlIso++;
                     ConvertBetweenUTMandLatLong conv;
                     conv = new ConvertBetweenUTMandLatLong();
@@ -2143,13 +2143,13 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Y = allPointsPersonnel2[i].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi;
                     conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
                     conv.X = allPointsPersonnel2[i + 1].X + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionX : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[0];
                     conv.Y = allPointsPersonnel2[i + 1].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Red,
                         StrokeOpacity = 1,
@@ -2176,7 +2176,7 @@ namespace WinFormsGraphicsDevice.Controles
                 controlIso = 1;
                 for (int i = 0; i < allPointsEquipment2.Count() - 1; i++)
                 {
-                    List<LatLng> list2 = new List<LatLng>();
+                    List<LatLng> pathPoints = new List<LatLng>();
                     int nEnd = controlIso++;
                     ConvertBetweenUTMandLatLong conv;
                     conv = new ConvertBetweenUTMandLatLong();
@@ -2184,13 +2184,13 @@ namespace WinFormsGraphicsDevice.Controles
                     conv.Y = allPointsEquipment2[i].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi;
                     conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
                     conv.X = allPointsEquipment2[i + 1].X + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionX : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[0];
                     conv.Y = allPointsEquipment2[i + 1].Y + (Main.GetInstance().getConfiguration().UserCorrection ? Main.GetInstance().getConfiguration().CorrectionY : 0) + Main.GetInstance().getConfiguration().getInitialCoordinates()[1];
                     conv.Zone = attenuation.Zone; conv.Hemi = attenuation.hemi; conv.ToLatLon();
-                    list2.Add(new LatLng(conv.Latitude, conv.Longitude));
+                    pathPoints.Add(new LatLng(conv.Latitude, conv.Longitude));
 
-                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(list2)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
+                    await layerClearanceZone.Collection.AddAsync(new Polyline(new Path(pathPoints)), EFeatureDisplayMode.Normal, new PolylineDisplaySettings()
                     {
                         StrokeColor = CalvobexColor.Purple,
                         StrokeOpacity = 1,

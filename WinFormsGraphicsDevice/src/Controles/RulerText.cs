@@ -66,16 +66,16 @@ namespace WinFormsGraphicsDevice.Controles
 
         private void textBoxProjectName_TextChanged(object sender, System.EventArgs e)
         {
-            string text2 = "";
+            string filteredText = "";
             for (int i = 0; i < this.textBoxProjectName.Text.Length; i++)
             {
                 // Only characters present in fontArial8 are kept; any others are dropped as they
                 // are typed.
                 if (this.Main.getXNA().fontArial8.Characters.Contains(System.Convert.ToChar(this.textBoxProjectName.Text.Substring(i, 1))))
-                    text2 += this.textBoxProjectName.Text.Substring(i, 1);
+                    filteredText += this.textBoxProjectName.Text.Substring(i, 1);
             }
-            this.textBoxProjectName.Text = text2;
-            ruler.Text = text2;
+            this.textBoxProjectName.Text = filteredText;
+            ruler.Text = filteredText;
         }
 
         private void button3_Click(object sender, EventArgs e)

@@ -540,11 +540,11 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             // used when the config entry or the parameter key is missing.
             if (configs.Any(x => x.configName == "mwdColorControl"))
             {
-                Dictionary<string, List<ValueAndColor>> dictionary = new Dictionary<string, List<ValueAndColor>>();
-                dictionary = JsonConvert.DeserializeObject<Dictionary<string, List<ValueAndColor>>>(configs.First(x => x.configName == "mwdColorControl").stringValue);
-                if (dictionary.ContainsKey(parameter))
+                Dictionary<string, List<ValueAndColor>> colorsByParameter = new Dictionary<string, List<ValueAndColor>>();
+                colorsByParameter = JsonConvert.DeserializeObject<Dictionary<string, List<ValueAndColor>>>(configs.First(x => x.configName == "mwdColorControl").stringValue);
+                if (colorsByParameter.ContainsKey(parameter))
                 {
-                    HoleTextureControl.UpdateColor(dictionary[parameter]);
+                    HoleTextureControl.UpdateColor(colorsByParameter[parameter]);
                 }
                 else
                 {

@@ -128,19 +128,19 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             /**
              * Update Colors
              */
-            List<DatabaseDefaultConfiguration> list_2 = DatabaseExtraction.getAllJson();
+            List<DatabaseDefaultConfiguration> configs = DatabaseExtraction.getAllJson();
             // Saved colours live in one JSON record named "mwdColorControl" that maps a quantity
             // name to its five value and colour stops. A quantity with no saved entry gets stops
             // built from its data.
-            if (list_2.Any((DatabaseDefaultConfiguration x) => x.configName == "mwdColorControl"))
+            if (configs.Any((DatabaseDefaultConfiguration x) => x.configName == "mwdColorControl"))
             {
-                Dictionary<string, List<ValueAndColor>> dictionary = new Dictionary<string, List<ValueAndColor>>();
-                dictionary = JsonConvert.DeserializeObject<Dictionary<string, List<ValueAndColor>>>((from x in list_2
+                Dictionary<string, List<ValueAndColor>> colorsByParameter = new Dictionary<string, List<ValueAndColor>>();
+                colorsByParameter = JsonConvert.DeserializeObject<Dictionary<string, List<ValueAndColor>>>((from x in configs
                                                                                                      where x.configName == "mwdColorControl"
                                                                                                      select x).First<DatabaseDefaultConfiguration>().stringValue);
-                if (dictionary.ContainsKey(comboBoxParameters2.Text))
+                if (colorsByParameter.ContainsKey(comboBoxParameters2.Text))
                 {
-                    fillColors(dictionary[comboBoxParameters2.Text]);
+                    fillColors(colorsByParameter[comboBoxParameters2.Text]);
                 }
                 else
                 {

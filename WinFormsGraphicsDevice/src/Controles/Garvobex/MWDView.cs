@@ -97,13 +97,13 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
 
         private void comboBoxParameters3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            List<Borehole> holes2 = getValidHoles();
+            List<Borehole> validHoles = getValidHoles();
 
 
             ParameterAndValuesGeral = new List<ParameterAndValues>();
             DetailedValuesGeral = new List<DetailedParameterAndValues>();
 
-            holes2.ForEach(x => { ParameterAndValuesGeral.AddRange(x.ListGarvobexParameters); });
+            validHoles.ForEach(x => { ParameterAndValuesGeral.AddRange(x.ListGarvobexParameters); });
 
 
             ParameterAndValuesGeral = ParameterAndValuesGeral.Where(x => x.Name == comboBoxParameters3.SelectedItem.ToString()).ToList();
@@ -197,23 +197,23 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             {
                 return;
             }
-            List<Borehole> holes2 = getValidHoles();
+            List<Borehole> validHoles = getValidHoles();
             CircularProgress(true);
 
             System.Threading.Thread.Sleep(100);
             for (int k = 0; k < comboBoxParameters.Items.Count; k++)
             {
-                var str = comboBoxParameters.Items[k].ToString();
+                var parameterName = comboBoxParameters.Items[k].ToString();
                 List<ParameterAndValues> allParameters = new List<ParameterAndValues>();
 
                 // This local list hides the field of the same name for the rest of the loop.
                 List<DetailedParameterAndValues> DetailedValuesGeral = new List<DetailedParameterAndValues>();
 
 
-                holes2.ForEach(x => { allParameters.AddRange(x.ListGarvobexParameters); });
+                validHoles.ForEach(x => { allParameters.AddRange(x.ListGarvobexParameters); });
 
 
-                allParameters = allParameters.Where(x => x.Name == str).ToList();
+                allParameters = allParameters.Where(x => x.Name == parameterName).ToList();
                 if (allParameters.Count() > 0)
                 {
                     foreach (ParameterAndValues paramAndValue in allParameters)
@@ -363,7 +363,7 @@ namespace WinFormsGraphicsDevice.Controles.Garvobex
             // Textures for every parameter are cleared and only the selected one is rebuilt. The
             // selection handler then runs again to redraw the chart with the replaced values.
             HoleTextureControl.ClearAll((List<string>)comboBoxParameters.DataSource);
-            HoleTextureControl.UpdateSelected(new List<string> { comboBoxParameters.Text }, holes2);
+            HoleTextureControl.UpdateSelected(new List<string> { comboBoxParameters.Text }, validHoles);
 
             comboBoxParameters_SelectedIndexChanged(null, null);
 

@@ -529,10 +529,10 @@ namespace WinFormsGraphicsDevice.Controles.PatternAndLineControl
         {
             for (int index = 0; index < pointList.Count; ++index)
             {
-                Vector3 vector3 = pointList[index].sphere.Position;
-                float factorBasedOnCam = Main.getXNA().getFactorBasedOnCam(vector3);
-                vector3 = Main.getXNA().getProjectedPointFromRealToScreen(vector3);
-                if ((double)Vector2.Distance(new Vector2(vector3.X, vector3.Y), new Vector2(e.X, e.Y)) < 0.300000011920929 * factorBasedOnCam)
+                Vector3 position = pointList[index].sphere.Position;
+                float factorBasedOnCam = Main.getXNA().getFactorBasedOnCam(position);
+                position = Main.getXNA().getProjectedPointFromRealToScreen(position);
+                if ((double)Vector2.Distance(new Vector2(position.X, position.Y), new Vector2(e.X, e.Y)) < 0.300000011920929 * factorBasedOnCam)
                 {
                     pointList.RemoveAt(index);
                     break;
