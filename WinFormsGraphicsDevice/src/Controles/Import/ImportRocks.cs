@@ -439,14 +439,14 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 for (int i = 0; i < rockProperties.Count; i++)
                 {
                     string nameA = rockProperties[i].RockName;
-                    int num = 1;
+                    int suffix = 1;
                     // The suffix is always built from the original name, so a clash gives
                     // "Granite(1)", then "Granite(2)", never "Granite(1)(2)". Each candidate is
                     // compared with the names loaded from the database just above.
                     while (RockPropertiesFromDatabase.Any(x => x.RockName==rockProperties[i].RockName))
                     {
-                        rockProperties[i].RockName = nameA+"("+num.ToString()+")";
-                        num++;
+                        rockProperties[i].RockName = nameA+"("+suffix.ToString()+")";
+                        suffix++;
                     }
                 }
                 for (int i = 0; i < rockProperties.Count; i++)

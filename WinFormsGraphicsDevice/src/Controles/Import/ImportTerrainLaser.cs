@@ -737,15 +737,15 @@ namespace WinFormsGraphicsDevice.Controles.Import
                                 }
                                 else
                                 {
-                                    bool flag = true;
+                                    bool allSpaces = true;
                                     for (int i = 1; i < 10; i++)
                                     {
                                         if (lines.Last()[i] != "20")
                                         {
-                                            flag = false;
+                                            allSpaces = false;
                                         }
                                     }
-                                    if (flag)
+                                    if (allSpaces)
                                     {
                                         start = false;
                                     }
@@ -843,15 +843,15 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         }
                         if (lines.Count >= 9)
                         {
-                            bool flag = true;
+                            bool allZeros = true;
                             for (int i = lines.Count - 9; i < lines.Count; i++)
                             {
                                 if (lines[i] != "00")
                                 {
-                                    flag = false;
+                                    allZeros = false;
                                 }
                             }
-                            if (flag)
+                            if (allZeros)
                             {
                                 startToRead = true;
                             }
@@ -1927,8 +1927,8 @@ namespace WinFormsGraphicsDevice.Controles.Import
             List<string> result = new List<string>();
             try
             {
-                bool flag = true;
-                while (flag)
+                bool keepSplitting = true;
+                while (keepSplitting)
                 {
                     int index = line.IndexOf(",");
                     if (index == -1)
@@ -1937,7 +1937,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         {
                             result.Add(line);
                         }
-                        flag = false;
+                        keepSplitting = false;
                     }
                     else
                     {
@@ -1948,7 +1948,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                         }
                         catch
                         {
-                            flag = false;
+                            keepSplitting = false;
                         }
                     }
                 }

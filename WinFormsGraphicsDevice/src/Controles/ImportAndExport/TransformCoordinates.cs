@@ -149,17 +149,17 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
                 values2.Add(points[i][2]);
             }
 
-            double[] array = values.ToArray();
-            double[] array2 = values2.ToArray();
+            double[] xy = values.ToArray();
+            double[] z = values2.ToArray();
             // Both arrays are overwritten in place, and the count is the number of points, not the
             // number of array entries.
-            Reproject.ReprojectPoints(array, array2, pStart2, pEnd2, 0, values2.Count);
+            Reproject.ReprojectPoints(xy, z, pStart2, pEnd2, 0, values2.Count);
 
             List<List<double>> pointsSend = new List<List<double>>();
             int count = 0;
             for (int i = 0; i < values2.Count; i++)
             {
-                pointsSend.Add(new List<double>() { array[count], array[count + 1], array2[i]});
+                pointsSend.Add(new List<double>() { xy[count], xy[count + 1], z[i]});
                 count = count + 2;
             }
 

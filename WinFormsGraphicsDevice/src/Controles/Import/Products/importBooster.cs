@@ -110,7 +110,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                 {
                     // Every imported booster is saved with density 1, whatever the file contains.
                     boosters[i].Density = 1;
-                    int num = 1;
+                    int suffix = 1;
                     // Keeps the base name so each retry replaces the suffix instead of stacking
                     // "(2)(3)".
                     string name = boosters[i].ExplosiveName;
@@ -119,8 +119,8 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products
                     // new row becomes "Cap(2)", then "Cap(3)" if that is also taken.
                     while (allExplosives.Any(x => x.ExplosiveName.ToLower() == boosters[i].ExplosiveName.ToLower()))
                     {
-                        num += 1;
-                        boosters[i].ExplosiveName = name + "(" + num + ")";
+                        suffix += 1;
+                        boosters[i].ExplosiveName = name + "(" + suffix + ")";
                     }
                     // Only boosters the database accepted are added to the in-memory catalogue, so
                     // the list shown in Main matches what was stored.

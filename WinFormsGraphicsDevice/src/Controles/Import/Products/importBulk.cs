@@ -204,13 +204,13 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                 for (int index=0;index<this.DtSet.Length;index++) {
                     var x=new Class.Elements_Class.Explosives();
                     x.TypeExplosive=Class.Elements_Class.Explosives.typeOfExplosive.bulk;
-                    bool flag=true;
+                    bool validRow=true;
                     // Parsing fills 0–50% of the bar. Example: row 50 of 200 reports 12.
                     this.ImportBackgroundWorker.ReportProgress((int)((index / (double)this.DtSet.Length)*50));
 
                     // Each field stage runs only while the row is still valid, so the first
                     // failure skips the remaining fields and the row is dropped.
-                    if(flag) {
+                    if(validRow) {
                         if(IndexOfColumNames!=-1) {
                             // Spaces and apostrophes are removed everywhere in the name, not just
                             // trimmed, and more than 3 characters must remain. "AN FO" becomes
@@ -219,17 +219,17 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                                 x.ExplosiveName=this.DtSet[index][IndexOfColumNames].Replace(" ","").Replace("'","");
                             }
                             else {
-                                flag=false;
+                                validRow=false;
                             }
                         }
                         else {
-                            flag=false;
+                            validRow=false;
                             this.toastNotification="You must to choose the columns NAME...";
                             return;
                         }
                     }
 
-                    if(flag) {
+                    if(validRow) {
                         if(IndexOfColumDensity!=-1) {
                             if(Class.MathematicalAndLogicalClass.NumberComaDotChoose.tryParse(this.DtSet[index][IndexOfColumDensity])) {
                                 var tp=Math.Round(Class.MathematicalAndLogicalClass.NumberComaDotChoose.DotComaSelection(this.DtSet[index][IndexOfColumDensity]),3);
@@ -237,22 +237,22 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                                 // dropped. Density is still assigned, but a dropped row is never
                                 // added.
                                 if(tp<0.001) {
-                                    flag=false;
+                                    validRow=false;
                                 }
                                 x.Density=tp;
                             }
                             else {
-                                flag=false;
+                                validRow=false;
                             }
                         }
                         else {
-                            flag=false;
+                            validRow=false;
                             this.toastNotification="You must to choose the columns DENSITY...";
                             return;
                         }
                     }
 
-                    if(flag) {
+                    if(validRow) {
                         if(IndexOfColumReference!=-1) {
                             if(Class.MathematicalAndLogicalClass.NumberComaDotChoose.tryParse(this.DtSet[index][IndexOfColumReference])) {
                                 // RWS is rounded to a whole number and anything below 1 becomes 0.
@@ -264,7 +264,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                                 x.Rws=tp;
                             }
                             else {
-                                flag=false;
+                                validRow=false;
                             }
                         }
                         else {
@@ -272,7 +272,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                         }
                     }
 
-                    if(flag) {
+                    if(validRow) {
                         if(IndexOfColumPrice!=-1) {
                             if(Class.MathematicalAndLogicalClass.NumberComaDotChoose.tryParse(this.DtSet[index][IndexOfColumPrice])) {
                                 // Price keeps 2 decimals and negatives become 0. An unparsable
@@ -284,7 +284,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                                 x.Price=tp;
                             }
                             else {
-                                flag=false;
+                                validRow=false;
                             }
                         }
                         else {
@@ -292,7 +292,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                         }
                     }
 
-                    if(flag) {
+                    if(validRow) {
                         if(IndexOfColumDiscount!=-1) {
                             if(Class.MathematicalAndLogicalClass.NumberComaDotChoose.tryParse(this.DtSet[index][IndexOfColumDiscount])) {
                                 // Discount keeps 1 decimal and is clamped to 0–100, so 150 becomes
@@ -307,7 +307,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                                 x.Descount=tp;
                             }
                             else {
-                                flag=false;
+                                validRow=false;
                             }
                         }
                         else {
@@ -315,7 +315,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                         }
                     }
 
-                    if(flag) {
+                    if(validRow) {
                         if(IndexOfColumEffectiveEnergy!=-1) {
                             // Clamped to 1–100000. This is the only field where an unparsable
                             // value does not drop the row; it falls back to 2200, the same as an
@@ -339,7 +339,7 @@ namespace WinFormsGraphicsDevice.Controles.Import.Products {
                         }
                     }
 
-                    if(flag) {
+                    if(validRow) {
                         this.bulks.Add(x);
                     }
                 }
