@@ -330,19 +330,19 @@ namespace WinFormsGraphicsDevice.Controles
                 buttonItem4.Checked = false;
                 // Profile selection 1 to 4 ticks the matching button. Any other value leaves all
                 // four unchecked.
-                var k = Todos.Where(x => x.configName == "profileSelection").First().intValue;
-                switch (k)
+                var profileSelection = Todos.Where(x => x.configName == "profileSelection").First().intValue;
+                switch (profileSelection)
                 {
-                    case 1:
+                    case ProfileSelection.Plane:
                         buttonItem1.Checked = true;
                         break;
-                    case 2:
+                    case ProfileSelection.LongSection:
                         buttonItem2.Checked = true;
                         break;
-                    case 3:
+                    case ProfileSelection.CrossSection:
                         buttonItem3.Checked = true;
                         break;
-                    case 4:
+                    case ProfileSelection.Profile:
                         buttonItem4.Checked = true;
                         break;
                 }

@@ -186,7 +186,6 @@ namespace WinFormsGraphicsDevice.Controles
                 // If the hole does not have decks, only the time of the detonator in the hole is retrieven
                 else
                 {
-                    string textBox1 = selectedHoles[i].Label2;
                     listNumberAndTimes.Add(new HoleNumberAndTime { Detonating_Time = selectedHoles[i].DetonatingTime >= 0 ? string.Format("{0:0}", selectedHoles[i].DetonatingTime) : "", Number = "Hole " + selectedHoles[i].Number, holeNumber = selectedHoles[i].Number, type = 1, position = 0, Hole_Label = selectedHoles[i].Label });
                     if(selectedHoles[i].IsValidDetonatorAndCharge.Count > 0 && !selectedHoles[i].IsValidDetonatorAndCharge.First())
                     {
