@@ -413,8 +413,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					// shows the right page number.
 					if (PrintOptions.tieupPlan && PrintOptions.printDoubleTieup)
 					{
-						int num = actualPage;
-						actualPage = num + 1;
+						actualPage++;
 						pdfPage = document.AddPage();
 						pdfPage.Size = myPdfSize;
 						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -434,8 +433,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							drawTieUpPlanDoubleOnlyNumber(pdfPage, "00", true);
 							drawTieUpPlanDoubleOnlyNumber(pdfPage, "01", true);
 						}
-						num = actualPage;
-						actualPage = num + 1;
+						actualPage++;
 						pdfPage = document.AddPage();
 						pdfPage.Size = myPdfSize;
 						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -458,8 +456,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					}
 					if (PrintOptions.tieupPlan && PrintOptions.printIsolinesArrows)
 					{
-						int num1 = actualPage;
-						actualPage = num1 + 1;
+						actualPage++;
 						pdfPage = document.AddPage();
 						pdfPage.Size = myPdfSize;
 						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -570,8 +567,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					marInf = pdfPage.Height * 0.96 - size.Height * 2.0 - 1.0;
 					if (PrintOptions.drawConnectionProfile)
 					{
-						int num2 = actualPage;
-						actualPage = num2 + 1;
+						actualPage++;
 						pdfPage = document.AddPage();
 						pdfPage.Size = myPdfSize;
 						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -635,8 +631,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					// added.
 					if (PrintOptions.printProfile && Main.getTerrain().BoreholesList.Count > 0 && Main.getTerrain().BoreholesList.Any(x => x.LineNumber == 1))
 					{
-						int num4 = actualPage;
-						actualPage = num4 + 1;
+						actualPage++;
 						pdfPage = document.AddPage();
 						pdfPage.Size = myPdfSize;
 						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -716,8 +711,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 						// first and then charge.
 						if (Main.getTerrain().BoreholesList.Any((Borehole x) => x.DetonatingTime >= 0))
 						{
-							int num5 = actualPage;
-							actualPage = num5 + 1;
+							actualPage++;
 							pdfPage = document.AddPage();
 							pdfPage.Size = myPdfSize;
 							gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -725,8 +719,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 							drawHeadInfo(pdfPage, false);
 							drawHistogram(pdfPage);
 							drawToeInfo(pdfPage);
-							num5 = actualPage;
-							actualPage = num5 + 1;
+							actualPage++;
 							pdfPage = document.AddPage();
 							pdfPage.Size = myPdfSize;
 							gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
@@ -738,8 +731,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 					}
 					if (PrintOptions.printAngleHoleMaxMin)
 					{
-						int num6 = actualPage;
-						actualPage = num6 + 1;
+						actualPage++;
 						pdfPage = document.AddPage();
 						pdfPage.Size = myPdfSize;
 						gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
