@@ -20,23 +20,23 @@ namespace WinFormsGraphicsDevice.Class.General_Class
 		{
 			try
 			{
-				bool flag = true;
+				bool canPredict = true;
 				// The three checks are independent, so the production hole and the hole with a
 				// line number need not be the same hole.
 				if (!Enumerable.Any(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production))
 				{
-					flag = false;
+					canPredict = false;
 				}
 				if (!Enumerable.Any(Main.getTerrain().BoreholesList, (Borehole x) => x.LineNumber > -1))
 				{
-					flag = false;
+					canPredict = false;
 				}
 				// The total charge is taken over every hole, not only production holes.
 				if (Enumerable.Sum(Main.getTerrain().BoreholesList, (Borehole x) => x.getCharge) < 0.1)
 				{
-					flag = false;
+					canPredict = false;
 				}
-				if (flag)
+				if (canPredict)
 				{
 					Fragmentation F = new Fragmentation();
 					F.rockFactor = Main.RockProperties.RockFactor;
@@ -55,69 +55,69 @@ namespace WinFormsGraphicsDevice.Class.General_Class
 					F.stemming = Enumerable.Sum(Enumerable.Select(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1), (Borehole x) => x.Stemming * x.getVolume)) / Enumerable.Sum(Enumerable.Select(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1), (Borehole x) => x.getVolume));
 					F.subdrilling = Enumerable.Sum(Enumerable.Select(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1), (Borehole x) => x.Subdrilling * x.getVolume)) / Enumerable.Sum(Enumerable.Select(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1), (Borehole x) => x.getVolume));
 					F.length = Enumerable.Sum(Enumerable.Select(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1), (Borehole x) => x.Length * x.getVolume)) / Enumerable.Sum(Enumerable.Select(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1), (Borehole x) => x.getVolume));
-					List<Borehole> list = Enumerable.ToList(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1));
-					double num = 0.0;
-					double num2 = 0.0;
-					double num3 = 0.0;
-					for (int i = 0; i < list.Count; i++)
+					List<Borehole> productionHoles = Enumerable.ToList(Enumerable.Where(Main.getTerrain().BoreholesList, (Borehole x) => x.Type == Borehole.typeOfBorehole.Production && x.LineNumber > -1));
+					double weightedDensitySum = 0.0;
+					double quantitySum = 0.0;
+					double meanDensity = 0.0;
+					for (int i = 0; i < productionHoles.Count; i++)
 					{
-						for (int j = 0; j < list[i].ExplosivesAndQuantities1.Count; j++)
+						for (int j = 0; j < productionHoles[i].ExplosivesAndQuantities1.Count; j++)
 						{
-							if (list[i].ExplosivesAndQuantities1[j].explosive.TypeExplosive == Explosives.typeOfExplosive.bulk)
+							if (productionHoles[i].ExplosivesAndQuantities1[j].explosive.TypeExplosive == Explosives.typeOfExplosive.bulk)
 							{
-								num += list[i].ExplosivesAndQuantities1[j].totalExplosive * list[i].ExplosivesAndQuantities1[j].explosive.Density;
-								num2 += list[i].ExplosivesAndQuantities1[j].totalExplosive;
+								weightedDensitySum += productionHoles[i].ExplosivesAndQuantities1[j].totalExplosive * productionHoles[i].ExplosivesAndQuantities1[j].explosive.Density;
+								quantitySum += productionHoles[i].ExplosivesAndQuantities1[j].totalExplosive;
 							}
-							else if (list[i].ExplosivesAndQuantities1[j].explosive.TypeExplosive == Explosives.typeOfExplosive.cartridge)
+							else if (productionHoles[i].ExplosivesAndQuantities1[j].explosive.TypeExplosive == Explosives.typeOfExplosive.cartridge)
 							{
 								// Cartridge density is weight over cylinder volume
 								// (π·width²/4·length), divided by 1000 to match the bulk density
 								// scale.
-								double num4 = (double)list[i].ExplosivesAndQuantities1[j].explosive.Weight / (3.1415926535897931 * Math.Pow(list[i].ExplosivesAndQuantities1[j].explosive.Width, 2.0) / 4.0 * (double)list[i].ExplosivesAndQuantities1[j].explosive.Length);
-								num4 /= 1000.0;
-								num += list[i].ExplosivesAndQuantities1[j].totalExplosive * num4;
-								num2 += list[i].ExplosivesAndQuantities1[j].totalExplosive;
+								double cartridgeDensity = (double)productionHoles[i].ExplosivesAndQuantities1[j].explosive.Weight / (Math.PI * Math.Pow(productionHoles[i].ExplosivesAndQuantities1[j].explosive.Width, 2.0) / 4.0 * (double)productionHoles[i].ExplosivesAndQuantities1[j].explosive.Length);
+								cartridgeDensity /= 1000.0;
+								weightedDensitySum += productionHoles[i].ExplosivesAndQuantities1[j].totalExplosive * cartridgeDensity;
+								quantitySum += productionHoles[i].ExplosivesAndQuantities1[j].totalExplosive;
 							}
 						}
 					}
 					// With no bulk or cartridge explosive, the total stays 0 and the mean density
 					// stays 0, so the division is skipped.
-					if (num2 > 0.0)
+					if (quantitySum > 0.0)
 					{
-						num3 = Math.Round(num / num2, 2);
+						meanDensity = Math.Round(weightedDensitySum / quantitySum, 2);
 					}
 					// Replaces the volume-weighted kgPerHole above with the charge held by the
 					// column below the stemming: area × (length − stemming) × density × 1000.
 					// Example: 165 mm, 12 m length, 4 m stemming, density 1.2 gives 0.02138 m² × 8
 					// m × 1200 ≈ 205 kg.
-					F.kgPerHole = Math.PI * Math.Pow((double)F.diameter / 1000.0 / 2.0, 2.0) * (F.length - F.stemming) * num3 * 1000.0;
-					double num5 = F.burden * F.spacing * (F.length - F.subdrilling);
+					F.kgPerHole = Math.PI * Math.Pow((double)F.diameter / 1000.0 / 2.0, 2.0) * (F.length - F.stemming) * meanDensity * 1000.0;
+					double rockVolumePerHole = F.burden * F.spacing * (F.length - F.subdrilling);
 					// Also replaces the averaged powder factor. The rock volume per hole is burden
 					// × spacing × (length − subdrilling), e.g. 4 × 5 × 11 = 220 m³, giving 205 /
 					// 220 ≈ 0.93.
-					F.powderFactor = F.kgPerHole / num5;
+					F.powderFactor = F.kgPerHole / rockVolumePerHole;
 					// Kuznetsov mean fragment size, with 115 as the reference weight strength for
 					// ANFO. The × 10 turns centimetres into millimetres. A density of 0 makes the
 					// powder factor 0, and 0^-0.8 is infinite.
-					double num6 = F.rockFactor * Math.Pow(F.powderFactor, -0.8) * Math.Pow(F.kgPerHole, 0.167) * Math.Pow(115.0 / (double)F.rWS, 0.6333333333333333) * 10.0;
-					double num7 = F.burden;
-					double num8 = F.diameter;
+					double meanFragmentSize = F.rockFactor * Math.Pow(F.powderFactor, -0.8) * Math.Pow(F.kgPerHole, 0.167) * Math.Pow(115.0 / (double)F.rWS, 0.6333333333333333) * 10.0;
+					double meanBurden = F.burden;
+					double meanDiameter = F.diameter;
 					// A negative spacing/burden ratio is clamped to 0.
-					double num9 = ((F.spacing / F.burden >= 0.0) ? (F.spacing / F.burden) : 0.0);
-					double num10 = F.length - F.stemming;
-					double num11 = num10 * 0.2;
-					double num12 = num10 * 0.8;
-					double num13 = F.length;
-					double num14 = F.holeDesviation;
+					double spacingBurdenRatio = ((F.spacing / F.burden >= 0.0) ? (F.spacing / F.burden) : 0.0);
+					double chargeLength = F.length - F.stemming;
+					double bottomChargeLength = chargeLength * 0.2;
+					double columnChargeLength = chargeLength * 0.8;
+					double holeLength = F.length;
+					double holeDeviation = F.holeDesviation;
 					// Cunningham uniformity index. The charge is split 20 % bottom and 80 %
 					// column, so |bottom − column| / charge length is always 0.6. Deviation is 0
 					// here, so (1 − W/B) is 1. A burden-to-diameter term of 0 or less is replaced
 					// by 1.
-					double num15 = ((2.2 - 14.0 * num7 / num8 > 0.0) ? (2.2 - 14.0 * num7 / num8) : 1.0) * Math.Pow((1.0 + num9) / 2.0, 0.5) * (1.0 - num14 / num7) * Math.Pow(Math.Abs(num11 - num12) / num10 + 0.1, 0.1) * num10 / (num13 - F.subdrilling);
+					double uniformityIndex = ((2.2 - 14.0 * meanBurden / meanDiameter > 0.0) ? (2.2 - 14.0 * meanBurden / meanDiameter) : 1.0) * Math.Pow((1.0 + spacingBurdenRatio) / 2.0, 0.5) * (1.0 - holeDeviation / meanBurden) * Math.Pow(Math.Abs(bottomChargeLength - columnChargeLength) / chargeLength + 0.1, 0.1) * chargeLength / (holeLength - F.subdrilling);
 					// The distribution goes in rows 73–84 of column 9, one row per passing
-					// percentage in list2.
-					int num16 = 73;
-					List<double> list2 = new List<double>
+					// percentage in passingPercentages.
+					int row = 73;
+					List<double> passingPercentages = new List<double>
 					{
 						5.0,
 						10.0,
@@ -132,17 +132,17 @@ namespace WinFormsGraphicsDevice.Class.General_Class
 						90.0,
 						95.0
 					};
-					for (int k = 0; k < list2.Count; k++)
+					for (int k = 0; k < passingPercentages.Count; k++)
 					{
-						// list2 is given in percent; rramler takes a fraction, e.g. 80 → 0.8.
-						double val = rramler(list2[k] / 100.0, num6, num15);
-						ws4.Cell(num16, 9).Value = val;
-						ws4.Cell(num16, 9).Style.NumberFormat.Format = "0";
-						num16++;
+						// passingPercentages is given in percent; rramler takes a fraction, e.g. 80 → 0.8.
+						double val = rramler(passingPercentages[k] / 100.0, meanFragmentSize, uniformityIndex);
+						ws4.Cell(row, 9).Value = val;
+						ws4.Cell(row, 9).Style.NumberFormat.Format = "0";
+						row++;
 					}
-					ws4.Cell(86, 3).Value = num6;
+					ws4.Cell(86, 3).Value = meanFragmentSize;
 					ws4.Cell(86, 3).Style.NumberFormat.Format = "0";
-					ws4.Cell(86, 7).Value = num15;
+					ws4.Cell(86, 7).Value = uniformityIndex;
 					ws4.Cell(86, 7).Style.NumberFormat.Format = "0.00";
 					ws4.Cell(87, 7).Value = F.burden;
 					ws4.Cell(87, 7).Style.NumberFormat.Format = "#,0.00\" m\"";
@@ -158,8 +158,8 @@ namespace WinFormsGraphicsDevice.Class.General_Class
 					ws4.Cell(92, 7).Style.NumberFormat.Format = "#,0.00\" Kg/m³\"";
 					ws4.Cell(93, 7).Value = F.kgPerHole;
 					ws4.Cell(93, 7).Style.NumberFormat.Format = "#,0.00\" Kg\"";
-					// num3 is scaled by 1000 so the cell reads in kg/m³.
-					ws4.Cell(94, 7).Value = num3 * 1000.0;
+					// meanDensity is scaled by 1000 so the cell reads in kg/m³.
+					ws4.Cell(94, 7).Value = meanDensity * 1000.0;
 					ws4.Cell(94, 7).Style.NumberFormat.Format = "#,0\" Kg/m³\"";
 					ws4.Cell(95, 7).Value = F.rWS;
 					ws4.Cell(95, 7).Style.NumberFormat.Format = "#,0";
