@@ -232,14 +232,14 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                 // below 1.
                 if (Main.getTerrain().BoreholesList.Count > 0)
                 {
-                    var obj5 = Main.getTerrain().BoreholesList.Select(x => new { x, transformed = Main.getXNA().getProjectedPointFromRealToScreen(x.Position) }).Where(x => ((x.transformed.Z < 1.0f && x.transformed.X >= 0 && x.transformed.X <= Main.getXNA().Width && x.transformed.Y >= 0 && x.transformed.Y <= Main.getXNA().Height))).ToList();
-                    Main.VisibleHoles = obj5.Select(x => x.x).ToList();
+                    var holesOnScreen = Main.getTerrain().BoreholesList.Select(x => new { x, transformed = Main.getXNA().getProjectedPointFromRealToScreen(x.Position) }).Where(x => ((x.transformed.Z < 1.0f && x.transformed.X >= 0 && x.transformed.X <= Main.getXNA().Width && x.transformed.Y >= 0 && x.transformed.Y <= Main.getXNA().Height))).ToList();
+                    Main.VisibleHoles = holesOnScreen.Select(x => x.x).ToList();
                 }
 
                 if (Main.getTerrain().BoreholesList.Count > 0)
                 {
-                    var obj6 = Main.getTerrain().BoreholesList.Select(x => new { x, transformed = Main.getXNA().getProjectedPointFromRealToScreen(x.Position) }).Where(x => ((x.transformed.Z < 1.0f && x.transformed.X >= 0 && x.transformed.X <= Main.getXNA().Width && x.transformed.Y >= 0 && x.transformed.Y <= Main.getXNA().Height))).ToList();
-                    Main.VisibleHoles = obj6.Select(x => x.x).ToList();
+                    var holesOnScreen = Main.getTerrain().BoreholesList.Select(x => new { x, transformed = Main.getXNA().getProjectedPointFromRealToScreen(x.Position) }).Where(x => ((x.transformed.Z < 1.0f && x.transformed.X >= 0 && x.transformed.X <= Main.getXNA().Width && x.transformed.Y >= 0 && x.transformed.Y <= Main.getXNA().Height))).ToList();
+                    Main.VisibleHoles = holesOnScreen.Select(x => x.x).ToList();
                 }
                 else
                 {
