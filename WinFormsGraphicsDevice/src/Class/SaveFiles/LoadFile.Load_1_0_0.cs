@@ -53,7 +53,7 @@ public partial class LoadFile
               x.TimeSurface == auxDetonator.TimeSurface && x.TypeDetonator == auxDetonator.TypeDetonator))
         {
           //Si el detonador no existe en la lista de detonadores actual, ver si la lista tiene otro detonador con el mismo nombre
-          bool flag = true;
+          bool nameRepeat = true;
           // Renaming starts at "(2)". If "Delay" and "Delay(2)" already exist, the item becomes
           // "Delay(3)".
           int count = 2;
@@ -63,7 +63,7 @@ public partial class LoadFile
           // The loop re-checks the current name on every pass and exits on the first free one. A
           // new item with no clash keeps its name but still gets a map entry mapping the name to
           // itself.
-          while (flag)
+          while (nameRepeat)
           {
             //Busca algún detonador existente en la lista de detonadores con el mismo nombre
             if (Main.AllDetonators.Any((Detonator x) => x.Name == auxDetonator.Name))
@@ -73,7 +73,7 @@ public partial class LoadFile
               count++;
             }
             else
-              flag = false;
+              nameRepeat = false;
           }
           //Se agrega el "reemplazo" de nombre para luego poder realizar el cambio en el resto de los archivos
           //y no perder las referencias del uso del detonador en las cargas como inhole y en las conexiones
@@ -98,11 +98,11 @@ public partial class LoadFile
               x.TypeExplosive == auxExplosives.TypeExplosive && x.ExplosiveName == auxExplosives.ExplosiveName))
         {
           //Si el explosivo no existe en la lista de explosivos actual, ver si la lista tiene otro explosivo con el mismo nombre
-          bool flag = true;
+          bool nameRepeat = true;
           // The suffix numbering works the same way as for detonators.
           int count = 2;
           string nameEx = auxExplosives.ExplosiveName;
-          while (flag)
+          while (nameRepeat)
           {
             //Busca algún explosivo existente en la lista de explosivos con el mismo nombre
             if (Main.AllExplosives.Any((Explosives x) => x.ExplosiveName == auxExplosives.ExplosiveName))
@@ -112,7 +112,7 @@ public partial class LoadFile
               count++;
             }
             else
-              flag = false;
+              nameRepeat = false;
           }
           //Se agrega el "reemplazo" de nombre para luego poder realizar el cambio en el resto de los archivos
           //y no perder las referencias del uso del explosivo en las cargas como se pretendía en el caso de los detonadores

@@ -53,7 +53,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                                             x.Scatter == detonator.Scatter && x.TimeInhole == detonator.TimeInhole && x.TimeSurface == detonator.TimeSurface && x.TypeDetonator == detonator.TypeDetonator)) {
 
                         bool test = true;
-                        int num = 2;
+                        int suffix = 2;
                         string oldName = detonator.Name;
                         // Appends "(2)", "(3)", ... to the original name until no catalogue entry
                         // has that name. For example, "Det" becomes "Det(2)" when "Det" exists, or
@@ -61,8 +61,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                         // the rename entry maps the name to itself.
                         while (test) {
                             if(this.Main.AllDetonators.Any( x => x.Name == detonator.Name)) {
-                                detonator.Name = oldName + "(" + num.ToString() + ")";
-                                num++;
+                                detonator.Name = oldName + "(" + suffix.ToString() + ")";
+                                suffix++;
                             } else {
                                 test = false;
                             }
@@ -89,12 +89,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles {
                                         Math.Abs(x.Width - explosive.Width) < 0.001 && x.TypeExplosive == explosive.TypeExplosive && x.ExplosiveName == explosive.ExplosiveName)) {
 
                         bool test = true;
-                        int num = 2;
+                        int suffix = 2;
                         string oldName = explosive.ExplosiveName;
                         while (test) {
                             if (this.Main.AllExplosives.Any(x => x.ExplosiveName == explosive.ExplosiveName)) {
-                                explosive.ExplosiveName = oldName + "(" + num.ToString() + ")";
-                                num++;
+                                explosive.ExplosiveName = oldName + "(" + suffix.ToString() + ")";
+                                suffix++;
                             } else {
                                 test = false;
                             }

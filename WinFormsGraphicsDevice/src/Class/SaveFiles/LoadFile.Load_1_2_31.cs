@@ -53,12 +53,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // library entry.
                     if (!Main.AllDetonators.Any(x => x.Name == actualDetonator.Name && x.Color == actualDetonator.Color && x.Length == actualDetonator.Length && x.Name == actualDetonator.Name && x.Scatter == actualDetonator.Scatter && x.TimeInhole == actualDetonator.TimeInhole && x.TimeSurface == actualDetonator.TimeSurface && x.TypeDetonator == actualDetonator.TypeDetonator))//If the saved detonator doesn't match any with the same properties, it is added
                     {
-                        bool flag = true;
+                        bool nameRepeat = true;
                         // Numbering starts at 2. Each try is built from the untouched base name,
                         // so a clashing "X" becomes "X(2)", then "X(3)", and never "X(2)(3)".
                         int cont = 2;
                         string name = actualDetonator.Name;
-                        while (flag)
+                        while (nameRepeat)
                         {
                             if (Main.AllDetonators.Any(x => x.Name == actualDetonator.Name))//If a detonator with the same name is added, it will add (i) at the end
                             {
@@ -67,7 +67,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                flag = false;
+                                nameRepeat = false;
                             }
                         }
                         // Holds original to final name for every detonator added, even when no
@@ -86,12 +86,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // must match exactly.
                     if (!Main.AllExplosives.Any(x => Math.Abs(x.Density - actualExplosives.Density) < 0.001 && Math.Abs(x.Length - actualExplosives.Length) < 0.001 && Math.Abs(x.Weight - actualExplosives.Weight) < 0.001 && Math.Abs(x.Width - actualExplosives.Width) < 0.001 && x.TypeExplosive == actualExplosives.TypeExplosive && x.ExplosiveName == actualExplosives.ExplosiveName))//If the explosive isn't added
                     {
-                        bool flag = true;
+                        bool nameRepeat = true;
                         // The renaming works like the detonator loop: base name plus "(n)",
                         // starting at 2.
                         int cont = 2;
                         string name = actualExplosives.ExplosiveName;
-                        while (flag)
+                        while (nameRepeat)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == actualExplosives.ExplosiveName))//If a explosive with the same name is added, it will add (i) at the end
                             {
@@ -100,7 +100,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                flag = false;
+                                nameRepeat = false;
                             }
                         }
                         explosivesList.Add(new replacedName { originalName = name, replaced = actualExplosives.ExplosiveName });

@@ -47,7 +47,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     {
 
                         bool changeName = true;
-                        int num = 2;
+                        int suffix = 2;
                         string detNameOriginal = det.Name;
                         // Each candidate name is built from the original, never from the previous
                         // candidate. If "X" and "X(2)" are both taken, the tries go "X(2)" and
@@ -56,8 +56,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             if (Main.AllDetonators.Any(x => x.Name == det.Name))
                             {
-                                det.Name = detNameOriginal + "(" + num + ")";
-                                num += 1;
+                                det.Name = detNameOriginal + "(" + suffix + ")";
+                                suffix += 1;
                             }
                             else
                             {
@@ -84,14 +84,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (!Main.AllExplosives.Any(x => Math.Abs(x.Density - exp.Density) < 0.001 && Math.Abs(x.Length - exp.Length) < 0.001 && Math.Abs(x.Weight - exp.Weight) < 0.001 && Math.Abs(x.Width - exp.Width) < 0.001 && x.TypeExplosive == exp.TypeExplosive && x.ExplosiveName == exp.ExplosiveName))
                     {
                         bool changeName = true;
-                        int num = 2;
+                        int suffix = 2;
                         string expNameOriginal = exp.ExplosiveName;
                         while (changeName)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == exp.ExplosiveName))
                             {
-                                exp.ExplosiveName = expNameOriginal + "(" + num + ")";
-                                num += 1;
+                                exp.ExplosiveName = expNameOriginal + "(" + suffix + ")";
+                                suffix += 1;
                             }
                             else
                             {

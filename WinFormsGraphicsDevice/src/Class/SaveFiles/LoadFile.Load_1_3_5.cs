@@ -68,15 +68,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // or "A(3)" if "A(2)" is already taken. The file's detonator object is
                             // renamed in place and then added to the catalogue itself.
                             var shouldRun = true;
-                            var num = 2;
+                            var suffix = 2;
                             string name = det.Name;
                             while (shouldRun)
                             {
                                 if (Main.AllDetonators.Any(x => x.Name == det.Name))
                                 {
 
-                                    det.Name = $"{name}({num})";
-                                    num++;
+                                    det.Name = $"{name}({suffix})";
+                                    suffix++;
 
                                 }
                                 else
@@ -97,15 +97,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
 
                             var shouldRun = true;
-                            var num = 2;
+                            var suffix = 2;
                             string name = det.Name;
                             while (shouldRun)
                             {
                                 if (Main.AllDetonators.Any(x => x.Name == det.Name))
                                 {
 
-                                    det.Name = $"{name}({num})";
-                                    num++;
+                                    det.Name = $"{name}({suffix})";
+                                    suffix++;
 
                                 }
                                 else
@@ -128,14 +128,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     if (!(Main.AllExplosives.Any(x => Math.Abs(x.Density - explosive.Density) < 0.001 && Math.Abs(x.Length - explosive.Length) < 0.001 && Math.Abs(x.Weight - explosive.Weight) < 0.001 && Math.Abs(x.Width - explosive.Width) < 0.001 && x.TypeExplosive == explosive.TypeExplosive && x.ExplosiveName == explosive.ExplosiveName)))
                     {
                         var shouldRun = true;
-                        var num = 2;
+                        var suffix = 2;
                         string name = explosive.ExplosiveName;
                         while (shouldRun)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.ExplosiveName))
                             {
-                                explosive.ExplosiveName = name + "(" + num + ")";
-                                num += 1;
+                                explosive.ExplosiveName = name + "(" + suffix + ")";
+                                suffix += 1;
                             }
                             else
                                 shouldRun = false;

@@ -74,14 +74,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                                              && x.Scatter == detonator.Scatter && x.TimeInhole == detonator.TimeInhole
                                                                              && x.TimeSurface == detonator.TimeSurface && x.TypeDetonator == detonator.TypeDetonator; }))
                         {
-                            bool lop = true;
+                            bool nameRepeat = true;
                             int number = 2;
                             string name = detonator.Name;
                             // Appends "(2)", "(3)" and so on until the name is free. Each attempt
                             // starts from the saved base name, so "X" becomes "X(2)", not
                             // "X(2)(3)". When the name is already free, the entry maps the name to
                             // itself.
-                            while (lop)
+                            while (nameRepeat)
                             {
                                 if (Main.AllDetonators.Any(x => { return x.Name == detonator.Name; }))
                                 {
@@ -93,7 +93,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 else
                                 {
-                                    lop = false;
+                                    nameRepeat = false;
                                 }
                             }
                             repDetonatorsName.Add(new replacedName { originalName = name, replaced = detonator.Name });
@@ -108,10 +108,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // further down, so it is not part of the identity.
                         if (!Main.AllDetonators.Any(x => { return x.Name == detonator.Name && x.Length == detonator.Length && x.Scatter == detonator.Scatter && x.TypeDetonator == detonator.TypeDetonator; }))
                         {
-                            bool lop = true;
+                            bool nameRepeat = true;
                             int number = 2;
                             string name = detonator.Name;
-                            while (lop)
+                            while (nameRepeat)
                             {
                                 if (Main.AllDetonators.Any(x => { return x.Name == detonator.Name; }))
                                 {
@@ -120,7 +120,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
                                 else
                                 {
-                                    lop = false;
+                                    nameRepeat = false;
                                 }
                             }
                             repDetonatorsName.Add(new replacedName { originalName = name, replaced = detonator.Name });
@@ -138,10 +138,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // round-trip differences. Name and type must match exactly.
                     if (!Main.AllExplosives.Any(x => { return Math.Abs(x.Density - saveFile.Explosives[i].Density) < 0.001 && Math.Abs(x.Length - saveFile.Explosives[i].Length) < 0.001 && Math.Abs(x.Weight - saveFile.Explosives[i].Weight) < 0.001 && Math.Abs(x.Width - saveFile.Explosives[i].Width) < 0.001 && x.TypeExplosive == saveFile.Explosives[i].TypeExplosive && x.ExplosiveName == saveFile.Explosives[i].ExplosiveName; }))
                     {
-                        bool lop = true;
+                        bool nameRepeat = true;
                         int number = 2;
                         string name = saveFile.Explosives[i].ExplosiveName;
-                        while (lop)
+                        while (nameRepeat)
                         {
                             if (Main.AllExplosives.Any(x => { return x.ExplosiveName == saveFile.Explosives[i].ExplosiveName; }))
                             {
@@ -153,7 +153,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                lop = false;
+                                nameRepeat = false;
                             }
                         }
                         repExplosivesName.Add(new replacedName { originalName = name, replaced = saveFile.Explosives[i].ExplosiveName });

@@ -91,11 +91,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // taken, suffixes are tried from (2) upward until one is free, for
                             // example "Det", then "Det(2)", then "Det(3)". If the name is free, it
                             // is kept as it is.
-                            bool flag = true;
-                            int num = 2;
+                            bool nameRepeat = true;
+                            int countRepeat = 2;
                             string name = detonator.Name;
 
-                            while (flag)
+                            while (nameRepeat)
                             {
                                 if (this.Main.AllDetonators.Any(delegate (Detonator d)
                                 {
@@ -105,12 +105,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     // This renames the object taken from the file, so later code
                                     // that compares against the file's detonator sees the new
                                     // name.
-                                    detonator.Name = name + "(" + num.ToString() + ")";
-                                    num++;
+                                    detonator.Name = name + "(" + countRepeat.ToString() + ")";
+                                    countRepeat++;
                                 }
                                 else
                                 {
-                                    flag = false;
+                                    nameRepeat = false;
                                 }
                             }
 
@@ -132,29 +132,29 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             return d.Name == detonator.Name && d.Length == detonator.Length && d.Scatter == detonator.Scatter && d.TypeDetonator == detonator.TypeDetonator;
                         }))
                         {
-                            bool flag2 = true;
-                            int num2 = 2;
-                            string name2 = detonator.Name;
+                            bool nameRepeat = true;
+                            int countRepeat = 2;
+                            string name = detonator.Name;
 
-                            while (flag2)
+                            while (nameRepeat)
                             {
                                 if (this.Main.AllDetonators.Any(delegate (Detonator d)
                                 {
                                     return d.Name == detonator.Name;
                                 }))
                                 {
-                                    detonator.Name = name2 + "(" + num2.ToString() + ")";
-                                    num2++;
+                                    detonator.Name = name + "(" + countRepeat.ToString() + ")";
+                                    countRepeat++;
                                 }
                                 else
                                 {
-                                    flag2 = false;
+                                    nameRepeat = false;
                                 }
                             }
 
                             replacedNames.Add(new replacedName
                             {
-                                originalName = name2,
+                                originalName = name,
                                 replaced = detonator.Name
                             });
 
@@ -170,7 +170,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // New explosives are collected here first and added to the catalog only after the
                 // filter below. Clashes are checked only against the existing catalog, not against
                 // earlier entries from the same file.
-                List<Explosives> list = new List<Explosives>();
+                List<Explosives> newExplosives = new List<Explosives>();
 
                 for (int x = 0; x < saveFile.Explosives.Count; x++)
                 {
@@ -184,23 +184,23 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         return Math.Abs(e.Density - explosive.Density) < 0.001d && Math.Abs(e.Length - explosive.Length) < 0.001d && Math.Abs(e.Weight - explosive.Weight) < 0.001d && Math.Abs(e.Width - explosive.Width) < 0.001d && e.TypeExplosive == explosive.TypeExplosive && e.ExplosiveName == explosive.ExplosiveName;
                     }))
                     {
-                        bool flag3 = true;
-                        int num3 = 2;
+                        bool nameRepeat = true;
+                        int countRepeat = 2;
                         string explosiveName = explosive.ExplosiveName;
 
-                        while (flag3)
+                        while (nameRepeat)
                         {
                             if (this.Main.AllExplosives.Any(delegate (Explosives e)
                             {
                                 return e.ExplosiveName == explosive.ExplosiveName;
                             }))
                             {
-                                explosive.ExplosiveName = explosiveName + "(" + num3.ToString() + ")";
-                                num3++;
+                                explosive.ExplosiveName = explosiveName + "(" + countRepeat.ToString() + ")";
+                                countRepeat++;
                             }
                             else
                             {
-                                flag3 = false;
+                                nameRepeat = false;
                             }
                         }
 
@@ -210,15 +210,15 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             replaced = explosive.ExplosiveName
                         });
 
-                        list.Add(explosive);
+                        newExplosives.Add(explosive);
                     }
                 }
 
                 // Only explosives actually used are kept: either a charge rule references them, or
                 // some hole has a positive inputed charge with them. The others are dropped even
                 // though a rename mapping was already recorded for them.
-                list = list.Where((Explosives x, int i) => saveFile.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedNamesExp[i].originalName) || saveFile.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)).ToList();
-                this.Main.AllExplosives.AddRange(list);
+                newExplosives = newExplosives.Where((Explosives x, int i) => saveFile.ChargeRules.Any((ChargeRule p) => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replacedNamesExp[i].originalName) || saveFile.Boreholes.Any((boreholesFile p) => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0.0)).ToList();
+                this.Main.AllExplosives.AddRange(newExplosives);
 
                 #endregion
 

@@ -80,7 +80,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                          x.TypeDetonator == det.TypeDetonator))
                         {
                             bool x = true;
-                            int num = 2;
+                            int suffix = 2;
                             string backupName = det.Name;
                             while (x)
                             {
@@ -89,8 +89,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // example, if "A" and "A(2)" exist, the loaded one becomes "A(3)".
                                 if (Main.AllDetonators.Any(p => p.Name == det.Name))
                                 {
-                                    det.Name = backupName + "(" + num.ToString() + ")";
-                                    num++;
+                                    det.Name = backupName + "(" + suffix.ToString() + ")";
+                                    suffix++;
                                 }
                                 else
                                 {
@@ -114,14 +114,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                          x.TypeDetonator == det.TypeDetonator))
                         {
                             bool x = true;
-                            int num = 2;
+                            int suffix = 2;
                             string backupName = det.Name;
                             while (x)
                             {
                                 if (Main.AllDetonators.Any(p => p.Name == det.Name))
                                 {
-                                    det.Name = backupName + "(" + num.ToString() + ")";
-                                    num++;
+                                    det.Name = backupName + "(" + suffix.ToString() + ")";
+                                    suffix++;
                                 }
                                 else
                                 {
@@ -151,14 +151,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                      x.ExplosiveName == exp.ExplosiveName))
                     {
                         bool x = true;
-                        int num = 2;
+                        int suffix = 2;
                         string backupName = exp.ExplosiveName;
                         while (x)
                         {
                             if (Main.AllExplosives.Any(p => p.ExplosiveName == exp.ExplosiveName))
                             {
-                                exp.ExplosiveName = backupName + "(" + num.ToString() + ")";
-                                num++;
+                                exp.ExplosiveName = backupName + "(" + suffix.ToString() + ")";
+                                suffix++;
                             }
                             else
                             {

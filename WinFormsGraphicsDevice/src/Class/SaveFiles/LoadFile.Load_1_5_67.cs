@@ -62,13 +62,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             // its timing is stored per hole (DetonatingTime) rather than on the library entry.
             if (!this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name && x.Color == d.Color && x.Length == d.Length && x.Name == d.Name && x.Scatter == d.Scatter && x.TimeInhole == d.TimeInhole && x.TimeSurface == d.TimeSurface && x.TypeDetonator == d.TypeDetonator))
             {
-              bool flag = true;
+              bool nameRepeat = true;
               int suffix = 2;
               string originalName = d.Name;
               // Finds the first free name by appending a suffix that starts at 2. For example, if
               // "Det" and "Det(2)" are both taken, the result is "Det(3)". The check uses the new
               // name each time, so the loop stops at the first name not in the library.
-              for (; flag; ++suffix)
+              for (; nameRepeat; ++suffix)
               {
                 if (this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name))
                 {
@@ -76,7 +76,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 else
                 {
-                  flag = false;
+                  nameRepeat = false;
                   break;
                 }
               }
@@ -93,10 +93,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           }
           else if (!this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name && x.Length == d.Length && x.Scatter == d.Scatter && x.TypeDetonator == d.TypeDetonator))
           {
-            bool flag = true;
+            bool nameRepeat = true;
             int suffix = 2;
             string originalName = d.Name;
-            for (; flag; ++suffix)
+            for (; nameRepeat; ++suffix)
             {
               if (this.Main.AllDetonators.Any<Detonator>(x => x.Name == d.Name))
               {
@@ -104,7 +104,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
               }
               else
               {
-                flag = false;
+                nameRepeat = false;
                 break;
               }
             }
@@ -126,10 +126,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
           // to be renamed and collected.
           if (!this.Main.AllExplosives.Any<Explosives>(x => (double)Math.Abs(x.Density - e.Density) < 1.0 / 1000.0 && (double)Math.Abs(x.Length - e.Length) < 1.0 / 1000.0 && (double)Math.Abs(x.Weight - e.Weight) < 1.0 / 1000.0 && (double)Math.Abs(x.Width - e.Width) < 1.0 / 1000.0 && x.TypeExplosive == e.TypeExplosive && x.ExplosiveName == e.ExplosiveName))
           {
-            bool flag = true;
+            bool nameRepeat = true;
             int suffix = 2;
             string originalName = e.ExplosiveName;
-            for (; flag; ++suffix)
+            for (; nameRepeat; ++suffix)
             {
               if (this.Main.AllExplosives.Any<Explosives>(x => x.ExplosiveName == e.ExplosiveName))
               {
@@ -137,7 +137,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
               }
               else
               {
-                flag = false;
+                nameRepeat = false;
                 break;
               }
             }
@@ -510,7 +510,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
         for (int index1 = 0; index1 < saveFile.GeometricalZone.Count; ++index1)
         {
           List<DrawPoint.MyVector3> zone = saveFile.GeometricalZone[index1];
-          bool flag = true;
+          bool keepZone = true;
           // Zones with more than 100 vertices keep the first vertex plus every vertex more than
           // 0.01 from it. For example, 150 vertices with 148 of them within 0.01 of the first
           // leave 2 vertices. A result under 3 vertices skips the zone entirely. Zones of 100 or
@@ -522,11 +522,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             reducedZone.Add(zone.First<DrawPoint.MyVector3>());
             reducedZone.AddRange(farPoints);
             if (reducedZone.Count < 3)
-              flag = false;
+              keepZone = false;
             else
               saveFile.GeometricalZone[index1] = reducedZone;
           }
-          if (flag)
+          if (keepZone)
           {
             List<DrawPoint> zonePoints = new List<DrawPoint>();
             for (int index2 = 0; index2 < saveFile.GeometricalZone[index1].Count; ++index2)
