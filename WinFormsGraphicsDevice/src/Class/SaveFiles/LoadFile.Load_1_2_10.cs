@@ -38,17 +38,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().CrestAndToe.SphereToe = new List<Sphere>();
                 Main.getTerrain().CrestAndToe.Toe = new List<Vector3>();
 
-                var bbdd = Main.SaveFilesOpenFile;
+                var saveFile = Main.SaveFilesOpenFile;
 
                 var detonatorNames = new List<replacedName>();
                 var explosivesNames = new List<replacedName>();
 
                 // Progress is split into fixed bands: detonators 0-20, explosives 20-40, charge
                 // rules 40-60, boreholes 60-80, connections 80-90.
-                for (int i = 0; i < bbdd.Detonators.Count; i++)
+                for (int i = 0; i < saveFile.Detonators.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(20 * (double)i / bbdd.Detonators.Count);
-                    Detonator det = bbdd.Detonators[i];
+                    Main.getProgressBarItem().Value = (int)(20 * (double)i / saveFile.Detonators.Count);
+                    Detonator det = saveFile.Detonators[i];
 
                     // A saved detonator that matches an existing one on every listed field is not
                     // added, and boreholes and connections then resolve its name to the existing
@@ -92,10 +92,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
 
-                for (int i = 0; i < bbdd.Explosives.Count; i++)
+                for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = (int)(20 +  20 * (double)i / bbdd.Explosives.Count);
-                    Explosives ex = bbdd.Explosives[i];
+                    Main.getProgressBarItem().Value = (int)(20 +  20 * (double)i / saveFile.Explosives.Count);
+                    Explosives ex = saveFile.Explosives[i];
 
                     // Floating fields are compared with a 0.001 tolerance, so values differing
                     // only by rounding in the file count as the same explosive.
@@ -130,112 +130,112 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
                 }
 
-                for (int i = 0; i < bbdd.ChargeRules.Count; i++)
+                for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / bbdd.ChargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / saveFile.ChargeRules.Count);
                     // The rename is written into the rule's Explosive object, so rules referring
                     // to a renamed explosive follow the name given to it when merged.
-                    if (explosivesNames.Any(x => x.originalName == bbdd.ChargeRules[i].Explosive.ExplosiveName))
+                    if (explosivesNames.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
                     {
-                        var ex1 = bbdd.ChargeRules[i].Explosive;
-                        var name = explosivesNames.First(x => x.originalName == bbdd.ChargeRules[i].Explosive.ExplosiveName); ex1.ExplosiveName = name.replaced;
+                        var ex1 = saveFile.ChargeRules[i].Explosive;
+                        var name = explosivesNames.First(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName); ex1.ExplosiveName = name.replaced;
                     }
                 }
 
                 // The saved charge rule list replaces the current one outright; rules are not
                 // merged like detonators and explosives.
-                Main.AllChargeRules = bbdd.ChargeRules;
+                Main.AllChargeRules = saveFile.ChargeRules;
 
-                for (int i = 0; i < bbdd.Boreholes.Count; i++)
+                for (int i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20*(double)i / bbdd.Boreholes.Count);
-                    Borehole xx = new Borehole(new DefaultBoreholeConfig()
+                    Main.getProgressBarItem().Value = 60 + (int)(20*(double)i / saveFile.Boreholes.Count);
+                    Borehole borehole = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = bbdd.Boreholes[i].Angle,
-                        Azimuth = bbdd.Boreholes[i].Azimuth,
-                        Diameter = bbdd.Boreholes[i].Diameter,
-                        Stemming = bbdd.Boreholes[i].Stemming,
-                        Subdrilling = bbdd.Boreholes[i].Subdrilling,
+                        Angle = saveFile.Boreholes[i].Angle,
+                        Azimuth = saveFile.Boreholes[i].Azimuth,
+                        Diameter = saveFile.Boreholes[i].Diameter,
+                        Stemming = saveFile.Boreholes[i].Stemming,
+                        Subdrilling = saveFile.Boreholes[i].Subdrilling,
                     });
-                    xx.Label = bbdd.Boreholes[i].Label;
-                    xx.Comment = bbdd.Boreholes[i].Comment;
-                    xx.Position = bbdd.Boreholes[i].Position;
+                    borehole.Label = saveFile.Boreholes[i].Label;
+                    borehole.Comment = saveFile.Boreholes[i].Comment;
+                    borehole.Position = saveFile.Boreholes[i].Position;
                     // The charge and void lists are assigned by reference from the saved data, not
                     // copied.
-                    xx.CylindricalChargeList = bbdd.Boreholes[i].CylindricalCharge1;
-                    xx.CylindricalVoidList = bbdd.Boreholes[i].CylindricalVoid1;
-                    xx.FirstBorehole = bbdd.Boreholes[i].First;
-                    xx.Number = bbdd.Boreholes[i].Number;
-                    xx.LineNumber = bbdd.Boreholes[i].LineNumber;
-                    xx.ChargeRuleCode = bbdd.Boreholes[i].ChargeRule;
-                    xx.Type = bbdd.Boreholes[i].Type;
-                    xx.BoretrackMeasure = bbdd.Boreholes[i].Boretrack.Select(x => new Vector3(x.X, x.Y, x.Z)).ToList();
-                    xx.BoretrackNumber = bbdd.Boreholes[i].BoretrackNumber;
-                    xx.BoretrackAzimuth = bbdd.Boreholes[i].BoretrackAzimuth;
-                    xx.WaterColumn = bbdd.Boreholes[i].WaterColumn;
+                    borehole.CylindricalChargeList = saveFile.Boreholes[i].CylindricalCharge1;
+                    borehole.CylindricalVoidList = saveFile.Boreholes[i].CylindricalVoid1;
+                    borehole.FirstBorehole = saveFile.Boreholes[i].First;
+                    borehole.Number = saveFile.Boreholes[i].Number;
+                    borehole.LineNumber = saveFile.Boreholes[i].LineNumber;
+                    borehole.ChargeRuleCode = saveFile.Boreholes[i].ChargeRule;
+                    borehole.Type = saveFile.Boreholes[i].Type;
+                    borehole.BoretrackMeasure = saveFile.Boreholes[i].Boretrack.Select(x => new Vector3(x.X, x.Y, x.Z)).ToList();
+                    borehole.BoretrackNumber = saveFile.Boreholes[i].BoretrackNumber;
+                    borehole.BoretrackAzimuth = saveFile.Boreholes[i].BoretrackAzimuth;
+                    borehole.WaterColumn = saveFile.Boreholes[i].WaterColumn;
 
-                    xx.PositionBurden = new Vector3(bbdd.Boreholes[i].PositionBurden.X, bbdd.Boreholes[i].PositionBurden.Y, bbdd.Boreholes[i].PositionBurden.Z);
-                    xx.PositionSpacing = new Vector3(bbdd.Boreholes[i].PositionSpacing.X, bbdd.Boreholes[i].PositionSpacing.Y, bbdd.Boreholes[i].PositionSpacing.Z);
-                    xx.UseBurdenVectorPosition = bbdd.Boreholes[i].UseBurdenPosition;
-                    xx.UseSpacingVectorPostion = bbdd.Boreholes[i].UseSpacingPosition;
+                    borehole.PositionBurden = new Vector3(saveFile.Boreholes[i].PositionBurden.X, saveFile.Boreholes[i].PositionBurden.Y, saveFile.Boreholes[i].PositionBurden.Z);
+                    borehole.PositionSpacing = new Vector3(saveFile.Boreholes[i].PositionSpacing.X, saveFile.Boreholes[i].PositionSpacing.Y, saveFile.Boreholes[i].PositionSpacing.Z);
+                    borehole.UseBurdenVectorPosition = saveFile.Boreholes[i].UseBurdenPosition;
+                    borehole.UseSpacingVectorPostion = saveFile.Boreholes[i].UseSpacingPosition;
 
                     // Must run after the boretrack measures, number and azimuth are set, since it
                     // builds the shape from them.
-                    xx.calculateBoretrackShape();
+                    borehole.calculateBoretrackShape();
 
                     // An empty detonator name means the borehole has no inhole detonator and keeps
                     // whatever the constructor set.
-                    if (bbdd.Boreholes[i].DetonatorName != "")
+                    if (saveFile.Boreholes[i].DetonatorName != "")
                     {
-                        if (detonatorNames.Any(x => x.originalName == bbdd.Boreholes[i].DetonatorName))
+                        if (detonatorNames.Any(x => x.originalName == saveFile.Boreholes[i].DetonatorName))
                         {
-                            var boreDetName = bbdd.Boreholes[i];
-                            var name = detonatorNames.First(x => x.originalName == bbdd.Boreholes[i].DetonatorName);
+                            var savedBorehole = saveFile.Boreholes[i];
+                            var name = detonatorNames.First(x => x.originalName == saveFile.Boreholes[i].DetonatorName);
                             // Rewrites the name in the saved borehole record so the lookup below
                             // finds the renamed catalogue entry.
-                            boreDetName.DetonatorName = name.replaced;
+                            savedBorehole.DetonatorName = name.replaced;
                         }
 
-                        if (Main.AllDetonators.Any(x => x.Name == bbdd.Boreholes[i].DetonatorName))
+                        if (Main.AllDetonators.Any(x => x.Name == saveFile.Boreholes[i].DetonatorName))
                         {
-                            Detonator detName = Main.AllDetonators.First(x => x.Name == bbdd.Boreholes[i].DetonatorName);
+                            Detonator libraryDetonator = Main.AllDetonators.First(x => x.Name == saveFile.Boreholes[i].DetonatorName);
                             // Non-electronic detonators are shared with the catalogue. Electronic
                             // ones get a private copy whose inhole time is this borehole's own
                             // detonating time, so each hole keeps its own timing.
-                            if (detName.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (libraryDetonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
-                                xx.InholeDetonator = detName;
+                                borehole.InholeDetonator = libraryDetonator;
                             }
                             else
                             {
-                                xx.InholeDetonator = new Detonator()
+                                borehole.InholeDetonator = new Detonator()
                                 {
-                                    Name = detName.Name,
+                                    Name = libraryDetonator.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0,
-                                    TimeInhole = bbdd.Boreholes[i].DetonatingTime,
-                                    Price = detName.Price,
+                                    TimeInhole = saveFile.Boreholes[i].DetonatingTime,
+                                    Price = libraryDetonator.Price,
                                 };
 
-                                xx.DetonatingTime = bbdd.Boreholes[i].DetonatingTime;
+                                borehole.DetonatingTime = saveFile.Boreholes[i].DetonatingTime;
                             }
                         }
                     }
-                    Main.getTerrain().BoreholesList.Add(xx);
+                    Main.getTerrain().BoreholesList.Add(borehole);
                     // Length is applied after adding to the list and before the charge is
                     // computed, so the charge cylinder uses the saved length.
-                    Main.getTerrain().BoreholesList.Last().updateLength(bbdd.Boreholes[i].Lenght);
+                    Main.getTerrain().BoreholesList.Last().updateLength(saveFile.Boreholes[i].Lenght);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
 
-                for (int i = 0; i < bbdd.Connections.Count; i++)
+                for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / bbdd.Connections.Count);
+                    Main.getProgressBarItem().Value = 80 + (int)(10 * (double)i / saveFile.Connections.Count);
 
-                    if (detonatorNames.Any(x => x.originalName == bbdd.Connections[i].DetonatorName))
+                    if (detonatorNames.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                     {
-                        var con = bbdd.Connections[i];
-                        var name = detonatorNames.First(x => x.originalName == bbdd.Connections[i].DetonatorName);
+                        var con = saveFile.Connections[i];
+                        var name = detonatorNames.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
                         con.DetonatorName = name.replaced;
                     }
 
@@ -243,73 +243,73 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // aborts the rest of the load through the catch.
                     Connection conn = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == bbdd.Connections[i].Borehole1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == bbdd.Connections[i].Borehole2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == bbdd.Connections[i].DetonatorName),
+                        Detonator = Main.AllDetonators.First(x => x.Name == saveFile.Connections[i].DetonatorName),
                     };
 
                     Main.getTerrain().ListConnections.Add(conn);
                     Main.getTerrain().ListConnections.Last().update();
                 }
 
-                for (int i = 0; i < bbdd.Crest.Count; i++)
+                for (int i = 0; i < saveFile.Crest.Count; i++)
                 {
                     // Crest and toe keep two parallel lists, a drawable sphere and the raw point,
                     // filled in step so index i refers to the same point in both.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(bbdd.Crest[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(bbdd.Crest[i]);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(saveFile.Crest[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(saveFile.Crest[i]);
                 }
-                for (int i = 0; i < bbdd.Toe.Count; i++)
+                for (int i = 0; i < saveFile.Toe.Count; i++)
                 {
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(bbdd.Toe[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(bbdd.Toe[i]);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(saveFile.Toe[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(saveFile.Toe[i]);
                 }
 
                 Main.backupsForCutAndExpand = new WinFormsGraphicsDevice.Class.General_Class.backupsForCutAndExpand();
                 Main.backupsForCutAndExpand.geometricalLines = new List<Line>();
                 Main.backupsForCutAndExpand.geometricalPoints = new List<DrawPoint>();
-                Main.backupsForCutAndExpand.benchAzimuth = bbdd.BackupBench.benchAzimuth;
+                Main.backupsForCutAndExpand.benchAzimuth = saveFile.BackupBench.benchAzimuth;
                 // Bench colour comes from the current configuration rather than the file.
                 Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
-                Main.backupsForCutAndExpand.benchInclination = bbdd.BackupBench.benchInclination;
-                Main.backupsForCutAndExpand.benchLevel = bbdd.BackupBench.benchLevel;
+                Main.backupsForCutAndExpand.benchInclination = saveFile.BackupBench.benchInclination;
+                Main.backupsForCutAndExpand.benchLevel = saveFile.BackupBench.benchLevel;
 
                 // The offset backup is only rebuilt when saved offsets exist; otherwise the
                 // previous Main.LineBoreholesOffSetBackup is kept unchanged.
-                if (bbdd.BoreholesOffSetToSave != null && bbdd.BoreholesOffSetToSave.Borehole1 != null && bbdd.BoreholesOffSetToSave.Borehole1.Count > 0)
+                if (saveFile.BoreholesOffSetToSave != null && saveFile.BoreholesOffSetToSave.Borehole1 != null && saveFile.BoreholesOffSetToSave.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
                     // The Borehole1, Borehole2, BoreholeStart, BoreholeNumber and
                     // BoreholeLineNumber lists are read by the same index, so they must be the
                     // same length as Borehole1.
-                    for (int i = 0; i < bbdd.BoreholesOffSetToSave.Borehole1.Count; i++)
+                    for (int i = 0; i < saveFile.BoreholesOffSetToSave.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                         {
-                            boreholeLineNumber = bbdd.BoreholesOffSetToSave.BoreholeLineNumber[i],
-                            v1 = new Vector3(bbdd.BoreholesOffSetToSave.Borehole1[i].X, bbdd.BoreholesOffSetToSave.Borehole1[i].Y, bbdd.BoreholesOffSetToSave.Borehole1[i].Z),
-                            v2 = new Vector3(bbdd.BoreholesOffSetToSave.Borehole2[i].X, bbdd.BoreholesOffSetToSave.Borehole2[i].Y, bbdd.BoreholesOffSetToSave.Borehole2[i].Z),
-                            vStart = new Vector3(bbdd.BoreholesOffSetToSave.BoreholeStart[i].X, bbdd.BoreholesOffSetToSave.BoreholeStart[i].Y, bbdd.BoreholesOffSetToSave.BoreholeStart[i].Z),
-                            boreholeNumber = bbdd.BoreholesOffSetToSave.BoreholeNumber[i],
+                            boreholeLineNumber = saveFile.BoreholesOffSetToSave.BoreholeLineNumber[i],
+                            v1 = new Vector3(saveFile.BoreholesOffSetToSave.Borehole1[i].X, saveFile.BoreholesOffSetToSave.Borehole1[i].Y, saveFile.BoreholesOffSetToSave.Borehole1[i].Z),
+                            v2 = new Vector3(saveFile.BoreholesOffSetToSave.Borehole2[i].X, saveFile.BoreholesOffSetToSave.Borehole2[i].Y, saveFile.BoreholesOffSetToSave.Borehole2[i].Z),
+                            vStart = new Vector3(saveFile.BoreholesOffSetToSave.BoreholeStart[i].X, saveFile.BoreholesOffSetToSave.BoreholeStart[i].Y, saveFile.BoreholesOffSetToSave.BoreholeStart[i].Z),
+                            boreholeNumber = saveFile.BoreholesOffSetToSave.BoreholeNumber[i],
                         });
                     }
 
                     // OffSet1 and OffSet2 are paired by index into one two-point entry each.
-                    for (int i = 0; i < bbdd.BoreholesOffSetToSave.OffSet1.Count; i++)
+                    for (int i = 0; i < saveFile.BoreholesOffSetToSave.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3> {
-                            new Vector3(bbdd.BoreholesOffSetToSave.OffSet1[i].X, bbdd.BoreholesOffSetToSave.OffSet1[i].Y, bbdd.BoreholesOffSetToSave.OffSet1[i].Z),
-                            new Vector3(bbdd.BoreholesOffSetToSave.OffSet2[i].X, bbdd.BoreholesOffSetToSave.OffSet2[i].Y, bbdd.BoreholesOffSetToSave.OffSet2[i].Z),
+                            new Vector3(saveFile.BoreholesOffSetToSave.OffSet1[i].X, saveFile.BoreholesOffSetToSave.OffSet1[i].Y, saveFile.BoreholesOffSetToSave.OffSet1[i].Z),
+                            new Vector3(saveFile.BoreholesOffSetToSave.OffSet2[i].X, saveFile.BoreholesOffSetToSave.OffSet2[i].Y, saveFile.BoreholesOffSetToSave.OffSet2[i].Z),
                         });
                     }
                 }
 
-                for (int i = 0; i < bbdd.GeometricPoints.Count; i++)
+                for (int i = 0; i < saveFile.GeometricPoints.Count; i++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(bbdd.GeometricPoints[i].Position.X, bbdd.GeometricPoints[i].Position.Y, bbdd.GeometricPoints[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = bbdd.GeometricPoints[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(saveFile.GeometricPoints[i].Position.X, saveFile.GeometricPoints[i].Position.Y, saveFile.GeometricPoints[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = saveFile.GeometricPoints[i].CircleRadio;
                     // Radii under 0.1 are treated as no circle, so the circle buffers are cleared
                     // before updateCircle runs.
                     if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
@@ -320,12 +320,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                for (int i = 0; i < bbdd.GeometricLines.Count; i++)
+                for (int i = 0; i < saveFile.GeometricLines.Count; i++)
                 {
-                    var v1 = new Vector3(bbdd.GeometricLines[i].Position1.X, bbdd.GeometricLines[i].Position1.Y, bbdd.GeometricLines[i].Position1.Z);
-                    var v2 = new Vector3(bbdd.GeometricLines[i].Position2.X, bbdd.GeometricLines[i].Position2.Y, bbdd.GeometricLines[i].Position2.Z);
+                    var v1 = new Vector3(saveFile.GeometricLines[i].Position1.X, saveFile.GeometricLines[i].Position1.Y, saveFile.GeometricLines[i].Position1.Z);
+                    var v2 = new Vector3(saveFile.GeometricLines[i].Position2.X, saveFile.GeometricLines[i].Position2.Y, saveFile.GeometricLines[i].Position2.Z);
 
-                    var useArrow = bbdd.GeometricLines[i].UseArrow;
+                    var useArrow = saveFile.GeometricLines[i].UseArrow;
                     // Line ends are matched back to points already loaded within 0.15 units, so
                     // points must be restored before lines; First() throws if no point lies that
                     // close.
@@ -338,17 +338,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // zones are assigned, so it sees the values held before this load for those
                 // fields.
                 Main.afterOpenFile();
-                Main.RockProperties = bbdd.RockProperties;
-                Main.BlastInformation = bbdd.BlastInformation;
-                Main.ListFragmentation = bbdd.ListFragmentation;
+                Main.RockProperties = saveFile.RockProperties;
+                Main.BlastInformation = saveFile.BlastInformation;
+                Main.ListFragmentation = saveFile.ListFragmentation;
                 Main.eliminateListFragmentation = false;
-                Main.getTerrain().CenterOfBlast = bbdd.CenterBlast;
+                Main.getTerrain().CenterOfBlast = saveFile.CenterBlast;
 
-                for (int i = 0; i < bbdd.GeometricalZone.Count; i++)
+                for (int i = 0; i < saveFile.GeometricalZone.Count; i++)
                 {
                     List<DrawPoint> drawP = new List<DrawPoint>();
 
-                    for (int x2 = 0; x2 < bbdd.GeometricalZone[i].Count; x2++)
+                    for (int x2 = 0; x2 < saveFile.GeometricalZone[i].Count; x2++)
                     {
                         for (int y2 = 0; y2 < Main.backupsForCutAndExpand.geometricalPoints.Count; y2++)
                         {
@@ -356,7 +356,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // matching point is dropped, and one near several points adds each of
                             // them, so a zone can end up with fewer or more vertices than were
                             // saved.
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[y2].sphere.Position, new Vector3(bbdd.GeometricalZone[i][x2].X, bbdd.GeometricalZone[i][x2].Y, bbdd.GeometricalZone[i][x2].Z)) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[y2].sphere.Position, new Vector3(saveFile.GeometricalZone[i][x2].X, saveFile.GeometricalZone[i][x2].Y, saveFile.GeometricalZone[i][x2].Z)) < 0.01f)
                             {
                                 drawP.Add(Main.backupsForCutAndExpand.geometricalPoints[y2]);
                             }
@@ -365,10 +365,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     // The colour is stored as a vector of 0-255 channel values and truncated to
                     // int, e.g. (178.9, 58, 0) becomes (178, 58, 0).
-                    var R = (int)(bbdd.GeometricalZoneColor[i].X);
-                    var G = (int)(bbdd.GeometricalZoneColor[i].Y);
-                    var B = (int)(bbdd.GeometricalZoneColor[i].Z);
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(drawP.Select(x=>x.sphere.Position).ToList(), Main, drawP, bbdd.GeometricalZoneLabel[i], new Color(R,G,B)));
+                    var R = (int)(saveFile.GeometricalZoneColor[i].X);
+                    var G = (int)(saveFile.GeometricalZoneColor[i].Y);
+                    var B = (int)(saveFile.GeometricalZoneColor[i].Z);
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(drawP.Select(x=>x.sphere.Position).ToList(), Main, drawP, saveFile.GeometricalZoneLabel[i], new Color(R,G,B)));
                 }
             }
             catch (Exception ex)

@@ -145,9 +145,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // active rule list itself.
                     if (explosivesReplaced.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
                     {
-                        var cre = saveFile.ChargeRules[i].Explosive;
+                        var ruleExplosive = saveFile.ChargeRules[i].Explosive;
                         var re = explosivesReplaced.First(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName);
-                        cre.ExplosiveName = re.replaced;
+                        ruleExplosive.ExplosiveName = re.replaced;
                     }
                 }
                 Main.AllChargeRules = saveFile.ChargeRules;

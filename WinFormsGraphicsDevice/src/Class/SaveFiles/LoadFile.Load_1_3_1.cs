@@ -41,7 +41,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.getTerrain().CrestAndToe.SphereToe = new List<Sphere>();
                 Main.getTerrain().CrestAndToe.Toe = new List<Vector3>();
 
-                saveFiles aux = Main.SaveFilesOpenFile;
+                saveFiles saveFile = Main.SaveFilesOpenFile;
                 
                 //Detonators Part
                 List<replacedName> listDetonatorNames = new List<replacedName>();
@@ -49,14 +49,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
 
 
-                for (int c = 0; c < aux.Detonators.Count; c++)
+                for (int c = 0; c < saveFile.Detonators.Count; c++)
                 {
                     // The progress bar is split into bands: detonators 0–20, explosives 20–40,
                     // rules 40–60, holes 60–80 and connections 80–90. The division by Count only
                     // runs inside the loop, so Count is at least 1 there.
-                    Main.getProgressBarItem().Value = (int)(20.0 * c / (aux.Detonators.Count));
+                    Main.getProgressBarItem().Value = (int)(20.0 * c / (saveFile.Detonators.Count));
 
-                    Detonator d = aux.Detonators[c];
+                    Detonator d = saveFile.Detonators[c];
                     if (d.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                     {
                         // A non-electronic detonator counts as already present only if every
@@ -128,10 +128,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 //Explosives Part
                 
-                for (int c = 0; c < aux.Explosives.Count; c++)
+                for (int c = 0; c < saveFile.Explosives.Count; c++)
                 {
-                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * c / (aux.Explosives.Count));
-                    Explosives e = aux.Explosives[c];
+                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * c / (saveFile.Explosives.Count));
+                    Explosives e = saveFile.Explosives[c];
                     // Sizes and density count as equal within 0.001, so values that differ only by
                     // floating-point rounding still match an existing explosive.
                     if (!Main.AllExplosives.Any(x => (Math.Abs(x.Density - e.Density) < 0.001
@@ -165,57 +165,57 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 //Charge Rules Part
                 
 
-                for (int c = 0; c < aux.ChargeRules.Count; c++)
+                for (int c = 0; c < saveFile.ChargeRules.Count; c++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * c / (aux.ChargeRules.Count));
+                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * c / (saveFile.ChargeRules.Count));
 
                     // Charge rules still name explosives by their name in the file, so renamed
                     // explosives are patched into the rule's explosive object here.
-                    if (listExplosiveNames.Any(x => x.originalName == aux.ChargeRules[c].Explosive.ExplosiveName))
+                    if (listExplosiveNames.Any(x => x.originalName == saveFile.ChargeRules[c].Explosive.ExplosiveName))
                     {
-                        Explosives aux2 = aux.ChargeRules[c].Explosive;
-                        aux2.ExplosiveName = listExplosiveNames.First(x => (x.originalName == aux.ChargeRules[c].Explosive.ExplosiveName)).replaced;
+                        Explosives ruleExplosive = saveFile.ChargeRules[c].Explosive;
+                        ruleExplosive.ExplosiveName = listExplosiveNames.First(x => (x.originalName == saveFile.ChargeRules[c].Explosive.ExplosiveName)).replaced;
                     }
                 }
                 // The file's charge rules replace the global list. This must happen before the
                 // hole loop, because calculateChargeCylinder reads Main.AllChargeRules.
-                Main.AllChargeRules = aux.ChargeRules;
+                Main.AllChargeRules = saveFile.ChargeRules;
                 
                 //boreholes
-                for (int c = 0; c < aux.Boreholes.Count; c++)
+                for (int c = 0; c < saveFile.Boreholes.Count; c++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * c / (aux.Boreholes.Count));
+                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * c / (saveFile.Boreholes.Count));
                     Borehole h = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = aux.Boreholes[c].Angle,
-                        Azimuth = aux.Boreholes[c].Azimuth,
-                        Diameter = aux.Boreholes[c].Diameter,
-                        Stemming = aux.Boreholes[c].Stemming,
-                        Subdrilling = aux.Boreholes[c].Subdrilling
+                        Angle = saveFile.Boreholes[c].Angle,
+                        Azimuth = saveFile.Boreholes[c].Azimuth,
+                        Diameter = saveFile.Boreholes[c].Diameter,
+                        Stemming = saveFile.Boreholes[c].Stemming,
+                        Subdrilling = saveFile.Boreholes[c].Subdrilling
                     }, true);
-                    h.Label = aux.Boreholes[c].Label;
-                    h.Comment = aux.Boreholes[c].Comment;
-                    h.Position = aux.Boreholes[c].Position;
-                    h.CylindricalChargeList = aux.Boreholes[c].CylindricalCharge1;
-                    h.CylindricalVoidList = aux.Boreholes[c].CylindricalVoid1;
-                    h.FirstBoreholeLoad = aux.Boreholes[c].First;
-                    h.Number = aux.Boreholes[c].Number;
-                    h.LineNumber = aux.Boreholes[c].LineNumber;
-                    h.ChargeRuleCode = aux.Boreholes[c].ChargeRule;
-                    h.Type = aux.Boreholes[c].Type;
-                    h.BoretrackMeasure = aux.Boreholes[c].Boretrack.Select(x => new Vector3(x.X, x.Y, x.Z)).ToList();
-                    h.BoretrackNumber = aux.Boreholes[c].BoretrackNumber;
-                    h.BoretrackAzimuth = aux.Boreholes[c].BoretrackAzimuth;
-                    h.WaterColumn = aux.Boreholes[c].WaterColumn;
-                    h.PositionBurden = new Vector3(aux.Boreholes[c].PositionBurden.X, aux.Boreholes[c].PositionBurden.Y, aux.Boreholes[c].PositionBurden.Z);
-                    h.PositionSpacing = new Vector3(aux.Boreholes[c].PositionSpacing.X, aux.Boreholes[c].PositionSpacing.Y, aux.Boreholes[c].PositionSpacing.Z);
-                    h.UseBurdenVectorPosition = aux.Boreholes[c].UseBurdenPosition;
-                    h.UseSpacingVectorPostion = aux.Boreholes[c].UseSpacingPosition;
-                    h.Crushing = aux.Boreholes[c].Crushing;
-                    h.Deck = aux.Boreholes[c].Deck.Select(x => x.getCopy()).ToList();
-                    h.DecksAux = aux.Boreholes[c].DeckAux.Select(x => x.getCopy()).ToList();
-                    h.ExtraDetonators = aux.Boreholes[c].ExtraDetonators.Select(x => x.getCopy()).ToList();
-                    h.Drilling = aux.Boreholes[c].Drilling;
+                    h.Label = saveFile.Boreholes[c].Label;
+                    h.Comment = saveFile.Boreholes[c].Comment;
+                    h.Position = saveFile.Boreholes[c].Position;
+                    h.CylindricalChargeList = saveFile.Boreholes[c].CylindricalCharge1;
+                    h.CylindricalVoidList = saveFile.Boreholes[c].CylindricalVoid1;
+                    h.FirstBoreholeLoad = saveFile.Boreholes[c].First;
+                    h.Number = saveFile.Boreholes[c].Number;
+                    h.LineNumber = saveFile.Boreholes[c].LineNumber;
+                    h.ChargeRuleCode = saveFile.Boreholes[c].ChargeRule;
+                    h.Type = saveFile.Boreholes[c].Type;
+                    h.BoretrackMeasure = saveFile.Boreholes[c].Boretrack.Select(x => new Vector3(x.X, x.Y, x.Z)).ToList();
+                    h.BoretrackNumber = saveFile.Boreholes[c].BoretrackNumber;
+                    h.BoretrackAzimuth = saveFile.Boreholes[c].BoretrackAzimuth;
+                    h.WaterColumn = saveFile.Boreholes[c].WaterColumn;
+                    h.PositionBurden = new Vector3(saveFile.Boreholes[c].PositionBurden.X, saveFile.Boreholes[c].PositionBurden.Y, saveFile.Boreholes[c].PositionBurden.Z);
+                    h.PositionSpacing = new Vector3(saveFile.Boreholes[c].PositionSpacing.X, saveFile.Boreholes[c].PositionSpacing.Y, saveFile.Boreholes[c].PositionSpacing.Z);
+                    h.UseBurdenVectorPosition = saveFile.Boreholes[c].UseBurdenPosition;
+                    h.UseSpacingVectorPostion = saveFile.Boreholes[c].UseSpacingPosition;
+                    h.Crushing = saveFile.Boreholes[c].Crushing;
+                    h.Deck = saveFile.Boreholes[c].Deck.Select(x => x.getCopy()).ToList();
+                    h.DecksAux = saveFile.Boreholes[c].DeckAux.Select(x => x.getCopy()).ToList();
+                    h.ExtraDetonators = saveFile.Boreholes[c].ExtraDetonators.Select(x => x.getCopy()).ToList();
+                    h.Drilling = saveFile.Boreholes[c].Drilling;
                     // A drill with no name is rebuilt from the hole diameter in metres. For
                     // example, 0.115 becomes the name "115" with a diameter of 115 and a price of
                     // 0.
@@ -232,20 +232,20 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // above, so it must run after them.
                     h.calculateBoretrackShape();
 
-                    if (aux.Boreholes[c].DetonatorName != "")
+                    if (saveFile.Boreholes[c].DetonatorName != "")
                     {
 
                         // The hole's detonator name is remapped in the file data itself, so the
                         // catalogue lookup below uses the possibly renamed name.
-                        if (listDetonatorNames.Any(x => x.originalName == aux.Boreholes[c].DetonatorName))
+                        if (listDetonatorNames.Any(x => x.originalName == saveFile.Boreholes[c].DetonatorName))
                         {
-                            boreholesFile aux2 = aux.Boreholes[c];
-                            aux2.DetonatorName = listDetonatorNames.First(x => x.originalName == aux.Boreholes[c].DetonatorName).replaced;
+                            boreholesFile savedBorehole = saveFile.Boreholes[c];
+                            savedBorehole.DetonatorName = listDetonatorNames.First(x => x.originalName == saveFile.Boreholes[c].DetonatorName).replaced;
                         }
 
-                        if (Main.AllDetonators.Any(x => x.Name == aux.Boreholes[c].DetonatorName))
+                        if (Main.AllDetonators.Any(x => x.Name == saveFile.Boreholes[c].DetonatorName))
                         {
-                            Detonator d = Main.AllDetonators.First(x => (x.Name == aux.Boreholes[c].DetonatorName));
+                            Detonator d = Main.AllDetonators.First(x => (x.Name == saveFile.Boreholes[c].DetonatorName));
 
                             // Non-electronic holes share the catalogue detonator instance.
                             // Electronic holes get their own copy, whose in-hole time is the
@@ -261,10 +261,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     Name = d.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0,
-                                    TimeInhole = aux.Boreholes[c].DetonatingTime,
+                                    TimeInhole = saveFile.Boreholes[c].DetonatingTime,
                                     Price = d.Price
                                 };
-                                h.DetonatingTime = aux.Boreholes[c].DetonatingTime;
+                                h.DetonatingTime = saveFile.Boreholes[c].DetonatingTime;
                             }
                         }
                     }
@@ -272,20 +272,20 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getTerrain().BoreholesList.Add(h);
                     // The length is applied after the hole is in the list. The charge cylinder is
                     // then computed from that length and the hole's rule code.
-                    Main.getTerrain().BoreholesList.Last().updateLength(aux.Boreholes[c].Lenght);
+                    Main.getTerrain().BoreholesList.Last().updateLength(saveFile.Boreholes[c].Lenght);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }
                 //Connections Part
                 
-                for (int d = 0; d < aux.Connections.Count; d++)
+                for (int d = 0; d < saveFile.Connections.Count; d++)
                 {
-                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * d / (aux.Connections.Count));
+                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * d / (saveFile.Connections.Count));
 
                     // Connection detonator names are remapped the same way as the hole names.
-                    if (listDetonatorNames.Any(x => x.originalName == aux.Connections[d].DetonatorName))
+                    if (listDetonatorNames.Any(x => x.originalName == saveFile.Connections[d].DetonatorName))
                     {
-                        connectionFile aux2 = aux.Connections[d];
-                        aux2.DetonatorName = listDetonatorNames.First(x => x.originalName == aux.Connections[d].DetonatorName).replaced;
+                        connectionFile savedConnection = saveFile.Connections[d];
+                        savedConnection.DetonatorName = listDetonatorNames.First(x => x.originalName == saveFile.Connections[d].DetonatorName).replaced;
                     }
 
                     // Both holes are found by Number among the holes loaded above, and the
@@ -293,10 +293,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // below then ends the load.
                     Connection c = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x=>(x.Number==aux.Connections[d].Borehole1)),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => (x.Number == aux.Connections[d].Borehole2)),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x=>(x.Number==saveFile.Connections[d].Borehole1)),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => (x.Number == saveFile.Connections[d].Borehole2)),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == aux.Connections[d].DetonatorName)
+                        Detonator = Main.AllDetonators.First(x => x.Name == saveFile.Connections[d].DetonatorName)
                     };
 
                     Main.getTerrain().ListConnections.Add(c);
@@ -305,17 +305,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
 
                 //Reference Points
-                for (int i = 0; i < aux.Crest.Count; i++)
+                for (int i = 0; i < saveFile.Crest.Count; i++)
                 {
                     // Crest and toe points are drawn as spheres of radius 0.1. The raw positions
                     // are also kept in the parallel Crest and Toe lists.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(aux.Crest[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(aux.Crest[i]);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(saveFile.Crest[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(saveFile.Crest[i]);
                 }
-                for (int i = 0; i < aux.Toe.Count; i++)
+                for (int i = 0; i < saveFile.Toe.Count; i++)
                 {
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(aux.Toe[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(aux.Toe[i]);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(saveFile.Toe[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(saveFile.Toe[i]);
                 }
 
                 // The drawing backups are rebuilt from scratch. The bench colour comes from the
@@ -324,62 +324,62 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.backupsForCutAndExpand.geometricalLines = new List<Line>();
                 Main.backupsForCutAndExpand.geometricalPoints = new List<DrawPoint>();
 
-                Main.backupsForCutAndExpand.benchAzimuth = aux.BackupBench.benchAzimuth;
+                Main.backupsForCutAndExpand.benchAzimuth = saveFile.BackupBench.benchAzimuth;
                 Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
-                Main.backupsForCutAndExpand.benchInclination = aux.BackupBench.benchInclination;
-                Main.backupsForCutAndExpand.benchLevel = aux.BackupBench.benchLevel;
+                Main.backupsForCutAndExpand.benchInclination = saveFile.BackupBench.benchInclination;
+                Main.backupsForCutAndExpand.benchLevel = saveFile.BackupBench.benchLevel;
 
                 //BoreholesOffSet
-                if (aux.BoreholesOffSetToSave != null && aux.BoreholesOffSetToSave.Borehole1 != null && aux.BoreholesOffSetToSave.Borehole1.Count > 0)
+                if (saveFile.BoreholesOffSetToSave != null && saveFile.BoreholesOffSetToSave.Borehole1 != null && saveFile.BoreholesOffSetToSave.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<VectorsAndBoreholesNumber>();
                     // The offset data is read as parallel lists indexed together. Borehole2,
                     // BoreholeStart and both number lists need at least as many entries as
                     // Borehole1.
-                    for (int i = 0; i < aux.BoreholesOffSetToSave.Borehole1.Count; i++)
+                    for (int i = 0; i < saveFile.BoreholesOffSetToSave.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new VectorsAndBoreholesNumber()
                         {
-                            boreholeLineNumber = aux.BoreholesOffSetToSave.BoreholeLineNumber[i],
-                            v1 = new Vector3(aux.BoreholesOffSetToSave.Borehole1[i].X,
-                            aux.BoreholesOffSetToSave.Borehole1[i].Y,
-                            aux.BoreholesOffSetToSave.Borehole1[i].Z),
-                            v2 = new Vector3(aux.BoreholesOffSetToSave.Borehole2[i].X,
-                            aux.BoreholesOffSetToSave.Borehole2[i].Y,
-                            aux.BoreholesOffSetToSave.Borehole2[i].Z),
-                            vStart = new Vector3(aux.BoreholesOffSetToSave.BoreholeStart[i].X,
-                            aux.BoreholesOffSetToSave.BoreholeStart[i].Y,
-                            aux.BoreholesOffSetToSave.BoreholeStart[i].Z),
-                            boreholeNumber = aux.BoreholesOffSetToSave.BoreholeNumber[i],
+                            boreholeLineNumber = saveFile.BoreholesOffSetToSave.BoreholeLineNumber[i],
+                            v1 = new Vector3(saveFile.BoreholesOffSetToSave.Borehole1[i].X,
+                            saveFile.BoreholesOffSetToSave.Borehole1[i].Y,
+                            saveFile.BoreholesOffSetToSave.Borehole1[i].Z),
+                            v2 = new Vector3(saveFile.BoreholesOffSetToSave.Borehole2[i].X,
+                            saveFile.BoreholesOffSetToSave.Borehole2[i].Y,
+                            saveFile.BoreholesOffSetToSave.Borehole2[i].Z),
+                            vStart = new Vector3(saveFile.BoreholesOffSetToSave.BoreholeStart[i].X,
+                            saveFile.BoreholesOffSetToSave.BoreholeStart[i].Y,
+                            saveFile.BoreholesOffSetToSave.BoreholeStart[i].Z),
+                            boreholeNumber = saveFile.BoreholesOffSetToSave.BoreholeNumber[i],
                         }
                         );
                     }
                     // OffSet1 and OffSet2 are paired by index, and each pair becomes one two-point
                     // offset.
-                    for (int i = 0; i < aux.BoreholesOffSetToSave.OffSet1.Count; i++)
+                    for (int i = 0; i < saveFile.BoreholesOffSetToSave.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                         {
-                            new Vector3(aux.BoreholesOffSetToSave.OffSet1[i].X,
-                            aux.BoreholesOffSetToSave.OffSet1[i].Y,
-                            aux.BoreholesOffSetToSave.OffSet1[i].Z),
-                            new Vector3(aux.BoreholesOffSetToSave.OffSet2[i].X,
-                            aux.BoreholesOffSetToSave.OffSet2[i].Y,
-                            aux.BoreholesOffSetToSave.OffSet2[i].Z)
+                            new Vector3(saveFile.BoreholesOffSetToSave.OffSet1[i].X,
+                            saveFile.BoreholesOffSetToSave.OffSet1[i].Y,
+                            saveFile.BoreholesOffSetToSave.OffSet1[i].Z),
+                            new Vector3(saveFile.BoreholesOffSetToSave.OffSet2[i].X,
+                            saveFile.BoreholesOffSetToSave.OffSet2[i].Y,
+                            saveFile.BoreholesOffSetToSave.OffSet2[i].Z)
                         });
                     }
                 }
 
                 //GeometricPoints
 
-                for (int i = 0; i < aux.GeometricPoints.Count; i++)
+                for (int i = 0; i < saveFile.GeometricPoints.Count; i++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(aux.GeometricPoints[i].Position.X,
-                        aux.GeometricPoints[i].Position.Y,
-                        aux.GeometricPoints[i].Position.Z),
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(saveFile.GeometricPoints[i].Position.X,
+                        saveFile.GeometricPoints[i].Position.Y,
+                        saveFile.GeometricPoints[i].Position.Z),
                         0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = aux.GeometricPoints[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = saveFile.GeometricPoints[i].CircleRadio;
 
                     // A circle radius below 0.1 means the point has no circle, so its circle
                     // buffers are cleared before updateCircle.
@@ -391,17 +391,17 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                for (int i = 0; i < aux.GeometricLines.Count; i++)
+                for (int i = 0; i < saveFile.GeometricLines.Count; i++)
                 {
-                    Vector3 v1 = new Vector3(aux.GeometricLines[i].Position1.X,
-                        aux.GeometricLines[i].Position1.Y,
-                        aux.GeometricLines[i].Position1.Z);
+                    Vector3 v1 = new Vector3(saveFile.GeometricLines[i].Position1.X,
+                        saveFile.GeometricLines[i].Position1.Y,
+                        saveFile.GeometricLines[i].Position1.Z);
 
-                    Vector3 v2 = new Vector3(aux.GeometricLines[i].Position2.X,
-                        aux.GeometricLines[i].Position2.Y,
-                        aux.GeometricLines[i].Position2.Z);
+                    Vector3 v2 = new Vector3(saveFile.GeometricLines[i].Position2.X,
+                        saveFile.GeometricLines[i].Position2.Y,
+                        saveFile.GeometricLines[i].Position2.Z);
 
-                    bool useArrow = aux.GeometricLines[i].UseArrow;
+                    bool useArrow = saveFile.GeometricLines[i].UseArrow;
 
                     // Line ends are matched to the points loaded above by position within 0.15, so
                     // points must be loaded first. First throws if no point lies that close.
@@ -416,27 +416,27 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.afterOpenFile();
 
                 //Rock Properties
-                Main.RockProperties = aux.RockProperties;
+                Main.RockProperties = saveFile.RockProperties;
 
                 //Blast Information
-                Main.BlastInformation = aux.BlastInformation;
-                Main.ListFragmentation = aux.ListFragmentation;
+                Main.BlastInformation = saveFile.BlastInformation;
+                Main.ListFragmentation = saveFile.ListFragmentation;
                 // The fragmentation list just loaded is kept, not cleared.
                 Main.eliminateListFragmentation = false;
-                Main.getTerrain().CenterOfBlast = aux.CenterBlast;
+                Main.getTerrain().CenterOfBlast = saveFile.CenterBlast;
 
                 //Geometrical Zones
-                for (int c = 0; c < aux.GeometricalZone.Count; c++)
+                for (int c = 0; c < saveFile.GeometricalZone.Count; c++)
                 {
                     List<DrawPoint> points = new List<DrawPoint>();
-                    for (int d = 0; d < aux.GeometricalZone[c].Count; d++)
+                    for (int d = 0; d < saveFile.GeometricalZone[c].Count; d++)
                     {
                         // A zone vertex takes every geometric point within 0.01 of it. Points
                         // closer together than that can add more than one entry.
                         for (int i = 0; i < Main.backupsForCutAndExpand.geometricalPoints.Count; i++)
                         {
                             if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[i].sphere.Position,
-                                new Vector3(aux.GeometricalZone[c][d].X, aux.GeometricalZone[c][d].Y, aux.GeometricalZone[c][d].Z)) < 0.01f)
+                                new Vector3(saveFile.GeometricalZone[c][d].X, saveFile.GeometricalZone[c][d].Y, saveFile.GeometricalZone[c][d].Z)) < 0.01f)
                             {
                                 points.Add(Main.backupsForCutAndExpand.geometricalPoints[i]);
                             }
@@ -446,18 +446,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     // Zone colours are stored as a vector and truncated to integers, one per
                     // channel.
-                    int R = (int)aux.GeometricalZoneColor[c].X;
-                    int G = (int)aux.GeometricalZoneColor[c].Y;
-                    int B = (int)aux.GeometricalZoneColor[c].Z;
+                    int R = (int)saveFile.GeometricalZoneColor[c].X;
+                    int G = (int)saveFile.GeometricalZoneColor[c].Y;
+                    int B = (int)saveFile.GeometricalZoneColor[c].Z;
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(x => x.sphere.Position).ToList(),
-                        Main, points, aux.GeometricalZoneLabel[c], new Color(R, G, B)));
+                        Main, points, saveFile.GeometricalZoneLabel[c], new Color(R, G, B)));
                 }
 
                 //Rules
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(aux.AllRules, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(saveFile.AllRules, Main.getTerrain().BoreholesList);
 
                 //ExtraCosts
-                Main.getTerrain().ExtraCosts = aux.AllExtraCosts.Select(x => x.getCopy()).ToList();
+                Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
             }
             catch (Exception ex)
             {

@@ -242,9 +242,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // clashing detonator of the same name.
                         if (ReplacedDetNames.Any(x => x.originalName == saveFile.Boreholes[i].DetonatorName))
                         {
-                            var geD = saveFile.Boreholes[i];
+                            var savedBorehole = saveFile.Boreholes[i];
                             var replaced = ReplacedDetNames.First(x => x.originalName == saveFile.Boreholes[i].DetonatorName);
-                            geD.DetonatorName = replaced.replaced;
+                            savedBorehole.DetonatorName = replaced.replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == saveFile.Boreholes[i].DetonatorName))
                         {
@@ -276,9 +276,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getProgressBarItem().Value = 80 + (int)(10 * (i / (double)saveFile.Connections.Count));
                     if (ReplacedDetNames.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                     {
-                        var geD = saveFile.Connections[i];
+                        var savedConnection = saveFile.Connections[i];
                         var replaced = ReplacedDetNames.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
-                        geD.DetonatorName = replaced.replaced;
+                        savedConnection.DetonatorName = replaced.replaced;
                     }
                     // Holes are matched by Number, and detonators by their possibly renamed name.
                     // First() throws when either is missing, which ends the load through the

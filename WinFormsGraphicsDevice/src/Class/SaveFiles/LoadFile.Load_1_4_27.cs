@@ -318,9 +318,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         #region replaced_detonator_name
                         if (replacedDetonators.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                         {
-                            var connee = saveFile.Connections[i];
+                            var savedConnection = saveFile.Connections[i];
                             var replaced = replacedDetonators.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
-                            connee.DetonatorName = replaced.replaced;
+                            savedConnection.DetonatorName = replaced.replaced;
                         }
                         #endregion replaced_detonator_name
                         // Both ends are found by borehole Number and the detonator by its

@@ -50,7 +50,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // All saved data is read through this object. Several of its entries (detonator
                 // names, explosive names, zone lists) are changed in place below so that later
                 // steps see the renamed values.
-                saveFiles me = Main.SaveFilesOpenFile;
+                saveFiles saveFile = Main.SaveFilesOpenFile;
 
                 // The electronic tool must exist before setMain is called. If the file has
                 // electronic holes, it is replaced again further down.
@@ -64,24 +64,24 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 List<replacedName> replaceListExplosives = new List<replacedName>();
 
                 //Add theoretical burden and spacing 
-                Main.TheoreticalBurden = me.TheoreticalBurden;
-                Main.TheoreticalSpacing = me.TheoreticalSpacing;
-                Main.TheoreticalBenchHigh = me.TheoreticalBenchHigh;
+                Main.TheoreticalBurden = saveFile.TheoreticalBurden;
+                Main.TheoreticalSpacing = saveFile.TheoreticalSpacing;
+                Main.TheoreticalBenchHigh = saveFile.TheoreticalBenchHigh;
 
                 // The map settings are stored as a copy, so edits in the workspace do not change
                 // the loaded file object.
-                Main.MapInformationAndStructures = me.MapInformationAndStructures.getCopy();
-                Main.getTerrain().AzimuthReference = me.AzimuthReference;
+                Main.MapInformationAndStructures = saveFile.MapInformationAndStructures.getCopy();
+                Main.getTerrain().AzimuthReference = saveFile.AzimuthReference;
 
                 //Add Detonators
-                for (int i = 0; i < me.Detonators.Count; i++)
+                for (int i = 0; i < saveFile.Detonators.Count; i++)
                 {
                     // The progress bar is split by stage: detonators 0–20, explosives 20–40,
                     // charge rules 40–60, holes 60–80, connections 80–90. For example, detonator 5
                     // of 10 gives 10.
-                    Main.getProgressBarItem().Value = (int)(20.0 * i / me.Detonators.Count);
+                    Main.getProgressBarItem().Value = (int)(20.0 * i / saveFile.Detonators.Count);
 
-                    var detonator = me.Detonators[i];
+                    var detonator = saveFile.Detonators[i];
                     // A non-electronic detonator counts as already in the library only when every
                     // listed property matches. In that case it is skipped and gets no rename
                     // entry, so the holes keep using the library entry with the same name.
@@ -152,12 +152,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 //Add explosives
                 var backupExp = new List<Explosives>();
-                for (int i = 0; i < me.Explosives.Count; i++)
+                for (int i = 0; i < saveFile.Explosives.Count; i++)
                 {
                     // Explosives fill the 20–40 band of the progress bar.
-                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / me.Explosives.Count);
+                    Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / saveFile.Explosives.Count);
 
-                    var explosive = me.Explosives[i];
+                    var explosive = saveFile.Explosives[i];
 
                     // Numeric properties are treated as equal within 0.001, to absorb rounding
                     // from the file. The name and type must match exactly.
@@ -190,49 +190,49 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
                 // An explosive is kept only if a charge rule uses its name, or a hole with
                 // InputedCharge above zero does. Any other new explosive is dropped.
-                backupExp = backupExp.Where((x, i) => me.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replaceListExplosives[i].originalName) ||
-                me.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
+                backupExp = backupExp.Where((x, i) => saveFile.ChargeRules.Any(p => p.Explosive.ExplosiveName == x.ExplosiveName || p.Explosive.ExplosiveName == replaceListExplosives[i].originalName) ||
+                saveFile.Boreholes.Any(p => p.InputedChargeExplosive.ExplosiveName == x.ExplosiveName && p.InputedCharge > 0)).ToList();
                 Main.AllExplosives.AddRange(backupExp);
 
                 //Add Charge Rule
-                for (int i = 0; i < me.ChargeRules.Count; i++)
+                for (int i = 0; i < saveFile.ChargeRules.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / me.ChargeRules.Count);
+                    Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / saveFile.ChargeRules.Count);
 
                     // Charge rules still carry the explosive names from the file. This renames
                     // each rule's explosive to the name it was given in the library.
-                    if (replaceListExplosives.Any(x => x.originalName == me.ChargeRules[i].Explosive.ExplosiveName))
+                    if (replaceListExplosives.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
                     {
-                        var auxBackup1 = me.ChargeRules[i].Explosive;
-                        var replaceBackup = replaceListExplosives.First(x => x.originalName == me.ChargeRules[i].Explosive.ExplosiveName);
-                        auxBackup1.ExplosiveName = replaceBackup.replaced;
+                        var ruleExplosive = saveFile.ChargeRules[i].Explosive;
+                        var replacement = replaceListExplosives.First(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName);
+                        ruleExplosive.ExplosiveName = replacement.replaced;
                     }
                 }
                 // The charge rule list from the file becomes the workspace list, with the renamed
                 // explosives.
-                Main.AllChargeRules = me.ChargeRules;
+                Main.AllChargeRules = saveFile.ChargeRules;
 
                 //Add Boreholes
-                for (int i = 0; i < me.Boreholes.Count; i++)
+                for (int i = 0; i < saveFile.Boreholes.Count; i++)
                 {
-                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / me.Boreholes.Count);
+                    Main.getProgressBarItem().Value = 60 + (int)(20.0 * i / saveFile.Boreholes.Count);
 
                     // An empty explosive name means the hole has no explosive of its own. Such a
                     // hole falls back to a default explosive further down.
-                    if (me.Boreholes[i].InputedChargeExplosive.ExplosiveName != "")
+                    if (saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName != "")
                     {
-                        if (!Main.AllExplosives.Any(x => x.ExplosiveName == me.Boreholes[i].InputedChargeExplosive.ExplosiveName))
+                        if (!Main.AllExplosives.Any(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName))
                         {
-                            Main.AllExplosives.Add(me.Boreholes[i].InputedChargeExplosive);
+                            Main.AllExplosives.Add(saveFile.Boreholes[i].InputedChargeExplosive);
                         }
                         else
                         {
                             // If the name already exists but the properties differ, a fresh suffix
                             // is found by counting up from 2 past any taken names. For example,
                             // "A(2)" taken gives "A(3)".
-                            if (!Explosives.compareTwoExplosives(me.Boreholes[i].InputedChargeExplosive, Main.AllExplosives.First(x => x.ExplosiveName == me.Boreholes[i].InputedChargeExplosive.ExplosiveName)))
+                            if (!Explosives.compareTwoExplosives(saveFile.Boreholes[i].InputedChargeExplosive, Main.AllExplosives.First(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName)))
                             {
-                                var backupExpName = me.Boreholes[i].InputedChargeExplosive.ExplosiveName;
+                                var backupExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
                                 int backupNumber = 2;
                                 while (Main.AllExplosives.Any(x => x.ExplosiveName == backupExpName + "(" + backupNumber + ")"))
                                 {
@@ -240,18 +240,18 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 }
 
                                 var backBackupExp = backupExpName + "(" + backupNumber + ")";
-                                var oldExpName = me.Boreholes[i].InputedChargeExplosive.ExplosiveName;
+                                var oldExpName = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName;
                                 // This and every later saved hole with the old name gets the new name. Later
                                 // holes that share this explosive then find it in the library and
                                 // are not renamed a second time.
-                                for (int j = i; j < me.Boreholes.Count; j++)
+                                for (int j = i; j < saveFile.Boreholes.Count; j++)
                                 {
-                                    if (me.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldExpName)
+                                    if (saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName == oldExpName)
                                     {
-                                        me.Boreholes[j].InputedChargeExplosive.ExplosiveName = backBackupExp;
+                                        saveFile.Boreholes[j].InputedChargeExplosive.ExplosiveName = backBackupExp;
                                     }
                                 }
-                                Main.AllExplosives.Add(me.Boreholes[i].InputedChargeExplosive);
+                                Main.AllExplosives.Add(saveFile.Boreholes[i].InputedChargeExplosive);
                             }
                         }
                     }
@@ -259,53 +259,53 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     //Import Borehole Atributs...
                     Borehole bo = new Borehole(new DefaultBoreholeConfig()
                     {
-                        Angle = me.Boreholes[i].Angle,
-                        Azimuth = me.Boreholes[i].Azimuth,
-                        Diameter = me.Boreholes[i].Diameter,
-                        Stemming = me.Boreholes[i].Stemming,
-                        Subdrilling = me.Boreholes[i].Subdrilling
+                        Angle = saveFile.Boreholes[i].Angle,
+                        Azimuth = saveFile.Boreholes[i].Azimuth,
+                        Diameter = saveFile.Boreholes[i].Diameter,
+                        Stemming = saveFile.Boreholes[i].Stemming,
+                        Subdrilling = saveFile.Boreholes[i].Subdrilling
                     }, true);
 
-                    bo.Label = me.Boreholes[i].Label;
-                    bo.Label2 = me.Boreholes[i].Label2;
-                    bo.Comment = me.Boreholes[i].Comment;
-                    bo.Position = me.Boreholes[i].Position;
-                    bo.CylindricalChargeList = me.Boreholes[i].CylindricalCharge1;
-                    bo.CylindricalVoidList = me.Boreholes[i].CylindricalVoid1;
-                    bo.FirstBoreholeLoad = me.Boreholes[i].First;
-                    bo.Number = me.Boreholes[i].Number;
-                    bo.LineNumber = me.Boreholes[i].LineNumber;
-                    bo.ChargeRuleCode = me.Boreholes[i].ChargeRule;
+                    bo.Label = saveFile.Boreholes[i].Label;
+                    bo.Label2 = saveFile.Boreholes[i].Label2;
+                    bo.Comment = saveFile.Boreholes[i].Comment;
+                    bo.Position = saveFile.Boreholes[i].Position;
+                    bo.CylindricalChargeList = saveFile.Boreholes[i].CylindricalCharge1;
+                    bo.CylindricalVoidList = saveFile.Boreholes[i].CylindricalVoid1;
+                    bo.FirstBoreholeLoad = saveFile.Boreholes[i].First;
+                    bo.Number = saveFile.Boreholes[i].Number;
+                    bo.LineNumber = saveFile.Boreholes[i].LineNumber;
+                    bo.ChargeRuleCode = saveFile.Boreholes[i].ChargeRule;
                     // TYPE - Compatibility with old version
-                    bo.Type = me.Boreholes[i].Type;
+                    bo.Type = saveFile.Boreholes[i].Type;
                     // HOLE TRACE
-                    bo.BoretrackMeasure = me.Boreholes[i].Boretrack.Select(x => new Vector3(x.X, x.Y, x.Z)).ToList();
-                    bo.BoretrackNumber = me.Boreholes[i].BoretrackNumber;
-                    bo.BoretrackAzimuth = me.Boreholes[i].BoretrackAzimuth;
-                    bo.WaterColumn = me.Boreholes[i].WaterColumn;
+                    bo.BoretrackMeasure = saveFile.Boreholes[i].Boretrack.Select(x => new Vector3(x.X, x.Y, x.Z)).ToList();
+                    bo.BoretrackNumber = saveFile.Boreholes[i].BoretrackNumber;
+                    bo.BoretrackAzimuth = saveFile.Boreholes[i].BoretrackAzimuth;
+                    bo.WaterColumn = saveFile.Boreholes[i].WaterColumn;
 
-                    bo.PositionBurden = new Vector3(me.Boreholes[i].PositionBurden.X, me.Boreholes[i].PositionBurden.Y, me.Boreholes[i].PositionBurden.Z);
-                    bo.PositionSpacing = new Vector3(me.Boreholes[i].PositionSpacing.X, me.Boreholes[i].PositionSpacing.Y, me.Boreholes[i].PositionSpacing.Z);
+                    bo.PositionBurden = new Vector3(saveFile.Boreholes[i].PositionBurden.X, saveFile.Boreholes[i].PositionBurden.Y, saveFile.Boreholes[i].PositionBurden.Z);
+                    bo.PositionSpacing = new Vector3(saveFile.Boreholes[i].PositionSpacing.X, saveFile.Boreholes[i].PositionSpacing.Y, saveFile.Boreholes[i].PositionSpacing.Z);
 
-                    bo.UseBurdenVectorPosition = me.Boreholes[i].UseBurdenPosition;    // 1.8.6  - Compatibility with the last version
-                    bo.UseSpacingVectorPostion = me.Boreholes[i].UseSpacingPosition;    // 1.8.6  - Compatibility with the last version
-                    bo.Crushing = me.Boreholes[i].Crushing;     // 1.8.6  - Compatibility with the last version
+                    bo.UseBurdenVectorPosition = saveFile.Boreholes[i].UseBurdenPosition;    // 1.8.6  - Compatibility with the last version
+                    bo.UseSpacingVectorPostion = saveFile.Boreholes[i].UseSpacingPosition;    // 1.8.6  - Compatibility with the last version
+                    bo.Crushing = saveFile.Boreholes[i].Crushing;     // 1.8.6  - Compatibility with the last version
 
-                    bo.Deck = me.Boreholes[i].Deck.Select(x => x.getCopy()).ToList();
-                    bo.DecksAux = me.Boreholes[i].DeckAux.Select(x => x.getCopy()).ToList();
-                    bo.ExtraDetonators = me.Boreholes[i].ExtraDetonators.Select(x => x.getCopy()).ToList();
-                    bo.GlobalId = me.Boreholes[i].GlobalId;
-                    bo.InputedCharge = me.Boreholes[i].InputedCharge;
+                    bo.Deck = saveFile.Boreholes[i].Deck.Select(x => x.getCopy()).ToList();
+                    bo.DecksAux = saveFile.Boreholes[i].DeckAux.Select(x => x.getCopy()).ToList();
+                    bo.ExtraDetonators = saveFile.Boreholes[i].ExtraDetonators.Select(x => x.getCopy()).ToList();
+                    bo.GlobalId = saveFile.Boreholes[i].GlobalId;
+                    bo.InputedCharge = saveFile.Boreholes[i].InputedCharge;
                     // Resolution order: the name from the file if the library has it, otherwise
                     // the first library explosive not named "DECK". First throws when no such
                     // explosive exists, which ends the load in the outer catch.
-                    bo.InputedChargeExplosive = me.Boreholes[i].InputedChargeExplosive.ExplosiveName == "" ? Main.AllExplosives.Where(x => x.ExplosiveName != "DECK").First() :
-                    Main.AllExplosives.Any(x => x.ExplosiveName == me.Boreholes[i].InputedChargeExplosive.ExplosiveName) ? Main.AllExplosives.First(x => x.ExplosiveName == me.Boreholes[i].InputedChargeExplosive.ExplosiveName)
+                    bo.InputedChargeExplosive = saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName == "" ? Main.AllExplosives.Where(x => x.ExplosiveName != "DECK").First() :
+                    Main.AllExplosives.Any(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName) ? Main.AllExplosives.First(x => x.ExplosiveName == saveFile.Boreholes[i].InputedChargeExplosive.ExplosiveName)
                     : Main.AllExplosives.Where(x => x.ExplosiveName != "DECK").First();
-                    bo.StemType = me.Boreholes[i].StemType;
-                    bo.Drilling = me.Boreholes[i].Drilling;
+                    bo.StemType = saveFile.Boreholes[i].StemType;
+                    bo.Drilling = saveFile.Boreholes[i].Drilling;
 
-                    bo.CalculateBurden = me.Boreholes[i].CalculateBurden;
+                    bo.CalculateBurden = saveFile.Boreholes[i].CalculateBurden;
 
                     // A hole with no drilling name gets a drilling named after its diameter times
                     // 1000, with no decimals. For example, a diameter of 0.1143 gives name "114"
@@ -321,20 +321,20 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     //Initiation System
                     //Detonator Name
-                    if (me.Boreholes[i].DetonatorName != "")
+                    if (saveFile.Boreholes[i].DetonatorName != "")
                     {
                         // The hole's detonator name is mapped through the rename list first, so it
                         // points at the library entry added above.
-                        if (replaceListDetonators.Any(x => x.originalName == me.Boreholes[i].DetonatorName))
+                        if (replaceListDetonators.Any(x => x.originalName == saveFile.Boreholes[i].DetonatorName))
                         {
-                            var auxBackup1 = me.Boreholes[i];
-                            var replaceBackup = replaceListDetonators.First(x => x.originalName == me.Boreholes[i].DetonatorName);
-                            auxBackup1.DetonatorName = replaceBackup.replaced;
+                            var savedBorehole = saveFile.Boreholes[i];
+                            var replacement = replaceListDetonators.First(x => x.originalName == saveFile.Boreholes[i].DetonatorName);
+                            savedBorehole.DetonatorName = replacement.replaced;
                         }
 
-                        if (Main.AllDetonators.Any(x => x.Name == me.Boreholes[i].DetonatorName))
+                        if (Main.AllDetonators.Any(x => x.Name == saveFile.Boreholes[i].DetonatorName))
                         {
-                            Detonator det = Main.AllDetonators.First(x => x.Name == me.Boreholes[i].DetonatorName);
+                            Detonator det = Main.AllDetonators.First(x => x.Name == saveFile.Boreholes[i].DetonatorName);
 
                             // Non-electronic holes share the library detonator object.
                             if (det.TypeDetonator != Detonator.typeOfDetonator.Electronic)
@@ -351,12 +351,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 d2.Name = det.Name;
                                 d2.TypeDetonator = Detonator.typeOfDetonator.Electronic;
                                 d2.TimeSurface = 0;
-                                d2.TimeInhole = me.Boreholes[i].DetonatingTime;
+                                d2.TimeInhole = saveFile.Boreholes[i].DetonatingTime;
                                 d2.Price = det.Price;
 
                                 bo.InholeDetonator = d2;
 
-                                bo.DetonatingTime = me.Boreholes[i].DetonatingTime;
+                                bo.DetonatingTime = saveFile.Boreholes[i].DetonatingTime;
                             }
                         }
                     }
@@ -366,7 +366,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getTerrain().BoreholesList.Add(bo);
 
                     //volumen
-                    Main.getTerrain().BoreholesList.Last().updateLength(me.Boreholes[i].Lenght);
+                    Main.getTerrain().BoreholesList.Last().updateLength(saveFile.Boreholes[i].Lenght);
                     ChargeRule.calculateChargeCylinder(Main.getTerrain().BoreholesList.Last().ChargeRuleCode, Main.getTerrain().BoreholesList.Last(), Main.AllChargeRules);
                 }   //End for
 
@@ -384,7 +384,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             Main.ElectronicTool.connectionInterHoles = new List<holesAndElectronic>();
                             // Saved links refer to holes by Number. A number with no matching hole
                             // becomes null.
-                            Main.ElectronicTool.connectionInterHoles = me.ElectronicTool.connectionInterHoles.Select(x => new holesAndElectronic(true)
+                            Main.ElectronicTool.connectionInterHoles = saveFile.ElectronicTool.connectionInterHoles.Select(x => new holesAndElectronic(true)
                             {
                                 loadingFile = true,
                                 b1 = Main.getTerrain().BoreholesList.Any(p => p.Number == x.b1) ? Main.getTerrain().BoreholesList.First(p => p.Number == x.b1) : null,
@@ -396,7 +396,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // kept has two holes.
                             Main.ElectronicTool.connectionInterHoles = Main.ElectronicTool.connectionInterHoles.Count == 0 ? new List<holesAndElectronic>() : Main.ElectronicTool.connectionInterHoles.Where(x => x.b1 != null && x.b2 != null).ToList();
 
-                            Main.ElectronicTool.connectionInterRows = me.ElectronicTool.connectionInterRows.Select(x => new holesAndElectronic(true)
+                            Main.ElectronicTool.connectionInterRows = saveFile.ElectronicTool.connectionInterRows.Select(x => new holesAndElectronic(true)
                             {
                                 loadingFile = true,
                                 b1 = Main.getTerrain().BoreholesList.Any(p => p.Number == x.b1) ? Main.getTerrain().BoreholesList.First(p => p.Number == x.b1) : null,
@@ -411,7 +411,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
 
                 // Drag design
-                Main.ListAuxELectronicDragConnect = me.AuxELectronicDragConnectSaveFile.listAuxELectronicDragConnect.Select(x => new auxELectronicDragConnect()
+                Main.ListAuxELectronicDragConnect = saveFile.AuxELectronicDragConnectSaveFile.listAuxELectronicDragConnect.Select(x => new auxELectronicDragConnect()
                 {
                     b1 = Main.getTerrain().BoreholesList.Any(p => p.Number == x.b1) ? Main.getTerrain().BoreholesList.First(p => p.Number == x.b1) : null,
                     b2 = Main.getTerrain().BoreholesList.Any(p => p.Number == x.b2) ? Main.getTerrain().BoreholesList.First(p => p.Number == x.b2) : null,
@@ -420,28 +420,28 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 Main.ListAuxELectronicDragConnect = Main.ListAuxELectronicDragConnect.Count == 0 ? new List<auxELectronicDragConnect>() : Main.ListAuxELectronicDragConnect.Where(x => x.b1 != null && x.b2 != null).ToList();
 
                 //Add Connections
-                for (int i = 0; i < me.Connections.Count; i++)
+                for (int i = 0; i < saveFile.Connections.Count; i++)
                 {
                     // Connections fill the 80–90 band of the progress bar.
-                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / me.Connections.Count);
+                    Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / saveFile.Connections.Count);
 
                     // The connection's detonator name is mapped through the rename list, so that
                     // the First lookup below matches the library name.
-                    if (replaceListDetonators.Any(x => x.originalName == me.Connections[i].DetonatorName))
+                    if (replaceListDetonators.Any(x => x.originalName == saveFile.Connections[i].DetonatorName))
                     {
-                        var auxBackup1 = me.Connections[i];
-                        var replaceBackup = replaceListDetonators.First(x => x.originalName == me.Connections[i].DetonatorName);
-                        auxBackup1.DetonatorName = replaceBackup.replaced;
+                        var savedConnection = saveFile.Connections[i];
+                        var replacement = replaceListDetonators.First(x => x.originalName == saveFile.Connections[i].DetonatorName);
+                        savedConnection.DetonatorName = replacement.replaced;
                     }
 
                     // First throws when a hole number or a detonator name is not found. That
                     // aborts the rest of the load through the outer catch.
                     Connection Ci = new Connection(Main)
                     {
-                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == me.Connections[i].Borehole1),
-                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == me.Connections[i].Borehole2),
+                        Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole1),
+                        Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == saveFile.Connections[i].Borehole2),
                         Main = Main,
-                        Detonator = Main.AllDetonators.First(x => x.Name == me.Connections[i].DetonatorName)
+                        Detonator = Main.AllDetonators.First(x => x.Name == saveFile.Connections[i].DetonatorName)
                     };
 
                     Main.getTerrain().ListConnections.Add(Ci);
@@ -450,82 +450,82 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 }
 
                 //Crest and Toe
-                for (int i = 0; i < me.Crest.Count; i++)
+                for (int i = 0; i < saveFile.Crest.Count; i++)
                 {
                     // The crest and toe markers are drawn as spheres of radius 0.1, in the colours
                     // from the workspace. The raw points are kept alongside the spheres, in the
                     // same order.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(me.Crest[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(me.Crest[i]);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(saveFile.Crest[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(saveFile.Crest[i]);
                 }
 
-                for (int i = 0; i < me.Toe.Count; i++)
+                for (int i = 0; i < saveFile.Toe.Count; i++)
                 {
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(me.Toe[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(me.Toe[i]);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(saveFile.Toe[i], 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(saveFile.Toe[i]);
                 }
 
                 Main.backupsForCutAndExpand = new backupsForCutAndExpand();
                 Main.backupsForCutAndExpand.geometricalLines = new List<Line>();
                 Main.backupsForCutAndExpand.geometricalPoints = new List<DrawPoint>();
 
-                Main.backupsForCutAndExpand.benchAzimuth = me.BackupBench.benchAzimuth;
+                Main.backupsForCutAndExpand.benchAzimuth = saveFile.BackupBench.benchAzimuth;
                 // The bench colour comes from the current configuration, not from the file.
                 Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
-                Main.backupsForCutAndExpand.benchInclination = me.BackupBench.benchInclination;
-                Main.backupsForCutAndExpand.benchLevel = me.BackupBench.benchLevel;
-                Main.backupsForCutAndExpand.connectionPath = me.ElectronicPath;
+                Main.backupsForCutAndExpand.benchInclination = saveFile.BackupBench.benchInclination;
+                Main.backupsForCutAndExpand.benchLevel = saveFile.BackupBench.benchLevel;
+                Main.backupsForCutAndExpand.connectionPath = saveFile.ElectronicPath;
 
-                Main.backupsForCutAndExpand.ExtraChargeData = me.ExtraChargeData;
-                Main.backupsForCutAndExpand.ExtraInitiationSystemData = me.ExtraInitiationSystemData;
+                Main.backupsForCutAndExpand.ExtraChargeData = saveFile.ExtraChargeData;
+                Main.backupsForCutAndExpand.ExtraInitiationSystemData = saveFile.ExtraInitiationSystemData;
 
-                Main.backupsForCutAndExpand.layerConfiguration = me.LayerConfiguration;
-                Main.backupsForCutAndExpand.layerIndex = me.LayerIndex;
-                Main.backupsForCutAndExpand.layerPoints = me.LayerPoints;
+                Main.backupsForCutAndExpand.layerConfiguration = saveFile.LayerConfiguration;
+                Main.backupsForCutAndExpand.layerIndex = saveFile.LayerIndex;
+                Main.backupsForCutAndExpand.layerPoints = saveFile.LayerPoints;
 
-                Main.backupsForCutAndExpand.VerticalLine = me.BackupBench.VerticalLine;
+                Main.backupsForCutAndExpand.VerticalLine = saveFile.BackupBench.VerticalLine;
 
                 if (Main.backupsForCutAndExpand.electronicPolyTool == null)
                 {
                     Main.backupsForCutAndExpand.electronicPolyTool = new List<polyLineAux>();
                 }
 
-                Main.backupsForCutAndExpand.electronicPolyTool = me.ElectronicPolyLinesTool.Select(x => x.getCopy()).ToList();
+                Main.backupsForCutAndExpand.electronicPolyTool = saveFile.ElectronicPolyLinesTool.Select(x => x.getCopy()).ToList();
 
                 //Only backups
-                if (me.BoreholesOffSetToSave != null && me.BoreholesOffSetToSave.Borehole1 != null && me.BoreholesOffSetToSave.Borehole1.Count > 0)
+                if (saveFile.BoreholesOffSetToSave != null && saveFile.BoreholesOffSetToSave.Borehole1 != null && saveFile.BoreholesOffSetToSave.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int i = 0; i < me.BoreholesOffSetToSave.Borehole1.Count; i++)
+                    for (int i = 0; i < saveFile.BoreholesOffSetToSave.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber()
                         {
-                            boreholeLineNumber = me.BoreholesOffSetToSave.BoreholeLineNumber[i],
-                            v1 = new Vector3(me.BoreholesOffSetToSave.Borehole1[i].X, me.BoreholesOffSetToSave.Borehole1[i].Y, me.BoreholesOffSetToSave.Borehole1[i].Z),
-                            v2 = new Vector3(me.BoreholesOffSetToSave.Borehole2[i].X, me.BoreholesOffSetToSave.Borehole2[i].Y, me.BoreholesOffSetToSave.Borehole2[i].Z),
-                            vStart = new Vector3(me.BoreholesOffSetToSave.BoreholeStart[i].X, me.BoreholesOffSetToSave.BoreholeStart[i].Y, me.BoreholesOffSetToSave.BoreholeStart[i].Z),
-                            boreholeNumber = me.BoreholesOffSetToSave.BoreholeNumber[i]
+                            boreholeLineNumber = saveFile.BoreholesOffSetToSave.BoreholeLineNumber[i],
+                            v1 = new Vector3(saveFile.BoreholesOffSetToSave.Borehole1[i].X, saveFile.BoreholesOffSetToSave.Borehole1[i].Y, saveFile.BoreholesOffSetToSave.Borehole1[i].Z),
+                            v2 = new Vector3(saveFile.BoreholesOffSetToSave.Borehole2[i].X, saveFile.BoreholesOffSetToSave.Borehole2[i].Y, saveFile.BoreholesOffSetToSave.Borehole2[i].Z),
+                            vStart = new Vector3(saveFile.BoreholesOffSetToSave.BoreholeStart[i].X, saveFile.BoreholesOffSetToSave.BoreholeStart[i].Y, saveFile.BoreholesOffSetToSave.BoreholeStart[i].Z),
+                            boreholeNumber = saveFile.BoreholesOffSetToSave.BoreholeNumber[i]
                         });
                     }
 
-                    for (int i = 0; i < me.BoreholesOffSetToSave.OffSet1.Count; i++)
+                    for (int i = 0; i < saveFile.BoreholesOffSetToSave.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                     {
-                        new Vector3(me.BoreholesOffSetToSave.OffSet1[i].X, me.BoreholesOffSetToSave.OffSet1[i].Y, me.BoreholesOffSetToSave.OffSet1[i].Z),
-                        new Vector3(me.BoreholesOffSetToSave.OffSet2[i].X,me.BoreholesOffSetToSave.OffSet2[i].Y,me.BoreholesOffSetToSave.OffSet2[i].Z)
+                        new Vector3(saveFile.BoreholesOffSetToSave.OffSet1[i].X, saveFile.BoreholesOffSetToSave.OffSet1[i].Y, saveFile.BoreholesOffSetToSave.OffSet1[i].Z),
+                        new Vector3(saveFile.BoreholesOffSetToSave.OffSet2[i].X,saveFile.BoreholesOffSetToSave.OffSet2[i].Y,saveFile.BoreholesOffSetToSave.OffSet2[i].Z)
                     });
                     }
                 }
 
-                for (int i = 0; i < me.GeometricPoints.Count; i++)
+                for (int i = 0; i < saveFile.GeometricPoints.Count; i++)
                 {
                     Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(
-                    new Vector3(me.GeometricPoints[i].Position.X, me.GeometricPoints[i].Position.Y, me.GeometricPoints[i].Position.Z), 0.3f, Main.getXNA(),
+                    new Vector3(saveFile.GeometricPoints[i].Position.X, saveFile.GeometricPoints[i].Position.Y, saveFile.GeometricPoints[i].Position.Z), 0.3f, Main.getXNA(),
                     new Color(178, 58, 0)));
 
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = me.GeometricPoints[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = saveFile.GeometricPoints[i].CircleRadio;
 
                     // A point whose circle radius is below 0.1 has its circle buffers cleared
                     // before updateCircle runs.
@@ -543,11 +543,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // lines already added are kept, and loading continues.
                 try
                 {
-                    for (int i = 0; i < me.GeometricLines.Count; i++)
+                    for (int i = 0; i < saveFile.GeometricLines.Count; i++)
                     {
-                        Vector3 v1 = new Vector3(me.GeometricLines[i].Position1.X, me.GeometricLines[i].Position1.Y, me.GeometricLines[i].Position1.Z);
-                        Vector3 v2 = new Vector3(me.GeometricLines[i].Position2.X, me.GeometricLines[i].Position2.Y, me.GeometricLines[i].Position2.Z);
-                        bool hasArrow = me.GeometricLines[i].UseArrow;
+                        Vector3 v1 = new Vector3(saveFile.GeometricLines[i].Position1.X, saveFile.GeometricLines[i].Position1.Y, saveFile.GeometricLines[i].Position1.Z);
+                        Vector3 v2 = new Vector3(saveFile.GeometricLines[i].Position2.X, saveFile.GeometricLines[i].Position2.Y, saveFile.GeometricLines[i].Position2.Z);
+                        bool hasArrow = saveFile.GeometricLines[i].UseArrow;
 
                         if (Main.backupsForCutAndExpand.geometricalPoints.Any(x => Vector3.Distance(x.sphere.Position, v1) < 0.15) &&
                             Main.backupsForCutAndExpand.geometricalPoints.Any(x => Vector3.Distance(x.sphere.Position, v2) < 0.15))
@@ -565,25 +565,25 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 // reloads the holes' charge information.
                 Main.afterOpenFile(); //Reload information of charge holes (only for 1.5.55 versions)
 
-                Main.RockProperties = me.RockProperties;
-                Main.BlastInformation = me.BlastInformation;
-                Main.ListFragmentation = me.ListFragmentation;
+                Main.RockProperties = saveFile.RockProperties;
+                Main.BlastInformation = saveFile.BlastInformation;
+                Main.ListFragmentation = saveFile.ListFragmentation;
                 Main.eliminateListFragmentation = false;
 
-                Main.getTerrain().CenterOfBlast = me.CenterBlast;
+                Main.getTerrain().CenterOfBlast = saveFile.CenterBlast;
 
                 //filter duplicated apex
-                for (int i = 0; i < me.GeometricalZone.Count; i++)
+                for (int i = 0; i < saveFile.GeometricalZone.Count; i++)
                 {
                     // Repeated apexes are removed from each zone before any zone is checked or
                     // built.
-                    me.GeometricalZone[i] = me.GeometricalZone[i].Distinct().ToList();
+                    saveFile.GeometricalZone[i] = saveFile.GeometricalZone[i].Distinct().ToList();
                 }
 
                 //elimniate zone irregular (this section can cause crash when iterate)
-                for (int i = 0; i < me.GeometricalZone.Count; i++)
+                for (int i = 0; i < saveFile.GeometricalZone.Count; i++)
                 {
-                    var aux = me.GeometricalZone[i];
+                    var aux = saveFile.GeometricalZone[i];
                     bool loadThis = true;
 
                     // Zones with more than 100 points keep their first point and drop every other
@@ -611,7 +611,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
                         else
                         {
-                            me.GeometricalZone[i] = newZone;
+                            saveFile.GeometricalZone[i] = newZone;
                         }
                     }
 
@@ -621,12 +621,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                         // Each apex is matched to geometric points within 0.01. One apex can match
                         // several points, and an apex with no match adds nothing to the zone.
-                        for (int j = 0; j < me.GeometricalZone[i].Count; j++)
+                        for (int j = 0; j < saveFile.GeometricalZone[i].Count; j++)
                         {
                             for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                             {
                                 if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position,
-                                    new Vector3(me.GeometricalZone[i][j].X, me.GeometricalZone[i][j].Y, me.GeometricalZone[i][j].Z)) < 0.01f)
+                                    new Vector3(saveFile.GeometricalZone[i][j].X, saveFile.GeometricalZone[i][j].Y, saveFile.GeometricalZone[i][j].Z)) < 0.01f)
                                 {
                                     backuptPointsZone.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                                 }
@@ -634,19 +634,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }
 
                         // 1.6.1
-                        var R = (int)me.GeometricalZoneColor[i].X;
-                        var G = (int)me.GeometricalZoneColor[i].Y;
-                        var B = (int)me.GeometricalZoneColor[i].Z;
+                        var R = (int)saveFile.GeometricalZoneColor[i].X;
+                        var G = (int)saveFile.GeometricalZoneColor[i].Y;
+                        var B = (int)saveFile.GeometricalZoneColor[i].Z;
 
-                        Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(backuptPointsZone.Select(x => x.sphere.Position).ToList(), Main, me.GeometricalZoneLabel[i],
+                        Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(backuptPointsZone.Select(x => x.sphere.Position).ToList(), Main, saveFile.GeometricalZoneLabel[i],
                         new Color(R, G, B), true, backuptPointsZone)
                         {
-                            BlastVolume = me.GeometricalZoneBlastVolume[i],
-                            BlastVolumeToe = me.GeometricalZoneBlastVolumeToe[i],
-                            BlastVolumeExcluded = me.GeometricalZoneBlastVolumeExcluded[i],
-                            IsBlastVolume = me.GeometricalZoneIsBlastVolume[i],
-                            IsBlastVolumeToe = me.GeometricalZoneIsBlastVolumeToe[i],
-                            IsBlastVolumeExcluded = me.GeometricalZoneIsBlastVolumeExcluded[i]
+                            BlastVolume = saveFile.GeometricalZoneBlastVolume[i],
+                            BlastVolumeToe = saveFile.GeometricalZoneBlastVolumeToe[i],
+                            BlastVolumeExcluded = saveFile.GeometricalZoneBlastVolumeExcluded[i],
+                            IsBlastVolume = saveFile.GeometricalZoneIsBlastVolume[i],
+                            IsBlastVolumeToe = saveFile.GeometricalZoneIsBlastVolumeToe[i],
+                            IsBlastVolumeExcluded = saveFile.GeometricalZoneIsBlastVolumeExcluded[i]
                         });   // 1.6.9 - Markers
                     }
                 }
@@ -656,66 +656,66 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     Main.getTerrain().PolyLinesToolElectronic = new PolyLinesToolElectronic(Main);
                 }
 
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(me.AllRules, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(saveFile.AllRules, Main.getTerrain().BoreholesList);
 
-                Main.getTerrain().ExtraCosts = me.AllExtraCosts.Select(x => x.getCopy()).ToList();
+                Main.getTerrain().ExtraCosts = saveFile.AllExtraCosts.Select(x => x.getCopy()).ToList();
 
                 //0 = byHoles, 1 = fitConvex, 2 = manual
-                if (me.VolumeCalculationMethod != (int)Main.getConfiguration().VolumeMet)
+                if (saveFile.VolumeCalculationMethod != (int)Main.getConfiguration().VolumeMet)
                 {
                     if (MessageBox.Show("You are using the method: " + Main.getConfiguration().VolumeMet + " to calculate the volume of the blast. The file was saved using the method: "
-                        + (me.VolumeCalculationMethod == 0 ? "By Holes" : me.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon") + ".\nDo you want to change your actual method?"
+                        + (saveFile.VolumeCalculationMethod == 0 ? "By Holes" : saveFile.VolumeCalculationMethod == 1 ? "Convex Hull" : "Manual Polygon") + ".\nDo you want to change your actual method?"
                         , "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // The configuration, the database and the main view are all updated, so
                         // the choice lasts beyond this session.
-                        Main.getConfiguration().VolumeMet = (Configuration.volumeMethod)(me.VolumeCalculationMethod == 0 ? 0 : me.VolumeCalculationMethod == 1 ? 1 : 2);
+                        Main.getConfiguration().VolumeMet = (Configuration.volumeMethod)(saveFile.VolumeCalculationMethod == 0 ? 0 : saveFile.VolumeCalculationMethod == 1 ? 1 : 2);
                         //Save option in database
-                        DatabaseUpdate.updateConfiguration("VolumeMet", me.VolumeCalculationMethod);
+                        DatabaseUpdate.updateConfiguration("VolumeMet", saveFile.VolumeCalculationMethod);
 
-                        Main.setVolumeMethod(me.VolumeCalculationMethod);
+                        Main.setVolumeMethod(saveFile.VolumeCalculationMethod);
                     }
                 }
 
                 //0 = byHoles, 1 = fitConvex, 2 = manual
                 if (Main.getConfiguration().VolumeMet != 0)
                 {
-                    if (me.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
+                    if (saveFile.VolumeCalculationUseBench != Main.getConfiguration().CalculateVolumeMethodUseBench)
                     {
-                        if (MessageBox.Show(me.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" :
+                        if (MessageBox.Show(saveFile.VolumeCalculationUseBench ? "Was used the bench bottom to calculate the volume.\nDo you want to use it?" :
                             "Was used the hole's length to calculate the volume.\nDo you want to use it?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            Main.getConfiguration().CalculateVolumeMethodUseBench = me.VolumeCalculationUseBench;
+                            Main.getConfiguration().CalculateVolumeMethodUseBench = saveFile.VolumeCalculationUseBench;
                             //Save option in database
-                            DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", me.VolumeCalculationUseBench == true ? 1 : 0);
+                            DatabaseUpdate.updateConfiguration("calculateVolumeUseBench", saveFile.VolumeCalculationUseBench == true ? 1 : 0);
 
                             //update the method to calculate volume
-                            Main.setUseBenchForVolume(me.VolumeCalculationUseBench);
+                            Main.setUseBenchForVolume(saveFile.VolumeCalculationUseBench);
                         }
                     }
                 }
 
                 // The database value is written before the in-memory setting is changed.
-                if (me.ShowCoordinatesInFeet != Main.getConfiguration().ShowCoordinatesInFeet)
+                if (saveFile.ShowCoordinatesInFeet != Main.getConfiguration().ShowCoordinatesInFeet)
                 {
-                    if (MessageBox.Show("This file was saved showing the coordinates in " + (me.ShowCoordinatesInFeet ? "feet" : "meters") + ".\nDo you want update your options to see your coordinates in "
-                        + (me.ShowCoordinatesInFeet ? "feet" : "meters") + "?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("This file was saved showing the coordinates in " + (saveFile.ShowCoordinatesInFeet ? "feet" : "meters") + ".\nDo you want update your options to see your coordinates in "
+                        + (saveFile.ShowCoordinatesInFeet ? "feet" : "meters") + "?", "Option", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         //Save option in database
-                        DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", me.ShowCoordinatesInFeet == true ? 1 : 0);
+                        DatabaseUpdate.updateConfiguration("showCoordinatesInFeet", saveFile.ShowCoordinatesInFeet == true ? 1 : 0);
 
-                        Main.getConfiguration().ShowCoordinatesInFeet = me.ShowCoordinatesInFeet;
+                        Main.getConfiguration().ShowCoordinatesInFeet = saveFile.ShowCoordinatesInFeet;
                     }
                 }
 
                 // 1.7.8
-                Main.getConfiguration().UseVolumeTheoreticalyInputed = me.UseVolumeInputed;
-                Main.getConfiguration().VolumeTheoreticalyInputed = me.VolumeInputed;
+                Main.getConfiguration().UseVolumeTheoreticalyInputed = saveFile.UseVolumeInputed;
+                Main.getConfiguration().VolumeTheoreticalyInputed = saveFile.VolumeInputed;
 
-                Main.ListAuxDragFlow = me.ListAuxDragFlow;
-                Main.ListAuxDragFlow2 = me.ListAuxDragFlow2;
+                Main.ListAuxDragFlow = saveFile.ListAuxDragFlow;
+                Main.ListAuxDragFlow2 = saveFile.ListAuxDragFlow2;
 
-                Main.getTerrain().FloatingHoles = me.FloatingHoles;
+                Main.getTerrain().FloatingHoles = saveFile.FloatingHoles;
                 // Each floating hole is mounted on the workspace after the list has been assigned.
                 Main.getTerrain().FloatingHoles.ForEach(x => x.mountIt(Main));
             }

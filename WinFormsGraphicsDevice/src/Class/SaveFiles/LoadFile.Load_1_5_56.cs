@@ -179,9 +179,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // here so they carry the same name the library uses after the clash rename.
                     if (ReplacedExplosivesName.Any(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName))
                     {
-                        Explosives xxxx = saveFile.ChargeRules[i].Explosive;
+                        Explosives ruleExplosive = saveFile.ChargeRules[i].Explosive;
                         replacedName replace = ReplacedExplosivesName.First(x => x.originalName == saveFile.ChargeRules[i].Explosive.ExplosiveName);
-                        xxxx.ExplosiveName = replace.replaced;
+                        ruleExplosive.ExplosiveName = replace.replaced;
                     }
                 }
 
