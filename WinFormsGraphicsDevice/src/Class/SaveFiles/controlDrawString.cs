@@ -45,26 +45,26 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         {
                             controlDrawString[i].fontSize--;
                             XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyleEx.Regular, fontOptions);
-                            XSize text1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
+                            XSize textSize1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
 
                             // The box y subtracts heiCorrection times height, while paintIt adds
                             // it when drawing, so box and drawn text follow different vertical
                             // offsets.
                             controlDrawString[i].rectangleControl = new RectangleF(
-                                (float)controlDrawString[i].posX + controlDrawString[i].widCorrection * (float)text1.Width,
-                                (float)controlDrawString[i].posY - controlDrawString[i].heiCorrection * (float)text1.Height,
-                                (float)text1.Width, (float)text1.Height);
+                                (float)controlDrawString[i].posX + controlDrawString[i].widCorrection * (float)textSize1.Width,
+                                (float)controlDrawString[i].posY - controlDrawString[i].heiCorrection * (float)textSize1.Height,
+                                (float)textSize1.Width, (float)textSize1.Height);
                         }
                         if (controlDrawString[m].fontSize > controlDrawString[m].limiteFont)
                         {
                             controlDrawString[m].fontSize--;
                             XFont fontP2 = new XFont(controlDrawString[m].fontName, controlDrawString[m].fontSize, XFontStyleEx.Regular, fontOptions);
-                            XSize text2 = gfx.MeasureString(controlDrawString[m].text, fontP2);
+                            XSize textSize2 = gfx.MeasureString(controlDrawString[m].text, fontP2);
 
                             controlDrawString[m].rectangleControl = new RectangleF(
-                                (float)controlDrawString[m].posX + controlDrawString[m].widCorrection * (float)text2.Width,
-                                (float)controlDrawString[m].posY - controlDrawString[m].heiCorrection * (float)text2.Height,
-                                (float)text2.Width, (float)text2.Height);
+                                (float)controlDrawString[m].posX + controlDrawString[m].widCorrection * (float)textSize2.Width,
+                                (float)controlDrawString[m].posY - controlDrawString[m].heiCorrection * (float)textSize2.Height,
+                                (float)textSize2.Width, (float)textSize2.Height);
                         }
                         // Without this exit the while loop would never end for pairs that still
                         // overlap at minimum size.
@@ -102,10 +102,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i < controlDrawString.Count - 1; i++)
                 {
                     XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyleEx.Regular, fontOptions);
-                    XSize text1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
+                    XSize textSize1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
                     if (Mathes.VerifyIfPointIsInsidePolygon(polygon, new Vector3(
-                        (float)(controlDrawString[i].posX + controlDrawString[i].widCorrection * text1.Width),
-                        (float)(controlDrawString[i].posY + controlDrawString[i].heiCorrection * text1.Height), 0)))
+                        (float)(controlDrawString[i].posX + controlDrawString[i].widCorrection * textSize1.Width),
+                        (float)(controlDrawString[i].posY + controlDrawString[i].heiCorrection * textSize1.Height), 0)))
                     {
                         // Moves the anchor right by half the text width and up by a fifth of its
                         // height in later use. The shift applies once per call, so repeated calls
@@ -135,10 +135,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 if (controlDrawString[i].canPaint)
                 {
                     XFont fontP1 = new XFont(controlDrawString[i].fontName, controlDrawString[i].fontSize, XFontStyleEx.Regular, fontOptions);
-                    XSize text1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
+                    XSize textSize1 = gfx.MeasureString(controlDrawString[i].text, fontP1);
                     gfx.DrawString(controlDrawString[i].text, fontP1, controlDrawString[i].color,
-                        controlDrawString[i].posX + controlDrawString[i].widCorrection * text1.Width,
-                        controlDrawString[i].posY + controlDrawString[i].heiCorrection * text1.Height);
+                        controlDrawString[i].posX + controlDrawString[i].widCorrection * textSize1.Width,
+                        controlDrawString[i].posY + controlDrawString[i].heiCorrection * textSize1.Height);
                 }
             }
         }

@@ -802,13 +802,13 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     }
 
                     int i = 1;
-                    bool flag = true;
-                    while (flag)
+                    bool drawing = true;
+                    while (drawing)
                     {
                         // Blocks are added until the bar would pass 20% of the page width. The
                         // first block is always drawn, even if it already goes past that limit.
                         if (xscale + Yscalehg > page.Width * 0.2 && i > 1)
-                        { flag = false; }
+                        { drawing = false; }
                         else
                         {
                             // Odd blocks are drawn as outlines and even blocks are filled, giving

@@ -737,25 +737,25 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         List<Vector3> intersections = new List<Vector3>();
                         Vector3 pBeg = xCentro + yCentro * (float)(i * step * scale);
                         Vector3 pEnd = xCentro + yCentro * (float)(i * step * scale) + direction;
-                        Mathes.intersectionTwoLines int1 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndIndices);
-                        if (!int1.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndIndices, int1.intersection))
+                        Mathes.intersectionTwoLines leftCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndIndices);
+                        if (!leftCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndIndices, leftCrossing.intersection))
                         {
-                            intersections.Add(int1.intersection);
+                            intersections.Add(leftCrossing.intersection);
                         }
-                        Mathes.intersectionTwoLines int2 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndxIndices);
-                        if (!int2.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndxIndices, int2.intersection))
+                        Mathes.intersectionTwoLines topCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndxIndices);
+                        if (!topCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndxIndices, topCrossing.intersection))
                         {
-                            intersections.Add(int2.intersection);
+                            intersections.Add(topCrossing.intersection);
                         }
-                        Mathes.intersectionTwoLines int3 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndxIndices);
-                        if (!int3.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndxIndices, int3.intersection))
+                        Mathes.intersectionTwoLines rightCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndxIndices);
+                        if (!rightCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndxIndices, rightCrossing.intersection))
                         {
-                            intersections.Add(int3.intersection);
+                            intersections.Add(rightCrossing.intersection);
                         }
-                        Mathes.intersectionTwoLines int4 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndIndices);
-                        if (!int4.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndIndices, int4.intersection))
+                        Mathes.intersectionTwoLines bottomCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndIndices);
+                        if (!bottomCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndIndices, bottomCrossing.intersection))
                         {
-                            intersections.Add(int4.intersection);
+                            intersections.Add(bottomCrossing.intersection);
                         }
 
 
@@ -811,26 +811,26 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         List<Vector3> intersections = new List<Vector3>();
                         Vector3 pBeg = xCentro + direction * (float)(i * step * scale);
                         Vector3 pEnd = xCentro + direction * (float)(i * step * scale) + yCentro;
-                        Mathes.intersectionTwoLines int1 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndIndices);
+                        Mathes.intersectionTwoLines leftCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndIndices);
 
-                        if (!int1.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndIndices, int1.intersection))
+                        if (!leftCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndIndices, leftCrossing.intersection))
                         {
-                            intersections.Add(int1.intersection);
+                            intersections.Add(leftCrossing.intersection);
                         }
-                        Mathes.intersectionTwoLines int2 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndxIndices);
-                        if (!int2.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndxIndices, int2.intersection))
+                        Mathes.intersectionTwoLines topCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pBeginIndices, pEndxIndices);
+                        if (!topCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pBeginIndices, pEndxIndices, topCrossing.intersection))
                         {
-                            intersections.Add(int2.intersection);
+                            intersections.Add(topCrossing.intersection);
                         }
-                        Mathes.intersectionTwoLines int3 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndxIndices);
-                        if (!int3.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndxIndices, int3.intersection))
+                        Mathes.intersectionTwoLines rightCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndxIndices);
+                        if (!rightCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndxIndices, rightCrossing.intersection))
                         {
-                            intersections.Add(int3.intersection);
+                            intersections.Add(rightCrossing.intersection);
                         }
-                        Mathes.intersectionTwoLines int4 = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndIndices);
-                        if (!int4.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndIndices, int4.intersection))
+                        Mathes.intersectionTwoLines bottomCrossing = Mathes.getIntersectionTwoLines2D(pBeg, pEnd, pExEndIndices, pEndIndices);
+                        if (!bottomCrossing.isSingular && Mathes.verifyIfPointIsInsideLineSegment(pExEndIndices, pEndIndices, bottomCrossing.intersection))
                         {
-                            intersections.Add(int4.intersection);
+                            intersections.Add(bottomCrossing.intersection);
                         }
 
                         if (intersections.Count == 2)

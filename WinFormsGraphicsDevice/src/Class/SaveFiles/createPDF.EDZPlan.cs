@@ -953,40 +953,40 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // Each segment stands for 5*cf metres. cf grows until a segment is at
                         // least 2% of the page width. At 16.4 pt/m, 5 m already gives 82 pt, so cf
                         // stays 1.
-                        double text2 = 5 * cf * size1;
-                        while (text2 < page.Width * 0.02)
+                        double segmentWidth = 5 * cf * size1;
+                        while (segmentWidth < page.Width * 0.02)
                         {
                             cf++;
-                            text2 = 5 * cf * size1;
+                            segmentWidth = 5 * cf * size1;
                         }
 
                         int at = 1;
-                        bool atb = true;
+                        bool drawing = true;
 
                         // Segments alternate between outlined and filled. At least one segment is
                         // always drawn, and drawing stops once the next one would pass 20% of the
                         // page width.
-                        while (atb)
+                        while (drawing)
                         {
-                            if (scaleXMeterLeft + text2 > page.Width * 0.2 && at > 1)
+                            if (scaleXMeterLeft + segmentWidth > page.Width * 0.2 && at > 1)
                             {
-                                atb = false;
+                                drawing = false;
                             }
                             else
                             {
                                 if (at % 2 == 0)
                                 {
-                                    gfx.DrawRectangle(XBrushes.Black, scaleXMeterLeft, scaleXMeterY, text2, fontCalibri10Regular.GetHeight());
+                                    gfx.DrawRectangle(XBrushes.Black, scaleXMeterLeft, scaleXMeterY, segmentWidth, fontCalibri10Regular.GetHeight());
                                 }
                                 else
                                 {
-                                    gfx.DrawRectangle(XPens.Black, scaleXMeterLeft, scaleXMeterY, text2, fontCalibri10Regular.GetHeight());
+                                    gfx.DrawRectangle(XPens.Black, scaleXMeterLeft, scaleXMeterY, segmentWidth, fontCalibri10Regular.GetHeight());
                                 }
 
                                 // Each tick shows the total distance from the left end of the bar.
                                 text = string.Format("{0:#,0}", 5 * cf * at);
                                 size = gfx.MeasureString(text, fontCalibri10Regular);
-                                gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, text2 + scaleXMeterLeft - size.Width / 2, scaleXMeterY - 3);
+                                gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, segmentWidth + scaleXMeterLeft - size.Width / 2, scaleXMeterY - 3);
 
                                 if (at == 1)
                                 {
@@ -994,7 +994,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                     size = gfx.MeasureString(text, fontCalibri10Regular);
                                     gfx.DrawString(text, fontCalibri10Regular, XBrushes.Black, scaleXMeterLeft - size.Width / 2, scaleXMeterY - 3);
                                 }
-                                scaleXMeterLeft += text2;
+                                scaleXMeterLeft += segmentWidth;
                                 at++;
                             }
                         }

@@ -906,9 +906,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                 // inverting the centring and scaling, then returns it to canonical
                                 // axes and adds the configured origin offset. The X label is the
                                 // easting.
-                                Vector3 text1 = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[0].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[0].Y - centerPage.Y) / relationPageToBorehole), 0);
-                                text1 = Mathes.getPointInCanonicBase(text1, new List<Vector3>() { baseX, baseY, baseZ });
-                                text = string.Format("{0:#,0}", text1.X + Main.getConfiguration().getInitialCoordinates()[0]);
+                                Vector3 gridPoint = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[0].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[0].Y - centerPage.Y) / relationPageToBorehole), 0);
+                                gridPoint = Mathes.getPointInCanonicBase(gridPoint, new List<Vector3>() { baseX, baseY, baseZ });
+                                text = string.Format("{0:#,0}", gridPoint.X + Main.getConfiguration().getInitialCoordinates()[0]);
                                 size = gfx.MeasureString(text, fontArial6Regular);
 
                                 System.Drawing.RectangleF newRec = new System.Drawing.RectangleF((float)(listPoints[0].X - size.Width / 2), (float)(listPoints[0].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
@@ -922,9 +922,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                Vector3 text1 = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[1].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[1].Y - centerPage.Y) / relationPageToBorehole), 0);
-                                text1 = Mathes.getPointInCanonicBase(text1, new List<Vector3>() { baseX, baseY, baseZ });
-                                text = string.Format("{0:#,0}", text1.X + Main.getConfiguration().getInitialCoordinates()[0]);
+                                Vector3 gridPoint = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[1].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[1].Y - centerPage.Y) / relationPageToBorehole), 0);
+                                gridPoint = Mathes.getPointInCanonicBase(gridPoint, new List<Vector3>() { baseX, baseY, baseZ });
+                                text = string.Format("{0:#,0}", gridPoint.X + Main.getConfiguration().getInitialCoordinates()[0]);
                                 size = gfx.MeasureString(text, fontArial6Regular);
 
                                 System.Drawing.RectangleF newRec = new System.Drawing.RectangleF((float)(listPoints[1].X - size.Width / 2), (float)(listPoints[1].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
@@ -989,9 +989,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // northing.
                             if (listPoints[0].X < listPoints[1].X)
                             {
-                                Vector3 text1 = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[0].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[0].Y - centerPage.Y) / relationPageToBorehole), 0);
-                                text1 = Mathes.getPointInCanonicBase(text1, new List<Vector3>() { baseX, baseY, baseZ });
-                                text = string.Format("{0:#,0}", text1.Y + Main.getConfiguration().getInitialCoordinates()[1]);
+                                Vector3 gridPoint = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[0].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[0].Y - centerPage.Y) / relationPageToBorehole), 0);
+                                gridPoint = Mathes.getPointInCanonicBase(gridPoint, new List<Vector3>() { baseX, baseY, baseZ });
+                                text = string.Format("{0:#,0}", gridPoint.Y + Main.getConfiguration().getInitialCoordinates()[1]);
                                 size = gfx.MeasureString(text, fontArial6Regular);
                                 System.Drawing.RectangleF newRec = new System.Drawing.RectangleF((float)(listPoints[0].X + 1), (float)(listPoints[0].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
                                 {
@@ -1004,9 +1004,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             }
                             else
                             {
-                                Vector3 text1 = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[1].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[1].Y - centerPage.Y) / relationPageToBorehole), 0);
-                                text1 = Mathes.getPointInCanonicBase(text1, new List<Vector3>() { baseX, baseY, baseZ });
-                                text = string.Format("{0:#,0}", text1.Y + Main.getConfiguration().getInitialCoordinates()[1]);
+                                Vector3 gridPoint = new Vector3((float)(centerDrawX.X - (centerPage.X - listPoints[1].X) / relationPageToBorehole), (float)(centerDrawX.Y - (listPoints[1].Y - centerPage.Y) / relationPageToBorehole), 0);
+                                gridPoint = Mathes.getPointInCanonicBase(gridPoint, new List<Vector3>() { baseX, baseY, baseZ });
+                                text = string.Format("{0:#,0}", gridPoint.Y + Main.getConfiguration().getInitialCoordinates()[1]);
                                 size = gfx.MeasureString(text, fontArial6Regular);
                                 System.Drawing.RectangleF newRec = new System.Drawing.RectangleF((float)(listPoints[1].X + 1), (float)(listPoints[1].Y - 2 - size.Height), (float)size.Width, (float)size.Height);
                                 {

@@ -900,12 +900,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         distanceRuler = 5 * delta * scale;
                     }
                     int i = 1;
-                    bool flag = true;
-                    while (flag)
+                    bool drawing = true;
+                    while (drawing)
                     {
                         if (pointX + distanceRuler > page.Width * 0.2 && i > 1)
                         {
-                            flag = false;
+                            drawing = false;
                         }
                         else
                         {

@@ -267,10 +267,10 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                 size = gfx.MeasureString(text, fontCalibri10Bold);
                 // The "N" is centred horizontally on the tip and raised 1 point above it.
-                Microsoft.Xna.Framework.Vector3 text1 = pointEndTip + new Microsoft.Xna.Framework.Vector3((float)(-size.Width / 2), -1, 0);
+                Microsoft.Xna.Framework.Vector3 northLabelPoint = pointEndTip + new Microsoft.Xna.Framework.Vector3((float)(-size.Width / 2), -1, 0);
                 if (position == "00")
                 {
-                    gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, text1.X, text1.Y);
+                    gfx.DrawString(text, fontCalibri10Bold, XBrushes.Black, northLabelPoint.X, northLabelPoint.Y);
                 }
 
                 // Every printed element is projected into the plan base first, so the extents
