@@ -935,7 +935,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                             // but the row total still uses the undivided Price times meters. For
                             // example, Price 10 over 100 m shows 3.05 as the imperial unit price
                             // and 1,000.00 as the total in both systems.
-                            price = drillings.First(x => x.Name == diameters[i]).Price / (Main.getConfiguration().IsMetric ? 1 : 3.281);
+                            price = drillings.First(x => x.Name == diameters[i]).Price / (Main.getConfiguration().IsMetric ? 1 : meter2feet);
                         }
                         //price
                         text = string.Format("{0:#,0.00}", price);
@@ -1536,7 +1536,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                         // Tonnage is blast volume times rock density, and imperial reports divide
                         // by 1.102. For example, 12,000 over 5,000 × 2.5 = 12,500 gives 0.96.
-                        text = string.Format("{0:#,0.00}", General_Costs / (CalculateSurfaceAreaVolume.getBlastVolume(this.Main) * this.Main.RockProperties.Density) / (isMetric ? 1 : 1.102));
+                        text = string.Format("{0:#,0.00}", General_Costs / (CalculateSurfaceAreaVolume.getBlastVolume(this.Main) * this.Main.RockProperties.Density) / (isMetric ? 1 : tonelada2Ton));
                     }
                     else
                     {

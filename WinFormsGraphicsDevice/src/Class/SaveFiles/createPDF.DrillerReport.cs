@@ -304,12 +304,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // yields infinity.
                     scale = (Xdiff > Ydiff) ? x1 / Xdiff : y1 / Ydiff;
 
-                    bool flag = true;
+                    bool moreGridLines = true;
                     // The grid spacing equals the scale, so one grid cell is one drawing unit
                     // (metre or foot). A scale of 0 or NaN would keep t from ever passing the
                     // bound, and these loops would not end.
                     var t = actualLine + y1 / 0.9 * 0.05;
-                    while (flag)
+                    while (moreGridLines)
                     {
                         gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                     (page.Width) * 0.05 + 1,
@@ -317,11 +317,11 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                     (page.Width) * 0.25 - 1,
                                                     t);
                         t += scale;
-                        if (t > (page.Height) * 0.96 - fontCalibri8Regular.GetHeight() * 2) flag = false;
+                        if (t > (page.Height) * 0.96 - fontCalibri8Regular.GetHeight() * 2) moreGridLines = false;
                     }
-                    flag = true;
+                    moreGridLines = true;
                     t = (page.Width) * 0.05 + 5;
-                    while (flag)
+                    while (moreGridLines)
                     {
                         gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                     t,
@@ -329,7 +329,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                     t,
                                                     (page.Height) * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 1);
                         t += scale;
-                        if (t > (page.Width) * 0.25) flag = false;
+                        if (t > (page.Width) * 0.25) moreGridLines = false;
                     }
 
                     var MidPoint2D = new Microsoft.Xna.Framework.Vector3(MidPoint.X, 0, MidPoint.Z);
@@ -433,9 +433,9 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
                     scale = (Xdiff > Ydiff) ? x1 / Xdiff : y1 / Ydiff;
 
-                    flag = true;
+                    moreGridLines = true;
                     t = actualLine + y1 / 0.9 * 0.05;
-                    while (flag)
+                    while (moreGridLines)
                     {
                         gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                     (page.Width) * 0.25 + 1,
@@ -443,12 +443,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                     (page.Width) * 0.35 - 1,
                                                     t);
                         t += scale;
-                        if (t > (page.Height) * 0.96 - fontCalibri8Regular.GetHeight() * 2) flag = false;
+                        if (t > (page.Height) * 0.96 - fontCalibri8Regular.GetHeight() * 2) moreGridLines = false;
                     }
 
-                    flag = true;
+                    moreGridLines = true;
                     t = (page.Width) * 0.25 + 5;
-                    while (flag)
+                    while (moreGridLines)
                     {
                         gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                     t,
@@ -456,7 +456,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                     t,
                                                     (page.Height) * 0.96 - fontCalibri8Regular.GetHeight() * 2 - 1);
                         t += scale;
-                        if (t > (page.Width) * 0.35) flag = false;
+                        if (t > (page.Width) * 0.35) moreGridLines = false;
                     }
 
                     MidPoint2D = new Microsoft.Xna.Framework.Vector3(MidPoint.X, 0, MidPoint.Z);
@@ -579,19 +579,19 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         // Feet use the factor 3.281 per metre. The percentage is separation over
                         // path length so far; for example, 0.5 m off after 20 m reads "0.50
                         // (2.5%)". If actualLength is 0, the percentage is not a finite number.
-                        text = string.Format("{0:0.00}", (distance3D * (this.Main.getConfiguration().IsMetric ? 1 : 3.281))) + " (" + string.Format("{0:0.0}", (100 * distance3D / actualLength)) + "%)";
+                        text = string.Format("{0:0.00}", (distance3D * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet))) + " (" + string.Format("{0:0.0}", (100 * distance3D / actualLength)) + "%)";
                         gfx.DrawString(text, fontArial7Regular, XBrushes.DarkGray, (page.Width) * 0.37 + 2, GapSeparationTable - fontCalibri8Regular.GetHeight() * 0.2 - 1);
 
-                        text = string.Format("{0:0.00}", (distance2D * (this.Main.getConfiguration().IsMetric ? 1 : 3.281))) + " (" + string.Format("{0:0.0}", (100 * distance2D / actualLength)) + "%)";
+                        text = string.Format("{0:0.00}", (distance2D * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet))) + " (" + string.Format("{0:0.0}", (100 * distance2D / actualLength)) + "%)";
                         gfx.DrawString(text, fontArial7Regular, XBrushes.DarkGray, (page.Width) * 0.426 + 2, GapSeparationTable - fontCalibri8Regular.GetHeight() * 0.2 - 1);
 
-                        text = string.Format("{0:0.00}", (separationX * (this.Main.getConfiguration().IsMetric ? 1 : 3.281))) + " (" + string.Format("{0:0.0}", (100 * separationX / actualLength)) + "%)";
+                        text = string.Format("{0:0.00}", (separationX * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet))) + " (" + string.Format("{0:0.0}", (100 * separationX / actualLength)) + "%)";
                         gfx.DrawString(text, fontArial7Regular, XBrushes.DarkGray, (page.Width) * 0.482 + 2, GapSeparationTable - fontCalibri8Regular.GetHeight() * 0.2 - 1);
 
-                        text = string.Format("{0:0.00}", (separationY * (this.Main.getConfiguration().IsMetric ? 1 : 3.281))) + " (" + string.Format("{0:0.0}", (100 * separationY / actualLength)) + "%)";
+                        text = string.Format("{0:0.00}", (separationY * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet))) + " (" + string.Format("{0:0.0}", (100 * separationY / actualLength)) + "%)";
                         gfx.DrawString(text, fontArial7Regular, XBrushes.DarkGray, (page.Width) * 0.538 + 2, GapSeparationTable - fontCalibri8Regular.GetHeight() * 0.2 - 1);
 
-                        text = string.Format("{0:0.00}", (separationZ * (this.Main.getConfiguration().IsMetric ? 1 : 3.281))) + " (" + string.Format("{0:0.0}", (100 * separationZ / actualLength)) + "%)";
+                        text = string.Format("{0:0.00}", (separationZ * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet))) + " (" + string.Format("{0:0.0}", (100 * separationZ / actualLength)) + "%)";
                         gfx.DrawString(text, fontArial7Regular, XBrushes.DarkGray, (page.Width) * 0.594 + 2, GapSeparationTable - fontCalibri8Regular.GetHeight() * 0.2 - 1);
                     }
 
@@ -645,14 +645,14 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // divide by zero.
                     if (maximaDistancia > 0)
                     {
-                        flag = (bullEyeRadius > 0);
+                        moreGridLines = (bullEyeRadius > 0);
                         // Grid spacing is one drawing unit of plan offset at bull's-eye scale.
                         // Lines are drawn outward from the centre in four directions. The loops
                         // move newX0 and newY0, so both are reset before the projections are
                         // drawn.
                         var factor = bullEyeRadius / maximaDistancia;
                         t = factor;
-                        while (flag)
+                        while (moreGridLines)
                         {
                             gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                 (page.Width) * 0.65 + 1,
@@ -660,12 +660,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                 (page.Width) * 0.95 - 1,
                                                 newY0);
                             newY0 -= t;
-                            if (newY0 < (actualLine) + 1) flag = false;
+                            if (newY0 < (actualLine) + 1) moreGridLines = false;
                         }
 
-                        flag = (bullEyeRadius > 0);
+                        moreGridLines = (bullEyeRadius > 0);
                         newY0 = actualLine + ((page.Height) * 0.7 - actualLine) / 2 + t;
-                        while (flag)
+                        while (moreGridLines)
                         {
                             gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                 (page.Width) * 0.65 + 1,
@@ -673,12 +673,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                 (page.Width) * 0.95 - 1,
                                                 newY0);
                             newY0 += t;
-                            if (newY0 > (page.Height) * 0.7 - 1) flag = false;
+                            if (newY0 > (page.Height) * 0.7 - 1) moreGridLines = false;
                         }
 
-                        flag = (bullEyeRadius > 0);
+                        moreGridLines = (bullEyeRadius > 0);
 
-                        while (flag)
+                        while (moreGridLines)
                         {
                             gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                 newX0,
@@ -686,12 +686,12 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                 newX0,
                                                 actualLine + ((page.Height) * 0.7 - actualLine) - 1);
                             newX0 -= t;
-                            if (newX0 < (page.Width) * 0.65 + 1) flag = false;
+                            if (newX0 < (page.Width) * 0.65 + 1) moreGridLines = false;
                         }
 
-                        flag = (bullEyeRadius > 0);
+                        moreGridLines = (bullEyeRadius > 0);
                         newX0 = (page.Width) * 0.8 + t;
-                        while (flag)
+                        while (moreGridLines)
                         {
                             gfx.DrawLine(new XPen(XColor.FromArgb(90, XColors.LightGray.R, XColors.LightGray.G, XColors.LightGray.B), 0.3),
                                                 newX0,
@@ -699,7 +699,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                                                 newX0,
                                                 actualLine + ((page.Height) * 0.7 - actualLine) - 1);
                             newX0 += t;
-                            if (newX0 > (page.Width) * 0.95 - 1) flag = false;
+                            if (newX0 > (page.Width) * 0.95 - 1) moreGridLines = false;
                         }
                     }
 
@@ -818,7 +818,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     // only its title.
                     if (hole.BoretrackMeasure.Count > 1)
                     {
-                        text = string.Format("{0:0.00}", (hole.realLength() * (this.Main.getConfiguration().IsMetric ? 1 : 3.281)));
+                        text = string.Format("{0:0.00}", (hole.realLength() * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet)));
                         size = gfx.MeasureString(text, fontCalibri8Regular);
                         gfx.DrawString(text, fontCalibri8Regular, XBrushes.Black, maxX, maxXWrite + size.Height / 2);
                         maxXWrite += 1.5 * size.Height;
@@ -839,7 +839,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                     size = gfx.MeasureString(text, fontCalibri8Regular);
                     gfx.DrawString(text, fontCalibri8Regular, XBrushes.Black, maxX, maxXWrite + size.Height / 2 - 1.2 * fontCalibri8Regular.Height);
 
-                    text = string.Format("{0:0.00}", (hole.Length * (this.Main.getConfiguration().IsMetric ? 1 : 3.281)));
+                    text = string.Format("{0:0.00}", (hole.Length * (this.Main.getConfiguration().IsMetric ? 1 : meter2feet)));
                     size = gfx.MeasureString(text, fontCalibri8Regular);
                     gfx.DrawString(text, fontCalibri8Regular, XBrushes.Black, maxX, maxXWrite + size.Height / 2);
                     maxXWrite += 1.5 * size.Height;
