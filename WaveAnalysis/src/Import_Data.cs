@@ -141,7 +141,7 @@ namespace WaveAnalysis
                     // whole row is skipped, so all points have the same length.
                     if (tryParse(DtSet[i][x]))
                     {
-                        var flag = true;
+                        var allColumnsParsed = true;
                         var lp = new List<double>();
                         lp.Add(DotComaSelection(DtSet[i][x]));
                         if (!(y < 0))
@@ -149,7 +149,7 @@ namespace WaveAnalysis
                             if (tryParse(DtSet[i][y]))
                                 lp.Add(DotComaSelection(DtSet[i][y]));
                             else
-                                flag = false;
+                                allColumnsParsed = false;
                         }
 
                         if (!(z < 0))
@@ -157,7 +157,7 @@ namespace WaveAnalysis
                             if (tryParse(DtSet[i][z]))
                                 lp.Add(DotComaSelection(DtSet[i][z]));
                             else
-                                flag = false;
+                                allColumnsParsed = false;
                         }
 
                         if (!(acc < 0))
@@ -165,7 +165,7 @@ namespace WaveAnalysis
                             if (tryParse(DtSet[i][acc]))
                                 lp.Add(DotComaSelection(DtSet[i][acc]));
                             else
-                                flag = false;
+                                allColumnsParsed = false;
                         }
 
                         if (!(vel < 0))
@@ -173,10 +173,10 @@ namespace WaveAnalysis
                             if (tryParse(DtSet[i][vel]))
                                 lp.Add(DotComaSelection(DtSet[i][vel]));
                             else
-                                flag = false;
+                                allColumnsParsed = false;
                         }
 
-                        if (flag)
+                        if (allColumnsParsed)
                             listPoints.Add(lp);
                     }
 
@@ -245,15 +245,12 @@ namespace WaveAnalysis
                     Enabled = false;
 
                     address = openFileDialog1.FileName;
-                    var varList = new List<string>[0];
                     // Workbooks are read here on the UI thread because reading one shows the sheet
                     // picker. Every other extension is read in CargarDataGridView_DoWork.
                     switch (Path.GetExtension(address).ToLower())
                     {
                         case ".xlsx":
-                            varList = readXLSXfile(address);
-                            DtSet = new List<string>[0];
-                            DtSet = varList;
+                            DtSet = readXLSXfile(address);
                             break;
                     }
 
@@ -360,9 +357,7 @@ namespace WaveAnalysis
                         // The text reader is capped by the flag it returns. When that flag is set,
                         // the rows loaded so far are kept and a notice is shown.
                         var varListAndBool = readTXTfile(address, seperatorChar[0], 1000000);
-                        var resultadoLineas = varListAndBool.result;
-                        DtSet = new List<string>[0];
-                        DtSet = resultadoLineas;
+                        DtSet = varListAndBool.result;
                         if (varListAndBool.moreThanOneMillionPoints)
                         {
                             MessageBox.Show("Only It's loaded until one million rows", "WaveAnalysis",
@@ -413,7 +408,7 @@ namespace WaveAnalysis
 
                 var sheetSelectU = new SelectSheet(sheets, Main);
                 sheetSelectU.TopMost = true;
-                var result = sheetSelectU.ShowDialog();
+                sheetSelectU.ShowDialog();
 
                 // The sheet picker reports its choice through Main.selectedSheet. An empty name
                 // means no sheet, and an empty array is returned.
@@ -468,7 +463,7 @@ namespace WaveAnalysis
             try
             {
                 var titulos = new List<string>();
-                var auxVariable = 0;
+                var linesRead = 0;
                 var SIH = false;
                 var lineas = new List<string[]>();
                 var leverPoints = false;
@@ -482,9 +477,9 @@ namespace WaveAnalysis
                     {
                         // Only the first field of the first two lines is used for layout
                         // detection. After line two the layout is fixed.
-                        if (auxVariable < 2 && linea.Length != 0) titulos.Add(linea[0]);
-                        auxVariable++;
-                        if (auxVariable == 2)
+                        if (linesRead < 2 && linea.Length != 0) titulos.Add(linea[0]);
+                        linesRead++;
+                        if (linesRead == 2)
                         {
                             if (titulos.Count == 2)
                             {
@@ -668,20 +663,20 @@ namespace WaveAnalysis
                 var Rnd = new Random();
                 var listaFinal = new List<T>();
 
-                var lista2 = new List<int>();
+                var indices = new List<int>();
                 // Draws 1.3 × MaxNumber random indices and drops duplicates, then trims at random
                 // down to MaxNumber. The result follows draw order, not file order, and can hold
                 // fewer than MaxNumber items. Example: with 3,000,000 items and MaxNumber
                 // 2,000,000, there are 2,600,000 draws.
                 for (var i = 0; i < MaxNumber * 1.3; i++)
-                    lista2.Add(Rnd.Next(0, lista.Count - 1));
+                    indices.Add(Rnd.Next(0, lista.Count - 1));
 
-                lista2 = lista2.Distinct().ToList();
+                indices = indices.Distinct().ToList();
 
-                while (lista2.Count > MaxNumber) lista2.RemoveAt(Rnd.Next(0, lista2.Count - 1));
+                while (indices.Count > MaxNumber) indices.RemoveAt(Rnd.Next(0, indices.Count - 1));
 
-                for (var i = 0; i < lista2.Count; i++)
-                    listaFinal.Add(lista[lista2[i]]);
+                for (var i = 0; i < indices.Count; i++)
+                    listaFinal.Add(lista[indices[i]]);
 
                 return listaFinal;
             }
@@ -713,14 +708,11 @@ namespace WaveAnalysis
                     progressBar.Visible = true;
                     progressBar.Value = 50;
                     Enabled = false;
-                    var varList = new List<string>[0];
 
                     switch (Path.GetExtension(address).ToLower())
                     {
                         case ".xlsx":
-                            varList = readXLSXfile(address);
-                            DtSet = new List<string>[0];
-                            DtSet = varList;
+                            DtSet = readXLSXfile(address);
                             break;
                     }
 
@@ -817,8 +809,7 @@ namespace WaveAnalysis
         {
             try
             {
-                var detenerAccion = dataGridView.Rows.Count == 0;
-                if (detenerAccion) return;
+                if (dataGridView.Rows.Count == 0) return;
 
                 // Each role other than "Variable" may be assigned to only one column.
                 for (var x = 0; x < dataGridView.Columns.Count - 1; x++)

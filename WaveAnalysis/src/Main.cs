@@ -457,7 +457,7 @@ namespace WaveAnalysis
         {
             try
             {
-                var maxTime = chargePoints.Max(x => x.Last());
+                var maxCharge = chargePoints.Max(x => x.Last());
                 var maxVelocity = _viewModel.Values.Max(x => x.Y);
                 for (int i = 0; i < _viewModelCharge.Values.Count; i++)
                 {
@@ -475,14 +475,13 @@ namespace WaveAnalysis
         {
             try
             {
-                var maxTime = chargePoints.Max(x => x.Last());
+                var maxCharge = chargePoints.Max(x => x.Last());
                 var maxVelocity = _viewModel.Values.Max(x => x.Y);
-                var Points = new List<List<double>>();
                 for (int i = 0; i < _viewModelCharge.Values.Count; i++)
                 {
                     // Same scaling as the initial overlay. When the maximum is not positive, every
                     // slot is drawn at the peak height.
-                    _viewModelCharge.Values[i].Y = checkBox1.Checked ? maxTime > 0 ? (chargePoints[i][1] / maxTime) * maxVelocity : maxVelocity : chargePoints[i][1] <= 0.00001 ? 0 : maxVelocity;
+                    _viewModelCharge.Values[i].Y = checkBox1.Checked ? maxCharge > 0 ? (chargePoints[i][1] / maxCharge) * maxVelocity : maxVelocity : chargePoints[i][1] <= 0.00001 ? 0 : maxVelocity;
                 }
             }
             catch { }
@@ -500,33 +499,33 @@ namespace WaveAnalysis
                 {
                     // Counts the enabled buttons up to and including the checked one, and uses
                     // that count as the column index into backupPoints.
-                    int item = 0;
+                    int column = 0;
                     bool haveChecked = false;
                     if (radioButton1.Enabled)
                     {
-                        item = item + 1;
+                        column = column + 1;
                         if (radioButton1.Checked)
                             haveChecked = true;
                     }
                     if (radioButton2.Enabled && !haveChecked)
                     {
-                        item = item + 1;
+                        column = column + 1;
                         if (radioButton2.Checked)
                             haveChecked = true;
                     }
                     if (radioButton3.Enabled && !haveChecked)
                     {
-                        item = item + 1;
+                        column = column + 1;
                         if (radioButton3.Checked)
                             haveChecked = true;
                     }
                     if (radioButton4.Enabled && !haveChecked)
                     {
-                        item = item + 1;
+                        column = column + 1;
                         if (radioButton4.Checked)
                             haveChecked = true;
                     }
-                    _viewModel.Values[i].Y = backupPoints[i][item];
+                    _viewModel.Values[i].Y = backupPoints[i][column];
                 }
             }
             catch { }
@@ -539,11 +538,11 @@ namespace WaveAnalysis
                 // The charge overlay is the second series, because mountValues adds it after the
                 // signal series. Without it the cast or index throws and the handler silently does
                 // nothing.
-                LiveCharts.Geared.GLineSeries lows = (LiveCharts.Geared.GLineSeries)cartesianChart1.Series[1];
+                LiveCharts.Geared.GLineSeries chargeSeries = (LiveCharts.Geared.GLineSeries)cartesianChart1.Series[1];
                 if (checkBox2.Checked)
-                    lows.Visibility = Visibility.Visible;
+                    chargeSeries.Visibility = Visibility.Visible;
                 else
-                    lows.Visibility = Visibility.Hidden;
+                    chargeSeries.Visibility = Visibility.Hidden;
             }
             catch { }
         }
