@@ -211,7 +211,7 @@ namespace DALDARA.DeviceConnect
         void GetPacket(SerialPort port, byte[] data, int maxNumberOfBytesToReceive)
         {
             int cnt;
-            int timeout;
+            int bytesRead;
             // state counts how many STX bytes are still needed before the body starts.
             byte state = 2;
             bool restart;
@@ -223,9 +223,9 @@ namespace DALDARA.DeviceConnect
 
                 while (state > 0)
                 {
-                    timeout = port.Read(buf, 0, 1);
+                    bytesRead = port.Read(buf, 0, 1);
 
-                    if (timeout == 0)
+                    if (bytesRead == 0)
                         DeviceConnectException.LogAndThrow("Read timeout", _log);
 
                     if (buf[0] == STX)
@@ -239,9 +239,9 @@ namespace DALDARA.DeviceConnect
 
                 while (state > 0 && !restart)
                 {
-                    timeout = port.Read(buf, 0, 1);
+                    bytesRead = port.Read(buf, 0, 1);
 
-                    if (timeout == 0)
+                    if (bytesRead == 0)
                         DeviceConnectException.LogAndThrow("Read timeout", _log);
 
                     switch (buf[0])
@@ -259,9 +259,9 @@ namespace DALDARA.DeviceConnect
                         case DLE:
 
                             // The byte after DLE is stored as data whatever its value.
-                            timeout = port.Read(buf, 0, 1);
+                            bytesRead = port.Read(buf, 0, 1);
 
-                            if (timeout == 0)
+                            if (bytesRead == 0)
                                 DeviceConnectException.LogAndThrow("Read timeout", _log);
 
                             goto default;
@@ -283,7 +283,7 @@ namespace DALDARA.DeviceConnect
 
             // Consumes one trailing byte after ETX, which is the checksum position; its value is
             // not checked.
-            timeout = port.Read(buf, 0, 1);
+            bytesRead = port.Read(buf, 0, 1);
         }
     }
 }
