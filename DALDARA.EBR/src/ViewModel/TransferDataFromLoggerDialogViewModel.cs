@@ -344,7 +344,7 @@ namespace DALDARA.EBR.ViewModel
         /// ReceiveDetonators blocks until the transfer ends. The timers only raise
         /// DataTransferWaitTimeout, which enables Retry; they never cancel the receive.
         /// </summary>
-        private void BgTask(IDispatcher arg1, DoWorkEventArgs arg2)
+        private void BgTask(IDispatcher dispatcher, DoWorkEventArgs e)
         {
             isBackgroundTaskRunning = true;
             try
