@@ -20,8 +20,7 @@ namespace WpfApp.Util.Database
             {
                 // The fallback name is used when there is no managed entry assembly, for example
                 // when the code is called from an unmanaged host.
-                var assemblyName = Assembly.GetEntryAssembly()?.GetName().Name ?? "WeldeTixSeveralHoles";
-                var applicationName = assemblyName;
+                var applicationName = Assembly.GetEntryAssembly()?.GetName().Name ?? "WeldeTixSeveralHoles";
 
                 // Obtenir le chemin d'accès standard pour les configurations d'application
                 string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);

@@ -132,7 +132,7 @@ namespace WpfApp.Model.Blast.Status
             else
             {
                 // On failure nothing is drawn and only the returned message is shown.
-                MessageBoxResult executionMessage = MessageBox.Show(returnObject.Item2, "", MessageBoxButton.OK, MessageBoxImage.Warning, MessageBoxResult.Yes);
+                MessageBox.Show(returnObject.Item2, "", MessageBoxButton.OK, MessageBoxImage.Warning, MessageBoxResult.Yes);
             }
         }
         /// <summary>
@@ -305,7 +305,7 @@ namespace WpfApp.Model.Blast.Status
             }
         }
 
-        private void RightMousePressed(object b, System.Windows.Input.MouseButtonEventArgs _1, Blast blast)
+        private void RightMousePressed(object sender, System.Windows.Input.MouseButtonEventArgs e, Blast blast)
         {
             if (blast != null && blast.Status != null && blast.Status.IsCtrlPressed())
             {
@@ -439,14 +439,14 @@ namespace WpfApp.Model.Blast.Status
                 {
                     path.Connections.ForEach(con =>
                     {
-                        Borehole.Borehole con1 = blast.Boreholes.Find(borehole => borehole.Id == con.BoreholeFrom.Item1);
-                        Borehole.Borehole con2 = blast.Boreholes.Find(borehole => borehole.Id == con.BoreholeTo.Item1);
+                        Borehole.Borehole boreholeFrom = blast.Boreholes.Find(borehole => borehole.Id == con.BoreholeFrom.Item1);
+                        Borehole.Borehole boreholeTo = blast.Boreholes.Find(borehole => borehole.Id == con.BoreholeTo.Item1);
 
                         // Item2 is the position stored when the connection was made; the line is
                         // redrawn only when a hole has moved.
-                        if (con.BoreholeFrom.Item2 != con1.StartPosition || con.BoreholeTo.Item2 != con2?.StartPosition)
+                        if (con.BoreholeFrom.Item2 != boreholeFrom.StartPosition || con.BoreholeTo.Item2 != boreholeTo?.StartPosition)
                         {
-                            con.UpdateLinePosition(con.BoreholeFrom.Item1, con1.StartPosition, con2.StartPosition);
+                            con.UpdateLinePosition(con.BoreholeFrom.Item1, boreholeFrom.StartPosition, boreholeTo.StartPosition);
                             ((DragConnection)con).UpdateLineTextPosition();
                         }
                     });

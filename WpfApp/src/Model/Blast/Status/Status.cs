@@ -50,9 +50,9 @@ public abstract class Status : KeyboardEvents
                             Math.Abs(vector3D.Z) > 4000;
                 break;
             case "CameraWidth":
-                var a = (double)e.NewValue;
+                var cameraWidth = (double)e.NewValue;
                 // Width outside 1..5000 is refused; e.g. 0.5 or 6000 leaves the zoom unchanged.
-                e.Handled = Math.Abs(a) is > 5000 or < 1;
+                e.Handled = Math.Abs(cameraWidth) is > 5000 or < 1;
                 break;
             case "Heading":
                 // Texts are hidden while heading changes and only restored once the stoplight
