@@ -1,4 +1,4 @@
-// Runs the first commit's Database classes against a fresh database.sdf made from the shipped schema
+// Runs the program's Database classes against a fresh database.sdf made from the shipped schema
 // in a temporary folder.
 using System;
 using System.Data.SqlServerCe;
