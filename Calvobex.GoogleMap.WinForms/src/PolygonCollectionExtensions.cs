@@ -15,18 +15,18 @@ internal static partial class PolygonCollectionExtensions
         {
             polygonDisplaySettings = polygons.Layer.GetDisplaySettings(polygon.DisplayMode) as PolygonDisplaySettings;
         }
-        string text = polygon.Paths.ToJson().Replace("\r", string.Empty);
-        string text2 = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.StrokeColor);
-        string text3 = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.FillColor);
+        string pathsJson = polygon.Paths.ToJson().Replace("\r", string.Empty);
+        string strokeColorText = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.StrokeColor);
+        string fillColorText = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.FillColor);
         polygons.Polygons.Add(polygon);
         polygons.Layer.Host.ReadStringAsync("layers['{0}'].shapes.addPolygon({1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13});", new object[]
         {
             polygons.Layer.Id,
-            text,
-            text2,
+            pathsJson,
+            strokeColorText,
             polygonDisplaySettings.StrokeOpacity,
             polygonDisplaySettings.StrokeWeight,
-            text3,
+            fillColorText,
             polygonDisplaySettings.FillOpacity,
             polygons.Layer.Inspectable,
             polygons.Layer.Clickable,
@@ -64,9 +64,9 @@ internal static partial class PolygonCollectionExtensions
 
     internal static void SetPathsAt(this PolygonCollection polygons, int index, List<Calvobex.GoogleMap.GeoData.Path> paths)
     {
-        string text = paths.ToJson().Replace("\r", string.Empty);
+        string pathsJson = paths.ToJson().Replace("\r", string.Empty);
         polygons.Polygons[index].Paths = paths;
-        polygons.Layer.Host.ReadStringAsync("layers['{0}'].shapes.updatePolygonPath({1}, {2});", new object[] { polygons.Layer.Id, index, text });
+        polygons.Layer.Host.ReadStringAsync("layers['{0}'].shapes.updatePolygonPath({1}, {2});", new object[] { polygons.Layer.Id, index, pathsJson });
     }
 
     internal static void RefreshPolygonColors(this PolygonCollection polygons, int index)
@@ -77,16 +77,16 @@ internal static partial class PolygonCollectionExtensions
         {
             polygonDisplaySettings = polygons.Layer.GetDisplaySettings(polygon.DisplayMode) as PolygonDisplaySettings;
         }
-        string text = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.StrokeColor);
-        string text2 = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.FillColor);
+        string strokeColorText = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.StrokeColor);
+        string fillColorText = "\"strokeColor\": \"" + ColorFormatter.ToHex(polygonDisplaySettings.FillColor);
         polygons.Layer.Host.ReadStringAsync("layers['{0}'].shapes.refreshPolygon({1}, {2}, {3}, {4}, {5}, {6});", new object[]
         {
             polygons.Layer.Id,
             index,
-            text,
+            strokeColorText,
             polygonDisplaySettings.StrokeOpacity,
             polygonDisplaySettings.StrokeWeight,
-            text2,
+            fillColorText,
             polygonDisplaySettings.FillOpacity
         });
     }

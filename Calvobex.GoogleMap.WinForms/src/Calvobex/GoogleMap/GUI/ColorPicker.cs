@@ -22,8 +22,7 @@ namespace Calvobex.GoogleMap.GUI
       get { return this.color; }
       set
       {
-        bool num = this.color != value;
-        if (!num)
+        if (this.color == value)
           return;
         this.color = value;
         this.UpdateControls();
@@ -56,29 +55,24 @@ namespace Calvobex.GoogleMap.GUI
 
     private void OnAlphaChanged(object sender, EventArgs e)
     {
-      bool flag = this.isReady;
-      if (!flag)
+      if (!this.isReady)
         return;
       Color color = Color.FromArgb(this.alphaTrackBar.Value, this.color);
-      bool flag2 = this.color != color;
-      if (!flag2)
+      if (this.color == color)
         return;
       this.color = color;
       this.colorLabel.BackColor = this.color;
       EventHandler<ColorChangedEventArgs> eventHandler = this.ColorChanged;
-      bool flag3 = eventHandler != null;
-      if (!flag3)
+      if (eventHandler == null)
         return;
       eventHandler((object)this, new ColorChangedEventArgs(this.color));
     }
 
     protected override void Dispose(bool disposing)
     {
-      bool disposing2 = disposing;
-      bool flag = disposing2 && this.components != null;
-      if (flag)
+      if (disposing && this.components != null)
         this.components.Dispose();
-      base.Dispose(disposing2);
+      base.Dispose(disposing);
     }
 
     private void InitializeComponent()

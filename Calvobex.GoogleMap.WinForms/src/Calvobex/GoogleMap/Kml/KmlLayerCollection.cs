@@ -41,8 +41,7 @@ namespace Calvobex.GoogleMap.Kml
 		internal void RaiseStatusChanged(string layerId, KmlLayerStatusOption status)
 		{
 			this.Layers[layerId].Status = status;
-			bool flag = this.StatusChanged == null;
-			if (!flag)
+			if (this.StatusChanged != null)
 			{
 				KmlStatusChangedEventArgs eventArgs = new KmlStatusChangedEventArgs
 				{
@@ -55,8 +54,7 @@ namespace Calvobex.GoogleMap.Kml
 
 		internal void RaiseDefaultViewportChanged(string layerId)
 		{
-			bool flag = this.DefaultViewportChanged == null;
-			if (!flag)
+			if (this.DefaultViewportChanged != null)
 			{
 				this.DefaultViewportChanged(this, new KmlDefaultViewportChangedEventArgs
 				{
@@ -67,8 +65,7 @@ namespace Calvobex.GoogleMap.Kml
 
 		internal void RaiseClick(string layerId, string mouseEventJson)
 		{
-			bool flag = this.Click == null;
-			if (!flag)
+			if (this.Click != null)
 			{
 				KmlClickEventArgs eventArgs = new KmlClickEventArgs
 				{
@@ -85,8 +82,7 @@ namespace Calvobex.GoogleMap.Kml
 		/// <param name="layerId">対象となる KML レイヤ Id</param>
 		public void Remove(string layerId)
 		{
-			bool flag = this.Layers.ContainsKey(layerId);
-			if (flag)
+			if (this.Layers.ContainsKey(layerId))
 			{
 				this.RemoveLayer(layerId);
 			}

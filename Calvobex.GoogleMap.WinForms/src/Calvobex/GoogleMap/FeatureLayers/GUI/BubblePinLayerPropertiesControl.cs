@@ -134,30 +134,25 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 		private void OnApplyClick(object sender, System.EventArgs e)
 		{
 			this.labelValidation.Text = "";
-			bool flag = this.layer == null;
-			if (flag)
+			if (this.layer == null)
 			{
 				this.labelValidation.Text = "";
 				return;
 			}
-			bool flag2 = System.String.IsNullOrEmpty(this.textBoxZIndex.Text);
-			if (flag2)
+			if (System.String.IsNullOrEmpty(this.textBoxZIndex.Text))
 			{
 				this.labelValidation.Text = "Invalid Z-Index";
 				this.textBoxZIndex.Text = "";
 				return;
 			}
-			int num;
-			int num2 = ((!System.Int32.TryParse(this.textBoxZIndex.Text, out num)) ? 0 : 1);
-			bool flag3 = num2 == 0;
-			if (flag3)
+			int zIndex;
+			if (!System.Int32.TryParse(this.textBoxZIndex.Text, out zIndex))
 			{
 				this.labelValidation.Text = "Incorrect Z-Index format";
 				this.textBoxZIndex.Text = "";
 				return;
 			}
-			bool flag4 = num < 0;
-			if (flag4)
+			if (zIndex < 0)
 			{
 				this.labelValidation.Text = "Z-Index can be zero or grater";
 				this.textBoxZIndex.Text = "";
@@ -166,7 +161,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			try
 			{
 				this.buttonApply.Text = "Apply";
-				this.layer.ZIndex = num;
+				this.layer.ZIndex = zIndex;
 				this.layer.Visible = this.checkBoxVisible.Checked;
 				this.layer.HighlightDisplaySettings = this.displaySettingsControlHighlight.DisplaySettings;
 				this.layer.Draggable = this.checkBoxDraggable.Checked;

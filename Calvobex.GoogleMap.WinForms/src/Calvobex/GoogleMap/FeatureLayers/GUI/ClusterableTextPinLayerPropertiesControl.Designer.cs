@@ -329,13 +329,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
         private void OnClusterContentChanged(object sender, ContentChangedEventArgs e)
         {
             int height;
-            bool flag;
 
             height = this.TabContainerCluster.Height;
             this.TabContainerCluster.Visible = e.Added;
-            flag = e.Added;
 
-            if (flag == true)
+            if (e.Added)
             {
                 this.Height = this.Height + height;
             }
@@ -353,13 +351,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
         private void OnTextPinContentChanged(object sender, ContentChangedEventArgs e)
         {
             int height;
-            bool flag;
 
             height = this.TextPinDisplaySettingsTabContainer.Height;
             this.TextPinDisplaySettingsTabContainer.Visible = e.Added;
-            flag = e.Added;
 
-            if (flag == true)
+            if (e.Added)
             {
                 this.Height = this.Height + height;
             }
@@ -376,9 +372,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
         /// <param name="e">Event arguments</param>
         private void OnLayerPropertyChanged(object sender, System.EventArgs e)
         {
-            bool flag = this.isProcessing;
-
-            if (flag == true)
+            if (this.isProcessing)
             {
                 return;
             }
@@ -457,9 +451,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
                     this.HighlightDisplaySettingsControl.SaveDisplaySettingsFromUi();
 
                     EventHandler handler = this.LayerPropertiesChanged;
-                    bool flag = handler != null;
-
-                    if (flag == false)
+                    if (handler == null)
                     {
                         break;
                     }
