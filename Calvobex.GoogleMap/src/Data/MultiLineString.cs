@@ -19,8 +19,8 @@ namespace Calvobex.GoogleMap.Data
         /// </summary>
         internal MultiLineString(string text, uint DEPTH) : base(EGeometryType.MultiLineString)
         {
-            string[] strs;
-            string str;
+            string[] pieces;
+            string separator;
             this.LineStrings = new List<LineString>();
             if (text == EmptyCodes.NULL)
             {
@@ -29,16 +29,16 @@ namespace Calvobex.GoogleMap.Data
 
             // The separator comes from DEPTH, so the same parser works at whatever nesting level
             // this sits in.
-            str = DEPTH.Dement();
-            strs = text.Splement(str);
+            separator = DEPTH.Dement();
+            pieces = text.Splement(separator);
             int i = 0;
             while (true)
             {
-                if (i >= strs.Length)
+                if (i >= pieces.Length)
                     break;
-                string s;
-                s = strs[i];
-                this.LineStrings.Add(new LineString(s));
+                string piece;
+                piece = pieces[i];
+                this.LineStrings.Add(new LineString(piece));
                 // Only every other piece is read: with six pieces, those at 0, 2 and 4 become line
                 // strings and 1, 3 and 5 are skipped.
                 i += 2;
@@ -53,8 +53,7 @@ namespace Calvobex.GoogleMap.Data
 
         internal override object ToObject()
         {
-            object obj = null;
-            return obj;
+            return null;
         }
     }
 }

@@ -20,23 +20,23 @@ namespace Calvobex.GoogleMap.Data
         /// </summary>
         internal MultiPoint(string text, uint DEPTH) : base(EGeometryType.MultiPoint)
         {
-            string[] _strs;
-            string str;
+            string[] pieces;
+            string separator;
             this.Points = new List<Point>();
             if (text == EmptyCodes.NULL)
             {
                 return;
             }
 
-            str = DEPTH.Dement();            
-            _strs = text.Splement(str);
+            separator = DEPTH.Dement();            
+            pieces = text.Splement(separator);
         
             int i = 0;
-            while (i < _strs.Length)
+            while (i < pieces.Length)
             {
-                string s;
-                s = _strs[i];            
-                this.Points.Add(new Point(s));
+                string piece;
+                piece = pieces[i];            
+                this.Points.Add(new Point(piece));
                 // Stepping by 2 reads only the pieces at even indices, so five pieces give three
                 // points, from 0, 2 and 4.
                 i += 2;
@@ -50,8 +50,7 @@ namespace Calvobex.GoogleMap.Data
 
         internal override object ToObject()
         {
-            object obj = null;
-            return obj;
+            return null;
         }
 
     }

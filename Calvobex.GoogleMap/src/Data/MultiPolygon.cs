@@ -20,9 +20,9 @@ namespace Calvobex.GoogleMap.Data
         /// </summary>
         internal MultiPolygon(string text, uint DEPTH) : base(EGeometryType.MultiPolygon)
         {
-            string str;
-            string[] _strs;
-            string str1;
+            string ringSeparator;
+            string[] pieces;
+            string polygonSeparator;
             int i;
             List<Path> rings;
             this.Polygons = new List<Polygon>();
@@ -31,22 +31,22 @@ namespace Calvobex.GoogleMap.Data
                 return;
             }
 
-            str1 = DEPTH.Dement();
+            polygonSeparator = DEPTH.Dement();
             // Rings sit two levels below polygons, so their separator is built from DEPTH + 2.
-            str = (DEPTH + 2).Dement();
-            _strs = text.Splement(str1);
+            ringSeparator = (DEPTH + 2).Dement();
+            pieces = text.Splement(polygonSeparator);
 
             i = 0;
             while (true)
             {
-                if (i >= _strs.Length)
+                if (i >= pieces.Length)
                     break;
-                string _str;
+                string piece;
                 rings = new List<Path>();                
-                _str = _strs[i];                    
+                piece = pieces[i];                    
                 // Ring text is split with the deeper separator, and EmptyCodes.NULL is passed for
                 // empty parts.
-                rings.Add(_str, str, EmptyCodes.NULL);
+                rings.Add(piece, ringSeparator, EmptyCodes.NULL);
                 this.Polygons.Add(new Polygon(rings));
                 // Odd pieces are skipped, so four pieces give two polygons, from 0 and 2.
                 i += 2;
@@ -61,9 +61,7 @@ namespace Calvobex.GoogleMap.Data
 
         internal override object ToObject()
         {
-            object obj = null;
-
-            return obj;
+            return null;
         }
     }
 }

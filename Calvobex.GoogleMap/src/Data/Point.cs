@@ -32,8 +32,7 @@ namespace Calvobex.GoogleMap.Data
 
         internal override object ToObject()
         {
-            object obj = null;
-            return obj;
+            return null;
         }
     }
 }

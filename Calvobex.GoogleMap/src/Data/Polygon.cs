@@ -27,8 +27,8 @@ namespace Calvobex.GoogleMap.Data
         /// </summary>
         internal Polygon(string text, uint DEPTH) : base(EGeometryType.Polygon)
         {
-            string[] strs;
-            string str;
+            string[] pieces;
+            string separator;
             this.LinearRings = new List<Path>();
 
             if (text == EmptyCodes.NULL)
@@ -36,14 +36,14 @@ namespace Calvobex.GoogleMap.Data
                 return;
             }
 
-            str = DEPTH.Dement();
-            strs = text.Splement(str);
+            separator = DEPTH.Dement();
+            pieces = text.Splement(separator);
             int i = 0;
-            while (i < strs.Length)
+            while (i < pieces.Length)
             {
-                string s;
-                s = strs[i];
-                this.LinearRings.Add(new Path(s));
+                string piece;
+                piece = pieces[i];
+                this.LinearRings.Add(new Path(piece));
                 // Only even indices become rings: three pieces give rings from 0 and 2, and the
                 // piece at 1 is skipped.
                 i += 2;
@@ -57,8 +57,7 @@ namespace Calvobex.GoogleMap.Data
 
         internal override object ToObject()
         {
-            object obj = null;
-            return obj;
+            return null;
         }
     }
 }
