@@ -47,7 +47,7 @@ internal static class Conversions
     }
 
     /// <summary>Whether the text holds anything (the proxy host check).</summary>
-    internal static bool crrff(this string text)
+    internal static bool HasText(this string text)
     {
         return !string.IsNullOrEmpty(text);
     }

@@ -97,7 +97,7 @@ namespace Calvobex.GoogleMap.Proxies
         internal bool IsHostDefined()
         {
             // The null check still matters because a constructor can store a null host.
-            return this.Host != null && this.Host.crrff();
+            return this.Host != null && this.Host.HasText();
         }
 
         internal bool IsDefined()
