@@ -21,8 +21,8 @@ internal static partial class ClusterableBallPinExtensions
 		{
 			ClusterSizeOption size = (ClusterSizeOption)value;
 			ClusterStyleInfo style = new ClusterStyleInfo();
-			style.igs = collection.Layer.ClusterDisplaySettings.GetClusterColor(size);
-			style.igr = size;
+			style.Color = collection.Layer.ClusterDisplaySettings.GetClusterColor(size);
+			style.Size = size;
 			clusterImages[(int)size] = MarkerImageCache.RenderCircleMarker(style);
 		}
 
@@ -34,8 +34,8 @@ internal static partial class ClusterableBallPinExtensions
 		args[2] = pin.Lng;
 		args[3] = markerImage;
 		args[4] = pin.Description;
-		args[5] = JsonHelper.cfo<string[]>(clusterImages).Replace(StringLookup2.hyx("", 62892), StringLookup2.hyx("", 60826));
-		args[6] = JsonHelper.cfo<int[]>(ColorPalette.gkd);
+		args[5] = JsonHelper.Serialize<string[]>(clusterImages).Replace(StringLookup2.hyx("", 62892), StringLookup2.hyx("", 60826));
+		args[6] = JsonHelper.Serialize<int[]>(ColorPalette.ClusterSizes);
 		args[7] = true;
 		args[8] = collection.Layer.ClusterInspectable;
 		args[9] = collection.Layer.ClusterClickable;

@@ -28,8 +28,8 @@ internal class PlaceGeometryParser
 
     var result = new PlaceGeometry
     {
-      Location = LocationFormatter.det(level + 1, tokens[(int)ItemOption.Location]),
-      Viewport = BoundsFormatter.der(level + 1, tokens[(int)ItemOption.Viewport])
+      Location = LocationFormatter.ParseLocation(level + 1, tokens[(int)ItemOption.Location]),
+      Viewport = BoundsFormatter.ParseBounds(level + 1, tokens[(int)ItemOption.Viewport])
     };
 
     return result;

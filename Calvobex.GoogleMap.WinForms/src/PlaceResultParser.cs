@@ -61,7 +61,7 @@ internal class PlaceResultParser
       PermanentlyClosed = ValueParser.ParseNullableBool(tokens[(int)ItemOption.PermanentlyClosed]),
       Photos = PlacePhotoParser.ParsePhotos(level + 1, tokens[(int)ItemOption.Photos]),
       PlaceId = ValueParser.NullIfPlaceholder(tokens[(int)ItemOption.PlaceId]),
-      PriceLevel = PriceLevelFormatter.cke(tokens[(int)ItemOption.PriceLevel]),
+      PriceLevel = PriceLevelFormatter.ParsePriceLevel(tokens[(int)ItemOption.PriceLevel]),
       Rating = ValueParser.ParseNullableDouble(tokens[(int)ItemOption.Rating]),
       Reviews = PlaceReviewParser.ParseReviews(level + 1, tokens[(int)ItemOption.Reviews]),
       Types = ValueParser.SplitToStringList(level + 1, tokens[(int)ItemOption.Types]),

@@ -19,9 +19,9 @@ internal class PointSerializer
             var content = new System.Text.StringBuilder();
 
             content.Append(ValueParser.NullableBoolToString(weightedLatLng.Lat));
-            content.Append(ValueParser.cfm(callTimes));
+            content.Append(ValueParser.GetDelimiter(callTimes));
             content.Append(ValueParser.NullableBoolToString(weightedLatLng.Lng));
-            content.Append(ValueParser.cfm(callTimes));
+            content.Append(ValueParser.GetDelimiter(callTimes));
             content.Append(ValueParser.NullableBoolToString(weightedLatLng.Weight));
 
             result = content.ToString();
@@ -46,7 +46,7 @@ internal class PointSerializer
         {
             var strings = ValueParser.SplitByDelimiter(callTimes, weightedLatLngString);
 
-            if (strings == default || strings.Length != deu)
+            if (strings == default || strings.Length != itemCount)
             {
                 result = default;
             }
@@ -88,7 +88,7 @@ internal class PointSerializer
 
                 if (i < weightedLatLngs.Count - 1)
                 {
-                    content.Append(ValueParser.cfm(callTimes));
+                    content.Append(ValueParser.GetDelimiter(callTimes));
                 }
             }
 
@@ -138,7 +138,7 @@ internal class PointSerializer
         }
     }
 
-    private static readonly int deu = System.Enum.GetValues(typeof(ItemOption)).Length;
+    private static readonly int itemCount = System.Enum.GetValues(typeof(ItemOption)).Length;
 
     private enum ItemOption
     {

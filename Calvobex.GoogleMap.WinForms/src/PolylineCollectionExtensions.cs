@@ -22,7 +22,7 @@ internal static class PolylineCollectionExtensions
             throw new Exception(StringLookup2.hyx("", 57820));
         }
         string path = PathExtensions.ToPath(polyline.Path).Replace(StringLookup2.hyx("", 61509), StringLookup2.hyx("", 58626));
-        string color = string.Concat(StringLookup2.hyx("", 59969), ColorFormatter.cfq(settings.StrokeColor));
+        string color = string.Concat(StringLookup2.hyx("", 59969), ColorFormatter.ToHex(settings.StrokeColor));
         ConnectivityMonitorBase host = ((FeatureLayer)collection.OwnerLayer).Host;
         if (arrowStyle != null)
         {
@@ -153,7 +153,7 @@ internal static class PolylineCollectionExtensions
         {
             throw new Exception(StringLookup2.hyx("", 61574));
         }
-        string color = string.Concat(StringLookup2.hyx("", 61096), ColorFormatter.cfq(settings.StrokeColor));
+        string color = string.Concat(StringLookup2.hyx("", 61096), ColorFormatter.ToHex(settings.StrokeColor));
         ConnectivityMonitorBase host = ((FeatureLayer)collection.OwnerLayer).Host;
         if (arrowStyle != null)
         {

@@ -11,7 +11,7 @@ internal class ServiceChannel
 
 	internal void SendElevationRequest(LocationElevationRequest request)
 	{
-		string json = RequestSerializer.fuy(0, request);
+		string json = RequestSerializer.GetElevationRequest(0, request);
 		Invoker.ReadStringAsync(StringLookup2.hyx("", 57547), new object[] { json });
 	}
 }

@@ -103,7 +103,7 @@ internal static partial class ValueParser
 		}
 		StringBuilder stringBuilder = new StringBuilder();
 		int i = 0;
-		string separator = cfm(a);
+		string separator = GetDelimiter(a);
 		while (i < b.Count)
 		{
 			stringBuilder.Append(EmptyToPlaceholder(b[i]));
@@ -142,19 +142,19 @@ internal static partial class ValueParser
 		{
 			return null;
 		}
-		string[] array = SplitByDelimiter(a, b);
-		if (array.Length == 0)
+		string[] parts = SplitByDelimiter(a, b);
+		if (parts.Length == 0)
 		{
 			return null;
 		}
 		List<int> list = new List<int>();
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < parts.Length; i++)
 		{
-			string value = array[i];
-			int? num = ParseNullableInt(value);
-			if (!(num == null))
+			string value = parts[i];
+			int? number = ParseNullableInt(value);
+			if (!(number == null))
 			{
-				list.Add(num.Value);
+				list.Add(number.Value);
 			}
 		}
 		List<int> result;
@@ -199,11 +199,11 @@ internal static partial class ValueParser
 		{
 			return null;
 		}
-		string[] array = SplitByDelimiter(a, b);
+		string[] parts = SplitByDelimiter(a, b);
 		List<string> list = new List<string>();
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < parts.Length; i++)
 		{
-			string value = array[i];
+			string value = parts[i];
 			string text = NullIfPlaceholder(value);
 			if (!(text == null))
 			{

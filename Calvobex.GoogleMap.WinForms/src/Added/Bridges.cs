@@ -52,7 +52,7 @@ internal class ScriptBridge
     internal void SetAnimated(bool value) => animated = value;
     internal void SetShaded(bool value) => shaded = value;
     internal void SetBadge(bool value) => badge = value;
-    internal Task<bool> wo() => Task.FromResult(Host.IsConnected);
+    internal Task<bool> IsConnectedAsync() => Task.FromResult(Host.IsConnected);
     internal Task<bool> wz() => Task.FromResult(compact);
 
     internal Task<bool> GetClusteredAsync() => Task.FromResult(clustered);

@@ -63,10 +63,6 @@ internal class ClusterStyleInfo
 
     internal Calvobex.GoogleMap.DisplaySettings.Clusters.ClusterSizeOption ClusterSize { get => Size; set => Size = value; }
 
-    internal Calvobex.GoogleMap.DisplaySettings.Clusters.ClusterSizeOption igr { get => Size; set => Size = value; }
-
-    internal Calvobex.GoogleMap.DisplaySettings.CalvobexColor igs { get => Color; set => Color = value; }
-
     internal string GetSettingSignature()
     {
         return Size + ":" + Color.ToChannelString();

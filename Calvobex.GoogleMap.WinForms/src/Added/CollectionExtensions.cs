@@ -299,7 +299,7 @@ internal static partial class IconPinClusterExtensions
 
 internal static partial class PinClusterExtensions
 {
-    internal static Task<ClusterSizeOption> dnz(this ClusterableCharPinClusterCollection collection, int clusterIndex)
+    internal static Task<ClusterSizeOption> RequestCharPinClusterSize(this ClusterableCharPinClusterCollection collection, int clusterIndex)
         => collection.GetPinClusterSizeAsync(collection.Clusters[clusterIndex].MarkerIndices.Count);
 }
 
@@ -366,16 +366,11 @@ internal static partial class PriceLevelFormatter
     /// <summary>
     /// Reads a price level written by <see cref="FormatPriceLevel"/>.
     /// </summary>
-    internal static PriceLevelOption? cke(string text)
+    internal static PriceLevelOption? ParsePriceLevel(string text)
     {
         int? value = ValueParser.ParseNullableInt(text);
         return value.HasValue ? (PriceLevelOption?)value.Value : null;
     }
-}
-
-internal partial class RequestSerializer
-{
-    internal static string fuy(int startIndex, LocationElevationRequest request) => GetElevationRequest(startIndex, request);
 }
 
 internal static partial class StringLookup

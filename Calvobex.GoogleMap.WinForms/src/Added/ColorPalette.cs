@@ -22,7 +22,6 @@ internal static class ColorPalette
     internal static readonly int[] ClusterZoomLevels = ClusterSizes;
     internal static readonly int[] Colors = ClusterSizes;
     internal static readonly int[] Ints = ClusterSizes;
-    internal static readonly int[] gkd = ClusterSizes;
     internal static readonly string ClusterColorValues = "[10,100,1000,10000,100000]";
 
     /// <summary>
@@ -37,5 +36,4 @@ internal static class ColorPalette
     internal static double GetDiameter(ClusterSizeOption size) => GetPixelSize(size);
     internal static double GetScale(ClusterSizeOption size) => GetPixelSize(size);
     internal static double ToPixelSize(ClusterSizeOption size) => GetPixelSize(size);
-    internal static double ioc(ClusterSizeOption size) => GetPixelSize(size);
 }

@@ -14,8 +14,6 @@ internal partial class LocationFormatter
 
     internal static LatLng ParseLocation(int dimension, string item) => StringToItem(dimension, item);
 
-    internal static LatLng det(int dimension, string item) => StringToItem(dimension, item);
-
     internal static List<LatLng> ParseLocations(int dimension, string items) => StringToItems(dimension, items);
 }
 
@@ -29,8 +27,6 @@ internal partial class BoundsFormatter
     internal static string FormatBounds(int dimension, LatLngBounds bounds) => ItemToString(dimension, bounds);
 
     internal static LatLngBounds ParseBounds(int dimension, string item) => StringToItem(dimension, item);
-
-    internal static LatLngBounds der(int dimension, string item) => StringToItem(dimension, item);
 }
 
 /// <summary>
@@ -42,6 +38,4 @@ internal partial class ColorFormatter
     internal static string ToColorString(Calvobex.GoogleMap.DisplaySettings.CalvobexColor color) => ToHexString(color).Substring(1);
 
     internal static string ToHex(Calvobex.GoogleMap.DisplaySettings.CalvobexColor color) => ToHexString(color);
-
-    internal static string cfq(Calvobex.GoogleMap.DisplaySettings.CalvobexColor color) => ToHexString(color);
 }

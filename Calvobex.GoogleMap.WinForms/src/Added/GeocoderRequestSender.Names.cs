@@ -1,18 +1,15 @@
 using Calvobex.GoogleMap.Geocoding.Requests;
 
 /// <summary>
-/// The geocoding service's names for the sender's backend and its request senders, and the
-/// location request the sender leaves out.
+/// The geocoding service's request senders, and the location request the sender leaves out.
 /// </summary>
 internal partial class GeocoderRequestSender
 {
-    internal ConnectivityMonitorBase iee => Backend;
+    internal void SendRequest(GeocoderAddressRequest request) => RenderFromRequest(request);
 
-    internal void dfj(GeocoderAddressRequest request) => RenderFromRequest(request);
+    internal void SendRequest(GeocoderPlaceIdRequest request) => RenderFromRequest(request);
 
-    internal void dfj(GeocoderPlaceIdRequest request) => RenderFromRequest(request);
-
-    internal void dfj(GeocoderLocationRequest request)
+    internal void SendRequest(GeocoderLocationRequest request)
     {
         request.Validate();
         Backend.ReadStringAsync("", new object[] { LocationRequestWriter.BuildLocationQuery(0, request) });

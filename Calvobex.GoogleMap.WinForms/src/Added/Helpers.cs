@@ -29,12 +29,12 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
         /// <summary>
         /// The anchor of a foam pin of each size: the tip, at the middle of the bottom edge.
         /// </summary>
-        private static readonly Point[] gin =
+        private static readonly Point[] anchorPoints =
         {
-            new Point((int)MarkerSizeFormatter.inz(MarkerSizeOption.Small) / 2, (int)MarkerSizeFormatter.gjn(MarkerSizeOption.Small)),
-            new Point((int)MarkerSizeFormatter.inz(MarkerSizeOption.Medium) / 2, (int)MarkerSizeFormatter.gjn(MarkerSizeOption.Medium)),
-            new Point((int)MarkerSizeFormatter.inz(MarkerSizeOption.Large) / 2, (int)MarkerSizeFormatter.gjn(MarkerSizeOption.Large)),
-            new Point((int)MarkerSizeFormatter.inz(MarkerSizeOption.ExtraLarge) / 2, (int)MarkerSizeFormatter.gjn(MarkerSizeOption.ExtraLarge)),
+            new Point((int)MarkerSizeFormatter.GetWidth(MarkerSizeOption.Small) / 2, (int)MarkerSizeFormatter.GetHeight(MarkerSizeOption.Small)),
+            new Point((int)MarkerSizeFormatter.GetWidth(MarkerSizeOption.Medium) / 2, (int)MarkerSizeFormatter.GetHeight(MarkerSizeOption.Medium)),
+            new Point((int)MarkerSizeFormatter.GetWidth(MarkerSizeOption.Large) / 2, (int)MarkerSizeFormatter.GetHeight(MarkerSizeOption.Large)),
+            new Point((int)MarkerSizeFormatter.GetWidth(MarkerSizeOption.ExtraLarge) / 2, (int)MarkerSizeFormatter.GetHeight(MarkerSizeOption.ExtraLarge)),
         };
     }
 }
@@ -45,13 +45,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
 /// </summary>
 internal static class MarkerSizeFormatter
 {
-    internal static double gjn(MarkerSizeOption size) => 30 + 10 * (int)size;
+    internal static double GetHeight(MarkerSizeOption size) => 30 + 10 * (int)size;
 
-    internal static double inz(MarkerSizeOption size) => gjn(size) * 0.8;
-
-    internal static double GetHeight(MarkerSizeOption size) => gjn(size);
-
-    internal static double GetWidth(MarkerSizeOption size) => inz(size);
+    internal static double GetWidth(MarkerSizeOption size) => GetHeight(size) * 0.8;
 
     internal static string Format(MarkerSizeOption size) => size.ToString();
 
@@ -68,12 +64,12 @@ internal static class SizeMetrics
     /// <summary>
     /// Border width: one twentieth of the marker's height.
     /// </summary>
-    internal static double inx(MarkerSizeOption size) => MarkerSizeFormatter.gjn(size) / 20;
+    internal static double GetBorderWidth(MarkerSizeOption size) => MarkerSizeFormatter.GetHeight(size) / 20;
 
     /// <summary>
     /// How far text drawn above the marker is raised: half the marker's height.
     /// </summary>
-    internal static int iny(MarkerSizeOption size) => (int)MarkerSizeFormatter.gjn(size) / 2;
+    internal static int GetHalfHeight(MarkerSizeOption size) => (int)MarkerSizeFormatter.GetHeight(size) / 2;
 }
 
 internal static class MarkerSizeExtensions
@@ -81,7 +77,7 @@ internal static class MarkerSizeExtensions
     /// <summary>
     /// The marker size as it goes into a settings definition.
     /// </summary>
-    internal static string gjz(MarkerSizeOption size) => ((int)size).ToString();
+    internal static string ToDefinitionValue(MarkerSizeOption size) => ((int)size).ToString();
 }
 
 internal static class TextPositionFormatter
@@ -89,7 +85,7 @@ internal static class TextPositionFormatter
     /// <summary>
     /// The text position as it goes into a settings definition.
     /// </summary>
-    internal static string fug(int position) => position.ToString();
+    internal static string ToDefinitionValue(int position) => position.ToString();
 
     /// <summary>
     /// One colour channel as two hex digits.

@@ -11,9 +11,4 @@ internal static partial class JsonHelper
 	{
 		return JsonConvert.SerializeObject(value, SerializerSettings);
 	}
-
-	internal static string cfo<T0>(T0 value)
-	{
-		return Serialize(value);
-	}
 }

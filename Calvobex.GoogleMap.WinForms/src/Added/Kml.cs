@@ -23,7 +23,7 @@ namespace Calvobex.GoogleMap.Kml
         /// <summary>
         /// The page has loaded the layer's KML.
         /// </summary>
-        internal void cuk(string layerId, string divId)
+        internal void HandleLayerLoaded(string layerId, string divId)
         {
             if (Layers.ContainsKey(layerId))
                 RaiseStatusChanged(layerId, KmlLayerStatusOption.Ok);
@@ -32,7 +32,7 @@ namespace Calvobex.GoogleMap.Kml
         /// <summary>
         /// The page could not load the layer's KML.
         /// </summary>
-        internal void cuk(string layerId)
+        internal void HandleLayerLoadError(string layerId)
         {
             if (Layers.ContainsKey(layerId))
                 RaiseStatusChanged(layerId, KmlLayerStatusOption.FetchError);

@@ -99,7 +99,7 @@ internal static partial class FileHelper
     /// <summary>
     /// Shows the page file in the web view.
     /// </summary>
-    internal static void afz(Microsoft.Web.WebView2.WinForms.WebView2 webView, string path)
+    internal static void ShowPage(Microsoft.Web.WebView2.WinForms.WebView2 webView, string path)
     {
         webView.Source = new Uri(path);
     }

@@ -75,9 +75,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
 
         internal override void DrawMarker(Graphics graphics)
         {
-            float width = (float)MarkerSizeFormatter.inz(Size);
-            float height = (float)MarkerSizeFormatter.gjn(Size);
-            float border = (float)SizeMetrics.inx(Size);
+            float width = (float)MarkerSizeFormatter.GetWidth(Size);
+            float height = (float)MarkerSizeFormatter.GetHeight(Size);
+            float border = (float)SizeMetrics.GetBorderWidth(Size);
             float diameter = width - border * 2F;
             using (Pen pen = new Pen(CalvobexColor.ConvertToDrawingColor(BorderColor), border))
             {
@@ -98,7 +98,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
 
         internal override int GetDrawOrder()
         {
-            return SizeMetrics.iny(Size);
+            return SizeMetrics.GetHalfHeight(Size);
         }
     }
 
@@ -142,9 +142,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
 
         internal override void DrawMarker(Graphics graphics)
         {
-            float width = (float)MarkerSizeFormatter.inz(Size);
-            float height = (float)MarkerSizeFormatter.gjn(Size);
-            float border = (float)SizeMetrics.inx(Size);
+            float width = (float)MarkerSizeFormatter.GetWidth(Size);
+            float height = (float)MarkerSizeFormatter.GetHeight(Size);
+            float border = (float)SizeMetrics.GetBorderWidth(Size);
             float bubble = width - border * 2F;
             using (GraphicsPath path = new GraphicsPath())
             {
@@ -162,7 +162,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
 
         internal override int GetDrawOrder()
         {
-            return SizeMetrics.iny(Size);
+            return SizeMetrics.GetHalfHeight(Size);
         }
     }
 

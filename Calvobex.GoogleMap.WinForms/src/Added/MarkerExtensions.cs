@@ -16,7 +16,7 @@ internal static class IconMarkerExtensions
     /// <summary>
     /// Adds the icon at the end of the collection.
     /// </summary>
-    internal static void dmp(IconCollection collection, Icon icon)
+    internal static void AddIcon(IconCollection collection, Icon icon)
     {
         collection.Icons.Add(icon);
         Send(collection, "{0}.icon.add", collection.Layer.Id, icon.Lat, icon.Lng, icon.Text, icon.Description);
@@ -25,7 +25,7 @@ internal static class IconMarkerExtensions
     /// <summary>
     /// Sets whether the icon can be inspected.
     /// </summary>
-    internal static void dmp(IconCollection collection, int index, bool inspectable)
+    internal static void SetIconInspectable(IconCollection collection, int index, bool inspectable)
     {
         collection.Icons[index].Inspectable = inspectable;
         Send(collection, "{0}.icon.toggleInspectable", collection.Layer.Id, index, inspectable);
@@ -34,7 +34,7 @@ internal static class IconMarkerExtensions
     /// <summary>
     /// Removes the icon at the index.
     /// </summary>
-    internal static void dmq(IconCollection collection, int index)
+    internal static void RemoveIcon(IconCollection collection, int index)
     {
         collection.Icons.RemoveAt(index);
         Send(collection, "{0}.icon.remove", collection.Layer.Id, index);
@@ -43,7 +43,7 @@ internal static class IconMarkerExtensions
     /// <summary>
     /// Shows or hides the icon at the index.
     /// </summary>
-    internal static void dms(IconCollection collection, int index, bool visible)
+    internal static void SetIconVisible(IconCollection collection, int index, bool visible)
     {
         collection.Icons[index].Visible = visible;
         Send(collection, "{0}.icon.setVisible", collection.Layer.Id, index, visible);

@@ -15,7 +15,5 @@ internal static partial class ValueParser
 
 	internal static string GetElevationSeparator(int level) => Delimiters[level];
 
-	internal static string cfm(int level) => Delimiters[level];
-
 	internal static string NumberFormat(int level) => Delimiters[level];
 }

@@ -165,12 +165,12 @@ namespace Calvobex.GoogleMap
 
 		internal void HandleKmlLoaded(string json, string divId)
 		{
-			KmlLayerCollection.cuk(json, divId);
+			KmlLayerCollection.HandleLayerLoaded(json, divId);
 		}
 
 		internal void HandleKmlLoadError(string json)
 		{
-			KmlLayerCollection.cuk(json);
+			KmlLayerCollection.HandleLayerLoadError(json);
 		}
 
 		internal void ProcessPendingActions()

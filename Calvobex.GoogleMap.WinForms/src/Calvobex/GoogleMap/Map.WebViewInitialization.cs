@@ -49,7 +49,7 @@ namespace Calvobex.GoogleMap
         /// </summary>
         internal void InitializeWebView()
         {
-            FileHelper.afz(this.webView, this.ContentPath);
+            FileHelper.ShowPage(this.webView, this.ContentPath);
         }
 
         private void RaiseReady()
@@ -165,7 +165,7 @@ namespace Calvobex.GoogleMap
         {
             if (this.IsMapInitialized)
             {
-                this.isReady = await this.centerTracker.wo();
+                this.isReady = await this.centerTracker.IsConnectedAsync();
             }
 
             return this.isReady;

@@ -51,13 +51,13 @@ namespace Calvobex.GoogleMap.Geocoding
 		}
 
 		/// <summary>
-		/// Each Begin method makes the same call on requestSender.iee before requestSender.dfj, so
+		/// Each Begin method makes the same call on requestSender.Backend before requestSender.SendRequest, so
 		/// keep that order when adding another request type.
 		/// </summary>
 		public void BeginGeocoding(GeocoderAddressRequest request)
 		{
-			requestSender.iee.__naa3073d5d3b63f4b26934035();
-			requestSender.dfj(request);
+			requestSender.Backend.__naa3073d5d3b63f4b26934035();
+			requestSender.SendRequest(request);
 		}
 
 		/// <summary>
@@ -66,14 +66,14 @@ namespace Calvobex.GoogleMap.Geocoding
 		/// </summary>
 		public void BeginReverseGeocoding(GeocoderLocationRequest request)
 		{
-			requestSender.iee.__naa3073d5d3b63f4b26934035();
-			requestSender.dfj(request);
+			requestSender.Backend.__naa3073d5d3b63f4b26934035();
+			requestSender.SendRequest(request);
 		}
 
 		public void BeginReverseGeocoding(GeocoderPlaceIdRequest request)
 		{
-			requestSender.iee.__naa3073d5d3b63f4b26934035();
-			requestSender.dfj(request);
+			requestSender.Backend.__naa3073d5d3b63f4b26934035();
+			requestSender.SendRequest(request);
 		}
 	}
 }

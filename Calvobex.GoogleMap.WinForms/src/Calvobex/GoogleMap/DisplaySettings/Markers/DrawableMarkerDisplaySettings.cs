@@ -86,11 +86,11 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
 
       json.Append(base.GetJsonText());
       json.Append("");
-      json.Append(MarkerSizeExtensions.gjz(Size));
+      json.Append(MarkerSizeExtensions.ToDefinitionValue(Size));
       json.Append("");
       json.Append(BorderColor.ToChannelString());
       json.Append("");
-      json.Append(TextPositionFormatter.fug((int)TextPosition));
+      json.Append(TextPositionFormatter.ToDefinitionValue((int)TextPosition));
       return json.ToString();
     }
 

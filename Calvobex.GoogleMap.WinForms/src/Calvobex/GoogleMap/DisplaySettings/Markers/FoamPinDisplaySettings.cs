@@ -14,7 +14,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
         /// <returns>The anchor point in pixels.</returns>
         internal static System.Drawing.Point GetAnchorPoint(MarkerSizeOption size)
         {
-            return gin[(int)size];
+            return anchorPoints[(int)size];
         }
 
         public FoamPinDisplaySettings()
@@ -46,9 +46,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
         /// <param name="g">Graphics object on which to draw.</param>
         internal override void DrawMarker(System.Drawing.Graphics g)
         {
-            double width = MarkerSizeFormatter.inz(Size);
-            double height = MarkerSizeFormatter.gjn(Size);
-            double border = SizeMetrics.inx(Size);
+            double width = MarkerSizeFormatter.GetWidth(Size);
+            double height = MarkerSizeFormatter.GetHeight(Size);
+            double border = SizeMetrics.GetBorderWidth(Size);
             // Inset by the border on both sides so the pen stroke, which is centred on the path,
             // stays inside the bitmap.
             double diameter = width - border * 2F;
@@ -100,7 +100,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.Markers
         /// <returns>The draw order.</returns>
         internal override int GetDrawOrder()
         {
-            return SizeMetrics.iny(Size);
+            return SizeMetrics.GetHalfHeight(Size);
         }
     }
 }

@@ -58,8 +58,8 @@ namespace Calvobex.GoogleMap.Features.Collections
             {
                 displaySettings = ((FeatureLayer) collection.Layer).GetDisplaySettings(feature.DisplayMode) as RectangleDisplaySettings;
             }
-            string strokeColor = string.Concat(StringLookup2.hyx("", 60717), ColorFormatter.cfq(displaySettings.StrokeColor));
-            string fillColor = string.Concat(StringLookup2.hyx("", 60717), ColorFormatter.cfq(displaySettings.FillColor));
+            string strokeColor = string.Concat(StringLookup2.hyx("", 60717), ColorFormatter.ToHex(displaySettings.StrokeColor));
+            string fillColor = string.Concat(StringLookup2.hyx("", 60717), ColorFormatter.ToHex(displaySettings.FillColor));
             ConnectivityMonitorBase host = ((FeatureLayer) collection.Layer).Host;
             host.ReadStringAsync(StringLookup2.hyx("", 60011), new object[] { collection.Layer.Id, index, strokeColor, displaySettings.StrokeOpacity, displaySettings.StrokeWeight, fillColor, displaySettings.FillOpacity });
         }

@@ -11,7 +11,7 @@ namespace Calvobex.GoogleMap.GeoData.Extensions
         {
             string result = default;
 
-            result = JsonHelper.cfo<LatLng>(latLng);
+            result = JsonHelper.Serialize<LatLng>(latLng);
 
             return result;
         }
@@ -20,7 +20,7 @@ namespace Calvobex.GoogleMap.GeoData.Extensions
         {
             string result = default;
 
-            result = JsonHelper.cfo<System.Collections.Generic.List<LatLng>>(latLngs);
+            result = JsonHelper.Serialize<System.Collections.Generic.List<LatLng>>(latLngs);
 
             return result;
         }
@@ -29,7 +29,7 @@ namespace Calvobex.GoogleMap.GeoData.Extensions
         {
             string result = default;
 
-            result = JsonHelper.cfo<System.Collections.Generic.List<System.Collections.Generic.List<LatLng>>>(latLngListList);
+            result = JsonHelper.Serialize<System.Collections.Generic.List<System.Collections.Generic.List<LatLng>>>(latLngListList);
 
             return result;
         }

@@ -62,12 +62,12 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
                     ClusterDisplaySettings clusterSettings = Layer.GetClusterDisplaySettings(displayMode);
                     var clusterStyle = new ClusterStyleInfo
                     {
-                        igr = clusterSize,
-                        igs = clusterSettings.GetClusterColor(clusterSize)
+                        Size = clusterSize,
+                        Color = clusterSettings.GetClusterColor(clusterSize)
                     };
 
                     var svgColor = MarkerImageCache.RenderCircleMarker(clusterStyle);
-                    double svgSize = ColorPalette.ioc(clusterSize);
+                    double svgSize = ColorPalette.GetPixelSize(clusterSize);
 
                     // The same value is passed for width and height, truncated from double to int, so
                     // the icon is always square.

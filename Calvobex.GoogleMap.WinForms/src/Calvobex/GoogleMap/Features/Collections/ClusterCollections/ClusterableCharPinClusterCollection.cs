@@ -51,7 +51,7 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
             cluster.DisplayMode = displayMode;
             try
             {
-                var result = await PinClusterExtensions.dnz(this, clusterIndex);
+                var result = await PinClusterExtensions.RequestCharPinClusterSize(this, clusterIndex);
                 int currentIndex = this.Clusters.IndexOf(cluster);
                 if (currentIndex < 0)
                 {
@@ -60,10 +60,10 @@ namespace Calvobex.GoogleMap.Features.Collections.ClusterCollections
                 var size = result;
                 var newDisplaySettings = this.PinLayer.GetClusterDisplaySettings(displayMode);
                 var styleInfo = new ClusterStyleInfo();
-                styleInfo.igr = size;
-                styleInfo.igs = newDisplaySettings.GetClusterColor(size);
+                styleInfo.Size = size;
+                styleInfo.Color = newDisplaySettings.GetClusterColor(size);
                 var iconPath = MarkerImageCache.RenderCircleMarker(styleInfo);
-                var scale = ColorPalette.ioc(size);
+                var scale = ColorPalette.GetPixelSize(size);
                 // The same scale is passed for width and height, so the icon stays square.
                 PinClusterExtensions.SetPinClusterStyle(this, currentIndex, iconPath, (int)scale, (int)scale);
             }

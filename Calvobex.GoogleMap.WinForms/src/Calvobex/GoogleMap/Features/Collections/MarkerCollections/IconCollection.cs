@@ -95,7 +95,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             ((FeatureLayer)Layer).Host.__naa3073d5d3b63f4b26934035();
             // This Add changes neither the icon's display mode nor its display settings; the icon
             // keeps whatever it already holds.
-            IconMarkerExtensions.dmp(this, icon);
+            IconMarkerExtensions.AddIcon(this, icon);
         } //Add()
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             // The display mode is set before the icon enters the collection, so the icon already
             // carries the caller's mode when it is added.
             icon.DisplayMode = displayMode;
-            IconMarkerExtensions.dmp(this, icon);
+            IconMarkerExtensions.AddIcon(this, icon);
             // Both display settings are applied only after the icon has been added. Default mode
             // receives displaySettings and Selected mode receives highlightDisplaySettings,
             // whatever displayMode was passed.
@@ -204,7 +204,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             ((FeatureLayer)Layer).Host.__naa3073d5d3b63f4b26934035();
             // Removing shifts every later icon down by one index. Indexes that callers saved
             // earlier must be adjusted after this call.
-            IconMarkerExtensions.dmq(this, iconIndex);
+            IconMarkerExtensions.RemoveIcon(this, iconIndex);
         } //Remove()
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             ((FeatureLayer)Layer).Host.__naa3073d5d3b63f4b26934035();
             // Only the Inspectable setting of the icon at iconIndex is changed here; its other
             // settings stay as they are.
-            IconMarkerExtensions.dmp(this, iconIndex, inspectable);
+            IconMarkerExtensions.SetIconInspectable(this, iconIndex, inspectable);
         } //SetInspectable()
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             ((FeatureLayer)Layer).Host.__naa3073d5d3b63f4b26934035();
             // Visibility is changed for the icon at iconIndex alone, and the icon stays in the
             // collection.
-            IconMarkerExtensions.dms(this, iconIndex, visible);
+            IconMarkerExtensions.SetIconVisible(this, iconIndex, visible);
         } //SetVisible()
 
         /// <summary>

@@ -22,8 +22,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
             foreach (ClusterSizeOption size in sizes)
             {
                 ClusterStyleInfo style = new ClusterStyleInfo();
-                style.igs = collection.Layer.ClusterDisplaySettings.GetClusterColor(size);
-                style.igr = size;
+                style.Color = collection.Layer.ClusterDisplaySettings.GetClusterColor(size);
+                style.Size = size;
                 clusterImages[(int)size] = MarkerImageCache.RenderCircleMarker(style);
             }
 
@@ -34,8 +34,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
                 pin.Lng,
                 pinParams,
                 pin.Description,
-                JsonHelper.cfo<string[]>(clusterImages).Replace(StringLookup2.hyx("", 57425), StringLookup2.hyx("", 63076)),
-                JsonHelper.cfo<int[]>(ColorPalette.gkd),
+                JsonHelper.Serialize<string[]>(clusterImages).Replace(StringLookup2.hyx("", 57425), StringLookup2.hyx("", 63076)),
+                JsonHelper.Serialize<int[]>(ColorPalette.ClusterSizes),
                 true,
                 collection.Layer.ClusterInspectable,
                 collection.Layer.ClusterClickable,
