@@ -7,112 +7,112 @@ using System;
 
 internal static partial class ClusterableIconPinExtensions
 {
-    internal static void AddPin(this ClusterableIconPinCollection a, IconPin b)
+    internal static void AddPin(this ClusterableIconPinCollection collection, IconPin pin)
     {
-        IconPinDisplaySettings drs = b.GetDisplaySettings(b.DisplayMode);
-        bool isUsingStandardDisplaySettings = drs == null;
+        IconPinDisplaySettings displaySettings = pin.GetDisplaySettings(pin.DisplayMode);
+        bool isUsingStandardDisplaySettings = displaySettings == null;
         if (isUsingStandardDisplaySettings) {
             // We can't really know which kind of display settings the
             // developer is using at this point. This the least-bad
             // compromise.
-            drs = a.Layer.GetDisplaySettings(b.DisplayMode) as IconPinDisplaySettings;
+            displaySettings = collection.Layer.GetDisplaySettings(pin.DisplayMode) as IconPinDisplaySettings;
         }
-        string icc = PinUrlBuilder.BuildIconPinParams(b, drs);
-        Array vv = Enum.GetValues(typeof(ClusterSizeOption));
-        string[] rrs = new string[vv.Length];
-        foreach (ClusterSizeOption dvr in vv) {
-            ClusterStyleInfo bwm = new ClusterStyleInfo {
-                Color = a.Layer.ClusterDisplaySettings.GetClusterColor(dvr),
-                Size = dvr
+        string pinParams = PinUrlBuilder.BuildIconPinParams(pin, displaySettings);
+        Array clusterSizes = Enum.GetValues(typeof(ClusterSizeOption));
+        string[] clusterImages = new string[clusterSizes.Length];
+        foreach (ClusterSizeOption size in clusterSizes) {
+            ClusterStyleInfo style = new ClusterStyleInfo {
+                Color = collection.Layer.ClusterDisplaySettings.GetClusterColor(size),
+                Size = size
             };
-            rrs[(int)dvr] = MarkerImageCache.RenderCircleMarker(bwm);
+            clusterImages[(int)size] = MarkerImageCache.RenderCircleMarker(style);
         }
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "var {0} = new IconPin( {1}, {2}, {3}, {4}, {5}, {6}, true, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15} );",
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "var {0} = new IconPin( {1}, {2}, {3}, {4}, {5}, {6}, true, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15} );",
             new object[] {
-            a.Layer.Id, b.Lat, b.Lng, icc, b.Description,
-            JsonHelper.Serialize<string[]>(rrs).Replace("'", "\\'"),
-            JsonHelper.Serialize<int[]>(ColorPalette.Colors), true, a.Layer.ClusterInspectable,
-            a.Layer.ClusterClickable, a.Layer.ShowDescription, a.Layer.Inspectable,
-            a.Layer.Clickable, a.Layer.DoubleClickable,
-            a.Layer.Visible, a.Layer.ZIndex, a.Layer.Draggable, a.Layer.MaxClusteringZoom });
-        a.Pins.Add(b);
+            collection.Layer.Id, pin.Lat, pin.Lng, pinParams, pin.Description,
+            JsonHelper.Serialize<string[]>(clusterImages).Replace("'", "\\'"),
+            JsonHelper.Serialize<int[]>(ColorPalette.Colors), true, collection.Layer.ClusterInspectable,
+            collection.Layer.ClusterClickable, collection.Layer.ShowDescription, collection.Layer.Inspectable,
+            collection.Layer.Clickable, collection.Layer.DoubleClickable,
+            collection.Layer.Visible, collection.Layer.ZIndex, collection.Layer.Draggable, collection.Layer.MaxClusteringZoom });
+        collection.Pins.Add(pin);
     }
 
-    internal static void RefreshPin(this ClusterableIconPinCollection a, int b)
+    internal static void RefreshPin(this ClusterableIconPinCollection collection, int index)
     {
-        IconPin drn = a.Pins[b];
-        IconPinDisplaySettings gym = drn.GetDisplaySettings(drn.DisplayMode);
-        bool isUsingStandardDisplaySettings = gym == null;
+        IconPin pin = collection.Pins[index];
+        IconPinDisplaySettings displaySettings = pin.GetDisplaySettings(pin.DisplayMode);
+        bool isUsingStandardDisplaySettings = displaySettings == null;
         if (isUsingStandardDisplaySettings) {
             // We can't really know which kind of display settings the
             // developer is using at this point.  This the least-bad
             // compromise.
-            gym = a.Layer.GetDisplaySettings(drn.DisplayMode) as IconPinDisplaySettings;
+            displaySettings = collection.Layer.GetDisplaySettings(pin.DisplayMode) as IconPinDisplaySettings;
         }
-        string vne = PinUrlBuilder.BuildIconPinParams(drn, gym);
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Initialize_MarkerSettings( {0}, {1}, {2}, {3}, {4} );",
-            new object[] { a.Layer.Id, b, vne, drn.Description });
+        string pinParams = PinUrlBuilder.BuildIconPinParams(pin, displaySettings);
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Initialize_MarkerSettings( {0}, {1}, {2}, {3}, {4} );",
+            new object[] { collection.Layer.Id, index, pinParams, pin.Description });
     }
 
-    internal static void SetPinInspectable(this ClusterableIconPinCollection a, int b, bool e)
+    internal static void SetPinInspectable(this ClusterableIconPinCollection collection, int index, bool inspectable)
     {
-        a.Pins[b].Inspectable = e;
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkerInspectable( {0}, {1}, {2} );",
-            new object[] { a.Layer.Id, b, e });
+        collection.Pins[index].Inspectable = inspectable;
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkerInspectable( {0}, {1}, {2} );",
+            new object[] { collection.Layer.Id, index, inspectable });
     }
 
-    internal static void SetPinDoubleClickable(this ClusterableIconPinCollection a, int b, bool e)
+    internal static void SetPinDoubleClickable(this ClusterableIconPinCollection collection, int index, bool doubleClickable)
     {
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkerDoubleClickable( {0}, {1}, {2} );",
-            new object[] { a.Layer.Id, b, e });
-        a.Pins[b].DoubleClickable = e;
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkerDoubleClickable( {0}, {1}, {2} );",
+            new object[] { collection.Layer.Id, index, doubleClickable });
+        collection.Pins[index].DoubleClickable = doubleClickable;
     }
 
-    internal static void SetAllPinsVisible(this ClusterableIconPinCollection a, bool b)
+    internal static void SetAllPinsVisible(this ClusterableIconPinCollection collection, bool visible)
     {
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkersVisible( {0}, {1} );",
-            new object[] { a.Layer.Id, b });
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkersVisible( {0}, {1} );",
+            new object[] { collection.Layer.Id, visible });
 
-        for ( int e = 0; e < a.Pins.Count; e++ ) {
-            a.Pins[e].Visible = b;
-        }
-    }
-
-    internal static void SetAllPinsZIndex(this ClusterableIconPinCollection a, int b)
-    {
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkersZIndex( {0}, {1} );",
-            new object[] { a.Layer.Id, b });
-
-        for ( int e = 0; e < a.Pins.Count; e++ ) {
-            a.Pins[e].ZIndex = b;
+        for ( int i = 0; i < collection.Pins.Count; i++ ) {
+            collection.Pins[i].Visible = visible;
         }
     }
 
-    internal static void SetPinZIndex(this ClusterableIconPinCollection a, int b, int e) 
+    internal static void SetAllPinsZIndex(this ClusterableIconPinCollection collection, int zIndex)
     {
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkerZIndex( {0}, {1}, {2} );",
-            new object[] { a.Layer.Id, b, e });
-        a.Pins[b].ZIndex = e;
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkersZIndex( {0}, {1} );",
+            new object[] { collection.Layer.Id, zIndex });
+
+        for ( int i = 0; i < collection.Pins.Count; i++ ) {
+            collection.Pins[i].ZIndex = zIndex;
+        }
     }
 
-    internal static void SetPinDraggable(this ClusterableIconPinCollection a, int b, bool e)// Draggable
+    internal static void SetPinZIndex(this ClusterableIconPinCollection collection, int index, int zIndex) 
     {
-        a.Pins[b].Draggable = e;
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkerDraggable( {0}, {1}, {2} );",
-            new object[] { a.Layer.Id, b, e });
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkerZIndex( {0}, {1}, {2} );",
+            new object[] { collection.Layer.Id, index, zIndex });
+        collection.Pins[index].ZIndex = zIndex;
     }
 
-    internal static void SetPinShowDescription(this ClusterableIconPinCollection a, int b, bool e)// ShowDescription
+    internal static void SetPinDraggable(this ClusterableIconPinCollection collection, int index, bool draggable)// Draggable
     {
-        a.Pins[b].ShowDescription = e;
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Set_MarkerShowDescription( {0}, {1}, {2} );",
-            new object[] { a.Layer.Id, b, e });
+        collection.Pins[index].Draggable = draggable;
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkerDraggable( {0}, {1}, {2} );",
+            new object[] { collection.Layer.Id, index, draggable });
     }
 
-    internal static void ClearPins(this ClusterableIconPinCollection a) 
+    internal static void SetPinShowDescription(this ClusterableIconPinCollection collection, int index, bool showDescription)// ShowDescription
     {
-        a.Pins.Clear();
-        ((FeatureLayer)a.Layer).Host.ReadStringAsync( "Clear_Markers( {0} );",
-            new object[] { a.Layer.Id });
+        collection.Pins[index].ShowDescription = showDescription;
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Set_MarkerShowDescription( {0}, {1}, {2} );",
+            new object[] { collection.Layer.Id, index, showDescription });
+    }
+
+    internal static void ClearPins(this ClusterableIconPinCollection collection) 
+    {
+        collection.Pins.Clear();
+        ((FeatureLayer)collection.Layer).Host.ReadStringAsync( "Clear_Markers( {0} );",
+            new object[] { collection.Layer.Id });
     }
 }

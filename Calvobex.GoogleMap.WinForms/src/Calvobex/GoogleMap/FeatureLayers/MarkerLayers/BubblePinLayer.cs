@@ -3,7 +3,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
     
     public sealed class BubblePinLayer : FeatureLayer
     {
-        private bool fol;
+        private bool showDescription;
         
         /// <summary>
         /// If <c>true</c>, marker descriptions are shown.
@@ -12,11 +12,11 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return fol;
+                return showDescription;
             }
             set
             {
-                fol = value;
+                showDescription = value;
                 // Only markers already in Collection are updated. A marker added later gets no
                 // call from this setter.
                 for (int i = 0; i < Collection.Count; i++)
@@ -26,17 +26,17 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
         }
         
-        private bool fom;
+        private bool inspectable;
         
         /// <summary>
         /// If <c>true</c>, markers will show !!Detailed Information!! (Not Infobubles) if available.
         /// </summary>
         public bool Inspectable
         {
-            get { return fom; }
+            get { return inspectable; }
             set
             {
-                fom = value;
+                inspectable = value;
                 // Write-only. The value is kept in the field and passed on to every marker
                 // currently in Collection.
                 for (int i = 0; i < Collection.Count; i++)
@@ -46,17 +46,17 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
         }
         
-        private bool fon;
+        private bool clickable;
         
         /// <summary>
         /// Gets or sets whether the feature is clickable.
         /// </summary>
         public bool Clickable
         {
-            get { return fon; }
+            get { return clickable; }
             set
             {
-                fon = value;
+                clickable = value;
                 // Write-only. Every marker currently in Collection receives the same value.
                 for (int i = 0; i < Collection.Count; i++)
                 {
@@ -65,7 +65,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
         }
         
-        private bool foo;
+        private bool doubleClickable;
         
         /// <summary>
         /// If <c>true</c>, double clicking a marker opens an Infobubble.
@@ -74,11 +74,11 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return foo;
+                return doubleClickable;
             }
             set
             {
-                foo = value;
+                doubleClickable = value;
                 for (int i = 0; i < Collection.Count; i++)
                 {
                     Collection.SetDoubleClickable(i, value);
@@ -86,7 +86,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
         }
         
-        private bool fop;
+        private bool visible;
         
         /// <summary>
         /// Gets or sets whether the feature is visible.
@@ -95,11 +95,11 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return fop;
+                return visible;
             }
             set
             {
-                fop = value;
+                visible = value;
                 // Overrides FeatureLayer.Visible. The value goes to each marker in Collection, one
                 // index at a time.
                 for (int i = 0; i < Collection.Count; i++)
@@ -109,7 +109,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
         }
         
-        private int foq;
+        private int zIndex;
         
         /// <summary>
         /// Gets or sets the relative flat plane.
@@ -118,7 +118,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return foq;
+                return zIndex;
             }
             set
             {
@@ -126,7 +126,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 // unchanged, so setting -1 leaves ZIndex at its previous value, such as 0.
                 if (!(value < 0))
                 {
-                    foq = value;
+                    zIndex = value;
                     for (int i = 0; i < Collection.Count; i++)
                     {
                         Collection.SetZIndex(i, value);
@@ -135,17 +135,17 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
             }
         }
         
-        private bool fos;
+        private bool draggable;
         
         /// <summary>
         /// Gets or sets whether the feature is draggable.
         /// </summary>
         public bool Draggable
         {
-            get { return fos; }
+            get { return draggable; }
             set
             {
-                fos = value;
+                draggable = value;
                 // Write-only. Markers are not draggable unless this is set to true.
                 for (int i = 0; i < Collection.Count; i++)
                 {
@@ -210,7 +210,7 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private Calvobex.GoogleMap.Features.Collections.MarkerCollections.BubblePinCollection fot;
+        private Calvobex.GoogleMap.Features.Collections.MarkerCollections.BubblePinCollection collection;
         
         /// <summary>
         /// Gets the <see cref="Infrastructure.Collections.MarkerCollections.BubblePinCollection">feature-collection</see>.
@@ -219,12 +219,12 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return fot;
+                return collection;
             }
             // The collection is assigned only in the constructor and is bound to this layer.
             private set
             {
-                fot = value;
+                collection = value;
             }
         }
         
@@ -239,13 +239,13 @@ namespace  Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             // Defaults are written to the fields, not the properties, because the property setters
             // loop over Collection, which is still null here and would throw.
-            fol = true;
-            fom = true;
-            fon = true;
-            foo = true;
-            fop = true;
-            foq = 0;
-            fos = false;
+            showDescription = true;
+            inspectable = true;
+            clickable = true;
+            doubleClickable = true;
+            visible = true;
+            zIndex = 0;
+            draggable = false;
             // The collection is created after the defaults, so every setter called later finds it
             // in place.
             Collection = new Calvobex.GoogleMap.Features.Collections.MarkerCollections.BubblePinCollection(this);

@@ -10,29 +10,29 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 {
     public sealed class ClusterableFoamPinLayer : ClusertableMarkerLayer
     {
-        private bool fra;
-        private bool frb;
-        private bool frc;
-        private bool frd;
-        private bool fre;
-        private bool frf;
-        private bool frg;
-        private int frh;
-        private bool fri;
+        private bool clusterClickable;
+        private bool clusterInspectable;
+        private bool showDescription;
+        private bool inspectable;
+        private bool clickable;
+        private bool doubleClickable;
+        private bool visible;
+        private int zIndex;
+        private bool draggable;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ClusterableFoamPinCollection frj;
+        private ClusterableFoamPinCollection collection;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ClusterableFoamPinClusterCollection frk;
+        private ClusterableFoamPinClusterCollection clusters;
 
         public ClusterableFoamPinClusterCollection Clusters
         {
             get
             {
-                return this.frk;
+                return this.clusters;
             }
             private set
             {
-                this.frk = value;
+                this.clusters = value;
             }
         }
 
@@ -40,11 +40,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.fra;
+                return this.clusterClickable;
             }
             set
             {
-                this.fra = value;
+                this.clusterClickable = value;
                 this.Clusters.RefreshDisplay(value);
             }
         }
@@ -53,11 +53,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.frb;
+                return this.clusterInspectable;
             }
             set
             {
-                this.frb = value;
+                this.clusterInspectable = value;
                 this.Clusters.SetInspectable(value);
             }
         }
@@ -66,11 +66,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.frc;
+                return this.showDescription;
             }
             set
             {
-                this.frc = value;
+                this.showDescription = value;
                 // Applies to the pins present now, one index at a time. The stored flag is what
                 // the getter reports.
                 for (int i = 0; i < this.Collection.Count; i++)
@@ -84,11 +84,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.frd;
+                return this.inspectable;
             }
             set
             {
-                this.frd = value;
+                this.inspectable = value;
                 // Same pattern as ShowDescription: the flag is stored, then pushed to each
                 // existing pin by index.
                 for (int i = 0; i < this.Collection.Count; i++)
@@ -102,11 +102,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.fre;
+                return this.clickable;
             }
             set
             {
-                this.fre = value;
+                this.clickable = value;
                 for (int i = 0; i < this.Collection.Count; i++)
                 {
                     this.Collection.SetClickable(i, value);
@@ -119,10 +119,10 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         /// </summary>
         public bool DoubleClickable
         {
-            get { return this.frf; }
+            get { return this.doubleClickable; }
             set
             {
-                this.frf = value;
+                this.doubleClickable = value;
                 for (int i = 0; i < this.Collection.Count; i++)
                 {
                     this.Collection.SetDoubleClickable(i, value);
@@ -132,11 +132,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public override bool Visible
         {
-            get { return this.frg; }
+            get { return this.visible; }
             set
             {
                 // The value is stored first; with no pins this then returns at once.
-                this.frg = value;
+                this.visible = value;
                 if (this.Collection.Count == 0)
                 {
                     return;
@@ -147,7 +147,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
 
         public int ZIndex
         {
-            get { return this.frh; }
+            get { return this.zIndex; }
             set
             {
                 if (value < 0)
@@ -156,12 +156,12 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
                 }
                 // The value is stored before the empty check, so with no pins it is still recorded
                 // even though nothing is rendered.
-                this.frh = value;
+                this.zIndex = value;
                 if (this.Collection.Count == 0)
                 {
                     return;
                 }
-                this.Collection.SetRenderOrder(this.frh);
+                this.Collection.SetRenderOrder(this.zIndex);
             }
         }
 
@@ -169,11 +169,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.fri;
+                return this.draggable;
             }
             set
             {
-                this.fri = value;
+                this.draggable = value;
                 // Dragging is off by default (see the constructor), so this is the only place it
                 // gets turned on for existing pins.
                 for (int i = 0; i < this.Collection.Count; i++)
@@ -286,11 +286,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         {
             get
             {
-                return this.frj;
+                return this.collection;
             }
             private set
             {
-                this.frj = value;
+                this.collection = value;
             }
         }
 
@@ -302,15 +302,15 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         internal ClusterableFoamPinLayer(MapRenderer applicationMain, string name, object tag = null)
             : base(applicationMain, FeatureLayerTypeOption.ClusterableFoamPinLayer, name, tag)
         {
-            this.frh = 0;
-            this.fri = false;
-            this.frb = true;
-            this.frc = true;
-            this.frd = true;
-            this.fre = true;
-            this.fra = true;
-            this.frf = true;
-            this.frg = true;
+            this.zIndex = 0;
+            this.draggable = false;
+            this.clusterInspectable = true;
+            this.showDescription = true;
+            this.inspectable = true;
+            this.clickable = true;
+            this.clusterClickable = true;
+            this.doubleClickable = true;
+            this.visible = true;
             this.Collection = new ClusterableFoamPinCollection(this);
             this.Clusters = new ClusterableFoamPinClusterCollection(this);
             this.SetDisplaySettings(DisplayModeOption.Normal, new FoamPinDisplaySettings());

@@ -5,26 +5,26 @@ namespace Calvobex.GoogleMap.Places.Search.RadarSearch
 {
     public class RadarSearchLocationRadiusRequest : RadarSearchRequest
     {
-        private int rad;
+        private int radius;
 
         public LatLng Location { get; set; }
 
         public int Radius
         {
-            get { return rad; }
+            get { return radius; }
             set
             {
                 if (value < 0)
                 {
-                    rad = 0;
+                    radius = 0;
                 }
                 else if (value > 50000)
                 {
-                    rad = 50000;
+                    radius = 50000;
                 }
                 else
                 {
-                    rad = value;
+                    radius = value;
                 }
             }
         }
