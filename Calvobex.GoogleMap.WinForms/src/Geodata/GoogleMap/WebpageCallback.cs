@@ -3,20 +3,17 @@ namespace Calvobex.GoogleMap
     public partial class WebpageCallback
     {
 
-        private void PushThirdSample(dynamic JA)
+        private void RaiseMapMouseMoveEvent(dynamic JA)
         {
-            Map a = map;
-            a.RaiseMouseMove((double)JA.X, (double)JA.Y, (double)JA.Lat, (double)JA.Lng);
+            map.RaiseMouseMove((double)JA.X, (double)JA.Y, (double)JA.Lat, (double)JA.Lng);
         }
-        private void PushFirstSample(dynamic JA)
+        private void RaiseMapMouseDownEvent(dynamic JA)
         {
-            Map a = map;
-            a.RaiseMouseDown((double)JA.X, (double)JA.Y, (double)JA.Lat, (double)JA.Lng);
+            map.RaiseMouseDown((double)JA.X, (double)JA.Y, (double)JA.Lat, (double)JA.Lng);
         }
-        private void PushSecondSample(dynamic JA)
+        private void RaiseMapMouseUpEvent(dynamic JA)
         {
-            Map a = map;
-            a.RaiseMouseUp((double)JA.X, (double)JA.Y, (double)JA.Lat, (double)JA.Lng);
+            map.RaiseMouseUp((double)JA.X, (double)JA.Y, (double)JA.Lat, (double)JA.Lng);
         }
     }
 }
