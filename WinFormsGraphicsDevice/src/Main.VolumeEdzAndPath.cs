@@ -559,7 +559,7 @@ namespace WinFormsGraphicsDevice
                         // The first hole of each connection is projected to screen. Connections
                         // whose projected depth is 1 or more are dropped, so only the visible part
                         // of a path gets numbers.
-                        List<o<connectionPath, Vector3>> list = EditPath.Connections.Where(x => x.PathLabel == paths[g]).ToList().Select(x => new o<connectionPath, Vector3>(x, getXNA().getProjectedPointFromRealToScreen(x.b1.Position))).ToList();
+                        List<ValueAndPosition<connectionPath, Vector3>> list = EditPath.Connections.Where(x => x.PathLabel == paths[g]).ToList().Select(x => new ValueAndPosition<connectionPath, Vector3>(x, getXNA().getProjectedPointFromRealToScreen(x.b1.Position))).ToList();
                         list = list.Where(x => x.position.Z < 1).ToList();
                         if (list.Count > 0)
                         {

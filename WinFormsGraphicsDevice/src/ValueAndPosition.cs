@@ -4,12 +4,12 @@ namespace WinFormsGraphicsDevice
     /// A value paired with a position (the connection and its projected screen point, when the
     /// path numbers are placed).
     /// </summary>
-    public class o<T, U>
+    public class ValueAndPosition<T, U>
     {
         public T x;
         public U position;
 
-        public o(T x, U position)
+        public ValueAndPosition(T x, U position)
         {
             this.x = x;
             this.position = position;
