@@ -187,7 +187,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Runs after the track, burden and spacing fields are set, because the shape is
                 // built from them.
                 bore.calculateBoretrackShape();
-                foreach (var VARIABLE in bore.CylindricalChargeList)
+                foreach (var cylindricalCharge in bore.CylindricalChargeList)
                 {
                 }
                 foreach (var cylindricalVoid in bore.CylindricalVoidList)

@@ -346,9 +346,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 DrawPoint p1 = Main.backupsForCutAndExpand.geometricalPoints.First(point => Vector3.Distance(point.sphere.Position, v1) < 0.01f);
                 DrawPoint p2 = Main.backupsForCutAndExpand.geometricalPoints.First(point => Vector3.Distance(point.sphere.Position, v2) < 0.01f);
 
-                bool useArraow = geometricalDrawLinesTmp[i].UseArrow;
+                bool useArrow = geometricalDrawLinesTmp[i].UseArrow;
 
-                Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArraow));
+                Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArrow));
             }
             #endregion
 

@@ -55,41 +55,41 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // (int)(20.0 * 2 / 5) = 8.
                 this.Main.getProgressBarItem().Value = (int)(20.0 * i / MainPHP.detonators.Count);
 
-                PHPDetonator exsitCharge = MainPHP.detonators[i];
+                PHPDetonator phpDetonator = MainPHP.detonators[i];
 
                 // A detonator whose name already exists locally is not added again. Boreholes
                 // later take the local entry with that name.
-                if (!this.Main.AllDetonators.Any(x => x.Name == exsitCharge.Name))
+                if (!this.Main.AllDetonators.Any(x => x.Name == phpDetonator.Name))
                 {
                     bool needKeepName = true;
-                    int i2 = 2;
-                    string clsReplaced = exsitCharge.Name;
+                    int count = 2;
+                    string originalName = phpDetonator.Name;
                     while (needKeepName)
                     {
-                        if (this.Main.AllDetonators.Any(x => x.Name == exsitCharge.Name))
+                        if (this.Main.AllDetonators.Any(x => x.Name == phpDetonator.Name))
                         {
-                            exsitCharge.Name = clsReplaced + "(" + i2 + ")";
-                            i2++;
+                            phpDetonator.Name = originalName + "(" + count + ")";
+                            count++;
                         }
                         else
                         {
                             needKeepName = false;
                         }
                     }
-                    DetonatorReplaced.Add(new replacedName() { originalName = clsReplaced, replaced = exsitCharge.Name });
+                    DetonatorReplaced.Add(new replacedName() { originalName = originalName, replaced = phpDetonator.Name });
 
                     // Any type string other than "DualDelay", "SurfaceConnector" or "InHoleDelay"
                     // becomes Electronic.
                     this.Main.AllDetonators.Add(new Detonator()
                     {
-                        Color = generalFunctions.stringToColorXNA(exsitCharge.Color),
-                                                Length = exsitCharge.Length,
-                        Name = exsitCharge.Name,
-                        Price = exsitCharge.Price,
-                        Scatter = exsitCharge.Scatter,
-                        TimeInhole = exsitCharge.TimeInhole,
-                        TimeSurface = exsitCharge.TimerSurface,
-                        TypeDetonator = exsitCharge.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : exsitCharge.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : exsitCharge.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
+                        Color = generalFunctions.stringToColorXNA(phpDetonator.Color),
+                                                Length = phpDetonator.Length,
+                        Name = phpDetonator.Name,
+                        Price = phpDetonator.Price,
+                        Scatter = phpDetonator.Scatter,
+                        TimeInhole = phpDetonator.TimeInhole,
+                        TimeSurface = phpDetonator.TimerSurface,
+                        TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
                     
                       });
                 }                
@@ -100,41 +100,41 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Explosives fill 20 to 40 of the progress bar.
                 this.Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / MainPHP.explosives.Count);
 
-                PHPExplosive exExp = MainPHP.explosives[i];
+                PHPExplosive phpExplosive = MainPHP.explosives[i];
 
                 // An explosive whose name already exists locally is not added again, so the local
                 // definition is the one used.
-                if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == exExp.Name))
+                if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                 {                    
                     bool needKeepName = true;
-                    int i2 = 2;
-                    string clsReplaced = exExp.Name;
+                    int count = 2;
+                    string originalName = phpExplosive.Name;
                     while (needKeepName)
                     {
-                        if (this.Main.AllExplosives.Any(x => x.ExplosiveName == exExp.Name))
+                        if (this.Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                         {
-                            exExp.Name = clsReplaced + "(" + i2 + ")";
-                            i2++;
+                            phpExplosive.Name = originalName + "(" + count + ")";
+                            count++;
                         }
                         else
                         {
                             needKeepName = false;
                         }
                     }
-                    ExplosivesReplaced.Add(new replacedName() { originalName = clsReplaced, replaced = exExp.Name });
+                    ExplosivesReplaced.Add(new replacedName() { originalName = originalName, replaced = phpExplosive.Name });
 
 
                     // Any type other than "bulk" or "cartridge" becomes emulsion.
                     this.Main.AllExplosives.Add(new Explosives()
                     {
-                        Density = exExp.Density,
-                        ExplosiveName = exExp.Name,
-                        Length = exExp.Length,
-                        Price = exExp.Price,
-                        Rws = exExp.Rws,
-                        TypeExplosive = exExp.Type == "bulk" ? Explosives.typeOfExplosive.bulk : exExp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
-                        Weight = exExp.Weight,
-                        Width = exExp.Width
+                        Density = phpExplosive.Density,
+                        ExplosiveName = phpExplosive.Name,
+                        Length = phpExplosive.Length,
+                        Price = phpExplosive.Price,
+                        Rws = phpExplosive.Rws,
+                        TypeExplosive = phpExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : phpExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
+                        Weight = phpExplosive.Weight,
+                        Width = phpExplosive.Width
                     });
                 }
             }
@@ -262,8 +262,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 };
                 if (DetonatorReplaced.Any(x => x.originalName == MainPHP.connections[i].DN))
                 {
-                    replacedName det = DetonatorReplaced.First(x => x.originalName == MainPHP.connections[i].DN);
-                    MainPHP.connections[i].DN = det.replaced;
+                    replacedName replacement = DetonatorReplaced.First(x => x.originalName == MainPHP.connections[i].DN);
+                    MainPHP.connections[i].DN = replacement.replaced;
                 }
                 this.Main.getTerrain().ListConnections.Add(exConn);
 
@@ -277,16 +277,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             List<PHPVector3> crestList = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
             for (int i = 0;i < crestList.Count; i++)
             {
-                Microsoft.Xna.Framework.Vector3 exSph = new Microsoft.Xna.Framework.Vector3((float)crestList[i].X, (float)crestList[i].Y, (float)crestList[i].Z);
-                this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(exSph, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
-                this.Main.getTerrain().CrestAndToe.Crest.Add(exSph);
+                Microsoft.Xna.Framework.Vector3 v = new Microsoft.Xna.Framework.Vector3((float)crestList[i].X, (float)crestList[i].Y, (float)crestList[i].Z);
+                this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
+                this.Main.getTerrain().CrestAndToe.Crest.Add(v);
             }
             List<PHPVector3> toeList = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
             for (int i = 0;i < toeList.Count; i++)
             {
-                Microsoft.Xna.Framework.Vector3 exSph = new Microsoft.Xna.Framework.Vector3((float)toeList[i].X, (float)toeList[i].Y, (float)toeList[i].Z);
-                this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(exSph, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
-                this.Main.getTerrain().CrestAndToe.Toe.Add(exSph);
+                Microsoft.Xna.Framework.Vector3 v = new Microsoft.Xna.Framework.Vector3((float)toeList[i].X, (float)toeList[i].Y, (float)toeList[i].Z);
+                this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
+                this.Main.getTerrain().CrestAndToe.Toe.Add(v);
             }
 
             // LOAD ELEMENTS IN GEMETRICAL ZONES              
@@ -361,7 +361,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             List<List<PHPVector3>> listZoneVectors = JsonConvert.DeserializeObject<List<List<PHPVector3>>>(MainPHP.zoneInfo);
             for (int i = 0; i < listZoneVectors.Count; i++)
             {
-                List<DrawPoint> vectors = new List<DrawPoint>();
+                List<DrawPoint> points = new List<DrawPoint>();
                 for (int j = 0; j < listZoneVectors[i].Count; j++)
                 {
                     for (int k = 0; k < this.Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
@@ -371,13 +371,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // vertex, each of them is added to the zone.
                         if (Microsoft.Xna.Framework.Vector3.Distance(this.Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)listZoneVectors[i][j].X, (float)listZoneVectors[i][j].Y, (float)listZoneVectors[i][j].Z)) < 0.01f)
                         {
-                            vectors.Add(this.Main.backupsForCutAndExpand.geometricalPoints[k]);
+                            points.Add(this.Main.backupsForCutAndExpand.geometricalPoints[k]);
                         }
                     }
                 }
                 // The zone gets both the vertex positions and the DrawPoint objects, in the same
                 // order.
-                this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(vectors.Select(x => x.sphere.Position).ToList(), this.Main, vectors));
+                this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(x => x.sphere.Position).ToList(), this.Main, points));
             }
 
             // LOAD FRAGMENTATION ANALISE

@@ -253,8 +253,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 if (detonaterChanges.Any(a => a.originalName == MainPHP.connections[i].DN))
                 {
-                    PHPConnection det = MainPHP.connections[i];
-                    det.DN = detonaterChanges.First(a => a.originalName == MainPHP.connections[i].DN).replaced;
+                    PHPConnection phpConnection = MainPHP.connections[i];
+                    phpConnection.DN = detonaterChanges.First(a => a.originalName == MainPHP.connections[i].DN).replaced;
                 }
 
                 Main.getTerrain().ListConnections.Add(con);
@@ -333,12 +333,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
             }
 
-            List<GeometricDrawsPoints> gdp = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
-            for (int i = 0; i < gdp.Count; i++)
+            List<GeometricDrawsPoints> geometricalPoints = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+            for (int i = 0; i < geometricalPoints.Count; i++)
             {
-                Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(gdp[i].Position.X, gdp[i].Position.Y, gdp[i].Position.Z),
+                Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(geometricalPoints[i].Position.X, geometricalPoints[i].Position.Y, geometricalPoints[i].Position.Z),
                     0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = gdp[i].CircleRadio;
+                Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[i].CircleRadio;
                 // A radius under 0.1 counts as no circle, so the circle buffers are dropped before
                 // updateCircle runs.
                 if(Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
@@ -349,12 +349,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
             }
 
-            List<GeometricDrawLines> gdl = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-            for (int i = 0; i < gdl.Count; i++)
+            List<GeometricDrawLines> geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+            for (int i = 0; i < geometricalLines.Count; i++)
             {
-                Vector3 v1 = new Vector3(gdl[i].Position1.X, gdl[i].Position1.Y, gdl[i].Position1.Z);
-                Vector3 v2 = new Vector3(gdl[i].Position2.X, gdl[i].Position2.Y, gdl[i].Position2.Z);
-                bool useArrow1 = gdl[i].UseArrow;
+                Vector3 v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                Vector3 v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                bool useArrow1 = geometricalLines[i].UseArrow;
                 // Line ends are matched to drawn points by position within 0.01, so the points
                 // must be loaded first; First() throws if no point is close enough.
                 DrawPoint point1 = Main.backupsForCutAndExpand.geometricalPoints.First(a => Vector3.Distance(a.sphere.Position, v1) < 0.01f);
@@ -362,24 +362,24 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.geometricalLines.Add(new Line(point1, point2, Main, useArrow1));
             }
 
-            List<GeometricalZoneStructure> gzs = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-            for (int i = 0; i < gzs.Count; i++)
+            List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+            for (int i = 0; i < geometricalZones.Count; i++)
             {
-                List<DrawPoint> list1 = new List<DrawPoint>();
-                for (int j = 0; j < gzs[i].points.Count; j++)
+                List<DrawPoint> points = new List<DrawPoint>();
+                for (int j = 0; j < geometricalZones[i].points.Count; j++)
                 {
                     // Every drawn point within 0.01 of a zone vertex is added, so two close points
                     // can both join and an unmatched vertex is skipped.
                     for (int W = 0; W < Main.backupsForCutAndExpand.geometricalPoints.Count; W++)
                     {
-                        if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[W].sphere.Position, new Vector3((float)gzs[i].points[j].X, (float)gzs[i].points[j].Y, (float)gzs[i].points[j].Z)) < 0.01f)
+                        if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[W].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                         {
-                            list1.Add(Main.backupsForCutAndExpand.geometricalPoints[W]);
+                            points.Add(Main.backupsForCutAndExpand.geometricalPoints[W]);
                         }
                     }
                 }
-                Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(list1.Select(a => a.sphere.Position).ToList(),
-                    Main, list1, gzs[i].label, new Color((int)gzs[i].color.X, (int)gzs[i].color.Y, (int)gzs[i].color.Z)));
+                Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(a => a.sphere.Position).ToList(),
+                    Main, points, geometricalZones[i].label, new Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z)));
             }
 
             RockProperties rock = new RockProperties(Main)
@@ -400,10 +400,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Shotfirer = MainPHP.blastInformation.Shotfirer,
                 SiteName = MainPHP.blastInformation.SiteName
             }; 
-            List<Fragmentation> list = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+            List<Fragmentation> listFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
             Main.RockProperties = rock;
             Main.BlastInformation = blast;
-            Main.ListFragmentation = list;
+            Main.ListFragmentation = listFragmentation;
             // The received fragmentation list replaces the current one, and this flag stays false
             // so the list is kept.
             Main.eliminateListFragmentation = false;

@@ -50,24 +50,24 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				// first check, so it exits at once and the mapping records the name unchanged.
 				if (!Main.AllDetonators.Any(x => x.Name == det.Name))
 				{
-					bool exIsOk = true;
-					int ex = 2;
-					string origDetName = det.Name;
+					bool searching = true;
+					int count = 2;
+					string originalName = det.Name;
 					// Tries "Name(2)", "Name(3)" and so on until a name is free. The suffix always
 					// builds on the original name, never on the last attempt.
-					while (exIsOk)
+					while (searching)
 					{
 						if (Main.AllDetonators.Any(y => y.Name == det.Name))
 						{
-							det.Name = origDetName + "(" + ex.ToString() + ")";
-							ex++;
+							det.Name = originalName + "(" + count.ToString() + ")";
+							count++;
 						}
 						else
 						{
-							exIsOk = false;
+							searching = false;
 						}
 					}
-					replaceNameDetonators.Add(new replacedName { originalName = origDetName ,replaced=det.Name });
+					replaceNameDetonators.Add(new replacedName { originalName = originalName ,replaced=det.Name });
 					// Any type string other than "DualDelay", "SurfaceConnector" or "InHoleDelay"
 					// becomes Electronic, including unknown or misspelled values.
 					Main.AllDetonators.Add(new Detonator { Color = generalFunctions.stringToColorXNA(det.Color), Length = det.Length, Name = det.Name, Price = det.Price, Scatter = det.Scatter, TimeInhole = det.TimeInhole, TimeSurface = det.TimerSurface, TypeDetonator = det.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic });
@@ -80,22 +80,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				var ex = MainPHP.explosives[i];
 				if (!Main.AllExplosives.Any(x => x.ExplosiveName == ex.Name))
 				{
-					bool exIsOk = true;
-					int exi = 2;
-					string origDetName = ex.Name;
-					while (exIsOk)
+					bool searching = true;
+					int count = 2;
+					string originalName = ex.Name;
+					while (searching)
 					{
 						if (Main.AllExplosives.Any(y => y.ExplosiveName == ex.Name))
 						{
-							ex.Name = origDetName + "(" + exi.ToString() + ")";
-							exi++;
+							ex.Name = originalName + "(" + count.ToString() + ")";
+							count++;
 						}
 						else
 						{
-							exIsOk = false;
+							searching = false;
 						}
 					}
-					replaceNameExplosives.Add(new replacedName { originalName = origDetName, replaced = ex.Name });
+					replaceNameExplosives.Add(new replacedName { originalName = originalName, replaced = ex.Name });
 					// Any type other than "bulk" or "cartridge" is treated as Gun. The comparison
 					// is case-sensitive.
 					Main.AllExplosives.Add(new Explosives { Density=ex.Density, ExplosiveName = ex.Name, Length = ex.Length, Price = ex.Price, Rws = ex.Rws, TypeExplosive = ex.Type == "bulk" ? Explosives.typeOfExplosive.bulk : ex.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster, Weight = ex.Weight, Width = ex.Width, Crushing = ex.Crushing });
@@ -189,12 +189,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 				// First() throws if a borehole number or detonator name is missing. The detonator
 				// is looked up by DN before DN is renamed below, so a renamed detonator is still
 				// found under its original name.
-				Connection connn = new Connection(Main) { Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1), Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2), Main = Main, Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN) };
+				Connection connection = new Connection(Main) { Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1), Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2), Main = Main, Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN) };
 				if (replaceNameDetonators.Any(gg => gg.originalName == MainPHP.connections[i].DN))
 				{
 					MainPHP.connections[i].DN = replaceNameDetonators.First(gg => gg.originalName == MainPHP.connections[i].DN).replaced;
 				}
-				Main.getTerrain().ListConnections.Add(connn);
+				Main.getTerrain().ListConnections.Add(connection);
 				Main.getTerrain().ListConnections.Last().update();
 			}
 
@@ -288,11 +288,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 			}
 			RockProperties rp = new RockProperties(Main) { Compressive = MainPHP.rockProperties.Compressive, Density = MainPHP.rockProperties.density, RockFactor = MainPHP.rockProperties.RockFator, RockName = MainPHP.rockProperties.RockName, Young = MainPHP.rockProperties.Young };
 			// Convert.ToDateTime parses with the current culture and throws on a malformed date.
-			BlastInformation bi = new BlastInformation { Comments = MainPHP.blastInformation.Comments, Country = MainPHP.blastInformation.Country, Date = Convert.ToDateTime(MainPHP.blastInformation.Date), DbResponsible = MainPHP.blastInformation.DbResponsible, Location = MainPHP.blastInformation.Location, Shotfirer = MainPHP.blastInformation.Shotfirer, SiteName = MainPHP.blastInformation.SiteName };
-			List< Fragmentation > fr= JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+			BlastInformation blastInformation = new BlastInformation { Comments = MainPHP.blastInformation.Comments, Country = MainPHP.blastInformation.Country, Date = Convert.ToDateTime(MainPHP.blastInformation.Date), DbResponsible = MainPHP.blastInformation.DbResponsible, Location = MainPHP.blastInformation.Location, Shotfirer = MainPHP.blastInformation.Shotfirer, SiteName = MainPHP.blastInformation.SiteName };
+			List< Fragmentation > listFragmentation= JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
 			Main.RockProperties =rp;
-			Main.BlastInformation =bi;
-			Main.ListFragmentation =fr;
+			Main.BlastInformation =blastInformation;
+			Main.ListFragmentation =listFragmentation;
 			// This keeps the fragmentation results just assigned.
 			Main.eliminateListFragmentation = false;
 			Main.getTerrain().CenterOfBlast = new List<double> { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };

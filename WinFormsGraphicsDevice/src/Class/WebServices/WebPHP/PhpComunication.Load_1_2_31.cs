@@ -153,9 +153,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // mapped below, because the mapping reads ExplosiveName from the same objects.
                     if (replacedExplosiveName.Any(a => a.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        PHPChargeRule d = MainPHP.chargeRules[i];
-                        replacedName n = replacedExplosiveName.First(a => a.originalName == d.ExplosiveName);
-                        d.ExplosiveName = n.replaced;
+                        PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
+                        replacedName replacement = replacedExplosiveName.First(a => a.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
                 // Replaces the rule list assigned at the top of the method.
@@ -251,9 +251,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // Applies the library rename so the lookup below finds the stored name.
                         if (replacedDetonatorName.Any(a => a.originalName == MainPHP.boreholes[i].DN))
                         {
-                            PHPBorehole d = MainPHP.boreholes[i];
-                            replacedName n = replacedDetonatorName.First(a => a.originalName == d.DN);
-                            d.DN = n.replaced;
+                            PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                            replacedName replacement = replacedDetonatorName.First(a => a.originalName == phpBorehole.DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
 
                         if (Main.AllDetonators.Any(a => a.Name == MainPHP.boreholes[i].DN))
@@ -308,9 +308,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // detonator is looked up, so a renamed detonator is found by its stored name.
                     if (replacedDetonatorName.Any(a => a.originalName == MainPHP.connections[i].DN))
                     {
-                        PHPConnection d = MainPHP.connections[i];
-                        replacedName n = replacedDetonatorName.First(a => a.originalName == d.DN);
-                        d.DN = n.replaced;
+                        PHPConnection phpConnection = MainPHP.connections[i];
+                        replacedName replacement = replacedDetonatorName.First(a => a.originalName == phpConnection.DN);
+                        phpConnection.DN = replacement.replaced;
                     }
                     Connection c = new Connection(Main)
                     {
@@ -458,7 +458,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
 
-                RockProperties r = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -480,7 +480,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 List<Fragmentation> ListFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
 
-                Main.RockProperties = r;
+                Main.RockProperties = rockProperties;
                 Main.BlastInformation = blast;
                 Main.ListFragmentation = ListFragmentation;
                 // Keeps the loaded fragmentation list instead of discarding it.

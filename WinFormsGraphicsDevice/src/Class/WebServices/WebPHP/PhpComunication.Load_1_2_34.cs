@@ -45,20 +45,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     for (int i = 0; i < MainPHP.detonators.Count; i++)
                     {
                         Main.getProgressBarItem().Value = (int)(20.0 * i / MainPHP.detonators.Count);
-                        var temp = MainPHP.detonators[i];
+                        var phpDetonator = MainPHP.detonators[i];
 
-                        if (!Main.AllDetonators.Any(x => x.Name == temp.Name))
+                        if (!Main.AllDetonators.Any(x => x.Name == phpDetonator.Name))
                         {
                             bool continuar = true;
-                            int Num = 2;
-                            string salvar = temp.Name;
+                            int count = 2;
+                            string originalName = phpDetonator.Name;
 
                             while (continuar)
                             {
-                                if (Main.AllDetonators.Any(x => x.Name == temp.Name))
+                                if (Main.AllDetonators.Any(x => x.Name == phpDetonator.Name))
                                 {
-                                    temp.Name = salvar + "(" + Num + ")";
-                                    Num++;
+                                    phpDetonator.Name = originalName + "(" + count + ")";
+                                    count++;
                                 }
                                 else
                                 {
@@ -68,22 +68,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                             replacedDetonatorsNames.Add(new replacedName()
                             {
-                                originalName = salvar,
-                                replaced = temp.Name
+                                originalName = originalName,
+                                replaced = phpDetonator.Name
                             });
 
                             Main.AllDetonators.Add(new Detonator()
                             {
-                                Color = Class.General_Class.generalFunctions.stringToColorXNA(temp.Color),
-                                Length = temp.Length,
-                                Name = temp.Name,
-                                Price = temp.Price,
-                                Scatter = temp.Scatter,
-                                TimeInhole = temp.TimeInhole,
-                                TimeSurface = temp.TimerSurface,
-                                TypeDetonator = temp.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
-                                temp.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
-                                temp.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
+                                Color = Class.General_Class.generalFunctions.stringToColorXNA(phpDetonator.Color),
+                                Length = phpDetonator.Length,
+                                Name = phpDetonator.Name,
+                                Price = phpDetonator.Price,
+                                Scatter = phpDetonator.Scatter,
+                                TimeInhole = phpDetonator.TimeInhole,
+                                TimeSurface = phpDetonator.TimerSurface,
+                                TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
+                                phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
+                                phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
                             });
                         }
                     }
@@ -94,19 +94,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     for (int i = 0; i < MainPHP.explosives.Count; i++)
                     {
                         Main.getProgressBarItem().Value = (int)(20 + 20.0 * i / MainPHP.explosives.Count);
-                        var temp = MainPHP.explosives[i];
-                        if (!Main.AllExplosives.Any(x => x.ExplosiveName == temp.Name))
+                        var phpExplosive = MainPHP.explosives[i];
+                        if (!Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                         {
                             bool continuar = true;
-                            int Num = 2;
-                            string salvar = temp.Name;
+                            int count = 2;
+                            string originalName = phpExplosive.Name;
 
                             while (continuar)
                             {
-                                if (Main.AllExplosives.Any(x => x.ExplosiveName == temp.Name))
+                                if (Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                                 {
-                                    temp.Name = salvar + "(" + Num + ")";
-                                    Num++;
+                                    phpExplosive.Name = originalName + "(" + count + ")";
+                                    count++;
                                 }
                                 else
                                 {
@@ -116,22 +116,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                             replacedExplosivesNames.Add(new replacedName()
                             {
-                                originalName = salvar,
-                                replaced = temp.Name
+                                originalName = originalName,
+                                replaced = phpExplosive.Name
                             });
 
                             Main.AllExplosives.Add(new Explosives()
                             {
-                                Density = temp.Density,
-                                ExplosiveName = temp.Name,
-                                Length = temp.Length,
-                                Price = temp.Price,
-                                Rws = temp.Rws,
-                                TypeExplosive = temp.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
-                                temp.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
-                                Weight = temp.Weight,
-                                Width = temp.Width,
-                                Crushing = temp.Crushing,
+                                Density = phpExplosive.Density,
+                                ExplosiveName = phpExplosive.Name,
+                                Length = phpExplosive.Length,
+                                Price = phpExplosive.Price,
+                                Rws = phpExplosive.Rws,
+                                TypeExplosive = phpExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk :
+                                phpExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
+                                Weight = phpExplosive.Weight,
+                                Width = phpExplosive.Width,
+                                Crushing = phpExplosive.Crushing,
                             });
                         }
                     }
@@ -145,8 +145,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             Main.getProgressBarItem().Value = (int)(40 + 20.0 * i / MainPHP.chargeRules.Count);
                             if (replacedExplosivesNames.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                             {
-                                var temp = MainPHP.chargeRules[i];
-                                temp.ExplosiveName = replacedExplosivesNames.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
+                                var phpChargeRule = MainPHP.chargeRules[i];
+                                phpChargeRule.ExplosiveName = replacedExplosivesNames.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
                             }
                         }
 
@@ -241,9 +241,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                             if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                             {
-                                var Temp = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                                var detonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
 
-                                if (Temp.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                                if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                                 {
                                     Furo.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                                 }
@@ -251,11 +251,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 {
                                     Furo.InholeDetonator = new Detonator()
                                     {
-                                        Name = Temp.Name,
+                                        Name = detonator.Name,
                                         TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                         TimeSurface = 0.0,
                                         TimeInhole = MainPHP.boreholes[i].DT,
-                                        Price = Temp.Price
+                                        Price = detonator.Price
                                     };
 
                                     Furo.DetonatingTime = MainPHP.boreholes[i].DT;
@@ -275,7 +275,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     for (int i = 0; i < MainPHP.connections.Count; i++)
                     {
                         Main.getProgressBarItem().Value = (int)(80 + 10.0 * i / MainPHP.connections.Count);
-                        Connection temp = new Connection(Main)
+                        Connection connection = new Connection(Main)
                         {
                             Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                             Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
@@ -288,7 +288,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             MainPHP.connections[i].DN = replacedDetonatorsNames.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
                         }
 
-                        Main.getTerrain().ListConnections.Add(temp);
+                        Main.getTerrain().ListConnections.Add(connection);
                         Main.getTerrain().ListConnections.Last().update();
 
                     }
@@ -298,9 +298,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 var Crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < Crest.Count; i++)
                 {
-                    var Temp = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(Temp, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(Temp);
+                    var v = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
 
 
                 }
@@ -308,9 +308,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 var Toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < Toe.Count; i++)
                 {
-                    var Temp = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(Temp, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(Temp);
+                    var v = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
                 //Backup to use when cut or expand the bench
@@ -325,31 +325,31 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 //OFFSET LINES
                 {
-                    boreholesOffSetToSave temp = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                    boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
 
-                    if (temp != null && temp.Borehole1 != null && temp.Borehole1.Count > 0)
+                    if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                     {
                         Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                        for (int i = 0; i < temp.Borehole1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                             {
-                                boreholeLineNumber = temp.BoreholeLineNumber[i],
-                                v1 = new Vector3(temp.Borehole1[i].X, temp.Borehole1[i].Y, temp.Borehole1[i].Z),
-                                v2 = new Vector3(temp.Borehole2[i].X, temp.Borehole2[i].Y, temp.Borehole2[i].Z),
-                                vStart = new Vector3(temp.BoreholeStart[i].X, temp.BoreholeStart[i].Y, temp.BoreholeStart[i].Z),
-                                boreholeNumber = temp.BoreholeNumber[i]
+                                boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                                v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                                boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                             });
 
                         }
 
-                        for (int i = 0; i < temp.OffSet1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                             {
-                                new Vector3(temp.OffSet1[i].X, temp.OffSet1[i].Y, temp.OffSet1[i].Z),
-                                new Vector3(temp.OffSet2[i].X, temp.OffSet2[i].Y, temp.OffSet2[i].Z)
+                                new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                                new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z)
 
                             });
                         }

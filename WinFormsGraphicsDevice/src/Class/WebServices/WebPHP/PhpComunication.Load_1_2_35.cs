@@ -65,22 +65,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllDetonators.Any(x => x.Name == detonator.Name))
                     {
                         //adicionar detonador a lista
-                        bool flag = true;
-                        int k = 2;
+                        bool searching = true;
+                        int count = 2;
                         string originalName = detonator.Name;
-                        while (flag)
+                        while (searching)
                         {
                             //nao pode ter o msm nome
                             if (Main.AllDetonators.Any(x => x.Name == detonator.Name))
                             {
                                 // Candidate names go "Name(2)", "Name(3)" and so on until one is
                                 // free in the catalogue.
-                                detonator.Name = originalName + "(" + k + ")";
-                                k++;
+                                detonator.Name = originalName + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
-                                flag = false;
+                                searching = false;
                             }
                         }
                         // Later steps use this original-to-final name record to remap boreholes
@@ -112,20 +112,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name))
                     {
                         //adicionar explosivo a lista
-                        bool flag = true;
-                        int k = 2;
+                        bool searching = true;
+                        int count = 2;
                         string originalName = explosive.Name;
-                        while (flag)
+                        while (searching)
                         {
                             //nao pode ter o msm nome
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name))
                             {
-                                explosive.Name = originalName + "(" + k + ")";
-                                k++;
+                                explosive.Name = originalName + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
-                                flag = false;
+                                searching = false;
                             }
                         }
                         explosiveChanges.Add(new replacedName() { originalName = originalName, replaced = explosive.Name }); //guardo o nome trocado, e o nome original
@@ -214,36 +214,36 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // because the shape is derived from them.
                     borehole.calculateBoretrackShape();
 
-                    List<PHPHoleDeck> htmpList = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
+                    List<PHPHoleDeck> holeDeckData = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
                     borehole.Deck = new List<deck>();
-                    if (htmpList.Count > 0)
+                    if (holeDeckData.Count > 0)
                     {
-                        for (int j = 0; j < htmpList.Count; j++)
+                        for (int j = 0; j < holeDeckData.Count; j++)
                         {
                             borehole.Deck.Add(new deck()
                             {
-                                Connector = Main.AllDetonators.Any(x => x.Name == htmpList[j].con) ? Main.AllDetonators.First(x => x.Name == htmpList[j].con).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == htmpList[j].det) ? Main.AllDetonators.First(x => x.Name == htmpList[j].det).getCopy() : null,
-                                detonatingTime = htmpList[j].dt,
-                                Mode = htmpList[j].mo,
-                                Ordem = htmpList[j].or
+                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
+                                detonatingTime = holeDeckData[j].dt,
+                                Mode = holeDeckData[j].mo,
+                                Ordem = holeDeckData[j].or
                             });
 
                             // The deck's own detonator takes the deck's detonating time in place
                             // of the catalogue in-hole time.
                             if (borehole.Deck.Last().Detonator != null)
                             {
-                                borehole.Deck.Last().Detonator.TimeInhole = htmpList[j].dt;
+                                borehole.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
                             }
                         }
                     }
 
-                    List<PHPHoleDeckAux> htmpList2 = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    List<PHPHoleDeckAux> decksAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
 
                     borehole.DecksAux = new List<deckAux>();
-                    if (htmpList2.Count > 0)
+                    if (decksAux.Count > 0)
                     {
-                        borehole.DecksAux = htmpList2.Select(dk => dk.toDeckAux()).ToList();
+                        borehole.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
                     //carregador externo
@@ -361,41 +361,41 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
 
                 //offset
-                boreholesOffSetToSave htmp = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
-                if (htmp != null)
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                if (boreholesOffSet != null)
                 {
-                    if (htmp.Borehole1 != null)
+                    if (boreholesOffSet.Borehole1 != null)
                     {
-                        if (htmp.Borehole1.Count > 0)
+                        if (boreholesOffSet.Borehole1.Count > 0)
                         {
                             Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                             Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
                             // The offset data arrives as parallel lists indexed together.
                             // BoreholeLineNumber, Borehole2, BoreholeStart and BoreholeNumber must
                             // each be at least as long as Borehole1.
-                            for (int i = 0; i < htmp.Borehole1.Count; i++)
+                            for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                             {
                                 Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber()
                                 {
-                                    boreholeLineNumber = htmp.BoreholeLineNumber[i],
+                                    boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
 
-                                    v1 = new Microsoft.Xna.Framework.Vector3(htmp.Borehole1[i].X, htmp.Borehole1[i].Y, htmp.Borehole1[i].Z),
-                                    v2 = new Microsoft.Xna.Framework.Vector3(htmp.Borehole2[i].X, htmp.Borehole2[i].Y, htmp.Borehole2[i].Z),
-                                    vStart = new Microsoft.Xna.Framework.Vector3(htmp.BoreholeStart[i].X, htmp.BoreholeStart[i].Y, htmp.BoreholeStart[i].Z),
+                                    v1 = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                    v2 = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                    vStart = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
 
-                                    boreholeNumber = htmp.BoreholeNumber[i],
+                                    boreholeNumber = boreholesOffSet.BoreholeNumber[i],
                                 });
 
                             }
                             // OffSet2 must be at least as long as OffSet1. Each entry becomes a
                             // two-point segment.
-                            for (int i = 0; i < htmp.OffSet1.Count; i++)
+                            for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                             {
                                 Main.LineBoreholesOffSetBackup.offSets.Add(
                                     new List<Microsoft.Xna.Framework.Vector3>()
                                     {
-                                        new Microsoft.Xna.Framework.Vector3(htmp.OffSet1[i].X, htmp.OffSet1[i].Y, htmp.OffSet1[i].Z),
-                                        new Microsoft.Xna.Framework.Vector3(htmp.OffSet2[i].X, htmp.OffSet2[i].Y, htmp.OffSet2[i].Z)
+                                        new Microsoft.Xna.Framework.Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                                        new Microsoft.Xna.Framework.Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z)
                                     }
                                     );
                             }

@@ -225,15 +225,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // This JSON is expected to be an array. A value that deserializes to null
                     // would throw at the Count check, and the catch then ends the load.
-                    List<PHPHoleDeck> hole = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
+                    List<PHPHoleDeck> holeDeckData = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
 
                     // The deck list is always reset, so a hole with an empty array ends up with an
                     // empty list rather than null.
                     borehole.Deck = new List<Elements_Class.Borehole.deck>();
 
-                    if (hole.Count > 0)
+                    if (holeDeckData.Count > 0)
                     {
-                        for (int j = 0; j < hole.Count; j++)
+                        for (int j = 0; j < holeDeckData.Count; j++)
                         {
                             // Connector and detonator are copies of the catalogue entries, so the
                             // timing change below does not alter the shared entry in
@@ -241,11 +241,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             borehole.Deck.Add(new Elements_Class.Borehole.deck()
                             {
 
-                                Connector = Main.AllDetonators.Any(x => x.Name == hole[j].con) ? Main.AllDetonators.First(x => x.Name == hole[j].con).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(x => x.Name == hole[j].det) ? Main.AllDetonators.First(x => x.Name == hole[j].det).getCopy() : null,
-                                detonatingTime = hole[j].dt,
-                                Mode = hole[j].mo,
-                                Ordem = hole[j].or
+                                Connector = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det) ? Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
+                                detonatingTime = holeDeckData[j].dt,
+                                Mode = holeDeckData[j].mo,
+                                Ordem = holeDeckData[j].or
                             });
 
                             //Altera o tempo do detonador de pega de fundo tem de ser o mesmo tempo de quando estiver a ser detonado
@@ -254,7 +254,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 // The copy's in-hole time is overwritten with the deck's
                                 // detonating time so that the detonator fires at the time stored
                                 // for that deck.
-                                borehole.Deck.Last().Detonator.TimeInhole = hole[j].dt;
+                                borehole.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
                             }
                         }
                     }
@@ -293,11 +293,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
-                            Elements_Class.DetonatorAndConnections.Detonator temp = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            Elements_Class.DetonatorAndConnections.Detonator detonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             // A non-electronic detonator is shared by reference with the catalogue
                             // entry. An electronic one gets its own instance so that each hole can
                             // carry its own in-hole time (DT).
-                            if (temp.TypeDetonator != Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
                             {
                                 borehole.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             }
@@ -305,11 +305,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             {
                                 borehole.InholeDetonator = new Elements_Class.DetonatorAndConnections.Detonator()
                                 {
-                                    Name = temp.Name,
+                                    Name = detonator.Name,
                                     TypeDetonator = Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0.0,
                                     TimeInhole =  MainPHP.boreholes[i].DT,
-                                    Price = temp.Price
+                                    Price = detonator.Price
                                 };
                                 // Only the electronic branch sets the hole's DetonatingTime.
                                 borehole.DetonatingTime = MainPHP.boreholes[i].DT;
@@ -365,18 +365,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // colour, and the point list and sphere list stay aligned by index.
                 for (int i = 0; i < Crest.Count; i++)
                 {
-                    Vector3 temp = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Elements_Class.Sphere(temp, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(temp);
+                    Vector3 position = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Elements_Class.Sphere(position, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(position);
                 }
 
                 //Metodo para obter o pe
                 var Toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < Toe.Count; i++)
                 {
-                    Vector3 temp = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Elements_Class.Sphere(temp, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(temp);
+                    Vector3 position = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Elements_Class.Sphere(position, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(position);
                 }
 
                 //Cria a informação auxiliar para poder fazer backup e recuperar em caso de erro
@@ -473,7 +473,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < Zones.Count; i++)
                 {
-                    List<Elements_Class.GeometricElements.DrawElements.DrawPoint> temPonto = new List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+                    List<Elements_Class.GeometricElements.DrawElements.DrawPoint> points = new List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
 
                     for (int j = 0; j < Zones[i].points.Count; j++)
                     {
@@ -484,14 +484,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // would both be added.
                             if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[n].sphere.Position, new Vector3((float)Zones[i].points[j].X, (float)Zones[i].points[j].Y, (float)Zones[i].points[j].Z)) < 0.01f)
                             {
-                                temPonto.Add(Main.backupsForCutAndExpand.geometricalPoints[n]);
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[n]);
                             }
                         }
                     }
 
                     // The zone colour components are truncated to int, for example (178.9, 58.2,
                     // 0) becomes (178, 58, 0).
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(temPonto.Select(x => x.sphere.Position).ToList(), Main, temPonto, Zones[i].label, new Microsoft.Xna.Framework.Color((int)Zones[i].color.X, (int)Zones[i].color.Y, (int)Zones[i].color.Z)));
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, Zones[i].label, new Microsoft.Xna.Framework.Color((int)Zones[i].color.X, (int)Zones[i].color.Y, (int)Zones[i].color.Z)));
                 }
 
                 //Metodo para obter as informações do maciço

@@ -55,14 +55,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // is ignored.
                     if (!Main.AllDetonators.Any(x => x.Name == det.Name))
                     {
-                        bool some = true;
+                        bool searching = true;
                         int number = 2;
                         string originalName = det.Name;
                         // Looks for a free name by adding "(2)", "(3)" and so on. Because the
                         // outer check already found the name free, the loop ends on its first
                         // pass, so the name stays as received and each recorded replacement maps a
                         // name to itself.
-                        while (some)
+                        while (searching)
                         {
                             if (Main.AllDetonators.Any(x => x.Name == det.Name))
                             {
@@ -71,7 +71,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                             else
                             {
-                                some = false;
+                                searching = false;
                             }
                         }
 
@@ -103,10 +103,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // existing explosive, and only new names are added.
                     if (!Main.AllExplosives.Any(x => x.ExplosiveName == exp.Name))
                     {
-                        bool some = true;
+                        bool searching = true;
                         int number = 2;
                         string originalName = exp.Name;
-                        while (some)
+                        while (searching)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == exp.Name))
                             {
@@ -115,7 +115,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                             else
                             {
-                                some = false;
+                                searching = false;
                             }
                         }
 
@@ -241,9 +241,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (detonatorsToReplace.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
-                            var H = MainPHP.boreholes[i];
-                            var detonatorname = detonatorsToReplace.First(x => x.originalName == H.DN);
-                            H.DN = detonatorname.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            var detonatorname = detonatorsToReplace.First(x => x.originalName == phpBorehole.DN);
+                            phpBorehole.DN = detonatorname.replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
@@ -296,8 +296,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (detonatorsToReplace.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
                         var connect = MainPHP.connections[i];
-                        var detona = detonatorsToReplace.First(x => x.originalName == connect.DN);
-                        connect.DN = detona.replaced;
+                        var replacement = detonatorsToReplace.First(x => x.originalName == connect.DN);
+                        connect.DN = replacement.replaced;
                     }
 
                     Main.getTerrain().ListConnections.Add(connection);
@@ -390,12 +390,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Vector3 v1 = new Vector3(drawLines[i].Position1.X, drawLines[i].Position1.Y, drawLines[i].Position1.Z);
                     Vector3 v2 = new Vector3(drawLines[i].Position2.X, drawLines[i].Position2.Y, drawLines[i].Position2.Z);
-                    bool UsesArrow = drawLines[i].UseArrow;
+                    bool useArrow = drawLines[i].UseArrow;
                     // A line end is matched to a draw point within 0.01. When no point lies that
                     // close, First throws and the load stops.
                     var pt1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v1) < 0.01f);
                     var pt2 = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v2) < 0.01f);
-                    Main.backupsForCutAndExpand.geometricalLines.Add(new Line(pt1, pt2, Main, UsesArrow));
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new Line(pt1, pt2, Main, useArrow));
                 }
 
                 var zoneGeo = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);

@@ -48,7 +48,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<replacedName> allexplosiveReplaced = new List<replacedName>();
 
                 Borehole b;
-                replacedName n;
+                replacedName replacement;
 
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
@@ -61,14 +61,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!this.Main.AllDetonators.Any(x => x.Name == d.Name))
                     {
                         bool check = true;
-                        int it = 2;
+                        int count = 2;
                         string oldName = d.Name;
                         while (check)
                         {
                             if (this.Main.AllDetonators.Any(x => x.Name == d.Name))
                             {
-                                d.Name = oldName + "(" + it.ToString() + ")";
-                                it++;
+                                d.Name = oldName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
@@ -105,14 +105,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
                         bool check = true;
-                        int it = 2;
+                        int count = 2;
                         string oldName = e.Name;
                         while (check)
                         {
                             if (this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
-                                e.Name = oldName + "(" + it.ToString() + ")";
-                                it++;
+                                e.Name = oldName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
@@ -146,8 +146,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (allexplosiveReplaced.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         PHPChargeRule pcr = MainPHP.chargeRules[i];
-                        n = allexplosiveReplaced.First(x => x.originalName == pcr.ExplosiveName);
-                        pcr.ExplosiveName = n.replaced;
+                        replacement = allexplosiveReplaced.First(x => x.originalName == pcr.ExplosiveName);
+                        pcr.ExplosiveName = replacement.replaced;
                     }
                 }
                 // The rule list is replaced outright, so only the incoming rules exist afterwards.
@@ -184,9 +184,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The type match ignores case. Any value other than production, buffer or
                     // contour becomes Row.
                     b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : ((MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer : ((MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost));
-                    List<PHPVector3> extraBoretrack = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     // An empty boretrack list gives an empty measure list.
-                    b.BoretrackMeasure = (extraBoretrack.Count == 0) ? new List<Vector3>() : extraBoretrack.Select(l => l.toVector3()).ToList();
+                    b.BoretrackMeasure = (boretrackMeasure.Count == 0) ? new List<Vector3>() : boretrackMeasure.Select(l => l.toVector3()).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.WaterColumn = MainPHP.boreholes[i].WC;
@@ -255,10 +255,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         if (allDetonatorReplaced.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
                             PHPBorehole pb = MainPHP.boreholes[i];
-                            n = allDetonatorReplaced.First(x => x.originalName == pb.DN);
+                            replacement = allDetonatorReplaced.First(x => x.originalName == pb.DN);
                             // The renamed detonator name is written back into the incoming record,
                             // so the lookup below finds the stored entry.
-                            pb.DN = n.replaced;
+                            pb.DN = replacement.replaced;
                         }
                         if (this.Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
@@ -310,18 +310,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (allDetonatorReplaced.Any(i => i.originalName == MainPHP.connections[c].DN))
                     {
                         PHPConnection pc = MainPHP.connections[c];
-                        n = allDetonatorReplaced.First(i => i.originalName == pc.DN);
-                        pc.DN = n.replaced;
+                        replacement = allDetonatorReplaced.First(i => i.originalName == pc.DN);
+                        pc.DN = replacement.replaced;
                     }
                     this.Main.getTerrain().ListConnections.Add(con);
                     // Update runs only after the connection is in the terrain list.
                     this.Main.getTerrain().ListConnections.Last().update();
                 }
 
-                List<PHPVector3> extraCrest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
-                for (int i = 0; i < extraCrest.Count; i++)
+                List<PHPVector3> crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < crest.Count; i++)
                 {
-                    Vector3 v = new Vector3((float)extraCrest[i].X, (float)extraCrest[i].Y, (float)extraCrest[i].Z);
+                    Vector3 v = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
                     // Each crest point gets a marker sphere of radius 0.1 in the crest colour. The
                     // point is also added to the plain coordinate list, so both lists stay the
                     // same length and order.
@@ -329,10 +329,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
-                List<PHPVector3> extraToe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
-                for (int i = 0; i < extraToe.Count; i++)
+                List<PHPVector3> toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                for (int i = 0; i < toe.Count; i++)
                 {
-                    Vector3 v = new Vector3((float)extraToe[i].X, (float)extraToe[i].Y, (float)extraToe[i].Z);
+                    Vector3 v = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
                     // Same as the crest, using the toe colour.
                     this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
                     this.Main.getTerrain().CrestAndToe.Toe.Add(v);
@@ -403,9 +403,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Line ends are matched to the points loaded above by exact position equality.
                     // Points must therefore be loaded first, and a position with no matching point
                     // throws.
-                    var s1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(j => j.sphere.Position == v1);
-                    var s2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(j => j.sphere.Position == v2);
-                    this.Main.backupsForCutAndExpand.geometricalLines.Add(new Line(s1, s2, this.Main, useArrow));
+                    var p1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(j => j.sphere.Position == v1);
+                    var p2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(j => j.sphere.Position == v2);
+                    this.Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, this.Main, useArrow));
                 }
 
                 List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
@@ -461,9 +461,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // Rulers are resolved against the borehole list, so they must be loaded after all
                 // boreholes.
-                List<rulerToSave> extraRuler = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                List<rulerToSave> rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
 
-                this.Main.getTerrain().RulerList = rulerToSave.toBeLoaded(extraRuler, this.Main.getTerrain().BoreholesList);
+                this.Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, this.Main.getTerrain().BoreholesList);
 
                 // The centre is kept only when both coordinates are above 0.1. A zero, negative or
                 // NaN value clears it and stops the vibration options from calculating the centre.

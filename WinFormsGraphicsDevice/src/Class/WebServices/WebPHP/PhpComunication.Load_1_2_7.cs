@@ -56,26 +56,26 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // is already there keeps the existing library entry.
                 if (!Main.AllDetonators.Any(k => k.Name == det.Name))
                 {
-                    bool done = true;
+                    bool searching = true;
                     int numberOfOcurrences = 2;
-                    string replaced = det.Name;
+                    string originalName = det.Name;
                     // Looks for the first free name by adding "(2)", "(3)" and so on to the
                     // received name. The original and the final name are recorded so that
                     // boreholes and connections can be pointed at the name actually used.
-                    while (done)
+                    while (searching)
                     {
                         if (Main.AllDetonators.Any(k => k.Name == det.Name)) { 
                         
-                            det.Name = replaced +"("+ numberOfOcurrences + ")";
+                            det.Name = originalName +"("+ numberOfOcurrences + ")";
                             numberOfOcurrences++;
                         }
                         else
                         {
-                            done = false;
+                            searching = false;
                         }
                         
                     }
-                    replacedNames_detonators.Add(new replacedName(){originalName=replaced,replaced= det.Name});
+                    replacedNames_detonators.Add(new replacedName(){originalName=originalName,replaced= det.Name});
                     Main.AllDetonators.Add(new Detonator()
                     {
                         Color = generalFunctions.stringToColorXNA(det.Color),
@@ -100,24 +100,24 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // the existing entry.
                 if (!Main.AllExplosives.Any(k => k.ExplosiveName == exp.Name))
                 {
-                    bool done = true;
+                    bool searching = true;
                     int numberOfOcurrences = 2;
-                    string replaced = exp.Name;
-                    while (done)
+                    string originalName = exp.Name;
+                    while (searching)
                     {
                         if (Main.AllExplosives.Any(k => k.ExplosiveName == exp.Name))
                         {
 
-                            exp.Name = replaced + "(" + numberOfOcurrences + ")";
+                            exp.Name = originalName + "(" + numberOfOcurrences + ")";
                             numberOfOcurrences++;
                         }
                         else
                         {
-                            done = false;
+                            searching = false;
                         }
 
                     }
-                    replacedNames_explosives.Add(new replacedName(){originalName=replaced,replaced= exp.Name});
+                    replacedNames_explosives.Add(new replacedName(){originalName=originalName,replaced= exp.Name});
                     Main.AllExplosives.Add(new Explosives()
                     {
                         Density = exp.Density,
@@ -296,31 +296,31 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
             Main.backupsForCutAndExpand.benchColor = Main.getConfiguration().BenchBottomColor;
             Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
             Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
-            boreholesOffSetToSave offsetsAndDrawings = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+            boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
             // Offsets are read only when Borehole1 has entries. The other per-hole lists are
             // indexed in step with it and must be at least as long.
-            if (offsetsAndDrawings!=null && offsetsAndDrawings.Borehole1 != null && offsetsAndDrawings.Borehole1.Count > 0)
+            if (boreholesOffSet!=null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
             {
                 
                 Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                 Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                for (int i = 0; i < offsetsAndDrawings.Borehole1.Count; i++)
+                for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                 {
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber()
                     {
-                        boreholeLineNumber = offsetsAndDrawings.BoreholeLineNumber[i],
-                        v1 = new Vector3(offsetsAndDrawings.Borehole1[i].X, offsetsAndDrawings.Borehole1[i].Y, offsetsAndDrawings.Borehole1[i].Z),
-                        v2 = new Vector3(offsetsAndDrawings.Borehole2[i].X, offsetsAndDrawings.Borehole2[i].Y, offsetsAndDrawings.Borehole2[i].Z),
-                        vStart = new Vector3(offsetsAndDrawings.BoreholeStart[i].X, offsetsAndDrawings.BoreholeStart[i].Y, offsetsAndDrawings.BoreholeStart[i].Z),
-                        boreholeNumber = offsetsAndDrawings.BoreholeNumber[i]
+                        boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                        v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                        v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                        vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                        boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                     });
 
                 }
                 // OffSet1 and OffSet2 are paired by index, and each pair becomes one two-point
                 // segment.
-                for (int i = 0; i < offsetsAndDrawings.OffSet1.Count; i++)
+                for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                 {
-                    Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>() { new Vector3(offsetsAndDrawings.OffSet1[i].X, offsetsAndDrawings.OffSet1[i].Y, offsetsAndDrawings.OffSet1[i].Z), new Vector3(offsetsAndDrawings.OffSet2[i].X, offsetsAndDrawings.OffSet2[i].Y, offsetsAndDrawings.OffSet2[i].Z) });
+                    Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>() { new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z), new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z) });
                 }
             }
             List<GeometricDrawsPoints> geometricalPoints = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
