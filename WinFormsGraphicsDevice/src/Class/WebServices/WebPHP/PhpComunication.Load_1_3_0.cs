@@ -58,21 +58,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // charge rules 40–60, boreholes 60–80 and connections 80–90. For example, with
                     // 5 detonators and i = 2 the bar shows (int)(20 × 0.4) = 8.
                     Main.getProgressBarItem().Value = (int)(20.0 * (i / (double)MainPHP.detonators.Count));
-                    PHPDetonator aux_det = MainPHP.detonators[i];
-                    if (!Main.AllDetonators.Any(x => x.Name.Equals(aux_det.Name)))
+                    PHPDetonator phpDetonator = MainPHP.detonators[i];
+                    if (!Main.AllDetonators.Any(x => x.Name.Equals(phpDetonator.Name)))
                     {
                         //vê se o nome ja existe, caso exista, pôr em anexo o (1)
                         bool run = true;
                         // The suffix counter starts at 2, so a clashing name gets "(2)", then
                         // "(3)", and so on, until no detonator in the software list uses it.
-                        int rep = 2;
-                        string init_name = aux_det.Name;
+                        int count = 2;
+                        string originalName = phpDetonator.Name;
                         while (run)
                         {
-                            if (Main.AllDetonators.Any(x => x.Name.Equals(aux_det.Name)))
+                            if (Main.AllDetonators.Any(x => x.Name.Equals(phpDetonator.Name)))
                             {
-                                aux_det.Name = init_name + "(" + rep.ToString() + ")";
-                                rep++;
+                                phpDetonator.Name = originalName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
@@ -84,21 +84,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // names up in this list.
                         replacesName_detonators.Add(new replacedName()
                         {
-                            originalName = init_name,
-                            replaced = aux_det.Name
+                            originalName = originalName,
+                            replaced = phpDetonator.Name
                         });
                         // Type strings other than "DualDelay", "SurfaceConnector" and
                         // "InHoleDelay" all become Electronic, including empty or unknown values.
                         Main.AllDetonators.Add(new Detonator()
                         {
-                            Color = generalFunctions.stringToColorXNA(aux_det.Color),
-                            Length = aux_det.Length,
-                            Name = aux_det.Name,
-                            Price = aux_det.Price,
-                            Scatter = aux_det.Scatter,
-                            TimeInhole = aux_det.TimeInhole,
-                            TimeSurface = aux_det.TimerSurface,
-                            TypeDetonator = aux_det.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : aux_det.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : aux_det.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
+                            Color = generalFunctions.stringToColorXNA(phpDetonator.Color),
+                            Length = phpDetonator.Length,
+                            Name = phpDetonator.Name,
+                            Price = phpDetonator.Price,
+                            Scatter = phpDetonator.Scatter,
+                            TimeInhole = phpDetonator.TimeInhole,
+                            TimeSurface = phpDetonator.TimerSurface,
+                            TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : Detonator.typeOfDetonator.Electronic
                         });
                     }
                 }
@@ -106,21 +106,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 20 + (int)(20.0 * (i / (double)MainPHP.explosives.Count));
-                    PHPExplosive aux_pmh = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(x => x.ExplosiveName.Equals(aux_pmh.Name)))
+                    PHPExplosive phpExplosive = MainPHP.explosives[i];
+                    if (!Main.AllExplosives.Any(x => x.ExplosiveName.Equals(phpExplosive.Name)))
                     {
                         //vê se o nome ja existe, caso exista, pôr em anexo o (1)
                         bool run = true;
                         // This uses the same renaming rule as for detonators: the suffix starts at
                         // "(2)" and counts up until the explosive name is free.
-                        int rep = 2;
-                        string init_name = aux_pmh.Name;
+                        int count = 2;
+                        string originalName = phpExplosive.Name;
                         while (run)
                         {
-                            if (Main.AllExplosives.Any(x => x.ExplosiveName.Equals(aux_pmh.Name)))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName.Equals(phpExplosive.Name)))
                             {
-                                aux_pmh.Name = init_name + "(" + rep.ToString() + ")";
-                                rep++;
+                                phpExplosive.Name = originalName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
@@ -131,22 +131,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // name differs from the name in the project.
                         replacesName_explosive.Add(new replacedName()
                         {
-                            originalName = init_name,
-                            replaced = aux_pmh.Name
+                            originalName = originalName,
+                            replaced = phpExplosive.Name
                         });
                         // "bulk" maps to GranulatedNitrate and "cartridge" to Emulsion. Every
                         // other type string maps to PerforatedCharges.
                         Main.AllExplosives.Add(new Explosives()
                         {
-                            Density = aux_pmh.Density,
-                            ExplosiveName = aux_pmh.Name,
-                            Length = aux_pmh.Length,
-                            Price = aux_pmh.Price,
-                            Rws = aux_pmh.Rws,
-                            TypeExplosive = aux_pmh.Type == "bulk" ? Explosives.typeOfExplosive.bulk : aux_pmh.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
-                            Weight = aux_pmh.Weight,
-                            Width = aux_pmh.Width,
-                            Crushing = aux_pmh.Crushing
+                            Density = phpExplosive.Density,
+                            ExplosiveName = phpExplosive.Name,
+                            Length = phpExplosive.Length,
+                            Price = phpExplosive.Price,
+                            Rws = phpExplosive.Rws,
+                            TypeExplosive = phpExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : phpExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
+                            Weight = phpExplosive.Weight,
+                            Width = phpExplosive.Width,
+                            Crushing = phpExplosive.Crushing
                         });
                     }
                 }
@@ -158,8 +158,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // because the converted rules are built only after this loop finishes.
                     if (replacesName_explosive.Any(f => f.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {//se a regras do charge force usa um explosivo que já existia noutros projectos, então é preciso renomea-lo
-                        PHPChargeRule aux = MainPHP.chargeRules[i];
-                        aux.ExplosiveName = replacesName_explosive.First(f => f.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
+                        PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
+                        phpChargeRule.ExplosiveName = replacesName_explosive.First(f => f.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
                     }
                 }
                 // This replaces the whole charge rule list. The boreholes loaded next compute
@@ -261,21 +261,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             MainPHP.boreholes[i].DN = replacesName_detonators.First(f => f.originalName == MainPHP.boreholes[i].DN).replaced;
                         if (Main.AllDetonators.Any(f => f.Name == MainPHP.boreholes[i].DN))
                         {//correção de furos com detonadores electronicos, inHoleDetonator a null
-                            Detonator dd = Main.AllDetonators.First(f => f.Name == MainPHP.boreholes[i].DN);
+                            Detonator detonator = Main.AllDetonators.First(f => f.Name == MainPHP.boreholes[i].DN);
                             // Non-electronic holes share the list's detonator instance. Electronic
                             // holes each get a new detonator carrying their own in-hole time DT,
                             // so programmed times stay per hole.
-                            if (dd.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                                 b.InholeDetonator = Main.AllDetonators.First(f => f.Name == MainPHP.boreholes[i].DN);
                             else
                             {
                                 b.InholeDetonator = new Detonator()
                                 {
-                                    Name = dd.Name,
+                                    Name = detonator.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0,
                                     TimeInhole = MainPHP.boreholes[i].DT,
-                                    Price = dd.Price
+                                    Price = detonator.Price
                                 };
                                 b.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
@@ -297,7 +297,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Connections fill only 80–90 of the progress bar. The remaining span is left
                     // for the steps that follow.
                     Main.getProgressBarItem().Value = 80 + (int)(10.0 * (i / (double)MainPHP.connections.Count));
-                    Connection l1 = new Connection(Main)
+                    Connection connection = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(f => f.Number == MainPHP.connections[i].B1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(f => f.Number == MainPHP.connections[i].B2),
@@ -306,7 +306,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     if (replacesName_detonators.Any(f => f.originalName == MainPHP.connections[i].DN))
                         MainPHP.connections[i].DN = replacesName_detonators.First(f => f.originalName == MainPHP.connections[i].DN).replaced;
-                    Main.getTerrain().ListConnections.Add(l1);
+                    Main.getTerrain().ListConnections.Add(connection);
                     // Update runs after the connection is added, once both holes and the detonator
                     // are set.
                     Main.getTerrain().ListConnections.Last().update();
@@ -315,18 +315,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<PHPVector3> Crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < Crest.Count; i++)
                 {
-                    Vector3 a = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
+                    Vector3 v = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
                     // Each crest and toe point gets a marker sphere of radius 0.1 in the terrain's
                     // crest or toe colour, kept alongside the raw point list.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(a, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(a);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
                 List<PHPVector3> Toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < Toe.Count; i++)
                 {
-                    Vector3 a = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(a, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(a);
+                    Vector3 v = new Vector3((float)Toe[i].X, (float)Toe[i].Y, (float)Toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
                 //7º - carrega os objectos de desenho do projecto
                 Main.backupsForCutAndExpand = new backupsForCutAndExpand();
@@ -418,7 +418,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalZones.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.GeometricalZone(points.Select(f=>f.sphere.Position).ToList(), Main, points, zoneInfo[i].label, new Color((int)zoneInfo[i].color.X, (int)zoneInfo[i].color.Y, (int)zoneInfo[i].color.Z)));
                 }
                 //10 - carrega as propriedades da rocha
-                RockProperties _rp = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -427,7 +427,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young,
                 };
                 //11 - carrega as informações do desmonte
-                BlastInformation _bi = new BlastInformation()
+                BlastInformation blastInformation = new BlastInformation()
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -440,10 +440,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 //12 - carregar as fragmentações do projecto selecionado
                 List<Fragmentation> fragmentationList = JsonConvert.DeserializeObject<List<WinFormsGraphicsDevice.Class.TerrainClass.Fragmentation>>(MainPHP.fragmentationAnalise.json);
                 //atrbui os resultados todos no local certo
-                Main.RockProperties = _rp;
+                Main.RockProperties = rockProperties;
                 // Rock properties, blast information and fragmentation are assigned together here,
                 // after everything they can depend on has been loaded.
-                Main.BlastInformation = _bi;
+                Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = fragmentationList;
                 // Clearing this flag keeps the fragmentation results just loaded from being
                 // discarded.

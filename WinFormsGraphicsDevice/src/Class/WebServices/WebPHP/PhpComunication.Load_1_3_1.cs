@@ -68,7 +68,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!this.Main.AllDetonators.Any(x => x.Name == d.Name))
                     {
                         bool exist = true;
-                        int val = 2;
+                        int count = 2;
                         string nameBeforeReplace = d.Name;
 
                         // This loop only runs when the outer check found no clash, so on its first
@@ -80,8 +80,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             {
                                 // This writes into the payload object, so later lookups by d.Name
                                 // see the suffixed name.
-                                d.Name = nameBeforeReplace + "(" + val + ")";
-                                val++;
+                                d.Name = nameBeforeReplace + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -117,15 +117,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
                         bool exist = true;
-                        int val = 2;
+                        int count = 2;
                         string nameBeforeReplace = e.Name;
 
                         while (exist)
                         {
                             if (this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
-                                e.Name = nameBeforeReplace + "(" + val + ")";
-                                val++;
+                                e.Name = nameBeforeReplace + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -159,11 +159,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (replacedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        PHPChargeRule aux = MainPHP.chargeRules[i];
+                        PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
 
-                        replacedName r = replacedExplosives.First(x => x.originalName == aux.ExplosiveName);
+                        replacedName replacement = replacedExplosives.First(x => x.originalName == phpChargeRule.ExplosiveName);
 
-                        aux.ExplosiveName = r.replaced;
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
 
@@ -276,11 +276,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (replacedDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
-                            PHPBorehole aux = MainPHP.boreholes[i];
+                            PHPBorehole phpBorehole = MainPHP.boreholes[i];
 
-                            replacedName r = replacedDetonators.First(x => x.originalName == aux.DN);
+                            replacedName replacement = replacedDetonators.First(x => x.originalName == phpBorehole.DN);
 
-                            aux.DN = r.replaced;
+                            phpBorehole.DN = replacement.replaced;
                         }
 
                         if (this.Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
@@ -335,11 +335,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // built, so the connection itself does not use it.
                     if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
-                        PHPConnection aux = MainPHP.connections[i];
+                        PHPConnection phpConnection = MainPHP.connections[i];
 
-                        replacedName r = replacedDetonators.First(x => x.originalName == aux.DN);
+                        replacedName replacement = replacedDetonators.First(x => x.originalName == phpConnection.DN);
 
-                        aux.DN = r.replaced;
+                        phpConnection.DN = replacement.replaced;
                     }
                     this.Main.getTerrain().ListConnections.Add(connection);
                     // update() runs once the connection is in the list, with both boreholes
@@ -347,20 +347,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getTerrain().ListConnections.Last().update();
                 }
 
-                List<PHPVector3> CR = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
-                for (int i = 0; i < CR.Count; i++)
+                List<PHPVector3> crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < crest.Count; i++)
                 {
-                    Vector3 v = new Vector3((float)CR[i].X, (float)CR[i].Y, (float)CR[i].Z);
+                    Vector3 v = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
                     // Each crest point gets a marker sphere with radius 0.1 alongside the raw
                     // vector. The two lists stay index-aligned.
                     this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
                     this.Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
-                List<PHPVector3> TO = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
-                for (int i = 0; i < TO.Count; i++)
+                List<PHPVector3> toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                for (int i = 0; i < toe.Count; i++)
                 {
-                    Vector3 v = new Vector3((float)TO[i].X, (float)TO[i].Y, (float)TO[i].Z);
+                    Vector3 v = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
                     this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
                     this.Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }

@@ -107,17 +107,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The progress bar moves through 20 to 40 here. The range overlaps the 30 to
                     // 50 range used by the charge rule step.
                     Main.getProgressBarItem().Value = 20 + 20 * i / MainPHP.explosives.Count;
-                    var d = MainPHP.explosives[i];
-                    if (Main.AllExplosives.Any(x => x.ExplosiveName.Equals(d.Name)) == false)
+                    var phpExplosive = MainPHP.explosives[i];
+                    if (Main.AllExplosives.Any(x => x.ExplosiveName.Equals(phpExplosive.Name)) == false)
                     {
                         bool keepRun = true;
                         int counter = 2;
-                        string name = d.Name;
+                        string name = phpExplosive.Name;
                         while (keepRun)
                         {
-                            if (Main.AllExplosives.Any(x => x.ExplosiveName == d.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                             {
-                                d.Name = name + "(" + counter.ToString() + ")";
+                                phpExplosive.Name = name + "(" + counter.ToString() + ")";
                                 counter++;
                             }
                             else
@@ -125,18 +125,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 keepRun = false;
                             }
                         }
-                        replacedExplosive.Add(new replacedName { originalName = name, replaced = d.Name });
+                        replacedExplosive.Add(new replacedName { originalName = name, replaced = phpExplosive.Name });
                         Main.AllExplosives.Add(new Explosives
                         {
-                            Density = d.Density,
-                            ExplosiveName = d.Name,
-                            Length = d.Length,
-                            Price = d.Price,
-                            Rws = d.Rws,
-                            TypeExplosive = d.Type == "bulk" ? Explosives.typeOfExplosive.bulk : d.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
-                            Weight = d.Weight,
-                            Width = d.Width,
-                            Crushing = d.Crushing
+                            Density = phpExplosive.Density,
+                            ExplosiveName = phpExplosive.Name,
+                            Length = phpExplosive.Length,
+                            Price = phpExplosive.Price,
+                            Rws = phpExplosive.Rws,
+                            TypeExplosive = phpExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : phpExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
+                            Weight = phpExplosive.Weight,
+                            Width = phpExplosive.Width,
+                            Crushing = phpExplosive.Crushing
                         });
                     }
                 }
@@ -148,9 +148,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // them, because toChargeRule receives Main.
                     if (replacedExplosive.Any(x => x.originalName.Equals(MainPHP.chargeRules[i].ExplosiveName)))
                     {
-                        var dObj = MainPHP.chargeRules[i];
-                        var searchObj = replacedExplosive.First(x => x.originalName.Equals(MainPHP.chargeRules[i].ExplosiveName));
-                        dObj.ExplosiveName = searchObj.replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        var replacement = replacedExplosive.First(x => x.originalName.Equals(MainPHP.chargeRules[i].ExplosiveName));
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
 
                 }
@@ -161,9 +161,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // that name.
                     if (replacedExplosive.Any(x => x.originalName.Equals(MainPHP.boreholes[i].ICE)))
                     {
-                        var dObj = MainPHP.boreholes[i];
-                        var searchObj = replacedExplosive.First(x => x.originalName.Equals(MainPHP.boreholes[i].ICE));
-                        dObj.ICE = searchObj.replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        var replacement = replacedExplosive.First(x => x.originalName.Equals(MainPHP.boreholes[i].ICE));
+                        phpBorehole.ICE = replacement.replaced;
                     }
 
                 }
@@ -203,8 +203,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                      Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
                     // BD, De, DeA and ED are nested JSON strings. A null result from the text
                     // "null" makes the Count checks that follow throw.
-                    List<PHPVector3> bdtemp = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    b.BoretrackMeasure = bdtemp.Count == 0 ? new List<Vector3>() : bdtemp.Select(C=>C.toVector3()).ToList();
+                    List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    b.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Vector3>() : boretrackMeasure.Select(C=>C.toVector3()).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
@@ -264,17 +264,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (replacedDetonator.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
-                            var dObj = MainPHP.boreholes[i];
-                            var searchObj = replacedDetonator.First(x => x.originalName == MainPHP.boreholes[i].DN);
-                            dObj.DN = searchObj.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            var replacement = replacedDetonator.First(x => x.originalName == MainPHP.boreholes[i].DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
-                            var temporaryD = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            var detonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             // Non-electronic in-hole detonators share the library instance.
                             // Electronic ones get a new instance whose in-hole time is this hole's
                             // DT.
-                            if (temporaryD.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 b.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             }
@@ -283,11 +283,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 b.InholeDetonator = new Detonator
                                 {
 
-                                    Name = temporaryD.Name,
+                                    Name = detonator.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,//electronic
                                     TimeSurface = 0,
                                     TimeInhole = MainPHP.boreholes[i].DT,
-                                    Price = temporaryD.Price
+                                    Price = detonator.Price
                                 };
                                 b.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
@@ -315,9 +315,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     if (replacedDetonator.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
-                        var dObj = MainPHP.connections[i];
-                        var searchObj = replacedDetonator.First(x => x.originalName == MainPHP.connections[i].DN);
-                        dObj.DN = searchObj.replaced;
+                        var phpConnection = MainPHP.connections[i];
+                        var replacement = replacedDetonator.First(x => x.originalName == MainPHP.connections[i].DN);
+                        phpConnection.DN = replacement.replaced;
 
                     }
                     Main.getTerrain().ListConnections.Add(c);
@@ -330,7 +330,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Crest and toe points are each added twice: once as a 0.1 radius sphere for
                     // drawing, and once as a raw vector.
-                    Vector3 crest = crest = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
+                    Vector3 crest = new Vector3((float)Crest[i].X, (float)Crest[i].Y, (float)Crest[i].Z);
                     Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(crest, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
                     Main.getTerrain().CrestAndToe.Crest.Add(crest);
                 }
@@ -350,32 +350,32 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.benchColor = this.Main.getConfiguration().BenchBottomColor;
                 Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
                 Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
-                boreholesOffSetToSave obj = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
-                if (obj != null)
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                if (boreholesOffSet != null)
                 {
                     // Offsets are restored only when at least one Borehole1 entry exists.
                     // Borehole2, BoreholeStart, BoreholeNumber and BoreholeLineNumber are indexed
                     // in step with it and must be at least as long.
-                    if ((obj.Borehole1 != null) && (obj.Borehole1.Count > 0))
+                    if ((boreholesOffSet.Borehole1 != null) && (boreholesOffSet.Borehole1.Count > 0))
                     {
                         Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                        for (int i = 0; i < obj.Borehole1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                             {
-                                boreholeLineNumber = obj.BoreholeLineNumber[i],
-                                v1 = new Vector3(obj.Borehole1[i].X, obj.Borehole1[i].Y, obj.Borehole1[i].Z),
-                                v2 = new Vector3(obj.Borehole2[i].X, obj.Borehole2[i].Y, obj.Borehole2[i].Z),
-                                vStart = new Vector3(obj.BoreholeStart[i].X, obj.BoreholeStart[i].Y, obj.BoreholeStart[i].Z),
-                                boreholeNumber =obj.BoreholeNumber[i]
+                                boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                                v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                                boreholeNumber =boreholesOffSet.BoreholeNumber[i]
                             });
                         }
-                        for (int i = 0; i < obj.OffSet1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                         {
                             // offSets is not created here, so it must already exist in a new
                             // LineBoreholesOffSet.
-                            Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3> { new Vector3(obj.OffSet1[i].X, obj.OffSet1[i].Y, obj.OffSet1[i].Z), new Vector3(obj.OffSet2[i].X, obj.OffSet2[i].Y, obj.OffSet2[i].Z) });
+                            Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3> { new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z), new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z) });
                         }
                     }
                 }

@@ -160,9 +160,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getProgressBarItem().Value = 30 + (int)(20.0f * i / MainPHP.chargeRules.Count);
                     if (renamedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        PHPChargeRule temp = MainPHP.chargeRules[i];
-                        replacedName repNam = renamedExplosives.First(x => x.originalName == temp.ExplosiveName);
-                        temp.ExplosiveName = repNam.replaced;
+                        PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
+                        replacedName repNam = renamedExplosives.First(x => x.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = repNam.replaced;
                     }
                 }
                 // The ICE names on the holes are rewritten in the payload now, because the
@@ -172,9 +172,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.getProgressBarItem().Value = 40 + (int)(20.0f * i / MainPHP.boreholes.Count);
                     if (renamedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        PHPBorehole temp = MainPHP.boreholes[i];
-                        replacedName repNam = renamedExplosives.First(x => x.originalName == temp.ICE);
-                        temp.ICE = repNam.replaced;
+                        PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                        replacedName repNam = renamedExplosives.First(x => x.originalName == phpBorehole.ICE);
+                        phpBorehole.ICE = repNam.replaced;
                     }
                 }
 
@@ -217,8 +217,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // BD is a JSON text inside the payload. An empty list gives the hole an empty
                     // boretrack.
-                    List<PHPVector3> list = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    bh.BoretrackMeasure = list.Count == 0 ? new List<Microsoft.Xna.Framework.Vector3>() : list.Select(pr => new Microsoft.Xna.Framework.Vector3 { X = (float)pr.X, Y = (float)pr.Y, Z = (float)pr.Z }).ToList();
+                    List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    bh.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Microsoft.Xna.Framework.Vector3>() : boretrackMeasure.Select(pr => new Microsoft.Xna.Framework.Vector3 { X = (float)pr.X, Y = (float)pr.Y, Z = (float)pr.Z }).ToList();
                     bh.BoretrackNumber = MainPHP.boreholes[i].BN;
                     bh.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     bh.GlobalId = MainPHP.boreholes[i].GId;
@@ -283,9 +283,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // finds the stored name.
                         if (renamedDetonators.Any(pr => pr.originalName == MainPHP.boreholes[i].DN))
                         {
-                            PHPBorehole temp = MainPHP.boreholes[i];
-                            replacedName repNam = renamedDetonators.First(pr => pr.originalName == temp.DN);
-                            temp.DN = repNam.replaced;
+                            PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                            replacedName repNam = renamedDetonators.First(pr => pr.originalName == phpBorehole.DN);
+                            phpBorehole.DN = repNam.replaced;
 
 
                         }
@@ -293,9 +293,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
 
-                            var now = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            var detonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             // Non-electronic holes take the catalogue detonator object itself.
-                            if (now.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 bh.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             }
@@ -304,7 +304,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 // An electronic detonator gets its own object per hole, with
                                 // TimeInhole set to the hole's DT and no surface time. Many holes
                                 // can then have different times under one catalogue name.
-                                bh.InholeDetonator = new Detonator() { Name = now.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT, Price = now.Price };
+                                bh.InholeDetonator = new Detonator() { Name = detonator.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT, Price = detonator.Price };
                                 // With TimeInhole equal to DetonatingTime, the nominal time on the
                                 // next line comes out as 0 for electronic holes.
                                 bh.DetonatingTime = MainPHP.boreholes[i].DT;
@@ -338,9 +338,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Connection object above was already built from DE.
                     if (renamedDetonators.Any(rn => rn.originalName == MainPHP.connections[i].DN))
                     {
-                        PHPConnection temp = MainPHP.connections[i];
-                        replacedName repNam = renamedDetonators.First(rn => rn.originalName == temp.DN);
-                        temp.DN = repNam.replaced;
+                        PHPConnection phpConnection = MainPHP.connections[i];
+                        replacedName repNam = renamedDetonators.First(rn => rn.originalName == phpConnection.DN);
+                        phpConnection.DN = repNam.replaced;
                     }
                     Main.getTerrain().ListConnections.Add(connection);
                     // update runs after the connection is added to the terrain list.
@@ -437,22 +437,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bool useArrow = listOfGeometricalLines[i].UseArrow;
                     // Line ends are matched to draw points within 0.01. First throws if no point
                     // is that close.
-                    DrawPoint p = this.Main.backupsForCutAndExpand.geometricalPoints.First(pr => Microsoft.Xna.Framework.Vector3.Distance(pr.sphere.Position, v1) < 0.01f);
+                    DrawPoint p1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(pr => Microsoft.Xna.Framework.Vector3.Distance(pr.sphere.Position, v1) < 0.01f);
                     DrawPoint p2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(pr => Microsoft.Xna.Framework.Vector3.Distance(pr.sphere.Position,v2) < 0.01f);
-                    this.Main.backupsForCutAndExpand.geometricalLines.Add(new Elements_Class.GeometricElements.DrawElements.Line(p, p2, Main, useArrow));
+                    this.Main.backupsForCutAndExpand.geometricalLines.Add(new Elements_Class.GeometricElements.DrawElements.Line(p1, p2, Main, useArrow));
                 }
 
-                List<GeometricalZoneStructure> groupList = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-                for (int i = 0; i < groupList.Count; i++)
+                List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
                     List<DrawPoint> _points = new List<DrawPoint>();
-                    for (int j = 0; j < groupList[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         // Every draw point within 0.01 of a zone vertex is added. Coincident draw
                         // points therefore add the same vertex more than once.
                         for (int p = 0; p < this.Main.backupsForCutAndExpand.geometricalPoints.Count; p++)
                         {
-                            if (Microsoft.Xna.Framework.Vector3.Distance(this.Main.backupsForCutAndExpand.geometricalPoints[p].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)groupList[i].points[j].X, (float)groupList[i].points[j].Y, (float)groupList[i].points[j].Z)) < 0.01f)
+                            if (Microsoft.Xna.Framework.Vector3.Distance(this.Main.backupsForCutAndExpand.geometricalPoints[p].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
                                 _points.Add(this.Main.backupsForCutAndExpand.geometricalPoints[p]);
                             }
@@ -460,7 +460,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                     // The zone color comes from the X, Y and Z of the payload vector, used as red,
                     // green and blue.
-                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(_points.Select(x => x.sphere.Position).ToList(), Main, _points, groupList[i].label, new Microsoft.Xna.Framework.Color((int)groupList[i].color.X, (int)groupList[i].color.Y, (int)groupList[i].color.Z))); ;
+                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(_points.Select(x => x.sphere.Position).ToList(), Main, _points, geometricalZones[i].label, new Microsoft.Xna.Framework.Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z))); ;
                 }
 
                 RockProperties rockProperties = new Class.TerrainClass.RockProperties(this.Main)

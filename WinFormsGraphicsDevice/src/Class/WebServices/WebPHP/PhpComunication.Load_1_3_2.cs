@@ -40,7 +40,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // These map each incoming detonator or explosive name to the name it was stored
                 // under. Later rules, boreholes and connections that still use the incoming name
                 // are rewritten through them.
-                List<replacedName> replacements = new List<replacedName>();
+                List<replacedName> replacementsDetonators = new List<replacedName>();
                 List<replacedName> replacementsExplosives = new List<replacedName>();
                 
                 // This step fills the progress bar from 0 to 20. Explosives take it from 20 to 40,
@@ -77,7 +77,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         // A pair is recorded even when the name did not change, so original and
                         // replaced can be the same.
-                        replacements.Add(new replacedName { originalName = oldName, replaced = d.Name });
+                        replacementsDetonators.Add(new replacedName { originalName = oldName, replaced = d.Name });
                         // Any type string other than the four listed falls through to
                         // SurfaceDelay.
                         Main.AllDetonators.Add(new Detonator
@@ -184,9 +184,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // BD is the bore track as a JSON list of points. A null or unparseable value
                     // throws here and ends the whole load through the catch.
-                    List<PHPVector3> l = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
 
-                    b.BoretrackMeasure = l.Count == 0 ? new List<Vector3>() : l.Select(x => x.toVector3()).ToList();
+                    b.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Vector3>() : boretrackMeasure.Select(x => x.toVector3()).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.WaterColumn = MainPHP.boreholes[i].WC;
@@ -229,36 +229,36 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
                     }
                     
-                    List<PHPHoleDeckAux> l2 = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    List<PHPHoleDeckAux> decksAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
 #pragma warning disable CS0612 // Type or member is obsolete
                     b.DecksAux = new List<deckAux>();
 #pragma warning restore CS0612 // Type or member is obsolete
 
-                    if (l2.Count > 0)
+                    if (decksAux.Count > 0)
                     {
 #pragma warning disable CS0612 // Type or member is obsolete
                         // The deck list is only replaced when the record holds entries, so an
                         // empty list stays empty rather than null.
-                        b.DecksAux = l2.Select(dk => dk.toDeckAux()).ToList();
+                        b.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
 #pragma warning restore CS0612 // Type or member is obsolete
                     }
 
-                    List<PHPExtraDetonator> l3 = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    List<PHPExtraDetonator> extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     
                     // When the list is empty, ExtraDetonators keeps whatever the Borehole
                     // constructor set.
-                    if (l3.Count > 0)
+                    if (extraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = l3.Select(dk => dk.toExtraDetonator()).ToList();
+                        b.ExtraDetonators = extraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // The in-hole detonator name is rewritten through the rename map before the
                     // lookup, so it finds the entry stored under the suffixed name.
                     if (MainPHP.boreholes[i].DN != "")
                     {
-                        if (replacements.Any(x => x.originalName == MainPHP.boreholes[i].DN))
+                        if (replacementsDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
-                            MainPHP.boreholes[i].DN = replacements.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
+                            MainPHP.boreholes[i].DN = replacementsDetonators.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
                         }
 
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
@@ -316,8 +316,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // This rewrite of DN happens after the connection is already built, so it does
                     // not affect the detonator chosen above.
-                    if (replacements.Any(x => x.originalName == MainPHP.connections[i].DN))
-                        MainPHP.connections[i].DN = replacements.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
+                    if (replacementsDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
+                        MainPHP.connections[i].DN = replacementsDetonators.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
 
                     Main.getTerrain().ListConnections.Add(c);
                     Main.getTerrain().ListConnections.Last().update();
@@ -356,42 +356,42 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
                 Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
 
-                boreholesOffSetToSave l4 = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
 
                 // All the parallel arrays are read with the index of Borehole1. They must
                 // therefore be at least as long as Borehole1, and the OffSet2 array at least as
                 // long as OffSet1.
-                if (l4 != null && l4.Borehole1 != null && l4.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
 
-                    for (int i = 0; i < l4.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                         {
-                            boreholeLineNumber = l4.BoreholeLineNumber[i],
-                            v1 = new Vector3(l4.Borehole1[i].X, l4.Borehole1[i].Y, l4.Borehole1[i].Z),
-                            v2 = new Vector3(l4.Borehole2[i].X, l4.Borehole2[i].Y, l4.Borehole2[i].Z),
-                            vStart = new Vector3(l4.BoreholeStart[i].X, l4.BoreholeStart[i].Y, l4.BoreholeStart[i].Z),
-                            boreholeNumber = l4.BoreholeNumber[i]
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                            v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                            v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                            vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                         });
                     }
 
-                    for (int i = 0; i < l4.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         // This relies on the LineBoreholesOffSet constructor creating offSets,
                         // because only vectorsAndNumber is created above.
-                        Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>() { new Vector3(l4.OffSet1[i].X, l4.OffSet1[i].Y, l4.OffSet1[i].Z), new Vector3(l4.OffSet2[i].X, l4.OffSet2[i].Y, l4.OffSet2[i].Z) });
+                        Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>() { new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z), new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z) });
                     }
                 }
 
-                List<GeometricDrawsPoints> l5 = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                List<GeometricDrawsPoints> geometricalPoints = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
 
-                for (int i = 0; i < l5.Count; i++)
+                for (int i = 0; i < geometricalPoints.Count; i++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(l5[i].Position.X, l5[i].Position.Y, l5[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = l5[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(geometricalPoints[i].Position.X, geometricalPoints[i].Position.Y, geometricalPoints[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[i].CircleRadio;
 
                     // Points with a radius under 0.1 lose their circle buffers before updateCircle
                     // runs.
@@ -404,13 +404,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                List<GeometricDrawLines> l6 = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                List<GeometricDrawLines> geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
 
-                for (int i = 0; i < l6.Count; i++)
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    Vector3 v1 = new Vector3(l6[i].Position1.X, l6[i].Position1.Y, l6[i].Position1.Z);
-                    Vector3 v2 = new Vector3(l6[i].Position2.X, l6[i].Position2.Y, l6[i].Position2.Z);
-                    bool useArrow = l6[i].UseArrow;
+                    Vector3 v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    Vector3 v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    bool useArrow = geometricalLines[i].UseArrow;
                     // Line ends are matched to drawn points by exact vector equality. Every end
                     // must equal a loaded point exactly, or First throws.
                     DrawPoint dp1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v1);
@@ -419,31 +419,31 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(dp1, dp2, Main, useArrow));
                 }
 
-                List<GeometricalZoneStructure> l7 = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
 
-                for (int i = 0; i < l7.Count; i++)
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
-                    List<DrawPoint> v1 = new List<DrawPoint>();
+                    List<DrawPoint> points = new List<DrawPoint>();
 
-                    for (int j = 0; j < l7[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                         {
                             // Zone corners are matched within 0.01. Every drawn point close to a
                             // corner is added, so one corner can add none, one, or several points.
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)l7[i].points[j].X, (float)l7[i].points[j].Y, (float)l7[i].points[j].Z)) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
-                                v1.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
                         }
                     }
 
                     // The color components are cast to int, so the JSON values are expected in the
                     // 0 to 255 range.
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(v1.Select(x => x.sphere.Position).ToList(), Main, v1, l7[i].label, new Color((int)l7[i].color.X, (int)l7[i].color.Y, (int)l7[i].color.Z)));
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, geometricalZones[i].label, new Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z)));
                 }
 
-                RockProperties r = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -452,7 +452,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                BlastInformation b1 = new BlastInformation
+                BlastInformation blastInformation = new BlastInformation
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -464,20 +464,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 };
 
-                List<Fragmentation> l8 = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+                List<Fragmentation> listFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
 
-                Main.RockProperties = r;
-                Main.BlastInformation = b1;
-                Main.ListFragmentation = l8;
+                Main.RockProperties = rockProperties;
+                Main.BlastInformation = blastInformation;
+                Main.ListFragmentation = listFragmentation;
                 Main.eliminateListFragmentation = false;
 
                 Main.getTerrain().CenterOfBlast = new List<double> { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
 
-                List<rulerToSave> l9s = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                List<rulerToSave> rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
 
                 // Measures are rebuilt after all boreholes are loaded, so they can refer to the
                 // new borehole list.
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(l9s, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
 
                 // A center is kept only when both coordinates exceed 0.1. Otherwise the list is

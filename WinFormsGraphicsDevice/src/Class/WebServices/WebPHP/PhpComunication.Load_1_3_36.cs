@@ -48,14 +48,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllDetonators.Any(v => v.Name == d.Name))
                     {
                         bool segue = true;
-                        int i2 = 2;
+                        int count = 2;
                         string originalName = d.Name;
                         while (segue)
                         {
                             if (Main.AllDetonators.Any(v => v.Name == d.Name))
                             {
-                                d.Name = originalName + "(" + i2.ToString() + ")";
-                                i2++;
+                                d.Name = originalName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
@@ -78,7 +78,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                List<Class.Elements_Class.Explosives> EXP = new List<Class.Elements_Class.Explosives>();
+                List<Class.Elements_Class.Explosives> newExplosives = new List<Class.Elements_Class.Explosives>();
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 20 + 20 * i / MainPHP.explosives.Count;
@@ -88,14 +88,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllExplosives.Any(v=>v.ExplosiveName==e.Name))
                     {
                         bool segue = true;
-                        int i2 = 2;
+                        int count = 2;
                         string originalName = e.Name;
                         while (segue)
                         {
                             if (Main.AllExplosives.Any(v => v.ExplosiveName == e.Name))
                             {
-                                e.Name = originalName + "(" + i2.ToString() + ")";
-                                i2++;
+                                e.Name = originalName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
@@ -103,7 +103,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
                         replacedExplosiveNames.Add(new replacedName() { originalName = originalName, replaced = e.Name });
-                        EXP.Add(new Class.Elements_Class.Explosives()
+                        newExplosives.Add(new Class.Elements_Class.Explosives()
                         {
                             Density = e.Density,
                             ExplosiveName = e.Name,
@@ -118,8 +118,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                EXP = EXP.Where(v => EXP.Any(v2 => v2.ExplosiveName == v.ExplosiveName)).ToList();
-                Main.AllExplosives.AddRange(EXP);
+                newExplosives = newExplosives.Where(v => newExplosives.Any(v2 => v2.ExplosiveName == v.ExplosiveName)).ToList();
+                Main.AllExplosives.AddRange(newExplosives);
 
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
@@ -185,8 +185,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Type matching ignores case, and any unknown type becomes a help hole.
                     b.Type = MainPHP.boreholes[i].Ty.ToLower() == "production" ? Borehole.typeOfBorehole.Production : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
-                    List<PHPVector3> BackTrackPHP_1 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    b.BoretrackMeasure = BackTrackPHP_1.Count == 0 ? new List<Vector3>() : BackTrackPHP_1.Select(v => new Vector3(
+                    List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    b.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Vector3>() : boretrackMeasure.Select(v => new Vector3(
                         (float)v.X,
                         (float)v.Y,
                         (float)v.Z)).ToList();
@@ -269,8 +269,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         
                         if (Main.AllDetonators.Any(v=>v.Name== MainPHP.boreholes[i].DN))
                         {
-                            Detonator dett = Main.AllDetonators.First(v => v.Name == MainPHP.boreholes[i].DN);
-                            if (dett.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            Detonator detonator = Main.AllDetonators.First(v => v.Name == MainPHP.boreholes[i].DN);
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 b.InholeDetonator = Main.AllDetonators.First(v => v.Name == MainPHP.boreholes[i].DN);
                             }
@@ -280,7 +280,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 // time taken from this borehole's firing time and its surface time
                                 // set to 0. Other detonator types are assigned the shared library
                                 // instance.
-                                b.InholeDetonator = new Detonator() { Name = dett.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT,Price=dett.Price };
+                                b.InholeDetonator = new Detonator() { Name = detonator.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT,Price=detonator.Price };
                                 b.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
                         }
@@ -440,7 +440,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                BlastInformation bi = new BlastInformation()
+                BlastInformation blastInformation = new BlastInformation()
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -453,14 +453,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 List<Fragmentation> ListFragmentation2 = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
                 Main.RockProperties = rp;
-                Main.BlastInformation = bi;
+                Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = ListFragmentation2;
                 Main.eliminateListFragmentation = false;
                 Main.getTerrain().CenterOfBlast = new List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
-                List<rulerToSave> customHoleSimplePoints = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                List<rulerToSave> rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
                 // Rulers are rebuilt against the borehole list, so they must load after all
                 // boreholes have been added.
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(customHoleSimplePoints, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
                 // The blast centre is kept only when both coordinates are above 0.1. Otherwise the
                 // list is emptied and automatic centre calculation is turned off.

@@ -48,15 +48,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
                     Main.getProgressBarItem().Value = (int)((20) * (double)i / MainPHP.detonators.Count);
-                    PHPDetonator replace = MainPHP.detonators[i];
+                    PHPDetonator phpDetonator = MainPHP.detonators[i];
                     // Incoming detonators are added only when their name is not already in the
                     // catalogue. When it is already there, nothing is added and the existing entry
                     // is used under that name.
-                    if (!Main.AllDetonators.Any(x => x.Name == replace.Name))
+                    if (!Main.AllDetonators.Any(x => x.Name == phpDetonator.Name))
                     {
                         bool failed = true;
-                        int val = 2;
-                        string original = replace.Name;
+                        int count = 2;
+                        string original = phpDetonator.Name;
                         // This loop only runs for names already known to be absent, so the first
                         // check ends it and the name is kept as it is. Each entry in
                         // replacedDetonatorName therefore maps a name to itself. Renaming to
@@ -64,10 +64,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // removed.
                         while (failed)
                         {
-                            if (Main.AllDetonators.Any(x => x.Name == replace.Name))
+                            if (Main.AllDetonators.Any(x => x.Name == phpDetonator.Name))
                             {
-                                replace.Name = original + "(" + val + ")";
-                                val++;
+                                phpDetonator.Name = original + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -80,20 +80,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         replacedDetonatorName.Add(new replacedName()
                         {
                             originalName = original,
-                            replaced = replace.Name
+                            replaced = phpDetonator.Name
                         });
 
                         Main.AllDetonators.Add(new Elements_Class.DetonatorAndConnections.Detonator()
                         {
-                            Color = General_Class.generalFunctions.stringToColorXNA(replace.Color),
-                            Length = replace.Length,
-                            Name = replace.Name,
-                            Price = replace.Price,
-                            Scatter = replace.Scatter,
-                            TimeInhole = replace.TimeInhole,
-                            TimeSurface = replace.TimerSurface,
-                            TypeDetonator = replace.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : (replace.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : (replace.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : (replace.Type == "Electronic" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Cord))),
-                            Gramature = replace.gramature
+                            Color = General_Class.generalFunctions.stringToColorXNA(phpDetonator.Color),
+                            Length = phpDetonator.Length,
+                            Name = phpDetonator.Name,
+                            Price = phpDetonator.Price,
+                            Scatter = phpDetonator.Scatter,
+                            TimeInhole = phpDetonator.TimeInhole,
+                            TimeSurface = phpDetonator.TimerSurface,
+                            TypeDetonator = phpDetonator.Type == "DualDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.DualDelay : (phpDetonator.Type == "SurfaceConnector" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.SurfaceConnector : (phpDetonator.Type == "InHoleDelay" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.InHoleDelay : (phpDetonator.Type == "Electronic" ? Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic : Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Cord))),
+                            Gramature = phpDetonator.gramature
                         });
                     }
                 }
@@ -101,22 +101,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // New explosives are collected here and added in one step after the loop, so the
                 // duplicate check inside the loop compares only against the catalogue as it stood
                 // before this import.
-                System.Collections.Generic.List<Elements_Class.Explosives> alexplo = new System.Collections.Generic.List<Elements_Class.Explosives>();
+                System.Collections.Generic.List<Elements_Class.Explosives> newExplosives = new System.Collections.Generic.List<Elements_Class.Explosives>();
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 20 + (int)((20) * (double)i / MainPHP.explosives.Count);
-                    PHPExplosive replace = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(x => x.ExplosiveName == replace.Name))
+                    PHPExplosive phpExplosive = MainPHP.explosives[i];
+                    if (!Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                     {
                         bool failed = true;
-                        int val = 2;
-                        string original = replace.Name;
+                        int count = 2;
+                        string original = phpExplosive.Name;
                         while (failed)
                         {
-                            if (Main.AllExplosives.Any(x => x.ExplosiveName == replace.Name))
+                            if (Main.AllExplosives.Any(x => x.ExplosiveName == phpExplosive.Name))
                             {
-                                replace.Name = original + "(" + val + ")";
-                                val++;
+                                phpExplosive.Name = original + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -128,30 +128,30 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         replacedExplosivesName.Add(new replacedName()
                         {
                             originalName = original,
-                            replaced = replace.Name
+                            replaced = phpExplosive.Name
                         });
 
 
-                        alexplo.Add(new Elements_Class.Explosives()
+                        newExplosives.Add(new Elements_Class.Explosives()
                         {
-                            Density = replace.Density,
-                            ExplosiveName = replace.Name,
-                            Length = replace.Length,
-                            Price = replace.Price,
-                            Rws = replace.Rws,
-                            TypeExplosive = replace.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (replace.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.booster),
-                            Weight = replace.Weight,
-                            Width = replace.Width,
-                            Crushing = replace.Crushing,
-                            EffectiveEnergy = replace.EfEnergy,
-                            VoD = replace.VoD
+                            Density = phpExplosive.Density,
+                            ExplosiveName = phpExplosive.Name,
+                            Length = phpExplosive.Length,
+                            Price = phpExplosive.Price,
+                            Rws = phpExplosive.Rws,
+                            TypeExplosive = phpExplosive.Type == "bulk" ? Elements_Class.Explosives.typeOfExplosive.bulk : (phpExplosive.Type == "cartridge" ? Elements_Class.Explosives.typeOfExplosive.cartridge : Elements_Class.Explosives.typeOfExplosive.booster),
+                            Weight = phpExplosive.Weight,
+                            Width = phpExplosive.Width,
+                            Crushing = phpExplosive.Crushing,
+                            EffectiveEnergy = phpExplosive.EfEnergy,
+                            VoD = phpExplosive.VoD
                         });
                     }
                 }
                 // The default explosive is never imported from the design, so the catalogue keeps
                 // its own entry.
-                alexplo = alexplo.Where(x => x.ExplosiveName != "Explosive(Default)").ToList();
-                Main.AllExplosives.AddRange(alexplo);
+                newExplosives = newExplosives.Where(x => x.ExplosiveName != "Explosive(Default)").ToList();
+                Main.AllExplosives.AddRange(newExplosives);
                 
 
                 // Charge rules and boreholes still hold their original explosive names. They must
@@ -162,9 +162,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 30 + (int)((20) * (double)i / MainPHP.chargeRules.Count);
                     if (replacedExplosivesName.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        var asxc = MainPHP.chargeRules[i];
-                        var rplacement = replacedExplosivesName.First(x => x.originalName == asxc.ExplosiveName);
-                        asxc.ExplosiveName = rplacement.replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        var replacement = replacedExplosivesName.First(x => x.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
 
@@ -174,9 +174,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 40 + (int)((20) * (double)i / MainPHP.boreholes.Count);
                     if (replacedExplosivesName.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        var asxc = MainPHP.boreholes[i];
-                        var rplacement = replacedExplosivesName.First(x => x.originalName == asxc.ICE);
-                        asxc.ICE = rplacement.replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        var replacement = replacedExplosivesName.First(x => x.originalName == phpBorehole.ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
 
@@ -188,7 +188,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     Main.getProgressBarItem().Value = 60 + (int)((20) * (double)i / MainPHP.boreholes.Count);
 
-                    Elements_Class.Borehole.Borehole adasd = new Elements_Class.Borehole.Borehole(
+                    Elements_Class.Borehole.Borehole borehole = new Elements_Class.Borehole.Borehole(
 
                       new Elements_Class.Borehole.DefaultBoreholeConfig()
                       {
@@ -199,49 +199,49 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                           Subdrilling = MainPHP.boreholes[i].Sd
                       });
 
-                    adasd.InputedCharge = MainPHP.boreholes[i].IC;
+                    borehole.InputedCharge = MainPHP.boreholes[i].IC;
                    
                     // If the named explosive is not found, the first non-default explosive is
                     // used. First throws when the catalogue holds only default entries, and that
                     // aborts the whole load through the catch.
-                    adasd.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => !x.ExplosiveName.Contains("Explosive(Default)")).First();
+                    borehole.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ? Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) : Main.AllExplosives.Where(x => !x.ExplosiveName.Contains("Explosive(Default)")).First();
 
-                    adasd.Label = MainPHP.boreholes[i].La;
-                    adasd.Comment = MainPHP.boreholes[i].Co;
-                    adasd.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
+                    borehole.Label = MainPHP.boreholes[i].La;
+                    borehole.Comment = MainPHP.boreholes[i].Co;
+                    borehole.Position = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 
                     // Each borehole gets the decks of its number (BN), in deck order.
-                    adasd.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
+                    borehole.CylindricalChargeList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalCharge()).ToList();
 
-                    adasd.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
-                    adasd.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
-                    adasd.Number = MainPHP.boreholes[i].Nu;
-                    adasd.LineNumber = MainPHP.boreholes[i].RN;
-                    adasd.ChargeRuleCode = MainPHP.boreholes[i].CR;
+                    borehole.CylindricalVoidList = MainPHP.decks.Where(dk => dk.BN == MainPHP.boreholes[i].Nu).OrderBy(dk => dk.DP).Select(dk => dk.toCylindricalVoid()).ToList();
+                    borehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1;
+                    borehole.Number = MainPHP.boreholes[i].Nu;
+                    borehole.LineNumber = MainPHP.boreholes[i].RN;
+                    borehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // Ty is compared case-insensitively, and any value not listed becomes
                     // trim_Drilling. A null Ty throws.
-                    adasd.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Contour : Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost)));
+                    borehole.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Elements_Class.Borehole.Borehole.typeOfBorehole.Contour : Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost)));
 
-                    System.Collections.Generic.List<PHPVector3> ToeAsdAdtadata = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    System.Collections.Generic.List<PHPVector3> boretrackMeasure = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.boreholes[i].BD);
                     // BD holds a JSON list of points. A JSON "null" makes the deserialized list
                     // null, and the Count check then throws.
-                    adasd.BoretrackMeasure = ToeAsdAdtadata.Count == 0 ? new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>() : ToeAsdAdtadata.Select(x => new Microsoft.Xna.Framework.Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
-                    adasd.BoretrackNumber = MainPHP.boreholes[i].BN;
-                    adasd.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                    adasd.GlobalId = MainPHP.boreholes[i].GId;
+                    borehole.BoretrackMeasure = boretrackMeasure.Count == 0 ? new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>() : boretrackMeasure.Select(x => new Microsoft.Xna.Framework.Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
+                    borehole.BoretrackNumber = MainPHP.boreholes[i].BN;
+                    borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
+                    borehole.GlobalId = MainPHP.boreholes[i].GId;
 
-                    adasd.WaterColumn = MainPHP.boreholes[i].WC;
-                    adasd.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
-                    adasd.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
-                    adasd.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
-                    adasd.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
-                    adasd.Crushing = MainPHP.boreholes[i].CF;
+                    borehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    borehole.PositionBurden = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    borehole.PositionSpacing = new Microsoft.Xna.Framework.Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
+                    borehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1;
+                    borehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1;
+                    borehole.Crushing = MainPHP.boreholes[i].CF;
 
-                    adasd.DetonatingTime = MainPHP.boreholes[i].DT;
+                    borehole.DetonatingTime = MainPHP.boreholes[i].DT;
                   
                     // Di is stored in metres and the drilling diameter is kept in millimetres. For
                     // example, 0.115 gives 115, and with an empty DiN the name becomes "115".
-                    adasd.Drilling = new TerrainClass.Drilling()
+                    borehole.Drilling = new TerrainClass.Drilling()
                     {
                         Diameter = (int)Math.Round(MainPHP.boreholes[i].Di * 1000, 0),
                         Name = MainPHP.boreholes[i].DiN == "" ? (string.Format("{0:0}", Math.Round(MainPHP.boreholes[i].Di * 1000, 0))) : MainPHP.boreholes[i].DiN,
@@ -250,16 +250,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Runs after the boretrack measures, number and azimuth are set, since those
                     // are its inputs.
-                    adasd.calculateBoretrackShape();
+                    borehole.calculateBoretrackShape();
                     
 
                     System.Collections.Generic.List<PHPHoleDeck> HoleDeckData = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
-                    adasd.Deck = new System.Collections.Generic.List<Elements_Class.Borehole.deck>();
+                    borehole.Deck = new System.Collections.Generic.List<Elements_Class.Borehole.deck>();
                     if (HoleDeckData.Count > 0)
                     {
                         for (int j = 0; j < HoleDeckData.Count; j++)
                         {
-                            adasd.Deck.Add(new Elements_Class.Borehole.deck()
+                            borehole.Deck.Add(new Elements_Class.Borehole.deck()
                             {
                                 Connector = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].con) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].con).getCopy()) : null,
                                 Detonator = Main.AllDetonators.Any(x => x.Name == HoleDeckData[j].det) ? (Main.AllDetonators.First(x => x.Name == HoleDeckData[j].det).getCopy()) : null,
@@ -270,25 +270,25 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // The deck detonator is a copy, so overwriting its in-hole time does
                             // not change the catalogue entry. When the name is not found,
                             // Detonator is null and the time is not set.
-                            if (adasd.Deck.Last().Detonator != null)
-                                adasd.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
+                            if (borehole.Deck.Last().Detonator != null)
+                                borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
                     
-                    System.Collections.Generic.List<PHPHoleDeckAux> aux = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
-                    adasd.DecksAux = new System.Collections.Generic.List<Elements_Class.Borehole.deckAux>();
-                    if (aux.Count > 0)
+                    System.Collections.Generic.List<PHPHoleDeckAux> decksAux = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    borehole.DecksAux = new System.Collections.Generic.List<Elements_Class.Borehole.deckAux>();
+                    if (decksAux.Count > 0)
                     {
-                        adasd.DecksAux = aux.Select(dk => dk.toDeckAux()).ToList();
+                        borehole.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
 
-                    System.Collections.Generic.List<PHPExtraDetonator> aux1 = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    System.Collections.Generic.List<PHPExtraDetonator> extraDetonators = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     // When the list is empty, ExtraDetonators keeps whatever the Borehole
                     // constructor gave it.
-                    if (aux1.Count > 0)
+                    if (extraDetonators.Count > 0)
                     {
-                        adasd.ExtraDetonators = aux1.Select(dk => dk.toExtraDetonator()).ToList();
+                        borehole.ExtraDetonators = extraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
 
@@ -299,9 +299,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (replacedDetonatorName.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
-                            var asxc = MainPHP.boreholes[i];
-                            var rplacement = replacedDetonatorName.First(x => x.originalName == asxc.DN);
-                            asxc.DN = rplacement.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            var replacement = replacedDetonatorName.First(x => x.originalName == phpBorehole.DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
 
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
@@ -312,11 +312,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // programmed in-hole time, taken from DT.
                             if (dt.TypeDetonator != Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic)
                             {
-                                adasd.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                                borehole.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             }
                             else
                             {
-                                adasd.InholeDetonator = new Elements_Class.DetonatorAndConnections.Detonator
+                                borehole.InholeDetonator = new Elements_Class.DetonatorAndConnections.Detonator
                                 {
                                     Name = dt.Name,
                                     TypeDetonator = Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Electronic,
@@ -324,7 +324,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                     TimeInhole = MainPHP.boreholes[i].DT,
                                     Price = dt.Price
                                 };
-                                adasd.DetonatingTime = MainPHP.boreholes[i].DT;
+                                borehole.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
                         }
                     }
@@ -332,9 +332,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Nominal time is the total detonating time minus the in-hole delay. For
                     // example, DT 125 with an in-hole delay of 25 gives 100. With no in-hole
                     // detonator, the two times are equal.
-                    adasd.NominalDetonatingTime = adasd.InholeDetonator != null ? adasd.DetonatingTime - adasd.InholeDetonator.TimeInhole : adasd.DetonatingTime;
+                    borehole.NominalDetonatingTime = borehole.InholeDetonator != null ? borehole.DetonatingTime - borehole.InholeDetonator.TimeInhole : borehole.DetonatingTime;
 
-                    Main.getTerrain().BoreholesList.Add(adasd);
+                    Main.getTerrain().BoreholesList.Add(borehole);
 
                     // The length is applied after the borehole is in the list, and the charge
                     // cylinder is calculated only after that, because it depends on the final
@@ -363,30 +363,30 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // lookup above uses the original name.
                     if (replacedDetonatorName.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
-                        var asxc = MainPHP.connections[i];
-                        var rplacement = replacedDetonatorName.First(x => x.originalName == asxc.DN);
-                        asxc.DN = rplacement.replaced;
+                        var phpConnection = MainPHP.connections[i];
+                        var replacement = replacedDetonatorName.First(x => x.originalName == phpConnection.DN);
+                        phpConnection.DN = replacement.replaced;
                     }
 
                     Main.getTerrain().ListConnections.Add(con);
                     Main.getTerrain().ListConnections.Last().update();
                 }
 
-                System.Collections.Generic.List<PHPVector3> CrestAsd = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
-                for (int i = 0; i < CrestAsd.Count; i++)
+                System.Collections.Generic.List<PHPVector3> crest = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < crest.Count; i++)
                 {
-                    Microsoft.Xna.Framework.Vector3 vector = new Microsoft.Xna.Framework.Vector3((float)CrestAsd[i].X, (float)CrestAsd[i].Y, (float)CrestAsd[i].Z);
+                    Microsoft.Xna.Framework.Vector3 vector = new Microsoft.Xna.Framework.Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
                     // Each crest and toe point is kept both as a raw vector and as a 0.1 sphere
                     // for drawing. The two lists stay index-aligned.
                     Main.getTerrain().CrestAndToe.SphereCrest.Add(new Elements_Class.Sphere(vector, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
                     Main.getTerrain().CrestAndToe.Crest.Add(vector);
                 }
 
-                System.Collections.Generic.List<PHPVector3> ToeAsd = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                System.Collections.Generic.List<PHPVector3> toe = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
 
-                for (int i = 0; i < ToeAsd.Count; i++)
+                for (int i = 0; i < toe.Count; i++)
                 {
-                    Microsoft.Xna.Framework.Vector3 vector = new Microsoft.Xna.Framework.Vector3((float)ToeAsd[i].X, (float)ToeAsd[i].Y, (float)ToeAsd[i].Z);
+                    Microsoft.Xna.Framework.Vector3 vector = new Microsoft.Xna.Framework.Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
                     Main.getTerrain().CrestAndToe.SphereToe.Add(new Elements_Class.Sphere(vector, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
                     Main.getTerrain().CrestAndToe.Toe.Add(vector);
                 }
@@ -404,45 +404,45 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.benchInclination = MainPHP.blastGeneralInformation.BenchAngle;
                 Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
 
-                SaveFiles.boreholesOffSetToSave ToeAsd1 = Newtonsoft.Json.JsonConvert.DeserializeObject<SaveFiles.boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                SaveFiles.boreholesOffSetToSave boreholesOffSet = Newtonsoft.Json.JsonConvert.DeserializeObject<SaveFiles.boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // The offset backup is replaced only when the design holds offsets. Otherwise the
                 // previous backup stays. The parallel lists are indexed with the count of
                 // Borehole1, so they have to be at least that long. offSets is not re-created
                 // here, so it must already exist on a new LineBoreholesOffSet.
-                if (ToeAsd1 != null && ToeAsd1.Borehole1 != null && ToeAsd1.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new System.Collections.Generic.List<Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int i = 0; i < ToeAsd1.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber()
                         {
-                            boreholeLineNumber = ToeAsd1.BoreholeLineNumber[i],
-                            v1 = new Microsoft.Xna.Framework.Vector3(ToeAsd1.Borehole1[i].X, ToeAsd1.Borehole1[i].Y, ToeAsd1.Borehole1[i].Z),
-                            v2 = new Microsoft.Xna.Framework.Vector3(ToeAsd1.Borehole2[i].X, ToeAsd1.Borehole2[i].Y, ToeAsd1.Borehole2[i].Z),
-                            vStart = new Microsoft.Xna.Framework.Vector3(ToeAsd1.BoreholeStart[i].X, ToeAsd1.BoreholeStart[i].Y, ToeAsd1.BoreholeStart[i].Z),
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                            v1 = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                            v2 = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                            vStart = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
 
-                            boreholeNumber = ToeAsd1.BoreholeNumber[i],
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[i],
                         });
                     }
 
-                    for (int i = 0; i < ToeAsd1.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets.Add(new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector3>()
                         {
-                        new Microsoft.Xna.Framework.Vector3(ToeAsd1.OffSet1[i].X, ToeAsd1.OffSet1[i].Y, ToeAsd1.OffSet1[i].Z),
-                        new Microsoft.Xna.Framework.Vector3(ToeAsd1.OffSet2[i].X, ToeAsd1.OffSet2[i].Y, ToeAsd1.OffSet2[i].Z)
+                        new Microsoft.Xna.Framework.Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                        new Microsoft.Xna.Framework.Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z)
                         });
                     }
                 }
 
-                System.Collections.Generic.List<SaveFiles.GeometricDrawsPoints> gp = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                System.Collections.Generic.List<SaveFiles.GeometricDrawsPoints> geometricalPoints = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
 
-                for (int i = 0; i < gp.Count; i++)
+                for (int i = 0; i < geometricalPoints.Count; i++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new Elements_Class.GeometricElements.DrawElements.DrawPoint(new Microsoft.Xna.Framework.Vector3(gp[i].Position.X, gp[i].Position.Y, gp[i].Position.Z), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new Elements_Class.GeometricElements.DrawElements.DrawPoint(new Microsoft.Xna.Framework.Vector3(geometricalPoints[i].Position.X, geometricalPoints[i].Position.Y, geometricalPoints[i].Position.Z), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0)));
 
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = gp[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[i].CircleRadio;
                     // Points with a radius below 0.1 have their circle buffers cleared before
                     // updateCircle, so no circle is drawn for them.
                     if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
@@ -454,13 +454,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                System.Collections.Generic.List<SaveFiles.GeometricDrawLines> gl = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                System.Collections.Generic.List<SaveFiles.GeometricDrawLines> geometricalLines = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
 
-                for (int i = 0; i < gl.Count; i++)
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    Microsoft.Xna.Framework.Vector3 v1 = new Microsoft.Xna.Framework.Vector3(gl[i].Position1.X, gl[i].Position1.Y, gl[i].Position1.Z);
-                    Microsoft.Xna.Framework.Vector3 v2 = new Microsoft.Xna.Framework.Vector3(gl[i].Position2.X, gl[i].Position2.Y, gl[i].Position2.Z);
-                    bool usArrow = gl[i].UseArrow;
+                    Microsoft.Xna.Framework.Vector3 v1 = new Microsoft.Xna.Framework.Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    Microsoft.Xna.Framework.Vector3 v2 = new Microsoft.Xna.Framework.Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    bool useArrow = geometricalLines[i].UseArrow;
 
                     // Line ends are matched to points already loaded, within 0.01. Points
                     // therefore have to be loaded before lines. A line whose end has no matching
@@ -468,18 +468,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Elements_Class.GeometricElements.DrawElements.DrawPoint first = Main.backupsForCutAndExpand.geometricalPoints.First(x => Microsoft.Xna.Framework.Vector3.Distance(x.sphere.Position, v1) < 0.01f);
                     Elements_Class.GeometricElements.DrawElements.DrawPoint second = Main.backupsForCutAndExpand.geometricalPoints.First(x => Microsoft.Xna.Framework.Vector3.Distance(x.sphere.Position, v2) < 0.01f);
 
-                    Main.backupsForCutAndExpand.geometricalLines.Add(new Elements_Class.GeometricElements.DrawElements.Line(first, second, Main, usArrow));
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new Elements_Class.GeometricElements.DrawElements.Line(first, second, Main, useArrow));
                 }
 
 
-                System.Collections.Generic.List<GeometricalZoneStructure> gz = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                System.Collections.Generic.List<GeometricalZoneStructure> geometricalZones = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.editPathToSave>>(MainPHP.electronicPath);
 
-                for (int i = 0; i < gz.Count; i++)
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
-                    System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint> pointsz = new System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+                    System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint> points = new System.Collections.Generic.List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
 
-                    for (int j = 0; j < gz[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
 
                         for (int z = 0; z < Main.backupsForCutAndExpand.geometricalPoints.Count; z++)
@@ -488,9 +488,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // Every loaded point within 0.01 of a zone vertex is added. Two
                             // coincident points add the vertex twice, and an unmatched vertex is
                             // skipped.
-                            if (Microsoft.Xna.Framework.Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[z].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)gz[i].points[j].X, (float)gz[i].points[j].Y, (float)gz[i].points[j].Z)) < 0.01f)
+                            if (Microsoft.Xna.Framework.Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[z].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
-                                pointsz.Add(Main.backupsForCutAndExpand.geometricalPoints[z]);
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[z]);
                             }
                         }
                     }
@@ -502,7 +502,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.editPathToSave>>(MainPHP.electronicPath);
                     }
 
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(pointsz.Select(x => x.sphere.Position).ToList(), Main, pointsz, gz[i].label, new Microsoft.Xna.Framework.Color((int)gz[i].color.X, (int)gz[i].color.Y, (int)gz[i].color.Z)));
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, geometricalZones[i].label, new Microsoft.Xna.Framework.Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z)));
                 }
                 TerrainClass.RockProperties rockProperties = new TerrainClass.RockProperties(Main)
                 {
@@ -513,28 +513,28 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                General_Class.BlastInformation adasdsdadasdsfsdf = new General_Class.BlastInformation();
-                adasdsdadasdsfsdf.Comments = MainPHP.blastInformation.Comments;
-                adasdsdadasdsfsdf.Country = MainPHP.blastInformation.Country;
+                General_Class.BlastInformation blastInformation = new General_Class.BlastInformation();
+                blastInformation.Comments = MainPHP.blastInformation.Comments;
+                blastInformation.Country = MainPHP.blastInformation.Country;
                 // The date is assembled as month/day/year plus hour and parsed with the invariant
                 // culture, which reads month first.
-                adasdsdadasdsfsdf.Date = System.Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture);
+                blastInformation.Date = System.Convert.ToDateTime(MainPHP.blastInformation.month + "/" + MainPHP.blastInformation.day + "/" + MainPHP.blastInformation.year + " " + MainPHP.blastInformation.hour, System.Globalization.CultureInfo.InvariantCulture);
 
-                adasdsdadasdsfsdf.DbResponsible = MainPHP.blastInformation.DbResponsible;
-                adasdsdadasdsfsdf.Location = MainPHP.blastInformation.Location;
-                adasdsdadasdsfsdf.Shotfirer = MainPHP.blastInformation.Shotfirer;
-                adasdsdadasdsfsdf.SiteName = MainPHP.blastInformation.SiteName;
+                blastInformation.DbResponsible = MainPHP.blastInformation.DbResponsible;
+                blastInformation.Location = MainPHP.blastInformation.Location;
+                blastInformation.Shotfirer = MainPHP.blastInformation.Shotfirer;
+                blastInformation.SiteName = MainPHP.blastInformation.SiteName;
 
                 System.Collections.Generic.List<TerrainClass.Fragmentation> ListFragmentationData = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<TerrainClass.Fragmentation>>(MainPHP.fragmentationAnalise.json);
                 Main.RockProperties = rockProperties;
-                Main.BlastInformation = adasdsdadasdsfsdf;
+                Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = ListFragmentationData;
                 Main.eliminateListFragmentation = false;
 
                 Main.getTerrain().CenterOfBlast = new System.Collections.Generic.List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
 
-                System.Collections.Generic.List<SaveFiles.rulerToSave> d = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
-                Main.getTerrain().RulerList = SaveFiles.rulerToSave.toBeLoaded(d, Main.getTerrain().BoreholesList);
+                System.Collections.Generic.List<SaveFiles.rulerToSave> rulers = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<SaveFiles.rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                Main.getTerrain().RulerList = SaveFiles.rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<General_Class.ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
 
                 // A centre with either coordinate at or below 0.1, or NaN, is treated as unset.

@@ -37,11 +37,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<replacedName> detoList = new List<replacedName>();
                 List<replacedName> xplList = new List<replacedName>();
 
-                List<string> lz = MainPHP.design.Split('-').ToList();
-                if (lz.Count >= 2)
+                List<string> designSplit = MainPHP.design.Split('-').ToList();
+                if (designSplit.Count >= 2)
                 {
-                    Main.TheoreticalBurden = System.Convert.ToDouble(lz[0]);
-                    Main.TheoreticalSpacing = System.Convert.ToDouble(lz[1]);
+                    Main.TheoreticalBurden = System.Convert.ToDouble(designSplit[0]);
+                    Main.TheoreticalSpacing = System.Convert.ToDouble(designSplit[1]);
                 }
 
                 // Detonators take the first 20% of the progress bar: with 10 detonators, i = 5
@@ -100,7 +100,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // New explosives are gathered in a side list and added only after the loop. This
                 // means a later incoming explosive is checked against the library alone, not
                 // against earlier entries from the same payload.
-                List<Explosives> myEtmp = new List<Explosives>();
+                List<Explosives> newExplosives = new List<Explosives>();
 
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
@@ -128,7 +128,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         xplList.Add(new replacedName() { originalName = mainName, replaced = mainExplosive.Name });
 
                         // Any type other than "bulk" or "cartridge" becomes Cord.
-                        myEtmp.Add(new Explosives()
+                        newExplosives.Add(new Explosives()
                         {
                             Density = mainExplosive.Density, ExplosiveName = mainExplosive.Name, Length = mainExplosive.Length,
                             Price = mainExplosive.Price, Rws = mainExplosive.Rws,
@@ -141,7 +141,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                Main.AllExplosives.AddRange(myEtmp);
+                Main.AllExplosives.AddRange(newExplosives);
 
                 // Charge rules must be renamed before the ChargeRule objects are built, because
                 // the rename writes onto the payload objects that are copied afterwards.
@@ -164,8 +164,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (xplList.Any(q => q.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        PHPBorehole brb = MainPHP.boreholes[i];
-                        brb.ICE = xplList.First(q => q.originalName == MainPHP.boreholes[i].ICE).replaced;
+                        PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                        phpBorehole.ICE = xplList.First(q => q.originalName == MainPHP.boreholes[i].ICE).replaced;
                     }
                 }
 
@@ -274,18 +274,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (detoList.Any(q => q.originalName == MainPHP.boreholes[i].DN))
                         {
-                            PHPBorehole mb = MainPHP.boreholes[i];
-                            mb.DN = detoList.First(q => q.originalName == MainPHP.boreholes[i].DN).replaced;
+                            PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                            phpBorehole.DN = detoList.First(q => q.originalName == MainPHP.boreholes[i].DN).replaced;
                         }
 
                         if (Main.AllDetonators.Any(q => q.Name == MainPHP.boreholes[i].DN))
                         {
-                            Detonator tester = Main.AllDetonators.First(q => q.Name == MainPHP.boreholes[i].DN);
+                            Detonator detonator = Main.AllDetonators.First(q => q.Name == MainPHP.boreholes[i].DN);
 
                             // A non-electronic detonator is shared with the library instance. An
                             // electronic one gets its own instance whose in-hole time is this
                             // borehole's DT, since electronic timing differs per hole.
-                            if (tester.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 myBorehole.InholeDetonator = Main.AllDetonators.First(q => q.Name == MainPHP.boreholes[i].DN);
                             }
@@ -293,11 +293,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             {
                                 myBorehole.InholeDetonator = new Detonator()
                                 {
-                                    Name = tester.Name,
+                                    Name = detonator.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0,
                                     TimeInhole = MainPHP.boreholes[i].DT,
-                                    Price = tester.Price
+                                    Price = detonator.Price
                                 };
                                 myBorehole.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
@@ -331,8 +331,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     myConnection.Detonator = Main.AllDetonators.First(q => q.Name == MainPHP.connections[i].DN);
                     if (detoList.Any(q => q.originalName == MainPHP.connections[i].DN))
                     {
-                        PHPConnection nvc = MainPHP.connections[i];
-                        nvc.DN = detoList.First(q => q.originalName == MainPHP.connections[i].DN).replaced;
+                        PHPConnection phpConnection = MainPHP.connections[i];
+                        phpConnection.DN = detoList.First(q => q.originalName == MainPHP.connections[i].DN).replaced;
                     }
 
                     Main.getTerrain().ListConnections.Add(myConnection);
@@ -343,20 +343,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < myVectorCrest.Count; i++)
                 {
-                    Microsoft.Xna.Framework.Vector3 myip = new Microsoft.Xna.Framework.Vector3((float)myVectorCrest[i].X, (float)myVectorCrest[i].Y, (float)myVectorCrest[i].Z);
+                    Microsoft.Xna.Framework.Vector3 v = new Microsoft.Xna.Framework.Vector3((float)myVectorCrest[i].X, (float)myVectorCrest[i].Y, (float)myVectorCrest[i].Z);
                     // Every crest point gets a 0.1 radius marker sphere in the crest colour, and
                     // the Crest list keeps the same order as the spheres.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Elements_Class.Sphere(myip, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(myip);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Elements_Class.Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
                 List<PHPVector3> myVectorToe = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
 
                 for (int i = 0; i < myVectorToe.Count; i++)
                 {
-                    Microsoft.Xna.Framework.Vector3 myip = new Microsoft.Xna.Framework.Vector3((float)myVectorToe[i].X, (float)myVectorToe[i].Y, (float)myVectorToe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Elements_Class.Sphere(myip, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(myip);
+                    Microsoft.Xna.Framework.Vector3 v = new Microsoft.Xna.Framework.Vector3((float)myVectorToe[i].X, (float)myVectorToe[i].Y, (float)myVectorToe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Elements_Class.Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
                 Main.backupsForCutAndExpand = new Class.General_Class.backupsForCutAndExpand();
@@ -369,36 +369,36 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.benchLevel = MainPHP.blastGeneralInformation.BenchAltitud;
                 Main.backupsForCutAndExpand.ExtraChargeData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Controles.ExtraChargeData>>(MainPHP.extraCharge);
 
-                boreholesOffSetToSave ltBBor = Newtonsoft.Json.JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                boreholesOffSetToSave boreholesOffSet = Newtonsoft.Json.JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // The offset backup is rebuilt only when the saved data has at least one Borehole1
                 // entry. The parallel lists are indexed together, so they must all be the same
                 // length.
-                if (ltBBor != null && ltBBor.Borehole1 != null && ltBBor.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
 
-                    for (int i = 0; i < ltBBor.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber()
                         {
-                            boreholeLineNumber = ltBBor.BoreholeLineNumber[i],
-                            v1 = new Microsoft.Xna.Framework.Vector3(ltBBor.Borehole1[i].X, ltBBor.Borehole1[i].Y, ltBBor.Borehole1[i].Z),
-                            v2 = new Microsoft.Xna.Framework.Vector3(ltBBor.Borehole2[i].X, ltBBor.Borehole2[i].Y, ltBBor.Borehole2[i].Z),
-                            vStart = new Microsoft.Xna.Framework.Vector3(ltBBor.BoreholeStart[i].X, ltBBor.BoreholeStart[i].Y, ltBBor.BoreholeStart[i].Z),
-                            boreholeNumber = ltBBor.BoreholeNumber[i]
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                            v1 = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                            v2 = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                            vStart = new Microsoft.Xna.Framework.Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                         });
                     }
 
 
-                    for (int i = 0; i < ltBBor.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         // Writes into offSets without creating it first, so this relies on the
                         // LineBoreholesOffSet constructor to initialise that list.
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Microsoft.Xna.Framework.Vector3>()
                         {
-                            new Microsoft.Xna.Framework.Vector3(ltBBor.OffSet1[i].X, ltBBor.OffSet1[i].Y, ltBBor.OffSet1[i].Z),
-                            new Microsoft.Xna.Framework.Vector3(ltBBor.OffSet2[i].X, ltBBor.OffSet2[i].Y, ltBBor.OffSet2[i].Z)
+                            new Microsoft.Xna.Framework.Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                            new Microsoft.Xna.Framework.Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z)
                         });
                     }
                 }
@@ -438,20 +438,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                List<GeometricalZoneStructure> gss = Newtonsoft.Json.JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                List<GeometricalZoneStructure> geometricalZones = Newtonsoft.Json.JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
-                for (int i = 0; i < gss.Count; i++)
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
                     List<Elements_Class.GeometricElements.DrawElements.DrawPoint> myListPoints = new List<Elements_Class.GeometricElements.DrawElements.DrawPoint>();
-                    for (int j = 0; j < gss[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         for (int w = 0; w < Main.backupsForCutAndExpand.geometricalPoints.Count; w++)
                         {
                             // Zone vertices use a 0.01 tolerance, and every point within that
                             // distance is added. Near-duplicate points therefore add the same
                             // vertex more than once.
-                            if (Microsoft.Xna.Framework.Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[w].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)gss[i].points[j].X, (float)gss[i].points[j].Y, (float)gss[i].points[j].Z)) < 0.01f)
+                            if (Microsoft.Xna.Framework.Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[w].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
                                 myListPoints.Add(Main.backupsForCutAndExpand.geometricalPoints[w]);
                             }
@@ -463,7 +463,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // The electronic path is reassigned on every zone pass.
                         Main.backupsForCutAndExpand.connectionPath = Newtonsoft.Json.JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(myListPoints.Select(q => q.sphere.Position).ToList(), Main, myListPoints, gss[i].label, new Microsoft.Xna.Framework.Color((int)gss[i].color.X, (int)gss[i].color.Y, (int)gss[i].color.Z)));
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new Elements_Class.GeometricElements.DrawElements.GeometricalZone(myListPoints.Select(q => q.sphere.Position).ToList(), Main, myListPoints, geometricalZones[i].label, new Microsoft.Xna.Framework.Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z)));
                 }
 
                 RockProperties myRock = new RockProperties(Main)

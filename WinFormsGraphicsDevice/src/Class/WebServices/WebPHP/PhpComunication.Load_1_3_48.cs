@@ -72,22 +72,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // replacedDetonatorName then maps each name to itself.
                     if (Main.AllDetonators.Any(e => e.Name == detonator.Name)) continue;
 
-                    var sair = true;
-                    var resultado = 2;
+                    var searching = true;
+                    var count = 2;
                     var baseName = detonator.Name;
                     // This would append "(2)", "(3)" and so on until the name is free, for example
                     // "X" becomes "X(2)" if "X" is taken. The incoming object is renamed in place,
                     // so later lookups by name see the new name.
-                    while (sair)
+                    while (searching)
                     {
                         if (Main.AllDetonators.Any(e => e.Name == detonator.Name))
                         {
-                            detonator.Name = baseName + "(" + resultado.ToString() + ")";
-                            resultado++;
+                            detonator.Name = baseName + "(" + count.ToString() + ")";
+                            count++;
                         }
                         else
                         {
-                            sair = false;
+                            searching = false;
                         }
                     }
 
@@ -131,19 +131,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllExplosives.Any(e => e.ExplosiveName == explosive.Name))
                     {
 
-                        var sair = true;
-                        var resultado = 2;
+                        var searching = true;
+                        var count = 2;
                         var baseName = explosive.Name;
-                        while (sair)
+                        while (searching)
                         {
                             if (Main.AllExplosives.Any(e => e.ExplosiveName == explosive.Name))
                             {
-                                explosive.Name = baseName + "(" + resultado.ToString() + ")";
-                                resultado++;
+                                explosive.Name = baseName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
-                                sair = false;
+                                searching = false;
                             }
                         }
 
@@ -180,9 +180,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (replacedExplosiveName.Any(e => e.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        var aux = MainPHP.chargeRules[i];
-                        var auxReplaced = replacedExplosiveName.First(e => e.originalName == MainPHP.chargeRules[i].ExplosiveName);
-                        aux.ExplosiveName = auxReplaced.replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        var replacement = replacedExplosiveName.First(e => e.originalName == MainPHP.chargeRules[i].ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
 
@@ -194,9 +194,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (replacedExplosiveName.Any(e => e.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        var aux = MainPHP.boreholes[i];
-                        var auxReplaced = replacedExplosiveName.First(e => e.originalName == MainPHP.boreholes[i].ICE);
-                        aux.ICE = auxReplaced.replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        var replacement = replacedExplosiveName.First(e => e.originalName == MainPHP.boreholes[i].ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
 
@@ -311,30 +311,30 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (replacedDetonatorName.Any(e => e.originalName == MainPHP.boreholes[i].DN))
                         {
-                            var aux = MainPHP.boreholes[i];
-                            var auxReplaced = replacedDetonatorName.First(e => e.originalName == MainPHP.boreholes[i].DN);
-                            aux.DN = auxReplaced.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            var replacement = replacedDetonatorName.First(e => e.originalName == MainPHP.boreholes[i].DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
 
                         if (Main.AllDetonators.Any(e => e.Name == MainPHP.boreholes[i].DN))
                         {
-                            var dete = Main.AllDetonators.First(e => e.Name == MainPHP.boreholes[i].DN);
+                            var detonator = Main.AllDetonators.First(e => e.Name == MainPHP.boreholes[i].DN);
 
                             // Non-electronic boreholes share the library instance. An electronic
                             // detonator gets its own copy whose in-hole time equals this hole's
                             // DT, and its surface time is zero.
-                            if (dete.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 borehole.InholeDetonator = Main.AllDetonators.First(e => e.Name == MainPHP.boreholes[i].DN);
                             }
                             else
                             {
                                 borehole.InholeDetonator = new Detonator() { 
-                                    Name=dete.Name,
+                                    Name=detonator.Name,
                                     TypeDetonator= Detonator.typeOfDetonator.Electronic,
                                     TimeSurface=0d,
                                     TimeInhole= MainPHP.boreholes[i].DT,
-                                    Price=dete.Price
+                                    Price=detonator.Price
                                 };
 
                                 borehole.DetonatingTime = MainPHP.boreholes[i].DT;
@@ -372,9 +372,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (replacedDetonatorName.Any(e => e.originalName == MainPHP.connections[i].DN))
                     {
-                        var aux = MainPHP.connections[i];
-                        var auxReplaced = replacedDetonatorName.First(e => e.originalName == MainPHP.connections[i].DN);
-                        aux.DN = auxReplaced.replaced;
+                        var phpConnection = MainPHP.connections[i];
+                        var replacement = replacedDetonatorName.First(e => e.originalName == MainPHP.connections[i].DN);
+                        phpConnection.DN = replacement.replaced;
                     }
 
                     Main.getTerrain().ListConnections.Add(connection);
@@ -384,18 +384,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 var jsonCrest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < jsonCrest.Count; i++)
                 {
-                    var result = new Vector3((float)jsonCrest[i].X, (float)jsonCrest[i].Y, (float)jsonCrest[i].Z);
+                    var v = new Vector3((float)jsonCrest[i].X, (float)jsonCrest[i].Y, (float)jsonCrest[i].Z);
                     // Each crest and toe point is kept twice: as a raw vector, and as a 0.1-radius
                     // sphere for drawing. Both lists stay index-aligned.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(result, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(result);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
                 var jsonToe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < jsonToe.Count; i++)
                 {
-                    var result = new Vector3((float)jsonToe[i].X, (float)jsonToe[i].Y, (float)jsonToe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(result, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(result);
+                    var v = new Vector3((float)jsonToe[i].X, (float)jsonToe[i].Y, (float)jsonToe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
 
@@ -451,12 +451,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                var positions = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for (int i = 0; i < positions.Count; i++)
+                var geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    var v1 = new Vector3(positions[i].Position1.X, positions[i].Position1.Y, positions[i].Position1.Z);
-                    var v2 = new Vector3(positions[i].Position2.X, positions[i].Position2.Y, positions[i].Position2.Z);
-                    var useArrow = positions[i].UseArrow;
+                    var v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    var v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    var useArrow = geometricalLines[i].UseArrow;
                     // Line ends are matched to points already loaded, within 0.01. Points must
                     // therefore load before lines, and a line with no matching point throws.
                     var draw1 = Main.backupsForCutAndExpand.geometricalPoints.First(e => Vector3.Distance(e.sphere.Position, v1) < 0.01f);
@@ -464,20 +464,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(draw1, draw2, Main, useArrow));
                 }
 
-                var mySaveZone = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                var geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
-                for (int index = 0; index < mySaveZone.Count; index++)
+                for (int index = 0; index < geometricalZones.Count; index++)
                 {
                     var drawPoints = new List<DrawPoint>();
                     // Each zone vertex collects every loaded point within 0.01 of it. Coincident
                     // points are therefore added more than once, and vertices with no match are
                     // dropped.
-                    for (int j = 0; j < mySaveZone[index].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[index].points.Count; j++)
                     {
                         for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                         {
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)mySaveZone[index].points[j].X, (float)mySaveZone[index].points[j].Y, (float)mySaveZone[index].points[j].Z)) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometricalZones[index].points[j].X, (float)geometricalZones[index].points[j].Y, (float)geometricalZones[index].points[j].Z)) < 0.01f)
                             {
                                 drawPoints.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
@@ -487,10 +487,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if(Main.backupsForCutAndExpand!=null)
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(drawPoints.Select(e => e.sphere.Position).ToList(), Main, drawPoints, mySaveZone[index].label, new Color((int)mySaveZone[index].color.X, (int)mySaveZone[index].color.Y, (int)mySaveZone[index].color.Z)));
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(drawPoints.Select(e => e.sphere.Position).ToList(), Main, drawPoints, geometricalZones[index].label, new Color((int)geometricalZones[index].color.X, (int)geometricalZones[index].color.Y, (int)geometricalZones[index].color.Z)));
                 }
 
-                var rockPropertie = new RockProperties(Main)
+                var rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -513,7 +513,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 var fragmentationInformation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
 
-                Main.RockProperties = rockPropertie;
+                Main.RockProperties = rockProperties;
                 
                 Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = fragmentationInformation;

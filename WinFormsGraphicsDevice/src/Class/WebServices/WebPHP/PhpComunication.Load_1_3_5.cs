@@ -51,7 +51,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllDetonators.Any(x => x.Name == detonator.Name))
                     {
                         bool alreadyExists = true;
-                        int aux = 2;
+                        int count = 2;
                         var originalName = detonator.Name;
                         // This loop can never rename, because the check above already proved the
                         // name is absent. The first pass always ends it with the name unchanged,
@@ -63,8 +63,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 // The suffix counts upward from 2: for "X" taken, the candidates
                                 // would be "X(2)", then "X(3)", and so on, each rebuilt from the
                                 // original name rather than stacked.
-                                detonator.Name = originalName + "(" + aux.ToString() + ")";
-                                aux += 1;
+                                detonator.Name = originalName + "(" + count.ToString() + ")";
+                                count += 1;
                             }
                             else
                             {
@@ -100,14 +100,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name))
                     {
                         bool alreadyExists = true;
-                        int aux = 2;
+                        int count = 2;
                         var originalName = explosive.Name;
                         while (alreadyExists)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name))
                             {
-                                explosive.Name = originalName + "(" + aux.ToString() + ")";
-                                aux += 1;
+                                explosive.Name = originalName + "(" + count.ToString() + ")";
+                                count += 1;
                             }
                             else
                             {
@@ -141,8 +141,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // rules would keep the pre-rename names.
                     if (replacedExplosiveNames.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        var aux = MainPHP.chargeRules[i];
-                        aux.ExplosiveName = replacedExplosiveNames.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        phpChargeRule.ExplosiveName = replacedExplosiveNames.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
                     }
 
                 }
@@ -214,11 +214,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 borehole.Deck.Last().Detonator.TimeInhole = HoleDeckData[j].dt;
                         }
                     }
-                    var aux2 = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    var decksAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
                     borehole.DecksAux = new List<deckAux>();
-                    if (aux2.Count > 0)
+                    if (decksAux.Count > 0)
                     {
-                        borehole.DecksAux = aux2.Select(dk => dk.toDeckAux()).ToList();
+                        borehole.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
                     }
                     var allExtradetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (allExtradetonators.Count > 0)
@@ -233,8 +233,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             // The received record is edited in place, so the lookups below use the
                             // renamed detonator name.
-                            var aux = MainPHP.boreholes[i];
-                            aux.DN = replacedDetonatorNames.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            phpBorehole.DN = replacedDetonatorNames.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
@@ -279,7 +279,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.connections.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 80 + (int)(10d * i / MainPHP.connections.Count);
-                    Connection aux = new Connection(Main)
+                    Connection connection = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(x => x.Number == MainPHP.connections[i].B2),
@@ -293,7 +293,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         var pc = MainPHP.connections[i];
                         pc.DN = replacedDetonatorNames.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
                     }
-                    Main.getTerrain().ListConnections.Add(aux);
+                    Main.getTerrain().ListConnections.Add(connection);
                     // update() runs once the connection is in the project list.
                     Main.getTerrain().ListConnections.Last().update();
                 }
@@ -388,7 +388,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 var zoneLoaded = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 for (int i = 0; i < zoneLoaded.Count; i++)
                 {
-                    List<DrawPoint> aux3 = new List<DrawPoint>();
+                    List<DrawPoint> zonePoints = new List<DrawPoint>();
                     for (int j = 0; j < zoneLoaded[i].points.Count; j++)
                     {
                         for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
@@ -399,12 +399,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)zoneLoaded[i].points[j].X,
                                 (float)zoneLoaded[i].points[j].Y, (float)zoneLoaded[i].points[j].Z)) < 0.01f)
                             {
-                                aux3.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                                zonePoints.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
                         }
                     }
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(aux3.Select(x => x.sphere.Position).ToList(),
-                        Main, aux3, zoneLoaded[i].label, new Color((int)zoneLoaded[i].color.X, (int)zoneLoaded[i].color.Y, (int)zoneLoaded[i].color.Z)));
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(zonePoints.Select(x => x.sphere.Position).ToList(),
+                        Main, zonePoints, zoneLoaded[i].label, new Color((int)zoneLoaded[i].color.X, (int)zoneLoaded[i].color.Y, (int)zoneLoaded[i].color.Z)));
                 }
 
                 RockProperties newRockProperties = new RockProperties(Main)

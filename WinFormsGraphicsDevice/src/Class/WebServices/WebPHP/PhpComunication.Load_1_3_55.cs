@@ -48,8 +48,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // These two lists map each incoming name to the name it was stored under: the
                 // first is for detonators, the second for explosives. Later steps use them to
                 // repoint references.
-                List<replacedName> replacedNameList1 = new List<replacedName>();
-                List<replacedName> replacedNameList2 = new List<replacedName>();
+                List<replacedName> replacedDetonators = new List<replacedName>();
+                List<replacedName> replacedExplosives = new List<replacedName>();
                 // The design string holds burden and spacing separated by '-', for example
                 // "3.5-4.0" gives burden 3.5 and spacing 4.0. Any parts after the second are
                 // ignored. With fewer than two parts, the current values stay.
@@ -84,7 +84,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 loop = false;
                             }
                         }
-                        replacedNameList1.Add(new replacedName() { originalName = originalName, replaced = finalDet.Name });
+                        replacedDetonators.Add(new replacedName() { originalName = originalName, replaced = finalDet.Name });
                         Main.AllDetonators.Add(
       new Detonator()
       {
@@ -130,7 +130,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 loop = false;
                             }
                         }
-                        replacedNameList2.Add(new replacedName() { originalName = originalName, replaced = finalExp.Name });
+                        replacedExplosives.Add(new replacedName() { originalName = originalName, replaced = finalExp.Name });
                         explosives.Add(new Explosives()
                         {
                             Density = finalExp.Density,
@@ -158,10 +158,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 30 + Convert.ToInt32((20 * i) / MainPHP.chargeRules.Count);
                     // A charge rule's explosive name is rewritten before the rules are built, so
                     // each rule points at the name the explosive was stored under.
-                    if (replacedNameList2.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
+                    if (replacedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         var finalChargeRule = MainPHP.chargeRules[i];
-                        finalChargeRule.ExplosiveName = replacedNameList2.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
+                        finalChargeRule.ExplosiveName = replacedExplosives.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName).replaced;
                     }
                 }
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -169,10 +169,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 40 + Convert.ToInt32((20 * i) / MainPHP.boreholes.Count);
                     // The same renaming applies to each borehole's ICE name. It must run before
                     // boreholes are built, because InputedChargeExplosive is resolved from ICE.
-                    if (replacedNameList2.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
+                    if (replacedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        var finalChargeRule = MainPHP.boreholes[i];
-                        finalChargeRule.ICE = replacedNameList2.First(x => x.originalName == MainPHP.boreholes[i].ICE).replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        phpBorehole.ICE = replacedExplosives.First(x => x.originalName == MainPHP.boreholes[i].ICE).replaced;
                     }
                 }
                 // Charge rules are rebuilt from the already-renamed data. They must exist before
@@ -275,10 +275,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // The stored detonator name is translated to its renamed form before the
                         // catalogue lookup, so the lookup finds the renamed entry.
-                        if (replacedNameList1.Any(x => x.originalName == MainPHP.boreholes[i].DN))
+                        if (replacedDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
                             var finalBorehole = MainPHP.boreholes[i];
-                            finalBorehole.DN = replacedNameList1.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
+                            finalBorehole.DN = replacedDetonators.First(x => x.originalName == MainPHP.boreholes[i].DN).replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
@@ -328,10 +328,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Main = Main,
                         Detonator = Main.AllDetonators.First(x => x.Name == MainPHP.connections[i].DN)
                     };
-                    if (replacedNameList1.Any(x => x.originalName == MainPHP.connections[i].DN))
+                    if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
                         var finalCon = MainPHP.connections[i];
-                        finalCon.DN = replacedNameList1.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
+                        finalCon.DN = replacedDetonators.First(x => x.originalName == MainPHP.connections[i].DN).replaced;
                     }
                     Main.getTerrain().ListConnections.Add(connection);
                     // update is called only once the connection is in the terrain list.
@@ -375,32 +375,32 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 Main.MapInformationAndStructures = JsonConvert.DeserializeObject<MapInformationAndStructures>(MainPHP.mapAndStructures);
 
-                var boreholeInformation = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                var boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
 
                 // The offset backup is rebuilt only when the saved JSON has at least one Borehole1
                 // entry. The parallel lists are read by the same index i, so they are expected to
                 // have equal length.
-                if (boreholeInformation != null && boreholeInformation.Borehole1 != null && boreholeInformation.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int i = 0; i < boreholeInformation.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(
                             new LineBoreholesOffSet.VectorsAndBoreholesNumber()
                             {
-                                boreholeLineNumber = boreholeInformation.BoreholeLineNumber[i],
-                                v1 = new Vector3(boreholeInformation.Borehole1[i].X, boreholeInformation.Borehole1[i].Y, boreholeInformation.Borehole1[i].Z),
-                                v2 = new Vector3(boreholeInformation.Borehole2[i].X, boreholeInformation.Borehole2[i].Y, boreholeInformation.Borehole2[i].Z),
-                                vStart = new Vector3(boreholeInformation.BoreholeStart[i].X, boreholeInformation.BoreholeStart[i].Y, boreholeInformation.BoreholeStart[i].Z),
-                                boreholeNumber = boreholeInformation.BoreholeNumber[i]
+                                boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                                v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                                boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                             });
                     }
-                    for (int i = 0; i < boreholeInformation.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>() {
-                            new Vector3(boreholeInformation.OffSet1[i].X, boreholeInformation.OffSet1[i].Y, boreholeInformation.OffSet1[i].Z),
-                            new Vector3(boreholeInformation.OffSet2[i].X, boreholeInformation.OffSet2[i].Y, boreholeInformation.OffSet2[i].Z)});
+                            new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                            new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z)});
                     }
                 }
 

@@ -54,44 +54,44 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0;i < MainPHP.detonators.Count; i++)
                 {
                     Main.getProgressBarItem().Value = (int)(20.0 * i / MainPHP.detonators.Count);
-                    PHPDetonator auxD = MainPHP.detonators[i];
+                    PHPDetonator phpDetonator = MainPHP.detonators[i];
                     // This block runs only when no existing detonator has the incoming name, so
                     // the loop below finds a match on its first pass and exits without renaming. A
                     // detonator whose name already exists is not added, and later lookups resolve
                     // to the existing entry.
-                    if(!Main.AllDetonators.Any(d=>d.Name == auxD.Name))
+                    if(!Main.AllDetonators.Any(d=>d.Name == phpDetonator.Name))
                     {
-                        bool end = true;
-                        int valor = 2;
-                        string detonatorName = auxD.Name;
+                        bool searching = true;
+                        int count = 2;
+                        string detonatorName = phpDetonator.Name;
                         // Appends "(2)", "(3)" and so on to the original name until it is unused,
                         // so "X" becomes "X(2)" if both "X" and "X(2)" are absent only after a
                         // clash. The mapping is recorded so that charge rules, boreholes and
                         // connections can be pointed at the final name.
-                        while (end)
+                        while (searching)
                         {
-                            if (Main.AllDetonators.Any(d => d.Name == auxD.Name))
+                            if (Main.AllDetonators.Any(d => d.Name == phpDetonator.Name))
                             {
-                                auxD.Name = detonatorName + "(" + valor + ")";
-                                valor++;
+                                phpDetonator.Name = detonatorName + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
-                                end = false;
+                                searching = false;
                             }
                         }
-                        replacedNamesDetonators.Add(new replacedName { originalName = detonatorName, replaced = auxD.Name });
+                        replacedNamesDetonators.Add(new replacedName { originalName = detonatorName, replaced = phpDetonator.Name });
                         Main.AllDetonators.Add(new Detonator
                         {
-                            Color = generalFunctions.stringToColorXNA(auxD.Color),
-                            Length = auxD.Length,
-                            Name = auxD.Name,
-                            Price = auxD.Price,
-                            Scatter = auxD.Scatter,
-                            TimeInhole = auxD.TimeInhole,
-                            TimeSurface = auxD.TimerSurface,
-                            TypeDetonator = auxD.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : auxD.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : auxD.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : auxD.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
-                            Gramature = auxD.gramature
+                            Color = generalFunctions.stringToColorXNA(phpDetonator.Color),
+                            Length = phpDetonator.Length,
+                            Name = phpDetonator.Name,
+                            Price = phpDetonator.Price,
+                            Scatter = phpDetonator.Scatter,
+                            TimeInhole = phpDetonator.TimeInhole,
+                            TimeSurface = phpDetonator.TimerSurface,
+                            TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : phpDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
+                            Gramature = phpDetonator.gramature
                         });
                     }
                 }
@@ -104,38 +104,38 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / MainPHP.explosives.Count);
-                    PHPExplosive auxE = MainPHP.explosives[i];
-                    if (!Main.AllExplosives.Any(e => e.ExplosiveName == auxE.Name))
+                    PHPExplosive phpExplosive = MainPHP.explosives[i];
+                    if (!Main.AllExplosives.Any(e => e.ExplosiveName == phpExplosive.Name))
                     {
-                        bool end = true;
-                        int valor = 2;
-                        string explosiveName = auxE.Name;
-                        while (end)
+                        bool searching = true;
+                        int count = 2;
+                        string explosiveName = phpExplosive.Name;
+                        while (searching)
                         {
-                            if (Main.AllExplosives.Any(e => e.ExplosiveName == auxE.Name))
+                            if (Main.AllExplosives.Any(e => e.ExplosiveName == phpExplosive.Name))
                             {
-                                auxE.Name = explosiveName + "(" + valor + ")";
-                                valor++;
+                                phpExplosive.Name = explosiveName + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
-                                end = false;
+                                searching = false;
                             }
                         }
-                        replacedNamesExplosives.Add(new replacedName { originalName = explosiveName, replaced = auxE.Name });
+                        replacedNamesExplosives.Add(new replacedName { originalName = explosiveName, replaced = phpExplosive.Name });
                         auxExpl.Add(new Explosives
                         {
-                            Density = auxE.Density,
-                            ExplosiveName = auxE.Name,
-                            Length = auxE.Length,
-                            Price = auxE.Price,
-                            Rws = auxE.Rws,
-                            TypeExplosive = auxE.Type == "bulk" ? Explosives.typeOfExplosive.bulk : auxE.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
-                            Weight = auxE.Weight,
-                            Width = auxE.Width,
-                            Crushing = auxE.Crushing,
-                            EffectiveEnergy = auxE.EfEnergy,
-                            VoD = auxE.VoD
+                            Density = phpExplosive.Density,
+                            ExplosiveName = phpExplosive.Name,
+                            Length = phpExplosive.Length,
+                            Price = phpExplosive.Price,
+                            Rws = phpExplosive.Rws,
+                            TypeExplosive = phpExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : phpExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
+                            Weight = phpExplosive.Weight,
+                            Width = phpExplosive.Width,
+                            Crushing = phpExplosive.Crushing,
+                            EffectiveEnergy = phpExplosive.EfEnergy,
+                            VoD = phpExplosive.VoD
                         });
                     }
                 }
@@ -149,8 +149,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 30 + (int)(20.0 * i / MainPHP.chargeRules.Count);
                     if (replacedNamesExplosives.Any(n => n.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        replacedName rp = replacedNamesExplosives.First(n => n.originalName == MainPHP.chargeRules[i].ExplosiveName);
-                        MainPHP.chargeRules[i].ExplosiveName = rp.replaced;
+                        replacedName replacement = replacedNamesExplosives.First(n => n.originalName == MainPHP.chargeRules[i].ExplosiveName);
+                        MainPHP.chargeRules[i].ExplosiveName = replacement.replaced;
                     }
                 }
                 // The renaming of borehole explosive names has to finish before the borehole loop,
@@ -160,8 +160,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / MainPHP.boreholes.Count);
                     if (replacedNamesExplosives.Any(n => n.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        replacedName rp = replacedNamesExplosives.First(n => n.originalName == MainPHP.boreholes[i].ICE);
-                        MainPHP.boreholes[i].ICE = rp.replaced;
+                        replacedName replacement = replacedNamesExplosives.First(n => n.originalName == MainPHP.boreholes[i].ICE);
+                        MainPHP.boreholes[i].ICE = replacement.replaced;
                     }
                 }
 
@@ -203,8 +203,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
 
                     
-                    var vs = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    b.BoretrackMeasure = vs.Count == 0 ? new List<Vector3>() : vs.Select(v => new Vector3((float)v.X, (float)v.Y, (float)v.Z)).ToList();
+                    var boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    b.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Vector3>() : boretrackMeasure.Select(v => new Vector3((float)v.X, (float)v.Y, (float)v.Z)).ToList();
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
@@ -257,8 +257,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if(MainPHP.boreholes[i].DN != "")
                     {
                         if (replacedNamesDetonators.Any(n => n.originalName == MainPHP.boreholes[i].DN)){
-                            var rn = replacedNamesDetonators.First(d => d.originalName == MainPHP.boreholes[i].DN);
-                            MainPHP.boreholes[i].DN = rn.replaced;
+                            var replacement = replacedNamesDetonators.First(d => d.originalName == MainPHP.boreholes[i].DN);
+                            MainPHP.boreholes[i].DN = replacement.replaced;
                         }
                         if (Main.AllDetonators.Any(d => d.Name == MainPHP.boreholes[i].DN))
                         {
@@ -312,20 +312,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getTerrain().ListConnections.Last().update();
                 }
 
-                var c1 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
-                for (int i = 0; i < c1.Count; i++)
+                var crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < crest.Count; i++)
                 {
-                    var vp = new Vector3((float)c1[i].X, (float)c1[i].Y, (float)c1[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(vp, .1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(vp);
+                    var v = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, .1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
-                var t1 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
-                for (int i = 0; i < t1.Count; i++)
+                var toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                for (int i = 0; i < toe.Count; i++)
                 {
-                    var vt = new Vector3((float)t1[i].X, (float)t1[i].Y, (float)t1[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(vt, .1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(vt);
+                    var v = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, .1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
                 // This resets the drawn geometry before points, lines and zones are rebuilt. The
                 // layer state is carried over from this instance's fields rather than from the
@@ -345,43 +345,43 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 Main.MapInformationAndStructures = JsonConvert.DeserializeObject<MapInformationAndStructures>(MainPHP.mapAndStructures);
                 
-                boreholesOffSetToSave bz = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
-                if(bz != null)
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                if(boreholesOffSet != null)
                 {
-                    if(bz.Borehole1 != null)
+                    if(boreholesOffSet.Borehole1 != null)
                     {
-                        if(bz.Borehole1.Count > 0)
+                        if(boreholesOffSet.Borehole1.Count > 0)
                         {
                             Main.LineBoreholesOffSetBackup = new WinFormsGraphicsDevice.Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
                             Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                            for (int i = 0; i < bz.Borehole1.Count; i++)
+                            for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                             {
                                 Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                                 {
-                                    boreholeLineNumber = bz.BoreholeLineNumber[i],
-                                    v1 = new Vector3(bz.Borehole1[i].X, bz.Borehole1[i].Y, bz.Borehole1[i].Z),
-                                    v2 = new Vector3(bz.Borehole2[i].X, bz.Borehole2[i].Y, bz.Borehole2[i].Z),
-                                    vStart = new Vector3(bz.BoreholeStart[i].X, bz.BoreholeStart[i].Y, bz.BoreholeStart[i].Z),
-                                    boreholeNumber = bz.BoreholeNumber[i],
+                                    boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                                    v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                    v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                    vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                                    boreholeNumber = boreholesOffSet.BoreholeNumber[i],
                                 });
                             }
                             // Assumes OffSet1 and OffSet2 have the same length, and that the
                             // borehole arrays used above match Borehole1 in length. offSets is
                             // expected to exist already on the new instance.
-                            for(int i = 0; i < bz.OffSet1.Count; i++)
+                            for(int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                             {
-                                Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3> { new Vector3(bz.OffSet1[i].X, bz.OffSet1[i].Y, bz.OffSet1[i].Z) ,
-                                    new Vector3(bz.OffSet2[i].X, bz.OffSet2[i].Y, bz.OffSet2[i].Z) });
+                                Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3> { new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z) ,
+                                    new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z) });
                             }
                         }
                     }
                 }
 
-                var gdp =  JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
-                for(int i = 0; i < gdp.Count; i++)
+                var geometricalPoints =  JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                for(int i = 0; i < geometricalPoints.Count; i++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(gdp[i].Position.X, gdp[i].Position.Y, gdp[i].Position.Z), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = gdp[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(geometricalPoints[i].Position.X, geometricalPoints[i].Position.Y, geometricalPoints[i].Position.Z), 0.3f, Main.getXNA(), new Microsoft.Xna.Framework.Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[i].CircleRadio;
                     // A radius below 0.1 means no circle is drawn, so the circle buffers are
                     // cleared before updateCircle runs.
                     if(Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
@@ -393,12 +393,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 }
 
-                var ld = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for(int i = 0; i < ld.Count; i++)
+                var geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for(int i = 0; i < geometricalLines.Count; i++)
                 {
-                    var v1 = new Vector3(ld[i].Position1.X, ld[i].Position1.Y, ld[i].Position1.Z);
-                    var v2 = new Vector3(ld[i].Position2.X, ld[i].Position2.Y, ld[i].Position2.Z);
-                    bool useArrow = ld[i].UseArrow;
+                    var v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    var v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    bool useArrow = geometricalLines[i].UseArrow;
                     // Line endpoints are found by exact position equality with the points loaded
                     // above. First throws if no drawn point matches exactly.
                     DrawPoint d1 = Main.backupsForCutAndExpand.geometricalPoints.First(p => p.sphere.Position == v1);
@@ -406,20 +406,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(d1, d2, Main, useArrow));
                 }
 
-                var zi = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                var geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
 
-                for(int i = 0; i < zi.Count; i++)
+                for(int i = 0; i < geometricalZones.Count; i++)
                 {
                     List<DrawPoint> points = new List<DrawPoint>();
-                    for(int j = 0; j < zi[i].points.Count; j++)
+                    for(int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         for(int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                         {
                             // Zone vertices are matched to drawn points within a tolerance of
                             // 0.01. A zone point with no match is dropped, and a zone point within
                             // range of two drawn points adds both.
-                            if(Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)zi[i].points[j].X, (float)zi[i].points[j].Y, (float)zi[i].points[j].Z)) < 0.01f)
+                            if(Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
                                 points.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
@@ -431,10 +431,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(p=>p.sphere.Position).ToList(), Main, points, 
-                        zi[i].label, new Microsoft.Xna.Framework.Color((int)zi[i].color.X, (int)zi[i].color.Y, (int)zi[i].color.Z)));
+                        geometricalZones[i].label, new Microsoft.Xna.Framework.Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z)));
                 }
 
-                RockProperties rk = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -443,7 +443,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                BlastInformation bI = new BlastInformation
+                BlastInformation blastInformation = new BlastInformation
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -454,13 +454,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     SiteName = MainPHP.blastInformation.SiteName
                 };
                 List<Fragmentation> frags = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
-                Main.RockProperties = rk;
-                Main.BlastInformation = bI;
+                Main.RockProperties = rockProperties;
+                Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = frags;
                 Main.eliminateListFragmentation = false;
                 Main.getTerrain().CenterOfBlast = new List<double> { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
-                var mytL = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(mytL, Main.getTerrain().BoreholesList);
+                var rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
                 // A centre coordinate of 0.1 or less, or NaN, counts as unset. In that case the
                 // centre is cleared and vibration centre calculation is switched off.
