@@ -59,25 +59,25 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
                 {
                     Main.getProgressBarItem().Value = (int)((20.0 * i) / MainPHP.detonators.Count);
-                    PHPDetonator g = MainPHP.detonators[i];
+                    PHPDetonator phpDetonator = MainPHP.detonators[i];
 
                     // A detonator is imported only when no existing detonator has this name. When
                     // the name already exists the existing one is used and the incoming one is
                     // dropped.
-                    if (!Main.AllDetonators.Any(k => k.Name == g.Name))
+                    if (!Main.AllDetonators.Any(k => k.Name == phpDetonator.Name))
                     {
                         // This loop starts by checking the name that was just found to be missing,
                         // so it exits on the first pass and the "(2)", "(3)" suffixes are never
                         // added. The entry recorded below maps the name to itself.
                         bool tryName = true;
                         int nrDetonator = 2;
-                        string nameToReplace = g.Name;
+                        string nameToReplace = phpDetonator.Name;
 
                         while (tryName)
                         {
-                            if (Main.AllDetonators.Any(k => k.Name == g.Name))
+                            if (Main.AllDetonators.Any(k => k.Name == phpDetonator.Name))
                             {
-                                g.Name = nameToReplace + "(" + nrDetonator.ToString() + ")";
+                                phpDetonator.Name = nameToReplace + "(" + nrDetonator.ToString() + ")";
                                 nrDetonator++;
                             }
                             else
@@ -88,19 +88,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         // Each imported name is recorded as original -> stored. Boreholes and
                         // connections later look up their detonator names through this list.
-                        detonatorsReplaced.Add(new replacedName { originalName = nameToReplace, replaced = g.Name });
+                        detonatorsReplaced.Add(new replacedName { originalName = nameToReplace, replaced = phpDetonator.Name });
 
                         Main.AllDetonators.Add(new Detonator()
                         {
-                            Color = generalFunctions.stringToColorXNA(g.Color),
-                            Length = g.Length,
-                            Name = g.Name,
-                            Price = g.Price,
-                            Scatter = g.Scatter,
-                            TimeInhole = g.TimeInhole,
-                            TimeSurface = g.TimerSurface,
-                            TypeDetonator = g.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : g.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : g.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : g.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
-                            Gramature = g.gramature
+                            Color = generalFunctions.stringToColorXNA(phpDetonator.Color),
+                            Length = phpDetonator.Length,
+                            Name = phpDetonator.Name,
+                            Price = phpDetonator.Price,
+                            Scatter = phpDetonator.Scatter,
+                            TimeInhole = phpDetonator.TimeInhole,
+                            TimeSurface = phpDetonator.TimerSurface,
+                            TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : phpDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
+                            Gramature = phpDetonator.gramature
                         });
                     }
                 }
@@ -116,22 +116,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // 80-90. An empty list skips its loop, so no division by zero happens.
                     Main.getProgressBarItem().Value = 20 + (int)((20.0 * i) / MainPHP.explosives.Count);
 
-                    PHPExplosive element = MainPHP.explosives[i];
+                    PHPExplosive phpExplosive = MainPHP.explosives[i];
                   
                     // Like detonators, an explosive is imported only when no existing one has the
                     // same Name. Note that this checks Name while the borehole lookups further
                     // down match ExplosiveName.
-                    if (!Main.AllExplosives.Any(k => k.ExplosiveName == element.Name))
+                    if (!Main.AllExplosives.Any(k => k.ExplosiveName == phpExplosive.Name))
                     {
                         bool tryName = true;
                         int nrExplosive = 2;
-                        string nameToReplace = element.Name;
+                        string nameToReplace = phpExplosive.Name;
 
                         while (tryName)
                         {
-                            if (Main.AllExplosives.Any(k => k.ExplosiveName == element.Name))
+                            if (Main.AllExplosives.Any(k => k.ExplosiveName == phpExplosive.Name))
                             {
-                                element.Name = nameToReplace + "(" + nrExplosive.ToString() + ")";
+                                phpExplosive.Name = nameToReplace + "(" + nrExplosive.ToString() + ")";
                                 nrExplosive++;
                             }
                             else
@@ -140,24 +140,24 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
 
-                        explosivesReplaced.Add(new replacedName { originalName = nameToReplace, replaced = element.Name });
+                        explosivesReplaced.Add(new replacedName { originalName = nameToReplace, replaced = phpExplosive.Name });
 
                         // New explosives are collected first and added all together after the
                         // loop, so this lookup only ever sees the explosives that were loaded
                         // before the import.
                         explosivesToImport.Add(new Explosives()
                         {
-                            Density = element.Density,
-                            ExplosiveName = element.Name,
-                            Length = element.Length,
-                            Price = element.Price,
-                            Rws = element.Rws,
-                            TypeExplosive = element.Type == "bulk" ? Explosives.typeOfExplosive.bulk : element.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
-                            Weight = element.Weight,
-                            Width = element.Width,
-                            Crushing = element.Crushing,
-                            EffectiveEnergy = element.EfEnergy,
-                            VoD = element.VoD
+                            Density = phpExplosive.Density,
+                            ExplosiveName = phpExplosive.Name,
+                            Length = phpExplosive.Length,
+                            Price = phpExplosive.Price,
+                            Rws = phpExplosive.Rws,
+                            TypeExplosive = phpExplosive.Type == "bulk" ? Explosives.typeOfExplosive.bulk : phpExplosive.Type == "cartridge" ? Explosives.typeOfExplosive.cartridge : Explosives.typeOfExplosive.booster,
+                            Weight = phpExplosive.Weight,
+                            Width = phpExplosive.Width,
+                            Crushing = phpExplosive.Crushing,
+                            EffectiveEnergy = phpExplosive.EfEnergy,
+                            VoD = phpExplosive.VoD
                         });
                     }
                 }
@@ -380,20 +380,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 for (int i = 0; i < crestPoints.Count; i++)
                 {
-                    Vector3 gg = new Vector3((float)crestPoints[i].X, (float)crestPoints[i].Y, (float)crestPoints[i].Z);
+                    Vector3 v = new Vector3((float)crestPoints[i].X, (float)crestPoints[i].Y, (float)crestPoints[i].Z);
                     // Each crest and toe point gets a 0.1 radius marker sphere as well as its
                     // entry in the point list.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(gg, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(gg);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
                 List<PHPVector3> toePoints = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
 
                 for (int i = 0; i < toePoints.Count; i++)
                 {
-                    Vector3 gg = new Vector3((float)toePoints[i].X, (float)toePoints[i].Y, (float)toePoints[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(gg, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(gg);
+                    Vector3 v = new Vector3((float)toePoints[i].X, (float)toePoints[i].Y, (float)toePoints[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
                 //#################################### BACKUPS FOR CUT AND ADD
@@ -417,34 +417,34 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 //#################################### BOREHOLE OFFSET
 
-                boreholesOffSetToSave b1 = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // The offset backup is only rebuilt when there is at least one Borehole1 entry.
                 // The parallel lists are indexed together, so they must all be the same length.
-                if (b1 != null && b1.Borehole1 != null && b1.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int i = 0; i < b1.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                         {
-                            boreholeLineNumber = b1.BoreholeLineNumber[i],
-                            v1 = new Vector3(b1.Borehole1[i].X, b1.Borehole1[i].Y, b1.Borehole1[i].Z),
-                            v2 = new Vector3(b1.Borehole2[i].X, b1.Borehole2[i].Y, b1.Borehole2[i].Z),
-                            vStart = new Vector3(b1.BoreholeStart[i].X, b1.BoreholeStart[i].Y, b1.BoreholeStart[i].Z),
-                            boreholeNumber = b1.BoreholeNumber[i]
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                            v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                            v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                            vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                         });
 
                     }
 
-                    for (int i = 0; i < b1.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         // offSets is not created here, so it has to come already initialised from
                         // LineBoreholesOffSet.
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                         {
-                            new Vector3(b1.OffSet1[i].X, b1.OffSet1[i].Y, b1.OffSet1[i].Z),
-                            new Vector3(b1.OffSet2[i].X, b1.OffSet2[i].Y, b1.OffSet2[i].Z),
+                            new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                            new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z),
                         });
                     }
                 }
@@ -488,7 +488,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                 for (int i = 0; i < polygons.Count; i++)
                 {
-                    List<DrawPoint> trialPoints = new List<DrawPoint>();
+                    List<DrawPoint> zonePoints = new List<DrawPoint>();
                     for(int j = 0; j < polygons[i].points.Count; j++)
                     {
                         for(int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
@@ -499,7 +499,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position,
                                 new Vector3((float)polygons[i].points[j].X, (float)polygons[i].points[j].Y, (float)polygons[i].points[j].Z)) < 0.01f)
                             {
-                                trialPoints.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                                zonePoints.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
                         }
                     }
@@ -510,8 +510,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
                     }
 
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(trialPoints.Select(x => x.sphere.Position).ToList(),
-                        Main, trialPoints, polygons[i].label, new Color((int)polygons[i].color.X, (int)polygons[i].color.Y, (int)polygons[i].color.Z))
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(zonePoints.Select(x => x.sphere.Position).ToList(),
+                        Main, zonePoints, polygons[i].label, new Color((int)polygons[i].color.X, (int)polygons[i].color.Y, (int)polygons[i].color.Z))
                     {
                         IsBlastVolume = polygons[i].isBlastVolume,
                         IsBlastVolumeExcluded = polygons[i].isBlastVolumeExcluded,

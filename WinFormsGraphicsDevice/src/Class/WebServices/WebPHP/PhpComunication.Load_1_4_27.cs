@@ -35,12 +35,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<replacedName> allreplacedDetonators = new List<replacedName>();
                 List<replacedName> allreplacedExplosives = new List<replacedName>();
 
-                var divider = MainPHP.design.Split('-').ToList();
-                if (divider.Count >= 3)
+                var designSplit = MainPHP.design.Split('-').ToList();
+                if (designSplit.Count >= 3)
                 {
-                    Main.TheoreticalBurden = Convert.ToDouble(divider[0]);
-                    Main.TheoreticalSpacing = Convert.ToDouble(divider[1]);
-                    Main.TheoreticalBenchHigh = Convert.ToDouble(divider[2]);
+                    Main.TheoreticalBurden = Convert.ToDouble(designSplit[0]);
+                    Main.TheoreticalSpacing = Convert.ToDouble(designSplit[1]);
+                    Main.TheoreticalBenchHigh = Convert.ToDouble(designSplit[2]);
                 }
 
                 for (int i = 0; i < MainPHP.detonators.Count; i++)
@@ -50,40 +50,40 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // empty list skips its loop, so its count is never used as a divisor.
                     Main.getProgressBarItem().Value = (int)(20 * (double)i / MainPHP.detonators.Count);
 
-                    var forDet = MainPHP.detonators[i];            
+                    var phpDetonator = MainPHP.detonators[i];            
                     // A detonator is imported only when no detonator in the project already has
                     // its name. Later lookups by name pick up whichever entry the project holds.
-                    if (Main.AllDetonators.Any(x => x.Name == forDet.Name) == false)
+                    if (Main.AllDetonators.Any(x => x.Name == phpDetonator.Name) == false)
                     {
-                        var notrealreplacedame = true;
-                        var now = 2;
-                        var first= forDet.Name;
+                        var searching = true;
+                        var count = 2;
+                        var first= phpDetonator.Name;
                         // Suffixes start at 2. A clash on "X" tries "X(2)", then "X(3)", and so
                         // on, until the name is free in the project list.
-                        while (notrealreplacedame)
+                        while (searching)
                         {
-                            if (Main.AllDetonators.Any(x => x.Name == forDet.Name) == true)
+                            if (Main.AllDetonators.Any(x => x.Name == phpDetonator.Name) == true)
                             {
-                                forDet.Name = first + '(' + now.ToString() + ')';
-                                now++;
+                                phpDetonator.Name = first + '(' + count.ToString() + ')';
+                                count++;
                             }
-                            else { notrealreplacedame = false; }
+                            else { searching = false; }
                         }
                         // This records the original name and the name actually used. Charge rules,
                         // boreholes and connections name detonators by their original text, so
                         // they are redirected through this list.
-                        allreplacedDetonators.Add(new replacedName() { originalName= first , replaced = forDet.Name  });
+                        allreplacedDetonators.Add(new replacedName() { originalName= first , replaced = phpDetonator.Name  });
                         Main.AllDetonators.Add(new Detonator()
                         {
-                            Color = generalFunctions.stringToColorXNA(forDet.Color),
-                            Length = forDet.Length,
-                            Name = forDet.Name,
-                            Price = forDet.Price,
-                            Scatter = forDet.Scatter,
-                            TimeInhole = forDet.TimeInhole,
-                            TimeSurface = forDet.TimerSurface,
-                            TypeDetonator = forDet.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : forDet.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : forDet.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : forDet.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
-                            Gramature = forDet.gramature
+                            Color = generalFunctions.stringToColorXNA(phpDetonator.Color),
+                            Length = phpDetonator.Length,
+                            Name = phpDetonator.Name,
+                            Price = phpDetonator.Price,
+                            Scatter = phpDetonator.Scatter,
+                            TimeInhole = phpDetonator.TimeInhole,
+                            TimeSurface = phpDetonator.TimerSurface,
+                            TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay : phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector : phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay : phpDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
+                            Gramature = phpDetonator.gramature
                         });
                     }
                 }
@@ -98,17 +98,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // within this batch are not checked against each other.
                     if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name) == false)
                     {
-                        var notrealreplacedame = true;
-                        var now = 2;
+                        var searching = true;
+                        var count = 2;
                         var first = explosive.Name;
-                        while (notrealreplacedame)
+                        while (searching)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == explosive.Name) == true)
                             {
-                                explosive.Name = first + '(' + now.ToString() + ')';
-                                now++;
+                                explosive.Name = first + '(' + count.ToString() + ')';
+                                count++;
                             }
-                            else { notrealreplacedame = false; }
+                            else { searching = false; }
                         }
                         allreplacedExplosives.Add(new replacedName() { originalName = first, replaced = explosive.Name });
                         listExplosives.Add(new Explosives()
@@ -137,9 +137,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 30 + (int)(20 * (double)i / MainPHP.chargeRules.Count);
                     if (allreplacedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName) == true)
                     {
-                        var box = MainPHP.chargeRules[i];
-                        var find = allreplacedExplosives.First(x => x.originalName == box.ExplosiveName);
-                        box.ExplosiveName = find.replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        var replacement = allreplacedExplosives.First(x => x.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
                 // Borehole charge explosive names are redirected here, before the borehole loop
@@ -149,9 +149,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 40 + (int)(20 * (double)i / MainPHP.boreholes.Count);
                     if (allreplacedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE) == true)
                     {
-                        var brb = MainPHP.boreholes[i];
-                        var find = allreplacedExplosives.First(x => x.originalName == brb.ICE);
-                        brb.ICE = find.replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        var replacement = allreplacedExplosives.First(x => x.originalName == phpBorehole.ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
                 // This is built after the renaming above, so every rule refers to an explosive
@@ -242,9 +242,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         if (allreplacedDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN) == true)
                         {
-                            var brb = MainPHP.boreholes[i];
-                            var find = allreplacedDetonators.First(x => x.originalName == brb.DN);
-                            brb.DN = find.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            var replacement = allreplacedDetonators.First(x => x.originalName == phpBorehole.DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN) == true)
                         {
@@ -289,9 +289,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     if (allreplacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN) == true)
                     {
-                        var nvc = MainPHP.connections[i];
-                        var find = allreplacedDetonators.First(x => x.originalName == nvc.DN);
-                        nvc.DN = find.replaced;
+                        var phpConnection = MainPHP.connections[i];
+                        var replacement = allreplacedDetonators.First(x => x.originalName == phpConnection.DN);
+                        phpConnection.DN = replacement.replaced;
                     }
                     Main.getTerrain().ListConnections.Add(connection);
                     // update runs after the connection is added, with both end boreholes already
@@ -303,22 +303,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<PHPVector3> _CrestDataArray = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < _CrestDataArray.Count; i++)
                 {
-                    Vector3 _left = new Vector3((float)_CrestDataArray[i].X,
+                    Vector3 v = new Vector3((float)_CrestDataArray[i].X,
                              (float)_CrestDataArray[i].Y,
                              (float)_CrestDataArray[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(_left, 0.1f,
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f,
                                           Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(_left);
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
                 List<PHPVector3> _ToeDataArray = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < _ToeDataArray.Count; i++)
                 {
-                    Vector3 _left = new Vector3((float)_ToeDataArray[i].X,
+                    Vector3 v = new Vector3((float)_ToeDataArray[i].X,
                              (float)_ToeDataArray[i].Y,
                              (float)_ToeDataArray[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(_left, 0.1f,
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f,
                                            Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(_left);
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
                 // The cut-and-expand backup is rebuilt from scratch, with empty point, line and
                 // zone lists. Those lists are filled further down.
@@ -385,12 +385,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     var v1 = new Vector3(_geometricalDrawLines[i].Position1.X, _geometricalDrawLines[i].Position1.Y, _geometricalDrawLines[i].Position1.Z);
                     var v2 = new Vector3(_geometricalDrawLines[i].Position2.X, _geometricalDrawLines[i].Position2.Y, _geometricalDrawLines[i].Position2.Z);
-                    var use = _geometricalDrawLines[i].UseArrow;
+                    var useArrow = _geometricalDrawLines[i].UseArrow;
                     // Line ends are matched to drawn points lying within 0.01 of them, so points
                     // must be loaded first. First throws if no point is that close.
                     var one = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v1) < 0.01f);
                     var two = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v2) < 0.01f);
-                    Main.backupsForCutAndExpand.geometricalLines.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(one, two, Main, use));
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new WinFormsGraphicsDevice.Class.Elements_Class.GeometricElements.DrawElements.Line(one, two, Main, useArrow));
                 }
                 var _geometricalZoneInfo = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);

@@ -83,7 +83,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         bool doWhileLoop = true;
                         // The suffix starts at 2, so a clash on "X" gives "X(2)", then "X(3)" and
                         // so on, until no existing name matches.
-                        int fn = 2;
+                        int count = 2;
                         string originalName = auxDetonator.Name;
 
                         while (doWhileLoop)
@@ -94,8 +94,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             {
                                 // The payload object itself is renamed, so any later read of
                                 // auxDetonator.Name sees the new name.
-                                auxDetonator.Name = originalName + "(" + fn + ")";
-                                fn++;
+                                auxDetonator.Name = originalName + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -142,15 +142,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!this.Main.AllExplosives.Any(exp => exp.ExplosiveName == auxExplosive.Name))
                     {
                         bool doWhileLoop = true;
-                        int fn = 2;
+                        int count = 2;
                         string originalName = auxExplosive.Name;
 
                         while (doWhileLoop)
                         {
                             if (this.Main.AllExplosives.Any(exp => exp.ExplosiveName == auxExplosive.Name))
                             {
-                                auxExplosive.Name = originalName + "(" + fn + ")";
-                                fn++;
+                                auxExplosive.Name = originalName + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -186,13 +186,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     this.Main.getProgressBarItem().Value = (int)(30 + ((20d * i) / MainPHP.chargeRules.Count));
 
-                    PHPChargeRule box = MainPHP.chargeRules[i];
+                    PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
 
                     // Charge rules point to explosives by name, so they are redirected to the
                     // renamed explosive before the rules are built.
-                    if (allReplacedExplosives.Any(a => a.originalName == box.ExplosiveName))
+                    if (allReplacedExplosives.Any(a => a.originalName == phpChargeRule.ExplosiveName))
                     {
-                        box.ExplosiveName = allReplacedExplosives.First(a => a.originalName == box.ExplosiveName).replaced;
+                        phpChargeRule.ExplosiveName = allReplacedExplosives.First(a => a.originalName == phpChargeRule.ExplosiveName).replaced;
                     }
                 }
 
@@ -200,13 +200,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     this.Main.getProgressBarItem().Value = (int)(40 + ((20d * i) / MainPHP.boreholes.Count));
 
-                    PHPBorehole brb = MainPHP.boreholes[i];
+                    PHPBorehole phpBorehole = MainPHP.boreholes[i];
 
                     // The inputed-charge explosive of each hole is redirected in the same way,
                     // before the holes are built.
-                    if (allReplacedExplosives.Any(a => a.originalName == brb.ICE))
+                    if (allReplacedExplosives.Any(a => a.originalName == phpBorehole.ICE))
                     {
-                        brb.ICE = allReplacedExplosives.First(a => a.originalName == brb.ICE).replaced;
+                        phpBorehole.ICE = allReplacedExplosives.First(a => a.originalName == phpBorehole.ICE).replaced;
                     }
                 }
 
@@ -389,23 +389,23 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // The blast section has its own try block. A failure here keeps the holes and
                     // connections, but leaves the later items unset.
-                    List<PHPVector3> BDPositions = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                    List<PHPVector3> positions = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
 
-                    for (int i = 0; i < BDPositions.Count; i++)
+                    for (int i = 0; i < positions.Count; i++)
                     {
-                        Vector3 inn = new Vector3((float)BDPositions[i].X, (float)BDPositions[i].Y, (float)BDPositions[i].Z);
+                        Vector3 v = new Vector3((float)positions[i].X, (float)positions[i].Y, (float)positions[i].Z);
                         // Each crest point gets a marker sphere of radius 0.1 in the crest color,
                         // added in step with the plain point list.
-                        this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(inn, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
-                        this.Main.getTerrain().CrestAndToe.Crest.Add(inn);
+                        this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
+                        this.Main.getTerrain().CrestAndToe.Crest.Add(v);
                     }
 
-                    BDPositions = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
-                    for (int i = 0; i < BDPositions.Count; i++)
+                    positions = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                    for (int i = 0; i < positions.Count; i++)
                     {
-                        Vector3 inn = new Vector3((float)BDPositions[i].X, (float)BDPositions[i].Y, (float)BDPositions[i].Z);
-                        this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(inn, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
-                        this.Main.getTerrain().CrestAndToe.Toe.Add(inn);
+                        Vector3 v = new Vector3((float)positions[i].X, (float)positions[i].Y, (float)positions[i].Z);
+                        this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
+                        this.Main.getTerrain().CrestAndToe.Toe.Add(v);
                     }
 
                     // The cut-and-expand backup is rebuilt from scratch, with empty line, point

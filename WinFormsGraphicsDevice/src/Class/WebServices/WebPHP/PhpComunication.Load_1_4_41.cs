@@ -214,8 +214,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     nBorehole.Type = ((MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour" ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost)));
                     // BD holds a JSON list of boretrack points. An empty list gives an empty
                     // measure list.
-                    var objVector3 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    nBorehole.BoretrackMeasure = objVector3.Count == 0 ? new List<Vector3>() : objVector3.Select(f => f.toVector3()).ToList();
+                    var boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    nBorehole.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Vector3>() : boretrackMeasure.Select(f => f.toVector3()).ToList();
                     nBorehole.BoretrackNumber = MainPHP.boreholes[i].BN;
                     nBorehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     nBorehole.GlobalId = MainPHP.boreholes[i].GId;
@@ -352,17 +352,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<PHPVector3> crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < crest.Count; i++)
                 {
-                    Vector3 auxPt = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(auxPt, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(auxPt);
+                    Vector3 v = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 };
                 List<PHPVector3> toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < toe.Count; i++)
                 {
 
-                    Vector3 auxPt = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(auxPt, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(auxPt);
+                    Vector3 v = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 };
 
                 // The cut-and-expand backup is rebuilt from scratch. Its layer fields come from
@@ -383,44 +383,44 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 Main.backupsForCutAndExpand.electronicPolyTool = JsonConvert.DeserializeObject<List<polyLineAux>>(MainPHP.electronicPolyTool);
                 Main.MapInformationAndStructures = JsonConvert.DeserializeObject<MapInformationAndStructures>(MainPHP.mapAndStructures);
-                boreholesOffSetToSave saveToLoad = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // The offset backup is built only when there is at least one Borehole1 entry.
-                if (saveToLoad != null)
+                if (boreholesOffSet != null)
                 {
-                    if (saveToLoad.Borehole1 != null && saveToLoad.Borehole1.Count > 0)
+                    if (boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                     {
                         Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
                         // Borehole1, Borehole2, BoreholeStart, BoreholeLineNumber and
                         // BoreholeNumber are read with the same index. They must be at least as
                         // long as Borehole1, or an index exception ends the load.
-                        for (int i = 0; i < saveToLoad.Borehole1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                             {
-                                boreholeLineNumber = saveToLoad.BoreholeLineNumber[i],
-                                v1 = new Vector3(saveToLoad.Borehole1[i].X, saveToLoad.Borehole1[i].Y, saveToLoad.Borehole1[i].Z),
-                                v2 = new Vector3(saveToLoad.Borehole2[i].X, saveToLoad.Borehole2[i].Y, saveToLoad.Borehole2[i].Z),
-                                vStart = new Vector3(saveToLoad.BoreholeStart[i].X, saveToLoad.BoreholeStart[i].Y, saveToLoad.BoreholeStart[i].Z),
-                                boreholeNumber = saveToLoad.BoreholeNumber[i]
+                                boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                                v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                                boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                             });
                         }
                         // OffSet1 and OffSet2 are paired by index in the same way.
-                        for (int i = 0; i < saveToLoad.OffSet1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>
                             {
-                                new Vector3(saveToLoad.OffSet1[i].X, saveToLoad.OffSet1[i].Y, saveToLoad.OffSet1[i].Z),
-                                new Vector3(saveToLoad.OffSet2[i].X, saveToLoad.OffSet2[i].Y, saveToLoad.OffSet2[i].Z),
+                                new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                                new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z),
                             });
                         }
                     }
                 }
-                List<GeometricDrawsPoints> j_pt = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
-                for (int j = 0; j < j_pt.Count; j++)
+                List<GeometricDrawsPoints> geometricalPoints = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                for (int j = 0; j < geometricalPoints.Count; j++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(j_pt[j].Position.X, j_pt[j].Position.Y, j_pt[j].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = j_pt[j].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(geometricalPoints[j].Position.X, geometricalPoints[j].Position.Y, geometricalPoints[j].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[j].CircleRadio;
                     // For a radius below 0.1, the circle buffers are dropped before updateCircle,
                     // so no circle is drawn for that point.
                     if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
@@ -430,12 +430,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
-                List<GeometricDrawLines> j_ln = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for (int j = 0; j < j_ln.Count; j++)
+                List<GeometricDrawLines> geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int j = 0; j < geometricalLines.Count; j++)
                 {
-                    Vector3 v1 = new Vector3(j_ln[j].Position1.X, j_ln[j].Position1.Y, j_ln[j].Position1.Z);
-                    Vector3 v2 = new Vector3(j_ln[j].Position2.X, j_ln[j].Position2.Y, j_ln[j].Position2.Z);
-                    bool useArrow = j_ln[j].UseArrow;
+                    Vector3 v1 = new Vector3(geometricalLines[j].Position1.X, geometricalLines[j].Position1.Y, geometricalLines[j].Position1.Z);
+                    Vector3 v2 = new Vector3(geometricalLines[j].Position2.X, geometricalLines[j].Position2.Y, geometricalLines[j].Position2.Z);
+                    bool useArrow = geometricalLines[j].UseArrow;
                     // Lines attach to the points loaded just above by exact position equality.
                     // Points must therefore be loaded first, and a line endpoint with no matching
                     // point throws.
@@ -443,30 +443,30 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     DrawPoint d2 = Main.backupsForCutAndExpand.geometricalPoints.First(p => p.sphere.Position == v2);
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(d1, d2, Main, useArrow));
                 }
-                List<GeometricalZoneStructure> j_z = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-                for (int j = 0; j < j_z.Count; j++)
+                List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int j = 0; j < geometricalZones.Count; j++)
                 {
-                    List<DrawPoint> dps = new List<DrawPoint>();
-                    for (int k = 0; k < j_z[j].points.Count; k++)
+                    List<DrawPoint> points = new List<DrawPoint>();
+                    for (int k = 0; k < geometricalZones[j].points.Count; k++)
                     {
                         for (int kk = 0; kk < Main.backupsForCutAndExpand.geometricalPoints.Count; kk++)
                         {
                             // Zone vertices match points within 0.01. A vertex near several points
                             // adds each of them, and a vertex near none adds nothing.
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[kk].sphere.Position, new Vector3((float)(j_z[j].points[k].X), (float)(j_z[j].points[k].Y), (float)(j_z[j].points[k].Z))) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[kk].sphere.Position, new Vector3((float)(geometricalZones[j].points[k].X), (float)(geometricalZones[j].points[k].Y), (float)(geometricalZones[j].points[k].Z))) < 0.01f)
                             {
-                                dps.Add(Main.backupsForCutAndExpand.geometricalPoints[kk]);
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[kk]);
                             }
                         }
                     }
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(dps.Select(pt => pt.sphere.Position).ToList(), Main, dps, j_z[j].label, new Color((int)j_z[j].color.X, (int)j_z[j].color.Y, (int)j_z[j].color.Z))
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(pt => pt.sphere.Position).ToList(), Main, points, geometricalZones[j].label, new Color((int)geometricalZones[j].color.X, (int)geometricalZones[j].color.Y, (int)geometricalZones[j].color.Z))
                     {
-                        IsBlastVolume = j_z[j].isBlastVolume,
-                        IsBlastVolumeExcluded = j_z[j].isBlastVolumeExcluded,
-                        BlastVolume = j_z[j].blastVolume,
-                        BlastVolumeExcluded = j_z[j].blastVolumeExcluded,
-                        IsBlastVolumeToe = j_z[j].isBlastVolumeToe,
-                        BlastVolumeToe = j_z[j].blastVolumeToe,
+                        IsBlastVolume = geometricalZones[j].isBlastVolume,
+                        IsBlastVolumeExcluded = geometricalZones[j].isBlastVolumeExcluded,
+                        BlastVolume = geometricalZones[j].blastVolume,
+                        BlastVolumeExcluded = geometricalZones[j].blastVolumeExcluded,
+                        IsBlastVolumeToe = geometricalZones[j].isBlastVolumeToe,
+                        BlastVolumeToe = geometricalZones[j].blastVolumeToe,
                     });
                 }
 
@@ -502,8 +502,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 Main.getTerrain().CenterOfBlast = new List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
 
-                List<rulerToSave> measuresToSave = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(measuresToSave, Main.getTerrain().BoreholesList);
+                List<rulerToSave> rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
                 // The negated comparisons treat a centre at 0.1 or below in either coordinate, or
                 // NaN, as unset. In that case the centre is cleared and the vibration options stop

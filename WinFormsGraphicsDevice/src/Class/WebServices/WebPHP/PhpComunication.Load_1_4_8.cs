@@ -67,14 +67,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllDetonators.Any(at => at.Name == det.Name))
                     {
                         bool next = true;
-                        int val = 2;
+                        int count = 2;
                         var name = det.Name;
                         while(next)
                         {
                             if(Main.AllDetonators.Any(at => at.Name == det.Name))
                             {
-                                det.Name = name + "(" + val + ")";
-                                val++;
+                                det.Name = name + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -106,7 +106,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 
                 // Holds the explosives created during import until they are all built.
-                List<Explosives> listE = new List<Explosives>();
+                List<Explosives> newExplosives = new List<Explosives>();
 
                 for (int exNUm = 0; exNUm < MainPHP.explosives.Count; exNUm++)
                 {
@@ -116,14 +116,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllExplosives.Any(at => at.ExplosiveName == ex.Name))
                     {
                         bool next = true;
-                        int val = 2;
+                        int count = 2;
                         var name = ex.Name;
                         while (next)
                         {
                             if (Main.AllExplosives.Any(at => at.ExplosiveName == ex.Name))
                             {
-                                ex.Name = name + "(" + val + ")";
-                                val++;
+                                ex.Name = name + "(" + count + ")";
+                                count++;
                             }
                             else
                             {
@@ -136,7 +136,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // stored under, so charge rules and boreholes can be redirected.
                         ExplosivesReplace.Add(new replacedName { originalName = name, replaced = ex.Name });
 
-                        listE.Add(new Explosives()
+                        newExplosives.Add(new Explosives()
                         {
                             Density = ex.Density,
                             ExplosiveName = ex.Name,
@@ -155,7 +155,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 // New explosives are collected first and added in one step after the loop.
-                Main.AllExplosives.AddRange(listE);
+                Main.AllExplosives.AddRange(newExplosives);
 
 
 
@@ -170,9 +170,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (ExplosivesReplace.Any(at => at.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        var find = MainPHP.chargeRules[i];
-                        var nw = ExplosivesReplace.First(at => at.originalName == find.ExplosiveName);
-                        find.ExplosiveName = nw.replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        var replacement = ExplosivesReplace.First(at => at.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
 
@@ -183,9 +183,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / MainPHP.boreholes.Count);
                     if (ExplosivesReplace.Any(at => at.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        var find = MainPHP.boreholes[i];
-                        var nw = ExplosivesReplace.First(at => at.originalName == find.ICE);
-                        find.ICE = nw.replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        var replacement = ExplosivesReplace.First(at => at.originalName == phpBorehole.ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
 
@@ -297,17 +297,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
 
 
-                    var dsAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    var decksAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
                     b.DecksAux = new List<deckAux>();
-                    if (dsAux.Count > 0)
+                    if (decksAux.Count > 0)
                     {
-                        b.DecksAux = dsAux.Select(dk => dk.toDeckAux()).ToList();
+                        b.DecksAux = decksAux.Select(dk => dk.toDeckAux()).ToList();
                     }
 
-                    var detonatAux = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
-                    if (detonatAux.Count > 0)
+                    var extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    if (extraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = detonatAux.Select(dk => dk.toExtraDetonator()).ToList();
+                        b.ExtraDetonators = extraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
 
                     // An empty detonator name means the hole has no in-hole detonator and
@@ -319,9 +319,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // below.
                         if (DetonatorsReplace.Any(att => att.originalName == MainPHP.boreholes[i].DN))
                         {
-                            var find = MainPHP.boreholes[i];
-                            var nw = DetonatorsReplace.First(att => att.originalName == find.DN);
-                            find.DN = nw.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            var replacement = DetonatorsReplace.First(att => att.originalName == phpBorehole.DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
 
                         if (Main.AllDetonators.Any(att => att.Name == MainPHP.boreholes[i].DN))
@@ -382,9 +382,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (DetonatorsReplace.Any(att => att.originalName == MainPHP.connections[i].DN))
                     {
-                        var find = MainPHP.connections[i];
-                        var nw = DetonatorsReplace.First(att => att.originalName == find.DN);
-                        find.DN = nw.replaced;
+                        var phpConnection = MainPHP.connections[i];
+                        var replacement = DetonatorsReplace.First(att => att.originalName == phpConnection.DN);
+                        phpConnection.DN = replacement.replaced;
                     }
 
                     Main.getTerrain().ListConnections.Add(c);
@@ -492,45 +492,45 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < lines.Count; i++) {
                     var v1 = new Microsoft.Xna.Framework.Vector3(lines[i].Position1.X, lines[i].Position1.Y, lines[i].Position1.Z);
                     var v2 = new Microsoft.Xna.Framework.Vector3(lines[i].Position2.X, lines[i].Position2.Y, lines[i].Position2.Z);
-                    var useArray = lines[i].UseArrow;
+                    var useArrow = lines[i].UseArrow;
 
                     // Line ends are matched to the loaded draw points by exact position, so lines
                     // must be loaded after the points; First throws when no point matches.
                     var p1 = Main.backupsForCutAndExpand.geometricalPoints.First(atT => atT.sphere.Position == v1);
                     var p2 = Main.backupsForCutAndExpand.geometricalPoints.First(atT => atT.sphere.Position == v2);
-                    Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArray));
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArrow));
                 }
 
 
-                var zons = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                var geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 Main.backupsForCutAndExpand.connectionPath = JsonConvert.DeserializeObject<List<editPathToSave>>(MainPHP.electronicPath);
-                for (int i = 0; i < zons.Count; i++)
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
-                    var gep_points = new List<DrawPoint>();
-                    for (int j=0;j< zons[i].points.Count;j++)
+                    var zonePoints = new List<DrawPoint>();
+                    for (int j=0;j< geometricalZones[i].points.Count;j++)
                     {
                         for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                         {
                             // Zone corners are matched to draw points within 0.01 units, and every
                             // draw point within that range is added.
-                            if(Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)zons[i].points[j].X, (float)zons[i].points[j].Y, (float)zons[i].points[j].Z))<0.01f)
+                            if(Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Microsoft.Xna.Framework.Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z))<0.01f)
                             {
-                                gep_points.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                                zonePoints.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
                         }
                     }
 
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(
-                        gep_points.Select(atx => atx.sphere.Position).ToList()
-                    , Main, gep_points, zons[i].label, new Color((int)zons[i].color.X,
-                                                (int)zons[i].color.Y,
-                                                (int)zons[i].color.Z)
+                        zonePoints.Select(atx => atx.sphere.Position).ToList()
+                    , Main, zonePoints, geometricalZones[i].label, new Color((int)geometricalZones[i].color.X,
+                                                (int)geometricalZones[i].color.Y,
+                                                (int)geometricalZones[i].color.Z)
                     )
                     {
-                        IsBlastVolume = zons[i].isBlastVolume,
-                        IsBlastVolumeExcluded = zons[i].isBlastVolumeExcluded,
-                        BlastVolume = zons[i].blastVolume,
-                        BlastVolumeExcluded = zons[i].blastVolumeExcluded
+                        IsBlastVolume = geometricalZones[i].isBlastVolume,
+                        IsBlastVolumeExcluded = geometricalZones[i].isBlastVolumeExcluded,
+                        BlastVolume = geometricalZones[i].blastVolume,
+                        BlastVolumeExcluded = geometricalZones[i].blastVolumeExcluded
                     });
 
 

@@ -50,9 +50,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 
                 // These lists map each incoming name to the name it was stored under.
-                // replacedNames covers detonators and replacedNameSisy covers explosives. Later
+                // replacedDetonators covers detonators and replacedExplosives covers explosives. Later
                 // references are rewritten through them.
-                List<replacedName> replacedNames = new List<replacedName>(), replacedNameSisy = new List<replacedName>();
+                List<replacedName> replacedDetonators = new List<replacedName>(), replacedExplosives = new List<replacedName>();
 
                 // The design string holds burden, spacing and bench height separated by '-', for
                 // example "3,5-4-12". With fewer than three parts the theoretical values stay as
@@ -76,10 +76,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // rename loop uses a "(2)", "(3)" suffix until the name is free.
                     if (!this.Main.AllDetonators.Any(x => x.Name == d.Name))
                     {
-                        bool simp = true;
+                        bool searching = true;
                         int name = 2;
                         string namesemnum = d.Name;
-                        while (simp)
+                        while (searching)
                         {
                             if (this.Main.AllDetonators.Any(x => x.Name == d.Name))
                             {
@@ -88,12 +88,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                             else
                             {
-                                simp = false;
+                                searching = false;
                             }
                         }
                         // The mapping is recorded even when the name did not change, so later
-                        // lookups in replacedNames always find the entry.
-                        replacedNames.Add(new replacedName()
+                        // lookups in replacedDetonators always find the entry.
+                        replacedDetonators.Add(new replacedName()
                         {
                             originalName = namesemnum,
                             replaced = d.Name
@@ -130,10 +130,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // this load.
                     if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
-                        bool simp = true;
+                        bool searching = true;
                         int name = 2;
                         string namesemnum = e.Name;
-                        while (simp)
+                        while (searching)
                         {
                             if (this.Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
@@ -142,10 +142,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                             else
                             {
-                                simp = false;
+                                searching = false;
                             }
                         }
-                        replacedNameSisy.Add(new replacedName()
+                        replacedExplosives.Add(new replacedName()
                         {
                             originalName = namesemnum,
                             replaced = e.Name
@@ -178,11 +178,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.chargeRules.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value = 30+(int)(20 * (i / (double)MainPHP.chargeRules.Count));
-                    if (replacedNameSisy.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
+                    if (replacedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        PHPChargeRule c = MainPHP.chargeRules[i];
-                        replacedName r = replacedNameSisy.First(x => x.originalName == c.ExplosiveName);
-                        c.ExplosiveName = r.replaced;
+                        PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
+                        replacedName replacement = replacedExplosives.First(x => x.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
                 // The borehole's inputted-charge explosive (ICE) is renamed in the same way,
@@ -190,11 +190,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     this.Main.getProgressBarItem().Value = 40 + (int)(20 * (i / (double)MainPHP.boreholes.Count));
-                    if (replacedNameSisy.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
+                    if (replacedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        PHPBorehole c = MainPHP.boreholes[i];
-                        replacedName r = replacedNameSisy.First(x => x.originalName == c.ICE);
-                        c.ICE = r.replaced;
+                        PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                        replacedName replacement = replacedExplosives.First(x => x.originalName == phpBorehole.ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
                 // Built after the renaming passes and before the boreholes. Each borehole computes
@@ -313,11 +313,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         
                         // The name is mapped to the stored detonator name first, so a renamed
                         // catalogue entry is still found.
-                        if(replacedNames.Any(x=>x.originalName== MainPHP.boreholes[i].DN))
+                        if(replacedDetonators.Any(x=>x.originalName== MainPHP.boreholes[i].DN))
                         {
-                            PHPBorehole msg = MainPHP.boreholes[i];
-                            replacedName r = replacedNames.First(x => x.originalName == msg.DN);
-                            msg.DN = r.replaced;
+                            PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                            replacedName replacement = replacedDetonators.First(x => x.originalName == phpBorehole.DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
                         if (this.Main.AllDetonators.Any(x=>x.Name== MainPHP.boreholes[i].DN))
                         {
@@ -373,11 +373,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     // The connection's detonator has already been resolved from Det above, so this
                     // rename only updates the incoming record.
-                    if (replacedNames.Any(x => x.originalName == MainPHP.connections[i].DN))
+                    if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
-                        PHPConnection msg = MainPHP.connections[i];
-                        replacedName r = replacedNames.First(x => x.originalName == msg.DN);
-                        msg.DN = r.replaced;
+                        PHPConnection phpConnection = MainPHP.connections[i];
+                        replacedName replacement = replacedDetonators.First(x => x.originalName == phpConnection.DN);
+                        phpConnection.DN = replacement.replaced;
                     }
                     this.Main.getTerrain().ListConnections.Add(con);
                     // update() runs after the connection is in the terrain list.
@@ -424,10 +424,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // are then left unchanged.
                 try
                 {
-                    var dragConnectionSchemeSuccessful = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    var dragConnectionScheme = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
 
-                    this.Main.ListAuxDragFlow = dragConnectionSchemeSuccessful.ListAuxDragFlow;
-                    this.Main.ListAuxDragFlow2 = dragConnectionSchemeSuccessful.ListAuxDragFlow2;
+                    this.Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    this.Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                 }
                 catch (Exception ex)
                 {
@@ -436,32 +436,32 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
 
 
-                boreholesOffSetToSave boreholeOffsetSuccessful = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // The offset backup is rebuilt only when Borehole1 has entries. Borehole1,
                 // Borehole2, BoreholeStart, BoreholeNumber and BoreholeLineNumber are parallel
                 // lists read at the same index j, and so are OffSet1 and OffSet2.
-                if (boreholeOffsetSuccessful != null && boreholeOffsetSuccessful.Borehole1 != null && boreholeOffsetSuccessful.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     this.Main.LineBoreholesOffSetBackup = new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
                     this.Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int j = 0; j < boreholeOffsetSuccessful.Borehole1.Count; j++)
+                    for (int j = 0; j < boreholesOffSet.Borehole1.Count; j++)
                     {
                         this.Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber()
                         {
-                            boreholeLineNumber = boreholeOffsetSuccessful.BoreholeLineNumber[j],
-                            v1 = new Vector3(boreholeOffsetSuccessful.Borehole1[j].X, boreholeOffsetSuccessful.Borehole1[j].Y, boreholeOffsetSuccessful.Borehole1[j].Z),
-                            v2 = new Vector3(boreholeOffsetSuccessful.Borehole2[j].X, boreholeOffsetSuccessful.Borehole2[j].Y, boreholeOffsetSuccessful.Borehole2[j].Z),
-                            vStart = new Vector3(boreholeOffsetSuccessful.BoreholeStart[j].X, boreholeOffsetSuccessful.BoreholeStart[j].Y, boreholeOffsetSuccessful.BoreholeStart[j].Z),
-                            boreholeNumber = boreholeOffsetSuccessful.BoreholeNumber[j],
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[j],
+                            v1 = new Vector3(boreholesOffSet.Borehole1[j].X, boreholesOffSet.Borehole1[j].Y, boreholesOffSet.Borehole1[j].Z),
+                            v2 = new Vector3(boreholesOffSet.Borehole2[j].X, boreholesOffSet.Borehole2[j].Y, boreholesOffSet.Borehole2[j].Z),
+                            vStart = new Vector3(boreholesOffSet.BoreholeStart[j].X, boreholesOffSet.BoreholeStart[j].Y, boreholesOffSet.BoreholeStart[j].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[j],
                         });
                     }
 
-                    for (int j = 0; j < boreholeOffsetSuccessful.OffSet1.Count; j++)
+                    for (int j = 0; j < boreholesOffSet.OffSet1.Count; j++)
                     {
                         this.Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                         {
-                            new Vector3(boreholeOffsetSuccessful.OffSet1[j].X, boreholeOffsetSuccessful.OffSet1[j].Y, boreholeOffsetSuccessful.OffSet1[j].Z),
-                            new Vector3(boreholeOffsetSuccessful.OffSet2[j].X, boreholeOffsetSuccessful.OffSet2[j].Y, boreholeOffsetSuccessful.OffSet2[j].Z),
+                            new Vector3(boreholesOffSet.OffSet1[j].X, boreholesOffSet.OffSet1[j].Y, boreholesOffSet.OffSet1[j].Z),
+                            new Vector3(boreholesOffSet.OffSet2[j].X, boreholesOffSet.OffSet2[j].Y, boreholesOffSet.OffSet2[j].Z),
                         });
                     }
                 }
@@ -498,30 +498,30 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 //--------------Zone Info -------//
-                List<GeometricalZoneStructure> zi = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-                for (int i = 0; i < zi.Count; i++)
+                List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
                     List<DrawPoint> auxDrawPoints = new List<DrawPoint>();
-                    for (int j = 0; j < zi[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         for (int t = 0; t < this.Main.backupsForCutAndExpand.geometricalPoints.Count; t++)
                         {
                             // Zones match their corners to draw points within 0.01. A corner near
                             // several points adds each of them, and a corner near none is skipped.
-                            if (Vector3.Distance(this.Main.backupsForCutAndExpand.geometricalPoints[t].sphere.Position, new Vector3((float)zi[i].points[j].X, (float)zi[i].points[j].Y, (float)zi[i].points[j].Z)) < 0.01f)
+                            if (Vector3.Distance(this.Main.backupsForCutAndExpand.geometricalPoints[t].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
                                 auxDrawPoints.Add(this.Main.backupsForCutAndExpand.geometricalPoints[t]);
                             }
                         }
                     }
-                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(auxDrawPoints.Select(x => x.sphere.Position).ToList(), this.Main, auxDrawPoints, zi[i].label, new Color((int)zi[i].color.X, (int)zi[i].color.Y, (int)zi[i].color.Z))
+                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(auxDrawPoints.Select(x => x.sphere.Position).ToList(), this.Main, auxDrawPoints, geometricalZones[i].label, new Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z))
                     {
-                        IsBlastVolume = zi[i].isBlastVolume,
-                        IsBlastVolumeExcluded = zi[i].isBlastVolumeExcluded,
-                        BlastVolume = zi[i].blastVolume,
-                        BlastVolumeExcluded = zi[i].blastVolumeExcluded,
-                        IsBlastVolumeToe = zi[i].isBlastVolumeToe,
-                        BlastVolumeToe = zi[i].blastVolumeToe,
+                        IsBlastVolume = geometricalZones[i].isBlastVolume,
+                        IsBlastVolumeExcluded = geometricalZones[i].isBlastVolumeExcluded,
+                        BlastVolume = geometricalZones[i].blastVolume,
+                        BlastVolumeExcluded = geometricalZones[i].blastVolumeExcluded,
+                        IsBlastVolumeToe = geometricalZones[i].isBlastVolumeToe,
+                        BlastVolumeToe = geometricalZones[i].blastVolumeToe,
                     });
                 }
 

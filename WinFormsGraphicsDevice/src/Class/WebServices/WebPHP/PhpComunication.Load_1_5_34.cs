@@ -55,20 +55,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // The design string is dash-separated: burden, spacing, bench height, then an
                 // optional volume flag and volume. For example, "4.5-5-15-1-300" gives burden 4.5,
                 // spacing 5, bench 15, fixed volume on and 300.
-                List<String> geometricValues = MainPHP.design.Split('-').ToList();
+                List<String> designSplit = MainPHP.design.Split('-').ToList();
                 // With fewer than three parts, the theoretical values keep whatever they held
                 // before the load.
-                if (geometricValues.Count >= 3)
+                if (designSplit.Count >= 3)
                 {
-                    Main.TheoreticalBurden = NumberComaDotChoose.DotComaSelection(geometricValues[0]);
-                    Main.TheoreticalSpacing = NumberComaDotChoose.DotComaSelection(geometricValues[1]);
-                    Main.TheoreticalBenchHigh = NumberComaDotChoose.DotComaSelection(geometricValues[2]);
-                    if (geometricValues.Count >= 5)
+                    Main.TheoreticalBurden = NumberComaDotChoose.DotComaSelection(designSplit[0]);
+                    Main.TheoreticalSpacing = NumberComaDotChoose.DotComaSelection(designSplit[1]);
+                    Main.TheoreticalBenchHigh = NumberComaDotChoose.DotComaSelection(designSplit[2]);
+                    if (designSplit.Count >= 5)
                     {
                         // Only the exact text "1" turns the typed-in volume on; any other value
                         // turns it off.
-                        Main.getConfiguration().UseVolumeTheoreticalyInputed = geometricValues[3] == "1" ? true : false;
-                        Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(geometricValues[4]);
+                        Main.getConfiguration().UseVolumeTheoreticalyInputed = designSplit[3] == "1" ? true : false;
+                        Main.getConfiguration().VolumeTheoreticalyInputed = NumberComaDotChoose.DotComaSelection(designSplit[4]);
                     }
                 }
 
@@ -194,8 +194,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // Names are remapped before the ChargeRule objects are built below,
                         // because each rule is constructed from its explosive name.
-                        var a = replacedexps.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName);
-                        MainPHP.chargeRules[i].ExplosiveName = a.replaced;
+                        var replacement = replacedexps.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName);
+                        MainPHP.chargeRules[i].ExplosiveName = replacement.replaced;
                     }
                 }
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
@@ -208,8 +208,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         // ICE is remapped to the renamed explosive in the same way, before the
                         // boreholes are built.
-                        var a = replacedexps.First(x => x.originalName == MainPHP.boreholes[i].ICE);
-                        MainPHP.boreholes[i].ICE = a.replaced;
+                        var replacement = replacedexps.First(x => x.originalName == MainPHP.boreholes[i].ICE);
+                        MainPHP.boreholes[i].ICE = replacement.replaced;
                     }
                 }
                 // Charge rules must exist before the borehole loop, because
@@ -308,12 +308,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     {
                         b.DecksAux = HoleDeckDataAux.Select(dk => dk.toDeckAux()).ToList();
                     }
-                    var extracharge = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    var extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     // When the list is empty, ExtraDetonators is left as the Borehole constructor
                     // made it.
-                    if (extracharge.Count > 0)
+                    if (extraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = extracharge.Select(dk => dk.toExtraDetonator()).ToList();
+                        b.ExtraDetonators = extraDetonators.Select(dk => dk.toExtraDetonator()).ToList();
                     }
                     // An empty DN means no in-hole detonator is assigned, and the saved DT is kept
                     // as it is.
@@ -322,8 +322,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         if (replaceddets.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
                             // Maps the old name to the renamed one before the catalogue lookup.
-                            var a = replaceddets.First(x => x.originalName == MainPHP.boreholes[i].DN);
-                            MainPHP.boreholes[i].DN = a.replaced;
+                            var replacement = replaceddets.First(x => x.originalName == MainPHP.boreholes[i].DN);
+                            MainPHP.boreholes[i].DN = replacement.replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
@@ -375,8 +375,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Detonator chosen above.
                     if (replaceddets.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
-                        var a = replaceddets.First(x => x.originalName == MainPHP.connections[i].DN);
-                        MainPHP.connections[i].DN = a.replaced;
+                        var replacement = replaceddets.First(x => x.originalName == MainPHP.connections[i].DN);
+                        MainPHP.connections[i].DN = replacement.replaced;
                     }
                     Main.getTerrain().ListConnections.Add(c);
                     Main.getTerrain().ListConnections.Last().update(); // este é diferente dos outros, tenho que garantir um update aos lines
@@ -388,19 +388,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 var crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < crest.Count; i++)
                 {
-                    Vector3 c = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
+                    Vector3 v = new Vector3((float)crest[i].X, (float)crest[i].Y, (float)crest[i].Z);
                     // Each crest and toe point is shown as a sphere of radius 0.1, using the crest
                     // or toe colour.
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(c, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(c);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
                 var toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < toe.Count; i++)
                 {
-                    Vector3 c = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(c, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(c);
+                    Vector3 v = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
                 /// <summary>
@@ -505,12 +505,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 // recuperar linha
-                var lines1 = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for (int i = 0; i < lines1.Count; i++)
+                var geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    Vector3 v1 = new Vector3(lines1[i].Position1.X, lines1[i].Position1.Y, lines1[i].Position1.Z);
-                    Vector3 v2 = new Vector3(lines1[i].Position2.X, lines1[i].Position2.Y, lines1[i].Position2.Z);
-                    bool useArrow = lines1[i].UseArrow;
+                    Vector3 v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    Vector3 v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    bool useArrow = geometricalLines[i].UseArrow;
                     // Line ends are found by exact position equality with the points restored
                     // above. If a position is not found, First throws.
                     DrawPoint point1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => x.sphere.Position == v1);
@@ -519,17 +519,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
 
                 // recuperar zonas geometricas
-                var geometrical2 = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-                for (int i = 0; i < geometrical2.Count; i++)
+                var geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
                     List<DrawPoint> pointsAux1 = new List<DrawPoint>();
-                    for (int j = 0; j < geometrical2[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                         {
                             // Zone vertices match points within 0.01. Every point inside that
                             // distance is added, so two close points can both join the zone.
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometrical2[i].points[j].X, (float)geometrical2[i].points[j].Y, (float)geometrical2[i].points[j].Z)) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
                                 pointsAux1.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
@@ -538,15 +538,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The zone is built from the points that matched, so vertices with no matching
                     // point are dropped.
                     Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(
-                pointsAux1.Select(x => x.sphere.Position).ToList(), Main, pointsAux1, geometrical2[i].label,
-                    new Color((int)geometrical2[i].color.X, (int)geometrical2[i].color.Y, (int)geometrical2[i].color.Z))
+                pointsAux1.Select(x => x.sphere.Position).ToList(), Main, pointsAux1, geometricalZones[i].label,
+                    new Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z))
                     {
-                        IsBlastVolume = geometrical2[i].isBlastVolume,
-                        IsBlastVolumeExcluded = geometrical2[i].isBlastVolumeExcluded,
-                        BlastVolume = geometrical2[i].blastVolume,
-                        BlastVolumeExcluded = geometrical2[i].blastVolumeExcluded,
-                        IsBlastVolumeToe = geometrical2[i].isBlastVolumeToe,
-                        BlastVolumeToe = geometrical2[i].blastVolumeToe
+                        IsBlastVolume = geometricalZones[i].isBlastVolume,
+                        IsBlastVolumeExcluded = geometricalZones[i].isBlastVolumeExcluded,
+                        BlastVolume = geometricalZones[i].blastVolume,
+                        BlastVolumeExcluded = geometricalZones[i].blastVolumeExcluded,
+                        IsBlastVolumeToe = geometricalZones[i].isBlastVolumeToe,
+                        BlastVolumeToe = geometricalZones[i].blastVolumeToe
                     });
                 }
 
@@ -561,7 +561,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 /// <summary>
                 /// rock Properties
                 /// </summary>
-                RockProperties rocProperties = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -574,7 +574,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 /// <summary>
                 /// Informações úteis para apresentar no relatorio do massive
                 /// </summary>
-                BlastInformation blast1 = new BlastInformation()
+                BlastInformation blastInformation = new BlastInformation()
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -594,8 +594,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 /// <summary>
                 /// Informação a atribuir
                 /// </summary>
-                Main.RockProperties = rocProperties;
-                Main.BlastInformation = blast1;
+                Main.RockProperties = rockProperties;
+                Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = listFragmentation;
                 // Set to false so the fragmentation list just loaded is kept.
                 Main.eliminateListFragmentation = false;
@@ -606,10 +606,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 /// <summary>
                 /// lista de  rulers
                 /// </summary>
-                List<rulerToSave> rulerBefore = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                List<rulerToSave> rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
                 // Rulers are restored after the boreholes, because toBeLoaded receives the new
                 // borehole list.
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulerBefore, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
 
 
                 /// <summary>

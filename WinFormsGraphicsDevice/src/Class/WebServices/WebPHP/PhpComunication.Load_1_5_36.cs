@@ -77,25 +77,25 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // charge rules 30–50, explosive remap 40–60, boreholes 60–80, and connections
                     // 80–90.
                     Main.getProgressBarItem().Value = (int)(((double)20) * i / MainPHP.detonators.Count); ;
-                    var dt = MainPHP.detonators[i];
+                    var phpDetonator = MainPHP.detonators[i];
                     // A detonator is added only when no detonator of that name exists yet. When
                     // one already exists, nothing is added and no rename is recorded, so later
                     // lookups by that name resolve to the existing entry.
-                    if (!Main.AllDetonators.Any(dtl => dtl.Name == dt.Name))
+                    if (!Main.AllDetonators.Any(dtl => dtl.Name == phpDetonator.Name))
                     {
                         bool checkLoop = true;
-                        int nm = 2;
-                        string baseName = dt.Name;
+                        int count = 2;
+                        string baseName = phpDetonator.Name;
                         // The loop looks for a free name by appending a counter. If "Det" is
                         // taken, it tries "Det(2)", then "Det(3)", and so on, always building from
                         // the base name so suffixes never stack as "Det(2)(3)".
                         while (checkLoop)
                         {
 
-                            if (Main.AllDetonators.Any(det => det.Name == dt.Name))
+                            if (Main.AllDetonators.Any(det => det.Name == phpDetonator.Name))
                             {
-                                dt.Name = baseName + "(" + nm.ToString() + ")";
-                                nm++;
+                                phpDetonator.Name = baseName + "(" + count.ToString() + ")";
+                                count++;
 
 
                             }
@@ -109,21 +109,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // Every added detonator records its original and final name, even when the
                         // two are equal. Deck, hole and connection references look up the original
                         // name here to find the name now used in the project.
-                        _dtNameReplaced.Add(new replacedName() { originalName = baseName, replaced = dt.Name });
+                        _dtNameReplaced.Add(new replacedName() { originalName = baseName, replaced = phpDetonator.Name });
                         Main.AllDetonators.Add(new Detonator()
                         {
-                            Color = generalFunctions.stringToColorXNA(dt.Color),
-                            Length = dt.Length,
-                            Name = dt.Name,
-                            Price = dt.Price,
-                            Scatter = dt.Scatter,
-                            TimeInhole = dt.TimeInhole,
-                            TimeSurface = dt.TimerSurface,
-                            TypeDetonator = dt.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
-                                     dt.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
-                                     dt.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay :
-                                     dt.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
-                            Gramature = dt.gramature
+                            Color = generalFunctions.stringToColorXNA(phpDetonator.Color),
+                            Length = phpDetonator.Length,
+                            Name = phpDetonator.Name,
+                            Price = phpDetonator.Price,
+                            Scatter = phpDetonator.Scatter,
+                            TimeInhole = phpDetonator.TimeInhole,
+                            TimeSurface = phpDetonator.TimerSurface,
+                            TypeDetonator = phpDetonator.Type == "DualDelay" ? Detonator.typeOfDetonator.DualDelay :
+                                     phpDetonator.Type == "SurfaceConnector" ? Detonator.typeOfDetonator.SurfaceConnector :
+                                     phpDetonator.Type == "InHoleDelay" ? Detonator.typeOfDetonator.InHoleDelay :
+                                     phpDetonator.Type == "Electronic" ? Detonator.typeOfDetonator.Electronic : Detonator.typeOfDetonator.Cord,
+                            Gramature = phpDetonator.gramature
 
                         }
                         );
@@ -140,15 +140,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (!Main.AllExplosives.Any(exl => exl.ExplosiveName == ex.Name))
                     {
                         bool checkLoop = true;
-                        int nm = 2;
+                        int count = 2;
                         string baseName = ex.Name;
                         while (checkLoop)
                         {
 
                             if (Main.AllExplosives.Any(exsl => exsl.ExplosiveName == ex.Name))
                             {
-                                ex.Name = baseName + "(" + nm.ToString() + ")";
-                                nm++;
+                                ex.Name = baseName + "(" + count.ToString() + ")";
+                                count++;
 
 
                             }
@@ -403,9 +403,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // flow lists are kept and loading continues.
                 try
                 {
-                    AuxDragConnectionScheme _aux = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
-                    Main.ListAuxDragFlow = _aux.ListAuxDragFlow;
-                    Main.ListAuxDragFlow2 = _aux.ListAuxDragFlow2;
+                    AuxDragConnectionScheme dragConnectionScheme = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                 }
                 catch (Exception)
                 {

@@ -457,9 +457,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // are kept and loading goes on.
                 try
                 {
-                    var au = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
-                    Main.ListAuxDragFlow = au.ListAuxDragFlow;
-                    Main.ListAuxDragFlow2 = au.ListAuxDragFlow2;
+                    var dragConnectionScheme = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                 }
                 catch (Exception)
                 {

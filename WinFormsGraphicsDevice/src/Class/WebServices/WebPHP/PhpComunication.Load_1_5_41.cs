@@ -85,23 +85,23 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // the existing entry is used for every later lookup by name.
                     if (!Main.AllDetonators.Any(x => x.Name == detonator.Name))
                     {
-                        bool breakTest = true;
-                        int i2 = 2;
+                        bool searching = true;
+                        int count = 2;
                         string previousName = detonator.Name;
                         // This appends "(2)", "(3)" and so on to the incoming name until it no
                         // longer matches any catalogue entry.
-                        while (breakTest)
+                        while (searching)
                         {
                             if (Main.AllDetonators.Any(x => x.Name == detonator.Name))
                             {
                                 // The suffix is always built from the first name, so the result is
                                 // "Name(3)" and not "Name(2)(3)".
-                                detonator.Name = previousName + "(" + i2.ToString() + ")";
-                                i2++;
+                                detonator.Name = previousName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
-                                breakTest = false;
+                                searching = false;
                             }
                         }
                         replacedDetonators.Add(new replacedName() { originalName = previousName, replaced = detonator.Name });
@@ -135,19 +135,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     var Explosive = MainPHP.explosives[i];
                     if (!Main.AllExplosives.Any(x => x.ExplosiveName == Explosive.Name))
                     {
-                        bool breakTest = true;
-                        int i2 = 2;
+                        bool searching = true;
+                        int count = 2;
                         string previousName = Explosive.Name;
-                        while (breakTest)
+                        while (searching)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == Explosive.Name))
                             {
-                                Explosive.Name = previousName + "(" + i2.ToString() + ")";
-                                i2++;
+                                Explosive.Name = previousName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
-                                breakTest = false;
+                                searching = false;
                             }
                         }
                         replacedExplosives.Add(new replacedName() { originalName = previousName, replaced = Explosive.Name });

@@ -120,7 +120,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #region Explosives
 
-                List<Explosives> temp1explosives = new List<Explosives>();
+                List<Explosives> newExplosives = new List<Explosives>();
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     // Explosives fill 20 to 40. Later phases start at 30, 40, 60 and 80, so the
@@ -146,7 +146,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
                         listaReplacedNameExplosives.Add(new replacedName { originalName = nameTemp, replaced = exp.Name });
 
-                        temp1explosives.Add(new Explosives
+                        newExplosives.Add(new Explosives
                         {
                             Density = exp.Density,
                             ExplosiveName = exp.Name,
@@ -166,7 +166,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // Incoming explosives are added only after the loop. Each name is therefore
                 // checked against explosives already in the project, not against other explosives
                 // in this same download.
-                Main.AllExplosives.AddRange(temp1explosives);
+                Main.AllExplosives.AddRange(newExplosives);
 
                 #endregion
 
@@ -181,9 +181,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (listaReplacedNameExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         //pode ocorrer substituição aqui!
-                        var temp2 = MainPHP.chargeRules[i];
-                        temp3 = listaReplacedNameExplosives.First(x => x.originalName == temp2.ExplosiveName);
-                        temp2.ExplosiveName = temp3.replaced;
+                        var phpChargeRule = MainPHP.chargeRules[i];
+                        temp3 = listaReplacedNameExplosives.First(x => x.originalName == phpChargeRule.ExplosiveName);
+                        phpChargeRule.ExplosiveName = temp3.replaced;
                     }
                 }
 
@@ -197,9 +197,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (listaReplacedNameExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
                         //pode ocorrer substituição aqui!
-                        var temp2 = MainPHP.boreholes[i];
-                        temp3 = listaReplacedNameExplosives.First(x => x.originalName == temp2.ICE);
-                        temp2.ICE = temp3.replaced;
+                        var phpBorehole = MainPHP.boreholes[i];
+                        temp3 = listaReplacedNameExplosives.First(x => x.originalName == phpBorehole.ICE);
+                        phpBorehole.ICE = temp3.replaced;
                     }
                 }
 
@@ -212,7 +212,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 60 + (int)(20.00 * i / MainPHP.boreholes.Count);
-                    Borehole tempBO = new Borehole(new DefaultBoreholeConfig
+                    Borehole borehole = new Borehole(new DefaultBoreholeConfig
                     {
                         Angle = MainPHP.boreholes[i].An,
                         Azimuth = MainPHP.boreholes[i].Az,
@@ -221,46 +221,46 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         Subdrilling = MainPHP.boreholes[i].Sd
                     }
                     );
-                    tempBO.InputedCharge = MainPHP.boreholes[i].IC;
+                    borehole.InputedCharge = MainPHP.boreholes[i].IC;
                     // If the saved explosive name is not found, the first explosive whose name
                     // contains "ammon" or "bulk" is used instead. If no name matches either, First
                     // throws and the outer catch ends the whole load part way through.
-                    tempBO.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ?
+                    borehole.InputedChargeExplosive = Main.AllExplosives.Any(x => x.ExplosiveName == MainPHP.boreholes[i].ICE) ?
                         Main.AllExplosives.First(x => x.ExplosiveName == MainPHP.boreholes[i].ICE)
                         :
                         Main.AllExplosives.Where(x => x.ExplosiveName.ToLower().Contains("ammon") || x.ExplosiveName.ToLower().Contains("bulk")).First();
-                    tempBO.Label = MainPHP.boreholes[i].La;
-                    tempBO.Label2 = MainPHP.boreholes[i].La2;
-                    tempBO.Comment = MainPHP.boreholes[i].Co;
-                    tempBO.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
+                    borehole.Label = MainPHP.boreholes[i].La;
+                    borehole.Label2 = MainPHP.boreholes[i].La2;
+                    borehole.Comment = MainPHP.boreholes[i].Co;
+                    borehole.Position = new Vector3(MainPHP.boreholes[i].PX, MainPHP.boreholes[i].PY, MainPHP.boreholes[i].PZ);
 
                     // Every saved deck of this hole produces a charge cylinder and the void above
                     // it. Decks are matched to holes by the hole number (BN), in deck order.
-                    tempBO.CylindricalChargeList = MainPHP.decks.Where(a => a.BN == MainPHP.boreholes[i].Nu).OrderBy(a => a.DP).Select(a => a.toCylindricalCharge()).ToList();
+                    borehole.CylindricalChargeList = MainPHP.decks.Where(a => a.BN == MainPHP.boreholes[i].Nu).OrderBy(a => a.DP).Select(a => a.toCylindricalCharge()).ToList();
 
-                    tempBO.CylindricalVoidList = MainPHP.decks.Where(a => a.BN == MainPHP.boreholes[i].Nu).OrderBy(a => a.DP).Select(a => a.toCylindricalVoid()).ToList();
+                    borehole.CylindricalVoidList = MainPHP.decks.Where(a => a.BN == MainPHP.boreholes[i].Nu).OrderBy(a => a.DP).Select(a => a.toCylindricalVoid()).ToList();
 
-                    tempBO.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
-                    tempBO.Number = MainPHP.boreholes[i].Nu;
-                    tempBO.LineNumber = MainPHP.boreholes[i].RN;
-                    tempBO.ChargeRuleCode = MainPHP.boreholes[i].CR;
+                    borehole.FirstBorehole = MainPHP.boreholes[i].Fi == 1 ? true : false;
+                    borehole.Number = MainPHP.boreholes[i].Nu;
+                    borehole.LineNumber = MainPHP.boreholes[i].RN;
+                    borehole.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     // Hole type is compared without regard to case. Any unknown type becomes
                     // position 3.
-                    tempBO.Type = (Borehole.typeOfBorehole)(MainPHP.boreholes[i].Ty.ToLower() == "production" ? 0 : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? 1 : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? 2 : 3);
-                    var listAux1 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    tempBO.BoretrackMeasure = listAux1.Count == 0 ? new List<Vector3>() : listAux1.Select(a => new Vector3((float)a.X, (float)a.Y, (float)a.Z)).ToList();
-                    tempBO.BoretrackNumber = MainPHP.boreholes[i].BN;
-                    tempBO.BoretrackAzimuth = MainPHP.boreholes[i].BA;
-                    tempBO.GlobalId = MainPHP.boreholes[i].GId;
-                    tempBO.WaterColumn = MainPHP.boreholes[i].WC;
-                    tempBO.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
-                    tempBO.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
-                    tempBO.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
-                    tempBO.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
-                    tempBO.Crushing = MainPHP.boreholes[i].CF;
-                    tempBO.DetonatingTime = MainPHP.boreholes[i].DT;
-                    tempBO.CalculateBurden = MainPHP.boreholes[i].CB == 1 ? true : false;
-                    tempBO.Drilling = new Drilling
+                    borehole.Type = (Borehole.typeOfBorehole)(MainPHP.boreholes[i].Ty.ToLower() == "production" ? 0 : MainPHP.boreholes[i].Ty.ToLower() == "buffer" ? 1 : MainPHP.boreholes[i].Ty.ToLower() == "contour" ? 2 : 3);
+                    var boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    borehole.BoretrackMeasure = boretrackMeasure.Count == 0 ? new List<Vector3>() : boretrackMeasure.Select(a => new Vector3((float)a.X, (float)a.Y, (float)a.Z)).ToList();
+                    borehole.BoretrackNumber = MainPHP.boreholes[i].BN;
+                    borehole.BoretrackAzimuth = MainPHP.boreholes[i].BA;
+                    borehole.GlobalId = MainPHP.boreholes[i].GId;
+                    borehole.WaterColumn = MainPHP.boreholes[i].WC;
+                    borehole.PositionBurden = new Vector3(MainPHP.boreholes[i].PBX, MainPHP.boreholes[i].PBY, MainPHP.boreholes[i].PBZ);
+                    borehole.PositionSpacing = new Vector3(MainPHP.boreholes[i].PSX, MainPHP.boreholes[i].PSY, MainPHP.boreholes[i].PSZ);
+                    borehole.UseBurdenVectorPosition = MainPHP.boreholes[i].UBP == 1 ? true : false;
+                    borehole.UseSpacingVectorPostion = MainPHP.boreholes[i].USP == 1 ? true : false;
+                    borehole.Crushing = MainPHP.boreholes[i].CF;
+                    borehole.DetonatingTime = MainPHP.boreholes[i].DT;
+                    borehole.CalculateBurden = MainPHP.boreholes[i].CB == 1 ? true : false;
+                    borehole.Drilling = new Drilling
                     {
                         Diameter = (int)Math.Round(MainPHP.boreholes[i].Di * 1000, 0),
                         Name = MainPHP.boreholes[i].DiN == "" ? string.Format("{0:0}", Math.Round(MainPHP.boreholes[i].Di * 1000, 0)) : MainPHP.boreholes[i].DiN,
@@ -268,20 +268,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     // Must run after the boretrack measures, number and azimuth are assigned,
                     // since the shape is built from them.
-                    tempBO.calculateBoretrackShape();
+                    borehole.calculateBoretrackShape();
 
 
                     #region decks
 
                     var listHoleDeck = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
-                    tempBO.Deck = new List<deck>();
+                    borehole.Deck = new List<deck>();
                     // Enum.Parse throws on a stemming type name the enum does not know.
-                    tempBO.StemType = (WinFormsGraphicsDevice.Class.Elements_Class.Borehole.stemmingType)Enum.Parse(typeof(WinFormsGraphicsDevice.Class.Elements_Class.Borehole.stemmingType), MainPHP.boreholes[i].STy);
+                    borehole.StemType = (WinFormsGraphicsDevice.Class.Elements_Class.Borehole.stemmingType)Enum.Parse(typeof(WinFormsGraphicsDevice.Class.Elements_Class.Borehole.stemmingType), MainPHP.boreholes[i].STy);
                     if (listHoleDeck.Count > 0)
                     {
                         for (int j = 0; j < listHoleDeck.Count; j++)
                         {
-                            tempBO.Deck.Add(new deck
+                            borehole.Deck.Add(new deck
                             {
                                 Connector = Main.AllDetonators.Any(x => x.Name == listHoleDeck[j].con) ? Main.AllDetonators.First(x => x.Name == listHoleDeck[j].con).getCopy() : null,
                                 Detonator = Main.AllDetonators.Any(x => x.Name == listHoleDeck[j].det) ? Main.AllDetonators.First(x => x.Name == listHoleDeck[j].det).getCopy() : null,
@@ -293,8 +293,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // its in-hole delay, so the shared detonator in the project list keeps
                             // its catalogue delay. A deck saved with no detonator name has no
                             // Detonator here.
-                            if (tempBO.Deck.Last().Detonator != null)
-                                tempBO.Deck.Last().Detonator.TimeInhole = listHoleDeck[j].dt;
+                            if (borehole.Deck.Last().Detonator != null)
+                                borehole.Deck.Last().Detonator.TimeInhole = listHoleDeck[j].dt;
                         }
                     }
 
@@ -302,10 +302,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     #region decks Aux
 
                     var listHoleAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
-                    tempBO.DecksAux = new List<deckAux>();
+                    borehole.DecksAux = new List<deckAux>();
                     if (listHoleAux.Count > 0)
                     {
-                        tempBO.DecksAux = listHoleAux.Select(a => a.toDeckAux()).ToList();
+                        borehole.DecksAux = listHoleAux.Select(a => a.toDeckAux()).ToList();
 
                     }
 
@@ -315,7 +315,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     var listExtraDetonatorAux = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (listExtraDetonatorAux.Count > 0)
                     {
-                        tempBO.ExtraDetonators = listExtraDetonatorAux.Select(a => a.toExtraDetonator()).ToList();
+                        borehole.ExtraDetonators = listExtraDetonatorAux.Select(a => a.toExtraDetonator()).ToList();
                     }
 
                     #endregion
@@ -329,9 +329,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         if (listaReplacedNameDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
                             //pode ocorrer substituição aqui!
-                            var temp2 = MainPHP.boreholes[i];
-                            temp3 = listaReplacedNameDetonators.First(x => x.originalName == temp2.DN);
-                            temp2.DN = temp3.replaced;
+                            var phpBorehole = MainPHP.boreholes[i];
+                            temp3 = listaReplacedNameDetonators.First(x => x.originalName == phpBorehole.DN);
+                            phpBorehole.DN = temp3.replaced;
                         }
 
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
@@ -343,11 +343,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // delay in every hole.
                             if (dt.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
-                                tempBO.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                                borehole.InholeDetonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             }
                             else
                             {
-                                tempBO.InholeDetonator = new Detonator
+                                borehole.InholeDetonator = new Detonator
                                 {
                                     Name = dt.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
@@ -355,7 +355,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                     TimeInhole = MainPHP.boreholes[i].DT,
                                     Price = dt.Price
                                 };
-                                tempBO.DetonatingTime = MainPHP.boreholes[i].DT;
+                                borehole.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
                         }
                     }
@@ -363,8 +363,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The nominal time leaves out the in-hole delay. For example, DetonatingTime
                     // 142 with a 42 ms in-hole delay gives 100. For an electronic hole, both
                     // values were set from DT above, so the result is 0.
-                    tempBO.NominalDetonatingTime = tempBO.InholeDetonator != null ? tempBO.DetonatingTime - tempBO.InholeDetonator.TimeInhole : tempBO.DetonatingTime;
-                    Main.getTerrain().BoreholesList.Add(tempBO);
+                    borehole.NominalDetonatingTime = borehole.InholeDetonator != null ? borehole.DetonatingTime - borehole.InholeDetonator.TimeInhole : borehole.DetonatingTime;
+                    Main.getTerrain().BoreholesList.Add(borehole);
 
                     // The length is applied after the hole is added to the terrain list. The
                     // charge cylinder below is computed from this length, so these two steps must
@@ -387,7 +387,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = 80 + (int)(10.00 * i / MainPHP.connections.Count);
                     // First throws if either end hole number or the detonator name is missing,
                     // which aborts everything after this point.
-                    Connection temp2 = new Connection(Main)
+                    Connection connection = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(a => a.Number == MainPHP.connections[i].B2),
@@ -400,12 +400,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     if (listaReplacedNameDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
                         //pode ocorrer substituição aqui!
-                        var temp2o = MainPHP.connections[i];
-                        temp3 = listaReplacedNameDetonators.First(x => x.originalName == temp2o.DN);
-                        temp2o.DN = temp3.replaced;
+                        var phpConnection = MainPHP.connections[i];
+                        temp3 = listaReplacedNameDetonators.First(x => x.originalName == phpConnection.DN);
+                        phpConnection.DN = temp3.replaced;
                     }
 
-                    Main.getTerrain().ListConnections.Add(temp2);
+                    Main.getTerrain().ListConnections.Add(connection);
                     Main.getTerrain().ListConnections.Last().update();
                 }
 
@@ -413,22 +413,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #region Crest e toe
 
-                List<PHPVector3> aux24 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
-                for (int i = 0; i < aux24.Count; i++)
+                List<PHPVector3> crest = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
+                for (int i = 0; i < crest.Count; i++)
                 {
-                    var tempV = new Vector3((float)aux24[i].X,
-                        (float)aux24[i].Y,
-                        (float)aux24[i].Z);
+                    var v = new Vector3((float)crest[i].X,
+                        (float)crest[i].Y,
+                        (float)crest[i].Z);
 
-                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(tempV, 0.1F, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
-                    Main.getTerrain().CrestAndToe.Crest.Add(tempV);
+                    Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1F, Main.getXNA(), Main.getTerrain().CrestAndToe.CrestColor));
+                    Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
-                List<PHPVector3> aux25 = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
-                for (int i = 0; i < aux25.Count; i++)
+                List<PHPVector3> toe = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
+                for (int i = 0; i < toe.Count; i++)
                 {
-                    var tempV = new Vector3((float)aux25[i].X, (float)aux25[i].Y, (float)aux25[i].Z);
-                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(tempV, 0.1F, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
-                    Main.getTerrain().CrestAndToe.Toe.Add(tempV);
+                    var v = new Vector3((float)toe[i].X, (float)toe[i].Y, (float)toe[i].Z);
+                    Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1F, Main.getXNA(), Main.getTerrain().CrestAndToe.ToeColor));
+                    Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
                 #endregion
@@ -455,9 +455,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // here so the rest of the design still loads.
                 try
                 {
-                    var backupini = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
-                    Main.ListAuxDragFlow = backupini.ListAuxDragFlow;
-                    Main.ListAuxDragFlow2 = backupini.ListAuxDragFlow2;
+                    var dragConnectionScheme = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                 }
                 catch (Exception)
                 {
@@ -470,32 +470,32 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 // Offsets are rebuilt only when at least one first-hole vector was saved. The
                 // parallel lists are read by the same index, so they must have equal lengths.
-                boreholesOffSetToSave aux26 = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
-                if (aux26 != null)
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                if (boreholesOffSet != null)
                 {
-                    if (aux26.Borehole1 != null &&
-                        aux26.Borehole1.Count > 0)
+                    if (boreholesOffSet.Borehole1 != null &&
+                        boreholesOffSet.Borehole1.Count > 0)
                     {
                         Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                        for (int i = 0; i < aux26.Borehole1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                             {
-                                boreholeLineNumber = aux26.BoreholeLineNumber[i],
-                                v1 = new Vector3(aux26.Borehole1[i].X, aux26.Borehole1[i].Y, aux26.Borehole1[i].Z),
-                                v2 = new Vector3(aux26.Borehole2[i].X, aux26.Borehole2[i].Y, aux26.Borehole2[i].Z),
-                                vStart = new Vector3(aux26.BoreholeStart[i].X, aux26.BoreholeStart[i].Y, aux26.BoreholeStart[i].Z),
-                                boreholeNumber = aux26.BoreholeNumber[i]
+                                boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                                v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                                v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                                vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                                boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                             });
                         }
 
-                        for (int i = 0; i < aux26.OffSet1.Count; i++)
+                        for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                         {
                             Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>
                         {
-                            new Vector3(aux26.OffSet1[i].X,aux26.OffSet1[i].Y,aux26.OffSet1[i].Z),
-                            new Vector3(aux26.OffSet2[i].X,aux26.OffSet2[i].Y,aux26.OffSet2[i].Z),
+                            new Vector3(boreholesOffSet.OffSet1[i].X,boreholesOffSet.OffSet1[i].Y,boreholesOffSet.OffSet1[i].Z),
+                            new Vector3(boreholesOffSet.OffSet2[i].X,boreholesOffSet.OffSet2[i].Y,boreholesOffSet.OffSet2[i].Z),
                         });
                         }
                     }
@@ -506,11 +506,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #region geometricalDrawPoints
 
-                List<GeometricDrawsPoints> aux27 = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
-                for (int i = 0; i < aux27.Count; i++)
+                List<GeometricDrawsPoints> geometricalPoints = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                for (int i = 0; i < geometricalPoints.Count; i++)
                 {
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(aux27[i].Position.X, aux27[i].Position.Y, aux27[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = aux27[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(geometricalPoints[i].Position.X, geometricalPoints[i].Position.Y, geometricalPoints[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[i].CircleRadio;
                     // A radius under 0.1 means the point has no circle, so both circle buffers are
                     // cleared before the circle is updated.
                     if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < .1f)
@@ -525,12 +525,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #region geometricalDrawLines
 
-                List<GeometricDrawLines> aux28 = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for (int i = 0; i < aux28.Count; i++)
+                List<GeometricDrawLines> geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    var v1 = new Vector3(aux28[i].Position1.X, aux28[i].Position1.Y, aux28[i].Position1.Z);
-                    var v2 = new Vector3(aux28[i].Position2.X, aux28[i].Position2.Y, aux28[i].Position2.Z);
-                    var useArrow = aux28[i].UseArrow;
+                    var v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    var v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    var useArrow = geometricalLines[i].UseArrow;
                     // Line ends are found by exact position equality with points loaded above. A
                     // position that differs by rounding makes First throw.
                     var p1 = Main.backupsForCutAndExpand.geometricalPoints.First(a => a.sphere.Position == v1);
@@ -544,38 +544,38 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #region geometricalZones
 
-                var aux29 = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-                for (int i = 0; i < aux29.Count; i++)
+                var geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
-                    var temp21 = new List<DrawPoint>();
-                    for (int y = 0; y < aux29[i].points.Count; y++)
+                    var points = new List<DrawPoint>();
+                    for (int y = 0; y < geometricalZones[i].points.Count; y++)
                     {
                         for (int x = 0; x < Main.backupsForCutAndExpand.geometricalPoints.Count; x++)
                         {
                             // Zone corners match drawn points within 0.01. If a corner lies near
                             // more than one point, each of those points is added, so the zone can
                             // gain extra corners.
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[x].sphere.Position, new Vector3((float)aux29[i].points[y].X, (float)aux29[i].points[y].Y, (float)aux29[i].points[y].Z)) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[x].sphere.Position, new Vector3((float)geometricalZones[i].points[y].X, (float)geometricalZones[i].points[y].Y, (float)geometricalZones[i].points[y].Z)) < 0.01f)
                             {
-                                temp21.Add(Main.backupsForCutAndExpand.geometricalPoints[x]);
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[x]);
                             }
                         }
                     }
 
                     Main.backupsForCutAndExpand.geometricalZones.Add(
                         new GeometricalZone(
-                            temp21.Select(a => a.sphere.Position).ToList(),
+                            points.Select(a => a.sphere.Position).ToList(),
                             Main,
-                            temp21,
-                            aux29[i].label,
-                            new Color((int)aux29[i].color.X, (int)aux29[i].color.Y, (int)aux29[i].color.Z))
+                            points,
+                            geometricalZones[i].label,
+                            new Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z))
                         {
-                            IsBlastVolume = aux29[i].isBlastVolume,
-                            IsBlastVolumeExcluded = aux29[i].isBlastVolumeExcluded,
-                            BlastVolume = aux29[i].blastVolume,
-                            BlastVolumeExcluded = aux29[i].blastVolumeExcluded,
-                            IsBlastVolumeToe = aux29[i].isBlastVolumeToe,
-                            BlastVolumeToe = aux29[i].blastVolumeToe
+                            IsBlastVolume = geometricalZones[i].isBlastVolume,
+                            IsBlastVolumeExcluded = geometricalZones[i].isBlastVolumeExcluded,
+                            BlastVolume = geometricalZones[i].blastVolume,
+                            BlastVolumeExcluded = geometricalZones[i].blastVolumeExcluded,
+                            IsBlastVolumeToe = geometricalZones[i].isBlastVolumeToe,
+                            BlastVolumeToe = geometricalZones[i].blastVolumeToe
                         }
                         );
                 }
@@ -587,7 +587,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 #region RockProperties, BlastInformation and fragmentation
 
-                RockProperties aux30 = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -596,7 +596,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                BlastInformation aux31 = new BlastInformation
+                BlastInformation blastInformation = new BlastInformation
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -608,12 +608,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     UseBlastingMat = MainPHP.blastInformation.useBlastMat == 1 ? true : false
                 };
 
-                List<Fragmentation> aux32 = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+                List<Fragmentation> listFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
 
 
-                Main.RockProperties = aux30;
-                Main.BlastInformation = aux31;
-                Main.ListFragmentation = aux32;
+                Main.RockProperties = rockProperties;
+                Main.BlastInformation = blastInformation;
+                Main.ListFragmentation = listFragmentation;
                 // Clearing this flag keeps the fragmentation list just loaded.
                 Main.eliminateListFragmentation = false;
 
@@ -622,8 +622,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 #region blastGeneralInformation
 
                 Main.getTerrain().CenterOfBlast = new List<double> { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
-                var aux33 = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(aux33, Main.getTerrain().BoreholesList);
+                var rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
                 // If either centre coordinate is 0.1 or less, the saved centre counts as unset.
                 // The list is emptied and the vibration centre is not recalculated.

@@ -46,8 +46,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getTerrain().CrestAndToe.SphereToe = new List<Sphere>();
                 Main.getTerrain().CrestAndToe.Toe = new List<Vector3>();
 
-                List<replacedName> Replacedl = new List<replacedName>();
-                List<replacedName> Replacedc = new List<replacedName>();
+                List<replacedName> replacedDetonators = new List<replacedName>();
+                List<replacedName> replacedExplosives = new List<replacedName>();
 
                 // The design field is dash-separated. Parts 0..2 are burden, spacing and bench
                 // height, so "6-7-15" gives 6, 7 and 15. Parts 3..4 are the manual-volume flag
@@ -91,7 +91,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
                         // Records the name mapping so borehole and connection detonator names can
                         // be rewritten later.
-                        Replacedl.Add(new replacedName { originalName = original, replaced = d.Name });
+                        replacedDetonators.Add(new replacedName { originalName = original, replaced = d.Name });
 
                         Main.AllDetonators.Add(new Detonator
                         {
@@ -136,7 +136,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
 
-                        Replacedc.Add(new replacedName { originalName = original, replaced = e.Name });
+                        replacedExplosives.Add(new replacedName { originalName = original, replaced = e.Name });
 
                         explosivesList.Add(new Explosives
                         {
@@ -165,11 +165,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     // Explosive names on the incoming charge rules are rewritten through the
                     // mapping before conversion.
-                    if (Replacedc.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
+                    if (replacedExplosives.Any(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
                         PHPChargeRule cr = MainPHP.chargeRules[i];
-                        replacedName rpn = Replacedc.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName);
-                        cr.ExplosiveName = rpn.replaced;
+                        replacedName replacement = replacedExplosives.First(x => x.originalName == MainPHP.chargeRules[i].ExplosiveName);
+                        cr.ExplosiveName = replacement.replaced;
                     }
                 }
 
@@ -178,11 +178,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.getProgressBarItem().Value = (int)(40 + ((1.0 * 20) * i) / MainPHP.boreholes.Count);
 
                     // The same explosive-name rewrite applies to each borehole's ICE field.
-                    if (Replacedc.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
+                    if (replacedExplosives.Any(x => x.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        PHPBorehole cr = MainPHP.boreholes[i];
-                        replacedName rpn = Replacedc.First(x => x.originalName == MainPHP.boreholes[i].ICE);
-                        cr.ICE = rpn.replaced;
+                        PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                        replacedName replacement = replacedExplosives.First(x => x.originalName == MainPHP.boreholes[i].ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
 
@@ -221,8 +221,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     b.LineNumber = MainPHP.boreholes[i].RN;
                     b.ChargeRuleCode = MainPHP.boreholes[i].CR;
                     b.Type = (MainPHP.boreholes[i].Ty.ToLower() == "production") ? Borehole.typeOfBorehole.Production : (MainPHP.boreholes[i].Ty.ToLower() == "buffer") ? Borehole.typeOfBorehole.Buffer : (MainPHP.boreholes[i].Ty.ToLower() == "contour") ? Borehole.typeOfBorehole.Contour : Borehole.typeOfBorehole.Ghost;
-                    List<PHPVector3> lTemp = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
-                    b.BoretrackMeasure = ((lTemp.Count == 0) ? new List<Vector3>() : lTemp.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList());
+                    List<PHPVector3> boretrackMeasure = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.boreholes[i].BD);
+                    b.BoretrackMeasure = ((boretrackMeasure.Count == 0) ? new List<Vector3>() : boretrackMeasure.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList());
                     b.BoretrackNumber = MainPHP.boreholes[i].BN;
                     b.BoretrackAzimuth = MainPHP.boreholes[i].BA;
                     b.GlobalId = MainPHP.boreholes[i].GId;
@@ -270,32 +270,32 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         }
                     }
 
-                    List<PHPHoleDeckAux> temp = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    List<PHPHoleDeckAux> decksAux = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
                     b.DecksAux = new List<deckAux>();
-                    if (temp.Count > 0)
+                    if (decksAux.Count > 0)
                     {
-                        b.DecksAux = temp.Select(x => x.toDeckAux()).ToList();
+                        b.DecksAux = decksAux.Select(x => x.toDeckAux()).ToList();
                     }
-                    List<PHPExtraDetonator> temped = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
-                    if (temped.Count > 0)
+                    List<PHPExtraDetonator> extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    if (extraDetonators.Count > 0)
                     {
-                        b.ExtraDetonators = temped.Select(x => x.toExtraDetonator()).ToList();
+                        b.ExtraDetonators = extraDetonators.Select(x => x.toExtraDetonator()).ToList();
                     }
                     // An empty DN means the hole has no in-hole detonator, and InholeDetonator
                     // keeps its default.
                     if (MainPHP.boreholes[i].DN != "")
                     {
-                        if (Replacedl.Any(x => x.originalName == MainPHP.boreholes[i].DN))
+                        if (replacedDetonators.Any(x => x.originalName == MainPHP.boreholes[i].DN))
                         {
                             PHPBorehole hole = MainPHP.boreholes[i];
-                            replacedName rpn = Replacedl.First(x => x.originalName == MainPHP.boreholes[i].DN);
-                            hole.DN = rpn.replaced;
+                            replacedName replacement = replacedDetonators.First(x => x.originalName == MainPHP.boreholes[i].DN);
+                            hole.DN = replacement.replaced;
                         }
                         if (Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
-                            Detonator ds = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            Detonator detonator = Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             // Non-electronic detonators share the catalogue instance.
-                            if (ds.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 b.InholeDetonator = (Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN));
                             }
@@ -305,11 +305,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 // is the hole's programmed time.
                                 b.InholeDetonator = new Detonator()
                                 {
-                                    Name = ds.Name,
+                                    Name = detonator.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0,
                                     TimeInhole = MainPHP.boreholes[i].DT,
-                                    Price = ds.Price
+                                    Price = detonator.Price
                                 };
                                 b.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
@@ -342,11 +342,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     // The rewrite changes only the incoming record; the connection above was
                     // already built from De.
-                    if (Replacedl.Any(x => x.originalName == MainPHP.connections[i].DN))
+                    if (replacedDetonators.Any(x => x.originalName == MainPHP.connections[i].DN))
                     {
                         PHPConnection pc = MainPHP.connections[i];
-                        replacedName rpn = Replacedl.First(x => x.originalName == MainPHP.connections[i].DN);
-                        pc.DN = rpn.replaced;
+                        replacedName replacement = replacedDetonators.First(x => x.originalName == MainPHP.connections[i].DN);
+                        pc.DN = replacement.replaced;
                     }
 
                     Main.getTerrain().ListConnections.Add(c);
@@ -392,49 +392,49 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // flow lists stay as they were.
                 try
                 {
-                    AuxDragConnectionScheme auxDragFlows = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
-                    Main.ListAuxDragFlow = auxDragFlows.ListAuxDragFlow;
-                    Main.ListAuxDragFlow2 = auxDragFlows.ListAuxDragFlow2;
+                    AuxDragConnectionScheme dragConnectionScheme = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                 }
                 catch (Exception) { }
 
-                boreholesOffSetToSave d1 = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                boreholesOffSetToSave boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // The offset backup is rebuilt only when offset data is present. The Borehole1,
                 // Borehole2, BoreholeStart, BoreholeNumber and BoreholeLineNumber lists are read
                 // by the same index. OffSet1 and OffSet2 are likewise read by a shared index.
-                if (d1 != null && d1.Borehole1 != null && d1.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
 
                     Main.LineBoreholesOffSetBackup = new LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int i = 0; i < d1.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new LineBoreholesOffSet.VectorsAndBoreholesNumber
                         {
-                            boreholeLineNumber = d1.BoreholeLineNumber[i],
-                            v1 = new Vector3(d1.Borehole1[i].X, d1.Borehole1[i].Y, d1.Borehole1[i].Z),
-                            v2 = new Vector3(d1.Borehole2[i].X, d1.Borehole2[i].Y, d1.Borehole2[i].Z),
-                            vStart = new Vector3(d1.BoreholeStart[i].X, d1.BoreholeStart[i].Y, d1.BoreholeStart[i].Z),
-                            boreholeNumber = d1.BoreholeNumber[i],
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                            v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                            v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                            vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[i],
                         });
                     }
-                    for (int i = 0; i < d1.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets
                             .Add(new List<Vector3>() {
-                                new Vector3(d1.OffSet1[i].X,d1.OffSet1[i].Y,d1.OffSet1[i].Z),
-                                new Vector3(d1.OffSet2[i].X,d1.OffSet2[i].Y,d1.OffSet2[i].Z),
+                                new Vector3(boreholesOffSet.OffSet1[i].X,boreholesOffSet.OffSet1[i].Y,boreholesOffSet.OffSet1[i].Z),
+                                new Vector3(boreholesOffSet.OffSet2[i].X,boreholesOffSet.OffSet2[i].Y,boreholesOffSet.OffSet2[i].Z),
                             });
                     }
                 }
 
-                List<GeometricDrawsPoints> dp = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
-                for (int i = 0; i < dp.Count; i++)
+                List<GeometricDrawsPoints> geometricalPoints = JsonConvert.DeserializeObject<List<GeometricDrawsPoints>>(MainPHP.geometricalDrawPoints.json);
+                for (int i = 0; i < geometricalPoints.Count; i++)
                 {
                     // Draw points must be loaded before the lines and zones, which find their
                     // points by position.
-                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(dp[i].Position.X, dp[i].Position.Y, dp[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
-                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = dp[i].CircleRadio;
+                    Main.backupsForCutAndExpand.geometricalPoints.Add(new DrawPoint(new Vector3(geometricalPoints[i].Position.X, geometricalPoints[i].Position.Y, geometricalPoints[i].Position.Z), 0.3f, Main.getXNA(), new Color(178, 58, 0)));
+                    Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio = geometricalPoints[i].CircleRadio;
                     // A circle radius under 0.1 clears the circle buffers before updateCircle.
                     if (Main.backupsForCutAndExpand.geometricalPoints.Last().circleRadio < 0.1f)
                     {
@@ -444,12 +444,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                List<GeometricDrawLines> gl = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for (int i = 0; i < gl.Count; i++)
+                List<GeometricDrawLines> geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    Vector3 v1 = new Vector3(gl[i].Position1.X, gl[i].Position1.Y, gl[i].Position1.Z);
-                    Vector3 v2 = new Vector3(gl[i].Position2.X, gl[i].Position2.Y, gl[i].Position2.Z);
-                    bool useArrow = gl[i].UseArrow;
+                    Vector3 v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    Vector3 v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    bool useArrow = geometricalLines[i].UseArrow;
                     // Line ends are matched to points within 0.01 units. First throws if no point
                     // lies that close.
                     DrawPoint p1 = Main.backupsForCutAndExpand.geometricalPoints.First(x => Vector3.Distance(x.sphere.Position, v1) < 0.01f);
@@ -458,19 +458,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Main.backupsForCutAndExpand.geometricalLines.Add(new Line(p1, p2, Main, useArrow));
                 }
 
-                List<GeometricalZoneStructure> gz = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
-                for (int i = 0; i < gz.Count; i++)
+                List<GeometricalZoneStructure> geometricalZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
+                for (int i = 0; i < geometricalZones.Count; i++)
                 {
 
                     List<DrawPoint> points = new List<DrawPoint>();
                     // Every stored point within 0.01 units of a zone vertex is added, in the
                     // zone's vertex order. A vertex with no match is dropped, and one with several
                     // matches adds each of them.
-                    for (int j = 0; j < gz[i].points.Count; j++)
+                    for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         for (int k = 0; k < Main.backupsForCutAndExpand.geometricalPoints.Count; k++)
                         {
-                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)gz[i].points[j].X, (float)gz[i].points[j].Y, (float)gz[i].points[j].Z)) < 0.01f)
+                            if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
                                 points.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
@@ -478,7 +478,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
 
                     Main.backupsForCutAndExpand.geometricalZones.Add(
-                            new GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, gz[i].label, new Color((int)gz[i].color.X, (int)gz[i].color.Y, (int)gz[i].color.Z)) { IsBlastVolume = gz[i].isBlastVolume, IsBlastVolumeExcluded = gz[i].isBlastVolumeExcluded, BlastVolume = gz[i].blastVolume, BlastVolumeExcluded = gz[i].blastVolumeExcluded, IsBlastVolumeToe = gz[i].isBlastVolumeToe, BlastVolumeToe = gz[i].blastVolumeToe }
+                            new GeometricalZone(points.Select(x => x.sphere.Position).ToList(), Main, points, geometricalZones[i].label, new Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z)) { IsBlastVolume = geometricalZones[i].isBlastVolume, IsBlastVolumeExcluded = geometricalZones[i].isBlastVolumeExcluded, BlastVolume = geometricalZones[i].blastVolume, BlastVolumeExcluded = geometricalZones[i].blastVolumeExcluded, IsBlastVolumeToe = geometricalZones[i].isBlastVolumeToe, BlastVolumeToe = geometricalZones[i].blastVolumeToe }
                         );
                 }
 
@@ -496,7 +496,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                BlastInformation bi = new BlastInformation()
+                BlastInformation blastInformation = new BlastInformation()
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -511,15 +511,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 List<Fragmentation> listFragmentation = JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
 
                 Main.RockProperties = rp;
-                Main.BlastInformation = bi;
+                Main.BlastInformation = blastInformation;
                 Main.ListFragmentation = listFragmentation;
                 Main.eliminateListFragmentation = false;
                 Main.getTerrain().CenterOfBlast = new List<double>() { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
 
-                List<rulerToSave> lr = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                List<rulerToSave> rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
 
                 // Rulers are resolved against the borehole list, so it must be fully built first.
-                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(lr, Main.getTerrain().BoreholesList);
+                Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, Main.getTerrain().BoreholesList);
                 Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
 
                 // A centre with either coordinate at or below 0.1 counts as unset. The list is

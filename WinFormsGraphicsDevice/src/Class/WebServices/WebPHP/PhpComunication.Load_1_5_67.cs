@@ -78,17 +78,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // names keep the library's definition.
                     if (!this.Main.AllDetonators.Any(x => x.Name == current.Name))
                     {
-                        bool stop = true;
+                        bool searching = true;
                         int count = 2;
                         var originalName = current.Name;
-                        while (stop)
+                        while (searching)
                         {
                             if (this.Main.AllDetonators.Any(x => x.Name == current.Name))
                             {
                                 current.Name = originalName + "(" + count + ")";
                                 count++;
                             }
-                            else { stop = false; }
+                            else { searching = false; }
                         }
 
                         // Every added detonator is recorded, so later lookups by original name can
@@ -121,17 +121,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                     if (!this.Main.AllExplosives.Any(x => x.ExplosiveName == current.Name))
                     {
-                        bool stop = true;
+                        bool searching = true;
                         int count = 2;
                         var originalName = current.Name;
-                        while (stop)
+                        while (searching)
                         {
                             if (this.Main.AllExplosives.Any(x => x.ExplosiveName == current.Name))
                             {
                                 current.Name = originalName + "(" + count + ")";
                                 count++;
                             }
-                            else { stop = false; }
+                            else { searching = false; }
                         }
 
                         explosivesReplacedNames.Add(new replacedName { originalName = originalName, replaced = current.Name });
@@ -240,31 +240,31 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // shape is built from them.
                     newBorehole.calculateBoretrackShape();
 
-                    var temp = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
+                    var holeDeckData = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[i].De);
                     newBorehole.Deck = new List<deck>();
 
                     // Enum.Parse throws if STy is not a stemmingType name, which sends the whole
                     // load to the outer catch.
                     newBorehole.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), MainPHP.boreholes[i].STy);
 
-                    if (temp.Count > 0)
-                        for (int j = 0; j < temp.Count; j++)
+                    if (holeDeckData.Count > 0)
+                        for (int j = 0; j < holeDeckData.Count; j++)
                         {
                             // Connector and detonator are copies of the library items, so editing
                             // a deck's timing does not change the shared library entry. Names not
                             // in the library give null.
                             newBorehole.Deck.Add(new deck
                             {
-                                Connector = this.Main.AllDetonators.Any(x => x.Name == temp[j].con) ? this.Main.AllDetonators.First(x => x.Name == temp[j].con).getCopy() : null,
-                                Detonator = this.Main.AllDetonators.Any(x => x.Name == temp[j].det) ? this.Main.AllDetonators.First(x => x.Name == temp[j].det).getCopy() : null,
-                                detonatingTime = temp[j].dt,
-                                Mode = temp[j].mo,
-                                Ordem = temp[j].or
+                                Connector = this.Main.AllDetonators.Any(x => x.Name == holeDeckData[j].con) ? this.Main.AllDetonators.First(x => x.Name == holeDeckData[j].con).getCopy() : null,
+                                Detonator = this.Main.AllDetonators.Any(x => x.Name == holeDeckData[j].det) ? this.Main.AllDetonators.First(x => x.Name == holeDeckData[j].det).getCopy() : null,
+                                detonatingTime = holeDeckData[j].dt,
+                                Mode = holeDeckData[j].mo,
+                                Ordem = holeDeckData[j].or
                             });
                             // The deck's own detonating time overrides the in-hole time taken from
                             // the library copy.
                             if (newBorehole.Deck.Last().Detonator != null)
-                                newBorehole.Deck.Last().Detonator.TimeInhole = temp[j].dt;
+                                newBorehole.Deck.Last().Detonator.TimeInhole = holeDeckData[j].dt;
                         }
 
                     var auxDecks = JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
@@ -276,13 +276,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         newBorehole.DecksAux = auxDecks.Select(x => x.toDeckAux()).ToList();
                     }
 
-                    var tempEDs = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
+                    var extraDetonators = JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
 
                     // ExtraDetonators is only assigned when the list has entries; otherwise the
                     // borehole keeps whatever its constructor set.
-                    if (tempEDs.Count > 0)
+                    if (extraDetonators.Count > 0)
                     {
-                        newBorehole.ExtraDetonators = tempEDs.Select(x => x.toExtraDetonator()).ToList();
+                        newBorehole.ExtraDetonators = extraDetonators.Select(x => x.toExtraDetonator()).ToList();
                     }
 
                     // An empty DN means the hole has no in-hole detonator. A name not found in the
@@ -296,17 +296,17 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                         if (this.Main.AllDetonators.Any(x => x.Name == MainPHP.boreholes[i].DN))
                         {
-                            var tempDet = this.Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
+                            var detonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             // Non-electronic detonators share the library instance. Electronic
                             // ones get a private instance whose in-hole time is the borehole's own
                             // DT, since each electronic hole has its own programmed delay.
-                            if (tempDet.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 newBorehole.InholeDetonator = this.Main.AllDetonators.First(x => x.Name == MainPHP.boreholes[i].DN);
                             }
                             else
                             {
-                                newBorehole.InholeDetonator = new Detonator { Name = tempDet.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT, Price = tempDet.Price };
+                                newBorehole.InholeDetonator = new Detonator { Name = detonator.Name, TypeDetonator = Detonator.typeOfDetonator.Electronic, TimeSurface = 0, TimeInhole = MainPHP.boreholes[i].DT, Price = detonator.Price };
                                 newBorehole.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
                         }
@@ -355,19 +355,19 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 var Crests = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
                 for (int i = 0; i < Crests.Count; i++)
                 {
-                    Vector3 tempVector = new Vector3((float)Crests[i].X, (float)Crests[i].Y, (float)Crests[i].Z);
+                    Vector3 v = new Vector3((float)Crests[i].X, (float)Crests[i].Y, (float)Crests[i].Z);
                     // Crest and toe are kept twice: as plain vectors and as spheres of radius 0.1
                     // for drawing. Both lists are filled in the same order.
-                    this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(tempVector, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
-                    this.Main.getTerrain().CrestAndToe.Crest.Add(tempVector);
+                    this.Main.getTerrain().CrestAndToe.SphereCrest.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.CrestColor));
+                    this.Main.getTerrain().CrestAndToe.Crest.Add(v);
                 }
 
                 var Toes = JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Toe);
                 for (int i = 0; i < Toes.Count; i++)
                 {
-                    Vector3 tempVector = new Vector3((float)Toes[i].X, (float)Toes[i].Y, (float)Toes[i].Z);
-                    this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(tempVector, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
-                    this.Main.getTerrain().CrestAndToe.Toe.Add(tempVector);
+                    Vector3 v = new Vector3((float)Toes[i].X, (float)Toes[i].Y, (float)Toes[i].Z);
+                    this.Main.getTerrain().CrestAndToe.SphereToe.Add(new Sphere(v, 0.1f, this.Main.getXNA(), this.Main.getTerrain().CrestAndToe.ToeColor));
+                    this.Main.getTerrain().CrestAndToe.Toe.Add(v);
                 }
 
                 // The cut-and-expand backup is rebuilt fresh, and the layer data comes from this
@@ -393,9 +393,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // abort the rest of the load.
                 try
                 {
-                    var Auxs = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
-                    this.Main.ListAuxDragFlow = Auxs.ListAuxDragFlow;
-                    this.Main.ListAuxDragFlow2 = Auxs.ListAuxDragFlow2;
+                    var dragConnectionScheme = JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    this.Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    this.Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                 }
                 catch (Exception)
                 {
@@ -450,12 +450,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     this.Main.backupsForCutAndExpand.geometricalPoints.Last().updateCircle();
                 }
 
-                var geometricalIines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
-                for (int i = 0; i < geometricalIines.Count; i++)
+                var geometricalLines = JsonConvert.DeserializeObject<List<GeometricDrawLines>>(MainPHP.geometricalDrawLines.json);
+                for (int i = 0; i < geometricalLines.Count; i++)
                 {
-                    var v1 = new Vector3(geometricalIines[i].Position1.X, geometricalIines[i].Position1.Y, geometricalIines[i].Position1.Z);
-                    var v2 = new Vector3(geometricalIines[i].Position2.X, geometricalIines[i].Position2.Y, geometricalIines[i].Position2.Z);
-                    var useArrow = geometricalIines[i].UseArrow;
+                    var v1 = new Vector3(geometricalLines[i].Position1.X, geometricalLines[i].Position1.Y, geometricalLines[i].Position1.Z);
+                    var v2 = new Vector3(geometricalLines[i].Position2.X, geometricalLines[i].Position2.Y, geometricalLines[i].Position2.Z);
+                    var useArrow = geometricalLines[i].UseArrow;
                     // Lines are attached to existing DrawPoint objects rather than new ones. The
                     // match uses an exact Vector3 equality plus drawCircuference, so line end
                     // positions must be stored with the same floats as the points.
@@ -538,8 +538,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 this.Main.eliminateListFragmentation = false;
                 this.Main.getTerrain().CenterOfBlast = new List<double> { MainPHP.blastGeneralInformation.CenterX, MainPHP.blastGeneralInformation.CenterY };
 
-                var temp2 = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
-                this.Main.getTerrain().RulerList = rulerToSave.toBeLoaded(temp2, this.Main.getTerrain().BoreholesList);
+                var rulers = JsonConvert.DeserializeObject<List<rulerToSave>>(MainPHP.blastGeneralInformation.allMeasures);
+                this.Main.getTerrain().RulerList = rulerToSave.toBeLoaded(rulers, this.Main.getTerrain().BoreholesList);
                 this.Main.getTerrain().ExtraCosts = JsonConvert.DeserializeObject<List<ExtraCosts>>(MainPHP.blastGeneralInformation.extracosts);
 
                 // A centre with either coordinate at or below 0.1 is treated as unset. It is

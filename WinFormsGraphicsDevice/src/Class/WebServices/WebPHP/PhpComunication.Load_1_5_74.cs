@@ -63,21 +63,21 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // loop are checked against it.
                     if (!Main.AllDetonators.Any(d1 => d.Name == d1.Name))
                     {
-                        bool bol = true;
-                        int inttt = 2;
+                        bool searching = true;
+                        int count = 2;
                         var originalName = d.Name;
-                        while (bol)
+                        while (searching)
                         {
                             if (Main.AllDetonators.Any(d1 => d.Name == d1.Name))
                             {
                                 // The suffix starts at 2. For example, "Nonel" becomes "Nonel(2)",
                                 // then "Nonel(3)".
-                                d.Name = originalName + "(" + inttt.ToString() + ")";
-                                inttt++;
+                                d.Name = originalName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
-                                bol = false;
+                                searching = false;
                             }
                         }
                         detonatorNameReplaced.Add(new replacedName { originalName = originalName, replaced = d.Name });
@@ -108,22 +108,22 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // pointing at the existing library entry.
                     if (!Main.AllExplosives.Any(e1 => e.Name == e1.ExplosiveName))
                     {
-                        bool bol = true;
-                        int inttt = 2;
+                        bool searching = true;
+                        int count = 2;
                         // The name is suffixed until it is unique in the library. For example,
                         // "ANFO" becomes "ANFO(2)", then "ANFO(3)" if that is also taken. The pair
                         // is recorded so that charge rules and boreholes can be renamed to match.
                         var originalName = e.Name;
-                        while (bol)
+                        while (searching)
                         {
                             if (Main.AllExplosives.Any(e1 => e.Name == e1.ExplosiveName))
                             {
-                                e.Name = originalName + "(" + inttt.ToString() + ")";
-                                inttt++;
+                                e.Name = originalName + "(" + count.ToString() + ")";
+                                count++;
                             }
                             else
                             {
-                                bol = false;
+                                searching = false;
                             }
                         }
                         explosivesNameReplaced.Add(new replacedName { originalName = originalName, replaced = e.Name });
@@ -235,28 +235,28 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // The boretrack shape is built from BoretrackMeasure, which was set in the
                     // initializer above, so this call must come after construction.
                     b.calculateBoretrackShape();
-                    var data = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[ii].De);
+                    var holeDeckData = JsonConvert.DeserializeObject<List<PHPHoleDeck>>(MainPHP.boreholes[ii].De);
                     b.Deck = new List<Class.Elements_Class.Borehole.deck>();
                     // Enum.Parse throws when STy is not a stemmingType member. The outer catch
                     // then ends the whole load partway through.
                     b.StemType = (stemmingType)Enum.Parse(typeof(stemmingType), MainPHP.boreholes[ii].STy);
-                    if (data.Count > 0)
+                    if (holeDeckData.Count > 0)
                     {
-                        for (int jj = 0; jj < data.Count; jj++)
+                        for (int jj = 0; jj < holeDeckData.Count; jj++)
                         {
                             b.Deck.Add(new Class.Elements_Class.Borehole.deck
                             {
-                                Connector = Main.AllDetonators.Any(d => d.Name == data[jj].con) ? Main.AllDetonators.First(d => d.Name == data[jj].con).getCopy() : null,
-                                Detonator = Main.AllDetonators.Any(d => d.Name == data[jj].det) ? Main.AllDetonators.First(d => d.Name == data[jj].det).getCopy() : null,
-                                detonatingTime = data[jj].dt,
-                                Mode = data[jj].mo,
-                                Ordem = data[jj].or
+                                Connector = Main.AllDetonators.Any(d => d.Name == holeDeckData[jj].con) ? Main.AllDetonators.First(d => d.Name == holeDeckData[jj].con).getCopy() : null,
+                                Detonator = Main.AllDetonators.Any(d => d.Name == holeDeckData[jj].det) ? Main.AllDetonators.First(d => d.Name == holeDeckData[jj].det).getCopy() : null,
+                                detonatingTime = holeDeckData[jj].dt,
+                                Mode = holeDeckData[jj].mo,
+                                Ordem = holeDeckData[jj].or
                             });
                             if (b.Deck.Last().Detonator != null)
                             {
                                 // The per-deck detonating time overrides the detonator's default
                                 // in-hole delay.
-                                b.Deck.Last().Detonator.TimeInhole = data[jj].dt;
+                                b.Deck.Last().Detonator.TimeInhole = holeDeckData[jj].dt;
                             }
                         }
                     }
@@ -391,36 +391,36 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
 
                 }
 
-                var auxliasButt = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                var boreholesOffSet = JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
 
 
                 // The offset backup is rebuilt only when the saved data has at least one Borehole1
                 // entry. The parallel lists BoreholeLineNumber, Borehole2, BoreholeStart and
                 // BoreholeNumber are read at the same index and must be at least as long.
-                if (auxliasButt != null && auxliasButt.Borehole1 != null && auxliasButt.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     this.Main.LineBoreholesOffSetBackup = new Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
                     this.Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int ii = 0; ii < auxliasButt.Borehole1.Count; ii++)
+                    for (int ii = 0; ii < boreholesOffSet.Borehole1.Count; ii++)
                     {
                         this.Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber
                         {
-                            boreholeLineNumber = auxliasButt.BoreholeLineNumber[ii],
-                            v1 = new Vector3(auxliasButt.Borehole1[ii].X, auxliasButt.Borehole1[ii].Y, auxliasButt.Borehole1[ii].Z),
-                            v2 = new Vector3(auxliasButt.Borehole2[ii].X, auxliasButt.Borehole2[ii].Y, auxliasButt.Borehole2[ii].Z),
-                            vStart = new Vector3(auxliasButt.BoreholeStart[ii].X, auxliasButt.BoreholeStart[ii].Y, auxliasButt.BoreholeStart[ii].Z),
-                            boreholeNumber = auxliasButt.BoreholeNumber[ii]
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[ii],
+                            v1 = new Vector3(boreholesOffSet.Borehole1[ii].X, boreholesOffSet.Borehole1[ii].Y, boreholesOffSet.Borehole1[ii].Z),
+                            v2 = new Vector3(boreholesOffSet.Borehole2[ii].X, boreholesOffSet.Borehole2[ii].Y, boreholesOffSet.Borehole2[ii].Z),
+                            vStart = new Vector3(boreholesOffSet.BoreholeStart[ii].X, boreholesOffSet.BoreholeStart[ii].Y, boreholesOffSet.BoreholeStart[ii].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[ii]
                         });
                     }
 
-                    for (int ii = 0; ii < auxliasButt.OffSet1.Count; ii++)
+                    for (int ii = 0; ii < boreholesOffSet.OffSet1.Count; ii++)
                     {
                         // Each offset is a pair of points taken from OffSet1 and OffSet2 at the
                         // same index.
                         this.Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                         {
-                            new Vector3(auxliasButt.OffSet1[ii].X, auxliasButt.OffSet1[ii].Y, auxliasButt.OffSet1[ii].Z),
-                            new Vector3(auxliasButt.OffSet2[ii].X, auxliasButt.OffSet2[ii].Y, auxliasButt.OffSet2[ii].Z)
+                            new Vector3(boreholesOffSet.OffSet1[ii].X, boreholesOffSet.OffSet1[ii].Y, boreholesOffSet.OffSet1[ii].Z),
+                            new Vector3(boreholesOffSet.OffSet2[ii].X, boreholesOffSet.OffSet2[ii].Y, boreholesOffSet.OffSet2[ii].Z)
                         });
                     }
                 }
@@ -449,15 +449,15 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // Line ends are found by exact position equality with the points loaded just
                     // above. Points must therefore be loaded first, and a line whose end matches
                     // no point throws.
-                    var pi = this.Main.backupsForCutAndExpand.geometricalPoints.First(g => g.sphere.Position == v1);
-                    var px = this.Main.backupsForCutAndExpand.geometricalPoints.First(g => g.sphere.Position == v2);
-                    this.Main.backupsForCutAndExpand.geometricalLines.Add(new Class.Elements_Class.GeometricElements.DrawElements.Line(pi, px, this.Main, useArrow));
+                    var p1 = this.Main.backupsForCutAndExpand.geometricalPoints.First(g => g.sphere.Position == v1);
+                    var p2 = this.Main.backupsForCutAndExpand.geometricalPoints.First(g => g.sphere.Position == v2);
+                    this.Main.backupsForCutAndExpand.geometricalLines.Add(new Class.Elements_Class.GeometricElements.DrawElements.Line(p1, p2, this.Main, useArrow));
                 }
 
                 var auxGeoZones = JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 for (int ii = 0; ii < auxGeoZones.Count; ii++)
                 {
-                    List<Class.Elements_Class.GeometricElements.DrawElements.DrawPoint> listAux = new List<Class.Elements_Class.GeometricElements.DrawElements.DrawPoint>();
+                    List<Class.Elements_Class.GeometricElements.DrawElements.DrawPoint> points = new List<Class.Elements_Class.GeometricElements.DrawElements.DrawPoint>();
                     for (int jj = 0; jj < auxGeoZones[ii].points.Count; jj++)
                     {
                         for (int kk = 0; kk < this.Main.backupsForCutAndExpand.geometricalPoints.Count; kk++)
@@ -467,12 +467,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // join the zone, and a corner with no match is left out.
                             if (Vector3.Distance(this.Main.backupsForCutAndExpand.geometricalPoints[kk].sphere.Position, new Vector3((float)auxGeoZones[ii].points[jj].X, (float)auxGeoZones[ii].points[jj].Y, (float)auxGeoZones[ii].points[jj].Z)) < 0.01f)
                             {
-                                listAux.Add(this.Main.backupsForCutAndExpand.geometricalPoints[kk]);
+                                points.Add(this.Main.backupsForCutAndExpand.geometricalPoints[kk]);
                             }
                         }
                     }
                     // The colour is sent as a vector with 0–255 channel values in X, Y and Z.
-                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new Class.Elements_Class.GeometricElements.DrawElements.GeometricalZone(listAux.Select(d => d.sphere.Position).ToList(), Main, listAux, auxGeoZones[ii].label, new Color((int)auxGeoZones[ii].color.X, (int)auxGeoZones[ii].color.Y, (int)auxGeoZones[ii].color.Z))
+                    this.Main.backupsForCutAndExpand.geometricalZones.Add(new Class.Elements_Class.GeometricElements.DrawElements.GeometricalZone(points.Select(d => d.sphere.Position).ToList(), Main, points, auxGeoZones[ii].label, new Color((int)auxGeoZones[ii].color.X, (int)auxGeoZones[ii].color.Y, (int)auxGeoZones[ii].color.Z))
                     {
                         IsBlastVolume = auxGeoZones[ii].isBlastVolume,
                         IsBlastVolumeExcluded = auxGeoZones[ii].isBlastVolumeExcluded,

@@ -44,8 +44,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 Main.getTerrain().CrestAndToe.SphereToe = new List<Sphere>();
                 Main.getTerrain().CrestAndToe.Toe = new List<Vector3>();
 
-                List<replacedName> usedName = new List<replacedName>();
-                List<replacedName> usedNameExp = new List<replacedName>();
+                List<replacedName> replacedDetonators = new List<replacedName>();
+                List<replacedName> replacedExplosives = new List<replacedName>();
                 // The design string holds dash-separated values: burden, spacing and bench height,
                 // then optionally a volume flag and a volume. For example "3-3.5-10-1-500" gives
                 // burden 3, spacing 3.5, bench height 10, flag on and volume 500. With fewer than
@@ -73,27 +73,27 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     PHPDetonator d = MainPHP.detonators[i];
       
                     // A detonator is added only when no detonator of that name exists yet. Its
-                    // original and stored names are recorded in usedName, which later lookups for
+                    // original and stored names are recorded in replacedDetonators, which later lookups for
                     // hole and connection detonator names use.
                     if (!Main.AllDetonators.Any(x => x.Name == d.Name))
                     {
-                        bool serach = true;
-                        int aux = 2;
+                        bool searching = true;
+                        int count = 2;
                         string name = d.Name;
-                        while (serach)
+                        while (searching)
                         {
                             if (Main.AllDetonators.Any(x => x.Name == d.Name))
                             {
-                                d.Name = name + "(" + aux.ToString() + ")";
-                                aux += 1;
+                                d.Name = name + "(" + count.ToString() + ")";
+                                count += 1;
 
                             }
                             else
                             {
-                                serach = false;
+                                searching = false;
                             }
                         }
-                        usedName.Add(new replacedName { originalName = name, replaced = d.Name });
+                        replacedDetonators.Add(new replacedName { originalName = name, replaced = d.Name });
                         // The type text is mapped by position: DualDelay is 0, SurfaceConnector 1,
                         // InHoleDelay 2 and Electronic 3. Any other text becomes 4.
                         Main.AllDetonators.Add(new Detonator()
@@ -114,35 +114,35 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // New explosives are gathered here and appended only after the loop. The existence
                 // check inside the loop therefore sees only the explosives that were present
                 // before the load.
-                List<Explosives> GetExplosives = new List<Explosives>();
+                List<Explosives> newExplosives = new List<Explosives>();
                 for (int i = 0; i < MainPHP.explosives.Count; i++)
                 {
                     // Progress for explosives runs from 20 to 40.
                     Main.getProgressBarItem().Value = 20 + (int)(20.0 * i / MainPHP.explosives.Count);
                     PHPExplosive e = MainPHP.explosives[i];
-                    // The original and stored names are recorded in usedNameExp so that charge
+                    // The original and stored names are recorded in replacedExplosives so that charge
                     // rules and borehole ICE values are remapped before anything is built from
                     // them.
                     if (!Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                     {
-                        bool serach = true;
-                        int aux = 2;
+                        bool searching = true;
+                        int count = 2;
                         string name = e.Name;
-                        while (serach)
+                        while (searching)
                         {
                             if (Main.AllExplosives.Any(x => x.ExplosiveName == e.Name))
                             {
-                                e.Name = name + "(" + aux.ToString() + ")";
-                                aux += 1;
+                                e.Name = name + "(" + count.ToString() + ")";
+                                count += 1;
 
                             }
                             else
                             {
-                                serach = false;
+                                searching = false;
                             }
                         }
-                        usedNameExp.Add(new replacedName { originalName = name, replaced = e.Name });
-                        GetExplosives.Add(new Explosives()
+                        replacedExplosives.Add(new replacedName { originalName = name, replaced = e.Name });
+                        newExplosives.Add(new Explosives()
                         {
                             Density = e.Density,
                             ExplosiveName = e.Name,
@@ -158,7 +158,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         });
                     }
                 }
-                Main.AllExplosives.AddRange(GetExplosives);
+                Main.AllExplosives.AddRange(newExplosives);
                 // This must run before AllChargeRules is built at the Select below, because that
                 // Select copies ExplosiveName as it stands. The incoming PHP objects are edited in
                 // place.
@@ -168,11 +168,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // when this loop starts.
                     Main.getProgressBarItem().Value = 30 + (int)(20.0 * i / MainPHP.chargeRules.Count);
 
-                    if (usedNameExp.Any(xd => xd.originalName == MainPHP.chargeRules[i].ExplosiveName))
+                    if (replacedExplosives.Any(xd => xd.originalName == MainPHP.chargeRules[i].ExplosiveName))
                     {
-                        PHPChargeRule d = MainPHP.chargeRules[i];
-                        var ax = usedNameExp.First(xd => xd.originalName == MainPHP.chargeRules[i].ExplosiveName);
-                        d.ExplosiveName = ax.replaced;
+                        PHPChargeRule phpChargeRule = MainPHP.chargeRules[i];
+                        var replacement = replacedExplosives.First(xd => xd.originalName == MainPHP.chargeRules[i].ExplosiveName);
+                        phpChargeRule.ExplosiveName = replacement.replaced;
                     }
                 }
 
@@ -181,11 +181,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < MainPHP.boreholes.Count; i++)
                 {
                     Main.getProgressBarItem().Value = 40 + (int)(20.0 * i / MainPHP.boreholes.Count);
-                    if (usedNameExp.Any(xd => xd.originalName == MainPHP.boreholes[i].ICE))
+                    if (replacedExplosives.Any(xd => xd.originalName == MainPHP.boreholes[i].ICE))
                     {
-                        PHPBorehole d = MainPHP.boreholes[i];
-                        var ax = usedNameExp.First(xd => xd.originalName == MainPHP.boreholes[i].ICE);
-                        d.ICE = ax.replaced;
+                        PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                        var replacement = replacedExplosives.First(xd => xd.originalName == MainPHP.boreholes[i].ICE);
+                        phpBorehole.ICE = replacement.replaced;
                     }
                 }
                 // First throws when a rule names an explosive that is not in the catalogue. That
@@ -306,11 +306,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             }
                         }
                     }
-                    var litDecksAux = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
+                    var decksAux = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPHoleDeckAux>>(MainPHP.boreholes[i].DeA);
                     b.DecksAux = new List<deckAux>();
-                    if (litDecksAux.Count > 0)
+                    if (decksAux.Count > 0)
                     {
-                        b.DecksAux = litDecksAux.Select(dD => new deckAux() { position = dD.pos, length = dD.len, charge = dD.cha }).ToList();
+                        b.DecksAux = decksAux.Select(dD => new deckAux() { position = dD.pos, length = dD.len, charge = dD.cha }).ToList();
                     }
                     var litExtraDetonators = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPExtraDetonator>>(MainPHP.boreholes[i].ED);
                     if (litExtraDetonators.Count > 0)
@@ -327,18 +327,18 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     // keeps its default.
                     if (MainPHP.boreholes[i].DN != "")
                     {
-                        if (usedName.Any(xd => xd.originalName == MainPHP.boreholes[i].DN))
+                        if (replacedDetonators.Any(xd => xd.originalName == MainPHP.boreholes[i].DN))
                         {
-                            PHPBorehole d = MainPHP.boreholes[i];
-                            var ax = usedName.First(xd => xd.originalName == MainPHP.boreholes[i].DN);
-                            d.DN = ax.replaced;
+                            PHPBorehole phpBorehole = MainPHP.boreholes[i];
+                            var replacement = replacedDetonators.First(xd => xd.originalName == MainPHP.boreholes[i].DN);
+                            phpBorehole.DN = replacement.replaced;
                         }
                         if (Main.AllDetonators.Any(xd => xd.Name == MainPHP.boreholes[i].DN))
                         {
-                            var aux = Main.AllDetonators.First(xd => xd.Name == MainPHP.boreholes[i].DN);
+                            var detonator = Main.AllDetonators.First(xd => xd.Name == MainPHP.boreholes[i].DN);
                             // A non-electronic detonator is shared by reference with the
                             // catalogue.
-                            if (aux.TypeDetonator != Detonator.typeOfDetonator.Electronic)
+                            if (detonator.TypeDetonator != Detonator.typeOfDetonator.Electronic)
                             {
                                 b.InholeDetonator = Main.AllDetonators.First(xd => xd.Name == MainPHP.boreholes[i].DN);
                             }
@@ -350,11 +350,11 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                                 // the same value so the two agree.
                                 b.InholeDetonator = new Detonator()
                                 {
-                                    Name = aux.Name,
+                                    Name = detonator.Name,
                                     TypeDetonator = Detonator.typeOfDetonator.Electronic,
                                     TimeSurface = 0.0,
                                     TimeInhole = MainPHP.boreholes[i].DT,
-                                    Price = aux.Price
+                                    Price = detonator.Price
                                 };
                                 b.DetonatingTime = MainPHP.boreholes[i].DT;
                             }
@@ -381,7 +381,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Progress for connections runs from 80 to 90.
                     Main.getProgressBarItem().Value = 80 + (int)(10.0 * i / MainPHP.connections.Count);
-                    Connection s = new Connection(Main)
+                    Connection connection = new Connection(Main)
                     {
                         Borehole1 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].B1),
                         Borehole2 = Main.getTerrain().BoreholesList.First(r => r.Number == MainPHP.connections[i].B2),
@@ -390,13 +390,13 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     };
                     // DN is remapped only on the incoming data after the Connection has already
                     // been built, so this does not change the Detonator chosen just above.
-                    if (usedName.Any(xd => xd.originalName == MainPHP.connections[i].DN))
+                    if (replacedDetonators.Any(xd => xd.originalName == MainPHP.connections[i].DN))
                     {
-                        PHPConnection d = MainPHP.connections[i];
-                        var ax = usedName.First(xd => xd.originalName == MainPHP.connections[i].DN);
-                        d.DN = ax.replaced;
+                        PHPConnection phpConnection = MainPHP.connections[i];
+                        var replacement = replacedDetonators.First(xd => xd.originalName == MainPHP.connections[i].DN);
+                        phpConnection.DN = replacement.replaced;
                     }
-                    Main.getTerrain().ListConnections.Add(s);
+                    Main.getTerrain().ListConnections.Add(connection);
                     Main.getTerrain().ListConnections.Last().update();
                 }
                 var Crest = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PHPVector3>>(MainPHP.blastGeneralInformation.Crest);
@@ -437,9 +437,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 // previous drag flow lists are left unchanged.
                 try
                 {
-                    var lst = Newtonsoft.Json.JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
-                    Main.ListAuxDragFlow = lst.ListAuxDragFlow;
-                    Main.ListAuxDragFlow2 = lst.ListAuxDragFlow2;
+                    var dragConnectionScheme = Newtonsoft.Json.JsonConvert.DeserializeObject<AuxDragConnectionScheme>(MainPHP.dragConnectionScheme);
+                    Main.ListAuxDragFlow = dragConnectionScheme.ListAuxDragFlow;
+                    Main.ListAuxDragFlow2 = dragConnectionScheme.ListAuxDragFlow2;
                     // An existing drag tool is pointed at the newly loaded list.
                     if (Main.DragConnection != null)
                     {
@@ -448,31 +448,31 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 catch (Exception) { };
 
-                var offSetRare = Newtonsoft.Json.JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
+                var boreholesOffSet = Newtonsoft.Json.JsonConvert.DeserializeObject<boreholesOffSetToSave>(MainPHP.offSetBoreholes.json);
                 // Offsets are loaded only when there is at least one Borehole1 entry. The other
                 // per-index lists are read at the same index, so they need at least as many
                 // entries.
-                if (offSetRare != null && offSetRare.Borehole1 != null && offSetRare.Borehole1.Count > 0)
+                if (boreholesOffSet != null && boreholesOffSet.Borehole1 != null && boreholesOffSet.Borehole1.Count > 0)
                 {
                     Main.LineBoreholesOffSetBackup = new Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet();
                     Main.LineBoreholesOffSetBackup.vectorsAndNumber = new List<Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber>();
-                    for (int i = 0; i < offSetRare.Borehole1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.Borehole1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.vectorsAndNumber.Add(new Class.Elements_Class.LinesOfBoreholes.LineBoreholesOffSet.VectorsAndBoreholesNumber()
                         {
-                            boreholeLineNumber = offSetRare.BoreholeLineNumber[i],
-                            v1 = new Vector3(offSetRare.Borehole1[i].X, offSetRare.Borehole1[i].Y, offSetRare.Borehole1[i].Z),
-                            v2 = new Vector3(offSetRare.Borehole2[i].X, offSetRare.Borehole2[i].Y, offSetRare.Borehole2[i].Z),
-                            vStart = new Vector3(offSetRare.BoreholeStart[i].X, offSetRare.BoreholeStart[i].Y, offSetRare.BoreholeStart[i].Z),
-                            boreholeNumber = offSetRare.BoreholeNumber[i]
+                            boreholeLineNumber = boreholesOffSet.BoreholeLineNumber[i],
+                            v1 = new Vector3(boreholesOffSet.Borehole1[i].X, boreholesOffSet.Borehole1[i].Y, boreholesOffSet.Borehole1[i].Z),
+                            v2 = new Vector3(boreholesOffSet.Borehole2[i].X, boreholesOffSet.Borehole2[i].Y, boreholesOffSet.Borehole2[i].Z),
+                            vStart = new Vector3(boreholesOffSet.BoreholeStart[i].X, boreholesOffSet.BoreholeStart[i].Y, boreholesOffSet.BoreholeStart[i].Z),
+                            boreholeNumber = boreholesOffSet.BoreholeNumber[i]
                         });
                     }
-                    for (int i = 0; i < offSetRare.OffSet1.Count; i++)
+                    for (int i = 0; i < boreholesOffSet.OffSet1.Count; i++)
                     {
                         Main.LineBoreholesOffSetBackup.offSets.Add(new List<Vector3>()
                         {
-                            new Vector3(offSetRare.OffSet1[i].X, offSetRare.OffSet1[i].Y, offSetRare.OffSet1[i].Z),
-                            new Vector3(offSetRare.OffSet2[i].X, offSetRare.OffSet2[i].Y, offSetRare.OffSet2[i].Z)
+                            new Vector3(boreholesOffSet.OffSet1[i].X, boreholesOffSet.OffSet1[i].Y, boreholesOffSet.OffSet1[i].Z),
+                            new Vector3(boreholesOffSet.OffSet2[i].X, boreholesOffSet.OffSet2[i].Y, boreholesOffSet.OffSet2[i].Z)
                         });
                     }
                 }
@@ -501,14 +501,14 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     bool useArrow = geometricalLines[i].UseArrow;
                     // A line end is matched to the first point within 0.1 of it. First throws when
                     // no drawn point is that close.
-                    var x1 = Main.backupsForCutAndExpand.geometricalPoints.First(j => Vector3.Distance(j.sphere.Position, v1) < 0.1f);
-                    var x2 = Main.backupsForCutAndExpand.geometricalPoints.First(j => Vector3.Distance(j.sphere.Position, v2) < 0.1f);
-                    Main.backupsForCutAndExpand.geometricalLines.Add(new Class.Elements_Class.GeometricElements.DrawElements.Line(x1, x2, Main, useArrow));
+                    var p1 = Main.backupsForCutAndExpand.geometricalPoints.First(j => Vector3.Distance(j.sphere.Position, v1) < 0.1f);
+                    var p2 = Main.backupsForCutAndExpand.geometricalPoints.First(j => Vector3.Distance(j.sphere.Position, v2) < 0.1f);
+                    Main.backupsForCutAndExpand.geometricalLines.Add(new Class.Elements_Class.GeometricElements.DrawElements.Line(p1, p2, Main, useArrow));
                 }
                 var geometricalZones = Newtonsoft.Json.JsonConvert.DeserializeObject<List<GeometricalZoneStructure>>(MainPHP.zoneInfo);
                 for (int i = 0; i < geometricalZones.Count; i++)
                 {
-                    List<DrawPoint> dt = new List<DrawPoint>();
+                    List<DrawPoint> points = new List<DrawPoint>();
                     for (int j = 0; j < geometricalZones[i].points.Count; j++)
                     {
                         // Zone corners use a tighter tolerance of 0.01. A corner that matches
@@ -518,12 +518,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             if (Vector3.Distance(Main.backupsForCutAndExpand.geometricalPoints[k].sphere.Position, new Vector3((float)geometricalZones[i].points[j].X, (float)geometricalZones[i].points[j].Y, (float)geometricalZones[i].points[j].Z)) < 0.01f)
                             {
-                                dt.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
+                                points.Add(Main.backupsForCutAndExpand.geometricalPoints[k]);
                             }
                         }
                     }
                     // The colour is taken from the X, Y and Z values as red, green and blue.
-                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(dt.Select(u => u.sphere.Position).ToList(), Main, dt, geometricalZones[i].label, new Microsoft.Xna.Framework.Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z))
+                    Main.backupsForCutAndExpand.geometricalZones.Add(new GeometricalZone(points.Select(u => u.sphere.Position).ToList(), Main, points, geometricalZones[i].label, new Microsoft.Xna.Framework.Color((int)geometricalZones[i].color.X, (int)geometricalZones[i].color.Y, (int)geometricalZones[i].color.Z))
                     {
                         IsBlastVolume = geometricalZones[i].isBlastVolume,
                         IsBlastVolumeExcluded = geometricalZones[i].isBlastVolumeExcluded,
@@ -540,7 +540,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
               
 
-                RockProperties n = new RockProperties(Main)
+                RockProperties rockProperties = new RockProperties(Main)
                 {
                     Compressive = MainPHP.rockProperties.Compressive,
                     Density = MainPHP.rockProperties.density,
@@ -549,7 +549,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     Young = MainPHP.rockProperties.Young
                 };
 
-                BlastInformation m = new BlastInformation
+                BlastInformation blastInformation = new BlastInformation
                 {
                     Comments = MainPHP.blastInformation.Comments,
                     Country = MainPHP.blastInformation.Country,
@@ -561,10 +561,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     UseBlastingMat = MainPHP.blastInformation.useBlastMat == 1
 
                 };
-                List<Fragmentation> arr = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
-                Main.RockProperties = n;
-                Main.BlastInformation = m;
-                Main.ListFragmentation = arr;
+                List<Fragmentation> listFragmentation = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Fragmentation>>(MainPHP.fragmentationAnalise.json);
+                Main.RockProperties = rockProperties;
+                Main.BlastInformation = blastInformation;
+                Main.ListFragmentation = listFragmentation;
                 // This keeps the loaded fragmentation list from being discarded.
                 Main.eliminateListFragmentation = false;
 
