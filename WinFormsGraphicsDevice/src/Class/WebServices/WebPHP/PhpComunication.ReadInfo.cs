@@ -810,23 +810,23 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         // The stored record is read a second time through getAllJson. The earlier
                         // FirstOrDefault only proves the record exists. This First call relies on
                         // that check, and it throws if no matching row exists any more.
-                        var h = JsonConvert.DeserializeObject<dynamic>(DatabaseExtraction.getAllJson().Where(a1 => a1.configName == "compatibilityVersion").First().stringValue);
-                        var sa = new List<dynamic>();
+                        var compatibilityRecord = JsonConvert.DeserializeObject<dynamic>(DatabaseExtraction.getAllJson().Where(a1 => a1.configName == "compatibilityVersion").First().stringValue);
+                        var onlineEntries = new List<dynamic>();
                         // The payload must be an object with an "online" array. If that key is
                         // missing or holds something other than an array, the cast throws, and
                         // nothing here catches it.
-                        sa = (List<dynamic>)((JArray)h["online"]).ToObject(typeof(List<dynamic>));
+                        onlineEntries = (List<dynamic>)((JArray)compatibilityRecord["online"]).ToObject(typeof(List<dynamic>));
 
                         // Entries are tried in the order the online list stores them.
-                        for (int i = 0; i < sa.Count; i++)
+                        for (int i = 0; i < onlineEntries.Count; i++)
                         {
-                            var elements = sa[i];
+                            var onlineEntry = onlineEntries[i];
                             // Each entry needs a "version" string and a "compatible" array of
                             // version strings. A null "compatible" field makes the cast below
                             // throw outside the try block, which ends the whole lookup.
-                            string version = (string)elements["version"];
+                            string version = (string)onlineEntry["version"];
 
-                            if (((List<string>)((JArray)elements["compatible"]).ToObject(typeof(List<string>))).Any(a => blastVersion.Equals(GeneralCleanString.getVersion(a))))
+                            if (((List<string>)((JArray)onlineEntry["compatible"]).ToObject(typeof(List<string>))).Any(a => blastVersion.Equals(GeneralCleanString.getVersion(a))))
                             {
                                 // The loaders show and end their own failures, so this catch only
                                 // drops an exception thrown outside their try; the loop then moves

@@ -190,7 +190,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 for (int i = 0; i < boreholes.Count; i++)
                 {
                     Borehole b = boreholes[i];
-                    // An empty list is set so that strA below always serializes to [] rather than
+                    // An empty list is set so that boretrackJson below always serializes to [] rather than
                     // null. Like the other null-fills in this method, this also modifies the live
                     // borehole.
                     if (b.BoretrackMeasure == null)
@@ -220,10 +220,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             DC = JsonConvert.SerializeObject(b.IsValidDetonatorAndCharge)
                         });
                     }
-                    string strA = JsonConvert.SerializeObject((from x in b.BoretrackMeasure select new PHPVector3(x.X, x.Y, x.Z)).ToList());
+                    string boretrackJson = JsonConvert.SerializeObject((from x in b.BoretrackMeasure select new PHPVector3(x.X, x.Y, x.Z)).ToList());
                     // Starts from the explosive totals computed by the charge rule, rounded to 3
                     // decimals. Manually entered charges are merged in below by explosive name.
-                    List<nameAndQty> definEtas = (from x in b.ExplosivesAndQuantities1 select new nameAndQty { name = x.explosive.ExplosiveName, qty = Math.Round(x.totalExplosive, 3), mytype = x.explosive.TypeExplosive.ToString() }).ToList();
+                    List<nameAndQty> explosivesAndQuantities = (from x in b.ExplosivesAndQuantities1 select new nameAndQty { name = x.explosive.ExplosiveName, qty = Math.Round(x.totalExplosive, 3), mytype = x.explosive.TypeExplosive.ToString() }).ToList();
                     for (int j = 0; j < b.InputedChargeList.Count; j++)
                     {
                         InputedChargeAuxiliar icl = b.InputedChargeList[j];
@@ -232,20 +232,20 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             // A manual charge of an explosive already listed adds to that entry's
                             // quantity instead of creating a duplicate. Entries with a null
                             // explosive (accessory-only rows) are skipped.
-                            if ((from x in definEtas where x.name == icl.Explosive.ExplosiveName select x).Any())
-                                (from x in definEtas where x.name == icl.Explosive.ExplosiveName select x).First().qty += icl.Quantity;
+                            if ((from x in explosivesAndQuantities where x.name == icl.Explosive.ExplosiveName select x).Any())
+                                (from x in explosivesAndQuantities where x.name == icl.Explosive.ExplosiveName select x).First().qty += icl.Quantity;
                             else
-                                definEtas.Add(new nameAndQty { name = icl.Explosive.ExplosiveName, qty = icl.Quantity, mytype = icl.Explosive.TypeExplosive.ToString() });
+                                explosivesAndQuantities.Add(new nameAndQty { name = icl.Explosive.ExplosiveName, qty = icl.Quantity, mytype = icl.Explosive.TypeExplosive.ToString() });
                         }
                     }
                     // Zero or negative totals are dropped, and Ghost holes report no explosives at
                     // all, so they add nothing to the per-hole quantity list.
-                    definEtas = (from x in definEtas where x.qty > 0 select x).ToList();
+                    explosivesAndQuantities = (from x in explosivesAndQuantities where x.qty > 0 select x).ToList();
                     if (b.Type == typeOfBorehole.Ghost)
-                        definEtas = new List<nameAndQty>();
-                    string definEtasS = JsonConvert.SerializeObject((from x in definEtas select x).ToList());
+                        explosivesAndQuantities = new List<nameAndQty>();
+                    string explosiveAndQty = JsonConvert.SerializeObject((from x in explosivesAndQuantities select x).ToList());
 
-                    string defin = (JsonConvert.SerializeObject((from x in b.Deck select new PHPHoleDeck
+                    string deck = (JsonConvert.SerializeObject((from x in b.Deck select new PHPHoleDeck
                     {
                         // A deck's Connector or Detonator may be null (a mode 3 deck has neither); a
                         // missing one is sent as "".
@@ -255,8 +255,8 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         mo = x.Mode,
                         or = x.Ordem
                     }).ToList()));
-                    string deca = (JsonConvert.SerializeObject((from x in b.DecksAux select new PHPHoleDeckAux { pos = x.position, len = x.length, cha = x.charge }).ToList()));
-                    string deta = JsonConvert.SerializeObject((from x in b.ExtraDetonators
+                    string deckAux = (JsonConvert.SerializeObject((from x in b.DecksAux select new PHPHoleDeckAux { pos = x.position, len = x.length, cha = x.charge }).ToList()));
+                    string extraDets = JsonConvert.SerializeObject((from x in b.ExtraDetonators
                                                                select new PHPExtraDetonator
                                                                {
                                                                    DetonatorName = x.detonator.Name,
@@ -337,10 +337,10 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         USP = b.UseSpacingVectorPostion != false ? 1 : 0,
                         WC = b.WaterColumn,
                         DN = b.InholeDetonator != null ? b.InholeDetonator.Name != null ? b.InholeDetonator.Name : "" : "",
-                        BD = strA,
+                        BD = boretrackJson,
                         TEB = b.getChargeBulk,
                         TEC = b.getChargeCartridge,
-                        EaQ = definEtasS,
+                        EaQ = explosiveAndQty,
                         DT = (int)b.DetonatingTime,
                         BA = b.BoretrackAzimuth,
                         CF = b.Crushing,
@@ -348,9 +348,9 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         ChG = 0,
                         Red = 0,
                         Pr = "",
-                        De = defin,
-                        DeA = deca,
-                        ED = deta,
+                        De = deck,
+                        DeA = deckAux,
+                        ED = extraDets,
                         DiN = b.Drilling.Name == "" ? string.Format("{0:0}", Math.Round(b.Diameter * 1000, 0)) : b.Drilling.Name,
                         DiP = b.Drilling.Price,
                         GId = b.GlobalId,
@@ -411,7 +411,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                     }
                 }
 
-                List<Detonator> detonators3 = new List<Detonator>();
+                List<Detonator> detonatorsInTheDecksAUX = new List<Detonator>();
 
                 for (int i = 0; i < Main.getTerrain().BoreholesList.Count; i++)
                 {
@@ -424,16 +424,16 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         {
                             switch (Main.getTerrain().BoreholesList[i].Deck[j].Mode)
                             {
-                                case 0: detonators3.Add(Main.getTerrain().BoreholesList[i].Deck[j].Connector); break;
-                                case 1: detonators3.Add(Main.getTerrain().BoreholesList[i].Deck[j].Detonator); break;
+                                case 0: detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[j].Connector); break;
+                                case 1: detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[j].Detonator); break;
                                 case 2:
-                                    detonators3.Add(Main.getTerrain().BoreholesList[i].Deck[j].Detonator);
-                                    detonators3.Add(Main.getTerrain().BoreholesList[i].Deck[j].Connector); break;
-                                case 3: detonators3.Add(Main.getTerrain().BoreholesList[i].Deck[j].Detonator); break;
+                                    detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[j].Detonator);
+                                    detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[j].Connector); break;
+                                case 3: detonatorsInTheDecksAUX.Add(Main.getTerrain().BoreholesList[i].Deck[j].Detonator); break;
                             }
                         }
                     }
-                    detonators3.AddRange((from x in Main.getTerrain().BoreholesList[i].ExtraDetonators select x.detonator).ToList());
+                    detonatorsInTheDecksAUX.AddRange((from x in Main.getTerrain().BoreholesList[i].ExtraDetonators select x.detonator).ToList());
                     if (Main.getTerrain().BoreholesList[i].InholeDetonator != null && !(from x in detonators where x.Name == Main.getTerrain().BoreholesList[i].InholeDetonator.Name select x).Any())
                     {
                         detonators.Add(Main.getTerrain().BoreholesList[i].InholeDetonator);
@@ -441,7 +441,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 }
                 // Deduplication is by name, so two different detonator objects that share a name
                 // are sent only once, and the first one found is the one kept.
-                foreach (var item in detonators3)
+                foreach (var item in detonatorsInTheDecksAUX)
                     if (item != null && !(from x in detonators where x.Name == item.Name select x).Any())
                         detonators.Add(item);
                 for (int i = 0; i < detonators.Count; i++)

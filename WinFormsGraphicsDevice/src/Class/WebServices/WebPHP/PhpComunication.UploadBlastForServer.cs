@@ -195,12 +195,12 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                              DC = JsonConvert.SerializeObject(b.IsValidDetonatorAndCharge)
                          });
                     }
-                    string boreholeDet = JsonConvert.SerializeObject(b.BoretrackMeasure.Select(p => new PHPVector3(p.X, p.Y, p.Z)).ToList());
+                    string boretrackJson = JsonConvert.SerializeObject(b.BoretrackMeasure.Select(p => new PHPVector3(p.X, p.Y, p.Z)).ToList());
 
                     // Each hole's totals start from the computed explosives. Manual charges are
                     // then added by explosive name, so the same name is summed into one entry and
                     // never listed twice.
-                    List<nameAndQty> explosiveandQty = b.ExplosivesAndQuantities1.Select(x => new nameAndQty()
+                    List<nameAndQty> explosivesAndQuantities = b.ExplosivesAndQuantities1.Select(x => new nameAndQty()
                     {
                         name = x.explosive.ExplosiveName,
                         qty = Math.Round(x.totalExplosive, 3),
@@ -211,24 +211,24 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         var icl = b.InputedChargeList[a];
                         if (icl.Explosive != null)
                         {
-                            if (explosiveandQty.Any(x => x.name == icl.Explosive.ExplosiveName))
+                            if (explosivesAndQuantities.Any(x => x.name == icl.Explosive.ExplosiveName))
                             {
-                                explosiveandQty.First(x => x.name == icl.Explosive.ExplosiveName).qty += icl.Quantity;
+                                explosivesAndQuantities.First(x => x.name == icl.Explosive.ExplosiveName).qty += icl.Quantity;
                             }
                             else
                             {
-                                explosiveandQty.Add(new nameAndQty() { name = icl.Explosive.ExplosiveName, qty = icl.Quantity, mytype = icl.Explosive.TypeExplosive.ToString() });
+                                explosivesAndQuantities.Add(new nameAndQty() { name = icl.Explosive.ExplosiveName, qty = icl.Quantity, mytype = icl.Explosive.TypeExplosive.ToString() });
                             }
                         }
                     }
                     // Entries with zero or negative quantity are dropped. Ghost holes always
                     // report no explosives, whatever charges they carry.
-                    explosiveandQty = explosiveandQty.Where(x => x.qty > 0).ToList();
+                    explosivesAndQuantities = explosivesAndQuantities.Where(x => x.qty > 0).ToList();
                     if (b.Type == Elements_Class.Borehole.Borehole.typeOfBorehole.Ghost)
                     {
-                        explosiveandQty = new List<nameAndQty>();
+                        explosivesAndQuantities = new List<nameAndQty>();
                     }
-                    string explosiveAndQty = JsonConvert.SerializeObject(explosiveandQty);
+                    string explosiveAndQty = JsonConvert.SerializeObject(explosivesAndQuantities);
                     // A deck's connector or detonator may be null (a mode 3 deck has neither); a
                     // missing one is sent as "".
                     string deck = JsonConvert.SerializeObject(b.Deck.Select(x => new PHPHoleDeck()
@@ -328,7 +328,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                        USP = b.UseSpacingVectorPostion ? 1 : 0,
                        WC = b.WaterColumn,
                        DN = b.InholeDetonator != null ? b.InholeDetonator.Name != null ? b.InholeDetonator.Name : "" : "",
-                       BD = boreholeDet,
+                       BD = boretrackJson,
                        TEB = b.getChargeBulk,
                        TEC = b.getChargeCartridge,
                        EaQ = explosiveAndQty,
