@@ -206,7 +206,7 @@ namespace WinFormsGraphicsDevice.Controles
             // 
             // buttonOk
             // 
-            this.buttonOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+            this.buttonOk.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.buttonOk.ForeColor = System.Drawing.Color.FromArgb(64, 64, 64);
             this.buttonOk.Location = new System.Drawing.Point(490, 151);
             this.buttonOk.Margin = new Padding(6);

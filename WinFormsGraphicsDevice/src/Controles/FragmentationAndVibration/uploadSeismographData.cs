@@ -857,7 +857,7 @@ namespace WinFormsGraphicsDevice.Controles.FragmentationAndVibration
             this.labelWebProject.BackgroundStyle.BorderBottomColor = Color.Gray;
             this.labelWebProject.BackgroundStyle.BorderBottomWidth = 1;
             this.labelWebProject.BackgroundStyle.CornerType = eCornerType.Square;
-            this.labelWebProject.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.labelWebProject.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.labelWebProject.ForeColor = Color.DimGray;
             this.labelWebProject.Location = new System.Drawing.Point(8, 8);
             this.labelWebProject.Name = "labelWebProject";

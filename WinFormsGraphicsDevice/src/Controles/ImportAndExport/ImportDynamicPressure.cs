@@ -688,8 +688,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             this.dataGridView.AllowUserToAddRows = false;
             this.dataGridView.AllowUserToDeleteRows = false;
             this.dataGridView.AllowUserToResizeRows = false;
-            this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right);
+            this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView.BackgroundColor = System.Drawing.Color.White;
             this.dataGridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -702,8 +702,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // progressBar
             // 
-            this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right);
+            this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.progressBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this.progressBar.Location = new System.Drawing.Point(79, 159);
             this.progressBar.Name = "progressBar";
@@ -713,7 +713,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // checkBoxUseSeparator
             // 
-            this.checkBoxUseSeparator.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.checkBoxUseSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.checkBoxUseSeparator.AutoSize = true;
             this.checkBoxUseSeparator.Location = new System.Drawing.Point(12, 402);
             this.checkBoxUseSeparator.Name = "checkBoxUseSeparator";
@@ -725,7 +725,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // textBoxSeparator
             // 
-            this.textBoxSeparator.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.textBoxSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.textBoxSeparator.Enabled = false;
             this.textBoxSeparator.Location = new System.Drawing.Point(108, 400);
             this.textBoxSeparator.MaxLength = 1;
@@ -736,7 +736,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // checkBoxHeadersName
             // 
-            this.checkBoxHeadersName.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.checkBoxHeadersName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.checkBoxHeadersName.AutoSize = true;
             this.checkBoxHeadersName.Location = new System.Drawing.Point(149, 402);
             this.checkBoxHeadersName.Name = "checkBoxHeadersName";
@@ -748,7 +748,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // buttonImport
             // 
             this.buttonImport.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonImport.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.buttonImport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonImport.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.buttonImport.Location = new System.Drawing.Point(519, 391);
             this.buttonImport.Name = "buttonImport";
@@ -764,7 +764,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // buttonSelectFile
             // 
             this.buttonSelectFile.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonSelectFile.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.buttonSelectFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonSelectFile.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.buttonSelectFile.Location = new System.Drawing.Point(470, 391);
             this.buttonSelectFile.Name = "buttonSelectFile";
@@ -784,7 +784,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // button1
             // 
-            this.button1.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.button1.Location = new System.Drawing.Point(476, 398);
             this.button1.Name = "button1";

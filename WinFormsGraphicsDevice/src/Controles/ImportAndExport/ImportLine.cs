@@ -647,8 +647,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             this.dataGridView.AllowUserToAddRows = false;
             this.dataGridView.AllowUserToDeleteRows = false;
-            this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right);
+            this.dataGridView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView.BackgroundColor = System.Drawing.Color.White;
             this.dataGridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -662,8 +662,8 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // progressBar
             // 
-            this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right);
+            this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.progressBar.BackColor = System.Drawing.Color.FromArgb(192, 64, 0);
             this.progressBar.Location = new System.Drawing.Point(145, 294);
             this.progressBar.Margin = new System.Windows.Forms.Padding(6);
@@ -674,7 +674,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // checkBoxUseSeparator
             // 
-            this.checkBoxUseSeparator.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left); 
+            this.checkBoxUseSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left))); 
             this.checkBoxUseSeparator.AutoSize = true;
             this.checkBoxUseSeparator.Location = new System.Drawing.Point(22, 744);
             this.checkBoxUseSeparator.Margin = new System.Windows.Forms.Padding(6);
@@ -687,7 +687,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // textBoxSeparator
             // 
-            this.textBoxSeparator.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.textBoxSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom|System.Windows.Forms.AnchorStyles.Left)));
             this.textBoxSeparator.Enabled = false;
             this.textBoxSeparator.Location = new System.Drawing.Point(198, 738);
             this.textBoxSeparator.Margin = new System.Windows.Forms.Padding(6);
@@ -701,7 +701,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // buttonImport
             // 
             this.buttonImport.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonImport.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right); 
+            this.buttonImport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))); 
             this.buttonImport.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.buttonImport.Location = new System.Drawing.Point(952, 722);
             this.buttonImport.Margin = new System.Windows.Forms.Padding(6);
@@ -718,7 +718,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // buttonSelectFile
             // 
             this.buttonSelectFile.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonSelectFile.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right); 
+            this.buttonSelectFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))); 
             this.buttonSelectFile.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.buttonSelectFile.Location = new System.Drawing.Point(862, 722);
             this.buttonSelectFile.Margin = new System.Windows.Forms.Padding(6);
@@ -739,7 +739,7 @@ namespace WinFormsGraphicsDevice.Controles.ImportAndExport
             // 
             // button1
             // 
-            this.button1.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right); 
+            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))); 
             this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.button1.Location = new System.Drawing.Point(873, 734);
             this.button1.Margin = new System.Windows.Forms.Padding(6);

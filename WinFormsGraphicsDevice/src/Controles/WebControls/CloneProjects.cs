@@ -138,7 +138,7 @@ namespace WinFormsGraphicsDevice.Controles.WebControls {
             this.dataGridViewAllProjects.AllowUserToAddRows = false;
             this.dataGridViewAllProjects.AllowUserToDeleteRows = false;
             this.dataGridViewAllProjects.AllowUserToResizeRows = false;
-            this.dataGridViewAllProjects.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right);
+            this.dataGridViewAllProjects.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridViewAllProjects.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewAllProjects.BackgroundColor = System.Drawing.Color.White;
             this.dataGridViewAllProjects.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
