@@ -151,7 +151,7 @@ namespace WinFormsGraphicsDevice
                 // The stored value is always in metres, rounded to a whole number. In feet mode
                 // the input is divided by 3.281; for example, 500 ft gives 152.39, which is stored
                 // as 152.
-                DatabaseUpdate.updateConfiguration("clearenceZoneSFManual", (int)Math.Round((integerInputClearenceZoneSFManual.Value / (Configuration.IsMetric ? 1 : 3.281)), 0), "", 0);
+                DatabaseUpdate.updateConfiguration("clearenceZoneSFManual", (int)Math.Round((integerInputClearenceZoneSFManual.Value / (Configuration.IsMetric ? 1 : meter2feet)), 0), "", 0);
             }
             catch
             {
@@ -165,7 +165,7 @@ namespace WinFormsGraphicsDevice
             {
                 // Uses the same metres conversion and rounding as the SF manual value; for
                 // example, 100 ft is stored as 30.
-                DatabaseUpdate.updateConfiguration("clearenceZoneSFEManual", (int)Math.Round((integerInputClearenceZoneSFEManual.Value / (Configuration.IsMetric ? 1 : 3.281)), 0), "", 0);
+                DatabaseUpdate.updateConfiguration("clearenceZoneSFEManual", (int)Math.Round((integerInputClearenceZoneSFEManual.Value / (Configuration.IsMetric ? 1 : meter2feet)), 0), "", 0);
             }
             catch
             {

@@ -168,7 +168,7 @@ namespace WinFormsGraphicsDevice
                 {
                     // Stored prices are divided by 2.205 for display in imperial mode, e.g. 4.41
                     // is shown as 2.00. This only changes the freshly read list.
-                    explosives.ForEach(x => { x.Price = x.Price / 2.205; });
+                    explosives.ForEach(x => { x.Price = x.Price / kiloToLibra; });
                 }
 
                 dataGridViewCartridge.DataSource = explosives;

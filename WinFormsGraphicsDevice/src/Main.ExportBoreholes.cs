@@ -272,7 +272,7 @@ namespace WinFormsGraphicsDevice
 							// Sums all explosives in one deck and scales by 2.205 when the
 							// configuration is not metric. Culture commas become dots because the
 							// comma separates the deck values.
-							ChargeString = ChargeString + string.Format("{0:0.0}", charge.Where(x => x.deckPosition == decks[h]).Sum(x => x.totalExplosive) * (getConfiguration().IsMetric == true ? 1 : 2.205)).Replace(",", ".");
+							ChargeString = ChargeString + string.Format("{0:0.0}", charge.Where(x => x.deckPosition == decks[h]).Sum(x => x.totalExplosive) * (getConfiguration().IsMetric == true ? 1 : kiloToLibra)).Replace(",", ".");
 							count++;
 						}
 					}
@@ -366,18 +366,18 @@ namespace WinFormsGraphicsDevice
 						Z_Toe = string.Format("{0:0.000}", ((systemHoles[i].getToePosition().Z + Configuration.getInitialCoordinates()[2]) * feetFactor)).Replace(",", "."),
 						Angle = string.Format("{0:0.0}", systemHoles[i].Angle).Replace(",", "."),
 						Azimuth = string.Format("{0:0.0}", systemHoles[i].Azimuth).Replace(",", "."),
-						Burden = string.Format("{0:0.000}", systemHoles[i].Burden * (getConfiguration().IsMetric == true ? 1 : 3.281)).Replace(",", "."),
+						Burden = string.Format("{0:0.000}", systemHoles[i].Burden * (getConfiguration().IsMetric == true ? 1 : meter2feet)).Replace(",", "."),
 						Diameter = string.Format("{0:0.000}", systemHoles[i].Diameter * (getConfiguration().IsMetric == true ? 1 : 39.37)).Replace(",", "."),
-						Length = string.Format("{0:0.000}", systemHoles[i].Length * (getConfiguration().IsMetric == true ? 1 : 3.281)).Replace(",", "."),
-						Spacing = string.Format("{0:0.000}", systemHoles[i].Spacing * (getConfiguration().IsMetric == true ? 1 : 3.281)).Replace(",", "."),
-						Stemming = string.Format("{0:0.000}", systemHoles[i].Stemming * (getConfiguration().IsMetric == true ? 1 : 3.281)).Replace(",", "."),
-						Subdrilling = string.Format("{0:0.000}", systemHoles[i].Subdrilling * (getConfiguration().IsMetric == true ? 1 : 3.281)).Replace(",", "."),
-						WaterLevel = string.Format("{0:0.000}", systemHoles[i].WaterColumn * (getConfiguration().IsMetric == true ? 1 : 3.281)).Replace(",", "."),
+						Length = string.Format("{0:0.000}", systemHoles[i].Length * (getConfiguration().IsMetric == true ? 1 : meter2feet)).Replace(",", "."),
+						Spacing = string.Format("{0:0.000}", systemHoles[i].Spacing * (getConfiguration().IsMetric == true ? 1 : meter2feet)).Replace(",", "."),
+						Stemming = string.Format("{0:0.000}", systemHoles[i].Stemming * (getConfiguration().IsMetric == true ? 1 : meter2feet)).Replace(",", "."),
+						Subdrilling = string.Format("{0:0.000}", systemHoles[i].Subdrilling * (getConfiguration().IsMetric == true ? 1 : meter2feet)).Replace(",", "."),
+						WaterLevel = string.Format("{0:0.000}", systemHoles[i].WaterColumn * (getConfiguration().IsMetric == true ? 1 : meter2feet)).Replace(",", "."),
 						DetonatingTime = DetString,
 						GlobalId = systemHoles[i].GlobalId,
 						Comment = systemHoles[i].Comment.Replace(",", "_"),
 						DesignCharge = ChargeString,
-						InputedCharge = string.Format("{0:0.000}", systemHoles[i].InputedCharge * (getConfiguration().IsMetric == true ? 1 : 2.205)).Replace(",", "."),
+						InputedCharge = string.Format("{0:0.000}", systemHoles[i].InputedCharge * (getConfiguration().IsMetric == true ? 1 : kiloToLibra)).Replace(",", "."),
 						Row_Number = systemHoles[i].LineNumber <= 0 ? "0" : systemHoles[i].LineNumber.ToString(),
 						Detonators = systemHoles[i].getDetonatorsText(),
 						Boosters = systemHoles[i].getBoosterText()

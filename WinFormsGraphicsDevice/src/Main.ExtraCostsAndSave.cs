@@ -217,7 +217,7 @@ namespace WinFormsGraphicsDevice
                         {
                             explosives.ForEach(x =>
                             {
-                                x.Price = x.Price / 2.205;
+                                x.Price = x.Price / kiloToLibra;
                             });
                         }
                         dataGridViewCartridge.DataSource = explosives;

@@ -261,19 +261,19 @@ namespace WinFormsGraphicsDevice
                 // Stored in metres and shown in feet when imperial. A stored 300 becomes round(300
                 // * 3.281) = 984, and the default of 500 becomes about 1640.
                 if (configs.Any(x => x.configName == "clearenceZoneSFManual"))
-                    integerInputClearenceZoneSFManual.Value = (int)Math.Round(configs.First(x => x.configName == "clearenceZoneSFManual").intValue * (Configuration.IsMetric ? 1 : 3.281));
+                    integerInputClearenceZoneSFManual.Value = (int)Math.Round(configs.First(x => x.configName == "clearenceZoneSFManual").intValue * (Configuration.IsMetric ? 1 : meter2feet));
                 else
                 {
-                    integerInputClearenceZoneSFManual.Value = (int)Math.Round(500 * (Configuration.IsMetric ? 1 : 3.281));
+                    integerInputClearenceZoneSFManual.Value = (int)Math.Round(500 * (Configuration.IsMetric ? 1 : meter2feet));
                     // The default is persisted in metres, while the control holds the converted
                     // value.
                     DatabaseUpdate.updateConfiguration("clearenceZoneSFManual", Convert.ToInt32(500));
                 }
                 if (configs.Any(x => x.configName == "clearenceZoneSFEManual"))
-                    this.integerInputClearenceZoneSFEManual.Value = (int)Math.Round(configs.First(x => x.configName == "clearenceZoneSFEManual").intValue * (Configuration.IsMetric ? 1 : 3.281));
+                    this.integerInputClearenceZoneSFEManual.Value = (int)Math.Round(configs.First(x => x.configName == "clearenceZoneSFEManual").intValue * (Configuration.IsMetric ? 1 : meter2feet));
                 else
                 {
-                    integerInputClearenceZoneSFEManual.Value = (int)Math.Round(300 * (Configuration.IsMetric ? 1 : 3.281));
+                    integerInputClearenceZoneSFEManual.Value = (int)Math.Round(300 * (Configuration.IsMetric ? 1 : meter2feet));
                     DatabaseUpdate.updateConfiguration("clearenceZoneSFEManual", Convert.ToInt32(300));
                 }
                 // This row must exist. First throws otherwise, and the outer catch then skips

@@ -403,17 +403,17 @@ namespace WinFormsGraphicsDevice
                         // The interval is always stored in metres, and the text box shows it in
                         // the current unit. For example, entering 10 in feet stores 10 / 3.281 =
                         // 3.048 and shows "10.00 ft" again.
-                        IsolineTerrainInterval = Isoline / (getConfiguration().IsMetric ? 1 : 3.281);
+                        IsolineTerrainInterval = Isoline / (getConfiguration().IsMetric ? 1 : meter2feet);
                     }
                     else
                     {
                         IsolineTerrainInterval = 0.1;
                     }
-                    textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+                    textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
                 }
                 else
                 {
-                    textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+                    textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
                 }
             }
 
@@ -434,17 +434,17 @@ namespace WinFormsGraphicsDevice
                 Isoline = Class.MathematicalAndLogicalClass.NumberComaDotChoose.DotComaSelection(textBoxItemIsolineTerrainInterval.Text.Replace(getConfiguration().IsMetric ? " m" : " ft", ""));
                 if (Isoline >= 0.1)
                 {
-                    IsolineTerrainInterval = Isoline / (getConfiguration().IsMetric ? 1 : 3.281);
+                    IsolineTerrainInterval = Isoline / (getConfiguration().IsMetric ? 1 : meter2feet);
                 }
                 else
                 {
                     IsolineTerrainInterval = 0.1;
                 }
-                textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+                textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
             }
             else
             {
-                textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+                textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
             }
         }
 
@@ -466,7 +466,7 @@ namespace WinFormsGraphicsDevice
         /// <param name="e"></param>
         private void buttonItem33_PopupOpen(object sender, PopupOpenEventArgs e)
         {
-            textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+            textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
         }
 
         private void buttonItem37_Click(object sender, EventArgs e)
@@ -474,7 +474,7 @@ namespace WinFormsGraphicsDevice
             // In metric each click adds 0.1 m. In feet it adds 0.30478512648582745 m, and
             // 0.30478512648582745 × 3.281 is about 1.0, so the displayed value rises by 1.00 ft.
             IsolineTerrainInterval += getConfiguration().IsMetric ? 0.1 : 0.30478512648582745;
-            textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+            textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
         }
 
         private void buttonItem38_Click(object sender, EventArgs e)
@@ -487,7 +487,7 @@ namespace WinFormsGraphicsDevice
             }
 
             IsolineTerrainInterval -= getConfiguration().IsMetric ? 0.1 : 0.30478512648582745;
-            textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+            textBoxItemIsolineTerrainInterval.Text = string.Format("{0:0.00}", IsolineTerrainInterval * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
         }
         #endregion
 

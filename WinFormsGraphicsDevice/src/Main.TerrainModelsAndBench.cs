@@ -562,9 +562,9 @@ namespace WinFormsGraphicsDevice
                 }
                 // This is the inverse of the display formula. For example, 3281 ft becomes 3281 /
                 // 3.281 = 1000 m, and with initial Z 900 the stored Level is 100.
-                BenchBottom.Level = numeroConvertido / (getConfiguration().IsMetric ? 1 : 3.281) - Configuration.getInitialCoordinates()[2];
+                BenchBottom.Level = numeroConvertido / (getConfiguration().IsMetric ? 1 : meter2feet) - Configuration.getInitialCoordinates()[2];
                 BenchBottom.mountBench();
-                textBoxItemBenchLevel.Text = string.Format("{0:0.00}", (BenchBottom.Level + Configuration.getInitialCoordinates()[2]) * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+                textBoxItemBenchLevel.Text = string.Format("{0:0.00}", (BenchBottom.Level + Configuration.getInitialCoordinates()[2]) * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
             }
             else
             {
@@ -676,9 +676,9 @@ namespace WinFormsGraphicsDevice
                         textBoxItemBenchLevel.Text = BenchLevel;
                         return;
                     }
-                    BenchBottom.Level = numeroConvertido / (getConfiguration().IsMetric ? 1 : 3.281) - Configuration.getInitialCoordinates()[2];
+                    BenchBottom.Level = numeroConvertido / (getConfiguration().IsMetric ? 1 : meter2feet) - Configuration.getInitialCoordinates()[2];
                     BenchBottom.mountBench();
-                    textBoxItemBenchLevel.Text = string.Format("{0:0.00}", (BenchBottom.Level + Configuration.getInitialCoordinates()[2]) * (getConfiguration().IsMetric ? 1 : 3.281)) + (getConfiguration().IsMetric ? " m" : " ft");
+                    textBoxItemBenchLevel.Text = string.Format("{0:0.00}", (BenchBottom.Level + Configuration.getInitialCoordinates()[2]) * (getConfiguration().IsMetric ? 1 : meter2feet)) + (getConfiguration().IsMetric ? " m" : " ft");
                 }
                 else
                 {

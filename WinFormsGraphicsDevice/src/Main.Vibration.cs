@@ -298,7 +298,7 @@ namespace WinFormsGraphicsDevice
                     MyVibrationOptions.ppv = Histogram.getMic(this, MyVibrationOptions.timeWindow);
                     // The charge is kept in kilograms and multiplied by 2.205 for pounds, so 100
                     // kg shows as "MIC = 220.50 Lb".
-                    labelItemPPV.Text = "MIC = " + string.Format("{0:0.00}", Math.Round(MyVibrationOptions.ppv.mic * (!getConfiguration().IsMetric ? 2.205 : 1), 2)) + (getConfiguration().IsMetric ? " Kg" : " Lb");
+                    labelItemPPV.Text = "MIC = " + string.Format("{0:0.00}", Math.Round(MyVibrationOptions.ppv.mic * (!getConfiguration().IsMetric ? kiloToLibra : 1), 2)) + (getConfiguration().IsMetric ? " Kg" : " Lb");
                     // The blast centre is cleared and flagged for recalculation before
                     // changeTimeWindow runs, so it is rebuilt for the new window.
                     Terrain.CenterOfBlast.Clear();
@@ -334,7 +334,7 @@ namespace WinFormsGraphicsDevice
                 MyVibrationOptions.timeWindow = Math.Round(++MyVibrationOptions.timeWindow, 0);
                 TextBoxTimeWindow.Text = string.Format("{0:0}", MyVibrationOptions.timeWindow) + " ms";
                 MyVibrationOptions.ppv = Histogram.getMic(this, MyVibrationOptions.timeWindow);
-                labelItemPPV.Text = "MIC = " + string.Format("{0:0.00}", Math.Round(MyVibrationOptions.ppv.mic * (!getConfiguration().IsMetric ? 2.205 : 1), 2)) + (getConfiguration().IsMetric ? " Kg" : " Lb");
+                labelItemPPV.Text = "MIC = " + string.Format("{0:0.00}", Math.Round(MyVibrationOptions.ppv.mic * (!getConfiguration().IsMetric ? kiloToLibra : 1), 2)) + (getConfiguration().IsMetric ? " Kg" : " Lb");
                 Terrain.CenterOfBlast.Clear();
                 MyVibrationOptions.calculateCenter = true;
                 MyVibrationOptions.changeTimeWindow();
@@ -356,7 +356,7 @@ namespace WinFormsGraphicsDevice
                 MyVibrationOptions.timeWindow = Math.Round(--MyVibrationOptions.timeWindow, 0);
                 TextBoxTimeWindow.Text = string.Format("{0:0}", MyVibrationOptions.timeWindow) + " ms";
                 MyVibrationOptions.ppv = Histogram.getMic(this, MyVibrationOptions.timeWindow);
-                labelItemPPV.Text = "MIC = " + string.Format("{0:0.00}", Math.Round(MyVibrationOptions.ppv.mic * (!getConfiguration().IsMetric ? 2.205 : 1), 2)) + (getConfiguration().IsMetric ? " Kg" : " Lb");
+                labelItemPPV.Text = "MIC = " + string.Format("{0:0.00}", Math.Round(MyVibrationOptions.ppv.mic * (!getConfiguration().IsMetric ? kiloToLibra : 1), 2)) + (getConfiguration().IsMetric ? " Kg" : " Lb");
                 Terrain.CenterOfBlast.Clear();
                 MyVibrationOptions.calculateCenter = true;
                 MyVibrationOptions.changeTimeWindow();

@@ -942,14 +942,14 @@ namespace WinFormsGraphicsDevice
         {
             // Outside metric mode the input is divided by 3.281 and rounded to a whole number. For
             // example, 100 becomes 30, and 10 becomes 3.
-            get => (int) Math.Round(integerInputClearenceZoneSFEManual.Value / (Configuration.IsMetric ? 1 : 3.281),
+            get => (int) Math.Round(integerInputClearenceZoneSFEManual.Value / (Configuration.IsMetric ? 1 : meter2feet),
                 0);
         }
 
         public int getClearenceZoneSFManual
         {
             // Same conversion as the SFE value: 50 becomes 15 outside metric mode.
-            get => (int) Math.Round(integerInputClearenceZoneSFManual.Value / (Configuration.IsMetric ? 1 : 3.281), 0);
+            get => (int) Math.Round(integerInputClearenceZoneSFManual.Value / (Configuration.IsMetric ? 1 : meter2feet), 0);
         }
 
         #endregion

@@ -180,11 +180,11 @@ namespace WinFormsGraphicsDevice
                 {
                     // Stored values are in metres. Imperial display multiplies by 3.281 and
                     // rounds, so a stored 100 shows as 328.
-                    integerInputClearenceZoneSFManual.Value = (int)Math.Round(AllOptions.First(x => x.configName == "clearenceZoneSFManual").intValue * (Configuration.IsMetric ? 1 : 3.281));
+                    integerInputClearenceZoneSFManual.Value = (int)Math.Round(AllOptions.First(x => x.configName == "clearenceZoneSFManual").intValue * (Configuration.IsMetric ? 1 : meter2feet));
                 }
                 if (AllOptions.Any(x => x.configName == "clearenceZoneSFEManual"))
                 {
-                    integerInputClearenceZoneSFEManual.Value = (int)Math.Round(AllOptions.First(x => x.configName == "clearenceZoneSFEManual").intValue * (Configuration.IsMetric ? 1 : 3.281));
+                    integerInputClearenceZoneSFEManual.Value = (int)Math.Round(AllOptions.First(x => x.configName == "clearenceZoneSFEManual").intValue * (Configuration.IsMetric ? 1 : meter2feet));
                 }
 
                 if (AllOptions.Any(x => x.configName == "showStepByStep"))
