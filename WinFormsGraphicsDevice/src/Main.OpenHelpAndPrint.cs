@@ -101,7 +101,7 @@ namespace WinFormsGraphicsDevice
                 saveFiles openedFile = null;
 
                 // Construye un objeto  formateador binario
-                BinaryFormatter formatter = new BinaryFormatter();
+                BinaryFormatter formatter = new BinaryFormatter { Binder = new SaveFilesBinder() };
                 // Deserializa el archivo indicado.
                 openedFile = (saveFiles)formatter.Deserialize(fs);
 

@@ -139,7 +139,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                         List<PHPVector3> PointsTerrainProv = new List<PHPVector3>();
 
                         //convert this stream to 
-                        BinaryFormatter formatter = new BinaryFormatter();
+                        BinaryFormatter formatter = new BinaryFormatter { Binder = new SaveFilesBinder() };
                         PointsTerrainProv = (List<PHPVector3>)formatter.Deserialize(stream);
 
                         PointsTerrain = PointsTerrainProv.Select(x => new Vector3((float)x.X, (float)x.Y, (float)x.Z)).ToList();
@@ -157,7 +157,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             PHPTerrain dados = new PHPTerrain();
 
                             //convert this stream to 
-                            BinaryFormatter formatter = new BinaryFormatter();
+                            BinaryFormatter formatter = new BinaryFormatter { Binder = new SaveFilesBinder() };
                             dados = (PHPTerrain)formatter.Deserialize(stream);
 
                             //save the information to create the download
@@ -176,7 +176,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                             PHPTerrainAndLayers dados = new PHPTerrainAndLayers();
 
                             //convert this stream to 
-                            BinaryFormatter formatter = new BinaryFormatter();
+                            BinaryFormatter formatter = new BinaryFormatter { Binder = new SaveFilesBinder() };
                             dados = (PHPTerrainAndLayers)formatter.Deserialize(stream);
 
                             //save the information to create the download
