@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Calvobex.GoogleMap.DataLayers;
 using Calvobex.GoogleMap.DataLayers.Geometries;
 using Newtonsoft.Json.Linq;
@@ -37,6 +38,44 @@ namespace Calvobex.GoogleMap.WinForms.Tests
             Assert.Equal(new[] { "lake", "walk" }, features.Select(feature => (string)feature["id"]));
             Assert.True(JToken.DeepEquals(JObject.Parse(Lake), features[0]["geometry"]));
             Assert.True(JToken.DeepEquals(JObject.Parse(Walk), features[1]["geometry"]));
+        }
+
+        private sealed class RecordingPage : ConnectivityMonitorBase
+        {
+            internal readonly System.Collections.Generic.List<object[]> Calls = new System.Collections.Generic.List<object[]>();
+
+            internal override bool IsConnected => true;
+
+            internal override Task<string> ReadStringAsync(string script, params object[] parameters)
+            {
+                Calls.Add(new object[] { script, parameters });
+                return Task.FromResult<string>(null);
+            }
+
+            internal override Task<bool> EvaluateBoolAsync(string script, params object[] parameters) => Task.FromResult(false);
+
+            internal override Task<int> EvaluateIntAsync(string script, params object[] parameters) => Task.FromResult(0);
+
+            internal override Task<double> EvaluateDoubleAsync(string script, params object[] parameters) => Task.FromResult(0.0);
+
+            internal override Task<dynamic> EvaluateAnyAsync(string script, params object[] parameters) => Task.FromResult<dynamic>(null);
+
+            internal override Task<dynamic> FetchStateAsync() => Task.FromResult<dynamic>(null);
+        }
+
+        [Fact]
+        public void AddedFeatureReachesThePageAsGeoJson()
+        {
+            var page = new RecordingPage();
+            var layer = new DataLayer(new DataFeatureEventRaiser(page));
+            var feature = new DataFeature { Id = "tower", Geometry = new Point(48.8584, 2.2945) };
+            feature.Properties.Add("name", "Eiffel Tower");
+
+            layer.AddDataFeature(feature);
+
+            JObject sent = JObject.Parse((string)((object[])page.Calls.Single()[1])[0]);
+            Assert.Equal("Point", (string)sent["geometry"]["type"]);
+            Assert.Equal("Eiffel Tower", (string)sent["properties"]["name"]);
         }
 
         [Fact]

@@ -93,7 +93,7 @@ namespace Calvobex.GoogleMap.DataLayers
         {
             if (dataFeature==null || dataFeature.Geometry==null) return;
             _googleMapProDrawing.ScriptHost.EnsureReady();
-            string geoJsonString = _googleMapProDrawing.GetDataFeatures(dataFeature).Replace("\"","");
+            string geoJsonString = _googleMapProDrawing.GetDataFeatures(dataFeature);
             _googleMapProDrawing.CallScriptWithLabel(geoJsonString);
         }
 
