@@ -24,6 +24,6 @@ public class LocationElevationRequest
 
 	public override int GetHashCode()
 	{
-		return LocationCollection.GetHashCode();
+		return System.Linq.Enumerable.Aggregate<LatLng, int>(LocationCollection, 0, (hash, location) => unchecked(hash * 31 + (location?.GetHashCode() ?? 0)));
 	}
 }

@@ -112,7 +112,8 @@ public class DirectionsRequest
             return;
         }
         TimeSpan tl = this.DrivingChoice.DepartureTime - DateTime.Now;
-        if (tl.TotalSeconds < 0)
+        // A minute's leeway, so the default departure time (the moment the choice was made) counts as now.
+        if (tl.TotalMinutes < -1)
         {
             throw new ArgumentException($"{GetType().Name}: A valid departure time for driving choice must not be in the past.");
         }
