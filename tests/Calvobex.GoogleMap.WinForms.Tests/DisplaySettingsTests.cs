@@ -52,6 +52,15 @@ namespace Calvobex.GoogleMap.WinForms.Tests
         }
 
         [Fact]
+        public void SeparateShapeSettingsWithTheSameValuesCompareEqual()
+        {
+            Assert.Equal(new CircleDisplaySettings(), new CircleDisplaySettings());
+            Assert.Equal(new PolygonDisplaySettings(), new PolygonDisplaySettings());
+            Assert.Equal(new RectangleDisplaySettings(), new RectangleDisplaySettings());
+            Assert.Equal(new HeatmapDisplaySettings(), new HeatmapDisplaySettings());
+        }
+
+        [Fact]
         public void OutOfRangeFontSizeFallsBackToTheDefault()
         {
             var settings = new FoamPinDisplaySettings { TextFontSize = 200 };

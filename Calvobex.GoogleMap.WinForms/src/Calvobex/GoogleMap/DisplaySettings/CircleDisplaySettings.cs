@@ -116,7 +116,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
             CircleDisplaySettings other = obj as CircleDisplaySettings;
             // Opacities are compared with exact double equality, so 0.5 and 0.50000001 count as
             // different.
-            return (other != null) && base.Equals(obj) &&
+            return (other != null) && FeatureType == other.FeatureType &&
                    StrokeColor.Equals(other.StrokeColor) &&
                    StrokeOpacity == other.StrokeOpacity &&
                    StrokeWeight == other.StrokeWeight &&

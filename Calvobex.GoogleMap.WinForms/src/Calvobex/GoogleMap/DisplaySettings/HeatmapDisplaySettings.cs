@@ -78,7 +78,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
         public override bool Equals(object obj)
         {
             if (!(obj is HeatmapDisplaySettings heatmapSettings)) return false;
-            if (!base.Equals(obj)) return false;
+            if (FeatureType != heatmapSettings.FeatureType) return false;
             // Gradients must match in both order and length.
             if (!Gradient.SequenceEqual(heatmapSettings.Gradient)) return false;
             if (Radius != heatmapSettings.Radius) return false;

@@ -143,7 +143,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
                 return false;
             }
 
-            if (base.Equals(obj) == false)
+            if (FeatureType != data.FeatureType)
             {
                 return false;
             }

@@ -112,7 +112,7 @@ namespace Calvobex.GoogleMap.DisplaySettings
 				return false;
 			}
 
-			return base.Equals(obj)
+			return FeatureType == other.FeatureType
 				&& StrokeColor.Equals(other.StrokeColor)
 				&& StrokeOpacity == other.StrokeOpacity
 				&& StrokeWeight == other.StrokeWeight
