@@ -168,9 +168,9 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this.tableLayoutPanel.Controls.Add(this.textBoxStrokeOpacity, 1, 1);
             this.tableLayoutPanel.Controls.Add(this.colorPickerStrokeColor, 1, 0);
             this.tableLayoutPanel.Controls.Add(this.labelFillOpacity, 0, 1);
-            this.tableLayoutPanel.Controls.Add(this.labelFillColorTitle, 0, 0);
+            this.tableLayoutPanel.Controls.Add(this.labelFillColorTitle, 0, 5);
             this.tableLayoutPanel.Controls.Add(this.colorPickerFillColor, 1, 5);
-            this.tableLayoutPanel.Controls.Add(this.labelStrokeColor, 0, 5);
+            this.tableLayoutPanel.Controls.Add(this.labelStrokeColor, 0, 0);
             this.tableLayoutPanel.Controls.Add(this.labelStrokeWeightTitle, 0, 2);
             this.tableLayoutPanel.Controls.Add(this.textBoxFillOpacity, 1, 4);
             this.tableLayoutPanel.Controls.Add(this.labelStrokeWeight, 0, 4);
@@ -286,7 +286,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
             this.labelStrokeWeight.Name = "labelStrokeWeight";
             this.labelStrokeWeight.Size = new System.Drawing.Size(487, 10);
             this.labelStrokeWeight.TabIndex = 23;
-            this.labelStrokeWeight.Text = "線の太さ";
+            this.labelStrokeWeight.Text = "塗りつぶしの不透明度";
             this.labelStrokeWeight.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // textBoxStrokeWeight
