@@ -58,6 +58,7 @@ namespace Calvobex.GoogleMap.DisplaySettings.GUI
 		{
 			isUpdatingUi = true;
 			comboBoxInteriorStyle.SelectedIndex = (int)displaySettings.PinStyle;
+			lastSelectedIndex = comboBoxInteriorStyle.SelectedIndex;
 			colorPickerInnerCircle.Color = CalvobexColor.ConvertToDrawingColor(displaySettings.FillColor);
 			colorPickerStar.Color = CalvobexColor.ConvertToDrawingColor(displaySettings.StarFillColor);
 			isUpdatingUi = false;
