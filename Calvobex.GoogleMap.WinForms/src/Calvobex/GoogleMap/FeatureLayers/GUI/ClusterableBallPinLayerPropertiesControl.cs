@@ -51,7 +51,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             clusterTabControl.Visible = false;
             markerContentControl.SetContent(false);
             isLoading = false;
-            clusterContentControl.ContentChanged += new EventHandler<ContentChangedEventArgs>(Control_Changed);
+            clusterContentControl.ContentChanged += new EventHandler<ContentChangedEventArgs>(ClusterContentControl_ContentChanged);
             clusterDisplaySettingsControl.DisplaySettingsChanged += new EventHandler(Control_Changed);
             clusterHighlightDisplaySettingsControl.DisplaySettingsChanged += new EventHandler(Control_Changed);
             clusterInspectableCheckBox.CheckedChanged += new EventHandler(Control_Changed);
@@ -73,6 +73,20 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
         #endregion
 
         #region event handlers
+
+        private void ClusterContentControl_ContentChanged(object sender, ContentChangedEventArgs e)
+        {
+            int height = clusterTabControl.Height;
+            clusterTabControl.Visible = e.Added;
+            if (e.Added)
+            {
+                Height += height;
+            }
+            else
+            {
+                Height -= height;
+            }
+        }
 
         private void MarkerContentControl_ContentChanged(object sender, ContentChangedEventArgs e)
         {

@@ -82,7 +82,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             _contentControl.SetContent(false);
             _showLegacyUIElements = false;
 
-            _clusterContentControl.ContentChanged += OnSettingsChanged;
+            _clusterContentControl.ContentChanged += _clusterContentControl_ContentChanged;
             _clusterDisplaySettingsControl.DisplaySettingsChanged += OnSettingsChanged;
             _clusterDisplaySettingsHighlightControl.DisplaySettingsChanged += OnSettingsChanged;
             _clusterInspectableCheckBox.CheckedChanged += OnSettingsChanged;
@@ -99,6 +99,22 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             _zIndexTextBox.TextChanged += OnSettingsChanged;
             _applyButton.Click += OnApplyButtonClicked;
             _resetButton.Click += OnResetButtonClick;
+        }
+
+        private void _clusterContentControl_ContentChanged(object sender, ContentChangedEventArgs e)
+        {
+            var controlHeight = _clusterTabControl.Height;
+
+            _clusterTabControl.Visible = e.Added;
+
+            if (e.Added)
+            {
+                Height += controlHeight;
+            }
+            else
+            {
+                Height -= controlHeight;
+            }
         }
 
         private void _contentControl_ContentChanged(object sender, ContentChangedEventArgs e)
