@@ -81,7 +81,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
                 return;
             }
             this.isLoading = true;
-            this.applyButton.Text = applyButton.Text.TrimEnd(ApplyText.ToCharArray());
+            this.applyButton.Text = ApplyText;
             this.normalDisplaySettingsControl.DisplaySettings = layer.DisplaySettings;
             this.highlightDisplaySettingsControl.DisplaySettings = layer.HighlightDisplaySettings;
             this.visibleCheckBox.Checked = layer.Visible;
@@ -154,7 +154,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
         }
 
         /// <summary>
-        /// 「トップにズーム」ボタンがクリックされたときの処理を実装します。
+        /// 「リセット」ボタンがクリックされたときの処理を実装します。
         /// </summary>
         private void ZoomButton_Click(object sender, EventArgs e)
         {
