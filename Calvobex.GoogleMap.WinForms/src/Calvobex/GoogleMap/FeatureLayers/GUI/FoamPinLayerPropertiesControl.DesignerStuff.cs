@@ -372,7 +372,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             this.zoomButton.Name = "fer";
             this.zoomButton.Size = new System.Drawing.Size(134, 47);
             this.zoomButton.TabIndex = 10;
-            this.zoomButton.Text = "トップに\nズーム";
+            this.zoomButton.Text = "リセット";
             this.zoomButton.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.zoomButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.zoomButton.UseVisualStyleBackColor = true;

@@ -203,7 +203,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
 			this.ExportButton.Name = "ExportButton";
 			this.ExportButton.Size = new System.Drawing.Size(134, 47);
 			this.ExportButton.TabIndex = 29;
-			this.ExportButton.Text = "Export";
+			this.ExportButton.Text = "Reset";
 			this.ExportButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.ExportButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.ExportButton.UseVisualStyleBackColor = true;
