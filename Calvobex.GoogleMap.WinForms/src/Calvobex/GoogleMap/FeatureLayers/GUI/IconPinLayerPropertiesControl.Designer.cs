@@ -118,7 +118,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel2.Controls.Add(this.labelStatus, 0, 9);
             this.tableLayoutPanel2.Controls.Add(this.tabControl1, 0, 0);
-            this.tableLayoutPanel2.Controls.Add(this.labelHighlightTitle, 0, 6);
+            this.tableLayoutPanel2.Controls.Add(this.labelHighlightTitle, 0, 1);
             this.tableLayoutPanel2.Controls.Add(this.checkBoxDraggable, 1, 6);
             this.tableLayoutPanel2.Controls.Add(this.labelZIndex, 0, 7);
             this.tableLayoutPanel2.Controls.Add(this.textBoxZIndex, 1, 7);
@@ -127,7 +127,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             this.tableLayoutPanel2.Controls.Add(this.buttonSaveLayerImage, 1, 10);
             this.tableLayoutPanel2.Controls.Add(this.checkBoxDoubleClickable, 1, 4);
             this.tableLayoutPanel2.Controls.Add(this.labelDoubleClickable, 0, 4);
-            this.tableLayoutPanel2.Controls.Add(this.labelDraggable, 0, 1);
+            this.tableLayoutPanel2.Controls.Add(this.labelDraggable, 0, 6);
             this.tableLayoutPanel2.Controls.Add(this.checkBoxClickable, 1, 3);
             this.tableLayoutPanel2.Controls.Add(this.checkBoxInspectable, 1, 2);
             this.tableLayoutPanel2.Controls.Add(this.labelClickable, 0, 3);

@@ -490,13 +490,13 @@ namespace Calvobex.GoogleMap.FeatureLayers.GUI
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.settingsTabControl, 0, 0);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.inspectableLabel, 0, 1);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.visibleCheckBox, 1, 4);
-            this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.clickableLabel, 0, 3);
+            this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.clickableLabel, 0, 2);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.inspectableCheckBox, 1, 1);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.visibleLabel, 0, 4);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.applyButton, 1, 10);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.clickableCheckBox, 1, 2);
             this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.doubleClickableCheckBox, 1, 3);
-            this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.doubleClickableLabel, 0, 2);
+            this.attributesAndSettingsTableLayoutPanel.Controls.Add(this.doubleClickableLabel, 0, 3);
             this.attributesAndSettingsTableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.attributesAndSettingsTableLayoutPanel.Location = new System.Drawing.Point(4, 36);
             this.attributesAndSettingsTableLayoutPanel.Margin = new System.Windows.Forms.Padding(4);
