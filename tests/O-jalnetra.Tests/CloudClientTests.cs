@@ -104,6 +104,30 @@ namespace OJalnetra.Tests
             }
         }
 
+        /// <summary>Notes the address of each request made to the testing host; the request it hands back finds no server.</summary>
+        sealed class TestingHost : IWebRequestCreate
+        {
+            public readonly List<Uri> Asked = new List<Uri>();
+
+            public WebRequest Create(Uri uri)
+            {
+                Asked.Add(uri);
+                return WebRequest.Create("http://127.0.0.1:1/");
+            }
+        }
+
+        [Fact]
+        public void JalberenUpdateSendsItsCredentialsToTheTestingHostOverHttps()
+        {
+            var host = new TestingHost();
+            WebRequest.RegisterPrefix("http://testing.blastserver.example/", host);
+            WebRequest.RegisterPrefix("https://testing.blastserver.example/", host);
+
+            new Jalberen(null).executeInServer(2);
+
+            Assert.Equal("https", host.Asked.Single().Scheme);
+        }
+
         static string ServerHole(int number, double x, double y, string status) =>
             "{\"status\":\"" + status + "\",\"connectable\":true,\"movable\":false,\"planned\":{\"x\":" + x + ",\"y\":" + y + ",\"holeNumber\":" + number + "}}";
 

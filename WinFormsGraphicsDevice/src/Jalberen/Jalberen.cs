@@ -432,7 +432,7 @@ namespace WinFormsGraphicsDevice.Jalberen
                     switch (option)
                     {
                         case 2:
-                            request = WebRequest.Create("http://testing.blastserver.example/jalberen-add-if-new.php");
+                            request = WebRequest.Create("https://testing.blastserver.example/jalberen-add-if-new.php");
                             request.Headers["jalberen-id"] = jalberenBlastId;
                             request.Method = "POST";
                             break;
