@@ -112,8 +112,8 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
 			BallPin pin = this.Pins[index];
 			pin.Description = (String.IsNullOrEmpty(description)) ? "" : description;
 			this.Pins[index].Text = (String.IsNullOrEmpty(text)) ? "" : text;
-			this.Pins[index].SetDisplaySettings(DisplayModeOption.Highlight, displaySettings);
-			this.Pins[index].SetDisplaySettings(DisplayModeOption.Normal, highlightDisplaySettings);
+			this.Pins[index].SetDisplaySettings(DisplayModeOption.Normal, displaySettings);
+			this.Pins[index].SetDisplaySettings(DisplayModeOption.Highlight, highlightDisplaySettings);
 			ClusterableBallPinExtensions.UpdateMarker(this, index);
 		}
 
