@@ -142,7 +142,7 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         ///
         public override bool Visible
         {
-            set { visible = value; }
+            set { for (int i=0; i < Collection.Count; i++) Collection.SetVisible(i, value); visible = value; }
             get { return visible; }
         }
 

@@ -139,12 +139,11 @@ namespace Calvobex.GoogleMap.FeatureLayers.MarkerLayers
         }
 
         /// <summary>
-        /// Read-only here; the backing field is only set in the constructor, so this always returns
-        /// true.
+        /// The whole collection is shown or hidden at once; with no pins only the field changes.
         /// </summary>
         public override bool Visible
         {
-            set { visible = value; }
+            set { visible = value; if (Collection.Count > 0) { Collection.SetVisible(value); } }
             get
             {
                 return visible;
