@@ -40,7 +40,7 @@ namespace Calvobex.GoogleMap.WinForms.Tests
             Assert.True(JToken.DeepEquals(JObject.Parse(Walk), features[1]["geometry"]));
         }
 
-        private sealed class RecordingPage : ConnectivityMonitorBase
+        internal sealed class RecordingPage : MapRenderer
         {
             internal readonly System.Collections.Generic.List<object[]> Calls = new System.Collections.Generic.List<object[]>();
 
