@@ -60,8 +60,8 @@ namespace Calvobex.GoogleMap.DisplaySettings
         }
 
         /// <summary>
-        /// Only the gradient entries are copied; radius and opacity are not. Returns false,
-        /// changing nothing, when the argument is not heatmap settings.
+        /// Copies the gradient entries, the radius and the opacity, then raises the change notice.
+        /// Returns false, changing nothing, when the argument is not heatmap settings.
         /// </summary>
         public override bool CopyFrom(FeatureDisplaySettings displaySettings)
         {
@@ -73,6 +73,9 @@ namespace Calvobex.GoogleMap.DisplaySettings
                 // The Rgba items are added as they are, not duplicated, so if Rgba is a reference
                 // type both lists share the same entries.
                 Gradients.AddRange(settings.Gradients);
+                _radius = settings._radius;
+                _opacity = settings._opacity;
+                RaiseSettingsChanged();
                 result = true;
             }
 
