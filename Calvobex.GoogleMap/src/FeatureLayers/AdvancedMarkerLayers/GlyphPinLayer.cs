@@ -18,10 +18,10 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         #region "Fields"
 
         bool _showDescription;
-        readonly bool _isInspactable;
+        bool _isInspactable;
 
         bool _clickable;
-        readonly bool _isDoublewClickable;
+        bool _isDoublewClickable;
 
         bool _isVisible;
         int _zIndex;
@@ -105,6 +105,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         {
             ValidateState();
 
+            _isInspactable = inspectable;
+
             for (int i = 0; i < Collection.Count; i++)
             {
                 await Collection.SetInspectableAsync(i, inspectable);
@@ -136,6 +138,8 @@ namespace Calvobex.GoogleMap.FeatureLayers.AdvancedMarkerLayers
         public async Task SetDoubleClickableAsync(bool doubleClickable)
         {
             ValidateState();
+
+            _isDoublewClickable = doubleClickable;
 
             for (int i = 0; i < Collection.Count; i++)
             {
