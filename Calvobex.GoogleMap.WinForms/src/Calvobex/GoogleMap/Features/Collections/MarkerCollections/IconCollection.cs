@@ -144,11 +144,10 @@ namespace Calvobex.GoogleMap.Features.Collections.MarkerCollections
         public void SetDisplaySettings(int iconIndex, DisplayModeOption displayMode, IconDisplaySettings displaySettings)
         {
             ((FeatureLayer)Layer).Host.__naa3073d5d3b63f4b26934035();
-            // The refresh for iconIndex is requested before the new settings are assigned to the
-            // icon. Keep this order in mind when changing either step, since the two happen in
-            // sequence on the same index.
-            IconMarkerExtensions.RefreshIconDisplay(this, iconIndex);
+            // The new settings are assigned to the icon before the refresh for iconIndex, so that
+            // the redraw sees them.
             Icons[iconIndex].SetDisplaySettings(displayMode, displaySettings);
+            IconMarkerExtensions.RefreshIconDisplay(this, iconIndex);
         } //SetDisplaySettings()
 
         /// <summary>
