@@ -22,33 +22,35 @@ namespace Calvobex.GoogleMap.FeatureLayers.Collections
       add
       {
         EventHandler<FeatureClusterMouseClickEventArgs> commonHandler;
+        EventHandler<FeatureClusterMouseClickEventArgs> comparand;
         // Snapshot of the current invocation list; delegates are immutable, so combining never
         // alters it.
         EventHandler<FeatureClusterMouseClickEventArgs> _commonHandler = clusterMouseClickHandler;
         do
         {
-          EventHandler<FeatureClusterMouseClickEventArgs> comparand = _commonHandler;
+          comparand = _commonHandler;
           // Swaps in the combined delegate only if the field still holds the snapshot; the call
           // returns what the field held, so another thread's concurrent subscription is detected
           // rather than overwritten.
           commonHandler = System.Threading.Interlocked.CompareExchange(ref clusterMouseClickHandler, comparand + value, comparand);
           _commonHandler = commonHandler;
         }
-        while ((object)commonHandler != (object)_commonHandler);
+        while ((object)commonHandler != (object)comparand);
       }
       remove
       {
         EventHandler<FeatureClusterMouseClickEventArgs> commonHandler;
+        EventHandler<FeatureClusterMouseClickEventArgs> comparand;
         EventHandler<FeatureClusterMouseClickEventArgs> _commonHandler = clusterMouseClickHandler;
         do
         {
-          EventHandler<FeatureClusterMouseClickEventArgs> comparand = _commonHandler;
+          comparand = _commonHandler;
           // Delegate subtraction returns null once the last handler is removed, so the field can
           // become null again.
           commonHandler = System.Threading.Interlocked.CompareExchange(ref clusterMouseClickHandler, comparand - value, comparand);
           _commonHandler = commonHandler;
         }
-        while ((object)commonHandler != (object)_commonHandler);
+        while ((object)commonHandler != (object)comparand);
       }
     }
 		#endregion
