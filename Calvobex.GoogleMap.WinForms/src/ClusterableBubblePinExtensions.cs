@@ -40,7 +40,7 @@ internal static partial class ClusterableBubblePinExtensions
                 });
         }
 
-        input.Layer.Host.ReadStringAsync("map.fuseBubblePin('{0}', {1}, {2}, {3}, {4}, '{5}', {6}, {7});", new object[]
+        input.Layer.Host.ReadStringAsync("map.fuseBubblePin('{0}', {1}, {2}, '{3}', {4}, '{5}', {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}, {17});", new object[]
             {
                 input.Layer.Id,
                 pin.Lat,

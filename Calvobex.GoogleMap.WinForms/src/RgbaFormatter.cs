@@ -42,16 +42,16 @@ internal class RgbaFormatter
     /// </summary>
     /// <param name="tabs">tab count used for the separator</param>
     /// <param name="list">the colors</param>
-    /// <returns>the formatted string</returns>
+    /// <returns>the formatted string, empty when no color is given</returns>
     internal static string FormatRgbaList(int tabs, List<Rgba> list)
     {
-        bool hasMany = list != null && list.Count > 1;
-        if (!hasMany)
-            return "<ExternalGraphic><OnlineResource xlink:href=\"...(sorry, the URL was corrupted)\" xlink:type=\"simple\" \r\n/><Format>image/svg+xml</Format></ExternalGraphic>";
+        bool hasAny = list != null && list.Count > 0;
+        if (!hasAny)
+            return "";
 
         string TAB = ValueParser.GetSeparator(tabs);
         StringBuilder sb = new StringBuilder();
-        for (int index = 1; index < list.Count; index++)
+        for (int index = 0; index < list.Count; index++)
         {
             sb.Append(FormatRgba(list[index]));
             if (index < list.Count - 1)

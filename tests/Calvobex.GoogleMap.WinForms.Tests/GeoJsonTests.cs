@@ -1,7 +1,11 @@
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Calvobex.GoogleMap.DataLayers;
 using Calvobex.GoogleMap.DataLayers.Geometries;
+using Calvobex.GoogleMap.FeatureLayers.MarkerLayers;
+using Calvobex.GoogleMap.Features.Markers;
+using GoogleMap.GoogleData;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -76,6 +80,28 @@ namespace Calvobex.GoogleMap.WinForms.Tests
             JObject sent = JObject.Parse((string)((object[])page.Calls.Single()[1])[0]);
             Assert.Equal("Point", (string)sent["geometry"]["type"]);
             Assert.Equal("Eiffel Tower", (string)sent["properties"]["name"]);
+        }
+
+        [Fact]
+        public void BubblePinReachesThePageWithItsImageAndTheLayerSettings()
+        {
+            var page = new RecordingPage();
+            var layer = new ClusterableBubblePinLayer(page, "bubbles") { ZIndex = 7 };
+
+            layer.Collection.Add(new BubblePin(48.8606, 2.3376, "Louvre", "B"));
+
+            object[] call = page.Calls.Last();
+            object[] arguments = (object[])call[1];
+            string script = string.Format(CultureInfo.InvariantCulture, (string)call[0], arguments);
+            Assert.Contains(", '" + arguments[3] + "', ", script);
+            Assert.EndsWith(", 7, False, " + layer.MaxClusteringZoom + ");", script);
+        }
+
+        [Fact]
+        public void HeatmapGradientHoldsEachOfItsColours()
+        {
+            Assert.Equal("", RgbaFormatter.FormatRgbaList(0, new System.Collections.Generic.List<Rgba>()));
+            Assert.Equal("rgba(255,0,0,1)", RgbaFormatter.FormatRgbaList(0, new System.Collections.Generic.List<Rgba> { new Rgba(255, 0, 0, 1) }));
         }
 
         [Fact]
