@@ -440,8 +440,19 @@ internal sealed class Inflater
 
 		internal void ReadBytes(byte[] buffer, int offset, int count)
 		{
-			int read = stream.Read(buffer, offset, count);
-			bitPosition += read << 3;
+			// Read may return fewer bytes than asked, so it is called until all count bytes have
+			// come; a stream that ends first is truncated input.
+			while (count > 0)
+			{
+				int read = stream.Read(buffer, offset, count);
+				if (read <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+				bitPosition += read << 3;
+				offset += read;
+				count -= read;
+			}
 		}
 	}
 
