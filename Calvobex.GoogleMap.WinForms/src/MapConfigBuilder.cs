@@ -38,7 +38,7 @@ internal static class MapConfigBuilder
 
         var mapCenter = await mapSource.GetMapCenterAsync();
 
-        result += $"mapCenter = new google.maps.LatLng({mapCenter.Lat},{mapCenter.Lng});";
+        result += FormattableString.Invariant($"mapCenter = new google.maps.LatLng({mapCenter.Lat},{mapCenter.Lng});");
 
         var mapZoom = await mapSource.GetMapZoomAsync();
 
