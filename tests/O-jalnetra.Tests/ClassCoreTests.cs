@@ -247,6 +247,34 @@ namespace OJalnetra.Tests
         }
 
         [Fact]
+        public void TimingLineWithBlastStartInZeroStartsTheEarliestHoleAtZero()
+        {
+            using (Main main = OpenMain())
+            {
+                FlatBench(main, 88);
+                var config = new DefaultBoreholeConfig { Angle = 0, Azimuth = 0, Stemming = 3, Subdrilling = 1, Diameter = 0.1f };
+                // No zones. Holes 2, 4 and 6 m north of a line along y = 10 started at 100 ms with 2 ms
+                // per metre fire at 104, 108 and 112; the flag (on by default) starts them at 0, 4, 8.
+                var holes = new[] { new Vector3(5, 12, 100), new Vector3(10, 14, 100), new Vector3(20, 16, 100) }
+                    .Select(x => new Borehole(x, Borehole.typeOfBorehole.Production, config) { InholeDetonator = new Detonator { Name = "E", TypeDetonator = Detonator.typeOfDetonator.Electronic } }).ToList();
+                main.getTerrain().BoreholesList.AddRange(holes);
+                main.getTerrain().PolyLinesToolElectronic = new PolyLinesToolElectronic(main) { ListLines = new List<polyLineAux> { new polyLineAux { from = new Vector3(0, 10, 0), to = new Vector3(30, 10, 0), brb = 2, startTime = 100 } } };
+
+                var before = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                try
+                {
+                    PolyLinesToolElectronic.updateTimes(main.getTerrain().BoreholesList, main);
+                    // The firing-time isolines it starts come back to this thread.
+                    for (var watch = System.Diagnostics.Stopwatch.StartNew(); main.getTerrain().Isolines.Count == 0 && watch.ElapsedMilliseconds < 20000; System.Threading.Thread.Sleep(20))
+                        System.Windows.Forms.Application.DoEvents();
+                }
+                finally { System.Threading.SynchronizationContext.SetSynchronizationContext(before); }
+                Assert.Equal(new double[] { 0, 4, 8 }, holes.Select(x => x.DetonatingTime));
+            }
+        }
+
+        [Fact]
         public void CsvPointsAreSplitIntoRowsAndAnEmptyLineGivesNoPoint()
         {
             using (Main main = OpenMain())

@@ -921,9 +921,9 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                         var getPolygon = Main.getTerrain().GeometricalZone;
                         // Zone limiting is active only while isInsidePolygon is true. Then a hole
                         // is skipped if its line starts inside a zone that does not contain the
-                        // hole; all other timed holes are recorded in boreholesNotUsed. The list
-                        // name does not match this use: it is the set that gets shifted to zero
-                        // below.
+                        // hole; all other timed holes, and every timed hole while zone limiting is
+                        // off, are recorded in boreholesNotUsed. The list name does not match this
+                        // use: it is the set that gets shifted to zero below.
                         if (getPolygon.Count > 0 && polygonSelected)
                         {
                             // FirstOrDefault takes the first zone that contains line.from. If
@@ -946,6 +946,10 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                             {
                                 boreholesNotUsed.Add(boreholes[i].Number);
                             }
+                        }
+                        else
+                        {
+                            boreholesNotUsed.Add(boreholes[i].Number);
                         }
 
                         if (shouldUse)
@@ -1035,9 +1039,8 @@ namespace WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections
                             {
                                 // The minimum is taken over every hole in the group, including
                                 // holes skipped above whose times were left unchanged. Only holes
-                                // whose Number is in boreholesNotUsed are then shifted. Because
-                                // that list is filled only while zone limiting is active, with the
-                                // flag off nothing is shifted at all.
+                                // whose Number is in boreholesNotUsed, the holes timed in this
+                                // pass, are then shifted.
                                 var min_time = allHoles[i].Min(x => x.DetonatingTime);
 
                                 for (int j = 0; j < allHoles[i].Count; j++)
