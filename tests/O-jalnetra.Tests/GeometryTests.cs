@@ -163,6 +163,33 @@ namespace OJalnetra.Tests
             Assert.False(File.Exists(cancelled));
         }
 
+        [Fact]
+        public void DeviationSavedAsRhdReadsBackWithEachStepsInclinationAndAzimuth()
+        {
+            using Main main = OpenMain();
+            // 10 m straight down, then 10 m down and 10 m east: 0°, then 45° towards azimuth 90.
+            Holes(main, 42, 2)[0].BoretrackMeasure = new List<Vector3> { new Vector3(0, 0, 0), new Vector3(0, 0, -10), new Vector3(10, 0, -20) };
+            string path = Path.Combine(home, "deviation.rhd");
+            // Mono's save dialog: the name typed, then Save.
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
+                    if (form == null) return;
+                    timer.Stop();
+                    object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                };
+                timer.Start();
+                FileOperations.saveRHD(main);
+            }
+            // Read back by the RHD import of the deviation window.
+            var profile = Assert.Single(FileOperations.getBoretrackCableDataRHD(path));
+            Assert.Equal(new[] { (0.0, 0.0), (45.0, 90.0) }, profile.data.Select(x => (Math.Round(x.Inclination, 2), Math.Round(x.Heading, 2))));
+        }
+
         /// <summary>FileOperations.exportIredes, answering its modal options dialog once it shows.</summary>
         static string ExportAnswering(Main main, string path, Action<Form> answer)
         {

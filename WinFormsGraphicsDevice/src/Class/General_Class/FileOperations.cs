@@ -3435,9 +3435,9 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                                     {
                                         azimuth = 360 - azimuth;
                                     }
-                                    // Azimuths of 100 degrees or more need five digits: 123.45
-                                    // becomes 12345.
-                                    final += String.Format("{0:00000}", Math.Round(azimuth * 100, 0));
+                                    // The sign marks where the azimuth starts, as the reader
+                                    // splits each pair at it; five digits hold 123.45 as +12345.
+                                    final += "+" + String.Format("{0:00000}", Math.Round(azimuth * 100, 0));
                                 }
                                 final += "H" + String.Format("{0:000}", Math.Round((maximumLength.Max() - maximumLength.Min()) * 100, 0));
                             }
