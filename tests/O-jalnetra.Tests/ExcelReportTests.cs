@@ -9,7 +9,10 @@ using ClosedXML.Excel;
 using Microsoft.Xna.Framework;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Database;
+using WinFormsGraphicsDevice.Class.Elements_Class;
 using WinFormsGraphicsDevice.Class.Elements_Class.Borehole;
+using WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections;
+using WinFormsGraphicsDevice.Class.General_Class;
 using WinFormsGraphicsDevice.Class.Triangulation;
 using Xunit;
 
@@ -70,6 +73,39 @@ namespace OJalnetra.Tests
             finally
             {
                 server.Kill();
+            }
+        }
+
+        [Fact]
+        public void DeckExtrasAreListedOnceAndAHoleWithoutExplosivesLeavesTheStrengthAverage()
+        {
+            using (Main main = ControlesTests.openMain())
+            {
+                var config = DatabaseExtraction.getDefaultBoreholesConfig(main);
+                var holes = Enumerable.Range(0, 2).Select(i => new Borehole(new Vector3(4 * i, 0, 0), Borehole.typeOfBorehole.Production, config, 10f, 0) { Number = 1 + i, LineNumber = 2, Burden = 4, Spacing = 5, InputedCharge = 50 }).ToList();
+                main.getTerrain().BoreholesList.AddRange(holes);
+                // The first hole is charged; the second has no explosives yet.
+                holes[0].ExplosivesAndQuantities1 = new List<ChargeRule.explosiveAndQuantity> { new ChargeRule.explosiveAndQuantity { explosive = new Explosives { TypeExplosive = Explosives.typeOfExplosive.bulk, Rws = 100, Density = 1.2 }, totalExplosive = 50 } };
+                holes[1].ExplosivesAndQuantities1 = new List<ChargeRule.explosiveAndQuantity>();
+                // The first hole has a second deck (D2) with an extra detonator of its own.
+                holes[0].InholeDetonator = new Detonator { Name = "Inhole 500" };
+                holes[0].DecksAux = new List<deckAux> { new deckAux() };
+                holes[0].Deck = new List<deck> { new deck { Detonator = new Detonator { Name = "Deck 250" } } };
+                holes[0].IsValidDetonatorAndCharge = new List<bool> { true, true };
+                holes[0].ExtraDetonators = new List<ExtraDetonator> { new ExtraDetonator { detonator = new Detonator { Name = "Spare 25" }, position = 0 } };
+
+                var excel = new SaveExcelBlast(main, main.getPrintOptions());
+                var workbook = new XLWorkbook();
+                foreach (string sheet in new[] { "ws", "ws4" })
+                    typeof(SaveExcelBlast).GetField(sheet, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(excel, workbook.AddWorksheet(sheet));
+                typeof(SaveExcelBlast).GetMethod("detonatorsInfor", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(excel, null);
+                typeof(SaveExcelBlast).GetMethod("fragmentation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(excel, null);
+
+                // The table's rows start at 254: the extra is listed once, under its deck.
+                var extras = Enumerable.Range(254, 10).Select(r => workbook.Worksheet("ws").Row(r)).Where(r => r.Cell(9).GetString().StartsWith("(EXTRA)"));
+                Assert.Equal(new[] { "1/D2 (EXTRA) Spare 25" }, extras.Select(r => r.Cell(2).GetString() + " " + r.Cell(9).GetString()));
+                // The relative weight strength is the charged hole's.
+                Assert.Equal(100, workbook.Worksheet("ws4").Cell(95, 7).GetValue<double>(), 6);
             }
         }
     }

@@ -156,10 +156,11 @@ namespace WinFormsGraphicsDevice.Class.General_Class
                         }
                     }
 
-                    // Null entries in ExtraDetonators are skipped.
-                    if (holei.ExtraDetonators.Any(e => e != null))
+                    // Null entries in ExtraDetonators are skipped. Only extras of the main row
+                    // (position -1) go here; a deck's extras are written under its own row below.
+                    if (holei.ExtraDetonators.Any(e => e != null && e.position == -1))
                     {
-                        List<ExtraDetonator> extras = holei.ExtraDetonators.Where(e => e != null).ToList();
+                        List<ExtraDetonator> extras = holei.ExtraDetonators.Where(e => e != null && e.position == -1).ToList();
                         for (int e = 0; e < extras.Count; e++)
                         {
                             ws.Cell(row, 2).Value = string.Format("{0:#,0}", holei.Number) + (holei.DecksAux.Count > 0 ? "/D1" : "");
