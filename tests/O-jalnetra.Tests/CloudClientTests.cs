@@ -104,6 +104,25 @@ namespace OJalnetra.Tests
             }
         }
 
+        [Fact]
+        public void DetonatingCordReportListsTheCordWhenAnotherConnectionHasNoDetonator()
+        {
+            using (Main main = OpenMain())
+            {
+                var a = new Borehole { Number = 1, Position = new Vector3(0, 0, 0) };
+                var b = new Borehole { Number = 2, Position = new Vector3(5, 0, 0) };
+                main.getTerrain().BoreholesList.AddRange(new[] { a, b });
+                var cord = new WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator { Name = "Cord 5g", TypeDetonator = WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Detonator.typeOfDetonator.Cord, Price = 2 };
+                main.getTerrain().ListConnections.Add(new WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Connection(main) { Borehole1 = a, Borehole2 = b, Detonator = cord });
+                main.getTerrain().ListConnections.Add(new WinFormsGraphicsDevice.Class.Elements_Class.DetonatorAndConnections.Connection(main) { Borehole1 = b, Borehole2 = a });
+
+                var cords = JsonConvert.DeserializeObject<List<PHPDetonatingCord>>(new PhpComunication(main, new WebServices(main)).getDetonatingCord());
+
+                Assert.Equal("Cord 5g", Assert.Single(cords).name);
+                Assert.Equal(5, cords[0].qty, 3);
+            }
+        }
+
         /// <summary>Notes the address of each request made to the testing host; the request it hands back finds no server.</summary>
         sealed class TestingHost : IWebRequestCreate
         {

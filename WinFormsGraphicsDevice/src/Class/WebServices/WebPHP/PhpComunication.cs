@@ -57,7 +57,7 @@ namespace WinFormsGraphicsDevice.Class.WebServices.WebPHP
                 {
                     // Ordinary connection detonators are skipped here; only cord survives the
                     // filter below anyway.
-                    if (Main.getTerrain().ListConnections[j].Detonator.TypeDetonator != Detonator.typeOfDetonator.SurfaceConnector)
+                    if (Main.getTerrain().ListConnections[j].Detonator != null && Main.getTerrain().ListConnections[j].Detonator.TypeDetonator != Detonator.typeOfDetonator.SurfaceConnector)
                     {
                         det.Add(Main.getTerrain().ListConnections[j].Detonator);
                     }
