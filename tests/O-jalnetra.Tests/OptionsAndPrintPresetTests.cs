@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
+using Newtonsoft.Json;
 using WinFormsGraphicsDevice;
 using WinFormsGraphicsDevice.Class.Database;
 using WinFormsGraphicsDevice.Class.Elements_Class;
@@ -11,7 +12,7 @@ using Xunit;
 
 namespace OJalnetra.Tests
 {
-    /// <summary>A colour changed in Options reads back whole; a print preset saved and applied brings back its paper size and options.</summary>
+    /// <summary>A colour changed in Options reads back whole; a print preset saved and applied brings back its paper size and options; the print options are read on the UI thread.</summary>
     [Collection("database")]
     public class OptionsAndPrintPresetTests : ProgramData
     {
@@ -54,6 +55,33 @@ namespace OJalnetra.Tests
 
                 Assert.Equal(saved, points.Checked);
                 Assert.Equal("A3", paper.Text);
+            }
+        }
+
+        [Fact]
+        public void APrintOptionsSaveReadsThePreviewOnTheUiThread()
+        {
+            DatabaseInserction.addNewUser(new Usuario { Id = 7, Login = "print.user@mail.example", Name = "Print User", OriginalPassword = "print-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" });
+            DatabaseUpdate.updateConfiguration("showStepByStep", 1);
+            using (var main = new Main(DatabaseExtraction.getSystemUser(), ""))
+            {
+                main.Show();
+                for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                var font = main.PrintPreviewWindow.integerInputMain;
+                font.Value = 7;
+                new printConfiguration(main).savePrintOptions();
+                // The UI thread is still busy with the control when it changes to 9; the worker must not read it meanwhile.
+                System.Threading.Thread.Sleep(1000);
+                font.Value = 9;
+                Func<int> stored = () =>
+                {
+                    var record = DatabaseExtraction.getAllJson().FirstOrDefault(x => x.configName == "printOptions");
+                    var options = record == null ? new prinOptionsInfo() : JsonConvert.DeserializeObject<prinOptionsInfo>(record.stringValue);
+                    int k = options.controlName.IndexOf("integerInputMain");
+                    return k < 0 ? -1 : options.intValue[k];
+                };
+                for (int i = 0; i < 500 && stored() != 9; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.Equal(9, stored());
             }
         }
     }

@@ -157,7 +157,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
 
         /// <summary>
         /// Writes the print-preview options on a worker thread, created once and reused on later
-        /// calls.
+        /// calls; the controls themselves are read on the UI thread.
         /// </summary>
         public void savePrintOptions()
         {
@@ -198,8 +198,8 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
             }
         }
         /// <summary>
-        /// Reads the preview window's controls on the worker thread and stores them as the single
-        /// "printOptions" JSON record.
+        /// Reads the preview window's controls on the UI thread that owns them and stores them, from
+        /// the worker thread, as the single "printOptions" JSON record.
         /// </summary>
         private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -211,6 +211,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 printConfiguretion.configName = "printOptions";
                 // Walks three levels: direct children, their children such as tab pages, and one
                 // level below such as group boxes; anything deeper is not saved.
+                Main.Invoke(new Action(() => {
                 for (int i = 0; i < Main.PrintPreviewWindow.Controls.Count; i++)
                 {
                     var AA = Main.PrintPreviewWindow.Controls[i];
@@ -370,6 +371,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                         }// third group box
                     }// second tab pages
                 }// first tab pages
+                }));
 
 
                 // Saved under the fixed key "printOptions", the same key mountPrintConfiguration
