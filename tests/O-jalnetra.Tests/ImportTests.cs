@@ -167,6 +167,52 @@ namespace OJalnetra.Tests
             }
         }
 
+        /// <summary>Runs body while every message box it shows is answered with the given button.</summary>
+        private static void answering(DialogResult answer, Action body)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList())
+                    form.DialogResult = answer;
+            };
+            timer.Start();
+            try { body(); }
+            finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void DxfHeldOpenForWritingByAnotherProgramIsStillRead()
+        {
+            using (Main main = openMain())
+            using (var terrain = new ImportTerrainInformation(main))
+            {
+                // a blank line after EOF sends the file to the second reader
+                string lines = file("held.dxf", dxf(line(0, 0, 10, 0, 5)) + "\n");
+                // another program has the file open for writing and lets others read it
+                using (new FileStream(lines, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+                {
+                    ReadDXF read = null;
+                    answering(DialogResult.OK, () => read = new ReadDXF(lines, main, null, terrain));
+                    using (read)
+                        Assert.Equal(2, ((System.Collections.IList)field(read, "dxfList")).Count);
+                }
+            }
+        }
+
+        [Fact]
+        public void DefaultTerrainCancelledAtTheSavePromptKeepsTheMapInformation()
+        {
+            using (Main main = openMain())
+            {
+                var map = new MapInformationAndStructures { Zone = 35, UseIt = true };
+                main.MapInformationAndStructures = map;
+                answering(DialogResult.Cancel, () => DefaultTerrain.startTriangulationUsingDefault(main,
+                    new DefaultTerrainProperties { startPoint = new List<double> { 0, 0, 0 }, model = 4, Width = 10f, azimuth = -90 }, true));
+                Assert.Same(map, main.MapInformationAndStructures);
+            }
+        }
+
         [Fact]
         public void SurpacStringFileSkipsBadRowsAndSegmentEndsAndStopsAtEnd()
         {

@@ -353,14 +353,11 @@ namespace WinFormsGraphicsDevice.Controles.Import
         #endregion
 
         /// <summary>
-        /// Resets the map, optionally asks to save, and then starts triangulating the model
+        /// Optionally asks to save, then resets the map and starts triangulating the model
         /// selected by model.model.
         /// </summary>
         public static void startTriangulationUsingDefault(Main Main, DefaultTerrainProperties model,bool confirmChange)
             {
-            // The map structures are replaced before the dialog is shown, so this happens even
-            // when the user picks Cancel.
-            Main.MapInformationAndStructures = new MapInformationAndStructures();
             Main.cancelateChangeDefaultTerrain = false;
             if (confirmChange)
             {
@@ -402,6 +399,9 @@ namespace WinFormsGraphicsDevice.Controles.Import
                 Main.cancelateChangeDefaultTerrain = false;
                 return;
             }
+            // The map structures are replaced only once the change goes ahead, so Cancel and Yes
+            // keep them.
+            Main.MapInformationAndStructures = new MapInformationAndStructures();
             try
             {
                 Main.MyDoubleToCut = new List<ImportTerrainInformation.MyVector3Terrain>();

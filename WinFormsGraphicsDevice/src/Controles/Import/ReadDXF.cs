@@ -499,7 +499,7 @@ namespace WinFormsGraphicsDevice.Controles.Import
                     DxfFile ReadDxf;
                     // The stream is opened only for the load and is closed before the entities are
                     // walked.
-                    using (FileStream stream = new FileStream(address, FileMode.Open))
+                    using (FileStream stream = new FileStream(address, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         ReadDxf = DxfFile.Load(stream);
                     }
