@@ -168,6 +168,22 @@ namespace OJalnetra.Tests
                 pdftotext.WaitForExit();
                 foreach (string plan in new[] { "Drilling Plan", "Tie-up Plan", "Tie-up Plan: Isoline Arrows" })
                     Assert.Matches(@"\b73\b[\s\S]*\b72\b[\s\S]*\b71\b", page(plan));
+
+                // In imperial units the charge histogram's axis reads in pounds, as its MIC does: 100 kg a window
+                // is 220.5 lb, so the grid lines are 55.1 lb apart (165.4 lb, not 75.0 kg, below the top).
+                // (The middle hole leaves the row, so that the timed holes triangulate for the time isolines.)
+                main.getConfiguration().IsMetric = false;
+                var options = new createPDF.printOptions { printHistogram = true };
+                main.getTerrain().BoreholesList[1].Position = new Vector3(3, 4, 0);
+                for (int i = 0; i < 3; i++)
+                    (main.getTerrain().BoreholesList[i].InputedCharge, main.getTerrain().BoreholesList[i].DetonatingTime, main.getTerrain().BoreholesList[i].IsValidDetonatorAndCharge) = (100, 100 * i, new List<bool> { true });
+                new createPDF().generatePDF(main, options, pdf, "Bench 12 blast");
+                pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                pages = pdftotext.StandardOutput.ReadToEnd().Split('\f');
+                pdftotext.WaitForExit();
+                Assert.Matches(@"MIC: 220[.,]5 Lb", page("Histogram per charge"));
+                Assert.Matches(@"\b165[.,]4\b", page("Histogram per charge"));
+                Assert.DoesNotMatch(@"\b75[.,]0\b", page("Histogram per charge"));
             }
             finally
             {

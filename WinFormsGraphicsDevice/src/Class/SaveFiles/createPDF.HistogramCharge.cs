@@ -68,7 +68,7 @@ namespace WinFormsGraphicsDevice.Class.SaveFiles
                 for (int i = 0; i <= 4; i++)
                 {
                     gfx.DrawLine(dasHLine, ix, iy - vertShift * i, iw, iy - vertShift * i);
-                    text = (string.Format("{0:0.0}", dashInt * i)) + "";
+                    text = (string.Format("{0:0.0}", dashInt * i * (isMetric ? 1 : kilo2libra))) + "";
                     size = gfx.MeasureString(text, fontArial8Regular);
                     gfx.DrawString(text, fontArial8Regular, XBrushes.Black, page.Width * 0.05 - 3 - size.Width, iy - vertShift * i + size.Height / 2 - 1);
                 }
