@@ -32,15 +32,22 @@ namespace OJalnetra.Tests
             Assert.Equal(new Microsoft.Xna.Framework.Color(100, before.G, before.B), DatabaseExtraction.getSkyColor());
         }
 
-        [Fact]
-        public void APrintPresetAppliesItsPaperSizeAndOptions()
+        /// <summary>The main window of a stored user, shown and settled.</summary>
+        static Main ShowMain()
         {
             DatabaseInserction.addNewUser(new Usuario { Id = 7, Login = "print.user@mail.example", Name = "Print User", OriginalPassword = "print-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" });
             DatabaseUpdate.updateConfiguration("showStepByStep", 1);
-            using (var main = new Main(DatabaseExtraction.getSystemUser(), ""))
+            var main = new Main(DatabaseExtraction.getSystemUser(), "");
+            main.Show();
+            for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            return main;
+        }
+
+        [Fact]
+        public void APrintPresetAppliesItsPaperSizeAndOptions()
+        {
+            using (var main = ShowMain())
             {
-                main.Show();
-                for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 click(main, "buttonFile_Click");
                 var paper = ControlesTests.field<ComboBoxEx>(main, "comboBoxTypeOfPaper");
                 var points = ControlesTests.field<CheckBoxX>(main, "checkBoxPrintPoints");
@@ -61,12 +68,8 @@ namespace OJalnetra.Tests
         [Fact]
         public void APrintOptionsSaveReadsThePreviewOnTheUiThread()
         {
-            DatabaseInserction.addNewUser(new Usuario { Id = 7, Login = "print.user@mail.example", Name = "Print User", OriginalPassword = "print-pass", ValidUser = 1, DataInitial = "01/01/2026", DataFinal = "31/12/2027", Company = "", ServerAddress = "" });
-            DatabaseUpdate.updateConfiguration("showStepByStep", 1);
-            using (var main = new Main(DatabaseExtraction.getSystemUser(), ""))
+            using (var main = ShowMain())
             {
-                main.Show();
-                for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 var font = main.PrintPreviewWindow.integerInputMain;
                 font.Value = 7;
                 new printConfiguration(main).savePrintOptions();
